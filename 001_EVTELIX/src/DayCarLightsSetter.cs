@@ -1,0 +1,7 @@
+/// <summary>
+/// Adds no members; all behaviour comes from GarageCarLightsSetter.
+/// </summary>
+public class DayCarLightsSetter : GarageCarLightsSetter
+{
+
+}

@@ -1,0 +1,61 @@
+using UnityEngine;
+
+public class DriftHudAutoAcceleration : DriftHudControls
+{
+    [SerializeField] TouchInputAxis brakeButton;
+    [SerializeField] TouchInputAxis handBrakeButton;
+
+    PELVALIXCar pelvalix;
+    protected PELVALIXCar PelvaLix
+    {
+        get
+        {
+            // Finds the car again if the cached one is gone or has no rigidbody.
+            if (pelvalix == null || pelvalix.GetRigidbody == null)
+                pelvalix = FindObjectOfType<PELVALIXCar>();
+            return pelvalix;
+        }
+    }
+
+    float speedLimit = 150f; // км/ч
+
+    public override float Acceleration
+    {
+        get
+        {
+            float acceleration = 0f;
+            if (PelvaLix != null)
+            {
+                // Handbrake cuts throttle only below 30 km/h.
+                acceleration = Mathf.Clamp01(1f - Brake - (PelvaLix.SpeedKmh < 30f ? HandBrake : 0f));
+                // Throttle fades linearly from full at 135 km/h to zero at 150 km/h.
+                acceleration *= Mathf.Clamp01(1f - (PelvaLix.SpeedKmh - speedLimit * 0.9f) / (speedLimit * 0.1f));
+            }
+            return acceleration;
+        }
+    }
+
+    public override float Brake
+    {
+        get
+        {
+            return brakeButton.Value;
+        }
+    }
+
+    public override float HandBrake
+    {
+        get
+        {
+            return handBrakeButton.hold ? 1 : 0;
+        }
+    }
+
+    public override float Steering
+    {
+        get
+        {
+            return 0f;
+        }
+    }
+}

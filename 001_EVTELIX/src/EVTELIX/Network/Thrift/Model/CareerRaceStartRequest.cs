@@ -1,0 +1,204 @@
+namespace EVTELIX.Network.Thrift.Model
+{
+  using System;
+  using global::Thrift;
+  using global::Thrift.Collections;
+  using global::Thrift.Protocol;
+  using global::Thrift.Transport;
+  
+  /// <summary>
+  /// Request to start a career race with a chosen car, carrying the client's profile and car-list
+  /// versions. All three fields are optional on the wire.
+  /// </summary>
+  [Serializable]
+  public class CareerRaceStartRequest : TBase
+  {
+
+    [Serializable]
+    public struct Isset {
+      public bool playerCarId;
+      public bool profileVersion;
+      public bool playerCarsVersion;
+    }
+
+    /// <summary>
+    /// The car ID and car-list version are 64-bit and the profile version is 32-bit. A field
+    /// arriving with a different wire type is skipped and leaves that property unset.
+    /// </summary>
+    private long _playerCarId;
+    private int _profileVersion;
+    private long _playerCarsVersion;
+    public Isset __isset;
+
+    public long PlayerCarId
+    {
+      get
+      {
+        return _playerCarId;
+      }
+      set
+      {
+        __isset.playerCarId = true;
+        this._playerCarId = value;
+      }
+    }
+
+    public int ProfileVersion
+    {
+      get
+      {
+        return _profileVersion;
+      }
+      set
+      {
+        __isset.profileVersion = true;
+        this._profileVersion = value;
+      }
+    }
+
+    public long PlayerCarsVersion
+    {
+      get
+      {
+        return _playerCarsVersion;
+      }
+      set
+      {
+        __isset.playerCarsVersion = true;
+        this._playerCarsVersion = value;
+      }
+    }
+
+    /// <summary>
+    /// Reads fields until Stop, in any order. A struct holding only Stop leaves every flag false,
+    /// and fields absent from the stream keep whatever this instance held before.
+    /// </summary>
+    public void Read (TProtocol iprot) {
+      iprot.ReadStructBegin();
+      while (true)
+      {
+        TField field = iprot.ReadFieldBegin();
+        if (field.Type == TType.Stop) { 
+          break;
+        }
+        switch (field.ID)
+        {
+          case 1:
+            if (field.Type == TType.I64) {
+              PlayerCarId = iprot.ReadI64();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == TType.I32) {
+              ProfileVersion = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 3:
+            if (field.Type == TType.I64) {
+              PlayerCarsVersion = iprot.ReadI64();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          default: 
+            TProtocolUtil.Skip(iprot, field.Type);
+            break;
+        }
+        iprot.ReadFieldEnd();
+      }
+      iprot.ReadStructEnd();
+    }
+
+    public void Write(TProtocol oprot) {
+      TStruct struc = new TStruct("CareerRaceStartRequest");
+      oprot.WriteStructBegin(struc);
+      TField field = new TField();
+      // Only flagged fields are written, so assigning 0 differs from never assigning: the first
+      // sends a 0, the second sends nothing.
+      if (__isset.playerCarId) {
+        field.Name = "playerCarId";
+        field.Type = TType.I64;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(PlayerCarId);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.profileVersion) {
+        field.Name = "profileVersion";
+        field.Type = TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(ProfileVersion);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.playerCarsVersion) {
+        field.Name = "playerCarsVersion";
+        field.Type = TType.I64;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(PlayerCarsVersion);
+        oprot.WriteFieldEnd();
+      }
+      oprot.WriteFieldStop();
+      oprot.WriteStructEnd();
+    }
+
+    /// <summary>
+    /// Two requests are equal only if the same fields are flagged and the flagged values match.
+    /// Unflagged values are ignored.
+    /// </summary>
+    public override bool Equals(object that) {
+      var other = that as CareerRaceStartRequest;
+      if (other == null) return false;
+      if (ReferenceEquals(this, other)) return true;
+      return ((__isset.playerCarId == other.__isset.playerCarId) && ((!__isset.playerCarId) || (System.Object.Equals(PlayerCarId, other.PlayerCarId))))
+        && ((__isset.profileVersion == other.__isset.profileVersion) && ((!__isset.profileVersion) || (System.Object.Equals(ProfileVersion, other.ProfileVersion))))
+        && ((__isset.playerCarsVersion == other.__isset.playerCarsVersion) && ((!__isset.playerCarsVersion) || (System.Object.Equals(PlayerCarsVersion, other.PlayerCarsVersion))));
+    }
+
+    /// <summary>
+    /// Unset fields contribute 0, and each step is the previous hash times 397 XOR the next field's
+    /// hash, wrapping on overflow.
+    /// </summary>
+    public override int GetHashCode() {
+      int hashcode = 0;
+      unchecked {
+        hashcode = (hashcode * 397) ^ (!__isset.playerCarId ? 0 : (PlayerCarId.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.profileVersion ? 0 : (ProfileVersion.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.playerCarsVersion ? 0 : (PlayerCarsVersion.GetHashCode()));
+      }
+      return hashcode;
+    }
+
+    public override string ToString() {
+      var __sb = new TStringBuilder("CareerRaceStartRequest(");
+      bool __first = true;
+      if (__isset.playerCarId) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("PlayerCarId: ");
+        __sb.Append(PlayerCarId);
+      }
+      if (__isset.profileVersion) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("ProfileVersion: ");
+        __sb.Append(ProfileVersion);
+      }
+      if (__isset.playerCarsVersion) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("PlayerCarsVersion: ");
+        __sb.Append(PlayerCarsVersion);
+      }
+      __sb.Append(")");
+      return __sb.ToString();
+    }
+
+  }
+
+}

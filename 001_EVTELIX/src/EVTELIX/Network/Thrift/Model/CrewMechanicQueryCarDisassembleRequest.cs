@@ -1,0 +1,208 @@
+using System;
+using System.Text;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+
+
+
+namespace EVTELIX.Network.Thrift.Model
+{
+  /// <summary>
+  /// Asks what disassembling one player car would yield. Its three fields use the same IDs 1 to 3
+  /// and the same types as the modify request.
+  /// </summary>
+  [Serializable]
+  public class CrewMechanicQueryCarDisassembleRequest : TBase
+  {
+    private int _profileVersion;
+    private long _playerCarVersion;
+    private long _playerCarId;
+
+    public int ProfileVersion
+    {
+      get
+      {
+        return _profileVersion;
+      }
+      set
+      {
+        __isset.profileVersion = true;
+        this._profileVersion = value;
+      }
+    }
+
+    public long PlayerCarVersion
+    {
+      get
+      {
+        return _playerCarVersion;
+      }
+      set
+      {
+        __isset.playerCarVersion = true;
+        this._playerCarVersion = value;
+      }
+    }
+
+    public long PlayerCarId
+    {
+      get
+      {
+        return _playerCarId;
+      }
+      set
+      {
+        __isset.playerCarId = true;
+        this._playerCarId = value;
+      }
+    }
+
+
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool profileVersion;
+      public bool playerCarVersion;
+      public bool playerCarId;
+    }
+
+    /// <summary>
+    /// Fields absent from the stream keep their previous values and flags, since nothing here
+    /// clears them. A field of the wrong type is skipped and left as it was.
+    /// </summary>
+    public void Read (TProtocol iprot)
+    {
+      iprot.ReadStructBegin();
+      while (true)
+      {
+        TField field = iprot.ReadFieldBegin();
+        if (field.Type == TType.Stop) { 
+          break;
+        }
+        switch (field.ID)
+        {
+          case 1:
+            if (field.Type == TType.I32) {
+              ProfileVersion = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == TType.I64) {
+              PlayerCarVersion = iprot.ReadI64();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 3:
+            if (field.Type == TType.I64) {
+              PlayerCarId = iprot.ReadI64();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          default: 
+            TProtocolUtil.Skip(iprot, field.Type);
+            break;
+        }
+        iprot.ReadFieldEnd();
+      }
+      iprot.ReadStructEnd();
+    }
+
+    /// <summary>
+    /// Only set fields are written. A request with no field set still gets a valid empty struct,
+    /// since WriteFieldStop always runs.
+    /// </summary>
+    public void Write(TProtocol oprot) {
+      TStruct struc = new TStruct("CrewMechanicQueryCarDisassembleRequest");
+      oprot.WriteStructBegin(struc);
+      TField field = new TField();
+      if (__isset.profileVersion) {
+        field.Name = "profileVersion";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(ProfileVersion);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.playerCarVersion) {
+        field.Name = "playerCarVersion";
+        field.Type = TType.I64;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(PlayerCarVersion);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.playerCarId) {
+        field.Name = "playerCarId";
+        field.Type = TType.I64;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(PlayerCarId);
+        oprot.WriteFieldEnd();
+      }
+      oprot.WriteFieldStop();
+      oprot.WriteStructEnd();
+    }
+
+    /// <summary>
+    /// A field set to 0 and the same field unset are unequal, because the flags must match first.
+    /// </summary>
+    public override bool Equals(object that) {
+      var other = that as CrewMechanicQueryCarDisassembleRequest;
+      if (other == null) return false;
+      if (ReferenceEquals(this, other)) return true;
+      return ((__isset.profileVersion == other.__isset.profileVersion) && ((!__isset.profileVersion) || (System.Object.Equals(ProfileVersion, other.ProfileVersion))))
+        && ((__isset.playerCarVersion == other.__isset.playerCarVersion) && ((!__isset.playerCarVersion) || (System.Object.Equals(PlayerCarVersion, other.PlayerCarVersion))))
+        && ((__isset.playerCarId == other.__isset.playerCarId) && ((!__isset.playerCarId) || (System.Object.Equals(PlayerCarId, other.PlayerCarId))));
+    }
+
+    public override int GetHashCode() {
+      int hashcode = 0;
+      unchecked {
+        // With only PlayerCarId = 7 set, the first two steps leave 0 and this step's result is (0
+        // * 397) ^ 7 = 7. A long hashes to itself while it fits in 32 bits.
+        hashcode = (hashcode * 397) ^ (!__isset.profileVersion ? 0 : (ProfileVersion.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.playerCarVersion ? 0 : (PlayerCarVersion.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.playerCarId ? 0 : (PlayerCarId.GetHashCode()));
+      }
+      return hashcode;
+    }
+
+    /// <summary>
+    /// Prints only set fields, e.g. "CrewMechanicQueryCarDisassembleRequest(PlayerCarId: 7)".
+    /// </summary>
+    public override string ToString() {
+      var __sb = new StringBuilder("CrewMechanicQueryCarDisassembleRequest(");
+      bool __first = true;
+      if (__isset.profileVersion) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("ProfileVersion: ");
+        __sb.Append(ProfileVersion);
+      }
+      if (__isset.playerCarVersion) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("PlayerCarVersion: ");
+        __sb.Append(PlayerCarVersion);
+      }
+      if (__isset.playerCarId) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("PlayerCarId: ");
+        __sb.Append(PlayerCarId);
+      }
+      __sb.Append(")");
+      return __sb.ToString();
+    }
+
+  }
+
+}

@@ -1,0 +1,309 @@
+using System;
+using System.Linq;
+using EVTELIX.Network.Thrift;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+namespace EVTELIX.Network.Thrift.Model {
+#if !SILVERLIGHT
+[Serializable]
+#endif
+public class TeamWarsRaceStartResponse : TBase
+{
+private ResponseError _error;
+private Profile _profile;
+private PlayerCars _playerCars;
+private TeamWarsRaceState _state;
+private int _repairCost;
+private int _maintenanceCost;
+
+/// <summary>
+/// <seealso cref="ResponseError"/>
+/// </summary>
+public ResponseError Error
+{
+  get
+  {
+    return _error;
+  }
+  set
+  {
+    __isset.error = true;
+    this._error = value;
+  }
+}
+
+public Profile Profile
+{
+  get
+  {
+    return _profile;
+  }
+  set
+  {
+    __isset.profile = true;
+    this._profile = value;
+  }
+}
+
+public PlayerCars PlayerCars
+{
+  get
+  {
+    return _playerCars;
+  }
+  set
+  {
+    __isset.playerCars = true;
+    this._playerCars = value;
+  }
+}
+
+public TeamWarsRaceState State
+{
+  get
+  {
+    return _state;
+  }
+  set
+  {
+    __isset.state = true;
+    this._state = value;
+  }
+}
+
+public int RepairCost
+{
+  get
+  {
+    return _repairCost;
+  }
+  set
+  {
+    __isset.repairCost = true;
+    this._repairCost = value;
+  }
+}
+
+public int MaintenanceCost
+{
+  get
+  {
+    return _maintenanceCost;
+  }
+  set
+  {
+    __isset.maintenanceCost = true;
+    this._maintenanceCost = value;
+  }
+}
+
+
+public Isset __isset;
+#if !SILVERLIGHT
+[Serializable]
+#endif
+public struct Isset {
+  public bool error;
+  public bool profile;
+  public bool playerCars;
+  public bool state;
+  public bool repairCost;
+  public bool maintenanceCost;
+}
+
+public void Read (TProtocol iprot)
+{
+  TField field;
+  iprot.ReadStructBegin();
+  while (true)
+  {
+    field = iprot.ReadFieldBegin();
+    if (field.Type == TType.Stop) { 
+      break;
+    }
+    switch (field.ID)
+    {
+      case 1:
+        if (field.Type == TType.I32) {
+          Error = (ResponseError)iprot.ReadI32();
+        } else { 
+          TProtocolUtil.Skip(iprot, field.Type);
+        }
+        break;
+      case 2:
+        if (field.Type == TType.Struct) {
+          Profile = new Profile();
+          Profile.Read(iprot);
+        } else { 
+          TProtocolUtil.Skip(iprot, field.Type);
+        }
+        break;
+      case 3:
+        if (field.Type == TType.Struct) {
+          PlayerCars = new PlayerCars();
+          PlayerCars.Read(iprot);
+        } else { 
+          TProtocolUtil.Skip(iprot, field.Type);
+        }
+        break;
+      case 4:
+        if (field.Type == TType.Struct) {
+          State = new TeamWarsRaceState();
+          State.Read(iprot);
+        } else { 
+          TProtocolUtil.Skip(iprot, field.Type);
+        }
+        break;
+      case 5:
+        if (field.Type == TType.I32) {
+          RepairCost = iprot.ReadI32();
+        } else { 
+          TProtocolUtil.Skip(iprot, field.Type);
+        }
+        break;
+      case 6:
+        if (field.Type == TType.I32) {
+          MaintenanceCost = iprot.ReadI32();
+        } else { 
+          TProtocolUtil.Skip(iprot, field.Type);
+        }
+        break;
+      default: 
+        TProtocolUtil.Skip(iprot, field.Type);
+        break;
+    }
+    iprot.ReadFieldEnd();
+  }
+  iprot.ReadStructEnd();
+}
+
+public void Write(TProtocol oprot) {
+  TStruct struc = new TStruct("TeamWarsRaceStartResponse");
+  oprot.WriteStructBegin(struc);
+  TField field = new TField();
+  if (__isset.error) {
+    field.Name = "error";
+    field.Type = TType.I32;
+    field.ID = 1;
+    oprot.WriteFieldBegin(field);
+    oprot.WriteI32((int)Error);
+    oprot.WriteFieldEnd();
+  }
+  if (Profile != null && __isset.profile) {
+    field.Name = "profile";
+    field.Type = TType.Struct;
+    field.ID = 2;
+    oprot.WriteFieldBegin(field);
+    Profile.Write(oprot);
+    oprot.WriteFieldEnd();
+  }
+  if (PlayerCars != null && __isset.playerCars) {
+    field.Name = "playerCars";
+    field.Type = TType.Struct;
+    field.ID = 3;
+    oprot.WriteFieldBegin(field);
+    PlayerCars.Write(oprot);
+    oprot.WriteFieldEnd();
+  }
+  if (State != null && __isset.state) {
+    field.Name = "state";
+    field.Type = TType.Struct;
+    field.ID = 4;
+    oprot.WriteFieldBegin(field);
+    State.Write(oprot);
+    oprot.WriteFieldEnd();
+  }
+  if (__isset.repairCost) {
+    field.Name = "repairCost";
+    field.Type = TType.I32;
+    field.ID = 5;
+    oprot.WriteFieldBegin(field);
+    oprot.WriteI32(RepairCost);
+    oprot.WriteFieldEnd();
+  }
+  if (__isset.maintenanceCost) {
+    field.Name = "maintenanceCost";
+    field.Type = TType.I32;
+    field.ID = 6;
+    oprot.WriteFieldBegin(field);
+    oprot.WriteI32(MaintenanceCost);
+    oprot.WriteFieldEnd();
+  }
+  oprot.WriteFieldStop();
+  oprot.WriteStructEnd();
+}
+
+public override bool Equals(object that) {
+  var other = that as TeamWarsRaceStartResponse;
+  if (other == null) return false;
+  if (ReferenceEquals(this, other)) return true;
+  return ((__isset.error == other.__isset.error) && ((!__isset.error) || (System.Object.Equals(Error, other.Error))))
+    && ((__isset.profile == other.__isset.profile) && ((!__isset.profile) || (System.Object.Equals(Profile, other.Profile))))
+    && ((__isset.playerCars == other.__isset.playerCars) && ((!__isset.playerCars) || (System.Object.Equals(PlayerCars, other.PlayerCars))))
+    && ((__isset.state == other.__isset.state) && ((!__isset.state) || (System.Object.Equals(State, other.State))))
+    && ((__isset.repairCost == other.__isset.repairCost) && ((!__isset.repairCost) || (System.Object.Equals(RepairCost, other.RepairCost))))
+    && ((__isset.maintenanceCost == other.__isset.maintenanceCost) && ((!__isset.maintenanceCost) || (System.Object.Equals(MaintenanceCost, other.MaintenanceCost))));
+}
+
+public override int GetHashCode() {
+  int hashcode = 0;
+  unchecked {
+    hashcode = (hashcode * 397) ^ (!__isset.error ? 0 : Error.GetHashCode());
+    hashcode = (hashcode * 397) ^ (!__isset.profile ? 0 : Profile.GetHashCode());
+    hashcode = (hashcode * 397) ^ (!__isset.playerCars ? 0 : PlayerCars.GetHashCode());
+    hashcode = (hashcode * 397) ^ (!__isset.state ? 0 : State.GetHashCode());
+    hashcode = (hashcode * 397) ^ (!__isset.repairCost ? 0 : RepairCost.GetHashCode());
+    hashcode = (hashcode * 397) ^ (!__isset.maintenanceCost ? 0 : MaintenanceCost.GetHashCode());
+  }
+  return hashcode;
+}
+
+public override string ToString() {
+  TStringBuilder __sb = new TStringBuilder("TeamWarsRaceStartResponse(");
+  bool __first = true;
+  if(__isset.error) {
+    if(!__first) { __sb.Append(", "); }
+    __first = false;
+    __sb.Append("Error: ");
+    __sb.Append(Error);
+  }
+  if(Profile != null && __isset.profile) {
+    if(!__first) { __sb.Append(", "); }
+    __first = false;
+    __sb.Append("Profile: ");
+    __sb.Append(Profile == null ? "<null>" : Profile.ToString());
+  }
+  if(PlayerCars != null && __isset.playerCars) {
+    if(!__first) { __sb.Append(", "); }
+    __first = false;
+    __sb.Append("PlayerCars: ");
+    __sb.Append(PlayerCars == null ? "<null>" : PlayerCars.ToString());
+  }
+  if(State != null && __isset.state) {
+    if(!__first) { __sb.Append(", "); }
+    __first = false;
+    __sb.Append("State: ");
+    __sb.Append(State == null ? "<null>" : State.ToString());
+  }
+  if(__isset.repairCost) {
+    if(!__first) { __sb.Append(", "); }
+    __first = false;
+    __sb.Append("RepairCost: ");
+    __sb.Append(RepairCost);
+  }
+  if(__isset.maintenanceCost) {
+    if(!__first) { __sb.Append(", "); }
+    __first = false;
+    __sb.Append("MaintenanceCost: ");
+    __sb.Append(MaintenanceCost);
+  }
+  __sb.Append(")");
+  return __sb.ToString();
+}
+
+}
+
+}

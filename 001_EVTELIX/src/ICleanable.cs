@@ -1,0 +1,7 @@
+/// <summary>
+/// Implemented by objects that release their own state through Cleanup.
+/// </summary>
+public interface ICleanable
+{
+    void Cleanup();
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Receiver for the control help message.
+/// </summary>
+public interface IControlHelpReceiver : IControlMessageReceiver
+{
+    void OnControlHelpReceived();
+}

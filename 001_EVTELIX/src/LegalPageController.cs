@@ -1,0 +1,19 @@
+using UnityEngine;
+using DarkTonic.MasterAudio;
+public class LegalPageController : NguiScreenController
+{
+    [SerializeField]
+    UIScrollViewAutoScroller autoScroller;
+
+    protected override void OnStart()
+    {
+        // When automatic scrolling ends, the screen acts as if back was pressed.
+        autoScroller.OnScrollFinish += OnScrollerFinish;
+
+    }
+
+    void OnScrollerFinish()
+    {
+        OnBackPressed();
+    }
+}

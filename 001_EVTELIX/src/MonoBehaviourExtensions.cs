@@ -1,0 +1,72 @@
+using System;
+using System.Collections;
+using Network2Object;
+using UnityEngine;
+
+public static class MonoBehaviourExtensions
+{
+	public static T GetComponentIfNull<T>(this MonoBehaviour monoBehaviour, ref T component) where T : Component
+	{
+		// Equals(null) is also true for a destroyed component that is still referenced, so it is
+		// fetched again.
+		if (component == null || component.Equals(null))
+		{
+			component = monoBehaviour.GetComponent<T>();
+		}
+
+		return component;
+	}
+
+	/// <summary>
+	/// WaitForSeconds uses scaled time. The action is dropped if mb's GameObject is deactivated or
+	/// destroyed first.
+	/// </summary>
+	public static void WaitDelay(this MonoBehaviour mb, float delay, Action action)
+	{
+		mb.StartCoroutine(InvokeWithDelay(action, delay));
+	}
+
+	private static IEnumerator InvokeWithDelay(Action action, float delay)
+	{
+		yield return new WaitForSeconds(delay);
+		action.Fire();
+	}
+
+	public static void WaitFrameRateStabilized(this MonoBehaviour behaviour, Action done, bool lockInput = true)
+	{
+		behaviour.StartCoroutine(WaitFrameRateStabilized(done, lockInput));
+	}
+
+	private static IEnumerator WaitFrameRateStabilized(Action done, bool lockInput = true)
+	{
+		UIManager.InputLock inputLock = null;
+		if (lockInput)
+		{
+			inputLock = DependencyInjector.Resolve<UIManager>().LockInput();
+		}
+
+		// Waits two frame ends with input locked. The lock is released even if done throws.
+		yield return new WaitForEndOfFrame();
+		yield return new WaitForEndOfFrame();
+
+		try
+		{
+			done.Fire();
+		}
+		finally
+		{
+			if (inputLock != null)
+				inputLock.Unlock();
+		}
+	}
+
+	/// <summary>
+	/// Calls, including their argument evaluation, are removed unless DEBUG is defined.
+	/// "Car(Clone)" with "3" becomes "Car-3".
+	/// </summary>
+	[System.Diagnostics.Conditional("DEBUG")]
+	public static void ReplaceCloneSuffix(this Component behaviour, string replaceWith)
+	{
+		behaviour.name = behaviour.name.Replace("(Clone)", "-" + replaceWith);
+	}
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+
+public class RuntimeTestExecutor : MonoBehaviour
+{
+    [Inject]
+    private SystemTools systemTools = null;
+
+    /// <summary>
+    /// Quality settings are set in Awake so they exist before any Start runs.
+    /// </summary>
+    private void Awake()
+    {
+		QualityManager.Init();
+    }
+
+    private void Start()
+    {
+        // Fields are injected in Start, so systemTools stays null until this line.
+        DependencyInjector.Inject(this);
+
+        // A test fixture name switches start-up to the test scene in place of the normal first
+        // scene.
+        if (systemTools.GetTestFixtureName() != null)
+        {
+            Application.LoadLevel("run-tests");
+        }
+        else
+        {
+            Application.LoadLevel("FirstScene");
+        }
+    }
+
+}

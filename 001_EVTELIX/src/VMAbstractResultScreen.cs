@@ -1,0 +1,13 @@
+using System;
+using EVTELIX;
+using N2O.PlayerCars;
+
+/// Полноценный результат сражения
+public abstract class VMAbstractResultScreen : VMAbstractResultScreenAlone
+{
+    /// <summary>
+    /// The opponent's statistics. They are filled at runtime and not serialized.
+    /// </summary>
+    [NonSerialized]
+    public FullStatistics opponentStatistics;
+}

@@ -1,0 +1,27 @@
+using System.Collections;
+using EVTELIX.Network.Thrift.Model;
+using E2.Player;
+using E2.DataLoader;
+using Valdavio;
+using GameLogic.Shop.Core;
+using Hashtable = ExitGames.Client.Exit_Games.GProtocol.Hashtable;
+using Engine.Utility;
+
+    public class VMCarPreviewShop : ViewModelAbstract
+	{
+		/// <summary>
+		/// Closing the view is the whole back action; there is nothing to confirm or undo.
+		/// </summary>
+		protected override void OnBackEvent()
+		{
+			View.Close();
+		}
+
+		/// <summary>
+		/// The hardware back button acts exactly like the on-screen back.
+		/// </summary>
+		protected override void OnHardwareBackEvent()
+		{
+			this.OnBackEvent();
+		}
+	}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class VMLanguage : DeprecatedViewModelAbstract
+{
+	public VMLanguage()
+	{
+	}
+
+	public void SetLanguage(string name)
+	{
+		// The language is the third '-'-separated part, so "a-b-English" gives "English". A name
+		// with fewer than three parts throws.
+		Options.Language = name.Split('-')[2];
+		Localization.language = Options.Language;
+
+		Close();
+	}
+
+	public void Close()
+	{
+		CloseScreen(null);
+	}
+
+	public override void OnBackPressed()
+	{
+		Close();
+	}
+}

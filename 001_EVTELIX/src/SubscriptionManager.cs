@@ -5,18 +5,6 @@ using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 using UI;
 
-/// <summary>
-/// Every subclass gets its [Inject] fields filled in the base constructor, so they are set before
-/// the derived constructor body runs, but field initializers of the subclass run first.
-/// </summary>
-public abstract class InjectReceiver
-{
-	public InjectReceiver()
-	{
-		DependencyInjector.InjectObject(this);
-	}
-}
-
 public class SubscriptionManager : InjectReceiver
 {
 	[Inject]

@@ -1,0 +1,136 @@
+// Stand-in for the Unity engine: the frame loop and the scene table that the host drives.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    /// <summary>
+    /// What the engine itself does between the scripts: calls the life cycle, steps coroutines and
+    /// delayed calls, and builds a scene from the host's table when the game loads one.
+    /// </summary>
+    public static class Engine
+    {
+        internal enum Phase { Update, Fixed, EndOfFrame }
+
+        internal class Timer
+        {
+            public MonoBehaviour owner;
+            public string name;
+            public float due, repeat;
+            public Action action;
+            public void Cancel() { owner?.invokes.Remove(this); timers.Remove(this); }
+        }
+
+        internal static readonly List<Coroutine> running = new List<Coroutine>();
+        internal static readonly List<Timer> timers = new List<Timer>();
+        static readonly List<MonoBehaviour> toStart = new List<MonoBehaviour>();
+        static readonly List<Action> endOfFrame = new List<Action>();
+        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+
+        /// <summary>Scene name to the objects it holds: the host fills this table, as a scene file would.</summary>
+        public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
+
+        /// <summary>Called for each component as it is added, before Awake: the host fills references a prefab would wire.</summary>
+        public static Action<Component> Prepared;
+
+        public static event Action<string> SceneLoaded;
+
+        internal static void Later(float delay, Action action) { timers.Add(new Timer { due = Time.time + delay, action = action }); }
+        internal static void EndOfFrame(Action action) { endOfFrame.Add(action); }
+
+        static MethodInfo Find(Type type, string name, int args)
+        {
+            if (methods.TryGetValue((type, name + args), out var m)) return m;
+            for (var t = type; t != null && m == null; t = t.BaseType)
+                m = t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .FirstOrDefault(x => x.Name == name && x.GetParameters().Length <= args);
+            return methods[(type, name + args)] = m;
+        }
+
+        internal static object Invoke(object target, string name, object arg, out bool found)
+        {
+            var m = Find(target.GetType(), name, 1);
+            found = m != null;
+            if (m == null) return null;
+            try { return m.Invoke(target, m.GetParameters().Length == 0 ? null : new[] { arg }); }
+            catch (TargetInvocationException e) { Debug.LogException(e.InnerException); return null; }
+        }
+
+        internal static bool Call(object target, string name, object arg = null)
+        {
+            Invoke(target, name, arg, out bool found);
+            return found;
+        }
+
+        internal static void Prepare(Component c) { if (c is MonoBehaviour) Prepared?.Invoke(c); }
+
+        internal static void Activate(Component c)
+        {
+            if (!(c is Behaviour b) || c.destroyed) return;
+            if (!b.awoken)
+            {
+                b.awoken = true;
+                if (c is MonoBehaviour m) { Call(m, "Awake"); toStart.Add(m); }
+            }
+            if (b.enabled && c.gameObject.activeInHierarchy && !c.destroyed) Call(c, "OnEnable");
+        }
+
+        static IEnumerable<MonoBehaviour> Live()
+        {
+            return GameObject.all.ToArray().Where(g => g.activeInHierarchy)
+                .SelectMany(g => g.components.ToArray()).OfType<MonoBehaviour>();
+        }
+
+        static void Run(Phase phase)
+        {
+            foreach (var co in running.ToArray())
+                if (co.Ready(phase)) co.Step();
+        }
+
+        /// <summary>Runs one frame of the given length.</summary>
+        public static void Frame(float deltaTime)
+        {
+            Time.Advance(deltaTime);
+            foreach (var m in toStart.ToArray())
+            {
+                if (m.destroyed || !m.isActiveAndEnabled) continue;
+                toStart.Remove(m);
+                if (!m.started) { m.started = true; Call(m, "Start"); }
+            }
+            foreach (var m in Live().ToArray()) if (m.enabled && !m.destroyed && m.started) Call(m, "FixedUpdate");
+            Run(Phase.Fixed);
+            foreach (var t in timers.ToArray())
+            {
+                if (t.due > Time.time || !timers.Contains(t)) continue;
+                if (t.owner != null && (t.owner.destroyed || !t.owner.gameObject.activeInHierarchy)) { t.Cancel(); continue; }
+                if (t.repeat > 0f) t.due += t.repeat; else t.Cancel();
+                try { t.action(); } catch (Exception e) { Debug.LogException(e); }
+            }
+            foreach (var m in Live().ToArray()) if (m.enabled && !m.destroyed && m.started) Call(m, "Update");
+            Run(Phase.Update);
+            foreach (var m in Live().ToArray()) if (m.enabled && !m.destroyed && m.started) Call(m, "LateUpdate");
+            Run(Phase.EndOfFrame);
+            foreach (var a in endOfFrame.ToArray()) { endOfFrame.Remove(a); a(); }
+        }
+
+        /// <summary>Runs frames until the given time of play has passed.</summary>
+        public static void Run(float seconds, float deltaTime = 1f / 30f)
+        {
+            float until = Time.time + seconds;
+            while (Time.time < until) Frame(deltaTime);
+        }
+
+        /// <summary>Unloads the scene objects that are not kept, and builds the named scene from the table.</summary>
+        internal static void LoadScene(string name)
+        {
+            foreach (var go in GameObject.all.ToArray())
+                if (go.transform.parent == null && !go.keepOnLoad) go.DestroyNow();
+            SceneManagement.SceneManager.SetActive(name);
+            Debug.Log("Loaded scene \"" + name + "\"");
+            if (Scenes.TryGetValue(name, out var build)) build();
+            SceneLoaded?.Invoke(name);
+        }
+    }
+}

@@ -27,10 +27,40 @@ namespace UnityEngine
         public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args)); }
         public static void LogException(Exception exception) { Write(LogType.Exception, exception); }
         public static void LogException(Exception exception, Object context) { Write(LogType.Exception, exception); }
+        public static ILogger unityLogger { get; } = new Logger();
+        public static void LogAssertion(object message) { Write(LogType.Assert, message); }
+        public static void LogAssertion(object message, Object context) { Write(LogType.Assert, message); }
+        public static void LogAssertionFormat(string format, params object[] args) { Write(LogType.Assert, string.Format(format, args)); }
+        public static void LogAssertionFormat(Object context, string format, params object[] args) { Write(LogType.Assert, string.Format(format, args)); }
+        public static void LogFormat(Object context, string format, params object[] args) { LogFormat(format, args); }
+        public static void LogWarningFormat(Object context, string format, params object[] args) { LogWarningFormat(format, args); }
+        public static void LogErrorFormat(Object context, string format, params object[] args) { LogErrorFormat(format, args); }
+        internal static void Log(LogType type, object message) { Write(type, message); }
         public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed"); }
         public static void Assert(bool condition, object message) { if (!condition) Write(LogType.Assert, message); }
         public static void DrawLine(Vector3 start, Vector3 end, Color color = default, float duration = 0f) { }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color = default, float duration = 0f) { }
         public static void Break() { }
+    }
+
+    public interface ILogger
+    {
+        bool logEnabled { get; set; }
+        void Log(LogType logType, object message);
+        void Log(object message);
+    }
+
+    /// <summary>The engine's logger: writes through Debug.</summary>
+    public class Logger : ILogger
+    {
+        public bool logEnabled { get; set; } = true;
+        public void Log(LogType logType, object message) { if (logEnabled) Debug.Log(logType, message); }
+        public void Log(object message) { Log(LogType.Log, message); }
+    }
+
+    public class UnityException : Exception
+    {
+        public UnityException() { }
+        public UnityException(string message) : base(message) { }
     }
 }

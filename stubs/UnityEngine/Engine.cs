@@ -10,7 +10,7 @@ namespace UnityEngine
     /// What the engine itself does between the scripts: calls the life cycle, steps coroutines and
     /// delayed calls, and builds a scene from the host's table when the game loads one.
     /// </summary>
-    public static class Engine
+    public static partial class Engine
     {
         internal enum Phase { Update, Fixed, EndOfFrame }
 
@@ -64,7 +64,7 @@ namespace UnityEngine
             return found;
         }
 
-        internal static void Prepare(Component c) { if (c is MonoBehaviour) Prepared?.Invoke(c); }
+        internal static void Prepare(Component c) { if (c is MonoBehaviour m) { Wire(m); Prepared?.Invoke(c); } }
 
         internal static void Activate(Component c)
         {

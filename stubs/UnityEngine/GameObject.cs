@@ -19,7 +19,9 @@ namespace UnityEngine
         public Transform transform { get; private set; }
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return activeSelfValue; } }
-        public bool activeInHierarchy { get { return activeSelfValue && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+        public bool activeInHierarchy { get { return activeSelfValue && (transform.parent == null ? !asset : transform.parent.gameObject.activeInHierarchy); } }
+        /// <summary>A prefab's root: kept outside the scene, its scripts don't run.</summary>
+        internal bool asset;
         public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
         public SceneManagement.Scene scene { get { return SceneManagement.SceneManager.GetActiveScene(); } }
 
@@ -43,6 +45,15 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type type)
         {
+            if (type == typeof(RectTransform))
+            {
+                if (transform is RectTransform) return transform;
+                var rt = new RectTransform { gameObject = this, name = name };
+                components[components.IndexOf(transform)] = rt;
+                transform.MoveTo(rt);
+                transform = rt;
+                return rt;
+            }
             var c = (Component)Activator.CreateInstance(type, true);
             Attach(c);
             foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
@@ -76,12 +87,30 @@ namespace UnityEngine
 
         internal GameObject Clone(Transform parent)
         {
+            var map = new Dictionary<Object, Object>();
+            var copy = CloneTree(parent, map);
+            var copies = map.Values.OfType<Component>().ToList();
+            foreach (var c in copies) Engine.Remap(c, map);
+            foreach (var c in copies) Engine.Prepare(c);
+            copy.activeSelfValue = activeSelfValue;
+            if (copy.activeInHierarchy) copy.Activated();
+            return copy;
+        }
+
+        GameObject CloneTree(Transform parent, Dictionary<Object, Object> map)
+        {
             var copy = new GameObject(name) { tag = tag, layer = layer, activeSelfValue = false };
+            if (transform is RectTransform r)
+            {
+                var cr = (RectTransform)copy.AddComponent(typeof(RectTransform));
+                cr.anchorMin = r.anchorMin; cr.anchorMax = r.anchorMax; cr.pivot = r.pivot; cr.sizeDelta = r.sizeDelta;
+            }
             copy.transform.SetParent(parent, false);
             copy.transform.localPosition = transform.localPosition;
             copy.transform.localRotation = transform.localRotation;
             copy.transform.localScale = transform.localScale;
-            var map = new Dictionary<Object, Object> { { this, copy }, { transform, copy.transform } };
+            map[this] = copy;
+            map[transform] = copy.transform;
             foreach (var c in components)
             {
                 if (c is Transform) continue;
@@ -89,10 +118,7 @@ namespace UnityEngine
                 copy.Attach(cc);
                 map[c] = cc;
             }
-            foreach (var child in transform.children) map[child.gameObject] = child.gameObject.Clone(copy.transform);
-            foreach (var c in copy.components) Engine.Prepare(c);
-            copy.activeSelfValue = activeSelfValue;
-            if (copy.activeInHierarchy) copy.Activated();
+            foreach (var child in transform.children) child.gameObject.CloneTree(copy.transform, map).activeSelfValue = child.gameObject.activeSelfValue;
             return copy;
         }
 

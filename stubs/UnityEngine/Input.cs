@@ -38,3 +38,8 @@ namespace UnityEngine
         public static string[] GetJoystickNames() { return new string[0]; }
     }
 }
+
+namespace UnityEngine
+{
+    public enum TouchScreenKeyboardType { Default, ASCIICapable, NumbersAndPunctuation, URL, NumberPad, PhonePad, NamePhonePad, EmailAddress }
+}

@@ -54,10 +54,10 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return Instantiate(original, parent, false); }
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
         {
-            T copy = Instantiate(original);
-            Transform t = copy is Component c ? c.transform : (copy as GameObject)?.transform;
-            if (t != null) t.SetParent(parent, worldPositionStays);
-            return copy;
+            GameObject go = original is Component c ? c.gameObject : original as GameObject;
+            if (go == null || worldPositionStays) { T copy = Instantiate(original); Transform t = copy is Component cc ? cc.transform : (copy as GameObject)?.transform; t?.SetParent(parent, worldPositionStays); return copy; }
+            var clone = go.Clone(parent);
+            return original is Component ? (T)(Object)clone.GetComponent(original.GetType()) : (T)(Object)clone;
         }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {

@@ -34,6 +34,18 @@ namespace UnityEngine
         public bool IsChildOf(Transform other) { for (var t = this; t != null; t = t.parentValue) if (t == other) return true; return false; }
         public void DetachChildren() { foreach (var c in children.ToArray()) c.SetParent(null); }
 
+        /// <summary>Hands this transform's place in the hierarchy to another (a UI object's rectangle transform).</summary>
+        internal void MoveTo(Transform other)
+        {
+            other.localPosition = localPosition; other.localRotation = localRotation; other.localScale = localScale;
+            other.parentValue = parentValue;
+            if (parentValue != null) parentValue.children[parentValue.children.IndexOf(this)] = other;
+            foreach (var c in children) c.parentValue = other;
+            other.children.AddRange(children);
+            children.Clear();
+            parentValue = null;
+        }
+
         public void SetParent(Transform newParent) { SetParent(newParent, true); }
         public void SetParent(Transform newParent, bool worldPositionStays)
         {
@@ -87,6 +99,11 @@ namespace UnityEngine
         public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
         public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
         public Vector3 TransformVector(Vector3 v) { return rotation * Vector3.Scale(lossyScale, v); }
+        public Vector3 InverseTransformVector(Vector3 v)
+        {
+            Vector3 s = lossyScale, d = Quaternion.Inverse(rotation) * v;
+            return new Vector3(s.x == 0 ? 0 : d.x / s.x, s.y == 0 ? 0 : d.y / s.y, s.z == 0 ? 0 : d.z / s.z);
+        }
 
         public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
         public void Translate(Vector3 translation, Space relativeTo) { position += relativeTo == Space.Self ? TransformDirection(translation) : translation; }

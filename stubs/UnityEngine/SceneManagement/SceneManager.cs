@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: scenes, loaded by name from the host's scene table.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace UnityEngine.SceneManagement
@@ -13,6 +14,8 @@ namespace UnityEngine.SceneManagement
         public int buildIndex { get; internal set; }
         public bool isLoaded { get { return name != null; } }
         public bool IsValid() { return name != null; }
+        public int rootCount { get { return GetRootGameObjects().Length; } }
+        public GameObject[] GetRootGameObjects() { return GameObject.all.Where(g => g.transform.parent == null && !g.keepOnLoad).ToArray(); }
     }
 
     public static class SceneManager

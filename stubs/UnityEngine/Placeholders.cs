@@ -1,0 +1,139 @@
+// Stand-in for the Unity engine: prefabs and art are assets that are not written, so the engine
+// serves blank placeholders for them, and fills the references a prefab would wire.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public static partial class Engine
+    {
+        /// <summary>
+        /// Asset path (or folder, ending in "/") to what it holds: the host fills this table, as the
+        /// build's assets would. A prefab entry gets its blank root object to add the game's components to.
+        /// </summary>
+        public static readonly Dictionary<string, Action<GameObject>> Prefabs = new Dictionary<string, Action<GameObject>>();
+
+        /// <summary>Where files loaded through Resources are read from (text assets).</summary>
+        public static string ResourcesPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources");
+
+        static int wiring;
+
+        /// <summary>A new prefab asset: a root object outside the scene, whose scripts don't run until instantiated.</summary>
+        public static GameObject NewPrefab(string name)
+        {
+            var go = new GameObject(name);
+            GameObject.all.Remove(go);
+            go.asset = true;
+            return go;
+        }
+
+        internal static Object LoadAsset(string path, Type type)
+        {
+            string file = Directory.Exists(Path.GetDirectoryName(Path.Combine(ResourcesPath, path)))
+                ? Directory.GetFiles(Path.GetDirectoryName(Path.Combine(ResourcesPath, path)), Path.GetFileName(path) + ".*").FirstOrDefault() : null;
+            string key = Prefabs.ContainsKey(path) ? path : Prefabs.Keys.Where(k => k.EndsWith("/") && path.StartsWith(k)).OrderByDescending(k => k.Length).FirstOrDefault();
+            if (file != null && (type == null || type == typeof(TextAsset) || type == typeof(Object)) && key == null)
+                return new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileName(path) };
+            if (type == typeof(TextAsset)) return null;
+            string name = Path.GetFileName(path);
+            if (type == null || type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+            {
+                var go = NewPrefab(name);
+                if (key != null) Prefabs[key](go);
+                if (type == null || type == typeof(Object) || type == typeof(GameObject)) return go;
+                return go.GetComponent(type) ?? (type.IsAbstract ? null : go.AddComponent(type));
+            }
+            var blank = Blank(type);
+            if (blank != null) blank.name = name;
+            return blank;
+        }
+
+        /// <summary>A blank placeholder of an art type (texture, sprite, material, sound…), or null for a type that has none.</summary>
+        internal static Object Blank(Type type)
+        {
+            if (type == typeof(Texture2D) || type == typeof(Texture)) return new Texture2D(4, 4);
+            if (type == typeof(Sprite)) return Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), new Vector2(0.5f, 0.5f));
+            if (type == typeof(Material)) return new Material(Shader.Find("Standard"));
+            if (type == typeof(RenderTexture)) return new RenderTexture(Screen.width, Screen.height, 24);
+            if (type == typeof(Cubemap)) return new Cubemap(4, TextureFormat.RGBA32, false);
+            if (type.IsAbstract || type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null) return null;
+            return (Object)Activator.CreateInstance(type, true);
+        }
+
+        static bool Wired(FieldInfo f)
+        {
+            return !f.IsStatic && !f.IsInitOnly && !f.IsNotSerialized && !f.IsDefined(typeof(HideInInspector), true)
+                && (f.IsPublic || f.IsDefined(typeof(SerializeField), true));
+        }
+
+        /// <summary>
+        /// Fills the fields a prefab would wire and the code left empty: references to objects and
+        /// components get blank children named after the field, art gets blank placeholders, lists
+        /// and arrays start empty and serializable records new, as Unity's deserializer leaves them.
+        /// </summary>
+        internal static void Wire(MonoBehaviour m)
+        {
+            if (wiring > 2) return;
+            wiring++;
+            try
+            {
+                for (var t = m.GetType(); t != null && t.Assembly != typeof(Engine).Assembly; t = t.BaseType)
+                    foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    {
+                        if (!Wired(f)) continue;
+                        object value = f.GetValue(m);
+                        if (value is Object o ? o != null : value != null) continue;
+                        object fill = Fill(m, f.Name, f.FieldType);
+                        if (fill != null) f.SetValue(m, fill);
+                    }
+            }
+            finally { wiring--; }
+        }
+
+        static object Fill(Component owner, string name, Type type)
+        {
+            if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
+            if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
+            {
+                var child = new GameObject(name);
+                child.transform.SetParent(owner.transform, false);
+                if (type == typeof(GameObject)) return child;
+                return child.GetComponent(type) ?? child.AddComponent(type);
+            }
+            if (typeof(Object).IsAssignableFrom(type)) return typeof(Component).IsAssignableFrom(type) ? null : Blank(type);
+            if (type.IsClass && type != typeof(string) && !typeof(Delegate).IsAssignableFrom(type) && type.IsDefined(typeof(SerializableAttribute), false)
+                && type.GetConstructor(Type.EmptyTypes) != null && !type.IsGenericType)
+                return Activator.CreateInstance(type);
+            return null;
+        }
+
+        /// <summary>Points the copies' references to objects inside the copied tree at their copies, as Instantiate does.</summary>
+        internal static void Remap(Component copy, Dictionary<Object, Object> map)
+        {
+            for (var t = copy.GetType(); t != null && t != typeof(Component); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    object v = f.GetValue(copy);
+                    if (v is Object o && map.TryGetValue(o, out var to)) f.SetValue(copy, to);
+                    else if (v is Object[] arr && arr.Any(x => x != null && map.ContainsKey(x)))
+                    {
+                        var a = (Object[])arr.Clone();
+                        for (int i = 0; i < a.Length; i++) if (a[i] != null && map.TryGetValue(a[i], out var x)) a[i] = x;
+                        f.SetValue(copy, a);
+                    }
+                    else if (v is IList list && !(v is Array) && f.FieldType.IsGenericType && typeof(Object).IsAssignableFrom(f.FieldType.GetGenericArguments()[0])
+                        && list.Cast<object>().Any(x => x is Object y && map.ContainsKey(y)))
+                    {
+                        var l = (IList)Activator.CreateInstance(f.FieldType);
+                        foreach (var x in list) l.Add(x is Object y && map.TryGetValue(y, out var z) ? z : x);
+                        f.SetValue(copy, l);
+                    }
+                }
+        }
+    }
+}

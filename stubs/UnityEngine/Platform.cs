@@ -1,0 +1,121 @@
+// Stand-in for the Unity engine: the platform around the game. The device is a plain one with no
+// store services: the Java side answers from a small table of what such a device reports, and the
+// platform's social services report that nobody is signed in.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class AndroidJavaException : Exception
+    {
+        public AndroidJavaException(string message) : base(message) { }
+    }
+
+    /// <summary>A Java object on the stand-in device: named fields and methods, as its class gives them.</summary>
+    public class AndroidJavaObject : IDisposable
+    {
+        /// <summary>The device's classes: class name to the object holding its statics.</summary>
+        public static readonly Dictionary<string, AndroidJavaObject> Classes = new Dictionary<string, AndroidJavaObject>();
+
+        readonly Dictionary<string, object> fields = new Dictionary<string, object>();
+        readonly Dictionary<string, Func<object[], object>> methods = new Dictionary<string, Func<object[], object>>();
+        public string className { get; }
+
+        static AndroidJavaObject()
+        {
+            var activity = new AndroidJavaObject();
+            var packageManager = new AndroidJavaObject();
+            activity.Define("getPackageName", a => Application.identifier);
+            activity.Define("getPackageManager", a => packageManager);
+            activity.Define("getSystemService", a => null);
+            packageManager.Define("getPackageInfo", a =>
+            {
+                if ((string)a[0] != Application.identifier) throw new AndroidJavaException("android.content.pm.PackageManager$NameNotFoundException: " + a[0]);
+                var info = new AndroidJavaObject();
+                info.fields["versionName"] = Application.version;
+                int.TryParse(Application.version.Replace(".", ""), out int code);
+                info.fields["versionCode"] = code;
+                return info;
+            });
+            foreach (var name in new[] { "com.unity3d.player.UnityPlayer", "com.cyrevex.nno.N2OMainActivity" })
+                Classes[name] = new AndroidJavaObject { fields = { ["currentActivity"] = activity } };
+        }
+
+        AndroidJavaObject() { }
+        public AndroidJavaObject(string className, params object[] args)
+        {
+            this.className = className;
+            if (!Classes.ContainsKey(className)) throw new AndroidJavaException("java.lang.ClassNotFoundException: " + className);
+        }
+
+        /// <summary>Adds a method to this object (the host may add to the device this way).</summary>
+        public void Define(string method, Func<object[], object> body) { methods[method] = body; }
+        public void Set<T>(string field, T value) { Statics.fields[field] = value; }
+
+        protected virtual AndroidJavaObject Statics { get { return this; } }
+
+        static T As<T>(object v) { return v == null ? default : (T)v; }
+
+        public T Get<T>(string field)
+        {
+            if (!Statics.fields.TryGetValue(field, out var v)) throw new AndroidJavaException("java.lang.NoSuchFieldError: " + field);
+            return As<T>(v);
+        }
+        public T Call<T>(string method, params object[] args)
+        {
+            if (!Statics.methods.TryGetValue(method, out var m)) throw new AndroidJavaException("java.lang.NoSuchMethodError: " + method);
+            return As<T>(m(args));
+        }
+        public void Call(string method, params object[] args) { Call<object>(method, args); }
+        public T GetStatic<T>(string field) { return Get<T>(field); }
+        public T CallStatic<T>(string method, params object[] args) { return Call<T>(method, args); }
+        public void CallStatic(string method, params object[] args) { Call<object>(method, args); }
+        public void Dispose() { }
+    }
+
+    /// <summary>A Java class on the stand-in device: its statics. A class the device lacks can't be found.</summary>
+    public class AndroidJavaClass : AndroidJavaObject
+    {
+        readonly AndroidJavaObject statics;
+        public AndroidJavaClass(string className) : base(className) { statics = Classes[className]; }
+        protected override AndroidJavaObject Statics { get { return statics; } }
+    }
+
+    public class AndroidJavaProxy
+    {
+        public readonly string javaInterface;
+        public AndroidJavaProxy(string javaInterface) { this.javaInterface = javaInterface; }
+    }
+}
+
+namespace UnityEngine.SocialPlatforms
+{
+    public interface ILocalUser
+    {
+        bool authenticated { get; }
+        string userName { get; }
+        string id { get; }
+        void Authenticate(Action<bool> callback);
+    }
+}
+
+namespace UnityEngine
+{
+    public static class Social
+    {
+        class LocalUser : SocialPlatforms.ILocalUser
+        {
+            public bool authenticated { get { return false; } }
+            public string userName { get { return ""; } }
+            public string id { get { return "0"; } }
+            public void Authenticate(Action<bool> callback) { callback(false); }
+        }
+        public static SocialPlatforms.ILocalUser localUser { get; } = new LocalUser();
+    }
+
+    public static class Handheld
+    {
+        public static void Vibrate() { }
+        public static bool use32BitDisplayBuffer { get; set; } = true;
+    }
+}

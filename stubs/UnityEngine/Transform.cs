@@ -61,7 +61,6 @@ namespace UnityEngine
             else if (!wasActive && isActive) gameObject.Activated();
         }
 
-        public Transform FindChild(string path) { return Find(path); }
         public Transform Find(string path)
         {
             Transform t = this;
@@ -72,7 +71,6 @@ namespace UnityEngine
             }
             return t;
         }
-        public Transform FindChild(string path) { return Find(path); }
 
         public Vector3 position
         {

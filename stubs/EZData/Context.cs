@@ -75,17 +75,33 @@ namespace EZData
             }
         }
 
+        internal bool Holds(string step)
+        {
+            return Lookup(step) != null || GetType().GetMethod(step, Public) != null;
+        }
+
+        MemberInfo Lookup(string name)
+        {
+            // Walked type by type, so a member that hides an inherited one of the same name wins.
+            foreach (var candidate in new[] { name + "Property", name })
+                for (var type = GetType(); type != null; type = type.BaseType)
+                {
+                    var property = type.GetProperty(candidate, Public | BindingFlags.DeclaredOnly);
+                    if (property != null && property.GetIndexParameters().Length == 0) return property;
+                    var field = type.GetField(candidate, Public | BindingFlags.DeclaredOnly);
+                    if (field != null) return field;
+                }
+            return null;
+        }
+
         object Member(string name)
         {
-            var type = GetType();
-            foreach (var candidate in new[] { name + "Property", name })
+            switch (Lookup(name))
             {
-                var property = type.GetProperty(candidate, Public);
-                if (property != null && property.GetIndexParameters().Length == 0) return property.GetValue(this, null);
-                var field = type.GetField(candidate, Public);
-                if (field != null) return field.GetValue(this);
+                case PropertyInfo property: return property.GetValue(this, null);
+                case FieldInfo field: return field.GetValue(this);
+                default: return null;
             }
-            return null;
         }
 
         static Context Follow(object member, IBinding binding)

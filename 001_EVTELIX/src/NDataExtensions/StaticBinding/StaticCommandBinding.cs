@@ -1,0 +1,22 @@
+using System;
+using UnityEngine;
+
+namespace NDataExtensions.StaticBinding
+{
+    public static class StaticCommandBinding
+    {
+        /// <summary>Runs the context method at the path above the object; false when there is none (reported unless silent).</summary>
+        public static bool FindAndExecuteCommand(GameObject gameObject, EZData.IBinding binding, string path, bool silent = false)
+        {
+            Delegate command = null;
+            StaticBindingAbstract.FindContext(gameObject, path, context => (command = context.FindCommand(path, binding)) != null);
+            if (command == null)
+            {
+                if (!silent) Debug.LogWarning("StaticCommandBinding: no command [" + path + "] above " + gameObject.name);
+                return false;
+            }
+            command.DynamicInvoke();
+            return true;
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+
+/// <summary>
+/// Base behaviour with cached getters for the NGUI components on its own object. A getter looks the
+/// component up on first use and again while it is missing, so a component added later is found.
+/// </summary>
+public abstract class QuickGettersMonoBehaviour : MonoBehaviour
+{
+	private Transform cachedTransform;
+	private UIWidget widget;
+	private UILabel label;
+	private UISprite sprite;
+	private UIPanel panel;
+	private NguiItemDataContext itemDataContext;
+
+	public Transform CachedTransform
+	{
+		get { return cachedTransform != null ? cachedTransform : (cachedTransform = GetComponent<Transform>()); }
+	}
+
+	public UIWidget Widget
+	{
+		get { return widget != null ? widget : (widget = GetComponent<UIWidget>()); }
+	}
+
+	public UILabel Label
+	{
+		get { return label != null ? label : (label = GetComponent<UILabel>()); }
+	}
+
+	public UISprite Sprite
+	{
+		get { return sprite != null ? sprite : (sprite = GetComponent<UISprite>()); }
+	}
+
+	public UIPanel Panel
+	{
+		get { return panel != null ? panel : (panel = GetComponent<UIPanel>()); }
+	}
+
+	public NguiItemDataContext ItemDataContext
+	{
+		get { return itemDataContext != null ? itemDataContext : (itemDataContext = GetComponent<NguiItemDataContext>()); }
+	}
+}

@@ -1,0 +1,104 @@
+using UnityEngine;
+
+/// <summary>
+/// Small numeric helpers: distances, ranges mapped to 0..1 and back, angles, and the server's
+/// fixed-point values (thousandths).
+/// </summary>
+public static class MathfUtils
+{
+	public const float SERVER_VALUE_SCALE = 1000f;
+
+	public static float Delta(float a, float b)
+	{
+		return Mathf.Abs(a - b);
+	}
+
+	public static int Delta(int a, int b)
+	{
+		return Mathf.Abs(a - b);
+	}
+
+	public static bool IsZero(float value)
+	{
+		return Mathf.Approximately(value, 0f);
+	}
+
+	public static bool IsZero(Vector2 value)
+	{
+		return IsZero(value.x) && IsZero(value.y);
+	}
+
+	public static bool Equal(float a, float b)
+	{
+		return Mathf.Approximately(a, b);
+	}
+
+	public static float Middle(float a, float b)
+	{
+		return (a + b) / 2f;
+	}
+
+	/// <summary>
+	/// Where value lies between min and max, as 0..1 (not clamped). An empty range gives 0.
+	/// </summary>
+	public static float ToRelative(float value, float min, float max)
+	{
+		if (Equal(min, max))
+			return 0f;
+		return (value - min) / (max - min);
+	}
+
+	public static float FromRelative(float relative, float min, float max)
+	{
+		return min + relative * (max - min);
+	}
+
+	public static float ToPercentClamp01(float value, float min, float max)
+	{
+		return Mathf.Clamp01(ToRelative(value, min, max));
+	}
+
+	public static float FromPercent100(float percent)
+	{
+		return percent / 100f;
+	}
+
+	public static int ToServerValue(float value)
+	{
+		return Mathf.RoundToInt(value * SERVER_VALUE_SCALE);
+	}
+
+	public static float FromServerValue(this int value)
+	{
+		return value / SERVER_VALUE_SCALE;
+	}
+
+	/// <summary>
+	/// Angle in [0, 360).
+	/// </summary>
+	public static float NormalizeAngle360(float angle)
+	{
+		angle %= 360f;
+		return angle < 0f ? angle + 360f : angle;
+	}
+
+	/// <summary>
+	/// Angle in (-180, 180].
+	/// </summary>
+	public static float NormalizeAngle180(float angle)
+	{
+		angle = NormalizeAngle360(angle);
+		return angle > 180f ? angle - 360f : angle;
+	}
+
+	/// <summary>
+	/// Steps an index by step, wrapping past max to min and below min to max.
+	/// </summary>
+	public static int RouletteStep(int index, int step, int min, int max)
+	{
+		int count = max - min + 1;
+		if (count <= 0)
+			return min;
+		return min + (((index - min + step) % count) + count) % count;
+	}
+}

@@ -7,7 +7,7 @@ using EVTELIX.Network.N2OServices;
 using EVTELIX.Network.Thrift;
 using EVTELIX.Network.Thrift.Model;
 
-public class ErrorHandler: IDisposable
+public partial class ErrorHandler: IDisposable
 {
 	public class TooManyScreensException: Exception {}
 	public class UserMessageException: Exception

@@ -365,9 +365,9 @@ public class MarketTab : BaseTab
     /// </summary>
     private void OnItemAlreadySold(Exception exception, MarketItem purchaseItem)
     {
-        if (typeof(EVTELIX.Network.Client.ClientServerException).IsAssignableFrom(exception.GetType()))
+        if (typeof(ClientServerException).IsAssignableFrom(exception.GetType()))
         {
-            var ex = (EVTELIX.Network.Client.ClientServerException)exception;
+            var ex = (ClientServerException)exception;
 
             if (ex.Error == ResponseError.MARKET_ITEM_SOLD)
             {

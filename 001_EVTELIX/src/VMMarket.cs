@@ -291,9 +291,9 @@ public class VMMarket : VMHistoryAware
             }, exception => {
                 // IsAssignableFrom is called on the runtime type, so this branch is taken when
                 // that type is ClientServerException or one of its base types.
-                if(exception.GetType().IsAssignableFrom(typeof(EVTELIX.Network.Client.ClientServerException)))
+                if(exception.GetType().IsAssignableFrom(typeof(ClientServerException)))
                 {
-                    EVTELIX.Network.Client.ClientServerException clientServerException = (EVTELIX.Network.Client.ClientServerException)exception;
+                    ClientServerException clientServerException = (ClientServerException)exception;
 
                     // A listing already sold elsewhere is handled here instead of as an error: it
                     // is dropped from the list and cache and a ticker message tells the player,

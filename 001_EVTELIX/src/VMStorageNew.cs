@@ -128,9 +128,9 @@ public class VMStorageNew : VMHistoryAware
       {
         // Only an exception whose type is exactly ClientServerException (or a base of it) passes
         // this check, so subclasses go to onFailure.
-        if (exception.GetType().IsAssignableFrom(typeof(EVTELIX.Network.Client.ClientServerException)))
+        if (exception.GetType().IsAssignableFrom(typeof(ClientServerException)))
         {
-          EVTELIX.Network.Client.ClientServerException serverException = (EVTELIX.Network.Client.ClientServerException)exception;
+          ClientServerException serverException = (ClientServerException)exception;
           if (serverException.Error == EVTELIX.Network.Thrift.Model.ResponseError.MARKET_ITEM_SOLD)
           {
             NDataTicker.ShowMessage("labelItemBeenSold", null);

@@ -1,0 +1,90 @@
+using System;
+using EVTELIX;
+using EVTELIX.Network.Thrift.Model;
+using Client = EVTELIX.Network.Client;
+using Profile = EVTELIX.Profile;
+
+/// <summary>
+/// The player's account: registering, keeping the profile in step with the server, and the
+/// profile's own fields.
+/// </summary>
+public class PlayerManager
+{
+	[Inject]
+	private Settings settings;
+
+	[Inject]
+	private Client client;
+
+	[Inject]
+	private ErrorHandler errorHandler;
+
+	protected Settings Settings { get { return settings; } }
+
+	/// <summary>
+	/// Registers a new player, makes the new profile the active one, syncs it and then calls
+	/// onSuccess. A failure goes to the ErrorHandler, whose retry registers again.
+	/// </summary>
+	public void RegisterPlayerAndLogin(Action onSuccess, bool nnsInstalled)
+	{
+		client.RegisterPlayerAndLogin((userId, passwordHash, newProfile, version) =>
+		{
+			// The client may already have made the profile active, as the offline one does.
+			if (settings.Profile == null || settings.Profile.Id != userId)
+			{
+				settings.Profile = new Profile(settings, userId, passwordHash);
+			}
+			Sync(onSuccess);
+		}, e => errorHandler.Handle(e, () => RegisterPlayerAndLogin(onSuccess, nnsInstalled)), nnsInstalled);
+	}
+
+	/// <summary>
+	/// Fetches what changed since the profile's version, applies it and saves the settings.
+	/// </summary>
+	public virtual void Sync(Action onSuccess, Action<Exception> onFailure = null)
+	{
+		var request = new SyncRequest { ProfileVersion = settings.Profile.Version };
+		client.Sync(request, response =>
+		{
+			if (response.__isset.profile)
+			{
+				settings.Profile.Update(response.Profile);
+			}
+			if (response.__isset.playerCars)
+			{
+				settings.Profile.PlayerCars.Update(response.PlayerCars);
+			}
+			settings.Persist();
+			onSuccess.Fire();
+		}, e =>
+		{
+			errorHandler.Handle(e, () => Sync(onSuccess, onFailure));
+			onFailure.Fire(e);
+		});
+	}
+
+	/// <summary>
+	/// Changes the fields set in the request and saves them.
+	/// </summary>
+	public void UpdateProfile(UpdateProfileRequest request, Action onSuccess, Action<Exception> onFailure)
+	{
+		client.UpdateProfile(request, response =>
+		{
+			settings.Profile.Update(response.Profile);
+			settings.Persist();
+			onSuccess.Fire();
+		}, e =>
+		{
+			errorHandler.Handle(e);
+			onFailure.Fire(e);
+		});
+	}
+
+	/// <summary>
+	/// onSuccess tells whether a recovery mail went out for this name or address.
+	/// </summary>
+	public void PasswordRecovery(string usernameOrEmail, Action<bool> onSuccess)
+	{
+		client.PasswordRecovery(usernameOrEmail, onSuccess, e => errorHandler.Handle(e, () => PasswordRecovery(usernameOrEmail, onSuccess)));
+	}
+}

@@ -1,5 +1,10 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using EVTELIX;
+using EVTELIX.Network.Thrift.Model;
+using Random = UnityEngine.Random;
+using Profile = EVTELIX.Profile;
 using Car = N2O.Cars.Car;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using ThriftPlayerCar = EVTELIX.Network.Thrift.Model.PlayerCar;
@@ -73,6 +78,96 @@ public class OfflineModeManager
 			Name = stockCar.Name,
 			Version = 0
 		};
+	}
+
+	/// <summary>
+	/// A blueprint for the car's stock model, of a random category and unit.
+	/// </summary>
+	public UpgradeBlueprint CreateBlueprint(PlayerCar playerCar)
+	{
+		var categories = (UpgradeCategory[])Enum.GetValues(typeof(UpgradeCategory));
+		var units = (UpgradeUnit[])Enum.GetValues(typeof(UpgradeUnit));
+		return new UpgradeBlueprint
+		{
+			CarId = playerCar.StockCar.Id,
+			Category = categories[Random.Range(0, categories.Length)],
+			Unit = units[Random.Range(0, units.Length)],
+			Schema = (short)Random.Range(1, 0x10000),
+			PlusPoints = 0
+		};
+	}
+
+	public InventoryItem CreateBlueprintInventoryItem(PlayerCar playerCar)
+	{
+		return new InventoryItem { Id = NextId, UpgradeBlueprint = CreateBlueprint(playerCar) };
+	}
+
+	/// <summary>
+	/// A new inventory item holding a copy of the blueprint, so changing the copy leaves the
+	/// original as it was.
+	/// </summary>
+	public InventoryItem CreateBlueprint(UpgradeBlueprint blueprint)
+	{
+		var copy = new UpgradeBlueprint
+		{
+			CarId = blueprint.CarId,
+			Category = blueprint.Category,
+			Unit = blueprint.Unit,
+			Schema = blueprint.Schema,
+			PlusPoints = blueprint.PlusPoints
+		};
+		if (blueprint.__isset.brand)
+		{
+			copy.Brand = blueprint.Brand;
+		}
+		return new InventoryItem { Id = NextId, UpgradeBlueprint = copy };
+	}
+
+	/// <summary>
+	/// A blueprint offered on the market by another racer; its quality is the blueprint's brand.
+	/// </summary>
+	public MarketItem CreateMarketItem(int carId, int id, int amount, UpgradeCategory category, UpgradeUnit unit, int quality, short schema, int price, int plusPoints, long userId, string userName)
+	{
+		var blueprint = new UpgradeBlueprint
+		{
+			CarId = carId,
+			Category = category,
+			Unit = unit,
+			Schema = schema,
+			PlusPoints = plusPoints,
+			Brand = (UpgradeBrand)quality
+		};
+		return new MarketItem
+		{
+			InventoryItem = new InventoryItem { Id = id, Amount = amount, UpgradeBlueprint = blueprint },
+			Price = new Price { Amount = price },
+			UserId = userId,
+			Username = userName
+		};
+	}
+
+	/// <summary>
+	/// What the market shows offline: one blueprint of each category for the car, each from its
+	/// own made-up seller.
+	/// </summary>
+	public List<MarketItem> CreateMarketItems(PlayerCar playerCar)
+	{
+		var items = new List<MarketItem>();
+		foreach (UpgradeCategory category in Enum.GetValues(typeof(UpgradeCategory)))
+		{
+			var blueprint = CreateBlueprint(playerCar);
+			long userId = NextId;
+			items.Add(CreateMarketItem(blueprint.CarId, NextId, 1, category, blueprint.Unit, 0, blueprint.Schema, 100 * (items.Count + 1), 0, userId, "User " + userId.ToString("D9")));
+		}
+		return items;
+	}
+
+	/// <summary>
+	/// Offline there are no other teams, so the standings hold none.
+	/// </summary>
+	public ClanRaceStats CreateClanRaceStats()
+	{
+		return new ClanRaceStats();
 	}
 
 	/// <summary>

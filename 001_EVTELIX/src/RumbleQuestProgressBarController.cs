@@ -1,7 +1,6 @@
 using System;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
-using Planimators;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -8,7 +8,7 @@ using EZData;
 /// <summary>
 /// Ui manager.
 /// </summary>
-public class UIRootManager
+public partial class UIRootManager
 {	
 	public enum RootLayer {
 		Map					= 0,

@@ -1,0 +1,6 @@
+/// <summary>
+/// Base for the data a screen controller is initialised with (see AbstractScreenControllerInit).
+/// </summary>
+public abstract class AbstractDataModel
+{
+}

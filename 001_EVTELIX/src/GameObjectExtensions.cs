@@ -1,0 +1,104 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Hierarchy helpers for game objects and components: lookups through all children, placing a
+/// child under a parent with a reset transform, and checks for destroyed objects.
+/// </summary>
+public static class GameObjectExtensions
+{
+	/// <summary>
+	/// True for a null reference and for an object the engine has destroyed.
+	/// </summary>
+	public static bool IsNull(this Object obj)
+	{
+		return obj == null;
+	}
+
+	/// <summary>
+	/// True when the component is gone or its game object is being destroyed, so a late callback
+	/// must not touch it.
+	/// </summary>
+	public static bool IsInvalid(this Component component)
+	{
+		return component == null || component.gameObject == null;
+	}
+
+	public static bool HasComponent<T>(this GameObject go) where T : Component
+	{
+		return go.GetComponent<T>() != null;
+	}
+
+	public static bool HasComponent<T>(this Component component) where T : Component
+	{
+		return component.GetComponent<T>() != null;
+	}
+
+	/// <summary>
+	/// Every component of the type on the object and all its children, inactive ones included
+	/// unless onlyActive is set.
+	/// </summary>
+	public static T[] GetRecoursivelyAllObjectsByType<T>(this GameObject go, bool onlyActive = false, bool onlyEnabled = false) where T : Component
+	{
+		var found = new List<T>();
+		foreach (T component in go.GetComponentsInChildren<T>(!onlyActive))
+		{
+			Behaviour behaviour = (object)component as Behaviour;
+			if (onlyEnabled && behaviour != null && !behaviour.enabled)
+				continue;
+			found.Add(component);
+		}
+		return found.ToArray();
+	}
+
+	/// <summary>
+	/// Like the other form, but does not descend into the given objects.
+	/// </summary>
+	public static List<T> GetRecoursivelyAllObjectsByType<T>(this GameObject go, List<GameObject> skipObjectsWithComponents) where T : Component
+	{
+		var found = new List<T>();
+		Collect(go.transform, skipObjectsWithComponents, found);
+		return found;
+	}
+
+	private static void Collect<T>(Transform parent, List<GameObject> skip, List<T> found) where T : Component
+	{
+		if (skip.Contains(parent.gameObject))
+			return;
+		found.AddRange(parent.GetComponents<T>());
+		foreach (Transform child in parent)
+			Collect(child, skip, found);
+	}
+
+	public static List<GameObject> GetAllChildren(this GameObject go)
+	{
+		var children = new List<GameObject>();
+		foreach (Transform child in go.transform)
+			children.Add(child.gameObject);
+		return children;
+	}
+
+	/// <summary>
+	/// Puts the object under the parent (or at the root) with zero position and rotation and unit
+	/// scale.
+	/// </summary>
+	public static GameObject ResetTransform(this GameObject go, Transform parent = null)
+	{
+		Transform t = go.transform;
+		t.parent = parent;
+		t.localPosition = Vector3.zero;
+		t.localRotation = Quaternion.identity;
+		t.localScale = Vector3.one;
+		return go;
+	}
+
+	/// <summary>
+	/// A copy of the prefab placed under the parent, named like the prefab.
+	/// </summary>
+	public static GameObject Instantiate(this GameObject prefab, Transform parent)
+	{
+		GameObject obj = (GameObject)Object.Instantiate(prefab);
+		obj.name = prefab.name;
+		return obj.ResetTransform(parent);
+	}
+}

@@ -25,6 +25,7 @@ public static class Program
         SceneManager.LoadScene(0);
         Engine.Run(seconds);
         Console.WriteLine("Active scene: " + SceneManager.GetActiveScene().name);
+        Screens.Print();
         return 0;
     }
 }

@@ -1,8 +1,10 @@
+using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// The scene table: what each scene of the build holds, as the scene files would.
+/// The scene table: what each scene of the build holds, as the scene files would. Components are
+/// named, so a scene whose scripts do not build yet loads as a blank scene.
 /// </summary>
 public static class Scenes
 {
@@ -16,5 +18,24 @@ public static class Scenes
             start.AddComponent<ServiceBindings>();
             start.AddComponent<RuntimeTestExecutor>();
         };
+        Engine.Scenes["Garage"] = () => Holder("Garage", "GarageSceneInitializer", "GarageAmbience");
+        Engine.Scenes["Shop"] = () => Holder("Shop", "ShopSceneInitializer");
+        Engine.Scenes["Customization"] = () => Holder("Customization", "CustomizationSceneInitializer");
+    }
+
+    /// <summary>
+    /// The scene's root object with the named game components that the build has.
+    /// </summary>
+    static void Holder(string name, params string[] components)
+    {
+        var root = new GameObject(name);
+        foreach (string component in components)
+        {
+            Type type = typeof(ServiceBindings).Assembly.GetType(component);
+            if (type != null)
+                root.AddComponent(type);
+            else
+                Debug.LogWarning("Scene " + name + ": " + component + " is not built yet");
+        }
     }
 }

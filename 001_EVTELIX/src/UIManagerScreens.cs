@@ -338,7 +338,7 @@ public class UIManager : UIRootManager
 
 	internal T Create<T>(string prefab) where T : Component
 	{
-		GameObject viewPrefab = UIAssetManager.GetPrefab(prefab);
+		GameObject viewPrefab = DependencyInjector.Resolve<UIAssetManager>().GetPrefab(prefab);
 		if (viewPrefab == null)
 			throw new Exception("Screen [" + prefab + "] can not be found");
 		BaseScreenController prefabScreen = viewPrefab.GetComponent<BaseScreenController>();

@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Loads the UI's prefabs, textures and sprites from the resources and keeps what it loaded, so
+/// each asset is read once.
+/// </summary>
+public class UIAssetManager
+{
+	private readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
+
+	private T Load<T>(string path, bool cache = true) where T : Object
+	{
+		Object asset;
+		if (cache && loaded.TryGetValue(typeof(T).Name + ":" + path, out asset))
+			return (T)asset;
+		T result = Resources.Load<T>(path);
+		if (result == null)
+			Debug.LogWarning("UI asset [" + path + "] not found.");
+		else if (cache)
+			loaded[typeof(T).Name + ":" + path] = result;
+		return result;
+	}
+
+	/// <summary>
+	/// The prefab of a screen or view, by its name.
+	/// </summary>
+	public GameObject GetPrefab(string name)
+	{
+		return Load<GameObject>(name);
+	}
+
+	public GameObject LoadPrefab(string name)
+	{
+		return Load<GameObject>(name);
+	}
+
+	public Texture2D LoadTexture2D(string path)
+	{
+		return Load<Texture2D>(path);
+	}
+
+	/// <summary>
+	/// A sprite by its path; cache false reads it again each time (large backgrounds).
+	/// </summary>
+	public Sprite LoadSprite(string path, bool cache = true)
+	{
+		return Load<Sprite>(path, cache);
+	}
+
+	/// <summary>
+	/// A sprite of the named atlas (a sprite sheet in the resources).
+	/// </summary>
+	public Sprite LoadSpriteFromAtlas(string spriteName, string atlasName)
+	{
+		string key = "atlas:" + atlasName + "/" + spriteName;
+		Object asset;
+		if (loaded.TryGetValue(key, out asset))
+			return (Sprite)asset;
+		foreach (Sprite sprite in Resources.LoadAll<Sprite>(atlasName))
+		{
+			if (sprite.name == spriteName)
+			{
+				loaded[key] = sprite;
+				return sprite;
+			}
+		}
+		Debug.LogWarning("Sprite [" + spriteName + "] not found in atlas [" + atlasName + "].");
+		return null;
+	}
+}

@@ -429,6 +429,14 @@ public class UIManager : UIRootManager
 		Loading.Hide(onHidden);
 	}
 
+	/// <summary>
+	/// Closes the start loading view, the logo shown while the game starts.
+	/// </summary>
+	public void HideNNLoadingLogo()
+	{
+		CloseLoadingView();
+	}
+
 	public bool IsLoadingShown()
 	{
 		return Loading.Shown || IsLoadingViewVisible();

@@ -61,6 +61,7 @@ namespace UnityEngine
             else if (!wasActive && isActive) gameObject.Activated();
         }
 
+        public Transform FindChild(string path) { return Find(path); }
         public Transform Find(string path)
         {
             Transform t = this;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Base behaviour with cached getters for the NGUI components on its own object. A getter looks the
+/// Base behaviour with cached getters for the NGUI (and other) components on its own object. A getter looks the
 /// component up on first use and again while it is missing, so a component added later is found.
 /// </summary>
 public abstract class QuickGettersMonoBehaviour : MonoBehaviour
@@ -12,6 +12,8 @@ public abstract class QuickGettersMonoBehaviour : MonoBehaviour
 	private UISprite sprite;
 	private UIPanel panel;
 	private NguiItemDataContext itemDataContext;
+	private BoxCollider boxCollider;
+	private UIViewAnimatorAbstract viewAnimator;
 
 	public Transform CachedTransform
 	{
@@ -36,6 +38,16 @@ public abstract class QuickGettersMonoBehaviour : MonoBehaviour
 	public UIPanel Panel
 	{
 		get { return panel != null ? panel : (panel = GetComponent<UIPanel>()); }
+	}
+
+	public BoxCollider BoxCollider
+	{
+		get { return boxCollider != null ? boxCollider : (boxCollider = GetComponent<BoxCollider>()); }
+	}
+
+	public UIViewAnimatorAbstract ViewAnimator
+	{
+		get { return viewAnimator != null ? viewAnimator : (viewAnimator = GetComponent<UIViewAnimatorAbstract>()); }
 	}
 
 	public NguiItemDataContext ItemDataContext

@@ -14,6 +14,29 @@ public static class NGUIMath
         return v;
     }
 
+    public static Bounds CalculateRelativeWidgetBounds(Transform trans) { return CalculateRelativeWidgetBounds(trans, trans, false); }
+    public static Bounds CalculateRelativeWidgetBounds(Transform relativeTo, Transform content) { return CalculateRelativeWidgetBounds(relativeTo, content, false); }
+
+    /// <summary>Bounds of the widgets under content in the space of relativeTo; zero-sized at the origin without widgets.</summary>
+    public static Bounds CalculateRelativeWidgetBounds(Transform relativeTo, Transform content, bool considerInactive)
+    {
+        Vector3 min, max;
+        if (content == null || !WidgetExtents(content, relativeTo, considerInactive, out min, out max)) return new Bounds(Vector3.zero, Vector3.zero);
+        var b = new Bounds(min, Vector3.zero);
+        b.Encapsulate(max);
+        return b;
+    }
+
+    /// <summary>Bounds of the widgets under the object in world space.</summary>
+    public static Bounds CalculateAbsoluteWidgetBounds(Transform trans)
+    {
+        Vector3 min, max;
+        if (trans == null || !WidgetExtents(trans, null, false, out min, out max)) return new Bounds(Vector3.zero, Vector3.zero);
+        var b = new Bounds(min, Vector3.zero);
+        b.Encapsulate(max);
+        return b;
+    }
+
     /// <summary>
     /// Smallest and largest corner of the widgets under the object, in the space of relativeTo;
     /// false when there are none. Inactive widgets count only with considerInactive.

@@ -4,6 +4,7 @@ using UnityEngine;
 public static class NGUIText
 {
     public static UIFont bitmapFont;
+    public static Font dynamicFont;
     public static int fontSize = 16;
     public static float finalSize = 16;
     public static float finalSpacingX;

@@ -3,6 +3,26 @@ using UnityEngine;
 
 public static class NGUITools
 {
+    public static float soundVolume = 1f;
+    static AudioListener mListener;
+
+    public static AudioSource PlaySound(AudioClip clip) { return PlaySound(clip, 1f, 1f); }
+    public static AudioSource PlaySound(AudioClip clip, float volume) { return PlaySound(clip, volume, 1f); }
+
+    /// <summary>Plays the clip once on the audio listener's object (one is made when there is none); null without a clip or volume.</summary>
+    public static AudioSource PlaySound(AudioClip clip, float volume, float pitch)
+    {
+        volume *= soundVolume;
+        if (clip == null || volume <= 0.01f) return null;
+        if (mListener == null) mListener = Object.FindObjectOfType<AudioListener>();
+        if (mListener == null) mListener = new GameObject("Audio Listener").AddComponent<AudioListener>();
+        AudioSource source = mListener.GetComponent<AudioSource>();
+        if (source == null) source = mListener.gameObject.AddComponent<AudioSource>();
+        source.pitch = pitch;
+        source.PlayOneShot(clip, volume);
+        return source;
+    }
+
     public static T FindInParents<T>(GameObject go) where T : Component
     {
         if (go == null) return null;

@@ -7,6 +7,8 @@ public class UICamera : MonoBehaviour
     public static List<UICamera> list = new List<UICamera>();
     public static UICamera current;
     public static Vector2 lastTouchPosition = Vector2.zero;
+    /// <summary>What the last press hit.</summary>
+    public static RaycastHit lastHit;
     public static GameObject genericEventHandler;
 
     static GameObject mSelected;

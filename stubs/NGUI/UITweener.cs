@@ -11,6 +11,7 @@ public abstract class UITweener : MonoBehaviour
     public static UITweener current;
 
     public Method method = Method.Linear;
+    public AnimationCurve animationCurve = new AnimationCurve(new Keyframe(0f, 0f, 0f, 1f), new Keyframe(1f, 1f, 1f, 0f));
     public Style style = Style.Once;
     public bool ignoreTimeScale = true;
     public float delay;
@@ -138,7 +139,7 @@ public abstract class UITweener : MonoBehaviour
         }
         else if (method == Method.BounceIn) val = BounceLogic(val);
         else if (method == Method.BounceOut) val = 1f - BounceLogic(1f - val);
-        OnUpdate(val, isFinished);
+        OnUpdate(animationCurve != null ? animationCurve.Evaluate(val) : val, isFinished);
     }
 
     static float BounceLogic(float val)

@@ -207,6 +207,25 @@ public class UIWidget : UIRect
         if (panel != null) panel.widgetsChanged = true;
     }
 
+    /// <summary>The widget's rect in its own space.</summary>
+    public Bounds CalculateBounds() { return CalculateBounds(null); }
+
+    /// <summary>The widget's rect in the space of relativeParent (the widget's own space when null).</summary>
+    public Bounds CalculateBounds(Transform relativeParent)
+    {
+        Vector3[] corners = relativeParent == null ? localCorners : worldCorners;
+        var b = new Bounds(relativeParent == null ? corners[0] : relativeParent.InverseTransformPoint(corners[0]), Vector3.zero);
+        for (int i = 1; i < 4; ++i) b.Encapsulate(relativeParent == null ? corners[i] : relativeParent.InverseTransformPoint(corners[i]));
+        return b;
+    }
+
+    public virtual Material material { get; set; }
+    public virtual Texture mainTexture
+    {
+        get { return material != null ? material.mainTexture : null; }
+        set { if (material != null) { material.mainTexture = value; MarkAsChanged(); } }
+    }
+
     public virtual void MakePixelPerfect()
     {
         Vector3 pos = transform.localPosition;

@@ -1,6 +1,6 @@
 using System.IO;
 using EVTELIX.Network.Thrift.Model;
-using N2O.Util;
+using EVTELIX.Util;
 
 public class LastCareerStageRace : IBinarySerializable
 {

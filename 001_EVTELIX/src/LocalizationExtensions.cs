@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using EVTELIX;
-using N2O.Util;
+using EVTELIX.Util;
 using EVTELIX.Extensions;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;

@@ -6,7 +6,7 @@ using EZData;
 
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
-using N2O.Util;
+using EVTELIX.Util;
 
 
 /// <summary>

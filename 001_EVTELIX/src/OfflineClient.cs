@@ -6,7 +6,7 @@ using N2O.Mail;
 using EVTELIX.Network;
 using EVTELIX.Network.Thrift.Model;
 using N2O.PlayerCars;
-using N2O.Util;
+using EVTELIX.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;

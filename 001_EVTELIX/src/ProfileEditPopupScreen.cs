@@ -4,7 +4,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
-using N2O.Util;
+using EVTELIX.Util;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,6 @@
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
-using N2O.Util;
+using EVTELIX.Util;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,5 @@
 using EVTELIX;
-using N2O.Util;
+using EVTELIX.Util;
 using UnityEngine;
 using UnityEngine.UI;
 

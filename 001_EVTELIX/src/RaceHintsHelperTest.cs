@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
+using Profile = EVTELIX.Profile;
+using Upgrades = EVTELIX.Network.Thrift.Model.Upgrades;
 using NUnit.Framework;
 
 [TestFixture]

@@ -1,6 +1,6 @@
 using System;
 using EVTELIX;
-using N2O.Util;
+using EVTELIX.Util;
 
 public abstract class VMAbstractTeamResultScreen : ViewModelWithContextAbstract {
     [NonSerialized]

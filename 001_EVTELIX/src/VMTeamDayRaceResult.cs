@@ -1,5 +1,5 @@
 using EVTELIX.Network.Thrift.Model;
-using N2O.Util;
+using EVTELIX.Util;
 
 public class VMTeamDayRaceResult : VMAbstractTeamResultScreen {
     [Inject]

@@ -1,6 +1,6 @@
 using EVTELIX.Client.Thrift.Model;
 using EVTELIX.Network.Thrift.Model;
-using N2O.Util;
+using EVTELIX.Util;
 using UnityEngine;
 
 namespace EVTELIX

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
+using Profile = EVTELIX.Profile;
 using NUnit.Framework;
 using Thrift.Collections;
 

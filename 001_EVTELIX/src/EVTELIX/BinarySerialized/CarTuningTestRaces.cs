@@ -6,7 +6,7 @@ using EVTELIX.Client.Thrift.Model.Extensions;
 using EVTELIX.Client.Service;
 using EVTELIX.Network.Thrift.Model;
 using EVTELIX.Client.SkuId;
-using N2O.Util;
+using EVTELIX.Util;
 using PNameSpace;
 
 namespace EVTELIX.BinarySerialized

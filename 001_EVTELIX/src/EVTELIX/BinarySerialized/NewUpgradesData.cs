@@ -5,7 +5,7 @@ using System.Text;
 using System.Linq;
 using EVTELIX.Network.Thrift.Model;
 using EVTELIX.Client.SkuId;
-using N2O.Util;
+using EVTELIX.Util;
 using PNameSpace;
 
 namespace EVTELIX.BinarySerialized

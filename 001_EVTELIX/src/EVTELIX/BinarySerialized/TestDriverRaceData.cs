@@ -1,5 +1,5 @@
 using System.IO;
-using N2O.Util;
+using EVTELIX.Util;
 using EVTELIX.Network.Thrift.Model;
 using EVTELIX.Client.Thrift.Model;
 using PNameSpace;

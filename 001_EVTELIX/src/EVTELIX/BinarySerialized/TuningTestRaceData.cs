@@ -5,7 +5,7 @@ using System;
 using Thrift.Transport;
 using Thrift;
 
-using N2O.Util;
+using EVTELIX.Util;
 
 namespace EVTELIX.BinarySerialized
 {

@@ -1,0 +1,73 @@
+using System.Collections.Generic;
+using System.IO;
+using EVTELIX.Util;
+
+namespace EVTELIX
+{
+	/// <summary>
+	/// What the client remembers for a profile from one session to the next: marks the crew screen
+	/// shows, race counts already announced, and tickers already seen. Saved with the profile.
+	/// </summary>
+	public class CrossSessionData : IBinarySerializable
+	{
+		/// <summary>
+		/// The car shown as out of stock in the shop (set by the shop's tests).
+		/// </summary>
+		public static int RocketbunnyCarId { get; set; }
+
+		public bool ThumzupHelpEnabled = true;
+		public int LastSeenVipLevelPopup;
+		public int ManagerRacesMaximum;
+		public int PromoterRacesMaximum;
+		public bool CrewMemberRacerReadyMark;
+		public bool CrewMemberManagerReadyMark;
+		public bool CrewMemberPromoterReadyMark;
+		public bool CrewMemberRacerSleepOnLastCheck;
+		public bool CrewMemberManagerSleepOnLastCheck;
+		public bool CrewMemberPromoterSleepOnLastCheck;
+		public readonly List<int> CarSeriesNewSeries = new List<int>();
+		public readonly List<long> ShortTermFinalStatsNotInTopTickersShownEventIds = new List<long>();
+
+		public CrossSessionData()
+		{
+		}
+
+		public CrossSessionData(BinaryReader reader)
+		{
+			ThumzupHelpEnabled = reader.ReadBoolean();
+			LastSeenVipLevelPopup = reader.ReadInt32();
+			ManagerRacesMaximum = reader.ReadInt32();
+			PromoterRacesMaximum = reader.ReadInt32();
+			CrewMemberRacerReadyMark = reader.ReadBoolean();
+			CrewMemberManagerReadyMark = reader.ReadBoolean();
+			CrewMemberPromoterReadyMark = reader.ReadBoolean();
+			CrewMemberRacerSleepOnLastCheck = reader.ReadBoolean();
+			CrewMemberManagerSleepOnLastCheck = reader.ReadBoolean();
+			CrewMemberPromoterSleepOnLastCheck = reader.ReadBoolean();
+			for (int i = reader.ReadInt32(); i > 0; i--)
+				CarSeriesNewSeries.Add(reader.ReadInt32());
+			for (int i = reader.ReadInt32(); i > 0; i--)
+				ShortTermFinalStatsNotInTopTickersShownEventIds.Add(reader.ReadInt64());
+		}
+
+		public void GetBinaryData(BinaryWriter writer)
+		{
+			writer.Write(ThumzupHelpEnabled);
+			writer.Write(LastSeenVipLevelPopup);
+			writer.Write(ManagerRacesMaximum);
+			writer.Write(PromoterRacesMaximum);
+			writer.Write(CrewMemberRacerReadyMark);
+			writer.Write(CrewMemberManagerReadyMark);
+			writer.Write(CrewMemberPromoterReadyMark);
+			writer.Write(CrewMemberRacerSleepOnLastCheck);
+			writer.Write(CrewMemberManagerSleepOnLastCheck);
+			writer.Write(CrewMemberPromoterSleepOnLastCheck);
+			writer.Write(CarSeriesNewSeries.Count);
+			foreach (int id in CarSeriesNewSeries)
+				writer.Write(id);
+			writer.Write(ShortTermFinalStatsNotInTopTickersShownEventIds.Count);
+			foreach (long id in ShortTermFinalStatsNotInTopTickersShownEventIds)
+				writer.Write(id);
+		}
+	}
+}

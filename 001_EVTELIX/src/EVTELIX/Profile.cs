@@ -1,0 +1,152 @@
+using System.Collections.Generic;
+using System.Linq;
+using EVTELIX.Network.Thrift.Model;
+using EVTELIX.Util;
+using Thrift.Collections;
+
+namespace EVTELIX
+{
+	/// <summary>
+	/// A player's profile: the server's record of it (Thrift), the owned cars, and what the client
+	/// keeps for it between sessions.
+	/// </summary>
+	public class Profile
+	{
+		private readonly Settings settings;
+
+		public Profile(Settings settings) : this(settings, 0)
+		{
+		}
+
+		/// <summary>
+		/// A blank profile with this id, and the password hash when one is given.
+		/// </summary>
+		public Profile(Settings settings, long id, byte[] passwordHash = null)
+		{
+			this.settings = settings;
+			Thrift = new Network.Thrift.Model.Profile { Id = id };
+			if (passwordHash != null)
+				Thrift.PasswordHash = passwordHash;
+			Thrift.Locks = new Locks { UnlockedContent = new THashSet<UnlockableContent>() };
+			PlayerCars = new PlayerCars(settings != null ? settings.Cars : null);
+			CrossSessionData = new CrossSessionData();
+		}
+
+		/// <summary>
+		/// Takes the server's record of the profile in place of the one held.
+		/// </summary>
+		public void Update(Network.Thrift.Model.Profile update)
+		{
+			Thrift = update;
+		}
+
+		public Network.Thrift.Model.Profile Thrift { get; private set; }
+
+		public PlayerCars PlayerCars { get; set; }
+
+		public CrossSessionData CrossSessionData { get; set; }
+
+		public long Id
+		{
+			get { return Thrift.Id; }
+		}
+
+		public int Funds
+		{
+			get { return Thrift.Funds; }
+			set { Thrift.Funds = value; }
+		}
+
+		public int PremiumFunds
+		{
+			get { return Thrift.PremiumFunds; }
+			set { Thrift.PremiumFunds = value; }
+		}
+
+		public Dictionary<CrewSpeciality, CrewMember> Crew
+		{
+			get { return Thrift.Crew; }
+			set { Thrift.Crew = value; }
+		}
+
+		public Locks Locks
+		{
+			get { return Thrift.Locks; }
+		}
+
+		public THashSet<Achievement> AllAchievements
+		{
+			get { return Thrift.Achievements; }
+		}
+
+		/// <summary>
+		/// How many of this consumable the profile holds.
+		/// </summary>
+		public int GetConsumable(Consumable consumable)
+		{
+			int count;
+			return Thrift.Consumables != null && Thrift.Consumables.TryGetValue(consumable, out count) ? count : 0;
+		}
+
+		/// <summary>
+		/// The crew member of this speciality, or null when the profile has none.
+		/// </summary>
+		public CrewMember GetCrewMember(CrewSpeciality speciality)
+		{
+			CrewMember member;
+			return Crew != null && Crew.TryGetValue(speciality, out member) ? member : null;
+		}
+
+		/// <summary>
+		/// Joins two achievement sets. Entries of the second win: an entry of the first stays only
+		/// where the second has none of the same type and value. A null side gives the other set.
+		/// </summary>
+		public static THashSet<Achievement> MergeAchievements(THashSet<Achievement> achievements, THashSet<Achievement> update)
+		{
+			if (achievements == null)
+				return update;
+			if (update == null)
+				return achievements;
+			var merged = new THashSet<Achievement>();
+			foreach (Achievement a in update)
+				merged.Add(a);
+			foreach (Achievement a in achievements)
+			{
+				if (!update.Any(u => SameAchievement(u, a)))
+					merged.Add(a);
+			}
+			return merged;
+		}
+
+		/// <summary>
+		/// The achievements of the update that are completed and were not completed before. One that
+		/// the old set lacks altogether counts only with includeAbsent.
+		/// </summary>
+		public static List<Achievement> GetNewCompletedAchievements(THashSet<Achievement> achievements, THashSet<Achievement> update, bool includeAbsent = false)
+		{
+			var result = new List<Achievement>();
+			if (update == null)
+				return result;
+			foreach (Achievement a in update)
+			{
+				if (!IsCompleted(a))
+					continue;
+				Achievement old = achievements == null ? null : achievements.FirstOrDefault(o => SameAchievement(o, a));
+				if (old == null ? includeAbsent : !IsCompleted(old))
+					result.Add(a);
+			}
+			return result;
+		}
+
+		private static bool SameAchievement(Achievement a, Achievement b)
+		{
+			return a.Type == b.Type && a.Value == b.Value;
+		}
+
+		private static bool IsCompleted(Achievement a)
+		{
+			return a.MaxProgress > 0 && a.Progress >= a.MaxProgress;
+		}
+
+	}
+}

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using EVTELIX.Network.Thrift.Model;
-using NDataExtensions.Collections;
 using NGUIExtensions;
 using UnityEngine;
 using EventType = EVTELIX.Network.Thrift.Model.EventType;

@@ -10,7 +10,6 @@ using EVTELIX.Network.Thrift;
 using EVTELIX.Network.Thrift.Model;
 
 using EZData;
-using EZInject;
 
 
 /// <summary>

@@ -12,9 +12,9 @@ namespace EZData
    /// </summary>
    public class VMAuctionListContext: Context
    {
-      [EZInject.Inject]
+      [Inject]
       private EVTELIX.Settings settings;
-      [EZInject.Inject]
+      [Inject]
       private MarketManager marketManager;
 
       private readonly EZData.Collection<VMAuctionItem> privateMarketItemListProperty =
@@ -142,7 +142,7 @@ namespace EZData
       public VMAuctionListContext()
       {
          // Injection has to run here, before SetMarketItemList reads settings and marketManager.
-         EZInject.DependencyInjector.InjectObject(this);
+         DependencyInjector.InjectObject(this);
       }
 
       /// <summary>

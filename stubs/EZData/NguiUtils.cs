@@ -33,9 +33,10 @@ public static class NguiUtils
         return found.ToArray();
     }
 
-    /// <summary>Shows or hides the object's widgets while leaving it active, so its bindings keep working.</summary>
+    /// <summary>Shows or hides the object's widgets and colliders while leaving it active, so its bindings keep working.</summary>
     public static void SetVisible(this GameObject gameObject, bool visible)
     {
         foreach (var widget in gameObject.GetComponentsInChildren<UIWidget>(true)) widget.enabled = visible;
+        foreach (var collider in gameObject.GetComponentsInChildren<Collider>(true)) collider.enabled = visible;
     }
 }

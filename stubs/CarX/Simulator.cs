@@ -1,0 +1,28 @@
+// Stands in for the vehicle-physics SDK's simulator (CarX.Simulator): steps every live car one fixed tick.
+using System.Collections.Generic;
+
+namespace CarX
+{
+    public class Simulator
+    {
+        static Simulator instance;
+        readonly List<PELVALIXCar> cars = new List<PELVALIXCar>();
+
+        public static Simulator Instance => instance ?? (instance = new Simulator());
+
+        internal void Add(PELVALIXCar car)
+        {
+            if (!cars.Contains(car))
+                cars.Add(car);
+        }
+
+        internal void Remove(PELVALIXCar car) => cars.Remove(car);
+
+        /// <summary>Called by the game from FixedUpdate; one step of Time.fixedDeltaTime for each car.</summary>
+        public void FixedTick()
+        {
+            foreach (var car in cars.ToArray())
+                car.Tick(UnityEngine.Time.fixedDeltaTime);
+        }
+    }
+}

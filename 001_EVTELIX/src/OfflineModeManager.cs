@@ -163,6 +163,14 @@ public class OfflineModeManager
 	}
 
 	/// <summary>
+	/// The customization of a car as it leaves the factory: no part of it customised.
+	/// </summary>
+	public Customization CreateCustomizations()
+	{
+		return new Customization();
+	}
+
+	/// <summary>
 	/// Offline there are no other teams, so the standings hold none.
 	/// </summary>
 	public ClanRaceStats CreateClanRaceStats()

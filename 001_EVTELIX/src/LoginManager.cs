@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
-using N2O.Util;
+using EVTELIX.Util;
 using Client = EVTELIX.Network.Client;
 
 /// <summary>

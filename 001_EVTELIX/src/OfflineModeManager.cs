@@ -5,7 +5,7 @@ using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
 using Random = UnityEngine.Random;
 using Profile = EVTELIX.Profile;
-using Car = N2O.Cars.Car;
+using Car = EVTELIX.Cars.Car;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using ThriftPlayerCar = EVTELIX.Network.Thrift.Model.PlayerCar;
 
@@ -160,6 +160,14 @@ public class OfflineModeManager
 			items.Add(CreateMarketItem(blueprint.CarId, NextId, 1, category, blueprint.Unit, 0, blueprint.Schema, 100 * (items.Count + 1), 0, userId, "User " + userId.ToString("D9")));
 		}
 		return items;
+	}
+
+	/// <summary>
+	/// The customization of a car as it leaves the factory: no part of it customised.
+	/// </summary>
+	public Customization CreateCustomizations()
+	{
+		return new Customization();
 	}
 
 	/// <summary>

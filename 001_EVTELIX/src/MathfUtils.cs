@@ -18,14 +18,37 @@ public static class MathfUtils
 		return Mathf.Abs(a - b);
 	}
 
-	public static bool IsZero(float value)
+	public static bool IsZero(this float value)
 	{
 		return Mathf.Approximately(value, 0f);
 	}
 
-	public static bool IsZero(Vector2 value)
+	public static bool IsZero(this Vector2 value)
 	{
 		return IsZero(value.x) && IsZero(value.y);
+	}
+
+	public static bool IsZero(this Vector4 value)
+	{
+		return IsZero(value.x) && IsZero(value.y) && IsZero(value.z) && IsZero(value.w);
+	}
+
+	public static float Abs(this float value)
+	{
+		return Mathf.Abs(value);
+	}
+
+	public static int Clamp(this int value, int min, int max)
+	{
+		return Mathf.Clamp(value, min, max);
+	}
+
+	/// <summary>
+	/// A copy to change without touching the original (a Vector4 kept in a field or a dictionary).
+	/// </summary>
+	public static Vector4 Clone(this Vector4 value)
+	{
+		return new Vector4(value.x, value.y, value.z, value.w);
 	}
 
 	public static bool Equal(float a, float b)

@@ -9,24 +9,11 @@ using UnityEngine;
 public static class ObjectExtensions
 {
 	/// <summary>
-	/// True for a null reference and for an engine object that has been destroyed.
-	/// </summary>
-	public static bool IsNull(this Object obj)
-	{
-		return obj == null;
-	}
-
-	/// <summary>
 	/// True when the behaviour is gone, or is not active and enabled in the scene.
 	/// </summary>
 	public static bool IsNullOrInactive(this Behaviour behaviour)
 	{
 		return behaviour == null || !behaviour.isActiveAndEnabled;
-	}
-
-	public static T[] GetRecoursivelyAllObjectsByType<T>(this GameObject gameObject, bool includeInactive = false, bool childrenOnly = false)
-	{
-		return SlowlyGetRecoursivelyAllObjectsByType<T>(gameObject, includeInactive, childrenOnly);
 	}
 
 	/// <summary>
@@ -63,6 +50,60 @@ public static class ObjectExtensions
 			}
 		}
 		return null;
+	}
+
+	/// <summary>
+	/// The first T on the object's parents, nearest first; the object itself is searched first
+	/// with includeSelf. Null when there is none.
+	/// </summary>
+	public static T SlowlyGetFirstParentByType<T>(this GameObject gameObject, bool includeSelf) where T : class
+	{
+		Transform t = includeSelf ? gameObject.transform : gameObject.transform.parent;
+		for (; t != null; t = t.parent)
+		{
+			T found = t.GetComponent<T>();
+			if (found != null)
+				return found;
+		}
+		return null;
+	}
+
+	public static T GetFirstParentByType<T>(this GameObject gameObject, bool includeSelf = true) where T : class
+	{
+		return SlowlyGetFirstParentByType<T>(gameObject, includeSelf);
+	}
+
+	/// <summary>
+	/// The object's path from the scene root, names joined by '/', for log messages.
+	/// </summary>
+	public static string GetFullName(this GameObject gameObject)
+	{
+		if (gameObject == null)
+			return "null";
+		string name = gameObject.name;
+		for (Transform t = gameObject.transform.parent; t != null; t = t.parent)
+			name = t.name + "/" + name;
+		return name;
+	}
+
+	public static Vector3 GetWorldPosition(this Transform transform)
+	{
+		return transform.position;
+	}
+
+	/// <summary>
+	/// Puts the transform under the parent (or at the root) with zero position and rotation and
+	/// unit scale.
+	/// </summary>
+	public static Transform ResetTransform(this Transform transform, Transform parent = null)
+	{
+		transform.gameObject.ResetTransform(parent);
+		return transform;
+	}
+
+	public static bool Contains<T>(T[] array, T value)
+	{
+		return array != null && System.Array.IndexOf(array, value) >= 0;
 	}
 
 	public static T Instantiate<T>(T original, Transform parent) where T : Object

@@ -16,7 +16,7 @@ namespace EVTELIX
 		{
 			Loader = settings.Loader;
 			foreach (Profile p in settings.Profiles)
-				Profile = p;
+				Store(p);
 			Profile = settings.Profile;
 			prices.Clear();
 			if (settings is OfflineSettings)

@@ -28,6 +28,12 @@ namespace EVTELIX
 		public Cars Cars { get; set; }
 
 		/// <summary>
+		/// Raised when another profile becomes the current one; ApplicationEventDispatcher passes it
+		/// on as OnProfileSwitched.
+		/// </summary>
+		internal static event System.Action<Profile> ProfileSwitched;
+
+		/// <summary>
 		/// The current profile. Setting one stores it among the profiles in place of one with the
 		/// same id.
 		/// </summary>
@@ -36,12 +42,20 @@ namespace EVTELIX
 			get { return profile; }
 			set
 			{
+				bool switched = value != null && (profile == null || profile.Id != value.Id);
 				profile = value;
 				if (value == null)
 					return;
-				profiles.RemoveAll(p => p.Id == value.Id);
-				profiles.Add(value);
+				Store(value);
+				if (switched)
+					ProfileSwitched.Fire(value);
 			}
+		}
+
+		protected void Store(Profile stored)
+		{
+			profiles.RemoveAll(p => p.Id == stored.Id);
+			profiles.Add(stored);
 		}
 
 		public IEnumerable<Profile> Profiles

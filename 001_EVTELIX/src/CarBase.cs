@@ -8,7 +8,7 @@ using EVTELIX.Extensions;
 using N2O.HelperGameObjects;
 using EVTELIX.Network.Thrift.Model;
 using N2O.PackageManager;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using UnityEngine;
 
 /// <summary>

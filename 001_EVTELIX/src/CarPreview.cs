@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using EVTELIX;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 using UnityEngine;
 using UnityEngine.UI;
 using EVTELIX.Network.Thrift.Model;

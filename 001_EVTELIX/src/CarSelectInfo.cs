@@ -1,5 +1,5 @@
-using N2O.Cars;
-using N2O.PlayerCars;
+using Car = EVTELIX.Cars.Car;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using N2O.UI;
 using N2O.Util.Positioning;
 using System;

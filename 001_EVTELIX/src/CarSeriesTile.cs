@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using EVTELIX.Network.Thrift.Model;
 using EVTELIX;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 
 [RequireComponent( typeof( RectTransform ) )]
 public class CarSeriesTile : StageTile

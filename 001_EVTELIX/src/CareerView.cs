@@ -1,7 +1,7 @@
 using EVTELIX;
 using N2O.Garage;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using UnityEngine;
 
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using UnityEngine;
 
 /// <summary>

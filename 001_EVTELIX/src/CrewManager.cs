@@ -3,10 +3,10 @@ using System.Collections;
 using UnityEngine;
 using System.Collections.Generic;
 using EVTELIX;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 using EVTELIX.Network;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 
 public class CrewManager {
 

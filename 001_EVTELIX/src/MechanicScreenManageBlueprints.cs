@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using EVTELIX;
 using N2O.Events;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 
 public class MechanicScreenManageBlueprints : MonoBehaviour
 {

@@ -4,7 +4,7 @@ using EZData;
 using EVTELIX;
 using EVTELIX.Network;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 
 public class NDataGameEvents : Context
 {

@@ -3,7 +3,7 @@ using System.Linq;
 using EZData;
 using EZGUI.IconManagement;
 using EVTELIX;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 using EVTELIX.Network.Thrift.Model;
 using Network.Utilities;
 using UnityEngine;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using EZData;
 using EVTELIX;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 using N2O.Data;
 using N2O.Data.Parameters;
 using N2O.Data.Parameters.Model;

@@ -4,7 +4,7 @@ using System.Linq;
 using EZData;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using UnityEngine;
 
 public class NDataTicker : Context, ICleanable

@@ -5,7 +5,7 @@ using EVTELIX;
 using N2O.Components;
 using UnityEngine;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 
 /// <summary>
 /// This is the data context bound by the top bar. Call Cleanup when it is discarded, so the

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using EZData;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using EVTELIX.Network.Thrift.Model;
 using EVTELIX;
 using Parameter = N2O.Upgrade.Parameter;

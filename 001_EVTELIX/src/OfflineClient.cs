@@ -1,20 +1,18 @@
 using Ionic.Zlib;
 using EVTELIX;
-using N2O.Cars;
 using N2O.Clans;
 using N2O.Mail;
 using EVTELIX.Network;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
 using EVTELIX.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using UnityEngine;
-using Profile = N2O.Profile;
-using PlayerCar = N2O.PlayerCars.PlayerCar;
-using Car = N2O.Cars.Car;
+using Profile = EVTELIX.Profile;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
+using Car = EVTELIX.Cars.Car;
 
 /// <summary>
 /// Answers client requests locally and updates settings_.Profile in memory, calling onSuccess

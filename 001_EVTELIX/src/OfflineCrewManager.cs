@@ -1,5 +1,5 @@
 using System;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using EVTELIX.Network.Thrift.Model;
 
 public class OfflineCrewManager : CrewManager

@@ -5,7 +5,7 @@ using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
 using Random = UnityEngine.Random;
 using Profile = EVTELIX.Profile;
-using Car = N2O.Cars.Car;
+using Car = EVTELIX.Cars.Car;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using ThriftPlayerCar = EVTELIX.Network.Thrift.Model.PlayerCar;
 

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using N2O.Upgrades;
 
 using UnityEngine;

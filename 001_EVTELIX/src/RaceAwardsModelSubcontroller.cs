@@ -2,7 +2,7 @@ using EVTELIX;
 using N2O.Controller;
 using EVTELIX.Network;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using N2O.UI;
 using NguiLayouts;
 using UnityEngine;

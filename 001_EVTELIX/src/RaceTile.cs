@@ -1,5 +1,5 @@
 using EVTELIX;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 using EVTELIX.Network.Thrift.Model;
 using System;
 using System.Collections.Generic;

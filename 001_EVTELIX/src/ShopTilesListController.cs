@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 using UnityEngine;
 using UnityEngine.UI;
 

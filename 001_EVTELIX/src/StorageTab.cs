@@ -5,10 +5,10 @@ using System.Collections.Generic;
 using EZData;
 using EVTELIX.Network.Thrift.Model;
 using N2O.Upgrades;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using EVTELIX.Network.Client;
 using ServiceLocator;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 
 
 /// <summary>

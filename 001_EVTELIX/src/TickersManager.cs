@@ -1,11 +1,11 @@
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Challenge = EVTELIX.Network.Thrift.Model.Challenge;
-using Profile = N2O.Profile;
+using Profile = EVTELIX.Profile;
 
 /// <summary>
 /// Queues banners and shows at most one at a time, and only while IsTickerCanBeShown holds.

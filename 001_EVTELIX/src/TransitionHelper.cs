@@ -1,8 +1,8 @@
 using System;
 
 using EVTELIX;
-using N2O.Cars;
-using N2O.PlayerCars;
+using Car = EVTELIX.Cars.Car;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using EVTELIX.Network.Thrift.Model;
 
 using UnityEngine;

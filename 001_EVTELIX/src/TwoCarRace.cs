@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using N2O.Upgrades;
 using UnityEngine;
 using EventType = EVTELIX.Network.Thrift.Model.EventType;

@@ -3,7 +3,7 @@ using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
 using N2O.Model;
 using N2O.UI;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 
 public class UISpriteFactory : InjectReceiver {
 

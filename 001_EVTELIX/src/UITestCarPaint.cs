@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using UnityEngine;
 
 public class UITestCarPaint : UITest

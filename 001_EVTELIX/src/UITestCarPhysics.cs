@@ -5,7 +5,7 @@ using N2O.Engine;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 using Random = System.Random;
-using Car = N2O.Cars.Car;
+using Car = EVTELIX.Cars.Car;
 
 /// <summary>
 /// Test that builds every listed car and trim twice, once for the drag race and once for the

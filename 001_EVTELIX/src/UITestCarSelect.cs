@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using Toggle = UnityEngine.UI.Toggle;
 using UnityEngine;
 using UnityEngine.UI;

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 using N2O.Cars.ThriftAdapter;
 using N2O.Localization;
 

@@ -3,7 +3,7 @@ using N2O.Data;
 using N2O.Needs;
 using EVTELIX.Network.Thrift.Model;
 using EVTELIX.Network.Thrift.Response;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using N2O.Tournament;
 
 using NUnit.Framework;

@@ -1,5 +1,5 @@
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
 using EVTELIX.Network.Thrift.Model.Wishlist;

@@ -13,7 +13,7 @@ using N2O.Notifications;
 using N2O.Shop;
 using N2O.Utils;
 using com.ootii.Messages;
-using Car = N2O.Cars.Car;
+using Car = EVTELIX.Cars.Car;
 
 /// <summary>
 /// Loads each race track and menu scene and walks every object, checking for EditorOnly tags and

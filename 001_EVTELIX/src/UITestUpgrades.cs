@@ -1,11 +1,11 @@
 using System.Collections;
 using System.Collections.Generic;
 using EVTELIX;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 using EVTELIX.Client.Thrift.Model;
 using N2O.Guid;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using N2O.Server.ServerLogic.Battle;
 using Tests.Unit.Common.Races;
 using UnityEngine;

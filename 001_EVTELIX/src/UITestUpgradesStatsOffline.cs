@@ -5,7 +5,7 @@ using System.Linq;
 using EVTELIX;
 using EVTELIX.Network;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using UnityEngine;
 using EventType = EVTELIX.Network.Thrift.Model.EventType;
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 
 /// <summary>
 /// One upgrade-category panel in the garage. It rotates in, points a circle at the car part and

@@ -1,6 +1,6 @@
 using N2O.Common;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 using System;
 using EVTELIX;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 
 /// Полноценный результат сражения
 public abstract class VMAbstractResultScreen : VMAbstractResultScreenAlone

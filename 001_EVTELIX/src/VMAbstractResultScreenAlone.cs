@@ -1,6 +1,6 @@
 using System;
 using EVTELIX;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 
 /// Неполноценный результат сражения (Только игрок)
 public abstract class VMAbstractResultScreenAlone: ViewModelWithContextAbstract

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using EVTELIX.Network.Thrift.Model;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 using UnityEngine;
 
 public class VMAchievementPopup : VMTicker

@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 
 using EVTELIX;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 using EVTELIX.Network;
 using EVTELIX.Network.Thrift;
 using EVTELIX.Network.Thrift.Model;

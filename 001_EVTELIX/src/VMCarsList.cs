@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 using UnityEngine;
 
 /// <summary>

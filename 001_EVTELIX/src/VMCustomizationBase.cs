@@ -4,7 +4,7 @@ using EZData;
 
 using EVTELIX;
 using N2O.Ads;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 using N2O.Cars.View;
 using N2O.Data;
 using N2O.Data.Inventory;

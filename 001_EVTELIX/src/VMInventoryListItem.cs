@@ -3,7 +3,7 @@ using System;
 using System.Linq;
 using EZData;
 using EVTELIX;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 using EVTELIX.Network.Thrift.Model;
 
 /// <summary>

@@ -1,9 +1,9 @@
 using EVTELIX;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 using N2O.Tuning;
 using N2O.Musics;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 
 /// <summary>
 /// Race loading screen that fills its labels from the event selected on the map. Progress is

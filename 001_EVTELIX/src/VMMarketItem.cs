@@ -5,7 +5,7 @@ using EVTELIX.Network.Thrift.Service;
 using EVTELIX.Network.Thrift.Model;
 using Thrift.Protocol;
 using System.Linq;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 
 
 using EZData;

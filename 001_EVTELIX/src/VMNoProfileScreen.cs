@@ -3,7 +3,7 @@ using rmGUI.Core;
 using UnityEngine;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using Random = UnityEngine.Random;
 
 public class VMNoProfileScreen : VMGarageSideScreen

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine.Assertions;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 
 /// <summary>
 /// Context holding the shop car list and the current car.

@@ -1,10 +1,10 @@
 using UnityEngine;
 using System;
 using EVTELIX;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 using EVTELIX.Network;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 
 /// <summary>
 /// View model for the storage screen: it owns the storage context, routes slot clicks to buy,

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using EVTELIX;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 using EVTELIX.Network.Thrift.Model;
 
 /// <summary>

@@ -2,7 +2,7 @@ using EZData;
 using EZData.Formatters;
 using EZGUI.NotificationSystem;
 using EVTELIX;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 using N2O.Garage;
 using N2O.Multiplayer;
 using EVTELIX.Network.Thrift.Model;

@@ -2,7 +2,7 @@ using EVTELIX;
 using PelvaRia;
 using EVTELIX.Network;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using EZData;
 using UnityEngine;
 

@@ -1,10 +1,10 @@
 using System;
 using EVTELIX;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 using EVTELIX.Network.Thrift.Model;
 using EVTELIX.Network.Thrift.Service;
 using UnityEngine;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using N2O.Tuning;
 using N2O.Tutorial;
 

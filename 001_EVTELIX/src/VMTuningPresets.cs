@@ -2,9 +2,9 @@ using N2O.Navigation;
 using UnityEngine;
 using EVTELIX.Network.Thrift.Model;
 using N2O.Defines;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 using N2O.VMUtils;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using System.Collections.Generic;
 
 /// <summary>

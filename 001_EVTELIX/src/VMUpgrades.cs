@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using EZReflection;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,6 @@
 using EVTELIX;
 using System.Collections.Generic;
-using N2O.Cars;
+using Car = EVTELIX.Cars.Car;
 using N2O.Upgrades;
 
 namespace MeasurementUnitExtensions {

@@ -2,12 +2,8 @@ using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 using EVTELIX.Client.Thrift.Model;
-using EVTELIX.Client.Thrift.Model.Extensions;
-using EVTELIX.Client.Service;
 using EVTELIX.Network.Thrift.Model;
-using EVTELIX.Client.SkuId;
 using N2O.Util;
-using PNameSpace;
 
 namespace EVTELIX.BinarySerialized
 {
@@ -50,10 +46,10 @@ namespace EVTELIX.BinarySerialized
 
 		public CarTuningTestRaces(TuningTestRacesData tuningTestRacesData)
 		{	
-			racesDistance1 = tuningTestRacesData.RacesDistance1.Select((a) => new TuningTestRaceData(a)).ToList();
-			racesDistance12 = tuningTestRacesData.RacesDistance12.Select((a) => new TuningTestRaceData(a)).ToList();
-			racesDistance14 = tuningTestRacesData.RacesDistance14.Select((a) => new TuningTestRaceData(a)).ToList();
-			racesDistance18 = tuningTestRacesData.RacesDistance18.Select((a) => new TuningTestRaceData(a)).ToList();
+			racesDistance1 = tuningTestRacesData.ObsoleteRacesDistance1.Select((a) => new TuningTestRaceData(a)).ToList();
+			racesDistance12 = tuningTestRacesData.ObsoleteRacesDistance12.Select((a) => new TuningTestRaceData(a)).ToList();
+			racesDistance14 = tuningTestRacesData.ObsoleteRacesDistance14.Select((a) => new TuningTestRaceData(a)).ToList();
+			racesDistance18 = tuningTestRacesData.ObsoleteRacesDistance18.Select((a) => new TuningTestRaceData(a)).ToList();
 		}
 
 		/// <summary>
@@ -71,10 +67,10 @@ namespace EVTELIX.BinarySerialized
 		{
 			return new TuningTestRacesData{ 
 				CarId = carId, 
-				RacesDistance1 = racesDistance1.Select((a) => a.GetThriftData()).ToList(),
-				RacesDistance12 = racesDistance12.Select((a) => a.GetThriftData()).ToList(),
-				RacesDistance14 = racesDistance14.Select((a) => a.GetThriftData()).ToList(),
-				RacesDistance18 = racesDistance18.Select((a) => a.GetThriftData()).ToList(),
+				ObsoleteRacesDistance1 = racesDistance1.Select((a) => a.GetThriftData()).ToList(),
+				ObsoleteRacesDistance12 = racesDistance12.Select((a) => a.GetThriftData()).ToList(),
+				ObsoleteRacesDistance14 = racesDistance14.Select((a) => a.GetThriftData()).ToList(),
+				ObsoleteRacesDistance18 = racesDistance18.Select((a) => a.GetThriftData()).ToList(),
 			};
 		}
 

@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Linq;
 using EVTELIX.Network.Thrift.Model;
-using EVTELIX.Client.SkuId;
 using N2O.Util;
-using PNameSpace;
 
 namespace EVTELIX.BinarySerialized
 {

@@ -2,7 +2,6 @@ using System.IO;
 using N2O.Util;
 using EVTELIX.Network.Thrift.Model;
 using EVTELIX.Client.Thrift.Model;
-using PNameSpace;
 
 namespace EVTELIX.BinarySerialized
 {

@@ -1,10 +1,10 @@
 namespace EVTELIX.Network.Thrift.Model {
   using System;
   using System.Text;
-  using Thrift;
-  using Thrift.Collections;
-  using Thrift.Protocol;
-  using Thrift.Transport;
+  using global::Thrift;
+  using global::Thrift.Collections;
+  using global::Thrift.Protocol;
+  using global::Thrift.Transport;
   
   /// <summary>
   /// Thrift struct for the race-end response. It uses the same presence-flag scheme as the request:

@@ -2,10 +2,10 @@ using System;
 
 namespace EVTELIX.Network.Thrift.Model {
     using System;
-    using Thrift;
-    using Thrift.Collections;
-    using Thrift.Protocol;
-    using Thrift.Transport;
+    using global::Thrift;
+    using global::Thrift.Collections;
+    using global::Thrift.Protocol;
+    using global::Thrift.Transport;
 
     /// <summary>
     /// Purchase record carried as a Thrift struct with field IDs 1 to 6. Every property setter

@@ -3,10 +3,10 @@ using System;
 namespace EVTELIX.Network.Thrift.Model {
     using System;
     using System.Collections.Generic;
-    using Thrift;
-    using Thrift.Collections;
-    using Thrift.Protocol;
-    using Thrift.Transport;
+    using global::Thrift;
+    using global::Thrift.Collections;
+    using global::Thrift.Protocol;
+    using global::Thrift.Transport;
 
     /// <summary>
     /// Subscription state as a Thrift struct with field IDs 1 to 7 and 9 to 12. The same flag rules

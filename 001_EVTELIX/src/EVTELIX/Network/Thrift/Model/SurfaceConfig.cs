@@ -3,10 +3,10 @@ using System;
 namespace EVTELIX.Network.Thrift.Model {
     using System;
     using System.Collections.Generic;
-    using Thrift;
-    using Thrift.Collections;
-    using Thrift.Protocol;
-    using Thrift.Transport;
+    using global::Thrift;
+    using global::Thrift.Collections;
+    using global::Thrift.Protocol;
+    using global::Thrift.Transport;
 
     /// <summary>
     /// A single-field Thrift struct: a map from Surface to its SurfaceDetails under field ID 1. The

@@ -1,0 +1,4 @@
+namespace EVTELIX.Client.Thrift.Model {
+  public enum DriftHudControl {
+  }
+}

@@ -1,0 +1,569 @@
+using System;
+using System.Collections.Generic;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+namespace EVTELIX.Network.Thrift.Model
+{
+	[Serializable]
+	public partial class Car : TBase
+	{
+		private string _modelName;
+		private string _brandName;
+		private CarClass _class;
+		private Tier _tier;
+		private int _id;
+		private CarDetails _details;
+		private string _assetName;
+		private int _brandId;
+		private string _shortModelName;
+		private Price _purchasePrice;
+		private bool _premiumOnly;
+		private bool _active;
+		private CarShopStats _carShopStats;
+
+		public string ModelName
+		{
+			get
+			{
+				return _modelName;
+			}
+			set
+			{
+				__isset.modelName = true;
+				this._modelName = value;
+			}
+		}
+
+		public string BrandName
+		{
+			get
+			{
+				return _brandName;
+			}
+			set
+			{
+				__isset.brandName = true;
+				this._brandName = value;
+			}
+		}
+
+		public CarClass Class
+		{
+			get
+			{
+				return _class;
+			}
+			set
+			{
+				__isset.@class = true;
+				this._class = value;
+			}
+		}
+
+		public Tier Tier
+		{
+			get
+			{
+				return _tier;
+			}
+			set
+			{
+				__isset.tier = true;
+				this._tier = value;
+			}
+		}
+
+		public int Id
+		{
+			get
+			{
+				return _id;
+			}
+			set
+			{
+				__isset.id = true;
+				this._id = value;
+			}
+		}
+
+		public CarDetails Details
+		{
+			get
+			{
+				return _details;
+			}
+			set
+			{
+				__isset.details = true;
+				this._details = value;
+			}
+		}
+
+		public string AssetName
+		{
+			get
+			{
+				return _assetName;
+			}
+			set
+			{
+				__isset.assetName = true;
+				this._assetName = value;
+			}
+		}
+
+		public int BrandId
+		{
+			get
+			{
+				return _brandId;
+			}
+			set
+			{
+				__isset.brandId = true;
+				this._brandId = value;
+			}
+		}
+
+		public string ShortModelName
+		{
+			get
+			{
+				return _shortModelName;
+			}
+			set
+			{
+				__isset.shortModelName = true;
+				this._shortModelName = value;
+			}
+		}
+
+		public Price PurchasePrice
+		{
+			get
+			{
+				return _purchasePrice;
+			}
+			set
+			{
+				__isset.purchasePrice = true;
+				this._purchasePrice = value;
+			}
+		}
+
+		public bool PremiumOnly
+		{
+			get
+			{
+				return _premiumOnly;
+			}
+			set
+			{
+				__isset.premiumOnly = true;
+				this._premiumOnly = value;
+			}
+		}
+
+		public bool Active
+		{
+			get
+			{
+				return _active;
+			}
+			set
+			{
+				__isset.active = true;
+				this._active = value;
+			}
+		}
+
+		public CarShopStats CarShopStats
+		{
+			get
+			{
+				return _carShopStats;
+			}
+			set
+			{
+				__isset.carShopStats = true;
+				this._carShopStats = value;
+			}
+		}
+
+		public Isset __isset;
+		[Serializable]
+		public struct Isset {
+			public bool modelName;
+			public bool brandName;
+			public bool @class;
+			public bool tier;
+			public bool id;
+			public bool details;
+			public bool assetName;
+			public bool brandId;
+			public bool shortModelName;
+			public bool purchasePrice;
+			public bool premiumOnly;
+			public bool active;
+			public bool carShopStats;
+		}
+
+		public Car() {
+		}
+
+		public void Read (TProtocol iprot)
+		{
+			TField field;
+			iprot.ReadStructBegin();
+			while (true)
+			{
+				field = iprot.ReadFieldBegin();
+				if (field.Type == TType.Stop) { 
+					break;
+				}
+				switch (field.ID)
+				{
+					case 1:
+						if (field.Type == TType.String) {
+							ModelName = iprot.ReadString();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 2:
+						if (field.Type == TType.String) {
+							BrandName = iprot.ReadString();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 11:
+						if (field.Type == TType.I32) {
+							Class = (CarClass)iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 12:
+						if (field.Type == TType.I32) {
+							Tier = (Tier)iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 13:
+						if (field.Type == TType.I32) {
+							Id = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 14:
+						if (field.Type == TType.Struct) {
+							Details = new CarDetails();
+							Details.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 18:
+						if (field.Type == TType.String) {
+							AssetName = iprot.ReadString();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 19:
+						if (field.Type == TType.I32) {
+							BrandId = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 20:
+						if (field.Type == TType.String) {
+							ShortModelName = iprot.ReadString();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 21:
+						if (field.Type == TType.Struct) {
+							PurchasePrice = new Price();
+							PurchasePrice.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 22:
+						if (field.Type == TType.Bool) {
+							PremiumOnly = iprot.ReadBool();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 23:
+						if (field.Type == TType.Bool) {
+							Active = iprot.ReadBool();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 24:
+						if (field.Type == TType.Struct) {
+							CarShopStats = new CarShopStats();
+							CarShopStats.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					default: 
+						TProtocolUtil.Skip(iprot, field.Type);
+						break;
+				}
+				iprot.ReadFieldEnd();
+			}
+			iprot.ReadStructEnd();
+		}
+
+		public void Write(TProtocol oprot) {
+			TStruct struc = new TStruct("Car");
+			oprot.WriteStructBegin(struc);
+			TField field = new TField();
+			if (ModelName != null && __isset.modelName) {
+				field.Name = "modelName";
+				field.Type = TType.String;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteString(ModelName);
+				oprot.WriteFieldEnd();
+			}
+			if (BrandName != null && __isset.brandName) {
+				field.Name = "brandName";
+				field.Type = TType.String;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteString(BrandName);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.@class) {
+				field.Name = "class";
+				field.Type = TType.I32;
+				field.ID = 11;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32((int)Class);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.tier) {
+				field.Name = "tier";
+				field.Type = TType.I32;
+				field.ID = 12;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32((int)Tier);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.id) {
+				field.Name = "id";
+				field.Type = TType.I32;
+				field.ID = 13;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(Id);
+				oprot.WriteFieldEnd();
+			}
+			if (Details != null && __isset.details) {
+				field.Name = "details";
+				field.Type = TType.Struct;
+				field.ID = 14;
+				oprot.WriteFieldBegin(field);
+				Details.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (AssetName != null && __isset.assetName) {
+				field.Name = "assetName";
+				field.Type = TType.String;
+				field.ID = 18;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteString(AssetName);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.brandId) {
+				field.Name = "brandId";
+				field.Type = TType.I32;
+				field.ID = 19;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(BrandId);
+				oprot.WriteFieldEnd();
+			}
+			if (ShortModelName != null && __isset.shortModelName) {
+				field.Name = "shortModelName";
+				field.Type = TType.String;
+				field.ID = 20;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteString(ShortModelName);
+				oprot.WriteFieldEnd();
+			}
+			if (PurchasePrice != null && __isset.purchasePrice) {
+				field.Name = "purchasePrice";
+				field.Type = TType.Struct;
+				field.ID = 21;
+				oprot.WriteFieldBegin(field);
+				PurchasePrice.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.premiumOnly) {
+				field.Name = "premiumOnly";
+				field.Type = TType.Bool;
+				field.ID = 22;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(PremiumOnly);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.active) {
+				field.Name = "active";
+				field.Type = TType.Bool;
+				field.ID = 23;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(Active);
+				oprot.WriteFieldEnd();
+			}
+			if (CarShopStats != null && __isset.carShopStats) {
+				field.Name = "carShopStats";
+				field.Type = TType.Struct;
+				field.ID = 24;
+				oprot.WriteFieldBegin(field);
+				CarShopStats.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			oprot.WriteFieldStop();
+			oprot.WriteStructEnd();
+		}
+
+		public override bool Equals(object that) {
+			var other = that as Car;
+			if (other == null) return false;
+			if (ReferenceEquals(this, other)) return true;
+			return ((__isset.modelName == other.__isset.modelName) && ((!__isset.modelName) || (System.Object.Equals(ModelName, other.ModelName))))
+				&& ((__isset.brandName == other.__isset.brandName) && ((!__isset.brandName) || (System.Object.Equals(BrandName, other.BrandName))))
+				&& ((__isset.@class == other.__isset.@class) && ((!__isset.@class) || (System.Object.Equals(Class, other.Class))))
+				&& ((__isset.tier == other.__isset.tier) && ((!__isset.tier) || (System.Object.Equals(Tier, other.Tier))))
+				&& ((__isset.id == other.__isset.id) && ((!__isset.id) || (System.Object.Equals(Id, other.Id))))
+				&& ((__isset.details == other.__isset.details) && ((!__isset.details) || (System.Object.Equals(Details, other.Details))))
+				&& ((__isset.assetName == other.__isset.assetName) && ((!__isset.assetName) || (System.Object.Equals(AssetName, other.AssetName))))
+				&& ((__isset.brandId == other.__isset.brandId) && ((!__isset.brandId) || (System.Object.Equals(BrandId, other.BrandId))))
+				&& ((__isset.shortModelName == other.__isset.shortModelName) && ((!__isset.shortModelName) || (System.Object.Equals(ShortModelName, other.ShortModelName))))
+				&& ((__isset.purchasePrice == other.__isset.purchasePrice) && ((!__isset.purchasePrice) || (System.Object.Equals(PurchasePrice, other.PurchasePrice))))
+				&& ((__isset.premiumOnly == other.__isset.premiumOnly) && ((!__isset.premiumOnly) || (System.Object.Equals(PremiumOnly, other.PremiumOnly))))
+				&& ((__isset.active == other.__isset.active) && ((!__isset.active) || (System.Object.Equals(Active, other.Active))))
+				&& ((__isset.carShopStats == other.__isset.carShopStats) && ((!__isset.carShopStats) || (System.Object.Equals(CarShopStats, other.CarShopStats))));
+		}
+
+		public override int GetHashCode() {
+			int hashcode = 0;
+			unchecked {
+				hashcode = (hashcode * 397) ^ ((!__isset.modelName) ? 0 : (ModelName == null ? 0 : ModelName.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.brandName) ? 0 : (BrandName == null ? 0 : BrandName.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.@class) ? 0 : Class.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.tier) ? 0 : Tier.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.id) ? 0 : Id.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.details) ? 0 : (Details == null ? 0 : Details.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.assetName) ? 0 : (AssetName == null ? 0 : AssetName.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.brandId) ? 0 : BrandId.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.shortModelName) ? 0 : (ShortModelName == null ? 0 : ShortModelName.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.purchasePrice) ? 0 : (PurchasePrice == null ? 0 : PurchasePrice.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.premiumOnly) ? 0 : PremiumOnly.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.active) ? 0 : Active.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.carShopStats) ? 0 : (CarShopStats == null ? 0 : CarShopStats.GetHashCode()));
+			}
+			return hashcode;
+		}
+
+		public override string ToString() {
+			var __sb = new TStringBuilder("Car(");
+			bool __first = true;
+			if (ModelName != null && __isset.modelName) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("ModelName: ");
+				__sb.Append(ModelName);
+			}
+			if (BrandName != null && __isset.brandName) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("BrandName: ");
+				__sb.Append(BrandName);
+			}
+			if (__isset.@class) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Class: ");
+				__sb.Append(Class);
+			}
+			if (__isset.tier) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Tier: ");
+				__sb.Append(Tier);
+			}
+			if (__isset.id) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Id: ");
+				__sb.Append(Id);
+			}
+			if (Details != null && __isset.details) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Details: ");
+				__sb.Append(Details);
+			}
+			if (AssetName != null && __isset.assetName) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("AssetName: ");
+				__sb.Append(AssetName);
+			}
+			if (__isset.brandId) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("BrandId: ");
+				__sb.Append(BrandId);
+			}
+			if (ShortModelName != null && __isset.shortModelName) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("ShortModelName: ");
+				__sb.Append(ShortModelName);
+			}
+			if (PurchasePrice != null && __isset.purchasePrice) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PurchasePrice: ");
+				__sb.Append(PurchasePrice);
+			}
+			if (__isset.premiumOnly) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PremiumOnly: ");
+				__sb.Append(PremiumOnly);
+			}
+			if (__isset.active) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Active: ");
+				__sb.Append(Active);
+			}
+			if (CarShopStats != null && __isset.carShopStats) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("CarShopStats: ");
+				__sb.Append(CarShopStats);
+			}
+			__sb.Append(")");
+			return __sb.ToString();
+		}
+
+	}
+}

@@ -1,0 +1,6 @@
+namespace EVTELIX.Network.Thrift.Model {
+  public enum CarClass {
+    COMPACT_SPORTS = 0,
+    FUN = 1,
+  }
+}

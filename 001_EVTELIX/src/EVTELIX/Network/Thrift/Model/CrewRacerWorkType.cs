@@ -1,0 +1,5 @@
+namespace EVTELIX.Network.Thrift.Model {
+  public enum CrewRacerWorkType {
+    RACE_ONE = 0,
+  }
+}

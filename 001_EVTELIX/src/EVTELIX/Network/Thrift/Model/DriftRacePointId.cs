@@ -1,0 +1,5 @@
+namespace EVTELIX.Network.Thrift.Model {
+  public enum DriftRacePointId {
+    POINT_1 = 0,
+  }
+}

@@ -1,0 +1,6 @@
+namespace EVTELIX.Network.Thrift.Model {
+  public enum OfferType {
+    CAR = 0,
+    CAREER = 1,
+  }
+}

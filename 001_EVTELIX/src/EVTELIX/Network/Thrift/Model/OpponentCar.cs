@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+namespace EVTELIX.Network.Thrift.Model
+{
+	[Serializable]
+	public partial class OpponentCar : TBase
+	{
+		private int _carId;
+		private int _potentialRank;
+		private THashSet<CarBooster> _carBoosters;
+
+		public int CarId
+		{
+			get
+			{
+				return _carId;
+			}
+			set
+			{
+				__isset.carId = true;
+				this._carId = value;
+			}
+		}
+
+		public int PotentialRank
+		{
+			get
+			{
+				return _potentialRank;
+			}
+			set
+			{
+				__isset.potentialRank = true;
+				this._potentialRank = value;
+			}
+		}
+
+		public THashSet<CarBooster> CarBoosters
+		{
+			get
+			{
+				return _carBoosters;
+			}
+			set
+			{
+				__isset.carBoosters = true;
+				this._carBoosters = value;
+			}
+		}
+
+		public Isset __isset;
+		[Serializable]
+		public struct Isset {
+			public bool carId;
+			public bool potentialRank;
+			public bool carBoosters;
+		}
+
+		public OpponentCar() {
+		}
+
+		public void Read (TProtocol iprot)
+		{
+			TField field;
+			iprot.ReadStructBegin();
+			while (true)
+			{
+				field = iprot.ReadFieldBegin();
+				if (field.Type == TType.Stop) { 
+					break;
+				}
+				switch (field.ID)
+				{
+					case 1:
+						if (field.Type == TType.I32) {
+							CarId = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 2:
+						if (field.Type == TType.I32) {
+							PotentialRank = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 3:
+						if (field.Type == TType.Set) {
+							{
+								CarBoosters = new THashSet<CarBooster>();
+								TSet _set15 = iprot.ReadSetBegin();
+								for( int _i15 = 0; _i15 < _set15.Count; ++_i15)
+								{
+									CarBooster _elem15;
+									_elem15 = (CarBooster)iprot.ReadI32();
+									CarBoosters.Add(_elem15);
+								}
+								iprot.ReadSetEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					default: 
+						TProtocolUtil.Skip(iprot, field.Type);
+						break;
+				}
+				iprot.ReadFieldEnd();
+			}
+			iprot.ReadStructEnd();
+		}
+
+		public void Write(TProtocol oprot) {
+			TStruct struc = new TStruct("OpponentCar");
+			oprot.WriteStructBegin(struc);
+			TField field = new TField();
+			if (__isset.carId) {
+				field.Name = "carId";
+				field.Type = TType.I32;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(CarId);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.potentialRank) {
+				field.Name = "potentialRank";
+				field.Type = TType.I32;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(PotentialRank);
+				oprot.WriteFieldEnd();
+			}
+			if (CarBoosters != null && __isset.carBoosters) {
+				field.Name = "carBoosters";
+				field.Type = TType.Set;
+				field.ID = 3;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteSetBegin(new TSet(TType.I32, CarBoosters.Count));
+					foreach (CarBooster _iter16 in CarBoosters)
+					{
+						oprot.WriteI32((int)_iter16);
+					}
+					oprot.WriteSetEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			oprot.WriteFieldStop();
+			oprot.WriteStructEnd();
+		}
+
+		public override bool Equals(object that) {
+			var other = that as OpponentCar;
+			if (other == null) return false;
+			if (ReferenceEquals(this, other)) return true;
+			return ((__isset.carId == other.__isset.carId) && ((!__isset.carId) || (System.Object.Equals(CarId, other.CarId))))
+				&& ((__isset.potentialRank == other.__isset.potentialRank) && ((!__isset.potentialRank) || (System.Object.Equals(PotentialRank, other.PotentialRank))))
+				&& ((__isset.carBoosters == other.__isset.carBoosters) && ((!__isset.carBoosters) || (TCollections.Equals(CarBoosters, other.CarBoosters))));
+		}
+
+		public override int GetHashCode() {
+			int hashcode = 0;
+			unchecked {
+				hashcode = (hashcode * 397) ^ ((!__isset.carId) ? 0 : CarId.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.potentialRank) ? 0 : PotentialRank.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.carBoosters) ? 0 : TCollections.GetHashCode(CarBoosters));
+			}
+			return hashcode;
+		}
+
+		public override string ToString() {
+			var __sb = new TStringBuilder("OpponentCar(");
+			bool __first = true;
+			if (__isset.carId) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("CarId: ");
+				__sb.Append(CarId);
+			}
+			if (__isset.potentialRank) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PotentialRank: ");
+				__sb.Append(PotentialRank);
+			}
+			if (CarBoosters != null && __isset.carBoosters) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("CarBoosters: ");
+				__sb.Append(CarBoosters);
+			}
+			__sb.Append(")");
+			return __sb.ToString();
+		}
+
+	}
+}

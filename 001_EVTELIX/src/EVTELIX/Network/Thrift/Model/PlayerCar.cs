@@ -1,0 +1,692 @@
+using System;
+using System.Collections.Generic;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+namespace EVTELIX.Network.Thrift.Model
+{
+	[Serializable]
+	public partial class PlayerCar : TBase
+	{
+		private int _id;
+		private string _name;
+		private CarDetails _details;
+		private GearboxTuning _stockTuning;
+		private Dictionary<GearboxTuningPreset, GearboxTuning> _tuningPresets;
+		private GearboxTuning _activeTuning;
+		private Dictionary<UpgradeCategory, Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>>> _purchasedUpgrades;
+		private Dictionary<UpgradeCategory, Dictionary<UpgradeUnit, int>> _activeUpgrades;
+		private int _carRank;
+		private int _carId;
+		private bool _engineBlown;
+		private Customization _customization;
+		private int _version;
+
+		public int Id
+		{
+			get
+			{
+				return _id;
+			}
+			set
+			{
+				__isset.id = true;
+				this._id = value;
+			}
+		}
+
+		public string Name
+		{
+			get
+			{
+				return _name;
+			}
+			set
+			{
+				__isset.name = true;
+				this._name = value;
+			}
+		}
+
+		public CarDetails Details
+		{
+			get
+			{
+				return _details;
+			}
+			set
+			{
+				__isset.details = true;
+				this._details = value;
+			}
+		}
+
+		public GearboxTuning StockTuning
+		{
+			get
+			{
+				return _stockTuning;
+			}
+			set
+			{
+				__isset.stockTuning = true;
+				this._stockTuning = value;
+			}
+		}
+
+		public Dictionary<GearboxTuningPreset, GearboxTuning> TuningPresets
+		{
+			get
+			{
+				return _tuningPresets;
+			}
+			set
+			{
+				__isset.tuningPresets = true;
+				this._tuningPresets = value;
+			}
+		}
+
+		public GearboxTuning ActiveTuning
+		{
+			get
+			{
+				return _activeTuning;
+			}
+			set
+			{
+				__isset.activeTuning = true;
+				this._activeTuning = value;
+			}
+		}
+
+		public Dictionary<UpgradeCategory, Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>>> PurchasedUpgrades
+		{
+			get
+			{
+				return _purchasedUpgrades;
+			}
+			set
+			{
+				__isset.purchasedUpgrades = true;
+				this._purchasedUpgrades = value;
+			}
+		}
+
+		public Dictionary<UpgradeCategory, Dictionary<UpgradeUnit, int>> ActiveUpgrades
+		{
+			get
+			{
+				return _activeUpgrades;
+			}
+			set
+			{
+				__isset.activeUpgrades = true;
+				this._activeUpgrades = value;
+			}
+		}
+
+		public int CarRank
+		{
+			get
+			{
+				return _carRank;
+			}
+			set
+			{
+				__isset.carRank = true;
+				this._carRank = value;
+			}
+		}
+
+		public int CarId
+		{
+			get
+			{
+				return _carId;
+			}
+			set
+			{
+				__isset.carId = true;
+				this._carId = value;
+			}
+		}
+
+		public bool EngineBlown
+		{
+			get
+			{
+				return _engineBlown;
+			}
+			set
+			{
+				__isset.engineBlown = true;
+				this._engineBlown = value;
+			}
+		}
+
+		public Customization Customization
+		{
+			get
+			{
+				return _customization;
+			}
+			set
+			{
+				__isset.customization = true;
+				this._customization = value;
+			}
+		}
+
+		public int Version
+		{
+			get
+			{
+				return _version;
+			}
+			set
+			{
+				__isset.version = true;
+				this._version = value;
+			}
+		}
+
+		public Isset __isset;
+		[Serializable]
+		public struct Isset {
+			public bool id;
+			public bool name;
+			public bool details;
+			public bool stockTuning;
+			public bool tuningPresets;
+			public bool activeTuning;
+			public bool purchasedUpgrades;
+			public bool activeUpgrades;
+			public bool carRank;
+			public bool carId;
+			public bool engineBlown;
+			public bool customization;
+			public bool version;
+		}
+
+		public PlayerCar() {
+		}
+
+		public void Read (TProtocol iprot)
+		{
+			TField field;
+			iprot.ReadStructBegin();
+			while (true)
+			{
+				field = iprot.ReadFieldBegin();
+				if (field.Type == TType.Stop) { 
+					break;
+				}
+				switch (field.ID)
+				{
+					case 2:
+						if (field.Type == TType.I32) {
+							Id = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 3:
+						if (field.Type == TType.String) {
+							Name = iprot.ReadString();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 6:
+						if (field.Type == TType.Struct) {
+							Details = new CarDetails();
+							Details.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 7:
+						if (field.Type == TType.Struct) {
+							StockTuning = new GearboxTuning();
+							StockTuning.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 8:
+						if (field.Type == TType.Map) {
+							{
+								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
+								TMap _map17 = iprot.ReadMapBegin();
+								for( int _i17 = 0; _i17 < _map17.Count; ++_i17)
+								{
+									GearboxTuningPreset _key17;
+									GearboxTuning _val17;
+									_key17 = (GearboxTuningPreset)iprot.ReadI32();
+									_val17 = new GearboxTuning();
+									_val17.Read(iprot);
+									TuningPresets[_key17] = _val17;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 14:
+						if (field.Type == TType.Struct) {
+							ActiveTuning = new GearboxTuning();
+							ActiveTuning.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 15:
+						if (field.Type == TType.Map) {
+							{
+								PurchasedUpgrades = new Dictionary<UpgradeCategory, Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>>>();
+								TMap _map18 = iprot.ReadMapBegin();
+								for( int _i18 = 0; _i18 < _map18.Count; ++_i18)
+								{
+									UpgradeCategory _key18;
+									Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>> _val18;
+									_key18 = (UpgradeCategory)iprot.ReadI32();
+									{
+										_val18 = new Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>>();
+										TMap _map19 = iprot.ReadMapBegin();
+										for( int _i19 = 0; _i19 < _map19.Count; ++_i19)
+										{
+											UpgradeUnit _key19;
+											Dictionary<int, PlayerCarUpgrade> _val19;
+											_key19 = (UpgradeUnit)iprot.ReadI32();
+											{
+												_val19 = new Dictionary<int, PlayerCarUpgrade>();
+												TMap _map20 = iprot.ReadMapBegin();
+												for( int _i20 = 0; _i20 < _map20.Count; ++_i20)
+												{
+													int _key20;
+													PlayerCarUpgrade _val20;
+													_key20 = iprot.ReadI32();
+													_val20 = new PlayerCarUpgrade();
+													_val20.Read(iprot);
+													_val19[_key20] = _val20;
+												}
+												iprot.ReadMapEnd();
+											}
+											_val18[_key19] = _val19;
+										}
+										iprot.ReadMapEnd();
+									}
+									PurchasedUpgrades[_key18] = _val18;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 16:
+						if (field.Type == TType.Map) {
+							{
+								ActiveUpgrades = new Dictionary<UpgradeCategory, Dictionary<UpgradeUnit, int>>();
+								TMap _map21 = iprot.ReadMapBegin();
+								for( int _i21 = 0; _i21 < _map21.Count; ++_i21)
+								{
+									UpgradeCategory _key21;
+									Dictionary<UpgradeUnit, int> _val21;
+									_key21 = (UpgradeCategory)iprot.ReadI32();
+									{
+										_val21 = new Dictionary<UpgradeUnit, int>();
+										TMap _map22 = iprot.ReadMapBegin();
+										for( int _i22 = 0; _i22 < _map22.Count; ++_i22)
+										{
+											UpgradeUnit _key22;
+											int _val22;
+											_key22 = (UpgradeUnit)iprot.ReadI32();
+											_val22 = iprot.ReadI32();
+											_val21[_key22] = _val22;
+										}
+										iprot.ReadMapEnd();
+									}
+									ActiveUpgrades[_key21] = _val21;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 17:
+						if (field.Type == TType.I32) {
+							CarRank = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 19:
+						if (field.Type == TType.I32) {
+							CarId = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 20:
+						if (field.Type == TType.Bool) {
+							EngineBlown = iprot.ReadBool();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 24:
+						if (field.Type == TType.Struct) {
+							Customization = new Customization();
+							Customization.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 25:
+						if (field.Type == TType.I32) {
+							Version = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					default: 
+						TProtocolUtil.Skip(iprot, field.Type);
+						break;
+				}
+				iprot.ReadFieldEnd();
+			}
+			iprot.ReadStructEnd();
+		}
+
+		public void Write(TProtocol oprot) {
+			TStruct struc = new TStruct("PlayerCar");
+			oprot.WriteStructBegin(struc);
+			TField field = new TField();
+			if (__isset.id) {
+				field.Name = "id";
+				field.Type = TType.I32;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(Id);
+				oprot.WriteFieldEnd();
+			}
+			if (Name != null && __isset.name) {
+				field.Name = "name";
+				field.Type = TType.String;
+				field.ID = 3;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteString(Name);
+				oprot.WriteFieldEnd();
+			}
+			if (Details != null && __isset.details) {
+				field.Name = "details";
+				field.Type = TType.Struct;
+				field.ID = 6;
+				oprot.WriteFieldBegin(field);
+				Details.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (StockTuning != null && __isset.stockTuning) {
+				field.Name = "stockTuning";
+				field.Type = TType.Struct;
+				field.ID = 7;
+				oprot.WriteFieldBegin(field);
+				StockTuning.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (TuningPresets != null && __isset.tuningPresets) {
+				field.Name = "tuningPresets";
+				field.Type = TType.Map;
+				field.ID = 8;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
+					foreach (GearboxTuningPreset _iter23 in TuningPresets.Keys)
+					{
+						oprot.WriteI32((int)_iter23);
+						TuningPresets[_iter23].Write(oprot);
+					}
+					oprot.WriteMapEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (ActiveTuning != null && __isset.activeTuning) {
+				field.Name = "activeTuning";
+				field.Type = TType.Struct;
+				field.ID = 14;
+				oprot.WriteFieldBegin(field);
+				ActiveTuning.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (PurchasedUpgrades != null && __isset.purchasedUpgrades) {
+				field.Name = "purchasedUpgrades";
+				field.Type = TType.Map;
+				field.ID = 15;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, PurchasedUpgrades.Count));
+					foreach (UpgradeCategory _iter24 in PurchasedUpgrades.Keys)
+					{
+						oprot.WriteI32((int)_iter24);
+						{
+							oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, PurchasedUpgrades[_iter24].Count));
+							foreach (UpgradeUnit _iter25 in PurchasedUpgrades[_iter24].Keys)
+							{
+								oprot.WriteI32((int)_iter25);
+								{
+									oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, PurchasedUpgrades[_iter24][_iter25].Count));
+									foreach (int _iter26 in PurchasedUpgrades[_iter24][_iter25].Keys)
+									{
+										oprot.WriteI32(_iter26);
+										PurchasedUpgrades[_iter24][_iter25][_iter26].Write(oprot);
+									}
+									oprot.WriteMapEnd();
+								}
+							}
+							oprot.WriteMapEnd();
+						}
+					}
+					oprot.WriteMapEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (ActiveUpgrades != null && __isset.activeUpgrades) {
+				field.Name = "activeUpgrades";
+				field.Type = TType.Map;
+				field.ID = 16;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, ActiveUpgrades.Count));
+					foreach (UpgradeCategory _iter27 in ActiveUpgrades.Keys)
+					{
+						oprot.WriteI32((int)_iter27);
+						{
+							oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, ActiveUpgrades[_iter27].Count));
+							foreach (UpgradeUnit _iter28 in ActiveUpgrades[_iter27].Keys)
+							{
+								oprot.WriteI32((int)_iter28);
+								oprot.WriteI32(ActiveUpgrades[_iter27][_iter28]);
+							}
+							oprot.WriteMapEnd();
+						}
+					}
+					oprot.WriteMapEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.carRank) {
+				field.Name = "carRank";
+				field.Type = TType.I32;
+				field.ID = 17;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(CarRank);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.carId) {
+				field.Name = "carId";
+				field.Type = TType.I32;
+				field.ID = 19;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(CarId);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.engineBlown) {
+				field.Name = "engineBlown";
+				field.Type = TType.Bool;
+				field.ID = 20;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(EngineBlown);
+				oprot.WriteFieldEnd();
+			}
+			if (Customization != null && __isset.customization) {
+				field.Name = "customization";
+				field.Type = TType.Struct;
+				field.ID = 24;
+				oprot.WriteFieldBegin(field);
+				Customization.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.version) {
+				field.Name = "version";
+				field.Type = TType.I32;
+				field.ID = 25;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(Version);
+				oprot.WriteFieldEnd();
+			}
+			oprot.WriteFieldStop();
+			oprot.WriteStructEnd();
+		}
+
+		public override bool Equals(object that) {
+			var other = that as PlayerCar;
+			if (other == null) return false;
+			if (ReferenceEquals(this, other)) return true;
+			return ((__isset.id == other.__isset.id) && ((!__isset.id) || (System.Object.Equals(Id, other.Id))))
+				&& ((__isset.name == other.__isset.name) && ((!__isset.name) || (System.Object.Equals(Name, other.Name))))
+				&& ((__isset.details == other.__isset.details) && ((!__isset.details) || (System.Object.Equals(Details, other.Details))))
+				&& ((__isset.stockTuning == other.__isset.stockTuning) && ((!__isset.stockTuning) || (System.Object.Equals(StockTuning, other.StockTuning))))
+				&& ((__isset.tuningPresets == other.__isset.tuningPresets) && ((!__isset.tuningPresets) || (TCollections.Equals(TuningPresets, other.TuningPresets))))
+				&& ((__isset.activeTuning == other.__isset.activeTuning) && ((!__isset.activeTuning) || (System.Object.Equals(ActiveTuning, other.ActiveTuning))))
+				&& ((__isset.purchasedUpgrades == other.__isset.purchasedUpgrades) && ((!__isset.purchasedUpgrades) || (TCollections.Equals(PurchasedUpgrades, other.PurchasedUpgrades))))
+				&& ((__isset.activeUpgrades == other.__isset.activeUpgrades) && ((!__isset.activeUpgrades) || (TCollections.Equals(ActiveUpgrades, other.ActiveUpgrades))))
+				&& ((__isset.carRank == other.__isset.carRank) && ((!__isset.carRank) || (System.Object.Equals(CarRank, other.CarRank))))
+				&& ((__isset.carId == other.__isset.carId) && ((!__isset.carId) || (System.Object.Equals(CarId, other.CarId))))
+				&& ((__isset.engineBlown == other.__isset.engineBlown) && ((!__isset.engineBlown) || (System.Object.Equals(EngineBlown, other.EngineBlown))))
+				&& ((__isset.customization == other.__isset.customization) && ((!__isset.customization) || (System.Object.Equals(Customization, other.Customization))))
+				&& ((__isset.version == other.__isset.version) && ((!__isset.version) || (System.Object.Equals(Version, other.Version))));
+		}
+
+		public override int GetHashCode() {
+			int hashcode = 0;
+			unchecked {
+				hashcode = (hashcode * 397) ^ ((!__isset.id) ? 0 : Id.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.name) ? 0 : (Name == null ? 0 : Name.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.details) ? 0 : (Details == null ? 0 : Details.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.stockTuning) ? 0 : (StockTuning == null ? 0 : StockTuning.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.tuningPresets) ? 0 : TCollections.GetHashCode(TuningPresets));
+				hashcode = (hashcode * 397) ^ ((!__isset.activeTuning) ? 0 : (ActiveTuning == null ? 0 : ActiveTuning.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.purchasedUpgrades) ? 0 : TCollections.GetHashCode(PurchasedUpgrades));
+				hashcode = (hashcode * 397) ^ ((!__isset.activeUpgrades) ? 0 : TCollections.GetHashCode(ActiveUpgrades));
+				hashcode = (hashcode * 397) ^ ((!__isset.carRank) ? 0 : CarRank.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.carId) ? 0 : CarId.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.engineBlown) ? 0 : EngineBlown.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.customization) ? 0 : (Customization == null ? 0 : Customization.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.version) ? 0 : Version.GetHashCode());
+			}
+			return hashcode;
+		}
+
+		public override string ToString() {
+			var __sb = new TStringBuilder("PlayerCar(");
+			bool __first = true;
+			if (__isset.id) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Id: ");
+				__sb.Append(Id);
+			}
+			if (Name != null && __isset.name) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Name: ");
+				__sb.Append(Name);
+			}
+			if (Details != null && __isset.details) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Details: ");
+				__sb.Append(Details);
+			}
+			if (StockTuning != null && __isset.stockTuning) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("StockTuning: ");
+				__sb.Append(StockTuning);
+			}
+			if (TuningPresets != null && __isset.tuningPresets) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("TuningPresets: ");
+				__sb.Append(TuningPresets);
+			}
+			if (ActiveTuning != null && __isset.activeTuning) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("ActiveTuning: ");
+				__sb.Append(ActiveTuning);
+			}
+			if (PurchasedUpgrades != null && __isset.purchasedUpgrades) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PurchasedUpgrades: ");
+				__sb.Append(PurchasedUpgrades);
+			}
+			if (ActiveUpgrades != null && __isset.activeUpgrades) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("ActiveUpgrades: ");
+				__sb.Append(ActiveUpgrades);
+			}
+			if (__isset.carRank) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("CarRank: ");
+				__sb.Append(CarRank);
+			}
+			if (__isset.carId) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("CarId: ");
+				__sb.Append(CarId);
+			}
+			if (__isset.engineBlown) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("EngineBlown: ");
+				__sb.Append(EngineBlown);
+			}
+			if (Customization != null && __isset.customization) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Customization: ");
+				__sb.Append(Customization);
+			}
+			if (__isset.version) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Version: ");
+				__sb.Append(Version);
+			}
+			__sb.Append(")");
+			return __sb.ToString();
+		}
+
+	}
+}

@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+namespace EVTELIX.Network.Thrift.Model
+{
+	[Serializable]
+	public partial class PlayerCars : TBase
+	{
+		private int _version;
+		private List<PlayerCar> _items;
+
+		public int Version
+		{
+			get
+			{
+				return _version;
+			}
+			set
+			{
+				__isset.version = true;
+				this._version = value;
+			}
+		}
+
+		public List<PlayerCar> Items
+		{
+			get
+			{
+				return _items;
+			}
+			set
+			{
+				__isset.items = true;
+				this._items = value;
+			}
+		}
+
+		public Isset __isset;
+		[Serializable]
+		public struct Isset {
+			public bool version;
+			public bool items;
+		}
+
+		public PlayerCars() {
+		}
+
+		public void Read (TProtocol iprot)
+		{
+			TField field;
+			iprot.ReadStructBegin();
+			while (true)
+			{
+				field = iprot.ReadFieldBegin();
+				if (field.Type == TType.Stop) { 
+					break;
+				}
+				switch (field.ID)
+				{
+					case 1:
+						if (field.Type == TType.I32) {
+							Version = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 2:
+						if (field.Type == TType.List) {
+							{
+								Items = new List<PlayerCar>();
+								TList _list29 = iprot.ReadListBegin();
+								for( int _i29 = 0; _i29 < _list29.Count; ++_i29)
+								{
+									PlayerCar _elem29;
+									_elem29 = new PlayerCar();
+									_elem29.Read(iprot);
+									Items.Add(_elem29);
+								}
+								iprot.ReadListEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					default: 
+						TProtocolUtil.Skip(iprot, field.Type);
+						break;
+				}
+				iprot.ReadFieldEnd();
+			}
+			iprot.ReadStructEnd();
+		}
+
+		public void Write(TProtocol oprot) {
+			TStruct struc = new TStruct("PlayerCars");
+			oprot.WriteStructBegin(struc);
+			TField field = new TField();
+			if (__isset.version) {
+				field.Name = "version";
+				field.Type = TType.I32;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(Version);
+				oprot.WriteFieldEnd();
+			}
+			if (Items != null && __isset.items) {
+				field.Name = "items";
+				field.Type = TType.List;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new TList(TType.Struct, Items.Count));
+					foreach (PlayerCar _iter30 in Items)
+					{
+						_iter30.Write(oprot);
+					}
+					oprot.WriteListEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			oprot.WriteFieldStop();
+			oprot.WriteStructEnd();
+		}
+
+		public override bool Equals(object that) {
+			var other = that as PlayerCars;
+			if (other == null) return false;
+			if (ReferenceEquals(this, other)) return true;
+			return ((__isset.version == other.__isset.version) && ((!__isset.version) || (System.Object.Equals(Version, other.Version))))
+				&& ((__isset.items == other.__isset.items) && ((!__isset.items) || (TCollections.Equals(Items, other.Items))));
+		}
+
+		public override int GetHashCode() {
+			int hashcode = 0;
+			unchecked {
+				hashcode = (hashcode * 397) ^ ((!__isset.version) ? 0 : Version.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.items) ? 0 : TCollections.GetHashCode(Items));
+			}
+			return hashcode;
+		}
+
+		public override string ToString() {
+			var __sb = new TStringBuilder("PlayerCars(");
+			bool __first = true;
+			if (__isset.version) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Version: ");
+				__sb.Append(Version);
+			}
+			if (Items != null && __isset.items) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Items: ");
+				__sb.Append(Items);
+			}
+			__sb.Append(")");
+			return __sb.ToString();
+		}
+
+	}
+}

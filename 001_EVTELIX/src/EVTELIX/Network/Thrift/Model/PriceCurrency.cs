@@ -1,0 +1,6 @@
+namespace EVTELIX.Network.Thrift.Model {
+  public enum PriceCurrency {
+    Soft = 0,
+    Premium = 1,
+  }
+}

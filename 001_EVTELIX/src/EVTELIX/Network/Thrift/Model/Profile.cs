@@ -1,0 +1,1722 @@
+using System;
+using System.Collections.Generic;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+namespace EVTELIX.Network.Thrift.Model
+{
+	[Serializable]
+	public partial class Profile : TBase
+	{
+		private List<InventoryItem> _inventoryItems;
+		private int _license;
+		private int _version;
+		private int _achievementLevel;
+		private int _clanRank;
+		private List<MarketItem> _marketItems;
+		private Dictionary<long, int> _playerCarLikes;
+		private THashSet<Achievement> _achievements;
+		private int _achievementLevelVersion;
+		private int _clan;
+		private List<Ticker> _tickers;
+		private long _teamId;
+		private TeamPosition _teamPosition;
+		private Dictionary<CarClassLevel, int> _racerRating;
+		private string _username;
+		private int _premiumFunds;
+		private int _funds;
+		private List<SpecialOffer> _specialOffers;
+		private int _marketPurchasedSlots;
+		private int _inventoryPurchasedSlots;
+		private long _id;
+		private Dictionary<Coupon, int> _coupons;
+		private int _timeCreated;
+		private int _promoterRacesCount;
+		private int _managerRacesCount;
+		private int _careerStage;
+		private string _email;
+		private Dictionary<CrewSpeciality, CrewMember> _crew;
+		private bool _emailConfirmed;
+		private bool _passwordSet;
+		private bool _subscribed;
+		private int _achievementPoints;
+		private List<PrizeCard> _prizeCards;
+		private int _userCareerStage;
+		private THashSet<UnlockableContent> _upgradesUnlocks;
+		private bool _upgradesTutorialCompleted;
+		private bool _customizationTooltipShown;
+		private int _countryId;
+
+		public List<InventoryItem> InventoryItems
+		{
+			get
+			{
+				return _inventoryItems;
+			}
+			set
+			{
+				__isset.inventoryItems = true;
+				this._inventoryItems = value;
+			}
+		}
+
+		public int License
+		{
+			get
+			{
+				return _license;
+			}
+			set
+			{
+				__isset.license = true;
+				this._license = value;
+			}
+		}
+
+		public int Version
+		{
+			get
+			{
+				return _version;
+			}
+			set
+			{
+				__isset.version = true;
+				this._version = value;
+			}
+		}
+
+		public int AchievementLevel
+		{
+			get
+			{
+				return _achievementLevel;
+			}
+			set
+			{
+				__isset.achievementLevel = true;
+				this._achievementLevel = value;
+			}
+		}
+
+		public int ClanRank
+		{
+			get
+			{
+				return _clanRank;
+			}
+			set
+			{
+				__isset.clanRank = true;
+				this._clanRank = value;
+			}
+		}
+
+		public List<MarketItem> MarketItems
+		{
+			get
+			{
+				return _marketItems;
+			}
+			set
+			{
+				__isset.marketItems = true;
+				this._marketItems = value;
+			}
+		}
+
+		public Dictionary<long, int> PlayerCarLikes
+		{
+			get
+			{
+				return _playerCarLikes;
+			}
+			set
+			{
+				__isset.playerCarLikes = true;
+				this._playerCarLikes = value;
+			}
+		}
+
+		public THashSet<Achievement> Achievements
+		{
+			get
+			{
+				return _achievements;
+			}
+			set
+			{
+				__isset.achievements = true;
+				this._achievements = value;
+			}
+		}
+
+		public int AchievementLevelVersion
+		{
+			get
+			{
+				return _achievementLevelVersion;
+			}
+			set
+			{
+				__isset.achievementLevelVersion = true;
+				this._achievementLevelVersion = value;
+			}
+		}
+
+		public int Clan
+		{
+			get
+			{
+				return _clan;
+			}
+			set
+			{
+				__isset.clan = true;
+				this._clan = value;
+			}
+		}
+
+		public List<Ticker> Tickers
+		{
+			get
+			{
+				return _tickers;
+			}
+			set
+			{
+				__isset.tickers = true;
+				this._tickers = value;
+			}
+		}
+
+		public long TeamId
+		{
+			get
+			{
+				return _teamId;
+			}
+			set
+			{
+				__isset.teamId = true;
+				this._teamId = value;
+			}
+		}
+
+		public TeamPosition TeamPosition
+		{
+			get
+			{
+				return _teamPosition;
+			}
+			set
+			{
+				__isset.teamPosition = true;
+				this._teamPosition = value;
+			}
+		}
+
+		public Dictionary<CarClassLevel, int> RacerRating
+		{
+			get
+			{
+				return _racerRating;
+			}
+			set
+			{
+				__isset.racerRating = true;
+				this._racerRating = value;
+			}
+		}
+
+		public string Username
+		{
+			get
+			{
+				return _username;
+			}
+			set
+			{
+				__isset.username = true;
+				this._username = value;
+			}
+		}
+
+		public int PremiumFunds
+		{
+			get
+			{
+				return _premiumFunds;
+			}
+			set
+			{
+				__isset.premiumFunds = true;
+				this._premiumFunds = value;
+			}
+		}
+
+		public int Funds
+		{
+			get
+			{
+				return _funds;
+			}
+			set
+			{
+				__isset.funds = true;
+				this._funds = value;
+			}
+		}
+
+		public List<SpecialOffer> SpecialOffers
+		{
+			get
+			{
+				return _specialOffers;
+			}
+			set
+			{
+				__isset.specialOffers = true;
+				this._specialOffers = value;
+			}
+		}
+
+		public int MarketPurchasedSlots
+		{
+			get
+			{
+				return _marketPurchasedSlots;
+			}
+			set
+			{
+				__isset.marketPurchasedSlots = true;
+				this._marketPurchasedSlots = value;
+			}
+		}
+
+		public int InventoryPurchasedSlots
+		{
+			get
+			{
+				return _inventoryPurchasedSlots;
+			}
+			set
+			{
+				__isset.inventoryPurchasedSlots = true;
+				this._inventoryPurchasedSlots = value;
+			}
+		}
+
+		public long Id
+		{
+			get
+			{
+				return _id;
+			}
+			set
+			{
+				__isset.id = true;
+				this._id = value;
+			}
+		}
+
+		public Dictionary<Coupon, int> Coupons
+		{
+			get
+			{
+				return _coupons;
+			}
+			set
+			{
+				__isset.coupons = true;
+				this._coupons = value;
+			}
+		}
+
+		public int TimeCreated
+		{
+			get
+			{
+				return _timeCreated;
+			}
+			set
+			{
+				__isset.timeCreated = true;
+				this._timeCreated = value;
+			}
+		}
+
+		public int PromoterRacesCount
+		{
+			get
+			{
+				return _promoterRacesCount;
+			}
+			set
+			{
+				__isset.promoterRacesCount = true;
+				this._promoterRacesCount = value;
+			}
+		}
+
+		public int ManagerRacesCount
+		{
+			get
+			{
+				return _managerRacesCount;
+			}
+			set
+			{
+				__isset.managerRacesCount = true;
+				this._managerRacesCount = value;
+			}
+		}
+
+		public int CareerStage
+		{
+			get
+			{
+				return _careerStage;
+			}
+			set
+			{
+				__isset.careerStage = true;
+				this._careerStage = value;
+			}
+		}
+
+		public string Email
+		{
+			get
+			{
+				return _email;
+			}
+			set
+			{
+				__isset.email = true;
+				this._email = value;
+			}
+		}
+
+		public Dictionary<CrewSpeciality, CrewMember> Crew
+		{
+			get
+			{
+				return _crew;
+			}
+			set
+			{
+				__isset.crew = true;
+				this._crew = value;
+			}
+		}
+
+		public bool EmailConfirmed
+		{
+			get
+			{
+				return _emailConfirmed;
+			}
+			set
+			{
+				__isset.emailConfirmed = true;
+				this._emailConfirmed = value;
+			}
+		}
+
+		public bool PasswordSet
+		{
+			get
+			{
+				return _passwordSet;
+			}
+			set
+			{
+				__isset.passwordSet = true;
+				this._passwordSet = value;
+			}
+		}
+
+		public bool Subscribed
+		{
+			get
+			{
+				return _subscribed;
+			}
+			set
+			{
+				__isset.subscribed = true;
+				this._subscribed = value;
+			}
+		}
+
+		public int AchievementPoints
+		{
+			get
+			{
+				return _achievementPoints;
+			}
+			set
+			{
+				__isset.achievementPoints = true;
+				this._achievementPoints = value;
+			}
+		}
+
+		public List<PrizeCard> PrizeCards
+		{
+			get
+			{
+				return _prizeCards;
+			}
+			set
+			{
+				__isset.prizeCards = true;
+				this._prizeCards = value;
+			}
+		}
+
+		public int UserCareerStage
+		{
+			get
+			{
+				return _userCareerStage;
+			}
+			set
+			{
+				__isset.userCareerStage = true;
+				this._userCareerStage = value;
+			}
+		}
+
+		public THashSet<UnlockableContent> UpgradesUnlocks
+		{
+			get
+			{
+				return _upgradesUnlocks;
+			}
+			set
+			{
+				__isset.upgradesUnlocks = true;
+				this._upgradesUnlocks = value;
+			}
+		}
+
+		public bool UpgradesTutorialCompleted
+		{
+			get
+			{
+				return _upgradesTutorialCompleted;
+			}
+			set
+			{
+				__isset.upgradesTutorialCompleted = true;
+				this._upgradesTutorialCompleted = value;
+			}
+		}
+
+		public bool CustomizationTooltipShown
+		{
+			get
+			{
+				return _customizationTooltipShown;
+			}
+			set
+			{
+				__isset.customizationTooltipShown = true;
+				this._customizationTooltipShown = value;
+			}
+		}
+
+		public int CountryId
+		{
+			get
+			{
+				return _countryId;
+			}
+			set
+			{
+				__isset.countryId = true;
+				this._countryId = value;
+			}
+		}
+
+		public Isset __isset;
+		[Serializable]
+		public struct Isset {
+			public bool inventoryItems;
+			public bool license;
+			public bool version;
+			public bool achievementLevel;
+			public bool clanRank;
+			public bool marketItems;
+			public bool playerCarLikes;
+			public bool achievements;
+			public bool achievementLevelVersion;
+			public bool clan;
+			public bool tickers;
+			public bool teamId;
+			public bool teamPosition;
+			public bool racerRating;
+			public bool username;
+			public bool premiumFunds;
+			public bool funds;
+			public bool specialOffers;
+			public bool marketPurchasedSlots;
+			public bool inventoryPurchasedSlots;
+			public bool id;
+			public bool coupons;
+			public bool timeCreated;
+			public bool promoterRacesCount;
+			public bool managerRacesCount;
+			public bool careerStage;
+			public bool email;
+			public bool crew;
+			public bool emailConfirmed;
+			public bool passwordSet;
+			public bool subscribed;
+			public bool achievementPoints;
+			public bool prizeCards;
+			public bool userCareerStage;
+			public bool upgradesUnlocks;
+			public bool upgradesTutorialCompleted;
+			public bool customizationTooltipShown;
+			public bool countryId;
+		}
+
+		public Profile() {
+		}
+
+		public void Read (TProtocol iprot)
+		{
+			TField field;
+			iprot.ReadStructBegin();
+			while (true)
+			{
+				field = iprot.ReadFieldBegin();
+				if (field.Type == TType.Stop) { 
+					break;
+				}
+				switch (field.ID)
+				{
+					case 1:
+						if (field.Type == TType.List) {
+							{
+								InventoryItems = new List<InventoryItem>();
+								TList _list55 = iprot.ReadListBegin();
+								for( int _i55 = 0; _i55 < _list55.Count; ++_i55)
+								{
+									InventoryItem _elem55;
+									_elem55 = new InventoryItem();
+									_elem55.Read(iprot);
+									InventoryItems.Add(_elem55);
+								}
+								iprot.ReadListEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 4:
+						if (field.Type == TType.I32) {
+							License = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 7:
+						if (field.Type == TType.I32) {
+							Version = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 8:
+						if (field.Type == TType.I32) {
+							AchievementLevel = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 9:
+						if (field.Type == TType.I32) {
+							ClanRank = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 12:
+						if (field.Type == TType.List) {
+							{
+								MarketItems = new List<MarketItem>();
+								TList _list56 = iprot.ReadListBegin();
+								for( int _i56 = 0; _i56 < _list56.Count; ++_i56)
+								{
+									MarketItem _elem56;
+									_elem56 = new MarketItem();
+									_elem56.Read(iprot);
+									MarketItems.Add(_elem56);
+								}
+								iprot.ReadListEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 13:
+						if (field.Type == TType.Map) {
+							{
+								PlayerCarLikes = new Dictionary<long, int>();
+								TMap _map57 = iprot.ReadMapBegin();
+								for( int _i57 = 0; _i57 < _map57.Count; ++_i57)
+								{
+									long _key57;
+									int _val57;
+									_key57 = iprot.ReadI64();
+									_val57 = iprot.ReadI32();
+									PlayerCarLikes[_key57] = _val57;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 15:
+						if (field.Type == TType.Set) {
+							{
+								Achievements = new THashSet<Achievement>();
+								TSet _set58 = iprot.ReadSetBegin();
+								for( int _i58 = 0; _i58 < _set58.Count; ++_i58)
+								{
+									Achievement _elem58;
+									_elem58 = new Achievement();
+									_elem58.Read(iprot);
+									Achievements.Add(_elem58);
+								}
+								iprot.ReadSetEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 18:
+						if (field.Type == TType.I32) {
+							AchievementLevelVersion = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 20:
+						if (field.Type == TType.I32) {
+							Clan = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 21:
+						if (field.Type == TType.List) {
+							{
+								Tickers = new List<Ticker>();
+								TList _list59 = iprot.ReadListBegin();
+								for( int _i59 = 0; _i59 < _list59.Count; ++_i59)
+								{
+									Ticker _elem59;
+									_elem59 = new Ticker();
+									_elem59.Read(iprot);
+									Tickers.Add(_elem59);
+								}
+								iprot.ReadListEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 23:
+						if (field.Type == TType.I64) {
+							TeamId = iprot.ReadI64();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 24:
+						if (field.Type == TType.I32) {
+							TeamPosition = (TeamPosition)iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 27:
+						if (field.Type == TType.Map) {
+							{
+								RacerRating = new Dictionary<CarClassLevel, int>();
+								TMap _map60 = iprot.ReadMapBegin();
+								for( int _i60 = 0; _i60 < _map60.Count; ++_i60)
+								{
+									CarClassLevel _key60;
+									int _val60;
+									_key60 = (CarClassLevel)iprot.ReadI32();
+									_val60 = iprot.ReadI32();
+									RacerRating[_key60] = _val60;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 28:
+						if (field.Type == TType.String) {
+							Username = iprot.ReadString();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 29:
+						if (field.Type == TType.I32) {
+							PremiumFunds = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 30:
+						if (field.Type == TType.I32) {
+							Funds = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 31:
+						if (field.Type == TType.List) {
+							{
+								SpecialOffers = new List<SpecialOffer>();
+								TList _list61 = iprot.ReadListBegin();
+								for( int _i61 = 0; _i61 < _list61.Count; ++_i61)
+								{
+									SpecialOffer _elem61;
+									_elem61 = new SpecialOffer();
+									_elem61.Read(iprot);
+									SpecialOffers.Add(_elem61);
+								}
+								iprot.ReadListEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 33:
+						if (field.Type == TType.I32) {
+							MarketPurchasedSlots = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 34:
+						if (field.Type == TType.I32) {
+							InventoryPurchasedSlots = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 36:
+						if (field.Type == TType.I64) {
+							Id = iprot.ReadI64();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 37:
+						if (field.Type == TType.Map) {
+							{
+								Coupons = new Dictionary<Coupon, int>();
+								TMap _map62 = iprot.ReadMapBegin();
+								for( int _i62 = 0; _i62 < _map62.Count; ++_i62)
+								{
+									Coupon _key62;
+									int _val62;
+									_key62 = (Coupon)iprot.ReadI32();
+									_val62 = iprot.ReadI32();
+									Coupons[_key62] = _val62;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 38:
+						if (field.Type == TType.I32) {
+							TimeCreated = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 39:
+						if (field.Type == TType.I32) {
+							PromoterRacesCount = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 40:
+						if (field.Type == TType.I32) {
+							ManagerRacesCount = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 42:
+						if (field.Type == TType.I32) {
+							CareerStage = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 44:
+						if (field.Type == TType.String) {
+							Email = iprot.ReadString();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 45:
+						if (field.Type == TType.Map) {
+							{
+								Crew = new Dictionary<CrewSpeciality, CrewMember>();
+								TMap _map63 = iprot.ReadMapBegin();
+								for( int _i63 = 0; _i63 < _map63.Count; ++_i63)
+								{
+									CrewSpeciality _key63;
+									CrewMember _val63;
+									_key63 = (CrewSpeciality)iprot.ReadI32();
+									_val63 = new CrewMember();
+									_val63.Read(iprot);
+									Crew[_key63] = _val63;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 46:
+						if (field.Type == TType.Bool) {
+							EmailConfirmed = iprot.ReadBool();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 47:
+						if (field.Type == TType.Bool) {
+							PasswordSet = iprot.ReadBool();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 48:
+						if (field.Type == TType.Bool) {
+							Subscribed = iprot.ReadBool();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 49:
+						if (field.Type == TType.I32) {
+							AchievementPoints = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 50:
+						if (field.Type == TType.List) {
+							{
+								PrizeCards = new List<PrizeCard>();
+								TList _list64 = iprot.ReadListBegin();
+								for( int _i64 = 0; _i64 < _list64.Count; ++_i64)
+								{
+									PrizeCard _elem64;
+									_elem64 = new PrizeCard();
+									_elem64.Read(iprot);
+									PrizeCards.Add(_elem64);
+								}
+								iprot.ReadListEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 51:
+						if (field.Type == TType.I32) {
+							UserCareerStage = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 52:
+						if (field.Type == TType.Set) {
+							{
+								UpgradesUnlocks = new THashSet<UnlockableContent>();
+								TSet _set65 = iprot.ReadSetBegin();
+								for( int _i65 = 0; _i65 < _set65.Count; ++_i65)
+								{
+									UnlockableContent _elem65;
+									_elem65 = (UnlockableContent)iprot.ReadI32();
+									UpgradesUnlocks.Add(_elem65);
+								}
+								iprot.ReadSetEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 53:
+						if (field.Type == TType.Bool) {
+							UpgradesTutorialCompleted = iprot.ReadBool();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 54:
+						if (field.Type == TType.Bool) {
+							CustomizationTooltipShown = iprot.ReadBool();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 55:
+						if (field.Type == TType.I32) {
+							CountryId = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					default: 
+						TProtocolUtil.Skip(iprot, field.Type);
+						break;
+				}
+				iprot.ReadFieldEnd();
+			}
+			iprot.ReadStructEnd();
+		}
+
+		public void Write(TProtocol oprot) {
+			TStruct struc = new TStruct("Profile");
+			oprot.WriteStructBegin(struc);
+			TField field = new TField();
+			if (InventoryItems != null && __isset.inventoryItems) {
+				field.Name = "inventoryItems";
+				field.Type = TType.List;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new TList(TType.Struct, InventoryItems.Count));
+					foreach (InventoryItem _iter66 in InventoryItems)
+					{
+						_iter66.Write(oprot);
+					}
+					oprot.WriteListEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.license) {
+				field.Name = "license";
+				field.Type = TType.I32;
+				field.ID = 4;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(License);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.version) {
+				field.Name = "version";
+				field.Type = TType.I32;
+				field.ID = 7;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(Version);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.achievementLevel) {
+				field.Name = "achievementLevel";
+				field.Type = TType.I32;
+				field.ID = 8;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(AchievementLevel);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.clanRank) {
+				field.Name = "clanRank";
+				field.Type = TType.I32;
+				field.ID = 9;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(ClanRank);
+				oprot.WriteFieldEnd();
+			}
+			if (MarketItems != null && __isset.marketItems) {
+				field.Name = "marketItems";
+				field.Type = TType.List;
+				field.ID = 12;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
+					foreach (MarketItem _iter67 in MarketItems)
+					{
+						_iter67.Write(oprot);
+					}
+					oprot.WriteListEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (PlayerCarLikes != null && __isset.playerCarLikes) {
+				field.Name = "playerCarLikes";
+				field.Type = TType.Map;
+				field.ID = 13;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
+					foreach (long _iter68 in PlayerCarLikes.Keys)
+					{
+						oprot.WriteI64(_iter68);
+						oprot.WriteI32(PlayerCarLikes[_iter68]);
+					}
+					oprot.WriteMapEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (Achievements != null && __isset.achievements) {
+				field.Name = "achievements";
+				field.Type = TType.Set;
+				field.ID = 15;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteSetBegin(new TSet(TType.Struct, Achievements.Count));
+					foreach (Achievement _iter69 in Achievements)
+					{
+						_iter69.Write(oprot);
+					}
+					oprot.WriteSetEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.achievementLevelVersion) {
+				field.Name = "achievementLevelVersion";
+				field.Type = TType.I32;
+				field.ID = 18;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(AchievementLevelVersion);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.clan) {
+				field.Name = "clan";
+				field.Type = TType.I32;
+				field.ID = 20;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(Clan);
+				oprot.WriteFieldEnd();
+			}
+			if (Tickers != null && __isset.tickers) {
+				field.Name = "tickers";
+				field.Type = TType.List;
+				field.ID = 21;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
+					foreach (Ticker _iter70 in Tickers)
+					{
+						_iter70.Write(oprot);
+					}
+					oprot.WriteListEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.teamId) {
+				field.Name = "teamId";
+				field.Type = TType.I64;
+				field.ID = 23;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI64(TeamId);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.teamPosition) {
+				field.Name = "teamPosition";
+				field.Type = TType.I32;
+				field.ID = 24;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32((int)TeamPosition);
+				oprot.WriteFieldEnd();
+			}
+			if (RacerRating != null && __isset.racerRating) {
+				field.Name = "racerRating";
+				field.Type = TType.Map;
+				field.ID = 27;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, RacerRating.Count));
+					foreach (CarClassLevel _iter71 in RacerRating.Keys)
+					{
+						oprot.WriteI32((int)_iter71);
+						oprot.WriteI32(RacerRating[_iter71]);
+					}
+					oprot.WriteMapEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (Username != null && __isset.username) {
+				field.Name = "username";
+				field.Type = TType.String;
+				field.ID = 28;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteString(Username);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.premiumFunds) {
+				field.Name = "premiumFunds";
+				field.Type = TType.I32;
+				field.ID = 29;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(PremiumFunds);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.funds) {
+				field.Name = "funds";
+				field.Type = TType.I32;
+				field.ID = 30;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(Funds);
+				oprot.WriteFieldEnd();
+			}
+			if (SpecialOffers != null && __isset.specialOffers) {
+				field.Name = "specialOffers";
+				field.Type = TType.List;
+				field.ID = 31;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new TList(TType.Struct, SpecialOffers.Count));
+					foreach (SpecialOffer _iter72 in SpecialOffers)
+					{
+						_iter72.Write(oprot);
+					}
+					oprot.WriteListEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.marketPurchasedSlots) {
+				field.Name = "marketPurchasedSlots";
+				field.Type = TType.I32;
+				field.ID = 33;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(MarketPurchasedSlots);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.inventoryPurchasedSlots) {
+				field.Name = "inventoryPurchasedSlots";
+				field.Type = TType.I32;
+				field.ID = 34;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(InventoryPurchasedSlots);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.id) {
+				field.Name = "id";
+				field.Type = TType.I64;
+				field.ID = 36;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI64(Id);
+				oprot.WriteFieldEnd();
+			}
+			if (Coupons != null && __isset.coupons) {
+				field.Name = "coupons";
+				field.Type = TType.Map;
+				field.ID = 37;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
+					foreach (Coupon _iter73 in Coupons.Keys)
+					{
+						oprot.WriteI32((int)_iter73);
+						oprot.WriteI32(Coupons[_iter73]);
+					}
+					oprot.WriteMapEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.timeCreated) {
+				field.Name = "timeCreated";
+				field.Type = TType.I32;
+				field.ID = 38;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(TimeCreated);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.promoterRacesCount) {
+				field.Name = "promoterRacesCount";
+				field.Type = TType.I32;
+				field.ID = 39;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(PromoterRacesCount);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.managerRacesCount) {
+				field.Name = "managerRacesCount";
+				field.Type = TType.I32;
+				field.ID = 40;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(ManagerRacesCount);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.careerStage) {
+				field.Name = "careerStage";
+				field.Type = TType.I32;
+				field.ID = 42;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(CareerStage);
+				oprot.WriteFieldEnd();
+			}
+			if (Email != null && __isset.email) {
+				field.Name = "email";
+				field.Type = TType.String;
+				field.ID = 44;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteString(Email);
+				oprot.WriteFieldEnd();
+			}
+			if (Crew != null && __isset.crew) {
+				field.Name = "crew";
+				field.Type = TType.Map;
+				field.ID = 45;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Crew.Count));
+					foreach (CrewSpeciality _iter74 in Crew.Keys)
+					{
+						oprot.WriteI32((int)_iter74);
+						Crew[_iter74].Write(oprot);
+					}
+					oprot.WriteMapEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.emailConfirmed) {
+				field.Name = "emailConfirmed";
+				field.Type = TType.Bool;
+				field.ID = 46;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(EmailConfirmed);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.passwordSet) {
+				field.Name = "passwordSet";
+				field.Type = TType.Bool;
+				field.ID = 47;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(PasswordSet);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.subscribed) {
+				field.Name = "subscribed";
+				field.Type = TType.Bool;
+				field.ID = 48;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(Subscribed);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.achievementPoints) {
+				field.Name = "achievementPoints";
+				field.Type = TType.I32;
+				field.ID = 49;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(AchievementPoints);
+				oprot.WriteFieldEnd();
+			}
+			if (PrizeCards != null && __isset.prizeCards) {
+				field.Name = "prizeCards";
+				field.Type = TType.List;
+				field.ID = 50;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new TList(TType.Struct, PrizeCards.Count));
+					foreach (PrizeCard _iter75 in PrizeCards)
+					{
+						_iter75.Write(oprot);
+					}
+					oprot.WriteListEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.userCareerStage) {
+				field.Name = "userCareerStage";
+				field.Type = TType.I32;
+				field.ID = 51;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(UserCareerStage);
+				oprot.WriteFieldEnd();
+			}
+			if (UpgradesUnlocks != null && __isset.upgradesUnlocks) {
+				field.Name = "upgradesUnlocks";
+				field.Type = TType.Set;
+				field.ID = 52;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteSetBegin(new TSet(TType.I32, UpgradesUnlocks.Count));
+					foreach (UnlockableContent _iter76 in UpgradesUnlocks)
+					{
+						oprot.WriteI32((int)_iter76);
+					}
+					oprot.WriteSetEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.upgradesTutorialCompleted) {
+				field.Name = "upgradesTutorialCompleted";
+				field.Type = TType.Bool;
+				field.ID = 53;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(UpgradesTutorialCompleted);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.customizationTooltipShown) {
+				field.Name = "customizationTooltipShown";
+				field.Type = TType.Bool;
+				field.ID = 54;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(CustomizationTooltipShown);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.countryId) {
+				field.Name = "countryId";
+				field.Type = TType.I32;
+				field.ID = 55;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(CountryId);
+				oprot.WriteFieldEnd();
+			}
+			oprot.WriteFieldStop();
+			oprot.WriteStructEnd();
+		}
+
+		public override bool Equals(object that) {
+			var other = that as Profile;
+			if (other == null) return false;
+			if (ReferenceEquals(this, other)) return true;
+			return ((__isset.inventoryItems == other.__isset.inventoryItems) && ((!__isset.inventoryItems) || (TCollections.Equals(InventoryItems, other.InventoryItems))))
+				&& ((__isset.license == other.__isset.license) && ((!__isset.license) || (System.Object.Equals(License, other.License))))
+				&& ((__isset.version == other.__isset.version) && ((!__isset.version) || (System.Object.Equals(Version, other.Version))))
+				&& ((__isset.achievementLevel == other.__isset.achievementLevel) && ((!__isset.achievementLevel) || (System.Object.Equals(AchievementLevel, other.AchievementLevel))))
+				&& ((__isset.clanRank == other.__isset.clanRank) && ((!__isset.clanRank) || (System.Object.Equals(ClanRank, other.ClanRank))))
+				&& ((__isset.marketItems == other.__isset.marketItems) && ((!__isset.marketItems) || (TCollections.Equals(MarketItems, other.MarketItems))))
+				&& ((__isset.playerCarLikes == other.__isset.playerCarLikes) && ((!__isset.playerCarLikes) || (TCollections.Equals(PlayerCarLikes, other.PlayerCarLikes))))
+				&& ((__isset.achievements == other.__isset.achievements) && ((!__isset.achievements) || (TCollections.Equals(Achievements, other.Achievements))))
+				&& ((__isset.achievementLevelVersion == other.__isset.achievementLevelVersion) && ((!__isset.achievementLevelVersion) || (System.Object.Equals(AchievementLevelVersion, other.AchievementLevelVersion))))
+				&& ((__isset.clan == other.__isset.clan) && ((!__isset.clan) || (System.Object.Equals(Clan, other.Clan))))
+				&& ((__isset.tickers == other.__isset.tickers) && ((!__isset.tickers) || (TCollections.Equals(Tickers, other.Tickers))))
+				&& ((__isset.teamId == other.__isset.teamId) && ((!__isset.teamId) || (System.Object.Equals(TeamId, other.TeamId))))
+				&& ((__isset.teamPosition == other.__isset.teamPosition) && ((!__isset.teamPosition) || (System.Object.Equals(TeamPosition, other.TeamPosition))))
+				&& ((__isset.racerRating == other.__isset.racerRating) && ((!__isset.racerRating) || (TCollections.Equals(RacerRating, other.RacerRating))))
+				&& ((__isset.username == other.__isset.username) && ((!__isset.username) || (System.Object.Equals(Username, other.Username))))
+				&& ((__isset.premiumFunds == other.__isset.premiumFunds) && ((!__isset.premiumFunds) || (System.Object.Equals(PremiumFunds, other.PremiumFunds))))
+				&& ((__isset.funds == other.__isset.funds) && ((!__isset.funds) || (System.Object.Equals(Funds, other.Funds))))
+				&& ((__isset.specialOffers == other.__isset.specialOffers) && ((!__isset.specialOffers) || (TCollections.Equals(SpecialOffers, other.SpecialOffers))))
+				&& ((__isset.marketPurchasedSlots == other.__isset.marketPurchasedSlots) && ((!__isset.marketPurchasedSlots) || (System.Object.Equals(MarketPurchasedSlots, other.MarketPurchasedSlots))))
+				&& ((__isset.inventoryPurchasedSlots == other.__isset.inventoryPurchasedSlots) && ((!__isset.inventoryPurchasedSlots) || (System.Object.Equals(InventoryPurchasedSlots, other.InventoryPurchasedSlots))))
+				&& ((__isset.id == other.__isset.id) && ((!__isset.id) || (System.Object.Equals(Id, other.Id))))
+				&& ((__isset.coupons == other.__isset.coupons) && ((!__isset.coupons) || (TCollections.Equals(Coupons, other.Coupons))))
+				&& ((__isset.timeCreated == other.__isset.timeCreated) && ((!__isset.timeCreated) || (System.Object.Equals(TimeCreated, other.TimeCreated))))
+				&& ((__isset.promoterRacesCount == other.__isset.promoterRacesCount) && ((!__isset.promoterRacesCount) || (System.Object.Equals(PromoterRacesCount, other.PromoterRacesCount))))
+				&& ((__isset.managerRacesCount == other.__isset.managerRacesCount) && ((!__isset.managerRacesCount) || (System.Object.Equals(ManagerRacesCount, other.ManagerRacesCount))))
+				&& ((__isset.careerStage == other.__isset.careerStage) && ((!__isset.careerStage) || (System.Object.Equals(CareerStage, other.CareerStage))))
+				&& ((__isset.email == other.__isset.email) && ((!__isset.email) || (System.Object.Equals(Email, other.Email))))
+				&& ((__isset.crew == other.__isset.crew) && ((!__isset.crew) || (TCollections.Equals(Crew, other.Crew))))
+				&& ((__isset.emailConfirmed == other.__isset.emailConfirmed) && ((!__isset.emailConfirmed) || (System.Object.Equals(EmailConfirmed, other.EmailConfirmed))))
+				&& ((__isset.passwordSet == other.__isset.passwordSet) && ((!__isset.passwordSet) || (System.Object.Equals(PasswordSet, other.PasswordSet))))
+				&& ((__isset.subscribed == other.__isset.subscribed) && ((!__isset.subscribed) || (System.Object.Equals(Subscribed, other.Subscribed))))
+				&& ((__isset.achievementPoints == other.__isset.achievementPoints) && ((!__isset.achievementPoints) || (System.Object.Equals(AchievementPoints, other.AchievementPoints))))
+				&& ((__isset.prizeCards == other.__isset.prizeCards) && ((!__isset.prizeCards) || (TCollections.Equals(PrizeCards, other.PrizeCards))))
+				&& ((__isset.userCareerStage == other.__isset.userCareerStage) && ((!__isset.userCareerStage) || (System.Object.Equals(UserCareerStage, other.UserCareerStage))))
+				&& ((__isset.upgradesUnlocks == other.__isset.upgradesUnlocks) && ((!__isset.upgradesUnlocks) || (TCollections.Equals(UpgradesUnlocks, other.UpgradesUnlocks))))
+				&& ((__isset.upgradesTutorialCompleted == other.__isset.upgradesTutorialCompleted) && ((!__isset.upgradesTutorialCompleted) || (System.Object.Equals(UpgradesTutorialCompleted, other.UpgradesTutorialCompleted))))
+				&& ((__isset.customizationTooltipShown == other.__isset.customizationTooltipShown) && ((!__isset.customizationTooltipShown) || (System.Object.Equals(CustomizationTooltipShown, other.CustomizationTooltipShown))))
+				&& ((__isset.countryId == other.__isset.countryId) && ((!__isset.countryId) || (System.Object.Equals(CountryId, other.CountryId))));
+		}
+
+		public override int GetHashCode() {
+			int hashcode = 0;
+			unchecked {
+				hashcode = (hashcode * 397) ^ ((!__isset.inventoryItems) ? 0 : TCollections.GetHashCode(InventoryItems));
+				hashcode = (hashcode * 397) ^ ((!__isset.license) ? 0 : License.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.version) ? 0 : Version.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.achievementLevel) ? 0 : AchievementLevel.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.clanRank) ? 0 : ClanRank.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.marketItems) ? 0 : TCollections.GetHashCode(MarketItems));
+				hashcode = (hashcode * 397) ^ ((!__isset.playerCarLikes) ? 0 : TCollections.GetHashCode(PlayerCarLikes));
+				hashcode = (hashcode * 397) ^ ((!__isset.achievements) ? 0 : TCollections.GetHashCode(Achievements));
+				hashcode = (hashcode * 397) ^ ((!__isset.achievementLevelVersion) ? 0 : AchievementLevelVersion.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.clan) ? 0 : Clan.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.tickers) ? 0 : TCollections.GetHashCode(Tickers));
+				hashcode = (hashcode * 397) ^ ((!__isset.teamId) ? 0 : TeamId.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.teamPosition) ? 0 : TeamPosition.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.racerRating) ? 0 : TCollections.GetHashCode(RacerRating));
+				hashcode = (hashcode * 397) ^ ((!__isset.username) ? 0 : (Username == null ? 0 : Username.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.premiumFunds) ? 0 : PremiumFunds.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.funds) ? 0 : Funds.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.specialOffers) ? 0 : TCollections.GetHashCode(SpecialOffers));
+				hashcode = (hashcode * 397) ^ ((!__isset.marketPurchasedSlots) ? 0 : MarketPurchasedSlots.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.inventoryPurchasedSlots) ? 0 : InventoryPurchasedSlots.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.id) ? 0 : Id.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.coupons) ? 0 : TCollections.GetHashCode(Coupons));
+				hashcode = (hashcode * 397) ^ ((!__isset.timeCreated) ? 0 : TimeCreated.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.promoterRacesCount) ? 0 : PromoterRacesCount.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.managerRacesCount) ? 0 : ManagerRacesCount.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.careerStage) ? 0 : CareerStage.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.email) ? 0 : (Email == null ? 0 : Email.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.crew) ? 0 : TCollections.GetHashCode(Crew));
+				hashcode = (hashcode * 397) ^ ((!__isset.emailConfirmed) ? 0 : EmailConfirmed.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.passwordSet) ? 0 : PasswordSet.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.subscribed) ? 0 : Subscribed.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.achievementPoints) ? 0 : AchievementPoints.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.prizeCards) ? 0 : TCollections.GetHashCode(PrizeCards));
+				hashcode = (hashcode * 397) ^ ((!__isset.userCareerStage) ? 0 : UserCareerStage.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.upgradesUnlocks) ? 0 : TCollections.GetHashCode(UpgradesUnlocks));
+				hashcode = (hashcode * 397) ^ ((!__isset.upgradesTutorialCompleted) ? 0 : UpgradesTutorialCompleted.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.customizationTooltipShown) ? 0 : CustomizationTooltipShown.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.countryId) ? 0 : CountryId.GetHashCode());
+			}
+			return hashcode;
+		}
+
+		public override string ToString() {
+			var __sb = new TStringBuilder("Profile(");
+			bool __first = true;
+			if (InventoryItems != null && __isset.inventoryItems) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("InventoryItems: ");
+				__sb.Append(InventoryItems);
+			}
+			if (__isset.license) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("License: ");
+				__sb.Append(License);
+			}
+			if (__isset.version) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Version: ");
+				__sb.Append(Version);
+			}
+			if (__isset.achievementLevel) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("AchievementLevel: ");
+				__sb.Append(AchievementLevel);
+			}
+			if (__isset.clanRank) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("ClanRank: ");
+				__sb.Append(ClanRank);
+			}
+			if (MarketItems != null && __isset.marketItems) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("MarketItems: ");
+				__sb.Append(MarketItems);
+			}
+			if (PlayerCarLikes != null && __isset.playerCarLikes) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PlayerCarLikes: ");
+				__sb.Append(PlayerCarLikes);
+			}
+			if (Achievements != null && __isset.achievements) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Achievements: ");
+				__sb.Append(Achievements);
+			}
+			if (__isset.achievementLevelVersion) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("AchievementLevelVersion: ");
+				__sb.Append(AchievementLevelVersion);
+			}
+			if (__isset.clan) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Clan: ");
+				__sb.Append(Clan);
+			}
+			if (Tickers != null && __isset.tickers) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Tickers: ");
+				__sb.Append(Tickers);
+			}
+			if (__isset.teamId) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("TeamId: ");
+				__sb.Append(TeamId);
+			}
+			if (__isset.teamPosition) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("TeamPosition: ");
+				__sb.Append(TeamPosition);
+			}
+			if (RacerRating != null && __isset.racerRating) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("RacerRating: ");
+				__sb.Append(RacerRating);
+			}
+			if (Username != null && __isset.username) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Username: ");
+				__sb.Append(Username);
+			}
+			if (__isset.premiumFunds) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PremiumFunds: ");
+				__sb.Append(PremiumFunds);
+			}
+			if (__isset.funds) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Funds: ");
+				__sb.Append(Funds);
+			}
+			if (SpecialOffers != null && __isset.specialOffers) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("SpecialOffers: ");
+				__sb.Append(SpecialOffers);
+			}
+			if (__isset.marketPurchasedSlots) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("MarketPurchasedSlots: ");
+				__sb.Append(MarketPurchasedSlots);
+			}
+			if (__isset.inventoryPurchasedSlots) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("InventoryPurchasedSlots: ");
+				__sb.Append(InventoryPurchasedSlots);
+			}
+			if (__isset.id) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Id: ");
+				__sb.Append(Id);
+			}
+			if (Coupons != null && __isset.coupons) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Coupons: ");
+				__sb.Append(Coupons);
+			}
+			if (__isset.timeCreated) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("TimeCreated: ");
+				__sb.Append(TimeCreated);
+			}
+			if (__isset.promoterRacesCount) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PromoterRacesCount: ");
+				__sb.Append(PromoterRacesCount);
+			}
+			if (__isset.managerRacesCount) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("ManagerRacesCount: ");
+				__sb.Append(ManagerRacesCount);
+			}
+			if (__isset.careerStage) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("CareerStage: ");
+				__sb.Append(CareerStage);
+			}
+			if (Email != null && __isset.email) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Email: ");
+				__sb.Append(Email);
+			}
+			if (Crew != null && __isset.crew) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Crew: ");
+				__sb.Append(Crew);
+			}
+			if (__isset.emailConfirmed) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("EmailConfirmed: ");
+				__sb.Append(EmailConfirmed);
+			}
+			if (__isset.passwordSet) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PasswordSet: ");
+				__sb.Append(PasswordSet);
+			}
+			if (__isset.subscribed) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Subscribed: ");
+				__sb.Append(Subscribed);
+			}
+			if (__isset.achievementPoints) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("AchievementPoints: ");
+				__sb.Append(AchievementPoints);
+			}
+			if (PrizeCards != null && __isset.prizeCards) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PrizeCards: ");
+				__sb.Append(PrizeCards);
+			}
+			if (__isset.userCareerStage) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("UserCareerStage: ");
+				__sb.Append(UserCareerStage);
+			}
+			if (UpgradesUnlocks != null && __isset.upgradesUnlocks) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("UpgradesUnlocks: ");
+				__sb.Append(UpgradesUnlocks);
+			}
+			if (__isset.upgradesTutorialCompleted) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("UpgradesTutorialCompleted: ");
+				__sb.Append(UpgradesTutorialCompleted);
+			}
+			if (__isset.customizationTooltipShown) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("CustomizationTooltipShown: ");
+				__sb.Append(CustomizationTooltipShown);
+			}
+			if (__isset.countryId) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("CountryId: ");
+				__sb.Append(CountryId);
+			}
+			__sb.Append(")");
+			return __sb.ToString();
+		}
+
+	}
+}

@@ -1,0 +1,378 @@
+using System;
+using System.Collections.Generic;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+namespace EVTELIX.Network.Thrift.Model
+{
+	[Serializable]
+	public partial class RaceAwards : TBase
+	{
+		private Dictionary<Consumable, int> _consumables;
+		private List<InventoryItem> _collectedInventoryItems;
+		private int _clanPoints;
+		private int _originalFunds;
+		private int _totalFunds;
+		private RealtimeBet _bet;
+		private RealtimeBet _betBankFee;
+
+		public Dictionary<Consumable, int> Consumables
+		{
+			get
+			{
+				return _consumables;
+			}
+			set
+			{
+				__isset.consumables = true;
+				this._consumables = value;
+			}
+		}
+
+		public List<InventoryItem> CollectedInventoryItems
+		{
+			get
+			{
+				return _collectedInventoryItems;
+			}
+			set
+			{
+				__isset.collectedInventoryItems = true;
+				this._collectedInventoryItems = value;
+			}
+		}
+
+		public int ClanPoints
+		{
+			get
+			{
+				return _clanPoints;
+			}
+			set
+			{
+				__isset.clanPoints = true;
+				this._clanPoints = value;
+			}
+		}
+
+		public int OriginalFunds
+		{
+			get
+			{
+				return _originalFunds;
+			}
+			set
+			{
+				__isset.originalFunds = true;
+				this._originalFunds = value;
+			}
+		}
+
+		public int TotalFunds
+		{
+			get
+			{
+				return _totalFunds;
+			}
+			set
+			{
+				__isset.totalFunds = true;
+				this._totalFunds = value;
+			}
+		}
+
+		public RealtimeBet Bet
+		{
+			get
+			{
+				return _bet;
+			}
+			set
+			{
+				__isset.bet = true;
+				this._bet = value;
+			}
+		}
+
+		public RealtimeBet BetBankFee
+		{
+			get
+			{
+				return _betBankFee;
+			}
+			set
+			{
+				__isset.betBankFee = true;
+				this._betBankFee = value;
+			}
+		}
+
+		public Isset __isset;
+		[Serializable]
+		public struct Isset {
+			public bool consumables;
+			public bool collectedInventoryItems;
+			public bool clanPoints;
+			public bool originalFunds;
+			public bool totalFunds;
+			public bool bet;
+			public bool betBankFee;
+		}
+
+		public RaceAwards() {
+		}
+
+		public void Read (TProtocol iprot)
+		{
+			TField field;
+			iprot.ReadStructBegin();
+			while (true)
+			{
+				field = iprot.ReadFieldBegin();
+				if (field.Type == TType.Stop) { 
+					break;
+				}
+				switch (field.ID)
+				{
+					case 1:
+						if (field.Type == TType.Map) {
+							{
+								Consumables = new Dictionary<Consumable, int>();
+								TMap _map77 = iprot.ReadMapBegin();
+								for( int _i77 = 0; _i77 < _map77.Count; ++_i77)
+								{
+									Consumable _key77;
+									int _val77;
+									_key77 = (Consumable)iprot.ReadI32();
+									_val77 = iprot.ReadI32();
+									Consumables[_key77] = _val77;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 2:
+						if (field.Type == TType.List) {
+							{
+								CollectedInventoryItems = new List<InventoryItem>();
+								TList _list78 = iprot.ReadListBegin();
+								for( int _i78 = 0; _i78 < _list78.Count; ++_i78)
+								{
+									InventoryItem _elem78;
+									_elem78 = new InventoryItem();
+									_elem78.Read(iprot);
+									CollectedInventoryItems.Add(_elem78);
+								}
+								iprot.ReadListEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 3:
+						if (field.Type == TType.I32) {
+							ClanPoints = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 4:
+						if (field.Type == TType.I32) {
+							OriginalFunds = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 5:
+						if (field.Type == TType.I32) {
+							TotalFunds = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 6:
+						if (field.Type == TType.Struct) {
+							Bet = new RealtimeBet();
+							Bet.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 7:
+						if (field.Type == TType.Struct) {
+							BetBankFee = new RealtimeBet();
+							BetBankFee.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					default: 
+						TProtocolUtil.Skip(iprot, field.Type);
+						break;
+				}
+				iprot.ReadFieldEnd();
+			}
+			iprot.ReadStructEnd();
+		}
+
+		public void Write(TProtocol oprot) {
+			TStruct struc = new TStruct("RaceAwards");
+			oprot.WriteStructBegin(struc);
+			TField field = new TField();
+			if (Consumables != null && __isset.consumables) {
+				field.Name = "consumables";
+				field.Type = TType.Map;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
+					foreach (Consumable _iter79 in Consumables.Keys)
+					{
+						oprot.WriteI32((int)_iter79);
+						oprot.WriteI32(Consumables[_iter79]);
+					}
+					oprot.WriteMapEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (CollectedInventoryItems != null && __isset.collectedInventoryItems) {
+				field.Name = "collectedInventoryItems";
+				field.Type = TType.List;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new TList(TType.Struct, CollectedInventoryItems.Count));
+					foreach (InventoryItem _iter80 in CollectedInventoryItems)
+					{
+						_iter80.Write(oprot);
+					}
+					oprot.WriteListEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.clanPoints) {
+				field.Name = "clanPoints";
+				field.Type = TType.I32;
+				field.ID = 3;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(ClanPoints);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.originalFunds) {
+				field.Name = "originalFunds";
+				field.Type = TType.I32;
+				field.ID = 4;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(OriginalFunds);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.totalFunds) {
+				field.Name = "totalFunds";
+				field.Type = TType.I32;
+				field.ID = 5;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(TotalFunds);
+				oprot.WriteFieldEnd();
+			}
+			if (Bet != null && __isset.bet) {
+				field.Name = "bet";
+				field.Type = TType.Struct;
+				field.ID = 6;
+				oprot.WriteFieldBegin(field);
+				Bet.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (BetBankFee != null && __isset.betBankFee) {
+				field.Name = "betBankFee";
+				field.Type = TType.Struct;
+				field.ID = 7;
+				oprot.WriteFieldBegin(field);
+				BetBankFee.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			oprot.WriteFieldStop();
+			oprot.WriteStructEnd();
+		}
+
+		public override bool Equals(object that) {
+			var other = that as RaceAwards;
+			if (other == null) return false;
+			if (ReferenceEquals(this, other)) return true;
+			return ((__isset.consumables == other.__isset.consumables) && ((!__isset.consumables) || (TCollections.Equals(Consumables, other.Consumables))))
+				&& ((__isset.collectedInventoryItems == other.__isset.collectedInventoryItems) && ((!__isset.collectedInventoryItems) || (TCollections.Equals(CollectedInventoryItems, other.CollectedInventoryItems))))
+				&& ((__isset.clanPoints == other.__isset.clanPoints) && ((!__isset.clanPoints) || (System.Object.Equals(ClanPoints, other.ClanPoints))))
+				&& ((__isset.originalFunds == other.__isset.originalFunds) && ((!__isset.originalFunds) || (System.Object.Equals(OriginalFunds, other.OriginalFunds))))
+				&& ((__isset.totalFunds == other.__isset.totalFunds) && ((!__isset.totalFunds) || (System.Object.Equals(TotalFunds, other.TotalFunds))))
+				&& ((__isset.bet == other.__isset.bet) && ((!__isset.bet) || (System.Object.Equals(Bet, other.Bet))))
+				&& ((__isset.betBankFee == other.__isset.betBankFee) && ((!__isset.betBankFee) || (System.Object.Equals(BetBankFee, other.BetBankFee))));
+		}
+
+		public override int GetHashCode() {
+			int hashcode = 0;
+			unchecked {
+				hashcode = (hashcode * 397) ^ ((!__isset.consumables) ? 0 : TCollections.GetHashCode(Consumables));
+				hashcode = (hashcode * 397) ^ ((!__isset.collectedInventoryItems) ? 0 : TCollections.GetHashCode(CollectedInventoryItems));
+				hashcode = (hashcode * 397) ^ ((!__isset.clanPoints) ? 0 : ClanPoints.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.originalFunds) ? 0 : OriginalFunds.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.totalFunds) ? 0 : TotalFunds.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.bet) ? 0 : (Bet == null ? 0 : Bet.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.betBankFee) ? 0 : (BetBankFee == null ? 0 : BetBankFee.GetHashCode()));
+			}
+			return hashcode;
+		}
+
+		public override string ToString() {
+			var __sb = new TStringBuilder("RaceAwards(");
+			bool __first = true;
+			if (Consumables != null && __isset.consumables) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Consumables: ");
+				__sb.Append(Consumables);
+			}
+			if (CollectedInventoryItems != null && __isset.collectedInventoryItems) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("CollectedInventoryItems: ");
+				__sb.Append(CollectedInventoryItems);
+			}
+			if (__isset.clanPoints) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("ClanPoints: ");
+				__sb.Append(ClanPoints);
+			}
+			if (__isset.originalFunds) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("OriginalFunds: ");
+				__sb.Append(OriginalFunds);
+			}
+			if (__isset.totalFunds) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("TotalFunds: ");
+				__sb.Append(TotalFunds);
+			}
+			if (Bet != null && __isset.bet) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Bet: ");
+				__sb.Append(Bet);
+			}
+			if (BetBankFee != null && __isset.betBankFee) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("BetBankFee: ");
+				__sb.Append(BetBankFee);
+			}
+			__sb.Append(")");
+			return __sb.ToString();
+		}
+
+	}
+}

@@ -1,0 +1,205 @@
+using System;
+using System.Collections.Generic;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+namespace EVTELIX.Network.Thrift.Model
+{
+	[Serializable]
+	public partial class SeasonLeaderboardResponse : TBase
+	{
+		private int _seasonNumber;
+		private UnixTimeInterval _activeInterval;
+		private List<PlacePrize> _placePrizes;
+
+		public int SeasonNumber
+		{
+			get
+			{
+				return _seasonNumber;
+			}
+			set
+			{
+				__isset.seasonNumber = true;
+				this._seasonNumber = value;
+			}
+		}
+
+		public UnixTimeInterval ActiveInterval
+		{
+			get
+			{
+				return _activeInterval;
+			}
+			set
+			{
+				__isset.activeInterval = true;
+				this._activeInterval = value;
+			}
+		}
+
+		public List<PlacePrize> PlacePrizes
+		{
+			get
+			{
+				return _placePrizes;
+			}
+			set
+			{
+				__isset.placePrizes = true;
+				this._placePrizes = value;
+			}
+		}
+
+		public Isset __isset;
+		[Serializable]
+		public struct Isset {
+			public bool seasonNumber;
+			public bool activeInterval;
+			public bool placePrizes;
+		}
+
+		public SeasonLeaderboardResponse() {
+		}
+
+		public void Read (TProtocol iprot)
+		{
+			TField field;
+			iprot.ReadStructBegin();
+			while (true)
+			{
+				field = iprot.ReadFieldBegin();
+				if (field.Type == TType.Stop) { 
+					break;
+				}
+				switch (field.ID)
+				{
+					case 2:
+						if (field.Type == TType.I32) {
+							SeasonNumber = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 3:
+						if (field.Type == TType.Struct) {
+							ActiveInterval = new UnixTimeInterval();
+							ActiveInterval.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 4:
+						if (field.Type == TType.List) {
+							{
+								PlacePrizes = new List<PlacePrize>();
+								TList _list91 = iprot.ReadListBegin();
+								for( int _i91 = 0; _i91 < _list91.Count; ++_i91)
+								{
+									PlacePrize _elem91;
+									_elem91 = new PlacePrize();
+									_elem91.Read(iprot);
+									PlacePrizes.Add(_elem91);
+								}
+								iprot.ReadListEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					default: 
+						TProtocolUtil.Skip(iprot, field.Type);
+						break;
+				}
+				iprot.ReadFieldEnd();
+			}
+			iprot.ReadStructEnd();
+		}
+
+		public void Write(TProtocol oprot) {
+			TStruct struc = new TStruct("SeasonLeaderboardResponse");
+			oprot.WriteStructBegin(struc);
+			TField field = new TField();
+			if (__isset.seasonNumber) {
+				field.Name = "seasonNumber";
+				field.Type = TType.I32;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(SeasonNumber);
+				oprot.WriteFieldEnd();
+			}
+			if (ActiveInterval != null && __isset.activeInterval) {
+				field.Name = "activeInterval";
+				field.Type = TType.Struct;
+				field.ID = 3;
+				oprot.WriteFieldBegin(field);
+				ActiveInterval.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (PlacePrizes != null && __isset.placePrizes) {
+				field.Name = "placePrizes";
+				field.Type = TType.List;
+				field.ID = 4;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
+					foreach (PlacePrize _iter92 in PlacePrizes)
+					{
+						_iter92.Write(oprot);
+					}
+					oprot.WriteListEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			oprot.WriteFieldStop();
+			oprot.WriteStructEnd();
+		}
+
+		public override bool Equals(object that) {
+			var other = that as SeasonLeaderboardResponse;
+			if (other == null) return false;
+			if (ReferenceEquals(this, other)) return true;
+			return ((__isset.seasonNumber == other.__isset.seasonNumber) && ((!__isset.seasonNumber) || (System.Object.Equals(SeasonNumber, other.SeasonNumber))))
+				&& ((__isset.activeInterval == other.__isset.activeInterval) && ((!__isset.activeInterval) || (System.Object.Equals(ActiveInterval, other.ActiveInterval))))
+				&& ((__isset.placePrizes == other.__isset.placePrizes) && ((!__isset.placePrizes) || (TCollections.Equals(PlacePrizes, other.PlacePrizes))));
+		}
+
+		public override int GetHashCode() {
+			int hashcode = 0;
+			unchecked {
+				hashcode = (hashcode * 397) ^ ((!__isset.seasonNumber) ? 0 : SeasonNumber.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.activeInterval) ? 0 : (ActiveInterval == null ? 0 : ActiveInterval.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.placePrizes) ? 0 : TCollections.GetHashCode(PlacePrizes));
+			}
+			return hashcode;
+		}
+
+		public override string ToString() {
+			var __sb = new TStringBuilder("SeasonLeaderboardResponse(");
+			bool __first = true;
+			if (__isset.seasonNumber) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("SeasonNumber: ");
+				__sb.Append(SeasonNumber);
+			}
+			if (ActiveInterval != null && __isset.activeInterval) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("ActiveInterval: ");
+				__sb.Append(ActiveInterval);
+			}
+			if (PlacePrizes != null && __isset.placePrizes) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PlacePrizes: ");
+				__sb.Append(PlacePrizes);
+			}
+			__sb.Append(")");
+			return __sb.ToString();
+		}
+
+	}
+}

@@ -1,0 +1,6 @@
+namespace EVTELIX.Network.Thrift.Model {
+  public enum TeamLeague {
+    BRONZE = 0,
+    BLACK = 1,
+  }
+}

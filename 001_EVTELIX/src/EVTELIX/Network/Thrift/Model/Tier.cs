@@ -1,0 +1,6 @@
+namespace EVTELIX.Network.Thrift.Model {
+  public enum Tier {
+    STREET = 0,
+    RACE = 1,
+  }
+}

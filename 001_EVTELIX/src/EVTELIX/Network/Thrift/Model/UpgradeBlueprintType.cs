@@ -1,0 +1,5 @@
+namespace EVTELIX.Network.Thrift.Model {
+  public enum UpgradeBlueprintType {
+    WHITE = 0,
+  }
+}

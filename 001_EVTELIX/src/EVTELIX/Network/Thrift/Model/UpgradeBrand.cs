@@ -1,0 +1,5 @@
+namespace EVTELIX.Network.Thrift.Model {
+  public enum UpgradeBrand {
+    TOYO = 0,
+  }
+}

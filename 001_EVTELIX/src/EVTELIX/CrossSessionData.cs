@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
-using EVTELIX.Util;
+using N2O.Util;
 
 namespace EVTELIX
 {

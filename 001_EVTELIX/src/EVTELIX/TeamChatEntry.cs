@@ -1,6 +1,6 @@
 using EVTELIX.Client.Thrift.Model;
 using EVTELIX.Network.Thrift.Model;
-using EVTELIX.Util;
+using N2O.Util;
 using UnityEngine;
 
 namespace EVTELIX

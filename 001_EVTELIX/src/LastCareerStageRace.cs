@@ -1,6 +1,6 @@
 using System.IO;
 using EVTELIX.Network.Thrift.Model;
-using EVTELIX.Util;
+using N2O.Util;
 
 public class LastCareerStageRace : IBinarySerializable
 {

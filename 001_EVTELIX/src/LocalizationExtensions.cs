@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using EVTELIX;
-using EVTELIX.Util;
+using N2O.Util;
 using EVTELIX.Extensions;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using EVTELIX.Network.Thrift.Model;
-using EVTELIX.Util;
+using N2O.Util;
 using Thrift.Collections;
 
 namespace EVTELIX

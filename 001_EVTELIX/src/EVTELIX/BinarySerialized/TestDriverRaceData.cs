@@ -1,8 +1,7 @@
 using System.IO;
-using EVTELIX.Util;
+using N2O.Util;
 using EVTELIX.Network.Thrift.Model;
 using EVTELIX.Client.Thrift.Model;
-using PNameSpace;
 
 namespace EVTELIX.BinarySerialized
 {

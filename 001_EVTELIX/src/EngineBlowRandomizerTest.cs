@@ -1,5 +1,4 @@
 using EVTELIX;
-using NUnit.Core;
 using NUnit.Framework;
 using UnityEngine;
 

@@ -91,28 +91,28 @@ namespace EVTELIX.Network.Thrift.Model
 				}
 				switch (field.ID)
 				{
-					case 3:
+					case 1:
 						if (field.Type == TType.I32) {
 							MaxProgress = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 4:
+					case 2:
 						if (field.Type == TType.I32) {
 							Type = (AchievementType)iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 5:
+					case 3:
 						if (field.Type == TType.I32) {
 							Progress = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 6:
+					case 4:
 						if (field.Type == TType.I32) {
 							Value = iprot.ReadI32();
 						} else { 
@@ -135,7 +135,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.maxProgress) {
 				field.Name = "maxProgress";
 				field.Type = TType.I32;
-				field.ID = 3;
+				field.ID = 1;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(MaxProgress);
 				oprot.WriteFieldEnd();
@@ -143,7 +143,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.type) {
 				field.Name = "type";
 				field.Type = TType.I32;
-				field.ID = 4;
+				field.ID = 2;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32((int)Type);
 				oprot.WriteFieldEnd();
@@ -151,7 +151,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.progress) {
 				field.Name = "progress";
 				field.Type = TType.I32;
-				field.ID = 5;
+				field.ID = 3;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(Progress);
 				oprot.WriteFieldEnd();
@@ -159,7 +159,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.value) {
 				field.Name = "value";
 				field.Type = TType.I32;
-				field.ID = 6;
+				field.ID = 4;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(Value);
 				oprot.WriteFieldEnd();

@@ -240,28 +240,28 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 11:
+					case 3:
 						if (field.Type == TType.I32) {
 							Class = (CarClass)iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 12:
+					case 4:
 						if (field.Type == TType.I32) {
 							Tier = (Tier)iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 13:
+					case 5:
 						if (field.Type == TType.I32) {
 							Id = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 14:
+					case 6:
 						if (field.Type == TType.Struct) {
 							Details = new CarDetails();
 							Details.Read(iprot);
@@ -269,28 +269,28 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 18:
+					case 7:
 						if (field.Type == TType.String) {
 							AssetName = iprot.ReadString();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 19:
+					case 8:
 						if (field.Type == TType.I32) {
 							BrandId = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 20:
+					case 9:
 						if (field.Type == TType.String) {
 							ShortModelName = iprot.ReadString();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 21:
+					case 10:
 						if (field.Type == TType.Struct) {
 							PurchasePrice = new Price();
 							PurchasePrice.Read(iprot);
@@ -298,21 +298,21 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 22:
+					case 11:
 						if (field.Type == TType.Bool) {
 							PremiumOnly = iprot.ReadBool();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 23:
+					case 12:
 						if (field.Type == TType.Bool) {
 							Active = iprot.ReadBool();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 24:
+					case 13:
 						if (field.Type == TType.Struct) {
 							CarShopStats = new CarShopStats();
 							CarShopStats.Read(iprot);
@@ -352,7 +352,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.@class) {
 				field.Name = "class";
 				field.Type = TType.I32;
-				field.ID = 11;
+				field.ID = 3;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32((int)Class);
 				oprot.WriteFieldEnd();
@@ -360,7 +360,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.tier) {
 				field.Name = "tier";
 				field.Type = TType.I32;
-				field.ID = 12;
+				field.ID = 4;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32((int)Tier);
 				oprot.WriteFieldEnd();
@@ -368,7 +368,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.id) {
 				field.Name = "id";
 				field.Type = TType.I32;
-				field.ID = 13;
+				field.ID = 5;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(Id);
 				oprot.WriteFieldEnd();
@@ -376,7 +376,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Details != null && __isset.details) {
 				field.Name = "details";
 				field.Type = TType.Struct;
-				field.ID = 14;
+				field.ID = 6;
 				oprot.WriteFieldBegin(field);
 				Details.Write(oprot);
 				oprot.WriteFieldEnd();
@@ -384,7 +384,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (AssetName != null && __isset.assetName) {
 				field.Name = "assetName";
 				field.Type = TType.String;
-				field.ID = 18;
+				field.ID = 7;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteString(AssetName);
 				oprot.WriteFieldEnd();
@@ -392,7 +392,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.brandId) {
 				field.Name = "brandId";
 				field.Type = TType.I32;
-				field.ID = 19;
+				field.ID = 8;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(BrandId);
 				oprot.WriteFieldEnd();
@@ -400,7 +400,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (ShortModelName != null && __isset.shortModelName) {
 				field.Name = "shortModelName";
 				field.Type = TType.String;
-				field.ID = 20;
+				field.ID = 9;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteString(ShortModelName);
 				oprot.WriteFieldEnd();
@@ -408,7 +408,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (PurchasePrice != null && __isset.purchasePrice) {
 				field.Name = "purchasePrice";
 				field.Type = TType.Struct;
-				field.ID = 21;
+				field.ID = 10;
 				oprot.WriteFieldBegin(field);
 				PurchasePrice.Write(oprot);
 				oprot.WriteFieldEnd();
@@ -416,7 +416,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.premiumOnly) {
 				field.Name = "premiumOnly";
 				field.Type = TType.Bool;
-				field.ID = 22;
+				field.ID = 11;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteBool(PremiumOnly);
 				oprot.WriteFieldEnd();
@@ -424,7 +424,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.active) {
 				field.Name = "active";
 				field.Type = TType.Bool;
-				field.ID = 23;
+				field.ID = 12;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteBool(Active);
 				oprot.WriteFieldEnd();
@@ -432,7 +432,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (CarShopStats != null && __isset.carShopStats) {
 				field.Name = "carShopStats";
 				field.Type = TType.Struct;
-				field.ID = 24;
+				field.ID = 13;
 				oprot.WriteFieldBegin(field);
 				CarShopStats.Write(oprot);
 				oprot.WriteFieldEnd();

@@ -61,14 +61,14 @@ namespace EVTELIX.Network.Thrift.Model
 				}
 				switch (field.ID)
 				{
-					case 2:
+					case 1:
 						if (field.Type == TType.I32) {
 							Tier = (Tier)iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 3:
+					case 2:
 						if (field.Type == TType.I32) {
 							CarClass = (CarClass)iprot.ReadI32();
 						} else { 
@@ -91,7 +91,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.tier) {
 				field.Name = "tier";
 				field.Type = TType.I32;
-				field.ID = 2;
+				field.ID = 1;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32((int)Tier);
 				oprot.WriteFieldEnd();
@@ -99,7 +99,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.carClass) {
 				field.Name = "carClass";
 				field.Type = TType.I32;
-				field.ID = 3;
+				field.ID = 2;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32((int)CarClass);
 				oprot.WriteFieldEnd();

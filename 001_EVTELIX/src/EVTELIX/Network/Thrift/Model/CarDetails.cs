@@ -95,6 +95,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private short _tyresFrontWidth;
 		private int _tyresFrontFrictionMultiplier;
 		private List<Position> _wheels;
+		private int _durability;
 
 		public int NitroTorqueBonus
 		{
@@ -1201,6 +1202,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public int Durability
+		{
+			get
+			{
+				return _durability;
+			}
+			set
+			{
+				__isset.durability = true;
+				this._durability = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -1289,6 +1303,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool tyresFrontWidth;
 			public bool tyresFrontFrictionMultiplier;
 			public bool wheels;
+			public bool durability;
 		}
 
 		public CarDetails() {
@@ -1940,6 +1955,13 @@ namespace EVTELIX.Network.Thrift.Model
 								}
 								iprot.ReadListEnd();
 							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 86:
+						if (field.Type == TType.I32) {
+							Durability = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -2665,6 +2687,14 @@ namespace EVTELIX.Network.Thrift.Model
 				}
 				oprot.WriteFieldEnd();
 			}
+			if (__isset.durability) {
+				field.Name = "durability";
+				field.Type = TType.I32;
+				field.ID = 86;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(Durability);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -2757,7 +2787,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.tyresFrontType == other.__isset.tyresFrontType) && ((!__isset.tyresFrontType) || (System.Object.Equals(TyresFrontType, other.TyresFrontType))))
 				&& ((__isset.tyresFrontWidth == other.__isset.tyresFrontWidth) && ((!__isset.tyresFrontWidth) || (System.Object.Equals(TyresFrontWidth, other.TyresFrontWidth))))
 				&& ((__isset.tyresFrontFrictionMultiplier == other.__isset.tyresFrontFrictionMultiplier) && ((!__isset.tyresFrontFrictionMultiplier) || (System.Object.Equals(TyresFrontFrictionMultiplier, other.TyresFrontFrictionMultiplier))))
-				&& ((__isset.wheels == other.__isset.wheels) && ((!__isset.wheels) || (TCollections.Equals(Wheels, other.Wheels))));
+				&& ((__isset.wheels == other.__isset.wheels) && ((!__isset.wheels) || (TCollections.Equals(Wheels, other.Wheels))))
+				&& ((__isset.durability == other.__isset.durability) && ((!__isset.durability) || (System.Object.Equals(Durability, other.Durability))));
 		}
 
 		public override int GetHashCode() {
@@ -2848,6 +2879,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.tyresFrontWidth) ? 0 : TyresFrontWidth.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.tyresFrontFrictionMultiplier) ? 0 : TyresFrontFrictionMultiplier.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.wheels) ? 0 : TCollections.GetHashCode(Wheels));
+				hashcode = (hashcode * 397) ^ ((!__isset.durability) ? 0 : Durability.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -3364,6 +3396,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Wheels: ");
 				__sb.Append(Wheels);
+			}
+			if (__isset.durability) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Durability: ");
+				__sb.Append(Durability);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -113,21 +113,21 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 4:
+					case 2:
 						if (field.Type == TType.I32) {
 							Speciality = (CrewSpeciality)iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 5:
+					case 3:
 						if (field.Type == TType.I32) {
 							LastUseTime = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 6:
+					case 4:
 						if (field.Type == TType.Struct) {
 							MechanicDetails = new CrewMechanicDetails();
 							MechanicDetails.Read(iprot);
@@ -135,7 +135,7 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 7:
+					case 5:
 						if (field.Type == TType.Struct) {
 							RacerDetails = new CrewRacer();
 							RacerDetails.Read(iprot);
@@ -167,7 +167,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.speciality) {
 				field.Name = "speciality";
 				field.Type = TType.I32;
-				field.ID = 4;
+				field.ID = 2;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32((int)Speciality);
 				oprot.WriteFieldEnd();
@@ -175,7 +175,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.lastUseTime) {
 				field.Name = "lastUseTime";
 				field.Type = TType.I32;
-				field.ID = 5;
+				field.ID = 3;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(LastUseTime);
 				oprot.WriteFieldEnd();
@@ -183,7 +183,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (MechanicDetails != null && __isset.mechanicDetails) {
 				field.Name = "mechanicDetails";
 				field.Type = TType.Struct;
-				field.ID = 6;
+				field.ID = 4;
 				oprot.WriteFieldBegin(field);
 				MechanicDetails.Write(oprot);
 				oprot.WriteFieldEnd();
@@ -191,7 +191,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (RacerDetails != null && __isset.racerDetails) {
 				field.Name = "racerDetails";
 				field.Type = TType.Struct;
-				field.ID = 7;
+				field.ID = 5;
 				oprot.WriteFieldBegin(field);
 				RacerDetails.Write(oprot);
 				oprot.WriteFieldEnd();

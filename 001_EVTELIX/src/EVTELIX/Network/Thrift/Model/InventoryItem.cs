@@ -211,35 +211,35 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 6:
+					case 5:
 						if (field.Type == TType.I32) {
 							Consumable = (Consumable)iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 7:
+					case 6:
 						if (field.Type == TType.I32) {
 							Amount = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 8:
+					case 7:
 						if (field.Type == TType.I32) {
 							TimeCreated = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 9:
+					case 8:
 						if (field.Type == TType.Bool) {
 							Unmarketable = iprot.ReadBool();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 13:
+					case 9:
 						if (field.Type == TType.Struct) {
 							WildCard = new WildCard();
 							WildCard.Read(iprot);
@@ -247,7 +247,7 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 14:
+					case 10:
 						if (field.Type == TType.I32) {
 							CarBooster = (CarBooster)iprot.ReadI32();
 						} else { 
@@ -302,7 +302,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.consumable) {
 				field.Name = "consumable";
 				field.Type = TType.I32;
-				field.ID = 6;
+				field.ID = 5;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32((int)Consumable);
 				oprot.WriteFieldEnd();
@@ -310,7 +310,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.amount) {
 				field.Name = "amount";
 				field.Type = TType.I32;
-				field.ID = 7;
+				field.ID = 6;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(Amount);
 				oprot.WriteFieldEnd();
@@ -318,7 +318,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.timeCreated) {
 				field.Name = "timeCreated";
 				field.Type = TType.I32;
-				field.ID = 8;
+				field.ID = 7;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(TimeCreated);
 				oprot.WriteFieldEnd();
@@ -326,7 +326,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.unmarketable) {
 				field.Name = "unmarketable";
 				field.Type = TType.Bool;
-				field.ID = 9;
+				field.ID = 8;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteBool(Unmarketable);
 				oprot.WriteFieldEnd();
@@ -334,7 +334,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (WildCard != null && __isset.wildCard) {
 				field.Name = "wildCard";
 				field.Type = TType.Struct;
-				field.ID = 13;
+				field.ID = 9;
 				oprot.WriteFieldBegin(field);
 				WildCard.Write(oprot);
 				oprot.WriteFieldEnd();
@@ -342,7 +342,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.carBooster) {
 				field.Name = "carBooster";
 				field.Type = TType.I32;
-				field.ID = 14;
+				field.ID = 10;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32((int)CarBooster);
 				oprot.WriteFieldEnd();

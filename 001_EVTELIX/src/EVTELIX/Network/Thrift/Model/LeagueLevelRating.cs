@@ -120,21 +120,21 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 4:
+					case 3:
 						if (field.Type == TType.I32) {
 							PlayerLeague = (PlayerLeague)iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 5:
+					case 4:
 						if (field.Type == TType.I32) {
 							Rating = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 7:
+					case 5:
 						if (field.Type == TType.I32) {
 							PlayerLeagueLevel = (PlayerLeagueLevel)iprot.ReadI32();
 						} else { 
@@ -173,7 +173,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.playerLeague) {
 				field.Name = "playerLeague";
 				field.Type = TType.I32;
-				field.ID = 4;
+				field.ID = 3;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32((int)PlayerLeague);
 				oprot.WriteFieldEnd();
@@ -181,7 +181,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.rating) {
 				field.Name = "rating";
 				field.Type = TType.I32;
-				field.ID = 5;
+				field.ID = 4;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(Rating);
 				oprot.WriteFieldEnd();
@@ -189,7 +189,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.playerLeagueLevel) {
 				field.Name = "playerLeagueLevel";
 				field.Type = TType.I32;
-				field.ID = 7;
+				field.ID = 5;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32((int)PlayerLeagueLevel);
 				oprot.WriteFieldEnd();

@@ -121,7 +121,7 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 4:
+					case 3:
 						if (field.Type == TType.Struct) {
 							Price = new Price();
 							Price.Read(iprot);
@@ -129,14 +129,14 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 5:
+					case 4:
 						if (field.Type == TType.String) {
 							Username = iprot.ReadString();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 6:
+					case 5:
 						if (field.Type == TType.Bool) {
 							HiddenProfile = iprot.ReadBool();
 						} else { 
@@ -175,7 +175,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Price != null && __isset.price) {
 				field.Name = "price";
 				field.Type = TType.Struct;
-				field.ID = 4;
+				field.ID = 3;
 				oprot.WriteFieldBegin(field);
 				Price.Write(oprot);
 				oprot.WriteFieldEnd();
@@ -183,7 +183,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Username != null && __isset.username) {
 				field.Name = "username";
 				field.Type = TType.String;
-				field.ID = 5;
+				field.ID = 4;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteString(Username);
 				oprot.WriteFieldEnd();
@@ -191,7 +191,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.hiddenProfile) {
 				field.Name = "hiddenProfile";
 				field.Type = TType.Bool;
-				field.ID = 6;
+				field.ID = 5;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteBool(HiddenProfile);
 				oprot.WriteFieldEnd();

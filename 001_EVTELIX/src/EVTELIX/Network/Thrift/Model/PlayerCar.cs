@@ -10,7 +10,7 @@ namespace EVTELIX.Network.Thrift.Model
 	[Serializable]
 	public partial class PlayerCar : TBase
 	{
-		private int _id;
+		private long _id;
 		private string _name;
 		private CarDetails _details;
 		private GearboxTuning _stockTuning;
@@ -22,9 +22,9 @@ namespace EVTELIX.Network.Thrift.Model
 		private int _carId;
 		private bool _engineBlown;
 		private Customization _customization;
-		private int _version;
+		private long _version;
 
-		public int Id
+		public long Id
 		{
 			get
 			{
@@ -180,7 +180,7 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
-		public int Version
+		public long Version
 		{
 			get
 			{
@@ -226,21 +226,21 @@ namespace EVTELIX.Network.Thrift.Model
 				}
 				switch (field.ID)
 				{
-					case 2:
-						if (field.Type == TType.I32) {
-							Id = iprot.ReadI32();
+					case 1:
+						if (field.Type == TType.I64) {
+							Id = iprot.ReadI64();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 3:
+					case 2:
 						if (field.Type == TType.String) {
 							Name = iprot.ReadString();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 6:
+					case 3:
 						if (field.Type == TType.Struct) {
 							Details = new CarDetails();
 							Details.Read(iprot);
@@ -248,7 +248,7 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 7:
+					case 4:
 						if (field.Type == TType.Struct) {
 							StockTuning = new GearboxTuning();
 							StockTuning.Read(iprot);
@@ -256,7 +256,7 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 8:
+					case 5:
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
@@ -276,7 +276,7 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 14:
+					case 6:
 						if (field.Type == TType.Struct) {
 							ActiveTuning = new GearboxTuning();
 							ActiveTuning.Read(iprot);
@@ -284,7 +284,7 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 15:
+					case 7:
 						if (field.Type == TType.Map) {
 							{
 								PurchasedUpgrades = new Dictionary<UpgradeCategory, Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>>>();
@@ -328,7 +328,7 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 16:
+					case 8:
 						if (field.Type == TType.Map) {
 							{
 								ActiveUpgrades = new Dictionary<UpgradeCategory, Dictionary<UpgradeUnit, int>>();
@@ -359,28 +359,28 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 17:
+					case 9:
 						if (field.Type == TType.I32) {
 							CarRank = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 19:
+					case 10:
 						if (field.Type == TType.I32) {
 							CarId = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 20:
+					case 11:
 						if (field.Type == TType.Bool) {
 							EngineBlown = iprot.ReadBool();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 24:
+					case 12:
 						if (field.Type == TType.Struct) {
 							Customization = new Customization();
 							Customization.Read(iprot);
@@ -388,9 +388,9 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 25:
-						if (field.Type == TType.I32) {
-							Version = iprot.ReadI32();
+					case 13:
+						if (field.Type == TType.I64) {
+							Version = iprot.ReadI64();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -410,16 +410,16 @@ namespace EVTELIX.Network.Thrift.Model
 			TField field = new TField();
 			if (__isset.id) {
 				field.Name = "id";
-				field.Type = TType.I32;
-				field.ID = 2;
+				field.Type = TType.I64;
+				field.ID = 1;
 				oprot.WriteFieldBegin(field);
-				oprot.WriteI32(Id);
+				oprot.WriteI64(Id);
 				oprot.WriteFieldEnd();
 			}
 			if (Name != null && __isset.name) {
 				field.Name = "name";
 				field.Type = TType.String;
-				field.ID = 3;
+				field.ID = 2;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteString(Name);
 				oprot.WriteFieldEnd();
@@ -427,7 +427,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Details != null && __isset.details) {
 				field.Name = "details";
 				field.Type = TType.Struct;
-				field.ID = 6;
+				field.ID = 3;
 				oprot.WriteFieldBegin(field);
 				Details.Write(oprot);
 				oprot.WriteFieldEnd();
@@ -435,7 +435,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (StockTuning != null && __isset.stockTuning) {
 				field.Name = "stockTuning";
 				field.Type = TType.Struct;
-				field.ID = 7;
+				field.ID = 4;
 				oprot.WriteFieldBegin(field);
 				StockTuning.Write(oprot);
 				oprot.WriteFieldEnd();
@@ -443,7 +443,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (TuningPresets != null && __isset.tuningPresets) {
 				field.Name = "tuningPresets";
 				field.Type = TType.Map;
-				field.ID = 8;
+				field.ID = 5;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
@@ -459,7 +459,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (ActiveTuning != null && __isset.activeTuning) {
 				field.Name = "activeTuning";
 				field.Type = TType.Struct;
-				field.ID = 14;
+				field.ID = 6;
 				oprot.WriteFieldBegin(field);
 				ActiveTuning.Write(oprot);
 				oprot.WriteFieldEnd();
@@ -467,7 +467,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (PurchasedUpgrades != null && __isset.purchasedUpgrades) {
 				field.Name = "purchasedUpgrades";
 				field.Type = TType.Map;
-				field.ID = 15;
+				field.ID = 7;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, PurchasedUpgrades.Count));
@@ -499,7 +499,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (ActiveUpgrades != null && __isset.activeUpgrades) {
 				field.Name = "activeUpgrades";
 				field.Type = TType.Map;
-				field.ID = 16;
+				field.ID = 8;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, ActiveUpgrades.Count));
@@ -523,7 +523,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.carRank) {
 				field.Name = "carRank";
 				field.Type = TType.I32;
-				field.ID = 17;
+				field.ID = 9;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(CarRank);
 				oprot.WriteFieldEnd();
@@ -531,7 +531,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.carId) {
 				field.Name = "carId";
 				field.Type = TType.I32;
-				field.ID = 19;
+				field.ID = 10;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(CarId);
 				oprot.WriteFieldEnd();
@@ -539,7 +539,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.engineBlown) {
 				field.Name = "engineBlown";
 				field.Type = TType.Bool;
-				field.ID = 20;
+				field.ID = 11;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteBool(EngineBlown);
 				oprot.WriteFieldEnd();
@@ -547,17 +547,17 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Customization != null && __isset.customization) {
 				field.Name = "customization";
 				field.Type = TType.Struct;
-				field.ID = 24;
+				field.ID = 12;
 				oprot.WriteFieldBegin(field);
 				Customization.Write(oprot);
 				oprot.WriteFieldEnd();
 			}
 			if (__isset.version) {
 				field.Name = "version";
-				field.Type = TType.I32;
-				field.ID = 25;
+				field.Type = TType.I64;
+				field.ID = 13;
 				oprot.WriteFieldBegin(field);
-				oprot.WriteI32(Version);
+				oprot.WriteI64(Version);
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();

@@ -10,10 +10,10 @@ namespace EVTELIX.Network.Thrift.Model
 	[Serializable]
 	public partial class PlayerCars : TBase
 	{
-		private int _version;
+		private long _version;
 		private List<PlayerCar> _items;
 
-		public int Version
+		public long Version
 		{
 			get
 			{
@@ -62,8 +62,8 @@ namespace EVTELIX.Network.Thrift.Model
 				switch (field.ID)
 				{
 					case 1:
-						if (field.Type == TType.I32) {
-							Version = iprot.ReadI32();
+						if (field.Type == TType.I64) {
+							Version = iprot.ReadI64();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -101,10 +101,10 @@ namespace EVTELIX.Network.Thrift.Model
 			TField field = new TField();
 			if (__isset.version) {
 				field.Name = "version";
-				field.Type = TType.I32;
+				field.Type = TType.I64;
 				field.ID = 1;
 				oprot.WriteFieldBegin(field);
-				oprot.WriteI32(Version);
+				oprot.WriteI64(Version);
 				oprot.WriteFieldEnd();
 			}
 			if (Items != null && __isset.items) {

@@ -98,14 +98,14 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 3:
+					case 2:
 						if (field.Type == TType.I32) {
 							Amount = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 6:
+					case 3:
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
@@ -124,7 +124,7 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 7:
+					case 4:
 						if (field.Type == TType.Map) {
 							{
 								Coupons = new Dictionary<Coupon, int>();
@@ -167,7 +167,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.amount) {
 				field.Name = "amount";
 				field.Type = TType.I32;
-				field.ID = 3;
+				field.ID = 2;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(Amount);
 				oprot.WriteFieldEnd();
@@ -175,7 +175,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Consumables != null && __isset.consumables) {
 				field.Name = "consumables";
 				field.Type = TType.Map;
-				field.ID = 6;
+				field.ID = 3;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
@@ -191,7 +191,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Coupons != null && __isset.coupons) {
 				field.Name = "coupons";
 				field.Type = TType.Map;
-				field.ID = 7;
+				field.ID = 4;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));

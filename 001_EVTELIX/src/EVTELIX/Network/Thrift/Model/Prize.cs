@@ -346,14 +346,14 @@ namespace EVTELIX.Network.Thrift.Model
 				}
 				switch (field.ID)
 				{
-					case 2:
+					case 1:
 						if (field.Type == TType.I32) {
 							Amount = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 3:
+					case 2:
 						if (field.Type == TType.List) {
 							{
 								PrizeBoxes = new List<PrizePrizeBox>();
@@ -371,21 +371,21 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 4:
+					case 3:
 						if (field.Type == TType.I32) {
 							PremiumFunds = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 5:
+					case 4:
 						if (field.Type == TType.Bool) {
 							RandomCar = iprot.ReadBool();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 6:
+					case 5:
 						if (field.Type == TType.List) {
 							{
 								PrizeCars = new List<PrizeCar>();
@@ -403,7 +403,7 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 7:
+					case 6:
 						if (field.Type == TType.List) {
 							{
 								BlueprintImprovers = new List<UpgradeBlueprintImprover>();
@@ -421,7 +421,7 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 8:
+					case 7:
 						if (field.Type == TType.List) {
 							{
 								Blueprints = new List<UpgradeBlueprint>();
@@ -439,7 +439,7 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 9:
+					case 8:
 						if (field.Type == TType.List) {
 							{
 								CarBoosters = new List<PrizeCarBooster>();
@@ -457,7 +457,7 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 10:
+					case 9:
 						if (field.Type == TType.List) {
 							{
 								Consumables = new List<PrizeConsumable>();
@@ -475,7 +475,7 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 11:
+					case 10:
 						if (field.Type == TType.Map) {
 							{
 								Coupons = new Dictionary<Coupon, int>();
@@ -494,7 +494,7 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 12:
+					case 11:
 						if (field.Type == TType.List) {
 							{
 								WildCards = new List<WildCard>();
@@ -512,63 +512,63 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 13:
+					case 12:
 						if (field.Type == TType.I32) {
 							Funds = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 14:
+					case 13:
 						if (field.Type == TType.I32) {
 							SeasonPoints = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 15:
+					case 14:
 						if (field.Type == TType.I32) {
 							VipPoints = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 17:
+					case 15:
 						if (field.Type == TType.I32) {
 							Tier = (Tier)iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 18:
+					case 16:
 						if (field.Type == TType.I32) {
 							Class = (CarClass)iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 19:
+					case 17:
 						if (field.Type == TType.I32) {
 							Id = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 20:
+					case 18:
 						if (field.Type == TType.String) {
 							ModelName = iprot.ReadString();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 22:
+					case 19:
 						if (field.Type == TType.I32) {
 							BrandId = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 23:
+					case 20:
 						if (field.Type == TType.Struct) {
 							PurchasePrice = new Price();
 							PurchasePrice.Read(iprot);
@@ -576,7 +576,7 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 24:
+					case 21:
 						if (field.Type == TType.List) {
 							{
 								Cards = new List<PrizeCardType>();
@@ -609,7 +609,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.amount) {
 				field.Name = "amount";
 				field.Type = TType.I32;
-				field.ID = 2;
+				field.ID = 1;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(Amount);
 				oprot.WriteFieldEnd();
@@ -617,7 +617,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (PrizeBoxes != null && __isset.prizeBoxes) {
 				field.Name = "prizeBoxes";
 				field.Type = TType.List;
-				field.ID = 3;
+				field.ID = 2;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeBoxes.Count));
@@ -632,7 +632,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.premiumFunds) {
 				field.Name = "premiumFunds";
 				field.Type = TType.I32;
-				field.ID = 4;
+				field.ID = 3;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(PremiumFunds);
 				oprot.WriteFieldEnd();
@@ -640,7 +640,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.randomCar) {
 				field.Name = "randomCar";
 				field.Type = TType.Bool;
-				field.ID = 5;
+				field.ID = 4;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteBool(RandomCar);
 				oprot.WriteFieldEnd();
@@ -648,7 +648,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (PrizeCars != null && __isset.prizeCars) {
 				field.Name = "prizeCars";
 				field.Type = TType.List;
-				field.ID = 6;
+				field.ID = 5;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCars.Count));
@@ -663,7 +663,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (BlueprintImprovers != null && __isset.blueprintImprovers) {
 				field.Name = "blueprintImprovers";
 				field.Type = TType.List;
-				field.ID = 7;
+				field.ID = 6;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, BlueprintImprovers.Count));
@@ -678,7 +678,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Blueprints != null && __isset.blueprints) {
 				field.Name = "blueprints";
 				field.Type = TType.List;
-				field.ID = 8;
+				field.ID = 7;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Blueprints.Count));
@@ -693,7 +693,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (CarBoosters != null && __isset.carBoosters) {
 				field.Name = "carBoosters";
 				field.Type = TType.List;
-				field.ID = 9;
+				field.ID = 8;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarBoosters.Count));
@@ -708,7 +708,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Consumables != null && __isset.consumables) {
 				field.Name = "consumables";
 				field.Type = TType.List;
-				field.ID = 10;
+				field.ID = 9;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Consumables.Count));
@@ -723,7 +723,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Coupons != null && __isset.coupons) {
 				field.Name = "coupons";
 				field.Type = TType.Map;
-				field.ID = 11;
+				field.ID = 10;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
@@ -739,7 +739,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (WildCards != null && __isset.wildCards) {
 				field.Name = "wildCards";
 				field.Type = TType.List;
-				field.ID = 12;
+				field.ID = 11;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, WildCards.Count));
@@ -754,7 +754,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.funds) {
 				field.Name = "funds";
 				field.Type = TType.I32;
-				field.ID = 13;
+				field.ID = 12;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(Funds);
 				oprot.WriteFieldEnd();
@@ -762,7 +762,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.seasonPoints) {
 				field.Name = "seasonPoints";
 				field.Type = TType.I32;
-				field.ID = 14;
+				field.ID = 13;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(SeasonPoints);
 				oprot.WriteFieldEnd();
@@ -770,7 +770,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.vipPoints) {
 				field.Name = "vipPoints";
 				field.Type = TType.I32;
-				field.ID = 15;
+				field.ID = 14;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(VipPoints);
 				oprot.WriteFieldEnd();
@@ -778,7 +778,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.tier) {
 				field.Name = "tier";
 				field.Type = TType.I32;
-				field.ID = 17;
+				field.ID = 15;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32((int)Tier);
 				oprot.WriteFieldEnd();
@@ -786,7 +786,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.@class) {
 				field.Name = "class";
 				field.Type = TType.I32;
-				field.ID = 18;
+				field.ID = 16;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32((int)Class);
 				oprot.WriteFieldEnd();
@@ -794,7 +794,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.id) {
 				field.Name = "id";
 				field.Type = TType.I32;
-				field.ID = 19;
+				field.ID = 17;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(Id);
 				oprot.WriteFieldEnd();
@@ -802,7 +802,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (ModelName != null && __isset.modelName) {
 				field.Name = "modelName";
 				field.Type = TType.String;
-				field.ID = 20;
+				field.ID = 18;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteString(ModelName);
 				oprot.WriteFieldEnd();
@@ -810,7 +810,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.brandId) {
 				field.Name = "brandId";
 				field.Type = TType.I32;
-				field.ID = 22;
+				field.ID = 19;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(BrandId);
 				oprot.WriteFieldEnd();
@@ -818,7 +818,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (PurchasePrice != null && __isset.purchasePrice) {
 				field.Name = "purchasePrice";
 				field.Type = TType.Struct;
-				field.ID = 23;
+				field.ID = 20;
 				oprot.WriteFieldBegin(field);
 				PurchasePrice.Write(oprot);
 				oprot.WriteFieldEnd();
@@ -826,7 +826,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Cards != null && __isset.cards) {
 				field.Name = "cards";
 				field.Type = TType.List;
-				field.ID = 24;
+				field.ID = 21;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Cards.Count));

@@ -619,35 +619,35 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 4:
+					case 2:
 						if (field.Type == TType.I32) {
 							License = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 7:
+					case 3:
 						if (field.Type == TType.I32) {
 							Version = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 8:
+					case 4:
 						if (field.Type == TType.I32) {
 							AchievementLevel = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 9:
+					case 5:
 						if (field.Type == TType.I32) {
 							ClanRank = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 12:
+					case 6:
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
@@ -665,7 +665,7 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 13:
+					case 7:
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
@@ -684,7 +684,7 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 15:
+					case 8:
 						if (field.Type == TType.Set) {
 							{
 								Achievements = new THashSet<Achievement>();
@@ -702,21 +702,21 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 18:
+					case 9:
 						if (field.Type == TType.I32) {
 							AchievementLevelVersion = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 20:
+					case 10:
 						if (field.Type == TType.I32) {
 							Clan = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 21:
+					case 11:
 						if (field.Type == TType.List) {
 							{
 								Tickers = new List<Ticker>();
@@ -734,21 +734,21 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 23:
+					case 12:
 						if (field.Type == TType.I64) {
 							TeamId = iprot.ReadI64();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 24:
+					case 13:
 						if (field.Type == TType.I32) {
 							TeamPosition = (TeamPosition)iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 27:
+					case 14:
 						if (field.Type == TType.Map) {
 							{
 								RacerRating = new Dictionary<CarClassLevel, int>();
@@ -767,28 +767,28 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 28:
+					case 15:
 						if (field.Type == TType.String) {
 							Username = iprot.ReadString();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 29:
+					case 16:
 						if (field.Type == TType.I32) {
 							PremiumFunds = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 30:
+					case 17:
 						if (field.Type == TType.I32) {
 							Funds = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 31:
+					case 18:
 						if (field.Type == TType.List) {
 							{
 								SpecialOffers = new List<SpecialOffer>();
@@ -806,28 +806,28 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 33:
+					case 19:
 						if (field.Type == TType.I32) {
 							MarketPurchasedSlots = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 34:
+					case 20:
 						if (field.Type == TType.I32) {
 							InventoryPurchasedSlots = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 36:
+					case 21:
 						if (field.Type == TType.I64) {
 							Id = iprot.ReadI64();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 37:
+					case 22:
 						if (field.Type == TType.Map) {
 							{
 								Coupons = new Dictionary<Coupon, int>();
@@ -846,42 +846,42 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 38:
+					case 23:
 						if (field.Type == TType.I32) {
 							TimeCreated = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 39:
+					case 24:
 						if (field.Type == TType.I32) {
 							PromoterRacesCount = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 40:
+					case 25:
 						if (field.Type == TType.I32) {
 							ManagerRacesCount = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 42:
+					case 26:
 						if (field.Type == TType.I32) {
 							CareerStage = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 44:
+					case 27:
 						if (field.Type == TType.String) {
 							Email = iprot.ReadString();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 45:
+					case 28:
 						if (field.Type == TType.Map) {
 							{
 								Crew = new Dictionary<CrewSpeciality, CrewMember>();
@@ -901,35 +901,35 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 46:
+					case 29:
 						if (field.Type == TType.Bool) {
 							EmailConfirmed = iprot.ReadBool();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 47:
+					case 30:
 						if (field.Type == TType.Bool) {
 							PasswordSet = iprot.ReadBool();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 48:
+					case 31:
 						if (field.Type == TType.Bool) {
 							Subscribed = iprot.ReadBool();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 49:
+					case 32:
 						if (field.Type == TType.I32) {
 							AchievementPoints = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 50:
+					case 33:
 						if (field.Type == TType.List) {
 							{
 								PrizeCards = new List<PrizeCard>();
@@ -947,14 +947,14 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 51:
+					case 34:
 						if (field.Type == TType.I32) {
 							UserCareerStage = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 52:
+					case 35:
 						if (field.Type == TType.Set) {
 							{
 								UpgradesUnlocks = new THashSet<UnlockableContent>();
@@ -971,21 +971,21 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 53:
+					case 36:
 						if (field.Type == TType.Bool) {
 							UpgradesTutorialCompleted = iprot.ReadBool();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 54:
+					case 37:
 						if (field.Type == TType.Bool) {
 							CustomizationTooltipShown = iprot.ReadBool();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 55:
+					case 38:
 						if (field.Type == TType.I32) {
 							CountryId = iprot.ReadI32();
 						} else { 
@@ -1023,7 +1023,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.license) {
 				field.Name = "license";
 				field.Type = TType.I32;
-				field.ID = 4;
+				field.ID = 2;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(License);
 				oprot.WriteFieldEnd();
@@ -1031,7 +1031,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.version) {
 				field.Name = "version";
 				field.Type = TType.I32;
-				field.ID = 7;
+				field.ID = 3;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(Version);
 				oprot.WriteFieldEnd();
@@ -1039,7 +1039,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.achievementLevel) {
 				field.Name = "achievementLevel";
 				field.Type = TType.I32;
-				field.ID = 8;
+				field.ID = 4;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(AchievementLevel);
 				oprot.WriteFieldEnd();
@@ -1047,7 +1047,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.clanRank) {
 				field.Name = "clanRank";
 				field.Type = TType.I32;
-				field.ID = 9;
+				field.ID = 5;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(ClanRank);
 				oprot.WriteFieldEnd();
@@ -1055,7 +1055,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (MarketItems != null && __isset.marketItems) {
 				field.Name = "marketItems";
 				field.Type = TType.List;
-				field.ID = 12;
+				field.ID = 6;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
@@ -1070,7 +1070,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (PlayerCarLikes != null && __isset.playerCarLikes) {
 				field.Name = "playerCarLikes";
 				field.Type = TType.Map;
-				field.ID = 13;
+				field.ID = 7;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
@@ -1086,7 +1086,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Achievements != null && __isset.achievements) {
 				field.Name = "achievements";
 				field.Type = TType.Set;
-				field.ID = 15;
+				field.ID = 8;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, Achievements.Count));
@@ -1101,7 +1101,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.achievementLevelVersion) {
 				field.Name = "achievementLevelVersion";
 				field.Type = TType.I32;
-				field.ID = 18;
+				field.ID = 9;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(AchievementLevelVersion);
 				oprot.WriteFieldEnd();
@@ -1109,7 +1109,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.clan) {
 				field.Name = "clan";
 				field.Type = TType.I32;
-				field.ID = 20;
+				field.ID = 10;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(Clan);
 				oprot.WriteFieldEnd();
@@ -1117,7 +1117,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Tickers != null && __isset.tickers) {
 				field.Name = "tickers";
 				field.Type = TType.List;
-				field.ID = 21;
+				field.ID = 11;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
@@ -1132,7 +1132,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.teamId) {
 				field.Name = "teamId";
 				field.Type = TType.I64;
-				field.ID = 23;
+				field.ID = 12;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI64(TeamId);
 				oprot.WriteFieldEnd();
@@ -1140,7 +1140,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.teamPosition) {
 				field.Name = "teamPosition";
 				field.Type = TType.I32;
-				field.ID = 24;
+				field.ID = 13;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32((int)TeamPosition);
 				oprot.WriteFieldEnd();
@@ -1148,7 +1148,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (RacerRating != null && __isset.racerRating) {
 				field.Name = "racerRating";
 				field.Type = TType.Map;
-				field.ID = 27;
+				field.ID = 14;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, RacerRating.Count));
@@ -1164,7 +1164,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Username != null && __isset.username) {
 				field.Name = "username";
 				field.Type = TType.String;
-				field.ID = 28;
+				field.ID = 15;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteString(Username);
 				oprot.WriteFieldEnd();
@@ -1172,7 +1172,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.premiumFunds) {
 				field.Name = "premiumFunds";
 				field.Type = TType.I32;
-				field.ID = 29;
+				field.ID = 16;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(PremiumFunds);
 				oprot.WriteFieldEnd();
@@ -1180,7 +1180,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.funds) {
 				field.Name = "funds";
 				field.Type = TType.I32;
-				field.ID = 30;
+				field.ID = 17;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(Funds);
 				oprot.WriteFieldEnd();
@@ -1188,7 +1188,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (SpecialOffers != null && __isset.specialOffers) {
 				field.Name = "specialOffers";
 				field.Type = TType.List;
-				field.ID = 31;
+				field.ID = 18;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, SpecialOffers.Count));
@@ -1203,7 +1203,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.marketPurchasedSlots) {
 				field.Name = "marketPurchasedSlots";
 				field.Type = TType.I32;
-				field.ID = 33;
+				field.ID = 19;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(MarketPurchasedSlots);
 				oprot.WriteFieldEnd();
@@ -1211,7 +1211,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.inventoryPurchasedSlots) {
 				field.Name = "inventoryPurchasedSlots";
 				field.Type = TType.I32;
-				field.ID = 34;
+				field.ID = 20;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(InventoryPurchasedSlots);
 				oprot.WriteFieldEnd();
@@ -1219,7 +1219,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.id) {
 				field.Name = "id";
 				field.Type = TType.I64;
-				field.ID = 36;
+				field.ID = 21;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI64(Id);
 				oprot.WriteFieldEnd();
@@ -1227,7 +1227,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Coupons != null && __isset.coupons) {
 				field.Name = "coupons";
 				field.Type = TType.Map;
-				field.ID = 37;
+				field.ID = 22;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
@@ -1243,7 +1243,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.timeCreated) {
 				field.Name = "timeCreated";
 				field.Type = TType.I32;
-				field.ID = 38;
+				field.ID = 23;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(TimeCreated);
 				oprot.WriteFieldEnd();
@@ -1251,7 +1251,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.promoterRacesCount) {
 				field.Name = "promoterRacesCount";
 				field.Type = TType.I32;
-				field.ID = 39;
+				field.ID = 24;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(PromoterRacesCount);
 				oprot.WriteFieldEnd();
@@ -1259,7 +1259,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.managerRacesCount) {
 				field.Name = "managerRacesCount";
 				field.Type = TType.I32;
-				field.ID = 40;
+				field.ID = 25;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(ManagerRacesCount);
 				oprot.WriteFieldEnd();
@@ -1267,7 +1267,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.careerStage) {
 				field.Name = "careerStage";
 				field.Type = TType.I32;
-				field.ID = 42;
+				field.ID = 26;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(CareerStage);
 				oprot.WriteFieldEnd();
@@ -1275,7 +1275,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Email != null && __isset.email) {
 				field.Name = "email";
 				field.Type = TType.String;
-				field.ID = 44;
+				field.ID = 27;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteString(Email);
 				oprot.WriteFieldEnd();
@@ -1283,7 +1283,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Crew != null && __isset.crew) {
 				field.Name = "crew";
 				field.Type = TType.Map;
-				field.ID = 45;
+				field.ID = 28;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Crew.Count));
@@ -1299,7 +1299,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.emailConfirmed) {
 				field.Name = "emailConfirmed";
 				field.Type = TType.Bool;
-				field.ID = 46;
+				field.ID = 29;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteBool(EmailConfirmed);
 				oprot.WriteFieldEnd();
@@ -1307,7 +1307,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.passwordSet) {
 				field.Name = "passwordSet";
 				field.Type = TType.Bool;
-				field.ID = 47;
+				field.ID = 30;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteBool(PasswordSet);
 				oprot.WriteFieldEnd();
@@ -1315,7 +1315,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.subscribed) {
 				field.Name = "subscribed";
 				field.Type = TType.Bool;
-				field.ID = 48;
+				field.ID = 31;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteBool(Subscribed);
 				oprot.WriteFieldEnd();
@@ -1323,7 +1323,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.achievementPoints) {
 				field.Name = "achievementPoints";
 				field.Type = TType.I32;
-				field.ID = 49;
+				field.ID = 32;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(AchievementPoints);
 				oprot.WriteFieldEnd();
@@ -1331,7 +1331,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (PrizeCards != null && __isset.prizeCards) {
 				field.Name = "prizeCards";
 				field.Type = TType.List;
-				field.ID = 50;
+				field.ID = 33;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCards.Count));
@@ -1346,7 +1346,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.userCareerStage) {
 				field.Name = "userCareerStage";
 				field.Type = TType.I32;
-				field.ID = 51;
+				field.ID = 34;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(UserCareerStage);
 				oprot.WriteFieldEnd();
@@ -1354,7 +1354,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (UpgradesUnlocks != null && __isset.upgradesUnlocks) {
 				field.Name = "upgradesUnlocks";
 				field.Type = TType.Set;
-				field.ID = 52;
+				field.ID = 35;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UpgradesUnlocks.Count));
@@ -1369,7 +1369,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.upgradesTutorialCompleted) {
 				field.Name = "upgradesTutorialCompleted";
 				field.Type = TType.Bool;
-				field.ID = 53;
+				field.ID = 36;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteBool(UpgradesTutorialCompleted);
 				oprot.WriteFieldEnd();
@@ -1377,7 +1377,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.customizationTooltipShown) {
 				field.Name = "customizationTooltipShown";
 				field.Type = TType.Bool;
-				field.ID = 54;
+				field.ID = 37;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteBool(CustomizationTooltipShown);
 				oprot.WriteFieldEnd();
@@ -1385,7 +1385,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.countryId) {
 				field.Name = "countryId";
 				field.Type = TType.I32;
-				field.ID = 55;
+				field.ID = 38;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(CountryId);
 				oprot.WriteFieldEnd();

@@ -10,9 +10,9 @@ namespace EVTELIX.Network.Thrift.Model
 	[Serializable]
 	public partial class PurchaseCarResponse : TBase
 	{
-		private int _playerCarId;
+		private long _playerCarId;
 
-		public int PlayerCarId
+		public long PlayerCarId
 		{
 			get
 			{
@@ -47,8 +47,8 @@ namespace EVTELIX.Network.Thrift.Model
 				switch (field.ID)
 				{
 					case 1:
-						if (field.Type == TType.I32) {
-							PlayerCarId = iprot.ReadI32();
+						if (field.Type == TType.I64) {
+							PlayerCarId = iprot.ReadI64();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -68,10 +68,10 @@ namespace EVTELIX.Network.Thrift.Model
 			TField field = new TField();
 			if (__isset.playerCarId) {
 				field.Name = "playerCarId";
-				field.Type = TType.I32;
+				field.Type = TType.I64;
 				field.ID = 1;
 				oprot.WriteFieldBegin(field);
-				oprot.WriteI32(PlayerCarId);
+				oprot.WriteI64(PlayerCarId);
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();

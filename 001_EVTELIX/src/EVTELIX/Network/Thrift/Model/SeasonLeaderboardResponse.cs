@@ -76,14 +76,14 @@ namespace EVTELIX.Network.Thrift.Model
 				}
 				switch (field.ID)
 				{
-					case 2:
+					case 1:
 						if (field.Type == TType.I32) {
 							SeasonNumber = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 3:
+					case 2:
 						if (field.Type == TType.Struct) {
 							ActiveInterval = new UnixTimeInterval();
 							ActiveInterval.Read(iprot);
@@ -91,7 +91,7 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 4:
+					case 3:
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
@@ -125,7 +125,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.seasonNumber) {
 				field.Name = "seasonNumber";
 				field.Type = TType.I32;
-				field.ID = 2;
+				field.ID = 1;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(SeasonNumber);
 				oprot.WriteFieldEnd();
@@ -133,7 +133,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (ActiveInterval != null && __isset.activeInterval) {
 				field.Name = "activeInterval";
 				field.Type = TType.Struct;
-				field.ID = 3;
+				field.ID = 2;
 				oprot.WriteFieldBegin(field);
 				ActiveInterval.Write(oprot);
 				oprot.WriteFieldEnd();
@@ -141,7 +141,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (PlacePrizes != null && __isset.placePrizes) {
 				field.Name = "placePrizes";
 				field.Type = TType.List;
-				field.ID = 4;
+				field.ID = 3;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));

@@ -158,7 +158,7 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 7:
+					case 6:
 						if (field.Type == TType.Bool) {
 							Underground = iprot.ReadBool();
 						} else { 
@@ -221,7 +221,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.underground) {
 				field.Name = "underground";
 				field.Type = TType.Bool;
-				field.ID = 7;
+				field.ID = 6;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteBool(Underground);
 				oprot.WriteFieldEnd();

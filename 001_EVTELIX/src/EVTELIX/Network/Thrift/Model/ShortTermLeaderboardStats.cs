@@ -106,14 +106,14 @@ namespace EVTELIX.Network.Thrift.Model
 				}
 				switch (field.ID)
 				{
-					case 2:
+					case 1:
 						if (field.Type == TType.I32) {
 							EventId = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 3:
+					case 2:
 						if (field.Type == TType.Struct) {
 							EventLocalizedName = new Variant();
 							EventLocalizedName.Read(iprot);
@@ -121,14 +121,14 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 4:
+					case 3:
 						if (field.Type == TType.I32) {
 							Rank = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 5:
+					case 4:
 						if (field.Type == TType.Struct) {
 							SpecialPrize = new Prize();
 							SpecialPrize.Read(iprot);
@@ -136,7 +136,7 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 6:
+					case 5:
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
@@ -170,7 +170,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.eventId) {
 				field.Name = "eventId";
 				field.Type = TType.I32;
-				field.ID = 2;
+				field.ID = 1;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(EventId);
 				oprot.WriteFieldEnd();
@@ -178,7 +178,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (EventLocalizedName != null && __isset.eventLocalizedName) {
 				field.Name = "eventLocalizedName";
 				field.Type = TType.Struct;
-				field.ID = 3;
+				field.ID = 2;
 				oprot.WriteFieldBegin(field);
 				EventLocalizedName.Write(oprot);
 				oprot.WriteFieldEnd();
@@ -186,7 +186,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.rank) {
 				field.Name = "rank";
 				field.Type = TType.I32;
-				field.ID = 4;
+				field.ID = 3;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(Rank);
 				oprot.WriteFieldEnd();
@@ -194,7 +194,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (SpecialPrize != null && __isset.specialPrize) {
 				field.Name = "specialPrize";
 				field.Type = TType.Struct;
-				field.ID = 5;
+				field.ID = 4;
 				oprot.WriteFieldBegin(field);
 				SpecialPrize.Write(oprot);
 				oprot.WriteFieldEnd();
@@ -202,7 +202,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (PlacePrizes != null && __isset.placePrizes) {
 				field.Name = "placePrizes";
 				field.Type = TType.List;
-				field.ID = 6;
+				field.ID = 5;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));

@@ -72,7 +72,7 @@ namespace UnityEngine
 
         /// <summary>
         /// Fills the fields a prefab would wire and the code left empty: references to objects and
-        /// components get blank children named after the field, art gets blank placeholders, lists
+        /// components get blank objects named after the field, art gets blank placeholders, lists
         /// and arrays start empty and serializable records new, as Unity's deserializer leaves them.
         /// </summary>
         internal static void Wire(MonoBehaviour m)
@@ -100,8 +100,12 @@ namespace UnityEngine
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
             {
+                // Each sits in a blank holder of its own, as prefab parts sit in their panels, so
+                // that code showing or hiding a part's parent leaves the owner alone.
+                var holder = new GameObject(name);
+                holder.transform.SetParent(owner.transform, false);
                 var child = new GameObject(name);
-                child.transform.SetParent(owner.transform, false);
+                child.transform.SetParent(holder.transform, false);
                 if (type == typeof(GameObject)) return child;
                 return child.GetComponent(type) ?? child.AddComponent(type);
             }

@@ -1,0 +1,28 @@
+using NUnit.Framework;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+/// <summary>The engine stand-in runs a first-commit script: its references wired, its life cycle on the frame loop.</summary>
+public class FrameLoopTest
+{
+    [Test]
+    public void DriftHudScoreShowsAScoreAndHidesItFourSecondsLater()
+    {
+        SceneManager.LoadScene("Empty");
+        var hud = new GameObject("Hud").AddComponent<DriftHudScore>();
+        Text total = hud.transform.Find("totalScoreText/totalScoreText").GetComponent<Text>();
+        Text score = hud.transform.Find("scoreText/scoreText").GetComponent<Text>();
+
+        Engine.Frame(0.1f);
+        Assert.AreEqual("0", total.text);
+        Assert.IsFalse(score.gameObject.activeSelf);
+
+        hud.SetScore(1234.7);
+        Assert.AreEqual("1230", score.text);
+        Engine.Run(3.5f);
+        Assert.IsTrue(score.gameObject.activeSelf);
+        Engine.Run(1f);
+        Assert.IsFalse(score.gameObject.activeSelf);
+    }
+}

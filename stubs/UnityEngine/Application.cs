@@ -50,7 +50,7 @@ namespace UnityEngine
         internal static void Logged(string message, string stackTrace, LogType type) { logMessageReceived?.Invoke(message, stackTrace, type); }
 
         public static bool quitting { get; private set; }
-        public static void Quit() { quitting = true; Debug.Log("Application.Quit"); }
+        public static void Quit() { if (quitting) return; quitting = true; Debug.Log("Application.Quit"); Engine.Quit(); }
         public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
     }
 }

@@ -115,6 +115,10 @@ namespace UnityEngine
             foreach (var a in endOfFrame.ToArray()) { endOfFrame.Remove(a); a(); }
         }
 
+        /// <summary>The application going to the background or coming back: every live script hears it, as from the platform.</summary>
+        public static void Pause(bool paused) { foreach (var m in Live().ToArray()) Call(m, "OnApplicationPause", paused); }
+        internal static void Quit() { foreach (var m in Live().ToArray()) Call(m, "OnApplicationQuit"); }
+
         /// <summary>Runs frames until the given time of play has passed.</summary>
         public static void Run(float seconds, float deltaTime = 1f / 30f)
         {

@@ -72,7 +72,7 @@ public class UILabel : UIWidget
     /// Where the character at the index starts (or ends, with bottomRight), relative to the label's
     /// position: lines run down from the top edge, glyphs left to right from the left edge.
     /// </summary>
-    public Vector2 GetCharacterPositionAtIndex(int index, bool bottomRight)
+    public Vector3 GetCharacterPositionAtIndex(int index, bool bottomRight)
     {
         UpdateNGUIText();
         string s = processedText;
@@ -88,7 +88,7 @@ public class UILabel : UIWidget
         Vector4 d = drawingDimensions;
         float x = d.x + column * glyph + (bottomRight ? glyph : 0f);
         float y = d.w - (line + (bottomRight ? 1 : 0)) * NGUIText.finalLineHeight;
-        return new Vector2(x, y);
+        return new Vector3(x, y, 0f);
     }
 
     public override void MakePixelPerfect()

@@ -1,6 +1,5 @@
 using System.Collections;
 using EVTELIX;
-using UITest;
 using UnityEngine;
 
 public class UITestCarRepair : UITestWithRaces

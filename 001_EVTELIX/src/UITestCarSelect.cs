@@ -7,8 +7,6 @@ using N2O.PlayerCars;
 using Toggle = UnityEngine.UI.Toggle;
 using UnityEngine;
 using UnityEngine.UI;
-using UITest;
-using UITestRemote;
 
 public class UITestCarSelect : UITestGenericFunctions
 {

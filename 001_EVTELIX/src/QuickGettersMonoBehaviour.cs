@@ -1,35 +1,45 @@
 using UnityEngine;
 
 /// <summary>
-/// A MonoBehaviour that keeps the components it is often asked for, so repeated reads do not
-/// search the object again.
+/// Base behaviour with cached getters for the NGUI components on its own object. A getter looks the
+/// component up on first use and again while it is missing, so a component added later is found.
 /// </summary>
-public class QuickGettersMonoBehaviour : MonoBehaviour
+public abstract class QuickGettersMonoBehaviour : MonoBehaviour
 {
 	private Transform cachedTransform;
-	private UIViewAnimatorAbstract viewAnimator;
-	private bool viewAnimatorLooked;
+	private UIWidget widget;
+	private UILabel label;
+	private UISprite sprite;
+	private UIPanel panel;
+	private NguiItemDataContext itemDataContext;
 
 	public Transform CachedTransform
 	{
-		get
-		{
-			if (cachedTransform == null)
-				cachedTransform = transform;
-			return cachedTransform;
-		}
+		get { return cachedTransform != null ? cachedTransform : (cachedTransform = GetComponent<Transform>()); }
 	}
 
-	public UIViewAnimatorAbstract ViewAnimator
+	public UIWidget Widget
 	{
-		get
-		{
-			if (!viewAnimatorLooked)
-			{
-				viewAnimator = GetComponent<UIViewAnimatorAbstract>();
-				viewAnimatorLooked = true;
-			}
-			return viewAnimator;
-		}
+		get { return widget != null ? widget : (widget = GetComponent<UIWidget>()); }
+	}
+
+	public UILabel Label
+	{
+		get { return label != null ? label : (label = GetComponent<UILabel>()); }
+	}
+
+	public UISprite Sprite
+	{
+		get { return sprite != null ? sprite : (sprite = GetComponent<UISprite>()); }
+	}
+
+	public UIPanel Panel
+	{
+		get { return panel != null ? panel : (panel = GetComponent<UIPanel>()); }
+	}
+
+	public NguiItemDataContext ItemDataContext
+	{
+		get { return itemDataContext != null ? itemDataContext : (itemDataContext = GetComponent<NguiItemDataContext>()); }
 	}
 }

@@ -2,7 +2,6 @@ using System.IO;
 using EVTELIX.Util;
 using EVTELIX.Network.Thrift.Model;
 using EVTELIX.Client.Thrift.Model;
-using PNameSpace;
 
 namespace EVTELIX.BinarySerialized
 {

@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using EVTELIX.Client.Thrift.Model;
 using EVTELIX.Network.Thrift.Model;
-<<<<<<< HEAD
 using EVTELIX.Client.SkuId;
 using EVTELIX.Util;
 using PNameSpace;
-=======
-using N2O.Util;
->>>>>>> thrift
 
 namespace EVTELIX.BinarySerialized
 {

@@ -4,13 +4,9 @@ using System.Collections.Generic;
 using System.Text;
 using System.Linq;
 using EVTELIX.Network.Thrift.Model;
-<<<<<<< HEAD
 using EVTELIX.Client.SkuId;
 using EVTELIX.Util;
 using PNameSpace;
-=======
-using N2O.Util;
->>>>>>> thrift
 
 namespace EVTELIX.BinarySerialized
 {

@@ -11,7 +11,7 @@ using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 namespace EVTELIX.Network
 {
 	/// <summary>
-	/// Sends the game's requests to the server, one Thrift message per operation over a connection
+	/// Sends the game's requests to the server in Thrift's binary protocol over a connection
 	/// to Host:Port, and applies what comes back to settings_.Profile. OfflineClient overrides the
 	/// requests to answer them on the device.
 	/// </summary>
@@ -130,8 +130,9 @@ namespace EVTELIX.Network
 		}
 
 		/// <summary>
-		/// Writes the request as a call named after the operation and reads the reply. Nothing is
-		/// thrown: a failure comes back in error.
+		/// Writes the operation's name, a sequence number and the request, and reads back a flag
+		/// telling whether the response or the error follows. Nothing is thrown: a failure comes
+		/// back in error.
 		/// </summary>
 		private TResponse Call<TRequest, TResponse>(Operation operation, TRequest request, out Exception error)
 			where TRequest : TBase
@@ -151,22 +152,19 @@ namespace EVTELIX.Network
 					tcp.SendTimeout = WriteTimeoutInMillis;
 					var stream = tcp.GetStream();
 					var protocol = new TBinaryProtocol(new TStreamTransport(stream, stream));
-					protocol.WriteMessageBegin(new TMessage(operation.ToString(), TMessageType.Call, ++sequence));
+					protocol.WriteString(operation.ToString());
+					protocol.WriteI32(++sequence);
 					request.Write(protocol);
-					protocol.WriteMessageEnd();
 					protocol.Transport.Flush();
 
-					TMessage reply = protocol.ReadMessageBegin();
-					if (reply.Type == TMessageType.Exception)
+					if (!protocol.ReadBool())
 					{
 						var failure = new ResponseFailure();
 						failure.Read(protocol);
-						protocol.ReadMessageEnd();
 						throw new ClientServerException(failure.Error);
 					}
 					var response = new TResponse();
 					response.Read(protocol);
-					protocol.ReadMessageEnd();
 					sessionLastUsed = DateTime.Now;
 					return response;
 				}

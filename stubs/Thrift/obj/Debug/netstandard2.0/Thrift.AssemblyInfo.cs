@@ -13,7 +13,7 @@ using System.Reflection;
 [assembly: System.Reflection.AssemblyCompanyAttribute("Thrift")]
 [assembly: System.Reflection.AssemblyConfigurationAttribute("Debug")]
 [assembly: System.Reflection.AssemblyFileVersionAttribute("1.0.0.0")]
-[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+ecc12873a27f69f5d71e2706ef163173bcb9625a")]
+[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+2d961c302bfcb2835de7b7993f2cef669fff1b4b")]
 [assembly: System.Reflection.AssemblyProductAttribute("Thrift")]
 [assembly: System.Reflection.AssemblyTitleAttribute("Thrift")]
 [assembly: System.Reflection.AssemblyVersionAttribute("1.0.0.0")]

@@ -13,7 +13,7 @@ using System.Reflection;
 [assembly: System.Reflection.AssemblyCompanyAttribute("Thrift")]
 [assembly: System.Reflection.AssemblyConfigurationAttribute("Debug")]
 [assembly: System.Reflection.AssemblyFileVersionAttribute("1.0.0.0")]
-[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+2d961c302bfcb2835de7b7993f2cef669fff1b4b")]
+[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+d4c87b3819dd296c697e9c7b0452ad1c5dc10fdb")]
 [assembly: System.Reflection.AssemblyProductAttribute("Thrift")]
 [assembly: System.Reflection.AssemblyTitleAttribute("Thrift")]
 [assembly: System.Reflection.AssemblyVersionAttribute("1.0.0.0")]

@@ -1,5 +1,5 @@
 using EVTELIX.Network.Thrift.Model;
-using EVTELIX.Util;
+using N2O.Util;
 
 public class VMTeamDayRaceResult : VMAbstractTeamResultScreen {
     [Inject]

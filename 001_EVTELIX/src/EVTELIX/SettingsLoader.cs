@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
-using EVTELIX.Util;
+using N2O.Util;
 
 namespace EVTELIX
 {

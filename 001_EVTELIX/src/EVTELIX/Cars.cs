@@ -26,11 +26,10 @@ namespace EVTELIX
 				set { Thrift.Id = value; }
 			}
 
-			public Network.Thrift.Model.Upgrades Upgrades
-			{
-				get { return Thrift.Upgrades; }
-				set { Thrift.Upgrades = value; }
-			}
+			/// <summary>
+			/// The upgrades this car can take, from the upgrade config.
+			/// </summary>
+			public Network.Thrift.Model.Upgrades Upgrades { get; set; }
 
 			public Network.Thrift.Model.CarDetails Details
 			{

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using EVTELIX.Network.Thrift.Model;
@@ -73,6 +74,27 @@ namespace EVTELIX
 			profiles.RemoveAll(p => p.Id == id);
 			if (profile != null && profile.Id == id)
 				profile = null;
+		}
+
+		/// <summary>
+		/// The server's time now, as the time manager last synchronised it (UTC).
+		/// </summary>
+		public DateTime CurrentServerTime
+		{
+			get { return DependencyInjector.Resolve<TimeManager>().Time; }
+		}
+
+		/// <summary>
+		/// CurrentServerTime in Unix seconds, as the server's timestamps are.
+		/// </summary>
+		public int CurrentServerTimestamp
+		{
+			get { return CurrentServerTime.ToUnixTimestamp(); }
+		}
+
+		public int CurrentServerTimeInt
+		{
+			get { return CurrentServerTimestamp; }
 		}
 
 		/// <summary>

@@ -8,6 +8,7 @@ using N2O.Util;
 
 namespace EVTELIX.BinarySerialized
 {
+	using Profile = EVTELIX.Network.Thrift.Model.Profile;
 	/// <summary>
 	/// Covers upgrade blueprints and blueprint improvers. CarId comes from the blueprint when set,
 	/// otherwise from the improver.

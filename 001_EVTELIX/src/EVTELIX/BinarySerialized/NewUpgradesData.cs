@@ -8,6 +8,7 @@ using N2O.Util;
 
 namespace EVTELIX.BinarySerialized
 {
+	using Profile = EVTELIX.Network.Thrift.Model.Profile;
 	/// <summary>
 	/// The item must have UpgradeBlueprint set.
 	/// </summary>

@@ -74,7 +74,7 @@ public class EventRestrictions : TBase, TAbstractBase {
         /// </summary>
         private readonly List<long> buffer = new List<long>();
 
-        public long[] GetAllExactSuitableCars(Profile profile) {
+        public long[] GetAllExactSuitableCars(EVTELIX.Profile profile) {
             buffer.Clear();
             foreach (var playerCar in profile.PlayerCars) {
                 // Null entries in PlayerCars are skipped. The result holds car ids in the order
@@ -86,7 +86,7 @@ public class EventRestrictions : TBase, TAbstractBase {
             return buffer.ToArray();
         }
 
-        public long[] GetAllPartialSuitableCars(Profile profile) {
+        public long[] GetAllPartialSuitableCars(EVTELIX.Profile profile) {
 			buffer.Clear();
             foreach (var playerCar in profile.PlayerCars) {
                 // Same as GetAllExactSuitableCars, but with the partial test, so it can return
@@ -101,7 +101,7 @@ public class EventRestrictions : TBase, TAbstractBase {
         /// <summary>
         /// Все указанные ограичения должны быть соблюдены
         /// </summary>
-        public bool CheckCarForExactSuits(PlayerCars.PlayerCar playerCar) {
+        public bool CheckCarForExactSuits(EVTELIX.PlayerCars.PlayerCar playerCar) {
             // && stops at the first failed check; the order only decides which checks run, not the
             // result. Each check passes when its rule is unset or, for the sets, null or empty.
             return CheckCarForModel (playerCar) && CheckCarForBrand (playerCar) &&
@@ -118,7 +118,7 @@ public class EventRestrictions : TBase, TAbstractBase {
         /// CheckCarForExactSuits returns true. Codes come out in this call order, which puts engine
         /// before weight.
         /// </summary>
-        public List<RestrictionErrorCode> GetAllRestrictionErrorCodes(PlayerCars.PlayerCar playerCar) {
+        public List<RestrictionErrorCode> GetAllRestrictionErrorCodes(EVTELIX.PlayerCars.PlayerCar playerCar) {
             var result = new List<RestrictionErrorCode> ();
             if (!CheckCarForModel (playerCar))
                 result.Add (RestrictionErrorCode.INVALID_CAR_MODEL);
@@ -144,7 +144,7 @@ public class EventRestrictions : TBase, TAbstractBase {
         /// <summary>
         /// Некоторые ограничения могут быть соблюдены. Предполагается, что машина из garage
         /// </summary>
-        public bool CheckCarForPartialSuits(PlayerCars.PlayerCar playerCar) {
+        public bool CheckCarForPartialSuits(EVTELIX.PlayerCars.PlayerCar playerCar) {
             // Leaves out power, weight and rank, so a car that fails only those still counts.
             // Every check kept here is also in CheckCarForExactSuits, so any exact match is also a
             // partial match.
@@ -156,24 +156,24 @@ public class EventRestrictions : TBase, TAbstractBase {
                    CheckCarForEngine(playerCar);
         }
 
-        private bool CheckCarForModel(PlayerCars.PlayerCar playerCar) {
+        private bool CheckCarForModel(EVTELIX.PlayerCars.PlayerCar playerCar) {
             // A set that is unset, null or empty places no rule on the model; only a non-empty set
             // filters. So assigning an empty set still admits every car.
             return !__isset.carModels || (CarModels == null || CarModels.Count == 0) ||
 			       CarModels.Contains(playerCar.StockCar.Id);
         }
 
-        private bool CheckCarForBrand(PlayerCars.PlayerCar playerCar) {
+        private bool CheckCarForBrand(EVTELIX.PlayerCars.PlayerCar playerCar) {
             return !__isset.carBrands || (CarBrands == null || CarBrands.Count == 0) ||
                 CarBrands.Contains (playerCar.StockCar.BrandId);
         }
 
-        private bool CheckCarForCountry(PlayerCars.PlayerCar playerCar) {
+        private bool CheckCarForCountry(EVTELIX.PlayerCars.PlayerCar playerCar) {
             return !__isset.carCountries || (CarCountries == null || CarCountries.Count == 0) ||
                 CarCountries.Contains (playerCar.StockCar.CountryId);
         }
 
-        private bool CheckCarForTuningAtelier(PlayerCars.PlayerCar playerCar) {
+        private bool CheckCarForTuningAtelier(EVTELIX.PlayerCars.PlayerCar playerCar) {
             return !__isset.carTuningAteliers || (CarTuningAteliers == null || CarTuningAteliers.Count == 0) ||
 				CarTuningAteliers.Contains (
 					!playerCar.StockCar.TuningAtelier.HasValue 
@@ -182,13 +182,13 @@ public class EventRestrictions : TBase, TAbstractBase {
 					
 		}
 
-        private bool CheckCarForClassTier(PlayerCars.PlayerCar playerCar) {
+        private bool CheckCarForClassTier(EVTELIX.PlayerCars.PlayerCar playerCar) {
             return !__isset.carClassTiers || (CarClassTiers == null || CarClassTiers.Count == 0) ||
 				CarClassTiers.Contains (playerCar.StockCar.CarClassTier);
 				
         }
 
-		private bool CheckCarForPower(PlayerCars.PlayerCar playerCar) {
+		private bool CheckCarForPower(EVTELIX.PlayerCars.PlayerCar playerCar) {
 			// No power rule applies unless its flag is set.
 			if (!__isset.carPower)
 				return true;
@@ -206,7 +206,7 @@ public class EventRestrictions : TBase, TAbstractBase {
 			return carCarPower >= min && carCarPower <= max;
 		}
 
-		private bool CheckCarForWeight(PlayerCars.PlayerCar playerCar) {
+		private bool CheckCarForWeight(EVTELIX.PlayerCars.PlayerCar playerCar) {
             if (!__isset.carWeight)
                 return true;
             // Same open-bound rule as power: a negative Min becomes 0 and a negative Max becomes
@@ -222,7 +222,7 @@ public class EventRestrictions : TBase, TAbstractBase {
 			
 		}
 
-		private bool CheckCarForCPR(PlayerCars.PlayerCar playerCar) {
+		private bool CheckCarForCPR(EVTELIX.PlayerCars.PlayerCar playerCar) {
             // Each rank bound applies only when its flag is set and it is zero or more; otherwise
             // the range falls back to 0 and int.MaxValue. Because the floor is 0, a car with a
             // negative CarRank fails even when neither bound is set. Example: min set to -1 and
@@ -234,7 +234,7 @@ public class EventRestrictions : TBase, TAbstractBase {
 			
 		}
 
-        private bool CheckCarForEngine(PlayerCars.PlayerCar playerCar) {
+        private bool CheckCarForEngine(EVTELIX.PlayerCars.PlayerCar playerCar) {
             return !__isset.carEngines || (CarEngines == null || CarEngines.Count == 0) ||
 				CarEngines.Contains ((int)playerCar.StockCar.car_.Engine);
         }

@@ -94,12 +94,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarBoosters = new THashSet<CarBooster>();
-								TSet _set15 = iprot.ReadSetBegin();
-								for( int _i15 = 0; _i15 < _set15.Count; ++_i15)
+								TSet _set19 = iprot.ReadSetBegin();
+								for( int _i19 = 0; _i19 < _set19.Count; ++_i19)
 								{
-									CarBooster _elem15;
-									_elem15 = (CarBooster)iprot.ReadI32();
-									CarBoosters.Add(_elem15);
+									CarBooster _elem19;
+									_elem19 = (CarBooster)iprot.ReadI32();
+									CarBoosters.Add(_elem19);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -143,9 +143,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, CarBoosters.Count));
-					foreach (CarBooster _iter16 in CarBoosters)
+					foreach (CarBooster _iter20 in CarBoosters)
 					{
-						oprot.WriteI32((int)_iter16);
+						oprot.WriteI32((int)_iter20);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -260,15 +260,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map17 = iprot.ReadMapBegin();
-								for( int _i17 = 0; _i17 < _map17.Count; ++_i17)
+								TMap _map21 = iprot.ReadMapBegin();
+								for( int _i21 = 0; _i21 < _map21.Count; ++_i21)
 								{
-									GearboxTuningPreset _key17;
-									GearboxTuning _val17;
-									_key17 = (GearboxTuningPreset)iprot.ReadI32();
-									_val17 = new GearboxTuning();
-									_val17.Read(iprot);
-									TuningPresets[_key17] = _val17;
+									GearboxTuningPreset _key21;
+									GearboxTuning _val21;
+									_key21 = (GearboxTuningPreset)iprot.ReadI32();
+									_val21 = new GearboxTuning();
+									_val21.Read(iprot);
+									TuningPresets[_key21] = _val21;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -288,39 +288,39 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PurchasedUpgrades = new Dictionary<UpgradeCategory, Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>>>();
-								TMap _map18 = iprot.ReadMapBegin();
-								for( int _i18 = 0; _i18 < _map18.Count; ++_i18)
+								TMap _map22 = iprot.ReadMapBegin();
+								for( int _i22 = 0; _i22 < _map22.Count; ++_i22)
 								{
-									UpgradeCategory _key18;
-									Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>> _val18;
-									_key18 = (UpgradeCategory)iprot.ReadI32();
+									UpgradeCategory _key22;
+									Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>> _val22;
+									_key22 = (UpgradeCategory)iprot.ReadI32();
 									{
-										_val18 = new Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>>();
-										TMap _map19 = iprot.ReadMapBegin();
-										for( int _i19 = 0; _i19 < _map19.Count; ++_i19)
+										_val22 = new Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>>();
+										TMap _map23 = iprot.ReadMapBegin();
+										for( int _i23 = 0; _i23 < _map23.Count; ++_i23)
 										{
-											UpgradeUnit _key19;
-											Dictionary<int, PlayerCarUpgrade> _val19;
-											_key19 = (UpgradeUnit)iprot.ReadI32();
+											UpgradeUnit _key23;
+											Dictionary<int, PlayerCarUpgrade> _val23;
+											_key23 = (UpgradeUnit)iprot.ReadI32();
 											{
-												_val19 = new Dictionary<int, PlayerCarUpgrade>();
-												TMap _map20 = iprot.ReadMapBegin();
-												for( int _i20 = 0; _i20 < _map20.Count; ++_i20)
+												_val23 = new Dictionary<int, PlayerCarUpgrade>();
+												TMap _map24 = iprot.ReadMapBegin();
+												for( int _i24 = 0; _i24 < _map24.Count; ++_i24)
 												{
-													int _key20;
-													PlayerCarUpgrade _val20;
-													_key20 = iprot.ReadI32();
-													_val20 = new PlayerCarUpgrade();
-													_val20.Read(iprot);
-													_val19[_key20] = _val20;
+													int _key24;
+													PlayerCarUpgrade _val24;
+													_key24 = iprot.ReadI32();
+													_val24 = new PlayerCarUpgrade();
+													_val24.Read(iprot);
+													_val23[_key24] = _val24;
 												}
 												iprot.ReadMapEnd();
 											}
-											_val18[_key19] = _val19;
+											_val22[_key23] = _val23;
 										}
 										iprot.ReadMapEnd();
 									}
-									PurchasedUpgrades[_key18] = _val18;
+									PurchasedUpgrades[_key22] = _val22;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -332,26 +332,26 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								ActiveUpgrades = new Dictionary<UpgradeCategory, Dictionary<UpgradeUnit, int>>();
-								TMap _map21 = iprot.ReadMapBegin();
-								for( int _i21 = 0; _i21 < _map21.Count; ++_i21)
+								TMap _map25 = iprot.ReadMapBegin();
+								for( int _i25 = 0; _i25 < _map25.Count; ++_i25)
 								{
-									UpgradeCategory _key21;
-									Dictionary<UpgradeUnit, int> _val21;
-									_key21 = (UpgradeCategory)iprot.ReadI32();
+									UpgradeCategory _key25;
+									Dictionary<UpgradeUnit, int> _val25;
+									_key25 = (UpgradeCategory)iprot.ReadI32();
 									{
-										_val21 = new Dictionary<UpgradeUnit, int>();
-										TMap _map22 = iprot.ReadMapBegin();
-										for( int _i22 = 0; _i22 < _map22.Count; ++_i22)
+										_val25 = new Dictionary<UpgradeUnit, int>();
+										TMap _map26 = iprot.ReadMapBegin();
+										for( int _i26 = 0; _i26 < _map26.Count; ++_i26)
 										{
-											UpgradeUnit _key22;
-											int _val22;
-											_key22 = (UpgradeUnit)iprot.ReadI32();
-											_val22 = iprot.ReadI32();
-											_val21[_key22] = _val22;
+											UpgradeUnit _key26;
+											int _val26;
+											_key26 = (UpgradeUnit)iprot.ReadI32();
+											_val26 = iprot.ReadI32();
+											_val25[_key26] = _val26;
 										}
 										iprot.ReadMapEnd();
 									}
-									ActiveUpgrades[_key21] = _val21;
+									ActiveUpgrades[_key25] = _val25;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -447,10 +447,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter23 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter27 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter23);
-						TuningPresets[_iter23].Write(oprot);
+						oprot.WriteI32((int)_iter27);
+						TuningPresets[_iter27].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -471,20 +471,20 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, PurchasedUpgrades.Count));
-					foreach (UpgradeCategory _iter24 in PurchasedUpgrades.Keys)
+					foreach (UpgradeCategory _iter28 in PurchasedUpgrades.Keys)
 					{
-						oprot.WriteI32((int)_iter24);
+						oprot.WriteI32((int)_iter28);
 						{
-							oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, PurchasedUpgrades[_iter24].Count));
-							foreach (UpgradeUnit _iter25 in PurchasedUpgrades[_iter24].Keys)
+							oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, PurchasedUpgrades[_iter28].Count));
+							foreach (UpgradeUnit _iter29 in PurchasedUpgrades[_iter28].Keys)
 							{
-								oprot.WriteI32((int)_iter25);
+								oprot.WriteI32((int)_iter29);
 								{
-									oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, PurchasedUpgrades[_iter24][_iter25].Count));
-									foreach (int _iter26 in PurchasedUpgrades[_iter24][_iter25].Keys)
+									oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, PurchasedUpgrades[_iter28][_iter29].Count));
+									foreach (int _iter30 in PurchasedUpgrades[_iter28][_iter29].Keys)
 									{
-										oprot.WriteI32(_iter26);
-										PurchasedUpgrades[_iter24][_iter25][_iter26].Write(oprot);
+										oprot.WriteI32(_iter30);
+										PurchasedUpgrades[_iter28][_iter29][_iter30].Write(oprot);
 									}
 									oprot.WriteMapEnd();
 								}
@@ -503,15 +503,15 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, ActiveUpgrades.Count));
-					foreach (UpgradeCategory _iter27 in ActiveUpgrades.Keys)
+					foreach (UpgradeCategory _iter31 in ActiveUpgrades.Keys)
 					{
-						oprot.WriteI32((int)_iter27);
+						oprot.WriteI32((int)_iter31);
 						{
-							oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, ActiveUpgrades[_iter27].Count));
-							foreach (UpgradeUnit _iter28 in ActiveUpgrades[_iter27].Keys)
+							oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, ActiveUpgrades[_iter31].Count));
+							foreach (UpgradeUnit _iter32 in ActiveUpgrades[_iter31].Keys)
 							{
-								oprot.WriteI32((int)_iter28);
-								oprot.WriteI32(ActiveUpgrades[_iter27][_iter28]);
+								oprot.WriteI32((int)_iter32);
+								oprot.WriteI32(ActiveUpgrades[_iter31][_iter32]);
 							}
 							oprot.WriteMapEnd();
 						}

@@ -357,13 +357,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeBoxes = new List<PrizePrizeBox>();
-								TList _list35 = iprot.ReadListBegin();
-								for( int _i35 = 0; _i35 < _list35.Count; ++_i35)
+								TList _list39 = iprot.ReadListBegin();
+								for( int _i39 = 0; _i39 < _list39.Count; ++_i39)
 								{
-									PrizePrizeBox _elem35;
-									_elem35 = new PrizePrizeBox();
-									_elem35.Read(iprot);
-									PrizeBoxes.Add(_elem35);
+									PrizePrizeBox _elem39;
+									_elem39 = new PrizePrizeBox();
+									_elem39.Read(iprot);
+									PrizeBoxes.Add(_elem39);
 								}
 								iprot.ReadListEnd();
 							}
@@ -389,13 +389,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeCars = new List<PrizeCar>();
-								TList _list36 = iprot.ReadListBegin();
-								for( int _i36 = 0; _i36 < _list36.Count; ++_i36)
+								TList _list40 = iprot.ReadListBegin();
+								for( int _i40 = 0; _i40 < _list40.Count; ++_i40)
 								{
-									PrizeCar _elem36;
-									_elem36 = new PrizeCar();
-									_elem36.Read(iprot);
-									PrizeCars.Add(_elem36);
+									PrizeCar _elem40;
+									_elem40 = new PrizeCar();
+									_elem40.Read(iprot);
+									PrizeCars.Add(_elem40);
 								}
 								iprot.ReadListEnd();
 							}
@@ -407,13 +407,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								BlueprintImprovers = new List<UpgradeBlueprintImprover>();
-								TList _list37 = iprot.ReadListBegin();
-								for( int _i37 = 0; _i37 < _list37.Count; ++_i37)
+								TList _list41 = iprot.ReadListBegin();
+								for( int _i41 = 0; _i41 < _list41.Count; ++_i41)
 								{
-									UpgradeBlueprintImprover _elem37;
-									_elem37 = new UpgradeBlueprintImprover();
-									_elem37.Read(iprot);
-									BlueprintImprovers.Add(_elem37);
+									UpgradeBlueprintImprover _elem41;
+									_elem41 = new UpgradeBlueprintImprover();
+									_elem41.Read(iprot);
+									BlueprintImprovers.Add(_elem41);
 								}
 								iprot.ReadListEnd();
 							}
@@ -425,13 +425,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Blueprints = new List<UpgradeBlueprint>();
-								TList _list38 = iprot.ReadListBegin();
-								for( int _i38 = 0; _i38 < _list38.Count; ++_i38)
+								TList _list42 = iprot.ReadListBegin();
+								for( int _i42 = 0; _i42 < _list42.Count; ++_i42)
 								{
-									UpgradeBlueprint _elem38;
-									_elem38 = new UpgradeBlueprint();
-									_elem38.Read(iprot);
-									Blueprints.Add(_elem38);
+									UpgradeBlueprint _elem42;
+									_elem42 = new UpgradeBlueprint();
+									_elem42.Read(iprot);
+									Blueprints.Add(_elem42);
 								}
 								iprot.ReadListEnd();
 							}
@@ -443,13 +443,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarBoosters = new List<PrizeCarBooster>();
-								TList _list39 = iprot.ReadListBegin();
-								for( int _i39 = 0; _i39 < _list39.Count; ++_i39)
+								TList _list43 = iprot.ReadListBegin();
+								for( int _i43 = 0; _i43 < _list43.Count; ++_i43)
 								{
-									PrizeCarBooster _elem39;
-									_elem39 = new PrizeCarBooster();
-									_elem39.Read(iprot);
-									CarBoosters.Add(_elem39);
+									PrizeCarBooster _elem43;
+									_elem43 = new PrizeCarBooster();
+									_elem43.Read(iprot);
+									CarBoosters.Add(_elem43);
 								}
 								iprot.ReadListEnd();
 							}
@@ -461,13 +461,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Consumables = new List<PrizeConsumable>();
-								TList _list40 = iprot.ReadListBegin();
-								for( int _i40 = 0; _i40 < _list40.Count; ++_i40)
+								TList _list44 = iprot.ReadListBegin();
+								for( int _i44 = 0; _i44 < _list44.Count; ++_i44)
 								{
-									PrizeConsumable _elem40;
-									_elem40 = new PrizeConsumable();
-									_elem40.Read(iprot);
-									Consumables.Add(_elem40);
+									PrizeConsumable _elem44;
+									_elem44 = new PrizeConsumable();
+									_elem44.Read(iprot);
+									Consumables.Add(_elem44);
 								}
 								iprot.ReadListEnd();
 							}
@@ -479,14 +479,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Coupons = new Dictionary<Coupon, int>();
-								TMap _map41 = iprot.ReadMapBegin();
-								for( int _i41 = 0; _i41 < _map41.Count; ++_i41)
+								TMap _map45 = iprot.ReadMapBegin();
+								for( int _i45 = 0; _i45 < _map45.Count; ++_i45)
 								{
-									Coupon _key41;
-									int _val41;
-									_key41 = (Coupon)iprot.ReadI32();
-									_val41 = iprot.ReadI32();
-									Coupons[_key41] = _val41;
+									Coupon _key45;
+									int _val45;
+									_key45 = (Coupon)iprot.ReadI32();
+									_val45 = iprot.ReadI32();
+									Coupons[_key45] = _val45;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -498,13 +498,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								WildCards = new List<WildCard>();
-								TList _list42 = iprot.ReadListBegin();
-								for( int _i42 = 0; _i42 < _list42.Count; ++_i42)
+								TList _list46 = iprot.ReadListBegin();
+								for( int _i46 = 0; _i46 < _list46.Count; ++_i46)
 								{
-									WildCard _elem42;
-									_elem42 = new WildCard();
-									_elem42.Read(iprot);
-									WildCards.Add(_elem42);
+									WildCard _elem46;
+									_elem46 = new WildCard();
+									_elem46.Read(iprot);
+									WildCards.Add(_elem46);
 								}
 								iprot.ReadListEnd();
 							}
@@ -580,12 +580,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Cards = new List<PrizeCardType>();
-								TList _list43 = iprot.ReadListBegin();
-								for( int _i43 = 0; _i43 < _list43.Count; ++_i43)
+								TList _list47 = iprot.ReadListBegin();
+								for( int _i47 = 0; _i47 < _list47.Count; ++_i47)
 								{
-									PrizeCardType _elem43;
-									_elem43 = (PrizeCardType)iprot.ReadI32();
-									Cards.Add(_elem43);
+									PrizeCardType _elem47;
+									_elem47 = (PrizeCardType)iprot.ReadI32();
+									Cards.Add(_elem47);
 								}
 								iprot.ReadListEnd();
 							}
@@ -621,9 +621,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeBoxes.Count));
-					foreach (PrizePrizeBox _iter44 in PrizeBoxes)
+					foreach (PrizePrizeBox _iter48 in PrizeBoxes)
 					{
-						_iter44.Write(oprot);
+						_iter48.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -652,9 +652,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCars.Count));
-					foreach (PrizeCar _iter45 in PrizeCars)
+					foreach (PrizeCar _iter49 in PrizeCars)
 					{
-						_iter45.Write(oprot);
+						_iter49.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -667,9 +667,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, BlueprintImprovers.Count));
-					foreach (UpgradeBlueprintImprover _iter46 in BlueprintImprovers)
+					foreach (UpgradeBlueprintImprover _iter50 in BlueprintImprovers)
 					{
-						_iter46.Write(oprot);
+						_iter50.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -682,9 +682,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Blueprints.Count));
-					foreach (UpgradeBlueprint _iter47 in Blueprints)
+					foreach (UpgradeBlueprint _iter51 in Blueprints)
 					{
-						_iter47.Write(oprot);
+						_iter51.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -697,9 +697,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarBoosters.Count));
-					foreach (PrizeCarBooster _iter48 in CarBoosters)
+					foreach (PrizeCarBooster _iter52 in CarBoosters)
 					{
-						_iter48.Write(oprot);
+						_iter52.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -712,9 +712,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Consumables.Count));
-					foreach (PrizeConsumable _iter49 in Consumables)
+					foreach (PrizeConsumable _iter53 in Consumables)
 					{
-						_iter49.Write(oprot);
+						_iter53.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -727,10 +727,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter50 in Coupons.Keys)
+					foreach (Coupon _iter54 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter50);
-						oprot.WriteI32(Coupons[_iter50]);
+						oprot.WriteI32((int)_iter54);
+						oprot.WriteI32(Coupons[_iter54]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -743,9 +743,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, WildCards.Count));
-					foreach (WildCard _iter51 in WildCards)
+					foreach (WildCard _iter55 in WildCards)
 					{
-						_iter51.Write(oprot);
+						_iter55.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -830,9 +830,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Cards.Count));
-					foreach (PrizeCardType _iter52 in Cards)
+					foreach (PrizeCardType _iter56 in Cards)
 					{
-						oprot.WriteI32((int)_iter52);
+						oprot.WriteI32((int)_iter56);
 					}
 					oprot.WriteListEnd();
 				}

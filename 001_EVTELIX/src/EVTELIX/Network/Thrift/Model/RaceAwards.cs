@@ -140,14 +140,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map77 = iprot.ReadMapBegin();
-								for( int _i77 = 0; _i77 < _map77.Count; ++_i77)
+								TMap _map83 = iprot.ReadMapBegin();
+								for( int _i83 = 0; _i83 < _map83.Count; ++_i83)
 								{
-									Consumable _key77;
-									int _val77;
-									_key77 = (Consumable)iprot.ReadI32();
-									_val77 = iprot.ReadI32();
-									Consumables[_key77] = _val77;
+									Consumable _key83;
+									int _val83;
+									_key83 = (Consumable)iprot.ReadI32();
+									_val83 = iprot.ReadI32();
+									Consumables[_key83] = _val83;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -159,13 +159,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CollectedInventoryItems = new List<InventoryItem>();
-								TList _list78 = iprot.ReadListBegin();
-								for( int _i78 = 0; _i78 < _list78.Count; ++_i78)
+								TList _list84 = iprot.ReadListBegin();
+								for( int _i84 = 0; _i84 < _list84.Count; ++_i84)
 								{
-									InventoryItem _elem78;
-									_elem78 = new InventoryItem();
-									_elem78.Read(iprot);
-									CollectedInventoryItems.Add(_elem78);
+									InventoryItem _elem84;
+									_elem84 = new InventoryItem();
+									_elem84.Read(iprot);
+									CollectedInventoryItems.Add(_elem84);
 								}
 								iprot.ReadListEnd();
 							}
@@ -230,10 +230,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter79 in Consumables.Keys)
+					foreach (Consumable _iter85 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter79);
-						oprot.WriteI32(Consumables[_iter79]);
+						oprot.WriteI32((int)_iter85);
+						oprot.WriteI32(Consumables[_iter85]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -246,9 +246,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CollectedInventoryItems.Count));
-					foreach (InventoryItem _iter80 in CollectedInventoryItems)
+					foreach (InventoryItem _iter86 in CollectedInventoryItems)
 					{
-						_iter80.Write(oprot);
+						_iter86.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list91 = iprot.ReadListBegin();
-								for( int _i91 = 0; _i91 < _list91.Count; ++_i91)
+								TList _list97 = iprot.ReadListBegin();
+								for( int _i97 = 0; _i97 < _list97.Count; ++_i97)
 								{
-									PlacePrize _elem91;
-									_elem91 = new PlacePrize();
-									_elem91.Read(iprot);
-									PlacePrizes.Add(_elem91);
+									PlacePrize _elem97;
+									_elem97 = new PlacePrize();
+									_elem97.Read(iprot);
+									PlacePrizes.Add(_elem97);
 								}
 								iprot.ReadListEnd();
 							}
@@ -145,9 +145,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter92 in PlacePrizes)
+					foreach (PlacePrize _iter98 in PlacePrizes)
 					{
-						_iter92.Write(oprot);
+						_iter98.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -139,13 +139,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list99 = iprot.ReadListBegin();
-								for( int _i99 = 0; _i99 < _list99.Count; ++_i99)
+								TList _list105 = iprot.ReadListBegin();
+								for( int _i105 = 0; _i105 < _list105.Count; ++_i105)
 								{
-									TeamBonus _elem99;
-									_elem99 = new TeamBonus();
-									_elem99.Read(iprot);
-									Bonuses.Add(_elem99);
+									TeamBonus _elem105;
+									_elem105 = new TeamBonus();
+									_elem105.Read(iprot);
+									Bonuses.Add(_elem105);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter100 in Bonuses)
+					foreach (TeamBonus _iter106 in Bonuses)
 					{
-						_iter100.Write(oprot);
+						_iter106.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamEventMemberFullInfo>();
-								TList _list105 = iprot.ReadListBegin();
-								for( int _i105 = 0; _i105 < _list105.Count; ++_i105)
+								TList _list111 = iprot.ReadListBegin();
+								for( int _i111 = 0; _i111 < _list111.Count; ++_i111)
 								{
-									TeamEventMemberFullInfo _elem105;
-									_elem105 = new TeamEventMemberFullInfo();
-									_elem105.Read(iprot);
-									Members.Add(_elem105);
+									TeamEventMemberFullInfo _elem111;
+									_elem111 = new TeamEventMemberFullInfo();
+									_elem111.Read(iprot);
+									Members.Add(_elem111);
 								}
 								iprot.ReadListEnd();
 							}
@@ -151,9 +151,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamEventMemberFullInfo _iter106 in Members)
+					foreach (TeamEventMemberFullInfo _iter112 in Members)
 					{
-						_iter106.Write(oprot);
+						_iter112.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

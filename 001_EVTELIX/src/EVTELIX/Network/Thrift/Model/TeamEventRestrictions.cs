@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarClassTiers = new THashSet<CarClassTier>();
-								TSet _set107 = iprot.ReadSetBegin();
-								for( int _i107 = 0; _i107 < _set107.Count; ++_i107)
+								TSet _set113 = iprot.ReadSetBegin();
+								for( int _i113 = 0; _i113 < _set113.Count; ++_i113)
 								{
-									CarClassTier _elem107;
-									_elem107 = new CarClassTier();
-									_elem107.Read(iprot);
-									CarClassTiers.Add(_elem107);
+									CarClassTier _elem113;
+									_elem113 = new CarClassTier();
+									_elem113.Read(iprot);
+									CarClassTiers.Add(_elem113);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -105,13 +105,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierKeys = new List<CarClassTierKey>();
-								TList _list108 = iprot.ReadListBegin();
-								for( int _i108 = 0; _i108 < _list108.Count; ++_i108)
+								TList _list114 = iprot.ReadListBegin();
+								for( int _i114 = 0; _i114 < _list114.Count; ++_i114)
 								{
-									CarClassTierKey _elem108;
-									_elem108 = new CarClassTierKey();
-									_elem108.Read(iprot);
-									CarClassTierKeys.Add(_elem108);
+									CarClassTierKey _elem114;
+									_elem114 = new CarClassTierKey();
+									_elem114.Read(iprot);
+									CarClassTierKeys.Add(_elem114);
 								}
 								iprot.ReadListEnd();
 							}
@@ -147,9 +147,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, CarClassTiers.Count));
-					foreach (CarClassTier _iter109 in CarClassTiers)
+					foreach (CarClassTier _iter115 in CarClassTiers)
 					{
-						_iter109.Write(oprot);
+						_iter115.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -162,9 +162,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierKeys.Count));
-					foreach (CarClassTierKey _iter110 in CarClassTierKeys)
+					foreach (CarClassTierKey _iter116 in CarClassTierKeys)
 					{
-						_iter110.Write(oprot);
+						_iter116.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

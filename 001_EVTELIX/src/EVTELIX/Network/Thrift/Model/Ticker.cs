@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<TickerParameter>();
-								TList _list111 = iprot.ReadListBegin();
-								for( int _i111 = 0; _i111 < _list111.Count; ++_i111)
+								TList _list117 = iprot.ReadListBegin();
+								for( int _i117 = 0; _i117 < _list117.Count; ++_i117)
 								{
-									TickerParameter _elem111;
-									_elem111 = new TickerParameter();
-									_elem111.Read(iprot);
-									Parameters.Add(_elem111);
+									TickerParameter _elem117;
+									_elem117 = new TickerParameter();
+									_elem117.Read(iprot);
+									Parameters.Add(_elem117);
 								}
 								iprot.ReadListEnd();
 							}
@@ -177,9 +177,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (TickerParameter _iter112 in Parameters)
+					foreach (TickerParameter _iter118 in Parameters)
 					{
-						_iter112.Write(oprot);
+						_iter118.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -11,6 +11,8 @@ namespace EVTELIX.Network.Thrift.Model
 	public partial class GearboxTuning : TBase
 	{
 		private int _finalDrive;
+		private int _overRevLimiter;
+		private List<int> _gears;
 
 		public int FinalDrive
 		{
@@ -25,10 +27,38 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public int OverRevLimiter
+		{
+			get
+			{
+				return _overRevLimiter;
+			}
+			set
+			{
+				__isset.overRevLimiter = true;
+				this._overRevLimiter = value;
+			}
+		}
+
+		public List<int> Gears
+		{
+			get
+			{
+				return _gears;
+			}
+			set
+			{
+				__isset.gears = true;
+				this._gears = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
 			public bool finalDrive;
+			public bool overRevLimiter;
+			public bool gears;
 		}
 
 		public GearboxTuning() {
@@ -49,6 +79,30 @@ namespace EVTELIX.Network.Thrift.Model
 					case 1:
 						if (field.Type == TType.I32) {
 							FinalDrive = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 2:
+						if (field.Type == TType.I32) {
+							OverRevLimiter = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 3:
+						if (field.Type == TType.List) {
+							{
+								Gears = new List<int>();
+								TList _list11 = iprot.ReadListBegin();
+								for( int _i11 = 0; _i11 < _list11.Count; ++_i11)
+								{
+									int _elem11;
+									_elem11 = iprot.ReadI32();
+									Gears.Add(_elem11);
+								}
+								iprot.ReadListEnd();
+							}
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -74,6 +128,29 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteI32(FinalDrive);
 				oprot.WriteFieldEnd();
 			}
+			if (__isset.overRevLimiter) {
+				field.Name = "overRevLimiter";
+				field.Type = TType.I32;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(OverRevLimiter);
+				oprot.WriteFieldEnd();
+			}
+			if (Gears != null && __isset.gears) {
+				field.Name = "gears";
+				field.Type = TType.List;
+				field.ID = 3;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new TList(TType.I32, Gears.Count));
+					foreach (int _iter12 in Gears)
+					{
+						oprot.WriteI32(_iter12);
+					}
+					oprot.WriteListEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -82,13 +159,17 @@ namespace EVTELIX.Network.Thrift.Model
 			var other = that as GearboxTuning;
 			if (other == null) return false;
 			if (ReferenceEquals(this, other)) return true;
-			return ((__isset.finalDrive == other.__isset.finalDrive) && ((!__isset.finalDrive) || (System.Object.Equals(FinalDrive, other.FinalDrive))));
+			return ((__isset.finalDrive == other.__isset.finalDrive) && ((!__isset.finalDrive) || (System.Object.Equals(FinalDrive, other.FinalDrive))))
+				&& ((__isset.overRevLimiter == other.__isset.overRevLimiter) && ((!__isset.overRevLimiter) || (System.Object.Equals(OverRevLimiter, other.OverRevLimiter))))
+				&& ((__isset.gears == other.__isset.gears) && ((!__isset.gears) || (TCollections.Equals(Gears, other.Gears))));
 		}
 
 		public override int GetHashCode() {
 			int hashcode = 0;
 			unchecked {
 				hashcode = (hashcode * 397) ^ ((!__isset.finalDrive) ? 0 : FinalDrive.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.overRevLimiter) ? 0 : OverRevLimiter.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.gears) ? 0 : TCollections.GetHashCode(Gears));
 			}
 			return hashcode;
 		}
@@ -101,6 +182,18 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("FinalDrive: ");
 				__sb.Append(FinalDrive);
+			}
+			if (__isset.overRevLimiter) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("OverRevLimiter: ");
+				__sb.Append(OverRevLimiter);
+			}
+			if (Gears != null && __isset.gears) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Gears: ");
+				__sb.Append(Gears);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

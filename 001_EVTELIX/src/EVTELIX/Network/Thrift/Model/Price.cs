@@ -109,14 +109,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map31 = iprot.ReadMapBegin();
-								for( int _i31 = 0; _i31 < _map31.Count; ++_i31)
+								TMap _map35 = iprot.ReadMapBegin();
+								for( int _i35 = 0; _i35 < _map35.Count; ++_i35)
 								{
-									Consumable _key31;
-									int _val31;
-									_key31 = (Consumable)iprot.ReadI32();
-									_val31 = iprot.ReadI32();
-									Consumables[_key31] = _val31;
+									Consumable _key35;
+									int _val35;
+									_key35 = (Consumable)iprot.ReadI32();
+									_val35 = iprot.ReadI32();
+									Consumables[_key35] = _val35;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -128,14 +128,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Coupons = new Dictionary<Coupon, int>();
-								TMap _map32 = iprot.ReadMapBegin();
-								for( int _i32 = 0; _i32 < _map32.Count; ++_i32)
+								TMap _map36 = iprot.ReadMapBegin();
+								for( int _i36 = 0; _i36 < _map36.Count; ++_i36)
 								{
-									Coupon _key32;
-									int _val32;
-									_key32 = (Coupon)iprot.ReadI32();
-									_val32 = iprot.ReadI32();
-									Coupons[_key32] = _val32;
+									Coupon _key36;
+									int _val36;
+									_key36 = (Coupon)iprot.ReadI32();
+									_val36 = iprot.ReadI32();
+									Coupons[_key36] = _val36;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -179,10 +179,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter33 in Consumables.Keys)
+					foreach (Consumable _iter37 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter33);
-						oprot.WriteI32(Consumables[_iter33]);
+						oprot.WriteI32((int)_iter37);
+						oprot.WriteI32(Consumables[_iter37]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -195,10 +195,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter34 in Coupons.Keys)
+					foreach (Coupon _iter38 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter34);
-						oprot.WriteI32(Coupons[_iter34]);
+						oprot.WriteI32((int)_iter38);
+						oprot.WriteI32(Coupons[_iter38]);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -48,6 +48,9 @@ namespace EVTELIX.Network.Thrift.Model
 		private bool _upgradesTutorialCompleted;
 		private bool _customizationTooltipShown;
 		private int _countryId;
+		private byte[] _passwordHash;
+		private Locks _locks;
+		private Dictionary<Consumable, int> _consumables;
 
 		public List<InventoryItem> InventoryItems
 		{
@@ -543,6 +546,45 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public byte[] PasswordHash
+		{
+			get
+			{
+				return _passwordHash;
+			}
+			set
+			{
+				__isset.passwordHash = true;
+				this._passwordHash = value;
+			}
+		}
+
+		public Locks Locks
+		{
+			get
+			{
+				return _locks;
+			}
+			set
+			{
+				__isset.locks = true;
+				this._locks = value;
+			}
+		}
+
+		public Dictionary<Consumable, int> Consumables
+		{
+			get
+			{
+				return _consumables;
+			}
+			set
+			{
+				__isset.consumables = true;
+				this._consumables = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -584,6 +626,9 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool upgradesTutorialCompleted;
 			public bool customizationTooltipShown;
 			public bool countryId;
+			public bool passwordHash;
+			public bool locks;
+			public bool consumables;
 		}
 
 		public Profile() {
@@ -605,13 +650,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItems = new List<InventoryItem>();
-								TList _list55 = iprot.ReadListBegin();
-								for( int _i55 = 0; _i55 < _list55.Count; ++_i55)
+								TList _list59 = iprot.ReadListBegin();
+								for( int _i59 = 0; _i59 < _list59.Count; ++_i59)
 								{
-									InventoryItem _elem55;
-									_elem55 = new InventoryItem();
-									_elem55.Read(iprot);
-									InventoryItems.Add(_elem55);
+									InventoryItem _elem59;
+									_elem59 = new InventoryItem();
+									_elem59.Read(iprot);
+									InventoryItems.Add(_elem59);
 								}
 								iprot.ReadListEnd();
 							}
@@ -651,13 +696,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list56 = iprot.ReadListBegin();
-								for( int _i56 = 0; _i56 < _list56.Count; ++_i56)
+								TList _list60 = iprot.ReadListBegin();
+								for( int _i60 = 0; _i60 < _list60.Count; ++_i60)
 								{
-									MarketItem _elem56;
-									_elem56 = new MarketItem();
-									_elem56.Read(iprot);
-									MarketItems.Add(_elem56);
+									MarketItem _elem60;
+									_elem60 = new MarketItem();
+									_elem60.Read(iprot);
+									MarketItems.Add(_elem60);
 								}
 								iprot.ReadListEnd();
 							}
@@ -669,14 +714,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map57 = iprot.ReadMapBegin();
-								for( int _i57 = 0; _i57 < _map57.Count; ++_i57)
+								TMap _map61 = iprot.ReadMapBegin();
+								for( int _i61 = 0; _i61 < _map61.Count; ++_i61)
 								{
-									long _key57;
-									int _val57;
-									_key57 = iprot.ReadI64();
-									_val57 = iprot.ReadI32();
-									PlayerCarLikes[_key57] = _val57;
+									long _key61;
+									int _val61;
+									_key61 = iprot.ReadI64();
+									_val61 = iprot.ReadI32();
+									PlayerCarLikes[_key61] = _val61;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -688,13 +733,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Achievements = new THashSet<Achievement>();
-								TSet _set58 = iprot.ReadSetBegin();
-								for( int _i58 = 0; _i58 < _set58.Count; ++_i58)
+								TSet _set62 = iprot.ReadSetBegin();
+								for( int _i62 = 0; _i62 < _set62.Count; ++_i62)
 								{
-									Achievement _elem58;
-									_elem58 = new Achievement();
-									_elem58.Read(iprot);
-									Achievements.Add(_elem58);
+									Achievement _elem62;
+									_elem62 = new Achievement();
+									_elem62.Read(iprot);
+									Achievements.Add(_elem62);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -720,13 +765,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Tickers = new List<Ticker>();
-								TList _list59 = iprot.ReadListBegin();
-								for( int _i59 = 0; _i59 < _list59.Count; ++_i59)
+								TList _list63 = iprot.ReadListBegin();
+								for( int _i63 = 0; _i63 < _list63.Count; ++_i63)
 								{
-									Ticker _elem59;
-									_elem59 = new Ticker();
-									_elem59.Read(iprot);
-									Tickers.Add(_elem59);
+									Ticker _elem63;
+									_elem63 = new Ticker();
+									_elem63.Read(iprot);
+									Tickers.Add(_elem63);
 								}
 								iprot.ReadListEnd();
 							}
@@ -752,14 +797,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								RacerRating = new Dictionary<CarClassLevel, int>();
-								TMap _map60 = iprot.ReadMapBegin();
-								for( int _i60 = 0; _i60 < _map60.Count; ++_i60)
+								TMap _map64 = iprot.ReadMapBegin();
+								for( int _i64 = 0; _i64 < _map64.Count; ++_i64)
 								{
-									CarClassLevel _key60;
-									int _val60;
-									_key60 = (CarClassLevel)iprot.ReadI32();
-									_val60 = iprot.ReadI32();
-									RacerRating[_key60] = _val60;
+									CarClassLevel _key64;
+									int _val64;
+									_key64 = (CarClassLevel)iprot.ReadI32();
+									_val64 = iprot.ReadI32();
+									RacerRating[_key64] = _val64;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -792,13 +837,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								SpecialOffers = new List<SpecialOffer>();
-								TList _list61 = iprot.ReadListBegin();
-								for( int _i61 = 0; _i61 < _list61.Count; ++_i61)
+								TList _list65 = iprot.ReadListBegin();
+								for( int _i65 = 0; _i65 < _list65.Count; ++_i65)
 								{
-									SpecialOffer _elem61;
-									_elem61 = new SpecialOffer();
-									_elem61.Read(iprot);
-									SpecialOffers.Add(_elem61);
+									SpecialOffer _elem65;
+									_elem65 = new SpecialOffer();
+									_elem65.Read(iprot);
+									SpecialOffers.Add(_elem65);
 								}
 								iprot.ReadListEnd();
 							}
@@ -831,14 +876,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Coupons = new Dictionary<Coupon, int>();
-								TMap _map62 = iprot.ReadMapBegin();
-								for( int _i62 = 0; _i62 < _map62.Count; ++_i62)
+								TMap _map66 = iprot.ReadMapBegin();
+								for( int _i66 = 0; _i66 < _map66.Count; ++_i66)
 								{
-									Coupon _key62;
-									int _val62;
-									_key62 = (Coupon)iprot.ReadI32();
-									_val62 = iprot.ReadI32();
-									Coupons[_key62] = _val62;
+									Coupon _key66;
+									int _val66;
+									_key66 = (Coupon)iprot.ReadI32();
+									_val66 = iprot.ReadI32();
+									Coupons[_key66] = _val66;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -885,15 +930,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Crew = new Dictionary<CrewSpeciality, CrewMember>();
-								TMap _map63 = iprot.ReadMapBegin();
-								for( int _i63 = 0; _i63 < _map63.Count; ++_i63)
+								TMap _map67 = iprot.ReadMapBegin();
+								for( int _i67 = 0; _i67 < _map67.Count; ++_i67)
 								{
-									CrewSpeciality _key63;
-									CrewMember _val63;
-									_key63 = (CrewSpeciality)iprot.ReadI32();
-									_val63 = new CrewMember();
-									_val63.Read(iprot);
-									Crew[_key63] = _val63;
+									CrewSpeciality _key67;
+									CrewMember _val67;
+									_key67 = (CrewSpeciality)iprot.ReadI32();
+									_val67 = new CrewMember();
+									_val67.Read(iprot);
+									Crew[_key67] = _val67;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -933,13 +978,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeCards = new List<PrizeCard>();
-								TList _list64 = iprot.ReadListBegin();
-								for( int _i64 = 0; _i64 < _list64.Count; ++_i64)
+								TList _list68 = iprot.ReadListBegin();
+								for( int _i68 = 0; _i68 < _list68.Count; ++_i68)
 								{
-									PrizeCard _elem64;
-									_elem64 = new PrizeCard();
-									_elem64.Read(iprot);
-									PrizeCards.Add(_elem64);
+									PrizeCard _elem68;
+									_elem68 = new PrizeCard();
+									_elem68.Read(iprot);
+									PrizeCards.Add(_elem68);
 								}
 								iprot.ReadListEnd();
 							}
@@ -958,12 +1003,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UpgradesUnlocks = new THashSet<UnlockableContent>();
-								TSet _set65 = iprot.ReadSetBegin();
-								for( int _i65 = 0; _i65 < _set65.Count; ++_i65)
+								TSet _set69 = iprot.ReadSetBegin();
+								for( int _i69 = 0; _i69 < _set69.Count; ++_i69)
 								{
-									UnlockableContent _elem65;
-									_elem65 = (UnlockableContent)iprot.ReadI32();
-									UpgradesUnlocks.Add(_elem65);
+									UnlockableContent _elem69;
+									_elem69 = (UnlockableContent)iprot.ReadI32();
+									UpgradesUnlocks.Add(_elem69);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -992,6 +1037,40 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 39:
+						if (field.Type == TType.String) {
+							PasswordHash = iprot.ReadBinary();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 40:
+						if (field.Type == TType.Struct) {
+							Locks = new Locks();
+							Locks.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 41:
+						if (field.Type == TType.Map) {
+							{
+								Consumables = new Dictionary<Consumable, int>();
+								TMap _map70 = iprot.ReadMapBegin();
+								for( int _i70 = 0; _i70 < _map70.Count; ++_i70)
+								{
+									Consumable _key70;
+									int _val70;
+									_key70 = (Consumable)iprot.ReadI32();
+									_val70 = iprot.ReadI32();
+									Consumables[_key70] = _val70;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -1012,9 +1091,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, InventoryItems.Count));
-					foreach (InventoryItem _iter66 in InventoryItems)
+					foreach (InventoryItem _iter71 in InventoryItems)
 					{
-						_iter66.Write(oprot);
+						_iter71.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1059,9 +1138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter67 in MarketItems)
+					foreach (MarketItem _iter72 in MarketItems)
 					{
-						_iter67.Write(oprot);
+						_iter72.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1074,10 +1153,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter68 in PlayerCarLikes.Keys)
+					foreach (long _iter73 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter68);
-						oprot.WriteI32(PlayerCarLikes[_iter68]);
+						oprot.WriteI64(_iter73);
+						oprot.WriteI32(PlayerCarLikes[_iter73]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1090,9 +1169,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, Achievements.Count));
-					foreach (Achievement _iter69 in Achievements)
+					foreach (Achievement _iter74 in Achievements)
 					{
-						_iter69.Write(oprot);
+						_iter74.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1121,9 +1200,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter70 in Tickers)
+					foreach (Ticker _iter75 in Tickers)
 					{
-						_iter70.Write(oprot);
+						_iter75.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1152,10 +1231,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, RacerRating.Count));
-					foreach (CarClassLevel _iter71 in RacerRating.Keys)
+					foreach (CarClassLevel _iter76 in RacerRating.Keys)
 					{
-						oprot.WriteI32((int)_iter71);
-						oprot.WriteI32(RacerRating[_iter71]);
+						oprot.WriteI32((int)_iter76);
+						oprot.WriteI32(RacerRating[_iter76]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1192,9 +1271,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, SpecialOffers.Count));
-					foreach (SpecialOffer _iter72 in SpecialOffers)
+					foreach (SpecialOffer _iter77 in SpecialOffers)
 					{
-						_iter72.Write(oprot);
+						_iter77.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1231,10 +1310,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter73 in Coupons.Keys)
+					foreach (Coupon _iter78 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter73);
-						oprot.WriteI32(Coupons[_iter73]);
+						oprot.WriteI32((int)_iter78);
+						oprot.WriteI32(Coupons[_iter78]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1287,10 +1366,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Crew.Count));
-					foreach (CrewSpeciality _iter74 in Crew.Keys)
+					foreach (CrewSpeciality _iter79 in Crew.Keys)
 					{
-						oprot.WriteI32((int)_iter74);
-						Crew[_iter74].Write(oprot);
+						oprot.WriteI32((int)_iter79);
+						Crew[_iter79].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1335,9 +1414,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCards.Count));
-					foreach (PrizeCard _iter75 in PrizeCards)
+					foreach (PrizeCard _iter80 in PrizeCards)
 					{
-						_iter75.Write(oprot);
+						_iter80.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1358,9 +1437,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UpgradesUnlocks.Count));
-					foreach (UnlockableContent _iter76 in UpgradesUnlocks)
+					foreach (UnlockableContent _iter81 in UpgradesUnlocks)
 					{
-						oprot.WriteI32((int)_iter76);
+						oprot.WriteI32((int)_iter81);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1388,6 +1467,38 @@ namespace EVTELIX.Network.Thrift.Model
 				field.ID = 38;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(CountryId);
+				oprot.WriteFieldEnd();
+			}
+			if (PasswordHash != null && __isset.passwordHash) {
+				field.Name = "passwordHash";
+				field.Type = TType.String;
+				field.ID = 39;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBinary(PasswordHash);
+				oprot.WriteFieldEnd();
+			}
+			if (Locks != null && __isset.locks) {
+				field.Name = "locks";
+				field.Type = TType.Struct;
+				field.ID = 40;
+				oprot.WriteFieldBegin(field);
+				Locks.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (Consumables != null && __isset.consumables) {
+				field.Name = "consumables";
+				field.Type = TType.Map;
+				field.ID = 41;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
+					foreach (Consumable _iter82 in Consumables.Keys)
+					{
+						oprot.WriteI32((int)_iter82);
+						oprot.WriteI32(Consumables[_iter82]);
+					}
+					oprot.WriteMapEnd();
+				}
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();
@@ -1435,7 +1546,10 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.upgradesUnlocks == other.__isset.upgradesUnlocks) && ((!__isset.upgradesUnlocks) || (TCollections.Equals(UpgradesUnlocks, other.UpgradesUnlocks))))
 				&& ((__isset.upgradesTutorialCompleted == other.__isset.upgradesTutorialCompleted) && ((!__isset.upgradesTutorialCompleted) || (System.Object.Equals(UpgradesTutorialCompleted, other.UpgradesTutorialCompleted))))
 				&& ((__isset.customizationTooltipShown == other.__isset.customizationTooltipShown) && ((!__isset.customizationTooltipShown) || (System.Object.Equals(CustomizationTooltipShown, other.CustomizationTooltipShown))))
-				&& ((__isset.countryId == other.__isset.countryId) && ((!__isset.countryId) || (System.Object.Equals(CountryId, other.CountryId))));
+				&& ((__isset.countryId == other.__isset.countryId) && ((!__isset.countryId) || (System.Object.Equals(CountryId, other.CountryId))))
+				&& ((__isset.passwordHash == other.__isset.passwordHash) && ((!__isset.passwordHash) || (TCollections.Equals(PasswordHash, other.PasswordHash))))
+				&& ((__isset.locks == other.__isset.locks) && ((!__isset.locks) || (System.Object.Equals(Locks, other.Locks))))
+				&& ((__isset.consumables == other.__isset.consumables) && ((!__isset.consumables) || (TCollections.Equals(Consumables, other.Consumables))));
 		}
 
 		public override int GetHashCode() {
@@ -1479,6 +1593,9 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.upgradesTutorialCompleted) ? 0 : UpgradesTutorialCompleted.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.customizationTooltipShown) ? 0 : CustomizationTooltipShown.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.countryId) ? 0 : CountryId.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.passwordHash) ? 0 : TCollections.GetHashCode(PasswordHash));
+				hashcode = (hashcode * 397) ^ ((!__isset.locks) ? 0 : (Locks == null ? 0 : Locks.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.consumables) ? 0 : TCollections.GetHashCode(Consumables));
 			}
 			return hashcode;
 		}
@@ -1713,6 +1830,24 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("CountryId: ");
 				__sb.Append(CountryId);
+			}
+			if (PasswordHash != null && __isset.passwordHash) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PasswordHash: ");
+				__sb.Append(PasswordHash);
+			}
+			if (Locks != null && __isset.locks) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Locks: ");
+				__sb.Append(Locks);
+			}
+			if (Consumables != null && __isset.consumables) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Consumables: ");
+				__sb.Append(Consumables);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -140,13 +140,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list101 = iprot.ReadListBegin();
-								for( int _i101 = 0; _i101 < _list101.Count; ++_i101)
+								TList _list107 = iprot.ReadListBegin();
+								for( int _i107 = 0; _i107 < _list107.Count; ++_i107)
 								{
-									PlacePrize _elem101;
-									_elem101 = new PlacePrize();
-									_elem101.Read(iprot);
-									PlacePrizes.Add(_elem101);
+									PlacePrize _elem107;
+									_elem107 = new PlacePrize();
+									_elem107.Read(iprot);
+									PlacePrizes.Add(_elem107);
 								}
 								iprot.ReadListEnd();
 							}
@@ -206,9 +206,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter102 in PlacePrizes)
+					foreach (PlacePrize _iter108 in PlacePrizes)
 					{
-						_iter102.Write(oprot);
+						_iter108.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

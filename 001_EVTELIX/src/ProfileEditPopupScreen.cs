@@ -4,7 +4,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
-using EVTELIX.Util;
+using N2O.Util;
 using UnityEngine;
 using UnityEngine.UI;
 

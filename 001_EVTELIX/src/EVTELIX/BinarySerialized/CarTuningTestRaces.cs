@@ -4,7 +4,7 @@ using System.Linq;
 using EVTELIX.Client.Thrift.Model;
 using EVTELIX.Network.Thrift.Model;
 using EVTELIX.Client.SkuId;
-using EVTELIX.Util;
+using N2O.Util;
 using PNameSpace;
 
 namespace EVTELIX.BinarySerialized

@@ -5,11 +5,12 @@ using System.Text;
 using System.Linq;
 using EVTELIX.Network.Thrift.Model;
 using EVTELIX.Client.SkuId;
-using EVTELIX.Util;
+using N2O.Util;
 using PNameSpace;
 
 namespace EVTELIX.BinarySerialized
 {
+	using Profile = EVTELIX.Network.Thrift.Model.Profile;
 	/// <summary>
 	/// Covers upgrade blueprints and blueprint improvers. CarId comes from the blueprint when set,
 	/// otherwise from the improver.

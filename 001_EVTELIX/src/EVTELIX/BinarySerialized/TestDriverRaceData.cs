@@ -1,5 +1,5 @@
 using System.IO;
-using EVTELIX.Util;
+using N2O.Util;
 using EVTELIX.Network.Thrift.Model;
 using EVTELIX.Client.Thrift.Model;
 

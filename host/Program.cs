@@ -22,6 +22,7 @@ public static class Program
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.GetFullPath(data));
 
         Scenes.Register();
+        Prefabs.Register();
         SceneManager.LoadScene(0);
         Engine.Run(seconds);
         Console.WriteLine("Active scene: " + SceneManager.GetActiveScene().name);

@@ -53,6 +53,12 @@ public abstract class ScreenController : BaseScreenController
 	[SerializeField]
 	private UIManager.RootLayer layer = UIManager.RootLayer.Main;
 
+	/// <summary>
+	/// The parts of the top panel this screen shows; screens set it before UpdatePanel.
+	/// </summary>
+	[SerializeField]
+	protected TopPanel.TopPanelType topPanelType = TopPanel.TopPanelType.Full;
+
 	private readonly ScreenEvents events = new ScreenEvents();
 	private bool closing;
 	private bool closed;
@@ -68,6 +74,11 @@ public abstract class ScreenController : BaseScreenController
 	}
 
 	public bool Shown { get; private set; }
+
+	public TopPanel.TopPanelType TopPanelType
+	{
+		get { return topPanelType; }
+	}
 
 	public override bool IsShown
 	{

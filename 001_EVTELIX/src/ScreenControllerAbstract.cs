@@ -3,7 +3,6 @@ using System.Reflection;
 
 using EZData;
 using UnityEngine;
-using Debug = N2O.Debug;
 
 /// <summary>
 /// Base for screen controllers: tracks initialization, locks input, and finds commands and

@@ -68,4 +68,30 @@ public class UIAssetManager
 		Debug.LogWarning("Sprite [" + spriteName + "] not found in atlas [" + atlasName + "].");
 		return null;
 	}
+
+	/// <summary>
+	/// The picture of a car for the loading screens, by the car's name.
+	/// </summary>
+	public Texture2D GetCarPicture(string carName)
+	{
+		return Load<Texture2D>("CarPictures/" + carName);
+	}
+
+	/// <summary>
+	/// The prefab of a character of the career messages and loading tips, by its name.
+	/// </summary>
+	public GameObject GetCharacterPrefab(string character)
+	{
+		return Load<GameObject>("Characters/" + character);
+	}
+
+	/// <summary>
+	/// A copy of the prefab under the parent, named as given.
+	/// </summary>
+	public T InstantiatePrefab<T>(T prefab, Transform parent, string name) where T : Component
+	{
+		T copy = Object.Instantiate(prefab, parent);
+		copy.name = name;
+		return copy;
+	}
 }

@@ -188,6 +188,40 @@ public class UIManager : UIRootManager
 		get { return loading; }
 	}
 
+	private Ticker ticker;
+	private TopPanel topPanel;
+
+	/// <summary>
+	/// The banner of the tickers layer, made the first time it is asked for and hidden until it
+	/// shows a message.
+	/// </summary>
+	public Ticker Ticker
+	{
+		get
+		{
+			if (ticker == null)
+			{
+				ticker = CreateInLayer<Ticker>("Ticker", RootLayer.Tickers);
+				if (ticker != null)
+					ticker.gameObject.SetActive(false);
+			}
+			return ticker;
+		}
+	}
+
+	/// <summary>
+	/// The bar over the main screens, made the first time it is asked for.
+	/// </summary>
+	public TopPanel TopPanel
+	{
+		get
+		{
+			if (topPanel == null)
+				topPanel = CreateInLayer<TopPanel>("TopPanel", RootLayer.OverMain);
+			return topPanel;
+		}
+	}
+
 	public new Camera Camera
 	{
 		get { return UIRootManager.Camera; }
@@ -351,6 +385,16 @@ public class UIManager : UIRootManager
 		if (component == null)
 			throw new Exception("Screen [" + prefab + "] has no " + typeof(T).Name);
 		return component;
+	}
+
+	private T CreateInLayer<T>(string prefab, RootLayer layer) where T : Component
+	{
+		GameObject viewPrefab = DependencyInjector.Resolve<UIAssetManager>().GetPrefab(prefab);
+		if (viewPrefab == null)
+			return null;
+		GameObject obj = viewPrefab.Instantiate(GetLayer(layer));
+		T component = obj.GetComponent<T>();
+		return component != null ? component : obj.AddComponent<T>();
 	}
 
 	public T GetScreen<T>() where T : BaseScreenController

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using EVTELIX.Network.Thrift.Model;
-using Assets.Scripts.UI.Services;
 using EZData;
 
 /// <summary>

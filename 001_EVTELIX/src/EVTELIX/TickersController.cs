@@ -5,6 +5,8 @@ using EVTELIX.Network.Thrift.Model;
 
 namespace EVTELIX
 {
+  using Ticker = EVTELIX.Network.Thrift.Model.Ticker;
+
   /// <summary>
   /// Remembers shown tickers keyed by Ticker.Key, holding at most one ticker per key.
   /// </summary>

@@ -7,6 +7,8 @@ using EVTELIX.Network.Thrift.Model;
 
 namespace EVTELIX.BinarySerialized
 {
+	using Ticker = EVTELIX.Network.Thrift.Model.Ticker;
+
 	public class TickersData : IBinarySerializable
 	{
 		private readonly Dictionary<string, Ticker> shownTickers = new Dictionary<string, Ticker>();

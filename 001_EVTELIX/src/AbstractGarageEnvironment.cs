@@ -1,0 +1,96 @@
+using System;
+using UnityEngine;
+using Car = EVTELIX.Cars.Car;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
+
+/// <summary>
+/// A scene with a podium that shows one car at a time (garage, shop, customization): it loads the
+/// car's garage prefab onto the podium, replacing the car shown before.
+/// </summary>
+public abstract class AbstractGarageEnvironment : MonoBehaviour
+{
+	[Inject]
+	protected CarAssetManager carAssetManager;
+
+	public ViewCarController viewCarController;
+
+	public Transform podiumTransform;
+
+	public Camera mainCamera;
+
+	public Camera shareCamera;
+
+	public float initialCarAngle;
+
+	/// <summary>
+	/// Set while a screen wants the profile sync to wait; the garage's main screen clears it.
+	/// </summary>
+	[NonSerialized]
+	public bool disabledSilentSync;
+
+	public CarGarage CurrentCar { get; private set; }
+
+	public PlayerCar CurrentPlayerCar
+	{
+		get { return CurrentCar != null ? CurrentCar.PlayerCar : null; }
+	}
+
+	public Car CurrentStockCar
+	{
+		get { return CurrentCar != null ? CurrentCar.StockCar : null; }
+	}
+
+	protected virtual void Awake()
+	{
+		DependencyInjector.Inject(this);
+	}
+
+	public void ShowPlayerCar(PlayerCar playerCar, Action onShown)
+	{
+		ShowCar(playerCar.StockCar, playerCar, onShown);
+	}
+
+	public void ShowStockCar(Car car, Action onShown)
+	{
+		ShowCar(car, null, onShown);
+	}
+
+	/// <summary>
+	/// Puts the car on the podium at its initial angle; onShown runs once it stands there.
+	/// </summary>
+	private void ShowCar(Car stockCar, PlayerCar playerCar, Action onShown)
+	{
+		if (CurrentCar != null)
+			Destroy(CurrentCar.gameObject);
+		Transform podium = podiumTransform != null ? podiumTransform : transform;
+		GameObject prefab = carAssetManager.LoadCarPrefab(stockCar.AssetName);
+		GameObject carObject = prefab != null ? prefab.Instantiate(podium) : new GameObject(stockCar.AssetName);
+		carObject.transform.SetParent(podium, false);
+		CarGarage car = carObject.GetComponent<CarGarage>();
+		if (car == null)
+			car = carObject.AddComponent<CarGarage>();
+		car.Init(stockCar, playerCar);
+		CurrentCar = car;
+		podium.localRotation = Quaternion.Euler(0f, initialCarAngle, 0f);
+		OnCarShown(car);
+		onShown.FireEvent();
+	}
+
+	protected virtual void OnCarShown(CarGarage car) {}
+
+	/// <summary>
+	/// The free camera lets the player look around the car; while it is on, the podium does not
+	/// turn.
+	/// </summary>
+	public void EnableFreeCamera(bool enable)
+	{
+		if (viewCarController != null)
+			viewCarController.enabled = !enable;
+	}
+
+	public void DisableCameraControllers()
+	{
+		if (viewCarController != null)
+			viewCarController.enabled = false;
+	}
+}

@@ -1,0 +1,61 @@
+using UnityEngine;
+using Car = EVTELIX.Cars.Car;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
+
+/// <summary>
+/// The art of the cars, from the resources: brand logos, thumbnails and the garage prefab of a car
+/// by its asset name. Each asset is read once (UIAssetManager keeps it).
+/// </summary>
+public class CarAssetManager
+{
+	[Inject]
+	private UIAssetManager uiAssetManager;
+
+	public Texture2D GetBrandLogo(string brandName)
+	{
+		return uiAssetManager.LoadTexture2D("Brands/" + brandName);
+	}
+
+	public Sprite GetBrandLogoFromAtlas(string brandName)
+	{
+		return uiAssetManager.LoadSpriteFromAtlas(brandName, "Brands");
+	}
+
+	public Texture2D LoadLargeThumbnail(Car car)
+	{
+		return uiAssetManager.LoadTexture2D("Cars/" + car.AssetName + "/Thumbnail-Large");
+	}
+
+	public Texture2D LoadLargeThumbnail(PlayerCar playerCar)
+	{
+		return LoadLargeThumbnail(playerCar.StockCar);
+	}
+
+	public Texture2D GetLargeCarThumbnail(Car car)
+	{
+		return LoadLargeThumbnail(car);
+	}
+
+	public Texture2D GetSmallThumbnail(Car car)
+	{
+		return uiAssetManager.LoadTexture2D("Cars/" + car.AssetName + "/Thumbnail-Small");
+	}
+
+	public Texture2D GetSmallCarThumbnail(Car car)
+	{
+		return GetSmallThumbnail(car);
+	}
+
+	public Texture2D GetCarThumbnail(Car car)
+	{
+		return GetSmallThumbnail(car);
+	}
+
+	/// <summary>
+	/// The car's garage prefab; null when the build does not include the car.
+	/// </summary>
+	public GameObject LoadCarPrefab(string assetName)
+	{
+		return uiAssetManager.LoadPrefab("Cars/" + assetName + "/Garage");
+	}
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The car shop's podium, where stock cars are shown.
+/// </summary>
+public class ShopEnvironment : AbstractGarageEnvironment
+{
+}

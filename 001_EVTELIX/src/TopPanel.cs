@@ -1,0 +1,72 @@
+using UnityEngine;
+
+/// <summary>
+/// The bar over the screens of the main layer: back button, the player's money with the way to
+/// the currency shop, and a button of the screen's own. Each screen says which parts it wants
+/// (its top panel type) and calls UpdatePanel when it shows.
+/// </summary>
+public class TopPanel : MonoBehaviour
+{
+	public enum TopPanelType
+	{
+		Full,
+		None,
+		OnlyBackVisible,
+		DisabledPremiumShop
+	}
+
+	[SerializeField]
+	private GameObject backButton;
+
+	[SerializeField]
+	private GameObject money;
+
+	[SerializeField]
+	private GameObject premiumShopButton;
+
+	[SerializeField]
+	private GameObject customButton;
+
+	[SerializeField]
+	private UILabel customButtonNotificationCount;
+
+	[SerializeField]
+	private GameObject carRankTooltip;
+
+	private ScreenController screen;
+
+	public TopPanelType Type { get; private set; }
+
+	/// <summary>
+	/// Shows the parts the screen's type asks for; with None the bar hides.
+	/// </summary>
+	public void UpdatePanel(ScreenController screen)
+	{
+		this.screen = screen;
+		Type = screen.TopPanelType;
+		gameObject.SetActive(Type != TopPanelType.None);
+		backButton.SetActive(Type != TopPanelType.None);
+		money.SetActive(Type == TopPanelType.Full || Type == TopPanelType.DisabledPremiumShop);
+		premiumShopButton.SetActive(Type == TopPanelType.Full);
+		var nguiScreen = screen as NguiScreenController;
+		bool custom = Type == TopPanelType.Full && nguiScreen != null && nguiScreen.HasTopPanelCustomButton;
+		customButton.SetActive(custom);
+		int count = custom ? nguiScreen.TopPanelCustomButtonNotificationCount : 0;
+		customButtonNotificationCount.text = count > 0 ? count.ToString() : string.Empty;
+		carRankTooltip.SetActive(false);
+	}
+
+	public void ShowCarRankTooltip()
+	{
+		carRankTooltip.SetActive(true);
+	}
+
+	/// <summary>
+	/// The bar's back button is the screen's own.
+	/// </summary>
+	public void OnBackPressed()
+	{
+		if (screen != null && !screen.Closing)
+			screen.OnBackPressed();
+	}
+}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Leaderboard = new List<LeaderboardEntry>();
-								TList _list13 = iprot.ReadListBegin();
-								for( int _i13 = 0; _i13 < _list13.Count; ++_i13)
+								TList _list15 = iprot.ReadListBegin();
+								for( int _i15 = 0; _i15 < _list15.Count; ++_i15)
 								{
-									LeaderboardEntry _elem13;
-									_elem13 = new LeaderboardEntry();
-									_elem13.Read(iprot);
-									Leaderboard.Add(_elem13);
+									LeaderboardEntry _elem15;
+									_elem15 = new LeaderboardEntry();
+									_elem15.Read(iprot);
+									Leaderboard.Add(_elem15);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Leaderboard.Count));
-					foreach (LeaderboardEntry _iter14 in Leaderboard)
+					foreach (LeaderboardEntry _iter16 in Leaderboard)
 					{
-						_iter14.Write(oprot);
+						_iter16.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

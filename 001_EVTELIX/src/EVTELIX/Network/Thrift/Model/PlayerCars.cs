@@ -10,10 +10,11 @@ namespace EVTELIX.Network.Thrift.Model
 	[Serializable]
 	public partial class PlayerCars : TBase
 	{
-		private int _version;
+		private long _version;
 		private List<PlayerCar> _items;
+		private long _currentCarId;
 
-		public int Version
+		public long Version
 		{
 			get
 			{
@@ -39,11 +40,25 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public long CurrentCarId
+		{
+			get
+			{
+				return _currentCarId;
+			}
+			set
+			{
+				__isset.currentCarId = true;
+				this._currentCarId = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
 			public bool version;
 			public bool items;
+			public bool currentCarId;
 		}
 
 		public PlayerCars() {
@@ -62,8 +77,8 @@ namespace EVTELIX.Network.Thrift.Model
 				switch (field.ID)
 				{
 					case 1:
-						if (field.Type == TType.I32) {
-							Version = iprot.ReadI32();
+						if (field.Type == TType.I64) {
+							Version = iprot.ReadI64();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -72,16 +87,23 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Items = new List<PlayerCar>();
-								TList _list29 = iprot.ReadListBegin();
-								for( int _i29 = 0; _i29 < _list29.Count; ++_i29)
+								TList _list33 = iprot.ReadListBegin();
+								for( int _i33 = 0; _i33 < _list33.Count; ++_i33)
 								{
-									PlayerCar _elem29;
-									_elem29 = new PlayerCar();
-									_elem29.Read(iprot);
-									Items.Add(_elem29);
+									PlayerCar _elem33;
+									_elem33 = new PlayerCar();
+									_elem33.Read(iprot);
+									Items.Add(_elem33);
 								}
 								iprot.ReadListEnd();
 							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 3:
+						if (field.Type == TType.I64) {
+							CurrentCarId = iprot.ReadI64();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -101,10 +123,10 @@ namespace EVTELIX.Network.Thrift.Model
 			TField field = new TField();
 			if (__isset.version) {
 				field.Name = "version";
-				field.Type = TType.I32;
+				field.Type = TType.I64;
 				field.ID = 1;
 				oprot.WriteFieldBegin(field);
-				oprot.WriteI32(Version);
+				oprot.WriteI64(Version);
 				oprot.WriteFieldEnd();
 			}
 			if (Items != null && __isset.items) {
@@ -114,12 +136,20 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Items.Count));
-					foreach (PlayerCar _iter30 in Items)
+					foreach (PlayerCar _iter34 in Items)
 					{
-						_iter30.Write(oprot);
+						_iter34.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.currentCarId) {
+				field.Name = "currentCarId";
+				field.Type = TType.I64;
+				field.ID = 3;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI64(CurrentCarId);
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();
@@ -131,7 +161,8 @@ namespace EVTELIX.Network.Thrift.Model
 			if (other == null) return false;
 			if (ReferenceEquals(this, other)) return true;
 			return ((__isset.version == other.__isset.version) && ((!__isset.version) || (System.Object.Equals(Version, other.Version))))
-				&& ((__isset.items == other.__isset.items) && ((!__isset.items) || (TCollections.Equals(Items, other.Items))));
+				&& ((__isset.items == other.__isset.items) && ((!__isset.items) || (TCollections.Equals(Items, other.Items))))
+				&& ((__isset.currentCarId == other.__isset.currentCarId) && ((!__isset.currentCarId) || (System.Object.Equals(CurrentCarId, other.CurrentCarId))));
 		}
 
 		public override int GetHashCode() {
@@ -139,6 +170,7 @@ namespace EVTELIX.Network.Thrift.Model
 			unchecked {
 				hashcode = (hashcode * 397) ^ ((!__isset.version) ? 0 : Version.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.items) ? 0 : TCollections.GetHashCode(Items));
+				hashcode = (hashcode * 397) ^ ((!__isset.currentCarId) ? 0 : CurrentCarId.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -157,6 +189,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Items: ");
 				__sb.Append(Items);
+			}
+			if (__isset.currentCarId) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("CurrentCarId: ");
+				__sb.Append(CurrentCarId);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -88,13 +88,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PendingInventoryItems = new List<InventoryItem>();
-								TList _list53 = iprot.ReadListBegin();
-								for( int _i53 = 0; _i53 < _list53.Count; ++_i53)
+								TList _list57 = iprot.ReadListBegin();
+								for( int _i57 = 0; _i57 < _list57.Count; ++_i57)
 								{
-									InventoryItem _elem53;
-									_elem53 = new InventoryItem();
-									_elem53.Read(iprot);
-									PendingInventoryItems.Add(_elem53);
+									InventoryItem _elem57;
+									_elem57 = new InventoryItem();
+									_elem57.Read(iprot);
+									PendingInventoryItems.Add(_elem57);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PendingInventoryItems.Count));
-					foreach (InventoryItem _iter54 in PendingInventoryItems)
+					foreach (InventoryItem _iter58 in PendingInventoryItems)
 					{
-						_iter54.Write(oprot);
+						_iter58.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -140,13 +140,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list89 = iprot.ReadListBegin();
-								for( int _i89 = 0; _i89 < _list89.Count; ++_i89)
+								TList _list95 = iprot.ReadListBegin();
+								for( int _i95 = 0; _i95 < _list95.Count; ++_i95)
 								{
-									PlacePrize _elem89;
-									_elem89 = new PlacePrize();
-									_elem89.Read(iprot);
-									PlacePrizes.Add(_elem89);
+									PlacePrize _elem95;
+									_elem95 = new PlacePrize();
+									_elem95.Read(iprot);
+									PlacePrizes.Add(_elem95);
 								}
 								iprot.ReadListEnd();
 							}
@@ -211,9 +211,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter90 in PlacePrizes)
+					foreach (PlacePrize _iter96 in PlacePrizes)
 					{
-						_iter90.Write(oprot);
+						_iter96.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map95 = iprot.ReadMapBegin();
-								for( int _i95 = 0; _i95 < _map95.Count; ++_i95)
+								TMap _map101 = iprot.ReadMapBegin();
+								for( int _i101 = 0; _i101 < _map101.Count; ++_i101)
 								{
-									long _key95;
-									int _val95;
-									_key95 = iprot.ReadI64();
-									_val95 = iprot.ReadI32();
-									PlayerCarLikes[_key95] = _val95;
+									long _key101;
+									int _val101;
+									_key101 = iprot.ReadI64();
+									_val101 = iprot.ReadI32();
+									PlayerCarLikes[_key101] = _val101;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map96 = iprot.ReadMapBegin();
-								for( int _i96 = 0; _i96 < _map96.Count; ++_i96)
+								TMap _map102 = iprot.ReadMapBegin();
+								for( int _i102 = 0; _i102 < _map102.Count; ++_i102)
 								{
-									long _key96;
-									WinRatio _val96;
-									_key96 = iprot.ReadI64();
-									_val96 = new WinRatio();
-									_val96.Read(iprot);
-									PlayerCarWinRatios[_key96] = _val96;
+									long _key102;
+									WinRatio _val102;
+									_key102 = iprot.ReadI64();
+									_val102 = new WinRatio();
+									_val102.Read(iprot);
+									PlayerCarWinRatios[_key102] = _val102;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter97 in PlayerCarLikes.Keys)
+					foreach (long _iter103 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter97);
-						oprot.WriteI32(PlayerCarLikes[_iter97]);
+						oprot.WriteI64(_iter103);
+						oprot.WriteI32(PlayerCarLikes[_iter103]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter98 in PlayerCarWinRatios.Keys)
+					foreach (long _iter104 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter98);
-						PlayerCarWinRatios[_iter98].Write(oprot);
+						oprot.WriteI64(_iter104);
+						PlayerCarWinRatios[_iter104].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								AddedMails = new List<Mail>();
-								TList _list103 = iprot.ReadListBegin();
-								for( int _i103 = 0; _i103 < _list103.Count; ++_i103)
+								TList _list109 = iprot.ReadListBegin();
+								for( int _i109 = 0; _i109 < _list109.Count; ++_i109)
 								{
-									Mail _elem103;
-									_elem103 = new Mail();
-									_elem103.Read(iprot);
-									AddedMails.Add(_elem103);
+									Mail _elem109;
+									_elem109 = new Mail();
+									_elem109.Read(iprot);
+									AddedMails.Add(_elem109);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, AddedMails.Count));
-					foreach (Mail _iter104 in AddedMails)
+					foreach (Mail _iter110 in AddedMails)
 					{
-						_iter104.Write(oprot);
+						_iter110.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -31,13 +31,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TickerParameter = new List<TickerParameter>();
-								TList _list113 = iprot.ReadListBegin();
-								for( int _i113 = 0; _i113 < _list113.Count; ++_i113)
+								TList _list119 = iprot.ReadListBegin();
+								for( int _i119 = 0; _i119 < _list119.Count; ++_i119)
 								{
-									TickerParameter _elem113;
-									_elem113 = new TickerParameter();
-									_elem113.Read(iprot);
-									TickerParameter.Add(_elem113);
+									TickerParameter _elem119;
+									_elem119 = new TickerParameter();
+									_elem119.Read(iprot);
+									TickerParameter.Add(_elem119);
 								}
 								iprot.ReadListEnd();
 							}
@@ -65,9 +65,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TickerParameter.Count));
-					foreach (TickerParameter _iter114 in TickerParameter)
+					foreach (TickerParameter _iter120 in TickerParameter)
 					{
-						_iter114.Write(oprot);
+						_iter120.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list117 = iprot.ReadListBegin();
-								for( int _i117 = 0; _i117 < _list117.Count; ++_i117)
+								TList _list123 = iprot.ReadListBegin();
+								for( int _i123 = 0; _i123 < _list123.Count; ++_i123)
 								{
-									VipStatusPurchase _elem117;
-									_elem117 = new VipStatusPurchase();
-									_elem117.Read(iprot);
-									Purchases.Add(_elem117);
+									VipStatusPurchase _elem123;
+									_elem123 = new VipStatusPurchase();
+									_elem123.Read(iprot);
+									Purchases.Add(_elem123);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter118 in Purchases)
+					foreach (VipStatusPurchase _iter124 in Purchases)
 					{
-						_iter118.Write(oprot);
+						_iter124.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

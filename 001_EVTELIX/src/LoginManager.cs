@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
-using EVTELIX.Util;
+using N2O.Util;
 using Client = EVTELIX.Network.Client;
 
 /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using EVTELIX.Network.Thrift.Model;
-using EVTELIX.Util;
+using N2O.Util;
 using Thrift.Protocol;
 using Thrift.Transport;
 using Profile = EVTELIX.Profile;

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using EVTELIX.Client.Thrift.Model;
 using EVTELIX.Network.Thrift.Model;
-using EVTELIX.Util;
+using EVTELIX.Client.SkuId;
+using N2O.Util;
+using PNameSpace;
 
 namespace EVTELIX.BinarySerialized
 {

@@ -4,7 +4,9 @@ using System.Collections.Generic;
 using System.Text;
 using System.Linq;
 using EVTELIX.Network.Thrift.Model;
-using EVTELIX.Util;
+using EVTELIX.Client.SkuId;
+using N2O.Util;
+using PNameSpace;
 
 namespace EVTELIX.BinarySerialized
 {
@@ -58,13 +60,13 @@ namespace EVTELIX.BinarySerialized
 			oldItems = new HashSet<int>();
 		}
 
-		public NewStorageItemsData(Network.Thrift.Model.Profile profile)
+		public NewStorageItemsData(Profile profile)
 			: this()
 		{
 			Update(profile);
 		}
 
-		public void Read (BinaryReader reader, Network.Thrift.Model.Profile profile)
+		public void Read (BinaryReader reader, Profile profile)
 		{
 			// Null when the profile has no inventory list; then every stored id is kept.
 			var curItemsIdsInInventory = profile.__isset.inventoryItems ? profile.InventoryItems.Select(it => it.Id).ToArray() : null;
@@ -84,7 +86,7 @@ namespace EVTELIX.BinarySerialized
 			Update(profile);
 		}
 
-		public void Read (List<int> newStorageItems, Network.Thrift.Model.Profile profile)
+		public void Read (List<int> newStorageItems, Profile profile)
 		{
 			var itemsIdsInInventory = newStorageItems;
 			var curItemsIdsInInventory = profile.__isset.inventoryItems ? profile.InventoryItems.Select(it => it.Id).ToArray() : null;
@@ -107,7 +109,7 @@ namespace EVTELIX.BinarySerialized
 			return result;
 		}
 					
-		public void Update(Network.Thrift.Model.Profile profile)
+		public void Update(Profile profile)
 		{
 			// With nothing seen yet, the whole current inventory counts as seen, so a first run
 			// flags nothing.

@@ -4,7 +4,9 @@ using System.Collections.Generic;
 using System.Text;
 using System.Linq;
 using EVTELIX.Network.Thrift.Model;
-using EVTELIX.Util;
+using EVTELIX.Client.SkuId;
+using N2O.Util;
+using PNameSpace;
 
 namespace EVTELIX.BinarySerialized
 {
@@ -59,13 +61,13 @@ namespace EVTELIX.BinarySerialized
 			oldBlueprints = new HashSet<int>();
 		}
 
-		public NewUpgradesData(Network.Thrift.Model.Profile profile)
+		public NewUpgradesData(Profile profile)
 			: this()
 		{
 			Update(profile);
 		}
 
-		public void Read (BinaryReader reader, Network.Thrift.Model.Profile profile)
+		public void Read (BinaryReader reader, Profile profile)
 		{
 			// Null when the profile has no inventory list; then every stored id is kept.
 			var curItemsIdsInInventory = profile.__isset.inventoryItems ? profile.InventoryItems.Select(it => it.Id).ToArray() : null;
@@ -85,7 +87,7 @@ namespace EVTELIX.BinarySerialized
 			Update(profile);
 		}
 
-		public void Read (List<int> newUpgrades, Network.Thrift.Model.Profile profile)
+		public void Read (List<int> newUpgrades, Profile profile)
 		{
 			var itemsIdsInInventory = newUpgrades;
 			var curItemsIdsInInventory = profile.__isset.inventoryItems ? profile.InventoryItems.Select(it => it.Id).ToArray() : null;
@@ -107,7 +109,7 @@ namespace EVTELIX.BinarySerialized
 			return oldBlueprints.ToList();
 		}
 
-		public void Update(Network.Thrift.Model.Profile profile)
+		public void Update(Profile profile)
 		{
 			if (!profile.__isset.inventoryItems)
 				return;

@@ -2,7 +2,7 @@ using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 
-using EVTELIX.Util;
+using N2O.Util;
 using EVTELIX.Network.Thrift.Model;
 
 namespace EVTELIX.BinarySerialized

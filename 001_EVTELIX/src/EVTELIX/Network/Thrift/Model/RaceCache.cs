@@ -894,7 +894,7 @@ namespace EVTELIX.Network.Thrift.Model
       get {
         if(raceCacheObject == null && __isset.raceCache)
         {
-          raceCacheObject = EVTELIX.Util.Serialization.ReadCompactThrift<EVTELIX.Network.Thrift.Model.RaceCache>(RaceCache);
+          raceCacheObject = N2O.Util.Serialization.ReadCompactThrift<EVTELIX.Network.Thrift.Model.RaceCache>(RaceCache);
         }
         return raceCacheObject;
       }

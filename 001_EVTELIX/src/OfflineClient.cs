@@ -1,6 +1,5 @@
 using Ionic.Zlib;
 using EVTELIX;
-using N2O.Clans;
 using N2O.Mail;
 using EVTELIX.Network;
 using EVTELIX.Network.Thrift.Model;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using EVTELIX.Network.Thrift.Model;
+using N2O.Mail;
 using N2O.Util;
 using Thrift.Protocol;
 using Thrift.Transport;
@@ -402,7 +403,7 @@ namespace EVTELIX.Network
 
 		public virtual void GameEventEnd(GameEvent gameEvent, Profile profile, PlayerCar playerCar, RaceDetails raceDetails, bool? cheatWin, bool? disqualified, bool? ignoreRequestReceiveTime, bool? ignoreRaceVerification, bool? engineBlown, int opponentRaceTime, Action onEndSuccess, Action onSyncLost, Action<Exception> onFailure)
 		{
-			var request = new RaceEndRequestV2 { Token = gameEvent.RaceStartResponse.Token, RaceDetails = raceDetails };
+			var request = new RaceEndRequestV2 { EventId = gameEvent.Id, PlayerCarId = playerCar.Id, RaceDetails = raceDetails, ProfileVersion = profile.Version, OpponentRaceTime = opponentRaceTime };
 			if (cheatWin != null) request.CheatWin = cheatWin.Value;
 			if (disqualified != null) request.Disqualified = disqualified.Value;
 			if (ignoreRequestReceiveTime != null) request.IgnoreRequestReceiveTime = ignoreRequestReceiveTime.Value;
@@ -446,13 +447,13 @@ namespace EVTELIX.Network
 
 		public virtual void CheckMail(MailBoxType mailBoxType, int existingMailsCount, long lastMailId, Action<bool> onSuccess, Action<Exception> onFailure)
 		{
-			var request = new MailRequest { MailBoxType = mailBoxType, ExistingMailsCount = existingMailsCount, LastMailId = lastMailId };
+			var request = new MailRequest { MailBoxType = (int)mailBoxType, ExistingMailsCount = existingMailsCount, LastMailId = lastMailId };
 			Send<MailRequest, CheckMailResponse>(Operation.CHECK_MAIL, request, r => onSuccess.Fire(r.HasNewMail), onFailure);
 		}
 
 		public virtual void SyncMail(MailBoxType mailBoxType, List<long> existingMails, List<long> deletedMails, Action<SyncMailResponse> onSuccess, Action<Exception> onFailure)
 		{
-			var request = new MailRequest { MailBoxType = mailBoxType, ExistingMails = existingMails, DeletedMails = deletedMails };
+			var request = new MailRequest { MailBoxType = (int)mailBoxType, ExistingMails = existingMails, DeletedMails = deletedMails };
 			Send(Operation.SYNC_MAIL, request, onSuccess, onFailure);
 		}
 
@@ -473,6 +474,14 @@ namespace EVTELIX.Network
 		public virtual void PurchaseSlots(int quantity, Price price, List<int> pendingItems, Action onSuccess, Action<Exception> onFailure)
 		{
 			SendProfileChange(Operation.PURCHASE_SLOTS, new ProfileChangeRequest { Quantity = quantity, Price = price, InventoryItemIds = pendingItems }, onSuccess, onFailure);
+		}
+
+		/// <summary>
+		/// Moves pending items from the bank into free storage slots.
+		/// </summary>
+		public virtual void TakePendingItem(List<int> pendingItems, Action onSuccess, Action<Exception> onFailure)
+		{
+			SendProfileChange(Operation.TAKE_PENDING_ITEMS, new ProfileChangeRequest { InventoryItemIds = pendingItems }, onSuccess, onFailure);
 		}
 
 		public virtual void MarketPurchaseSlot(Price price, Action onSuccess, Action<Exception> onFailure)
@@ -498,10 +507,10 @@ namespace EVTELIX.Network
 
 		public virtual void MarketSale(int inventoryId, Price price, Price slotPrice, Action onSuccess, Action<Exception> onFailure)
 		{
-			var request = new MarketSaleRequest { InventoryItemId = inventoryId, Price = price };
+			var request = new MarketSaleRequest { ProfileVersion = settings_.Profile.Version, InventoryItemId = inventoryId, Price = price };
 			if (slotPrice != null)
 			{
-				request.SlotPrice = slotPrice;
+				request.MarketSlotPurchasePrice = slotPrice;
 			}
 			SendProfileChange<MarketSaleRequest, MarketSaleResponse>(Operation.MARKET_SALE, request, r => r.Profile, r => null, r => onSuccess.Fire(), null, onFailure);
 		}

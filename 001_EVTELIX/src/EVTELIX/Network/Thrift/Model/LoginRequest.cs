@@ -10,10 +10,55 @@ namespace EVTELIX.Network.Thrift.Model
 	[Serializable]
 	public partial class LoginRequest : TBase
 	{
+		private long _userId;
+		private string _username;
+		private byte[] _passwordHash;
+
+		public long UserId
+		{
+			get
+			{
+				return _userId;
+			}
+			set
+			{
+				__isset.userId = true;
+				this._userId = value;
+			}
+		}
+
+		public string Username
+		{
+			get
+			{
+				return _username;
+			}
+			set
+			{
+				__isset.username = true;
+				this._username = value;
+			}
+		}
+
+		public byte[] PasswordHash
+		{
+			get
+			{
+				return _passwordHash;
+			}
+			set
+			{
+				__isset.passwordHash = true;
+				this._passwordHash = value;
+			}
+		}
 
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
+			public bool userId;
+			public bool username;
+			public bool passwordHash;
 		}
 
 		public LoginRequest() {
@@ -31,6 +76,27 @@ namespace EVTELIX.Network.Thrift.Model
 				}
 				switch (field.ID)
 				{
+					case 1:
+						if (field.Type == TType.I64) {
+							UserId = iprot.ReadI64();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 2:
+						if (field.Type == TType.String) {
+							Username = iprot.ReadString();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 3:
+						if (field.Type == TType.String) {
+							PasswordHash = iprot.ReadBinary();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -44,6 +110,30 @@ namespace EVTELIX.Network.Thrift.Model
 			TStruct struc = new TStruct("LoginRequest");
 			oprot.WriteStructBegin(struc);
 			TField field = new TField();
+			if (__isset.userId) {
+				field.Name = "userId";
+				field.Type = TType.I64;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI64(UserId);
+				oprot.WriteFieldEnd();
+			}
+			if (Username != null && __isset.username) {
+				field.Name = "username";
+				field.Type = TType.String;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteString(Username);
+				oprot.WriteFieldEnd();
+			}
+			if (PasswordHash != null && __isset.passwordHash) {
+				field.Name = "passwordHash";
+				field.Type = TType.String;
+				field.ID = 3;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBinary(PasswordHash);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -52,12 +142,17 @@ namespace EVTELIX.Network.Thrift.Model
 			var other = that as LoginRequest;
 			if (other == null) return false;
 			if (ReferenceEquals(this, other)) return true;
-			return true;
+			return ((__isset.userId == other.__isset.userId) && ((!__isset.userId) || (System.Object.Equals(UserId, other.UserId))))
+				&& ((__isset.username == other.__isset.username) && ((!__isset.username) || (System.Object.Equals(Username, other.Username))))
+				&& ((__isset.passwordHash == other.__isset.passwordHash) && ((!__isset.passwordHash) || (TCollections.Equals(PasswordHash, other.PasswordHash))));
 		}
 
 		public override int GetHashCode() {
 			int hashcode = 0;
 			unchecked {
+				hashcode = (hashcode * 397) ^ ((!__isset.userId) ? 0 : UserId.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.username) ? 0 : (Username == null ? 0 : Username.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.passwordHash) ? 0 : TCollections.GetHashCode(PasswordHash));
 			}
 			return hashcode;
 		}
@@ -65,6 +160,24 @@ namespace EVTELIX.Network.Thrift.Model
 		public override string ToString() {
 			var __sb = new TStringBuilder("LoginRequest(");
 			bool __first = true;
+			if (__isset.userId) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("UserId: ");
+				__sb.Append(UserId);
+			}
+			if (Username != null && __isset.username) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Username: ");
+				__sb.Append(Username);
+			}
+			if (PasswordHash != null && __isset.passwordHash) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PasswordHash: ");
+				__sb.Append(PasswordHash);
+			}
 			__sb.Append(")");
 			return __sb.ToString();
 		}

@@ -11,7 +11,7 @@ namespace EVTELIX.Network.Thrift.Model
 	public partial class MarketItem : TBase
 	{
 		private InventoryItem _inventoryItem;
-		private int _userId;
+		private long _userId;
 		private Price _price;
 		private string _username;
 		private bool _hiddenProfile;
@@ -29,7 +29,7 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
-		public int UserId
+		public long UserId
 		{
 			get
 			{
@@ -115,8 +115,8 @@ namespace EVTELIX.Network.Thrift.Model
 						}
 						break;
 					case 2:
-						if (field.Type == TType.I32) {
-							UserId = iprot.ReadI32();
+						if (field.Type == TType.I64) {
+							UserId = iprot.ReadI64();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -166,10 +166,10 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 			if (__isset.userId) {
 				field.Name = "userId";
-				field.Type = TType.I32;
+				field.Type = TType.I64;
 				field.ID = 2;
 				oprot.WriteFieldBegin(field);
-				oprot.WriteI32(UserId);
+				oprot.WriteI64(UserId);
 				oprot.WriteFieldEnd();
 			}
 			if (Price != null && __isset.price) {

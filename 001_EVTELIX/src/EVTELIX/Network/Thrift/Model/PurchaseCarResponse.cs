@@ -11,6 +11,8 @@ namespace EVTELIX.Network.Thrift.Model
 	public partial class PurchaseCarResponse : TBase
 	{
 		private long _playerCarId;
+		private Profile _profile;
+		private PlayerCars _playerCars;
 
 		public long PlayerCarId
 		{
@@ -25,10 +27,38 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public Profile Profile
+		{
+			get
+			{
+				return _profile;
+			}
+			set
+			{
+				__isset.profile = true;
+				this._profile = value;
+			}
+		}
+
+		public PlayerCars PlayerCars
+		{
+			get
+			{
+				return _playerCars;
+			}
+			set
+			{
+				__isset.playerCars = true;
+				this._playerCars = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
 			public bool playerCarId;
+			public bool profile;
+			public bool playerCars;
 		}
 
 		public PurchaseCarResponse() {
@@ -49,6 +79,22 @@ namespace EVTELIX.Network.Thrift.Model
 					case 1:
 						if (field.Type == TType.I64) {
 							PlayerCarId = iprot.ReadI64();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 2:
+						if (field.Type == TType.Struct) {
+							Profile = new Profile();
+							Profile.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 3:
+						if (field.Type == TType.Struct) {
+							PlayerCars = new PlayerCars();
+							PlayerCars.Read(iprot);
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -74,6 +120,22 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteI64(PlayerCarId);
 				oprot.WriteFieldEnd();
 			}
+			if (Profile != null && __isset.profile) {
+				field.Name = "profile";
+				field.Type = TType.Struct;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				Profile.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (PlayerCars != null && __isset.playerCars) {
+				field.Name = "playerCars";
+				field.Type = TType.Struct;
+				field.ID = 3;
+				oprot.WriteFieldBegin(field);
+				PlayerCars.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -82,13 +144,17 @@ namespace EVTELIX.Network.Thrift.Model
 			var other = that as PurchaseCarResponse;
 			if (other == null) return false;
 			if (ReferenceEquals(this, other)) return true;
-			return ((__isset.playerCarId == other.__isset.playerCarId) && ((!__isset.playerCarId) || (System.Object.Equals(PlayerCarId, other.PlayerCarId))));
+			return ((__isset.playerCarId == other.__isset.playerCarId) && ((!__isset.playerCarId) || (System.Object.Equals(PlayerCarId, other.PlayerCarId))))
+				&& ((__isset.profile == other.__isset.profile) && ((!__isset.profile) || (System.Object.Equals(Profile, other.Profile))))
+				&& ((__isset.playerCars == other.__isset.playerCars) && ((!__isset.playerCars) || (System.Object.Equals(PlayerCars, other.PlayerCars))));
 		}
 
 		public override int GetHashCode() {
 			int hashcode = 0;
 			unchecked {
 				hashcode = (hashcode * 397) ^ ((!__isset.playerCarId) ? 0 : PlayerCarId.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.profile) ? 0 : (Profile == null ? 0 : Profile.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.playerCars) ? 0 : (PlayerCars == null ? 0 : PlayerCars.GetHashCode()));
 			}
 			return hashcode;
 		}
@@ -101,6 +167,18 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("PlayerCarId: ");
 				__sb.Append(PlayerCarId);
+			}
+			if (Profile != null && __isset.profile) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Profile: ");
+				__sb.Append(Profile);
+			}
+			if (PlayerCars != null && __isset.playerCars) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PlayerCars: ");
+				__sb.Append(PlayerCars);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

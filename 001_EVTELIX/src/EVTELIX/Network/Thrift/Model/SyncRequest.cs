@@ -10,10 +10,25 @@ namespace EVTELIX.Network.Thrift.Model
 	[Serializable]
 	public partial class SyncRequest : TBase
 	{
+		private int _profileVersion;
+
+		public int ProfileVersion
+		{
+			get
+			{
+				return _profileVersion;
+			}
+			set
+			{
+				__isset.profileVersion = true;
+				this._profileVersion = value;
+			}
+		}
 
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
+			public bool profileVersion;
 		}
 
 		public SyncRequest() {
@@ -31,6 +46,13 @@ namespace EVTELIX.Network.Thrift.Model
 				}
 				switch (field.ID)
 				{
+					case 1:
+						if (field.Type == TType.I32) {
+							ProfileVersion = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -44,6 +66,14 @@ namespace EVTELIX.Network.Thrift.Model
 			TStruct struc = new TStruct("SyncRequest");
 			oprot.WriteStructBegin(struc);
 			TField field = new TField();
+			if (__isset.profileVersion) {
+				field.Name = "profileVersion";
+				field.Type = TType.I32;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(ProfileVersion);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -52,12 +82,13 @@ namespace EVTELIX.Network.Thrift.Model
 			var other = that as SyncRequest;
 			if (other == null) return false;
 			if (ReferenceEquals(this, other)) return true;
-			return true;
+			return ((__isset.profileVersion == other.__isset.profileVersion) && ((!__isset.profileVersion) || (System.Object.Equals(ProfileVersion, other.ProfileVersion))));
 		}
 
 		public override int GetHashCode() {
 			int hashcode = 0;
 			unchecked {
+				hashcode = (hashcode * 397) ^ ((!__isset.profileVersion) ? 0 : ProfileVersion.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -65,6 +96,12 @@ namespace EVTELIX.Network.Thrift.Model
 		public override string ToString() {
 			var __sb = new TStringBuilder("SyncRequest(");
 			bool __first = true;
+			if (__isset.profileVersion) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("ProfileVersion: ");
+				__sb.Append(ProfileVersion);
+			}
 			__sb.Append(")");
 			return __sb.ToString();
 		}

@@ -11,6 +11,8 @@ namespace EVTELIX.Network.Thrift.Model
 	public partial class UpgradeResponse : TBase
 	{
 		private int _upgradeId;
+		private Profile _profile;
+		private PlayerCars _playerCars;
 
 		public int UpgradeId
 		{
@@ -25,10 +27,38 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public Profile Profile
+		{
+			get
+			{
+				return _profile;
+			}
+			set
+			{
+				__isset.profile = true;
+				this._profile = value;
+			}
+		}
+
+		public PlayerCars PlayerCars
+		{
+			get
+			{
+				return _playerCars;
+			}
+			set
+			{
+				__isset.playerCars = true;
+				this._playerCars = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
 			public bool upgradeId;
+			public bool profile;
+			public bool playerCars;
 		}
 
 		public UpgradeResponse() {
@@ -49,6 +79,22 @@ namespace EVTELIX.Network.Thrift.Model
 					case 1:
 						if (field.Type == TType.I32) {
 							UpgradeId = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 2:
+						if (field.Type == TType.Struct) {
+							Profile = new Profile();
+							Profile.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 3:
+						if (field.Type == TType.Struct) {
+							PlayerCars = new PlayerCars();
+							PlayerCars.Read(iprot);
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -74,6 +120,22 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteI32(UpgradeId);
 				oprot.WriteFieldEnd();
 			}
+			if (Profile != null && __isset.profile) {
+				field.Name = "profile";
+				field.Type = TType.Struct;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				Profile.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (PlayerCars != null && __isset.playerCars) {
+				field.Name = "playerCars";
+				field.Type = TType.Struct;
+				field.ID = 3;
+				oprot.WriteFieldBegin(field);
+				PlayerCars.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -82,13 +144,17 @@ namespace EVTELIX.Network.Thrift.Model
 			var other = that as UpgradeResponse;
 			if (other == null) return false;
 			if (ReferenceEquals(this, other)) return true;
-			return ((__isset.upgradeId == other.__isset.upgradeId) && ((!__isset.upgradeId) || (System.Object.Equals(UpgradeId, other.UpgradeId))));
+			return ((__isset.upgradeId == other.__isset.upgradeId) && ((!__isset.upgradeId) || (System.Object.Equals(UpgradeId, other.UpgradeId))))
+				&& ((__isset.profile == other.__isset.profile) && ((!__isset.profile) || (System.Object.Equals(Profile, other.Profile))))
+				&& ((__isset.playerCars == other.__isset.playerCars) && ((!__isset.playerCars) || (System.Object.Equals(PlayerCars, other.PlayerCars))));
 		}
 
 		public override int GetHashCode() {
 			int hashcode = 0;
 			unchecked {
 				hashcode = (hashcode * 397) ^ ((!__isset.upgradeId) ? 0 : UpgradeId.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.profile) ? 0 : (Profile == null ? 0 : Profile.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.playerCars) ? 0 : (PlayerCars == null ? 0 : PlayerCars.GetHashCode()));
 			}
 			return hashcode;
 		}
@@ -101,6 +167,18 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("UpgradeId: ");
 				__sb.Append(UpgradeId);
+			}
+			if (Profile != null && __isset.profile) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Profile: ");
+				__sb.Append(Profile);
+			}
+			if (PlayerCars != null && __isset.playerCars) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PlayerCars: ");
+				__sb.Append(PlayerCars);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 using EVTELIX;
 using EVTELIX.Network.N2OServices;
 using EVTELIX.Network.Thrift;

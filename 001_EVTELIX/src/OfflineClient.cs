@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 using Profile = EVTELIX.Profile;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using Car = EVTELIX.Cars.Car;

@@ -26,6 +26,14 @@ public class OfflineModeManager
 	private int lastId;
 
 	/// <summary>
+	/// Stored profiles' starter cars name their stock car, which no server sends offline.
+	/// </summary>
+	private void PostConstruct()
+	{
+		getStockCar(STARTER_CAR);
+	}
+
+	/// <summary>
 	/// A fresh id on each read, above every stored profile's and player car's id, so offline ids
 	/// never repeat.
 	/// </summary>
@@ -57,11 +65,52 @@ public class OfflineModeManager
 	}
 
 	/// <summary>
-	/// The stock car with this asset name, or null.
+	/// The stock car with this asset name. Offline no server sends the stock cars, so one not
+	/// held yet is made and kept in settings.
 	/// </summary>
 	public Car getStockCar(string assetName)
 	{
-		return settings.Cars.FirstOrDefault(car => car.AssetName == assetName);
+		var stockCar = settings.Cars.FirstOrDefault(car => car.AssetName == assetName);
+		if (stockCar == null)
+		{
+			stockCar = CreateStockCar(assetName);
+			settings.Cars.AddCar(stockCar);
+		}
+		return stockCar;
+	}
+
+	/// <summary>
+	/// A stock car of this asset, named after it, with no upgrades on offer yet. Its id comes from
+	/// the asset name, so player cars saved in one session find their stock car in the next. The
+	/// caller adds it to settings.Cars.
+	/// </summary>
+	public Car CreateStockCar(string assetName)
+	{
+		int id = 17;
+		foreach (char c in assetName)
+		{
+			id = unchecked(id * 31 + c);
+		}
+		return new Car(new EVTELIX.Network.Thrift.Model.Car
+		{
+			Id = id & int.MaxValue,
+			AssetName = assetName,
+			ModelName = assetName,
+			Details = new CarDetails(),
+			Upgrades = new Upgrades()
+		});
+	}
+
+	/// <summary>
+	/// Sets what installing the unit costs for blueprints of this type.
+	/// </summary>
+	public static void SetPrice(UpgradeAttributes attributes, Price price, UpgradeBlueprintType type)
+	{
+		if (attributes.InstallPrice == null)
+		{
+			attributes.InstallPrice = new Dictionary<UpgradeBlueprintType, Price>();
+		}
+		attributes.InstallPrice[type] = price;
 	}
 
 	public PlayerCar CreatePlayerCar(Car stockCar)

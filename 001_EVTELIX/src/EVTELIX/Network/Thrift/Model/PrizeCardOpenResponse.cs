@@ -11,6 +11,7 @@ namespace EVTELIX.Network.Thrift.Model
 	public partial class PrizeCardOpenResponse : TBase
 	{
 		private int _inventoryItemId;
+		private Profile _profile;
 
 		public int InventoryItemId
 		{
@@ -25,10 +26,24 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public Profile Profile
+		{
+			get
+			{
+				return _profile;
+			}
+			set
+			{
+				__isset.profile = true;
+				this._profile = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
 			public bool inventoryItemId;
+			public bool profile;
 		}
 
 		public PrizeCardOpenResponse() {
@@ -49,6 +64,14 @@ namespace EVTELIX.Network.Thrift.Model
 					case 1:
 						if (field.Type == TType.I32) {
 							InventoryItemId = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 2:
+						if (field.Type == TType.Struct) {
+							Profile = new Profile();
+							Profile.Read(iprot);
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -74,6 +97,14 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteI32(InventoryItemId);
 				oprot.WriteFieldEnd();
 			}
+			if (Profile != null && __isset.profile) {
+				field.Name = "profile";
+				field.Type = TType.Struct;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				Profile.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -82,13 +113,15 @@ namespace EVTELIX.Network.Thrift.Model
 			var other = that as PrizeCardOpenResponse;
 			if (other == null) return false;
 			if (ReferenceEquals(this, other)) return true;
-			return ((__isset.inventoryItemId == other.__isset.inventoryItemId) && ((!__isset.inventoryItemId) || (System.Object.Equals(InventoryItemId, other.InventoryItemId))));
+			return ((__isset.inventoryItemId == other.__isset.inventoryItemId) && ((!__isset.inventoryItemId) || (System.Object.Equals(InventoryItemId, other.InventoryItemId))))
+				&& ((__isset.profile == other.__isset.profile) && ((!__isset.profile) || (System.Object.Equals(Profile, other.Profile))));
 		}
 
 		public override int GetHashCode() {
 			int hashcode = 0;
 			unchecked {
 				hashcode = (hashcode * 397) ^ ((!__isset.inventoryItemId) ? 0 : InventoryItemId.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.profile) ? 0 : (Profile == null ? 0 : Profile.GetHashCode()));
 			}
 			return hashcode;
 		}
@@ -101,6 +134,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("InventoryItemId: ");
 				__sb.Append(InventoryItemId);
+			}
+			if (Profile != null && __isset.profile) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Profile: ");
+				__sb.Append(Profile);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -1,6 +1,7 @@
 using System;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
+using N2O.Util;
 using Client = EVTELIX.Network.Client;
 using Profile = EVTELIX.Profile;
 
@@ -78,6 +79,25 @@ public class PlayerManager
 			errorHandler.Handle(e);
 			onFailure.Fire(e);
 		});
+	}
+
+	/// <summary>
+	/// Sets a new password. The profile keeps its hash rehashed with the profile id, which is how
+	/// a login by name and password checks it.
+	/// </summary>
+	public void ChangePassword(string newPassword, string currentPassword, Action onSuccess)
+	{
+		var request = new UpdateProfileRequest { PasswordHash = Password.HashPassword(newPassword) };
+		if (!string.IsNullOrEmpty(currentPassword))
+		{
+			request.CurrentPasswordHash = Password.HashPassword(currentPassword);
+		}
+		client.UpdateProfile(request, response =>
+		{
+			settings.Profile.PasswordHash = Password.RehashPassword(request.PasswordHash, settings.Profile.Id);
+			settings.Persist();
+			onSuccess.Fire();
+		}, e => errorHandler.Handle(e));
 	}
 
 	/// <summary>

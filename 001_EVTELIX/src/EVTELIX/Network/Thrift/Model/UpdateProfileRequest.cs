@@ -14,6 +14,8 @@ namespace EVTELIX.Network.Thrift.Model
 		private string _username;
 		private string _email;
 		private bool _subscribedToMarketingBullshit;
+		private byte[] _passwordHash;
+		private byte[] _currentPasswordHash;
 
 		public int Clan
 		{
@@ -67,6 +69,32 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public byte[] PasswordHash
+		{
+			get
+			{
+				return _passwordHash;
+			}
+			set
+			{
+				__isset.passwordHash = true;
+				this._passwordHash = value;
+			}
+		}
+
+		public byte[] CurrentPasswordHash
+		{
+			get
+			{
+				return _currentPasswordHash;
+			}
+			set
+			{
+				__isset.currentPasswordHash = true;
+				this._currentPasswordHash = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -74,6 +102,8 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool username;
 			public bool email;
 			public bool subscribedToMarketingBullshit;
+			public bool passwordHash;
+			public bool currentPasswordHash;
 		}
 
 		public UpdateProfileRequest() {
@@ -115,6 +145,20 @@ namespace EVTELIX.Network.Thrift.Model
 					case 4:
 						if (field.Type == TType.Bool) {
 							SubscribedToMarketingBullshit = iprot.ReadBool();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 5:
+						if (field.Type == TType.String) {
+							PasswordHash = iprot.ReadBinary();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 6:
+						if (field.Type == TType.String) {
+							CurrentPasswordHash = iprot.ReadBinary();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -164,6 +208,22 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteBool(SubscribedToMarketingBullshit);
 				oprot.WriteFieldEnd();
 			}
+			if (PasswordHash != null && __isset.passwordHash) {
+				field.Name = "passwordHash";
+				field.Type = TType.String;
+				field.ID = 5;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBinary(PasswordHash);
+				oprot.WriteFieldEnd();
+			}
+			if (CurrentPasswordHash != null && __isset.currentPasswordHash) {
+				field.Name = "currentPasswordHash";
+				field.Type = TType.String;
+				field.ID = 6;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBinary(CurrentPasswordHash);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -175,7 +235,9 @@ namespace EVTELIX.Network.Thrift.Model
 			return ((__isset.clan == other.__isset.clan) && ((!__isset.clan) || (System.Object.Equals(Clan, other.Clan))))
 				&& ((__isset.username == other.__isset.username) && ((!__isset.username) || (System.Object.Equals(Username, other.Username))))
 				&& ((__isset.email == other.__isset.email) && ((!__isset.email) || (System.Object.Equals(Email, other.Email))))
-				&& ((__isset.subscribedToMarketingBullshit == other.__isset.subscribedToMarketingBullshit) && ((!__isset.subscribedToMarketingBullshit) || (System.Object.Equals(SubscribedToMarketingBullshit, other.SubscribedToMarketingBullshit))));
+				&& ((__isset.subscribedToMarketingBullshit == other.__isset.subscribedToMarketingBullshit) && ((!__isset.subscribedToMarketingBullshit) || (System.Object.Equals(SubscribedToMarketingBullshit, other.SubscribedToMarketingBullshit))))
+				&& ((__isset.passwordHash == other.__isset.passwordHash) && ((!__isset.passwordHash) || (TCollections.Equals(PasswordHash, other.PasswordHash))))
+				&& ((__isset.currentPasswordHash == other.__isset.currentPasswordHash) && ((!__isset.currentPasswordHash) || (TCollections.Equals(CurrentPasswordHash, other.CurrentPasswordHash))));
 		}
 
 		public override int GetHashCode() {
@@ -185,6 +247,8 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.username) ? 0 : (Username == null ? 0 : Username.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.email) ? 0 : (Email == null ? 0 : Email.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.subscribedToMarketingBullshit) ? 0 : SubscribedToMarketingBullshit.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.passwordHash) ? 0 : TCollections.GetHashCode(PasswordHash));
+				hashcode = (hashcode * 397) ^ ((!__isset.currentPasswordHash) ? 0 : TCollections.GetHashCode(CurrentPasswordHash));
 			}
 			return hashcode;
 		}
@@ -215,6 +279,18 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("SubscribedToMarketingBullshit: ");
 				__sb.Append(SubscribedToMarketingBullshit);
+			}
+			if (PasswordHash != null && __isset.passwordHash) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PasswordHash: ");
+				__sb.Append(PasswordHash);
+			}
+			if (CurrentPasswordHash != null && __isset.currentPasswordHash) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("CurrentPasswordHash: ");
+				__sb.Append(CurrentPasswordHash);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

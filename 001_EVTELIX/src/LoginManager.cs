@@ -2,7 +2,9 @@ using System;
 using System.Linq;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
+using EVTELIX.Network.N2OServices;
 using N2O.Util;
+using UnityEngine;
 using Client = EVTELIX.Network.Client;
 
 /// <summary>
@@ -29,6 +31,12 @@ public class LoginManager
 
 	[Inject]
 	private SystemTools systemTools;
+
+	[Inject]
+	private FacebookClient facebookClient;
+
+	[Inject]
+	private HuaweiLoginHelper huaweiLoginHelper;
 
 	protected Settings Settings { get { return settings; } }
 	protected UIManager UiManager { get { return uiManager; } }
@@ -115,6 +123,77 @@ public class LoginManager
 			uiManager.LoadScene<FirstCarController>(SceneName.Garage, null);
 			onSuccess.Fire();
 		}, systemTools.IsNNSAppInstalled());
+	}
+
+	/// <summary>
+	/// Signs in to Facebook and logs in to the profile tied to that account; onSuccess tells
+	/// whether the profile is new.
+	/// </summary>
+	public void LoginFacebook(Action<bool> onSuccess, Action onFailure)
+	{
+		try
+		{
+			facebookClient.Login((userId, accessToken) => LoginWith(new LoginRequest { FacebookAccessToken = accessToken }, onSuccess, onFailure));
+		}
+		catch (FacebookException e)
+		{
+			errorHandler.Handle(e);
+			onFailure.Fire();
+		}
+	}
+
+	/// <summary>
+	/// Google Play Games signs the player in as the platform's social user.
+	/// </summary>
+	public void LoginGoogle(Action<bool> onSuccess, Action onFailure)
+	{
+		LoginSocialUser(id => new LoginRequest { GooglePlayId = id }, new GoogleLoginException("Google login failed: not signed in"), onSuccess, onFailure);
+	}
+
+	/// <summary>
+	/// On Huawei devices the Huawei ID signs the player in as the platform's social user.
+	/// </summary>
+	public void LoginHuaweiId(Action<bool> onSuccess, Action onFailure)
+	{
+		if (!huaweiLoginHelper.IsHMSLoginAvaliable)
+		{
+			onFailure.Fire();
+			return;
+		}
+		LoginSocialUser(id => new LoginRequest { HuaweiId = id }, new Exception("Huawei ID login failed: not signed in"), onSuccess, onFailure);
+	}
+
+	private void LoginSocialUser(Func<string, LoginRequest> request, Exception notSignedIn, Action<bool> onSuccess, Action onFailure)
+	{
+		Social.localUser.Authenticate(signedIn =>
+		{
+			if (signedIn)
+			{
+				LoginWith(request(Social.localUser.id), onSuccess, onFailure);
+			}
+			else
+			{
+				errorHandler.Handle(notSignedIn);
+				onFailure.Fire();
+			}
+		});
+	}
+
+	/// <summary>
+	/// Logs in to the profile the server finds for the request, making it the active one.
+	/// </summary>
+	private void LoginWith(LoginRequest request, Action<bool> onSuccess, Action onFailure)
+	{
+		client.Login(request, (userId, passwordHash, newProfile, version) =>
+		{
+			settings.Profile = settings.GetProfile(userId) ?? new Profile(settings, userId, passwordHash);
+			playerManager.Sync(() => onSuccess.Fire(newProfile), e => onFailure.Fire());
+		}, e =>
+		{
+			errorHandler.Handle(e);
+			OnFail(e);
+			onFailure.Fire();
+		}, OnPrivacyPolicyError);
 	}
 
 	/// <summary>

@@ -13,6 +13,9 @@ namespace EVTELIX.Network.Thrift.Model
 		private long _userId;
 		private string _username;
 		private byte[] _passwordHash;
+		private string _facebookAccessToken;
+		private string _googlePlayId;
+		private string _huaweiId;
 
 		public long UserId
 		{
@@ -53,12 +56,54 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public string FacebookAccessToken
+		{
+			get
+			{
+				return _facebookAccessToken;
+			}
+			set
+			{
+				__isset.facebookAccessToken = true;
+				this._facebookAccessToken = value;
+			}
+		}
+
+		public string GooglePlayId
+		{
+			get
+			{
+				return _googlePlayId;
+			}
+			set
+			{
+				__isset.googlePlayId = true;
+				this._googlePlayId = value;
+			}
+		}
+
+		public string HuaweiId
+		{
+			get
+			{
+				return _huaweiId;
+			}
+			set
+			{
+				__isset.huaweiId = true;
+				this._huaweiId = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
 			public bool userId;
 			public bool username;
 			public bool passwordHash;
+			public bool facebookAccessToken;
+			public bool googlePlayId;
+			public bool huaweiId;
 		}
 
 		public LoginRequest() {
@@ -93,6 +138,27 @@ namespace EVTELIX.Network.Thrift.Model
 					case 3:
 						if (field.Type == TType.String) {
 							PasswordHash = iprot.ReadBinary();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 4:
+						if (field.Type == TType.String) {
+							FacebookAccessToken = iprot.ReadString();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 5:
+						if (field.Type == TType.String) {
+							GooglePlayId = iprot.ReadString();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 6:
+						if (field.Type == TType.String) {
+							HuaweiId = iprot.ReadString();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -134,6 +200,30 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteBinary(PasswordHash);
 				oprot.WriteFieldEnd();
 			}
+			if (FacebookAccessToken != null && __isset.facebookAccessToken) {
+				field.Name = "facebookAccessToken";
+				field.Type = TType.String;
+				field.ID = 4;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteString(FacebookAccessToken);
+				oprot.WriteFieldEnd();
+			}
+			if (GooglePlayId != null && __isset.googlePlayId) {
+				field.Name = "googlePlayId";
+				field.Type = TType.String;
+				field.ID = 5;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteString(GooglePlayId);
+				oprot.WriteFieldEnd();
+			}
+			if (HuaweiId != null && __isset.huaweiId) {
+				field.Name = "huaweiId";
+				field.Type = TType.String;
+				field.ID = 6;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteString(HuaweiId);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -144,7 +234,10 @@ namespace EVTELIX.Network.Thrift.Model
 			if (ReferenceEquals(this, other)) return true;
 			return ((__isset.userId == other.__isset.userId) && ((!__isset.userId) || (System.Object.Equals(UserId, other.UserId))))
 				&& ((__isset.username == other.__isset.username) && ((!__isset.username) || (System.Object.Equals(Username, other.Username))))
-				&& ((__isset.passwordHash == other.__isset.passwordHash) && ((!__isset.passwordHash) || (TCollections.Equals(PasswordHash, other.PasswordHash))));
+				&& ((__isset.passwordHash == other.__isset.passwordHash) && ((!__isset.passwordHash) || (TCollections.Equals(PasswordHash, other.PasswordHash))))
+				&& ((__isset.facebookAccessToken == other.__isset.facebookAccessToken) && ((!__isset.facebookAccessToken) || (System.Object.Equals(FacebookAccessToken, other.FacebookAccessToken))))
+				&& ((__isset.googlePlayId == other.__isset.googlePlayId) && ((!__isset.googlePlayId) || (System.Object.Equals(GooglePlayId, other.GooglePlayId))))
+				&& ((__isset.huaweiId == other.__isset.huaweiId) && ((!__isset.huaweiId) || (System.Object.Equals(HuaweiId, other.HuaweiId))));
 		}
 
 		public override int GetHashCode() {
@@ -153,6 +246,9 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.userId) ? 0 : UserId.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.username) ? 0 : (Username == null ? 0 : Username.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.passwordHash) ? 0 : TCollections.GetHashCode(PasswordHash));
+				hashcode = (hashcode * 397) ^ ((!__isset.facebookAccessToken) ? 0 : (FacebookAccessToken == null ? 0 : FacebookAccessToken.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.googlePlayId) ? 0 : (GooglePlayId == null ? 0 : GooglePlayId.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.huaweiId) ? 0 : (HuaweiId == null ? 0 : HuaweiId.GetHashCode()));
 			}
 			return hashcode;
 		}
@@ -177,6 +273,24 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("PasswordHash: ");
 				__sb.Append(PasswordHash);
+			}
+			if (FacebookAccessToken != null && __isset.facebookAccessToken) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("FacebookAccessToken: ");
+				__sb.Append(FacebookAccessToken);
+			}
+			if (GooglePlayId != null && __isset.googlePlayId) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("GooglePlayId: ");
+				__sb.Append(GooglePlayId);
+			}
+			if (HuaweiId != null && __isset.huaweiId) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("HuaweiId: ");
+				__sb.Append(HuaweiId);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

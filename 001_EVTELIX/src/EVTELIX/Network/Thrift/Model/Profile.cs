@@ -51,6 +51,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private byte[] _passwordHash;
 		private Locks _locks;
 		private Dictionary<Consumable, int> _consumables;
+		private bool _connectedToGameCenter;
 
 		public List<InventoryItem> InventoryItems
 		{
@@ -585,6 +586,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public bool ConnectedToGameCenter
+		{
+			get
+			{
+				return _connectedToGameCenter;
+			}
+			set
+			{
+				__isset.connectedToGameCenter = true;
+				this._connectedToGameCenter = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -629,6 +643,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool passwordHash;
 			public bool locks;
 			public bool consumables;
+			public bool connectedToGameCenter;
 		}
 
 		public Profile() {
@@ -1071,6 +1086,13 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 42:
+						if (field.Type == TType.Bool) {
+							ConnectedToGameCenter = iprot.ReadBool();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -1501,6 +1523,14 @@ namespace EVTELIX.Network.Thrift.Model
 				}
 				oprot.WriteFieldEnd();
 			}
+			if (__isset.connectedToGameCenter) {
+				field.Name = "connectedToGameCenter";
+				field.Type = TType.Bool;
+				field.ID = 42;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(ConnectedToGameCenter);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -1549,7 +1579,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.countryId == other.__isset.countryId) && ((!__isset.countryId) || (System.Object.Equals(CountryId, other.CountryId))))
 				&& ((__isset.passwordHash == other.__isset.passwordHash) && ((!__isset.passwordHash) || (TCollections.Equals(PasswordHash, other.PasswordHash))))
 				&& ((__isset.locks == other.__isset.locks) && ((!__isset.locks) || (System.Object.Equals(Locks, other.Locks))))
-				&& ((__isset.consumables == other.__isset.consumables) && ((!__isset.consumables) || (TCollections.Equals(Consumables, other.Consumables))));
+				&& ((__isset.consumables == other.__isset.consumables) && ((!__isset.consumables) || (TCollections.Equals(Consumables, other.Consumables))))
+				&& ((__isset.connectedToGameCenter == other.__isset.connectedToGameCenter) && ((!__isset.connectedToGameCenter) || (System.Object.Equals(ConnectedToGameCenter, other.ConnectedToGameCenter))));
 		}
 
 		public override int GetHashCode() {
@@ -1596,6 +1627,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.passwordHash) ? 0 : TCollections.GetHashCode(PasswordHash));
 				hashcode = (hashcode * 397) ^ ((!__isset.locks) ? 0 : (Locks == null ? 0 : Locks.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.consumables) ? 0 : TCollections.GetHashCode(Consumables));
+				hashcode = (hashcode * 397) ^ ((!__isset.connectedToGameCenter) ? 0 : ConnectedToGameCenter.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -1848,6 +1880,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Consumables: ");
 				__sb.Append(Consumables);
+			}
+			if (__isset.connectedToGameCenter) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("ConnectedToGameCenter: ");
+				__sb.Append(ConnectedToGameCenter);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

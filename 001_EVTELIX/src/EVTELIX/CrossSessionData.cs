@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
-using N2O.Util;
+using EVTELIX.Util;
 
 namespace EVTELIX
 {

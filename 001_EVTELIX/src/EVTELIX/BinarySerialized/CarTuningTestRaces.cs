@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using EVTELIX.Client.Thrift.Model;
 using EVTELIX.Network.Thrift.Model;
-using N2O.Util;
+using EVTELIX.Util;
 
 namespace EVTELIX.BinarySerialized
 {

@@ -4,11 +4,10 @@ using System.Collections.Generic;
 using System.Text;
 using System.Linq;
 using EVTELIX.Network.Thrift.Model;
-using N2O.Util;
+using EVTELIX.Util;
 
 namespace EVTELIX.BinarySerialized
 {
-	using Profile = EVTELIX.Network.Thrift.Model.Profile;
 	/// <summary>
 	/// Covers upgrade blueprints and blueprint improvers. CarId comes from the blueprint when set,
 	/// otherwise from the improver.
@@ -58,13 +57,13 @@ namespace EVTELIX.BinarySerialized
 			oldItems = new HashSet<int>();
 		}
 
-		public NewStorageItemsData(Profile profile)
+		public NewStorageItemsData(Network.Thrift.Model.Profile profile)
 			: this()
 		{
 			Update(profile);
 		}
 
-		public void Read (BinaryReader reader, Profile profile)
+		public void Read (BinaryReader reader, Network.Thrift.Model.Profile profile)
 		{
 			// Null when the profile has no inventory list; then every stored id is kept.
 			var curItemsIdsInInventory = profile.__isset.inventoryItems ? profile.InventoryItems.Select(it => it.Id).ToArray() : null;
@@ -84,7 +83,7 @@ namespace EVTELIX.BinarySerialized
 			Update(profile);
 		}
 
-		public void Read (List<int> newStorageItems, Profile profile)
+		public void Read (List<int> newStorageItems, Network.Thrift.Model.Profile profile)
 		{
 			var itemsIdsInInventory = newStorageItems;
 			var curItemsIdsInInventory = profile.__isset.inventoryItems ? profile.InventoryItems.Select(it => it.Id).ToArray() : null;
@@ -107,7 +106,7 @@ namespace EVTELIX.BinarySerialized
 			return result;
 		}
 					
-		public void Update(Profile profile)
+		public void Update(Network.Thrift.Model.Profile profile)
 		{
 			// With nothing seen yet, the whole current inventory counts as seen, so a first run
 			// flags nothing.

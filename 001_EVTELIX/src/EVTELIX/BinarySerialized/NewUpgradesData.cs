@@ -4,11 +4,10 @@ using System.Collections.Generic;
 using System.Text;
 using System.Linq;
 using EVTELIX.Network.Thrift.Model;
-using N2O.Util;
+using EVTELIX.Util;
 
 namespace EVTELIX.BinarySerialized
 {
-	using Profile = EVTELIX.Network.Thrift.Model.Profile;
 	/// <summary>
 	/// The item must have UpgradeBlueprint set.
 	/// </summary>
@@ -59,13 +58,13 @@ namespace EVTELIX.BinarySerialized
 			oldBlueprints = new HashSet<int>();
 		}
 
-		public NewUpgradesData(Profile profile)
+		public NewUpgradesData(Network.Thrift.Model.Profile profile)
 			: this()
 		{
 			Update(profile);
 		}
 
-		public void Read (BinaryReader reader, Profile profile)
+		public void Read (BinaryReader reader, Network.Thrift.Model.Profile profile)
 		{
 			// Null when the profile has no inventory list; then every stored id is kept.
 			var curItemsIdsInInventory = profile.__isset.inventoryItems ? profile.InventoryItems.Select(it => it.Id).ToArray() : null;
@@ -85,7 +84,7 @@ namespace EVTELIX.BinarySerialized
 			Update(profile);
 		}
 
-		public void Read (List<int> newUpgrades, Profile profile)
+		public void Read (List<int> newUpgrades, Network.Thrift.Model.Profile profile)
 		{
 			var itemsIdsInInventory = newUpgrades;
 			var curItemsIdsInInventory = profile.__isset.inventoryItems ? profile.InventoryItems.Select(it => it.Id).ToArray() : null;
@@ -107,7 +106,7 @@ namespace EVTELIX.BinarySerialized
 			return oldBlueprints.ToList();
 		}
 
-		public void Update(Profile profile)
+		public void Update(Network.Thrift.Model.Profile profile)
 		{
 			if (!profile.__isset.inventoryItems)
 				return;

@@ -23,6 +23,10 @@ namespace EVTELIX.Network.Thrift.Model
 		private bool _premiumOnly;
 		private bool _active;
 		private CarShopStats _carShopStats;
+		private Upgrades _upgrades;
+		private int _countryId;
+		private CarClassTier _carClassTier;
+		private int _engine;
 
 		public string ModelName
 		{
@@ -193,6 +197,58 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public Upgrades Upgrades
+		{
+			get
+			{
+				return _upgrades;
+			}
+			set
+			{
+				__isset.upgrades = true;
+				this._upgrades = value;
+			}
+		}
+
+		public int CountryId
+		{
+			get
+			{
+				return _countryId;
+			}
+			set
+			{
+				__isset.countryId = true;
+				this._countryId = value;
+			}
+		}
+
+		public CarClassTier CarClassTier
+		{
+			get
+			{
+				return _carClassTier;
+			}
+			set
+			{
+				__isset.carClassTier = true;
+				this._carClassTier = value;
+			}
+		}
+
+		public int Engine
+		{
+			get
+			{
+				return _engine;
+			}
+			set
+			{
+				__isset.engine = true;
+				this._engine = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -209,6 +265,10 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool premiumOnly;
 			public bool active;
 			public bool carShopStats;
+			public bool upgrades;
+			public bool countryId;
+			public bool carClassTier;
+			public bool engine;
 		}
 
 		public Car() {
@@ -240,28 +300,28 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 11:
+					case 3:
 						if (field.Type == TType.I32) {
 							Class = (CarClass)iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 12:
+					case 4:
 						if (field.Type == TType.I32) {
 							Tier = (Tier)iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 13:
+					case 5:
 						if (field.Type == TType.I32) {
 							Id = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 14:
+					case 6:
 						if (field.Type == TType.Struct) {
 							Details = new CarDetails();
 							Details.Read(iprot);
@@ -269,28 +329,28 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 18:
+					case 7:
 						if (field.Type == TType.String) {
 							AssetName = iprot.ReadString();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 19:
+					case 8:
 						if (field.Type == TType.I32) {
 							BrandId = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 20:
+					case 9:
 						if (field.Type == TType.String) {
 							ShortModelName = iprot.ReadString();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 21:
+					case 10:
 						if (field.Type == TType.Struct) {
 							PurchasePrice = new Price();
 							PurchasePrice.Read(iprot);
@@ -298,24 +358,54 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 22:
+					case 11:
 						if (field.Type == TType.Bool) {
 							PremiumOnly = iprot.ReadBool();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 23:
+					case 12:
 						if (field.Type == TType.Bool) {
 							Active = iprot.ReadBool();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 24:
+					case 13:
 						if (field.Type == TType.Struct) {
 							CarShopStats = new CarShopStats();
 							CarShopStats.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 14:
+						if (field.Type == TType.Struct) {
+							Upgrades = new Upgrades();
+							Upgrades.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 15:
+						if (field.Type == TType.I32) {
+							CountryId = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 16:
+						if (field.Type == TType.Struct) {
+							CarClassTier = new CarClassTier();
+							CarClassTier.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 17:
+						if (field.Type == TType.I32) {
+							Engine = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -352,7 +442,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.@class) {
 				field.Name = "class";
 				field.Type = TType.I32;
-				field.ID = 11;
+				field.ID = 3;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32((int)Class);
 				oprot.WriteFieldEnd();
@@ -360,7 +450,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.tier) {
 				field.Name = "tier";
 				field.Type = TType.I32;
-				field.ID = 12;
+				field.ID = 4;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32((int)Tier);
 				oprot.WriteFieldEnd();
@@ -368,7 +458,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.id) {
 				field.Name = "id";
 				field.Type = TType.I32;
-				field.ID = 13;
+				field.ID = 5;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(Id);
 				oprot.WriteFieldEnd();
@@ -376,7 +466,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Details != null && __isset.details) {
 				field.Name = "details";
 				field.Type = TType.Struct;
-				field.ID = 14;
+				field.ID = 6;
 				oprot.WriteFieldBegin(field);
 				Details.Write(oprot);
 				oprot.WriteFieldEnd();
@@ -384,7 +474,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (AssetName != null && __isset.assetName) {
 				field.Name = "assetName";
 				field.Type = TType.String;
-				field.ID = 18;
+				field.ID = 7;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteString(AssetName);
 				oprot.WriteFieldEnd();
@@ -392,7 +482,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.brandId) {
 				field.Name = "brandId";
 				field.Type = TType.I32;
-				field.ID = 19;
+				field.ID = 8;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(BrandId);
 				oprot.WriteFieldEnd();
@@ -400,7 +490,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (ShortModelName != null && __isset.shortModelName) {
 				field.Name = "shortModelName";
 				field.Type = TType.String;
-				field.ID = 20;
+				field.ID = 9;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteString(ShortModelName);
 				oprot.WriteFieldEnd();
@@ -408,7 +498,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (PurchasePrice != null && __isset.purchasePrice) {
 				field.Name = "purchasePrice";
 				field.Type = TType.Struct;
-				field.ID = 21;
+				field.ID = 10;
 				oprot.WriteFieldBegin(field);
 				PurchasePrice.Write(oprot);
 				oprot.WriteFieldEnd();
@@ -416,7 +506,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.premiumOnly) {
 				field.Name = "premiumOnly";
 				field.Type = TType.Bool;
-				field.ID = 22;
+				field.ID = 11;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteBool(PremiumOnly);
 				oprot.WriteFieldEnd();
@@ -424,7 +514,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.active) {
 				field.Name = "active";
 				field.Type = TType.Bool;
-				field.ID = 23;
+				field.ID = 12;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteBool(Active);
 				oprot.WriteFieldEnd();
@@ -432,9 +522,41 @@ namespace EVTELIX.Network.Thrift.Model
 			if (CarShopStats != null && __isset.carShopStats) {
 				field.Name = "carShopStats";
 				field.Type = TType.Struct;
-				field.ID = 24;
+				field.ID = 13;
 				oprot.WriteFieldBegin(field);
 				CarShopStats.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (Upgrades != null && __isset.upgrades) {
+				field.Name = "upgrades";
+				field.Type = TType.Struct;
+				field.ID = 14;
+				oprot.WriteFieldBegin(field);
+				Upgrades.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.countryId) {
+				field.Name = "countryId";
+				field.Type = TType.I32;
+				field.ID = 15;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(CountryId);
+				oprot.WriteFieldEnd();
+			}
+			if (CarClassTier != null && __isset.carClassTier) {
+				field.Name = "carClassTier";
+				field.Type = TType.Struct;
+				field.ID = 16;
+				oprot.WriteFieldBegin(field);
+				CarClassTier.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.engine) {
+				field.Name = "engine";
+				field.Type = TType.I32;
+				field.ID = 17;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(Engine);
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();
@@ -457,7 +579,11 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.purchasePrice == other.__isset.purchasePrice) && ((!__isset.purchasePrice) || (System.Object.Equals(PurchasePrice, other.PurchasePrice))))
 				&& ((__isset.premiumOnly == other.__isset.premiumOnly) && ((!__isset.premiumOnly) || (System.Object.Equals(PremiumOnly, other.PremiumOnly))))
 				&& ((__isset.active == other.__isset.active) && ((!__isset.active) || (System.Object.Equals(Active, other.Active))))
-				&& ((__isset.carShopStats == other.__isset.carShopStats) && ((!__isset.carShopStats) || (System.Object.Equals(CarShopStats, other.CarShopStats))));
+				&& ((__isset.carShopStats == other.__isset.carShopStats) && ((!__isset.carShopStats) || (System.Object.Equals(CarShopStats, other.CarShopStats))))
+				&& ((__isset.upgrades == other.__isset.upgrades) && ((!__isset.upgrades) || (System.Object.Equals(Upgrades, other.Upgrades))))
+				&& ((__isset.countryId == other.__isset.countryId) && ((!__isset.countryId) || (System.Object.Equals(CountryId, other.CountryId))))
+				&& ((__isset.carClassTier == other.__isset.carClassTier) && ((!__isset.carClassTier) || (System.Object.Equals(CarClassTier, other.CarClassTier))))
+				&& ((__isset.engine == other.__isset.engine) && ((!__isset.engine) || (System.Object.Equals(Engine, other.Engine))));
 		}
 
 		public override int GetHashCode() {
@@ -476,6 +602,10 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.premiumOnly) ? 0 : PremiumOnly.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.active) ? 0 : Active.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.carShopStats) ? 0 : (CarShopStats == null ? 0 : CarShopStats.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.upgrades) ? 0 : (Upgrades == null ? 0 : Upgrades.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.countryId) ? 0 : CountryId.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.carClassTier) ? 0 : (CarClassTier == null ? 0 : CarClassTier.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.engine) ? 0 : Engine.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -560,6 +690,30 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("CarShopStats: ");
 				__sb.Append(CarShopStats);
+			}
+			if (Upgrades != null && __isset.upgrades) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Upgrades: ");
+				__sb.Append(Upgrades);
+			}
+			if (__isset.countryId) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("CountryId: ");
+				__sb.Append(CountryId);
+			}
+			if (CarClassTier != null && __isset.carClassTier) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("CarClassTier: ");
+				__sb.Append(CarClassTier);
+			}
+			if (__isset.engine) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Engine: ");
+				__sb.Append(Engine);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -72,12 +72,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list11 = iprot.ReadListBegin();
-								for( int _i11 = 0; _i11 < _list11.Count; ++_i11)
+								TList _list13 = iprot.ReadListBegin();
+								for( int _i13 = 0; _i13 < _list13.Count; ++_i13)
 								{
-									string _elem11;
-									_elem11 = iprot.ReadString();
-									ProductIds.Add(_elem11);
+									string _elem13;
+									_elem13 = iprot.ReadString();
+									ProductIds.Add(_elem13);
 								}
 								iprot.ReadListEnd();
 							}
@@ -113,9 +113,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter12 in ProductIds)
+					foreach (string _iter14 in ProductIds)
 					{
-						oprot.WriteString(_iter12);
+						oprot.WriteString(_iter14);
 					}
 					oprot.WriteListEnd();
 				}

@@ -10,7 +10,7 @@ namespace EVTELIX.Network.Thrift.Model
 	[Serializable]
 	public partial class PlayerCar : TBase
 	{
-		private int _id;
+		private long _id;
 		private string _name;
 		private CarDetails _details;
 		private GearboxTuning _stockTuning;
@@ -22,9 +22,9 @@ namespace EVTELIX.Network.Thrift.Model
 		private int _carId;
 		private bool _engineBlown;
 		private Customization _customization;
-		private int _version;
+		private long _version;
 
-		public int Id
+		public long Id
 		{
 			get
 			{
@@ -180,7 +180,7 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
-		public int Version
+		public long Version
 		{
 			get
 			{
@@ -226,21 +226,21 @@ namespace EVTELIX.Network.Thrift.Model
 				}
 				switch (field.ID)
 				{
-					case 2:
-						if (field.Type == TType.I32) {
-							Id = iprot.ReadI32();
+					case 1:
+						if (field.Type == TType.I64) {
+							Id = iprot.ReadI64();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 3:
+					case 2:
 						if (field.Type == TType.String) {
 							Name = iprot.ReadString();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 6:
+					case 3:
 						if (field.Type == TType.Struct) {
 							Details = new CarDetails();
 							Details.Read(iprot);
@@ -248,7 +248,7 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 7:
+					case 4:
 						if (field.Type == TType.Struct) {
 							StockTuning = new GearboxTuning();
 							StockTuning.Read(iprot);
@@ -256,19 +256,19 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 8:
+					case 5:
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map17 = iprot.ReadMapBegin();
-								for( int _i17 = 0; _i17 < _map17.Count; ++_i17)
+								TMap _map21 = iprot.ReadMapBegin();
+								for( int _i21 = 0; _i21 < _map21.Count; ++_i21)
 								{
-									GearboxTuningPreset _key17;
-									GearboxTuning _val17;
-									_key17 = (GearboxTuningPreset)iprot.ReadI32();
-									_val17 = new GearboxTuning();
-									_val17.Read(iprot);
-									TuningPresets[_key17] = _val17;
+									GearboxTuningPreset _key21;
+									GearboxTuning _val21;
+									_key21 = (GearboxTuningPreset)iprot.ReadI32();
+									_val21 = new GearboxTuning();
+									_val21.Read(iprot);
+									TuningPresets[_key21] = _val21;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -276,7 +276,7 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 14:
+					case 6:
 						if (field.Type == TType.Struct) {
 							ActiveTuning = new GearboxTuning();
 							ActiveTuning.Read(iprot);
@@ -284,43 +284,43 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 15:
+					case 7:
 						if (field.Type == TType.Map) {
 							{
 								PurchasedUpgrades = new Dictionary<UpgradeCategory, Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>>>();
-								TMap _map18 = iprot.ReadMapBegin();
-								for( int _i18 = 0; _i18 < _map18.Count; ++_i18)
+								TMap _map22 = iprot.ReadMapBegin();
+								for( int _i22 = 0; _i22 < _map22.Count; ++_i22)
 								{
-									UpgradeCategory _key18;
-									Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>> _val18;
-									_key18 = (UpgradeCategory)iprot.ReadI32();
+									UpgradeCategory _key22;
+									Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>> _val22;
+									_key22 = (UpgradeCategory)iprot.ReadI32();
 									{
-										_val18 = new Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>>();
-										TMap _map19 = iprot.ReadMapBegin();
-										for( int _i19 = 0; _i19 < _map19.Count; ++_i19)
+										_val22 = new Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>>();
+										TMap _map23 = iprot.ReadMapBegin();
+										for( int _i23 = 0; _i23 < _map23.Count; ++_i23)
 										{
-											UpgradeUnit _key19;
-											Dictionary<int, PlayerCarUpgrade> _val19;
-											_key19 = (UpgradeUnit)iprot.ReadI32();
+											UpgradeUnit _key23;
+											Dictionary<int, PlayerCarUpgrade> _val23;
+											_key23 = (UpgradeUnit)iprot.ReadI32();
 											{
-												_val19 = new Dictionary<int, PlayerCarUpgrade>();
-												TMap _map20 = iprot.ReadMapBegin();
-												for( int _i20 = 0; _i20 < _map20.Count; ++_i20)
+												_val23 = new Dictionary<int, PlayerCarUpgrade>();
+												TMap _map24 = iprot.ReadMapBegin();
+												for( int _i24 = 0; _i24 < _map24.Count; ++_i24)
 												{
-													int _key20;
-													PlayerCarUpgrade _val20;
-													_key20 = iprot.ReadI32();
-													_val20 = new PlayerCarUpgrade();
-													_val20.Read(iprot);
-													_val19[_key20] = _val20;
+													int _key24;
+													PlayerCarUpgrade _val24;
+													_key24 = iprot.ReadI32();
+													_val24 = new PlayerCarUpgrade();
+													_val24.Read(iprot);
+													_val23[_key24] = _val24;
 												}
 												iprot.ReadMapEnd();
 											}
-											_val18[_key19] = _val19;
+											_val22[_key23] = _val23;
 										}
 										iprot.ReadMapEnd();
 									}
-									PurchasedUpgrades[_key18] = _val18;
+									PurchasedUpgrades[_key22] = _val22;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -328,30 +328,30 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 16:
+					case 8:
 						if (field.Type == TType.Map) {
 							{
 								ActiveUpgrades = new Dictionary<UpgradeCategory, Dictionary<UpgradeUnit, int>>();
-								TMap _map21 = iprot.ReadMapBegin();
-								for( int _i21 = 0; _i21 < _map21.Count; ++_i21)
+								TMap _map25 = iprot.ReadMapBegin();
+								for( int _i25 = 0; _i25 < _map25.Count; ++_i25)
 								{
-									UpgradeCategory _key21;
-									Dictionary<UpgradeUnit, int> _val21;
-									_key21 = (UpgradeCategory)iprot.ReadI32();
+									UpgradeCategory _key25;
+									Dictionary<UpgradeUnit, int> _val25;
+									_key25 = (UpgradeCategory)iprot.ReadI32();
 									{
-										_val21 = new Dictionary<UpgradeUnit, int>();
-										TMap _map22 = iprot.ReadMapBegin();
-										for( int _i22 = 0; _i22 < _map22.Count; ++_i22)
+										_val25 = new Dictionary<UpgradeUnit, int>();
+										TMap _map26 = iprot.ReadMapBegin();
+										for( int _i26 = 0; _i26 < _map26.Count; ++_i26)
 										{
-											UpgradeUnit _key22;
-											int _val22;
-											_key22 = (UpgradeUnit)iprot.ReadI32();
-											_val22 = iprot.ReadI32();
-											_val21[_key22] = _val22;
+											UpgradeUnit _key26;
+											int _val26;
+											_key26 = (UpgradeUnit)iprot.ReadI32();
+											_val26 = iprot.ReadI32();
+											_val25[_key26] = _val26;
 										}
 										iprot.ReadMapEnd();
 									}
-									ActiveUpgrades[_key21] = _val21;
+									ActiveUpgrades[_key25] = _val25;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -359,28 +359,28 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 17:
+					case 9:
 						if (field.Type == TType.I32) {
 							CarRank = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 19:
+					case 10:
 						if (field.Type == TType.I32) {
 							CarId = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 20:
+					case 11:
 						if (field.Type == TType.Bool) {
 							EngineBlown = iprot.ReadBool();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 24:
+					case 12:
 						if (field.Type == TType.Struct) {
 							Customization = new Customization();
 							Customization.Read(iprot);
@@ -388,9 +388,9 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 25:
-						if (field.Type == TType.I32) {
-							Version = iprot.ReadI32();
+					case 13:
+						if (field.Type == TType.I64) {
+							Version = iprot.ReadI64();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -410,16 +410,16 @@ namespace EVTELIX.Network.Thrift.Model
 			TField field = new TField();
 			if (__isset.id) {
 				field.Name = "id";
-				field.Type = TType.I32;
-				field.ID = 2;
+				field.Type = TType.I64;
+				field.ID = 1;
 				oprot.WriteFieldBegin(field);
-				oprot.WriteI32(Id);
+				oprot.WriteI64(Id);
 				oprot.WriteFieldEnd();
 			}
 			if (Name != null && __isset.name) {
 				field.Name = "name";
 				field.Type = TType.String;
-				field.ID = 3;
+				field.ID = 2;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteString(Name);
 				oprot.WriteFieldEnd();
@@ -427,7 +427,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Details != null && __isset.details) {
 				field.Name = "details";
 				field.Type = TType.Struct;
-				field.ID = 6;
+				field.ID = 3;
 				oprot.WriteFieldBegin(field);
 				Details.Write(oprot);
 				oprot.WriteFieldEnd();
@@ -435,7 +435,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (StockTuning != null && __isset.stockTuning) {
 				field.Name = "stockTuning";
 				field.Type = TType.Struct;
-				field.ID = 7;
+				field.ID = 4;
 				oprot.WriteFieldBegin(field);
 				StockTuning.Write(oprot);
 				oprot.WriteFieldEnd();
@@ -443,14 +443,14 @@ namespace EVTELIX.Network.Thrift.Model
 			if (TuningPresets != null && __isset.tuningPresets) {
 				field.Name = "tuningPresets";
 				field.Type = TType.Map;
-				field.ID = 8;
+				field.ID = 5;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter23 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter27 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter23);
-						TuningPresets[_iter23].Write(oprot);
+						oprot.WriteI32((int)_iter27);
+						TuningPresets[_iter27].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -459,7 +459,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (ActiveTuning != null && __isset.activeTuning) {
 				field.Name = "activeTuning";
 				field.Type = TType.Struct;
-				field.ID = 14;
+				field.ID = 6;
 				oprot.WriteFieldBegin(field);
 				ActiveTuning.Write(oprot);
 				oprot.WriteFieldEnd();
@@ -467,24 +467,24 @@ namespace EVTELIX.Network.Thrift.Model
 			if (PurchasedUpgrades != null && __isset.purchasedUpgrades) {
 				field.Name = "purchasedUpgrades";
 				field.Type = TType.Map;
-				field.ID = 15;
+				field.ID = 7;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, PurchasedUpgrades.Count));
-					foreach (UpgradeCategory _iter24 in PurchasedUpgrades.Keys)
+					foreach (UpgradeCategory _iter28 in PurchasedUpgrades.Keys)
 					{
-						oprot.WriteI32((int)_iter24);
+						oprot.WriteI32((int)_iter28);
 						{
-							oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, PurchasedUpgrades[_iter24].Count));
-							foreach (UpgradeUnit _iter25 in PurchasedUpgrades[_iter24].Keys)
+							oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, PurchasedUpgrades[_iter28].Count));
+							foreach (UpgradeUnit _iter29 in PurchasedUpgrades[_iter28].Keys)
 							{
-								oprot.WriteI32((int)_iter25);
+								oprot.WriteI32((int)_iter29);
 								{
-									oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, PurchasedUpgrades[_iter24][_iter25].Count));
-									foreach (int _iter26 in PurchasedUpgrades[_iter24][_iter25].Keys)
+									oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, PurchasedUpgrades[_iter28][_iter29].Count));
+									foreach (int _iter30 in PurchasedUpgrades[_iter28][_iter29].Keys)
 									{
-										oprot.WriteI32(_iter26);
-										PurchasedUpgrades[_iter24][_iter25][_iter26].Write(oprot);
+										oprot.WriteI32(_iter30);
+										PurchasedUpgrades[_iter28][_iter29][_iter30].Write(oprot);
 									}
 									oprot.WriteMapEnd();
 								}
@@ -499,19 +499,19 @@ namespace EVTELIX.Network.Thrift.Model
 			if (ActiveUpgrades != null && __isset.activeUpgrades) {
 				field.Name = "activeUpgrades";
 				field.Type = TType.Map;
-				field.ID = 16;
+				field.ID = 8;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, ActiveUpgrades.Count));
-					foreach (UpgradeCategory _iter27 in ActiveUpgrades.Keys)
+					foreach (UpgradeCategory _iter31 in ActiveUpgrades.Keys)
 					{
-						oprot.WriteI32((int)_iter27);
+						oprot.WriteI32((int)_iter31);
 						{
-							oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, ActiveUpgrades[_iter27].Count));
-							foreach (UpgradeUnit _iter28 in ActiveUpgrades[_iter27].Keys)
+							oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, ActiveUpgrades[_iter31].Count));
+							foreach (UpgradeUnit _iter32 in ActiveUpgrades[_iter31].Keys)
 							{
-								oprot.WriteI32((int)_iter28);
-								oprot.WriteI32(ActiveUpgrades[_iter27][_iter28]);
+								oprot.WriteI32((int)_iter32);
+								oprot.WriteI32(ActiveUpgrades[_iter31][_iter32]);
 							}
 							oprot.WriteMapEnd();
 						}
@@ -523,7 +523,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.carRank) {
 				field.Name = "carRank";
 				field.Type = TType.I32;
-				field.ID = 17;
+				field.ID = 9;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(CarRank);
 				oprot.WriteFieldEnd();
@@ -531,7 +531,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.carId) {
 				field.Name = "carId";
 				field.Type = TType.I32;
-				field.ID = 19;
+				field.ID = 10;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(CarId);
 				oprot.WriteFieldEnd();
@@ -539,7 +539,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.engineBlown) {
 				field.Name = "engineBlown";
 				field.Type = TType.Bool;
-				field.ID = 20;
+				field.ID = 11;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteBool(EngineBlown);
 				oprot.WriteFieldEnd();
@@ -547,17 +547,17 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Customization != null && __isset.customization) {
 				field.Name = "customization";
 				field.Type = TType.Struct;
-				field.ID = 24;
+				field.ID = 12;
 				oprot.WriteFieldBegin(field);
 				Customization.Write(oprot);
 				oprot.WriteFieldEnd();
 			}
 			if (__isset.version) {
 				field.Name = "version";
-				field.Type = TType.I32;
-				field.ID = 25;
+				field.Type = TType.I64;
+				field.ID = 13;
 				oprot.WriteFieldBegin(field);
-				oprot.WriteI32(Version);
+				oprot.WriteI64(Version);
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();

@@ -346,24 +346,24 @@ namespace EVTELIX.Network.Thrift.Model
 				}
 				switch (field.ID)
 				{
-					case 2:
+					case 1:
 						if (field.Type == TType.I32) {
 							Amount = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 3:
+					case 2:
 						if (field.Type == TType.List) {
 							{
 								PrizeBoxes = new List<PrizePrizeBox>();
-								TList _list35 = iprot.ReadListBegin();
-								for( int _i35 = 0; _i35 < _list35.Count; ++_i35)
+								TList _list39 = iprot.ReadListBegin();
+								for( int _i39 = 0; _i39 < _list39.Count; ++_i39)
 								{
-									PrizePrizeBox _elem35;
-									_elem35 = new PrizePrizeBox();
-									_elem35.Read(iprot);
-									PrizeBoxes.Add(_elem35);
+									PrizePrizeBox _elem39;
+									_elem39 = new PrizePrizeBox();
+									_elem39.Read(iprot);
+									PrizeBoxes.Add(_elem39);
 								}
 								iprot.ReadListEnd();
 							}
@@ -371,16 +371,34 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 4:
+					case 3:
 						if (field.Type == TType.I32) {
 							PremiumFunds = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 5:
+					case 4:
 						if (field.Type == TType.Bool) {
 							RandomCar = iprot.ReadBool();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 5:
+						if (field.Type == TType.List) {
+							{
+								PrizeCars = new List<PrizeCar>();
+								TList _list40 = iprot.ReadListBegin();
+								for( int _i40 = 0; _i40 < _list40.Count; ++_i40)
+								{
+									PrizeCar _elem40;
+									_elem40 = new PrizeCar();
+									_elem40.Read(iprot);
+									PrizeCars.Add(_elem40);
+								}
+								iprot.ReadListEnd();
+							}
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -388,14 +406,14 @@ namespace EVTELIX.Network.Thrift.Model
 					case 6:
 						if (field.Type == TType.List) {
 							{
-								PrizeCars = new List<PrizeCar>();
-								TList _list36 = iprot.ReadListBegin();
-								for( int _i36 = 0; _i36 < _list36.Count; ++_i36)
+								BlueprintImprovers = new List<UpgradeBlueprintImprover>();
+								TList _list41 = iprot.ReadListBegin();
+								for( int _i41 = 0; _i41 < _list41.Count; ++_i41)
 								{
-									PrizeCar _elem36;
-									_elem36 = new PrizeCar();
-									_elem36.Read(iprot);
-									PrizeCars.Add(_elem36);
+									UpgradeBlueprintImprover _elem41;
+									_elem41 = new UpgradeBlueprintImprover();
+									_elem41.Read(iprot);
+									BlueprintImprovers.Add(_elem41);
 								}
 								iprot.ReadListEnd();
 							}
@@ -406,14 +424,14 @@ namespace EVTELIX.Network.Thrift.Model
 					case 7:
 						if (field.Type == TType.List) {
 							{
-								BlueprintImprovers = new List<UpgradeBlueprintImprover>();
-								TList _list37 = iprot.ReadListBegin();
-								for( int _i37 = 0; _i37 < _list37.Count; ++_i37)
+								Blueprints = new List<UpgradeBlueprint>();
+								TList _list42 = iprot.ReadListBegin();
+								for( int _i42 = 0; _i42 < _list42.Count; ++_i42)
 								{
-									UpgradeBlueprintImprover _elem37;
-									_elem37 = new UpgradeBlueprintImprover();
-									_elem37.Read(iprot);
-									BlueprintImprovers.Add(_elem37);
+									UpgradeBlueprint _elem42;
+									_elem42 = new UpgradeBlueprint();
+									_elem42.Read(iprot);
+									Blueprints.Add(_elem42);
 								}
 								iprot.ReadListEnd();
 							}
@@ -424,14 +442,14 @@ namespace EVTELIX.Network.Thrift.Model
 					case 8:
 						if (field.Type == TType.List) {
 							{
-								Blueprints = new List<UpgradeBlueprint>();
-								TList _list38 = iprot.ReadListBegin();
-								for( int _i38 = 0; _i38 < _list38.Count; ++_i38)
+								CarBoosters = new List<PrizeCarBooster>();
+								TList _list43 = iprot.ReadListBegin();
+								for( int _i43 = 0; _i43 < _list43.Count; ++_i43)
 								{
-									UpgradeBlueprint _elem38;
-									_elem38 = new UpgradeBlueprint();
-									_elem38.Read(iprot);
-									Blueprints.Add(_elem38);
+									PrizeCarBooster _elem43;
+									_elem43 = new PrizeCarBooster();
+									_elem43.Read(iprot);
+									CarBoosters.Add(_elem43);
 								}
 								iprot.ReadListEnd();
 							}
@@ -442,14 +460,14 @@ namespace EVTELIX.Network.Thrift.Model
 					case 9:
 						if (field.Type == TType.List) {
 							{
-								CarBoosters = new List<PrizeCarBooster>();
-								TList _list39 = iprot.ReadListBegin();
-								for( int _i39 = 0; _i39 < _list39.Count; ++_i39)
+								Consumables = new List<PrizeConsumable>();
+								TList _list44 = iprot.ReadListBegin();
+								for( int _i44 = 0; _i44 < _list44.Count; ++_i44)
 								{
-									PrizeCarBooster _elem39;
-									_elem39 = new PrizeCarBooster();
-									_elem39.Read(iprot);
-									CarBoosters.Add(_elem39);
+									PrizeConsumable _elem44;
+									_elem44 = new PrizeConsumable();
+									_elem44.Read(iprot);
+									Consumables.Add(_elem44);
 								}
 								iprot.ReadListEnd();
 							}
@@ -458,35 +476,17 @@ namespace EVTELIX.Network.Thrift.Model
 						}
 						break;
 					case 10:
-						if (field.Type == TType.List) {
-							{
-								Consumables = new List<PrizeConsumable>();
-								TList _list40 = iprot.ReadListBegin();
-								for( int _i40 = 0; _i40 < _list40.Count; ++_i40)
-								{
-									PrizeConsumable _elem40;
-									_elem40 = new PrizeConsumable();
-									_elem40.Read(iprot);
-									Consumables.Add(_elem40);
-								}
-								iprot.ReadListEnd();
-							}
-						} else { 
-							TProtocolUtil.Skip(iprot, field.Type);
-						}
-						break;
-					case 11:
 						if (field.Type == TType.Map) {
 							{
 								Coupons = new Dictionary<Coupon, int>();
-								TMap _map41 = iprot.ReadMapBegin();
-								for( int _i41 = 0; _i41 < _map41.Count; ++_i41)
+								TMap _map45 = iprot.ReadMapBegin();
+								for( int _i45 = 0; _i45 < _map45.Count; ++_i45)
 								{
-									Coupon _key41;
-									int _val41;
-									_key41 = (Coupon)iprot.ReadI32();
-									_val41 = iprot.ReadI32();
-									Coupons[_key41] = _val41;
+									Coupon _key45;
+									int _val45;
+									_key45 = (Coupon)iprot.ReadI32();
+									_val45 = iprot.ReadI32();
+									Coupons[_key45] = _val45;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -494,17 +494,17 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 12:
+					case 11:
 						if (field.Type == TType.List) {
 							{
 								WildCards = new List<WildCard>();
-								TList _list42 = iprot.ReadListBegin();
-								for( int _i42 = 0; _i42 < _list42.Count; ++_i42)
+								TList _list46 = iprot.ReadListBegin();
+								for( int _i46 = 0; _i46 < _list46.Count; ++_i46)
 								{
-									WildCard _elem42;
-									_elem42 = new WildCard();
-									_elem42.Read(iprot);
-									WildCards.Add(_elem42);
+									WildCard _elem46;
+									_elem46 = new WildCard();
+									_elem46.Read(iprot);
+									WildCards.Add(_elem46);
 								}
 								iprot.ReadListEnd();
 							}
@@ -512,63 +512,63 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 13:
+					case 12:
 						if (field.Type == TType.I32) {
 							Funds = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 14:
+					case 13:
 						if (field.Type == TType.I32) {
 							SeasonPoints = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 15:
+					case 14:
 						if (field.Type == TType.I32) {
 							VipPoints = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 17:
+					case 15:
 						if (field.Type == TType.I32) {
 							Tier = (Tier)iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 18:
+					case 16:
 						if (field.Type == TType.I32) {
 							Class = (CarClass)iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 19:
+					case 17:
 						if (field.Type == TType.I32) {
 							Id = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 20:
+					case 18:
 						if (field.Type == TType.String) {
 							ModelName = iprot.ReadString();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 22:
+					case 19:
 						if (field.Type == TType.I32) {
 							BrandId = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 23:
+					case 20:
 						if (field.Type == TType.Struct) {
 							PurchasePrice = new Price();
 							PurchasePrice.Read(iprot);
@@ -576,16 +576,16 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
-					case 24:
+					case 21:
 						if (field.Type == TType.List) {
 							{
 								Cards = new List<PrizeCardType>();
-								TList _list43 = iprot.ReadListBegin();
-								for( int _i43 = 0; _i43 < _list43.Count; ++_i43)
+								TList _list47 = iprot.ReadListBegin();
+								for( int _i47 = 0; _i47 < _list47.Count; ++_i47)
 								{
-									PrizeCardType _elem43;
-									_elem43 = (PrizeCardType)iprot.ReadI32();
-									Cards.Add(_elem43);
+									PrizeCardType _elem47;
+									_elem47 = (PrizeCardType)iprot.ReadI32();
+									Cards.Add(_elem47);
 								}
 								iprot.ReadListEnd();
 							}
@@ -609,7 +609,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.amount) {
 				field.Name = "amount";
 				field.Type = TType.I32;
-				field.ID = 2;
+				field.ID = 1;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(Amount);
 				oprot.WriteFieldEnd();
@@ -617,13 +617,13 @@ namespace EVTELIX.Network.Thrift.Model
 			if (PrizeBoxes != null && __isset.prizeBoxes) {
 				field.Name = "prizeBoxes";
 				field.Type = TType.List;
-				field.ID = 3;
+				field.ID = 2;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeBoxes.Count));
-					foreach (PrizePrizeBox _iter44 in PrizeBoxes)
+					foreach (PrizePrizeBox _iter48 in PrizeBoxes)
 					{
-						_iter44.Write(oprot);
+						_iter48.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -632,7 +632,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.premiumFunds) {
 				field.Name = "premiumFunds";
 				field.Type = TType.I32;
-				field.ID = 4;
+				field.ID = 3;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(PremiumFunds);
 				oprot.WriteFieldEnd();
@@ -640,7 +640,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.randomCar) {
 				field.Name = "randomCar";
 				field.Type = TType.Bool;
-				field.ID = 5;
+				field.ID = 4;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteBool(RandomCar);
 				oprot.WriteFieldEnd();
@@ -648,13 +648,13 @@ namespace EVTELIX.Network.Thrift.Model
 			if (PrizeCars != null && __isset.prizeCars) {
 				field.Name = "prizeCars";
 				field.Type = TType.List;
-				field.ID = 6;
+				field.ID = 5;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCars.Count));
-					foreach (PrizeCar _iter45 in PrizeCars)
+					foreach (PrizeCar _iter49 in PrizeCars)
 					{
-						_iter45.Write(oprot);
+						_iter49.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -663,13 +663,13 @@ namespace EVTELIX.Network.Thrift.Model
 			if (BlueprintImprovers != null && __isset.blueprintImprovers) {
 				field.Name = "blueprintImprovers";
 				field.Type = TType.List;
-				field.ID = 7;
+				field.ID = 6;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, BlueprintImprovers.Count));
-					foreach (UpgradeBlueprintImprover _iter46 in BlueprintImprovers)
+					foreach (UpgradeBlueprintImprover _iter50 in BlueprintImprovers)
 					{
-						_iter46.Write(oprot);
+						_iter50.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -678,13 +678,13 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Blueprints != null && __isset.blueprints) {
 				field.Name = "blueprints";
 				field.Type = TType.List;
-				field.ID = 8;
+				field.ID = 7;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Blueprints.Count));
-					foreach (UpgradeBlueprint _iter47 in Blueprints)
+					foreach (UpgradeBlueprint _iter51 in Blueprints)
 					{
-						_iter47.Write(oprot);
+						_iter51.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -693,13 +693,13 @@ namespace EVTELIX.Network.Thrift.Model
 			if (CarBoosters != null && __isset.carBoosters) {
 				field.Name = "carBoosters";
 				field.Type = TType.List;
-				field.ID = 9;
+				field.ID = 8;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarBoosters.Count));
-					foreach (PrizeCarBooster _iter48 in CarBoosters)
+					foreach (PrizeCarBooster _iter52 in CarBoosters)
 					{
-						_iter48.Write(oprot);
+						_iter52.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -708,13 +708,13 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Consumables != null && __isset.consumables) {
 				field.Name = "consumables";
 				field.Type = TType.List;
-				field.ID = 10;
+				field.ID = 9;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Consumables.Count));
-					foreach (PrizeConsumable _iter49 in Consumables)
+					foreach (PrizeConsumable _iter53 in Consumables)
 					{
-						_iter49.Write(oprot);
+						_iter53.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -723,14 +723,14 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Coupons != null && __isset.coupons) {
 				field.Name = "coupons";
 				field.Type = TType.Map;
-				field.ID = 11;
+				field.ID = 10;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter50 in Coupons.Keys)
+					foreach (Coupon _iter54 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter50);
-						oprot.WriteI32(Coupons[_iter50]);
+						oprot.WriteI32((int)_iter54);
+						oprot.WriteI32(Coupons[_iter54]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -739,13 +739,13 @@ namespace EVTELIX.Network.Thrift.Model
 			if (WildCards != null && __isset.wildCards) {
 				field.Name = "wildCards";
 				field.Type = TType.List;
-				field.ID = 12;
+				field.ID = 11;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, WildCards.Count));
-					foreach (WildCard _iter51 in WildCards)
+					foreach (WildCard _iter55 in WildCards)
 					{
-						_iter51.Write(oprot);
+						_iter55.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -754,7 +754,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.funds) {
 				field.Name = "funds";
 				field.Type = TType.I32;
-				field.ID = 13;
+				field.ID = 12;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(Funds);
 				oprot.WriteFieldEnd();
@@ -762,7 +762,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.seasonPoints) {
 				field.Name = "seasonPoints";
 				field.Type = TType.I32;
-				field.ID = 14;
+				field.ID = 13;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(SeasonPoints);
 				oprot.WriteFieldEnd();
@@ -770,7 +770,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.vipPoints) {
 				field.Name = "vipPoints";
 				field.Type = TType.I32;
-				field.ID = 15;
+				field.ID = 14;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(VipPoints);
 				oprot.WriteFieldEnd();
@@ -778,7 +778,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.tier) {
 				field.Name = "tier";
 				field.Type = TType.I32;
-				field.ID = 17;
+				field.ID = 15;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32((int)Tier);
 				oprot.WriteFieldEnd();
@@ -786,7 +786,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.@class) {
 				field.Name = "class";
 				field.Type = TType.I32;
-				field.ID = 18;
+				field.ID = 16;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32((int)Class);
 				oprot.WriteFieldEnd();
@@ -794,7 +794,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.id) {
 				field.Name = "id";
 				field.Type = TType.I32;
-				field.ID = 19;
+				field.ID = 17;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(Id);
 				oprot.WriteFieldEnd();
@@ -802,7 +802,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (ModelName != null && __isset.modelName) {
 				field.Name = "modelName";
 				field.Type = TType.String;
-				field.ID = 20;
+				field.ID = 18;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteString(ModelName);
 				oprot.WriteFieldEnd();
@@ -810,7 +810,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.brandId) {
 				field.Name = "brandId";
 				field.Type = TType.I32;
-				field.ID = 22;
+				field.ID = 19;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(BrandId);
 				oprot.WriteFieldEnd();
@@ -818,7 +818,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (PurchasePrice != null && __isset.purchasePrice) {
 				field.Name = "purchasePrice";
 				field.Type = TType.Struct;
-				field.ID = 23;
+				field.ID = 20;
 				oprot.WriteFieldBegin(field);
 				PurchasePrice.Write(oprot);
 				oprot.WriteFieldEnd();
@@ -826,13 +826,13 @@ namespace EVTELIX.Network.Thrift.Model
 			if (Cards != null && __isset.cards) {
 				field.Name = "cards";
 				field.Type = TType.List;
-				field.ID = 24;
+				field.ID = 21;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Cards.Count));
-					foreach (PrizeCardType _iter52 in Cards)
+					foreach (PrizeCardType _iter56 in Cards)
 					{
-						oprot.WriteI32((int)_iter52);
+						oprot.WriteI32((int)_iter56);
 					}
 					oprot.WriteListEnd();
 				}

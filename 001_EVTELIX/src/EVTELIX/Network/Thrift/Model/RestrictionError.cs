@@ -102,12 +102,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Restrictions = new List<int>();
-								TList _list81 = iprot.ReadListBegin();
-								for( int _i81 = 0; _i81 < _list81.Count; ++_i81)
+								TList _list87 = iprot.ReadListBegin();
+								for( int _i87 = 0; _i87 < _list87.Count; ++_i87)
 								{
-									int _elem81;
-									_elem81 = iprot.ReadI32();
-									Restrictions.Add(_elem81);
+									int _elem87;
+									_elem87 = iprot.ReadI32();
+									Restrictions.Add(_elem87);
 								}
 								iprot.ReadListEnd();
 							}
@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list82 = iprot.ReadListBegin();
-								for( int _i82 = 0; _i82 < _list82.Count; ++_i82)
+								TList _list88 = iprot.ReadListBegin();
+								for( int _i88 = 0; _i88 < _list88.Count; ++_i88)
 								{
-									CarClassTier _elem82;
-									_elem82 = new CarClassTier();
-									_elem82.Read(iprot);
-									CarClassTierRestrictions.Add(_elem82);
+									CarClassTier _elem88;
+									_elem88 = new CarClassTier();
+									_elem88.Read(iprot);
+									CarClassTierRestrictions.Add(_elem88);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,12 +137,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								RestrictedDistances = new List<Distance>();
-								TList _list83 = iprot.ReadListBegin();
-								for( int _i83 = 0; _i83 < _list83.Count; ++_i83)
+								TList _list89 = iprot.ReadListBegin();
+								for( int _i89 = 0; _i89 < _list89.Count; ++_i89)
 								{
-									Distance _elem83;
-									_elem83 = (Distance)iprot.ReadI32();
-									RestrictedDistances.Add(_elem83);
+									Distance _elem89;
+									_elem89 = (Distance)iprot.ReadI32();
+									RestrictedDistances.Add(_elem89);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Restrictions.Count));
-					foreach (int _iter84 in Restrictions)
+					foreach (int _iter90 in Restrictions)
 					{
-						oprot.WriteI32(_iter84);
+						oprot.WriteI32(_iter90);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter85 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter91 in CarClassTierRestrictions)
 					{
-						_iter85.Write(oprot);
+						_iter91.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -208,9 +208,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, RestrictedDistances.Count));
-					foreach (Distance _iter86 in RestrictedDistances)
+					foreach (Distance _iter92 in RestrictedDistances)
 					{
-						oprot.WriteI32((int)_iter86);
+						oprot.WriteI32((int)_iter92);
 					}
 					oprot.WriteListEnd();
 				}

@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Entries = new List<RumbleLeaderboardEntry>();
-								TList _list87 = iprot.ReadListBegin();
-								for( int _i87 = 0; _i87 < _list87.Count; ++_i87)
+								TList _list93 = iprot.ReadListBegin();
+								for( int _i93 = 0; _i93 < _list93.Count; ++_i93)
 								{
-									RumbleLeaderboardEntry _elem87;
-									_elem87 = new RumbleLeaderboardEntry();
-									_elem87.Read(iprot);
-									Entries.Add(_elem87);
+									RumbleLeaderboardEntry _elem93;
+									_elem93 = new RumbleLeaderboardEntry();
+									_elem93.Read(iprot);
+									Entries.Add(_elem93);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,9 +137,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Entries.Count));
-					foreach (RumbleLeaderboardEntry _iter88 in Entries)
+					foreach (RumbleLeaderboardEntry _iter94 in Entries)
 					{
-						_iter88.Write(oprot);
+						_iter94.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Games = new List<ShortOpponentGame>();
-								TList _list93 = iprot.ReadListBegin();
-								for( int _i93 = 0; _i93 < _list93.Count; ++_i93)
+								TList _list99 = iprot.ReadListBegin();
+								for( int _i99 = 0; _i99 < _list99.Count; ++_i99)
 								{
-									ShortOpponentGame _elem93;
-									_elem93 = new ShortOpponentGame();
-									_elem93.Read(iprot);
-									Games.Add(_elem93);
+									ShortOpponentGame _elem99;
+									_elem99 = new ShortOpponentGame();
+									_elem99.Read(iprot);
+									Games.Add(_elem99);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Games.Count));
-					foreach (ShortOpponentGame _iter94 in Games)
+					foreach (ShortOpponentGame _iter100 in Games)
 					{
-						_iter94.Write(oprot);
+						_iter100.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

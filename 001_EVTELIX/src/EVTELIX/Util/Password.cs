@@ -2,7 +2,7 @@ using System;
 using System.Security.Cryptography;
 using System.Text;
 
-namespace N2O.Util
+namespace EVTELIX.Util
 {
 	/// <summary>
 	/// Passwords never travel or rest in clear: the client sends and keeps a SHA-256 hash, and a

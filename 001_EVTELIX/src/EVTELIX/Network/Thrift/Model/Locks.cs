@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+namespace EVTELIX.Network.Thrift.Model
+{
+	[Serializable]
+	public partial class Locks : TBase
+	{
+		private THashSet<UnlockableContent> _unlockedContent;
+
+		public THashSet<UnlockableContent> UnlockedContent
+		{
+			get
+			{
+				return _unlockedContent;
+			}
+			set
+			{
+				__isset.unlockedContent = true;
+				this._unlockedContent = value;
+			}
+		}
+
+		public Isset __isset;
+		[Serializable]
+		public struct Isset {
+			public bool unlockedContent;
+		}
+
+		public Locks() {
+		}
+
+		public void Read (TProtocol iprot)
+		{
+			TField field;
+			iprot.ReadStructBegin();
+			while (true)
+			{
+				field = iprot.ReadFieldBegin();
+				if (field.Type == TType.Stop) { 
+					break;
+				}
+				switch (field.ID)
+				{
+					case 1:
+						if (field.Type == TType.Set) {
+							{
+								UnlockedContent = new THashSet<UnlockableContent>();
+								TSet _set17 = iprot.ReadSetBegin();
+								for( int _i17 = 0; _i17 < _set17.Count; ++_i17)
+								{
+									UnlockableContent _elem17;
+									_elem17 = (UnlockableContent)iprot.ReadI32();
+									UnlockedContent.Add(_elem17);
+								}
+								iprot.ReadSetEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					default: 
+						TProtocolUtil.Skip(iprot, field.Type);
+						break;
+				}
+				iprot.ReadFieldEnd();
+			}
+			iprot.ReadStructEnd();
+		}
+
+		public void Write(TProtocol oprot) {
+			TStruct struc = new TStruct("Locks");
+			oprot.WriteStructBegin(struc);
+			TField field = new TField();
+			if (UnlockedContent != null && __isset.unlockedContent) {
+				field.Name = "unlockedContent";
+				field.Type = TType.Set;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteSetBegin(new TSet(TType.I32, UnlockedContent.Count));
+					foreach (UnlockableContent _iter18 in UnlockedContent)
+					{
+						oprot.WriteI32((int)_iter18);
+					}
+					oprot.WriteSetEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			oprot.WriteFieldStop();
+			oprot.WriteStructEnd();
+		}
+
+		public override bool Equals(object that) {
+			var other = that as Locks;
+			if (other == null) return false;
+			if (ReferenceEquals(this, other)) return true;
+			return ((__isset.unlockedContent == other.__isset.unlockedContent) && ((!__isset.unlockedContent) || (TCollections.Equals(UnlockedContent, other.UnlockedContent))));
+		}
+
+		public override int GetHashCode() {
+			int hashcode = 0;
+			unchecked {
+				hashcode = (hashcode * 397) ^ ((!__isset.unlockedContent) ? 0 : TCollections.GetHashCode(UnlockedContent));
+			}
+			return hashcode;
+		}
+
+		public override string ToString() {
+			var __sb = new TStringBuilder("Locks(");
+			bool __first = true;
+			if (UnlockedContent != null && __isset.unlockedContent) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("UnlockedContent: ");
+				__sb.Append(UnlockedContent);
+			}
+			__sb.Append(")");
+			return __sb.ToString();
+		}
+
+	}
+}

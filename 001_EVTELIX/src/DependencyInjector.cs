@@ -12,7 +12,7 @@ using UnityEngine;
 /// </summary>
 public static class DependencyInjector
 {
-	private static readonly Dictionary<Type, object> components = new Dictionary<Type, object>();
+	internal static readonly Dictionary<Type, object> components = new Dictionary<Type, object>();
 	private static readonly HashSet<Type> constructing = new HashSet<Type>();
 
 	public static T Resolve<T>()

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using EVTELIX.Network.Thrift.Model;
 
 namespace EVTELIX
 {
@@ -24,6 +25,74 @@ namespace EVTELIX
 			{
 				get { return Thrift.Id; }
 				set { Thrift.Id = value; }
+			}
+
+			public string ModelName
+			{
+				get { return Thrift.ModelName; }
+				set { Thrift.ModelName = value; }
+			}
+
+			public string BrandName
+			{
+				get { return Thrift.BrandName; }
+				set { Thrift.BrandName = value; }
+			}
+
+			public CarClass Class
+			{
+				get { return Thrift.Class; }
+				set { Thrift.Class = value; }
+			}
+
+			public Tier Tier
+			{
+				get { return Thrift.Tier; }
+				set { Thrift.Tier = value; }
+			}
+
+			public string AssetName
+			{
+				get { return Thrift.AssetName; }
+				set { Thrift.AssetName = value; }
+			}
+
+			public int BrandId
+			{
+				get { return Thrift.BrandId; }
+				set { Thrift.BrandId = value; }
+			}
+
+			public string ShortModelName
+			{
+				get { return Thrift.ShortModelName; }
+				set { Thrift.ShortModelName = value; }
+			}
+
+			public Price PurchasePrice
+			{
+				get { return Thrift.PurchasePrice; }
+				set { Thrift.PurchasePrice = value; }
+			}
+
+			public bool PremiumOnly
+			{
+				get { return Thrift.PremiumOnly; }
+				set { Thrift.PremiumOnly = value; }
+			}
+
+			public bool Active
+			{
+				get { return Thrift.Active; }
+				set { Thrift.Active = value; }
+			}
+
+			/// <summary>
+			/// The stock car's name: its model's.
+			/// </summary>
+			public string Name
+			{
+				get { return ModelName; }
 			}
 
 			/// <summary>

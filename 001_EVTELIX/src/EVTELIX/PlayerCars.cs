@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using EVTELIX.Network.Thrift.Model;
 
 namespace EVTELIX
 {
@@ -34,10 +35,90 @@ namespace EVTELIX
 				get { return cars[ThriftPlayerCar.CarId]; }
 			}
 
-			/// <summary>
-			/// The car's performance with what is installed on it.
-			/// </summary>
-			public Network.Thrift.Model.CarDetails Details { get; set; }
+			public string Name
+			{
+				get { return ThriftPlayerCar.Name; }
+				set { ThriftPlayerCar.Name = value; }
+			}
+
+			public int CarId
+			{
+				get { return ThriftPlayerCar.CarId; }
+				set { ThriftPlayerCar.CarId = value; }
+			}
+
+			public int CarRank
+			{
+				get { return ThriftPlayerCar.CarRank; }
+				set { ThriftPlayerCar.CarRank = value; }
+			}
+
+			public long Version
+			{
+				get { return ThriftPlayerCar.Version; }
+				set { ThriftPlayerCar.Version = value; }
+			}
+
+			public GearboxTuning StockTuning
+			{
+				get { return ThriftPlayerCar.StockTuning; }
+				set { ThriftPlayerCar.StockTuning = value; }
+			}
+
+			public Dictionary<GearboxTuningPreset, GearboxTuning> TuningPresets
+			{
+				get { return ThriftPlayerCar.TuningPresets; }
+				set { ThriftPlayerCar.TuningPresets = value; }
+			}
+
+			public Dictionary<UpgradeCategory, Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>>> PurchasedUpgrades
+			{
+				get { return ThriftPlayerCar.PurchasedUpgrades; }
+				set { ThriftPlayerCar.PurchasedUpgrades = value; }
+			}
+
+			public Dictionary<UpgradeCategory, Dictionary<UpgradeUnit, int>> ActiveUpgrades
+			{
+				get { return ThriftPlayerCar.ActiveUpgrades; }
+				set { ThriftPlayerCar.ActiveUpgrades = value; }
+			}
+
+			public Network.Thrift.Model.Customization Customization
+			{
+				get { return ThriftPlayerCar.Customization; }
+				set { ThriftPlayerCar.Customization = value; }
+			}
+
+			public Network.Thrift.Model.CarDetails Details
+			{
+				get { return ThriftPlayerCar.Details; }
+				set { ThriftPlayerCar.Details = value; }
+			}
+
+			public string ModelName
+			{
+				get { return StockCar.ModelName; }
+			}
+
+			public string AssetName
+			{
+				get { return StockCar.AssetName; }
+			}
+
+			public string BrandName
+			{
+				get { return StockCar.BrandName; }
+			}
+
+			public Network.Thrift.Model.CarClass Class
+			{
+				get { return StockCar.Class; }
+			}
+
+			public Network.Thrift.Model.Tier Tier
+			{
+				get { return StockCar.Tier; }
+			}
 
 			public bool EngineBlown
 			{
@@ -67,6 +148,29 @@ namespace EVTELIX
 		}
 
 		public Network.Thrift.Model.PlayerCars Thrift { get; private set; }
+
+		public long CurrentCarId
+		{
+			get { return Thrift.CurrentCarId; }
+			set { Thrift.CurrentCarId = value; }
+		}
+
+		public long Version
+		{
+			get { return Thrift.Version; }
+			set { Thrift.Version = value; }
+		}
+
+		/// <summary>
+		/// Adds an owned car to the list, and its record to the server's list.
+		/// </summary>
+		public void Add(PlayerCar car)
+		{
+			items.Add(car);
+			if (Thrift.Items == null)
+				Thrift.Items = new List<Network.Thrift.Model.PlayerCar>();
+			Thrift.Items.Add(car.ThriftPlayerCar);
+		}
 
 		/// <summary>
 		/// The selected car, or the first one when none is selected.

@@ -74,6 +74,168 @@ namespace EVTELIX
 			get { return Thrift.Locks; }
 		}
 
+		public List<InventoryItem> InventoryItems
+		{
+			get { return Thrift.InventoryItems; }
+			set { Thrift.InventoryItems = value; }
+		}
+
+		public int License
+		{
+			get { return Thrift.License; }
+			set { Thrift.License = value; }
+		}
+
+		public int Version
+		{
+			get { return Thrift.Version; }
+			set { Thrift.Version = value; }
+		}
+
+		public int AchievementLevel
+		{
+			get { return Thrift.AchievementLevel; }
+			set { Thrift.AchievementLevel = value; }
+		}
+
+		public int AchievementLevelVersion
+		{
+			get { return Thrift.AchievementLevelVersion; }
+			set { Thrift.AchievementLevelVersion = value; }
+		}
+
+		public int Clan
+		{
+			get { return Thrift.Clan; }
+			set { Thrift.Clan = value; }
+		}
+
+		public int ClanRank
+		{
+			get { return Thrift.ClanRank; }
+			set { Thrift.ClanRank = value; }
+		}
+
+		public List<Ticker> Tickers
+		{
+			get { return Thrift.Tickers; }
+			set { Thrift.Tickers = value; }
+		}
+
+		public long TeamId
+		{
+			get { return Thrift.TeamId; }
+			set { Thrift.TeamId = value; }
+		}
+
+		public TeamPosition TeamPosition
+		{
+			get { return Thrift.TeamPosition; }
+			set { Thrift.TeamPosition = value; }
+		}
+
+		public Dictionary<CarClassLevel, int> RacerRating
+		{
+			get { return Thrift.RacerRating; }
+			set { Thrift.RacerRating = value; }
+		}
+
+		public string Username
+		{
+			get { return Thrift.Username; }
+			set { Thrift.Username = value; }
+		}
+
+		public string Email
+		{
+			get { return Thrift.Email; }
+			set { Thrift.Email = value; }
+		}
+
+		public List<SpecialOffer> SpecialOffers
+		{
+			get { return Thrift.SpecialOffers; }
+			set { Thrift.SpecialOffers = value; }
+		}
+
+		public int MarketPurchasedSlots
+		{
+			get { return Thrift.MarketPurchasedSlots; }
+			set { Thrift.MarketPurchasedSlots = value; }
+		}
+
+		public int PromoterRacesCount
+		{
+			get { return Thrift.PromoterRacesCount; }
+			set { Thrift.PromoterRacesCount = value; }
+		}
+
+		public int ManagerRacesCount
+		{
+			get { return Thrift.ManagerRacesCount; }
+			set { Thrift.ManagerRacesCount = value; }
+		}
+
+		public int CareerStage
+		{
+			get { return Thrift.CareerStage; }
+			set { Thrift.CareerStage = value; }
+		}
+
+		public int UserCareerStage
+		{
+			get { return Thrift.UserCareerStage; }
+			set { Thrift.UserCareerStage = value; }
+		}
+
+		public bool EmailConfirmed
+		{
+			get { return Thrift.EmailConfirmed; }
+			set { Thrift.EmailConfirmed = value; }
+		}
+
+		public bool PasswordSet
+		{
+			get { return Thrift.PasswordSet; }
+			set { Thrift.PasswordSet = value; }
+		}
+
+		public bool Subscribed
+		{
+			get { return Thrift.Subscribed; }
+			set { Thrift.Subscribed = value; }
+		}
+
+		public int AchievementPoints
+		{
+			get { return Thrift.AchievementPoints; }
+			set { Thrift.AchievementPoints = value; }
+		}
+
+		public THashSet<UnlockableContent> UpgradesUnlocks
+		{
+			get { return Thrift.UpgradesUnlocks; }
+			set { Thrift.UpgradesUnlocks = value; }
+		}
+
+		public int TimeCreated
+		{
+			get { return Thrift.TimeCreated; }
+			set { Thrift.TimeCreated = value; }
+		}
+
+		public Dictionary<Coupon, int> Coupons
+		{
+			get { return Thrift.Coupons; }
+			set { Thrift.Coupons = value; }
+		}
+
+		public byte[] PasswordHash
+		{
+			get { return Thrift.PasswordHash; }
+			set { Thrift.PasswordHash = value; }
+		}
+
 		public THashSet<Achievement> AllAchievements
 		{
 			get { return Thrift.Achievements; }

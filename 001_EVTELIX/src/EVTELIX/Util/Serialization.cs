@@ -32,14 +32,14 @@ namespace EVTELIX.Util
 		/// <summary>
 		/// A struct as a length-prefixed block of compact bytes.
 		/// </summary>
-		public static void WriteThrift(BinaryWriter writer, TBase value)
+		public static void WriteThrift(this BinaryWriter writer, TBase value)
 		{
 			byte[] data = WriteCompactThrift(value);
 			writer.Write(data.Length);
 			writer.Write(data);
 		}
 
-		public static T ReadThrift<T>(BinaryReader reader) where T : TBase, new()
+		public static T ReadThrift<T>(this BinaryReader reader) where T : TBase, new()
 		{
 			int length = reader.ReadInt32();
 			return ReadCompactThrift<T>(reader.ReadBytes(length));

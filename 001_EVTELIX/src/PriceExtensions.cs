@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using System.Linq;
+using EVTELIX.Network.Thrift.Model;
+
+/// <summary>
+/// What a price asks of a profile: cash (Amount), gold (PremiumAmount) and consumable kits.
+/// </summary>
+public static class PriceExtensions
+{
+	public static bool HaveConsumables(this Price price)
+	{
+		return price.Consumables != null && price.Consumables.Any(c => c.Value > 0);
+	}
+
+	public static bool IsZero(this Price price)
+	{
+		return price.Amount == 0 && price.PremiumAmount == 0 && !price.HaveConsumables();
+	}
+
+	public static bool IsEnoughFunds(this Price price, EVTELIX.Profile profile)
+	{
+		return profile.Funds >= price.Amount;
+	}
+
+	public static bool IsEnoughPremiumFunds(this Price price, EVTELIX.Profile profile)
+	{
+		return profile.PremiumFunds >= price.PremiumAmount;
+	}
+
+	public static bool IsEnoughConsumables(this Price price, EVTELIX.Profile profile)
+	{
+		return price.Consumables == null || price.Consumables.All(c => profile.GetConsumable(c.Key) >= c.Value);
+	}
+
+	/// <summary>
+	/// True when the profile can pay the whole price: cash, gold and kits.
+	/// </summary>
+	public static bool IsEnough(this Price price, EVTELIX.Profile profile)
+	{
+		return price.IsEnoughFunds(profile) && price.IsEnoughPremiumFunds(profile) && price.IsEnoughConsumables(profile);
+	}
+
+	/// <summary>
+	/// A copy to change (discounts, subtractions) without touching the price list's entry.
+	/// </summary>
+	public static Price Clone(this Price price)
+	{
+		var copy = new Price { Amount = price.Amount, PremiumAmount = price.PremiumAmount };
+		if (price.Consumables != null)
+			copy.Consumables = new Dictionary<Consumable, int>(price.Consumables);
+		if (price.Coupons != null)
+			copy.Coupons = new Dictionary<Coupon, int>(price.Coupons);
+		return copy;
+	}
+}

@@ -1,6 +1,6 @@
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
-using EVTELIX.Util;
+using N2O.Util;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,5 @@
 using EVTELIX;
-using EVTELIX.Util;
+using N2O.Util;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,6 @@
 using System;
 using EVTELIX;
-using EVTELIX.Util;
+using N2O.Util;
 
 public abstract class VMAbstractTeamResultScreen : ViewModelWithContextAbstract {
     [NonSerialized]

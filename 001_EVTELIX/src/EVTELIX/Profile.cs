@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using EVTELIX.Network.Thrift.Model;
-using EVTELIX.Util;
+using N2O.Util;
 using Thrift.Collections;
 
 namespace EVTELIX
@@ -116,7 +116,7 @@ namespace EVTELIX
 			set { Thrift.ClanRank = value; }
 		}
 
-		public List<Ticker> Tickers
+		public List<Network.Thrift.Model.Ticker> Tickers
 		{
 			get { return Thrift.Tickers; }
 			set { Thrift.Tickers = value; }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using EVTELIX.Client.Thrift.Model;
 using EVTELIX.Network.Thrift.Model;
-using EVTELIX.Util;
+using N2O.Util;
 
 namespace EVTELIX.BinarySerialized
 {

@@ -2,11 +2,13 @@ using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 
-using EVTELIX.Util;
+using N2O.Util;
 using EVTELIX.Network.Thrift.Model;
 
 namespace EVTELIX.BinarySerialized
 {
+	using Ticker = EVTELIX.Network.Thrift.Model.Ticker;
+
 	public class TickersData : IBinarySerializable
 	{
 		private readonly Dictionary<string, Ticker> shownTickers = new Dictionary<string, Ticker>();

@@ -5,7 +5,7 @@ using System;
 using Thrift.Transport;
 using Thrift;
 
-using EVTELIX.Util;
+using N2O.Util;
 
 namespace EVTELIX.BinarySerialized
 {

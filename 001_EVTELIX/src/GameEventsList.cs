@@ -5,7 +5,7 @@ using EVTELIX.Network.Thrift.Model;
 /// Keeps a separate event list per car. Every member works on the list of the car currently
 /// selected in the profile.
 /// </summary>
-public class GameEventsList
+public partial class GameEventsList
 {
     [Inject]
     private EVTELIX.Settings settings;

@@ -7,12 +7,12 @@ namespace EVTELIX
 	/// <summary>
 	/// The cars a player owns, each tied to its stock car, and which one is current.
 	/// </summary>
-	public class PlayerCars : IEnumerable<PlayerCars.PlayerCar>
+	public partial class PlayerCars : IEnumerable<PlayerCars.PlayerCar>
 	{
 		/// <summary>
 		/// An owned car: the server's record of it and the stock car it was bought as.
 		/// </summary>
-		public class PlayerCar
+		public partial class PlayerCar
 		{
 			private readonly Cars cars;
 

@@ -1,0 +1,4 @@
+namespace EVTELIX.Network.Thrift.Model {
+  public enum TeamBonusType {
+  }
+}

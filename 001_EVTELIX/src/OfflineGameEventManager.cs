@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using EVTELIX.Network.Thrift.Model;
+using Car = EVTELIX.Cars.Car;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
+
+/// <summary>
+/// The event manager of offline mode: it makes up the events the server would assign to a car and
+/// the opponents it would offer, from the stock cars in settings. A car keeps its events between
+/// loads, as the server keeps its record of them.
+/// </summary>
+public class OfflineGameEventManager : GameEventManager
+{
+    /// <summary>
+    /// The events every car is offered offline, with how many races each set has.
+    /// </summary>
+    private static readonly Dictionary<EventType, int> OfflineEvents = new Dictionary<EventType, int>
+    {
+        { EventType.CAREER, 1 },
+        { EventType.TRAINING, 1 },
+        { EventType.F2F, 1 },
+        { EventType.TOURNAMENT, 5 },
+        { EventType.SPECIAL_RACE_SET, 5 },
+        { EventType.DRIVERS_BATTLE, 5 },
+        { EventType.RATING_LADDER, 1 },
+        { EventType.CLAN_TOURNAMENT, 1 },
+        { EventType.UNDERGROUND_CHALLENGE, 4 },
+    };
+
+    /// <summary>
+    /// Losses an underground challenge allows.
+    /// </summary>
+    private const int UndergroundLosses = 3;
+
+    /// <summary>
+    /// Funds of the first stage prize of a set; each stage pays this much more than the one before.
+    /// </summary>
+    private const int StagePrize = 100;
+
+    protected override void RequestEvents(PlayerCar playerCar, Action<List<GameEvent>, List<int>> onSuccess, Action<Exception> onFailure)
+    {
+        var events = new List<GameEvent>();
+        foreach (var offlineEvent in OfflineEvents)
+        {
+            events.Add(playerCar.FindEventByType(offlineEvent.Key) ?? new GameEvent(CreateEvent(offlineEvent.Key, offlineEvent.Value)));
+        }
+        onSuccess(events, new List<int>());
+    }
+
+    private static Event CreateEvent(EventType eventType, int raceCount)
+    {
+        var thrift = new Event
+        {
+            // One event of each type a car, so the type gives the id.
+            Id = (int)eventType + 1,
+            Type = eventType,
+            State = EventState.ASSIGNED,
+            Race = 0,
+            RaceCount = raceCount,
+            WinsCount = 0,
+            Loss = 0,
+            Distance = eventType == EventType.UNDERGROUND_CHALLENGE ? Distance.DISTANCE_1_2 : Distance.DISTANCE_1_4,
+            RaceTrack = RaceTrack.DragStripV2Day,
+            WithTrafficLight = false,
+            ParticipationCost = new Price { Amount = 0 },
+            StagePrizes = Enumerable.Range(1, raceCount).Select(stage => new Prize { Amount = StagePrize * stage }).ToList()
+        };
+        if (eventType == EventType.UNDERGROUND_CHALLENGE)
+        {
+            thrift.LossCount = UndergroundLosses;
+            thrift.AttemptsLeft = UndergroundLosses;
+        }
+        return thrift;
+    }
+
+    /// <summary>
+    /// One opponent for each race of the set, driving stock cars of the player car's class and tier
+    /// (any stock car when none shares them).
+    /// </summary>
+    protected override void RequestRacePrepare(GameEvent gameEvent, Action<RacePrepareResponse> onSuccess, Action<Exception> onFailure)
+    {
+        var playerCar = settings.Profile.PlayerCars.CurrentCar;
+        var stockCar = playerCar.StockCar;
+        var cars = settings.Cars.Where(c => c.Class == stockCar.Class && c.Tier == stockCar.Tier).ToList();
+        if (cars.Count == 0)
+            cars = settings.Cars.ToList();
+
+        var games = new List<ShortOpponentGame>();
+        for (int i = 0; i < Math.Max(1, gameEvent.RaceCount); i++)
+        {
+            Car car = cars[i % cars.Count];
+            games.Add(new ShortOpponentGame
+            {
+                Opponent = new Opponent { Name = "Opponent " + (i + 1) },
+                OpponentCar = new OpponentCar { CarId = car.Id, PotentialRank = playerCar.CarRank },
+                Distance = gameEvent.CurrentDistance,
+                Underground = gameEvent.Type == EventType.UNDERGROUND_CHALLENGE
+            });
+        }
+        onSuccess(new RacePrepareResponse { ShortOpponentGames = new ShortOpponentGames { Games = games } });
+    }
+}

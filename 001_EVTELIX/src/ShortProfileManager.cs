@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using EVTELIX;
+using EVTELIX.Network;
+using EVTELIX.Network.Thrift.Model;
+
+/// <summary>
+/// Fetches the short profiles (the racer cards) of players and keeps them until the cache is
+/// cleared, e.g. after a team change.
+/// </summary>
+public class ShortProfileManager
+{
+    [Inject]
+    private Settings settings;
+
+    [Inject]
+    private Client networkClient;
+
+    private readonly Dictionary<long, GetShortProfileResponse> cache = new Dictionary<long, GetShortProfileResponse>();
+
+    /// <summary>
+    /// The player's card and team. A hidden profile, or one that can't be fetched, comes back
+    /// without a card. isHidden tells whether the profile is hidden from other players.
+    /// </summary>
+    public void GetShortProfile(long userId, Action<long, ShortProfile, bool, ShortTeam> onSuccess)
+    {
+        GetShortProfileResponse cached;
+        if (cache.TryGetValue(userId, out cached))
+        {
+            Answer(userId, cached, onSuccess);
+            return;
+        }
+
+        networkClient.GetShortProfile(userId, response =>
+        {
+            cache[userId] = response;
+            Answer(userId, response, onSuccess);
+        }, exception => onSuccess.Fire(userId, null, true, null));
+    }
+
+    private void Answer(long userId, GetShortProfileResponse response, Action<long, ShortProfile, bool, ShortTeam> onSuccess)
+    {
+        bool isHidden = userId == settings.Profile.Id ? settings.Profile.IsHidden : response.Profile == null;
+        onSuccess.Fire(userId, response.Profile, isHidden, response.Team);
+    }
+
+    public void ClearCache()
+    {
+        cache.Clear();
+    }
+
+    /// <summary>
+    /// Hides the player's own profile from others, or shows it again, for the price.
+    /// </summary>
+    public void SetProfileVisibility(bool hideProfile, Price price, Action onSuccess)
+    {
+        networkClient.SetProfileVisibility(hideProfile, price, () =>
+        {
+            cache.Remove(settings.Profile.Id);
+            onSuccess.Fire();
+        }, null);
+    }
+}

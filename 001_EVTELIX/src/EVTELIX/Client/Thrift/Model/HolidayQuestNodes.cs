@@ -52,12 +52,12 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Nodes = new THashSet<string>();
-								TSet _set129 = iprot.ReadSetBegin();
-								for( int _i129 = 0; _i129 < _set129.Count; ++_i129)
+								TSet _set145 = iprot.ReadSetBegin();
+								for( int _i145 = 0; _i145 < _set145.Count; ++_i145)
 								{
-									string _elem129;
-									_elem129 = iprot.ReadString();
-									Nodes.Add(_elem129);
+									string _elem145;
+									_elem145 = iprot.ReadString();
+									Nodes.Add(_elem145);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.String, Nodes.Count));
-					foreach (string _iter130 in Nodes)
+					foreach (string _iter146 in Nodes)
 					{
-						oprot.WriteString(_iter130);
+						oprot.WriteString(_iter146);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map131 = iprot.ReadMapBegin();
-								for( int _i131 = 0; _i131 < _map131.Count; ++_i131)
+								TMap _map147 = iprot.ReadMapBegin();
+								for( int _i147 = 0; _i147 < _map147.Count; ++_i147)
 								{
-									SpecialAppearance _key131;
-									HolidayQuestNodes _val131;
-									_key131 = (SpecialAppearance)iprot.ReadI32();
-									_val131 = new HolidayQuestNodes();
-									_val131.Read(iprot);
-									Quest[_key131] = _val131;
+									SpecialAppearance _key147;
+									HolidayQuestNodes _val147;
+									_key147 = (SpecialAppearance)iprot.ReadI32();
+									_val147 = new HolidayQuestNodes();
+									_val147.Read(iprot);
+									Quest[_key147] = _val147;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map132 = iprot.ReadMapBegin();
-								for( int _i132 = 0; _i132 < _map132.Count; ++_i132)
+								TMap _map148 = iprot.ReadMapBegin();
+								for( int _i148 = 0; _i148 < _map148.Count; ++_i148)
 								{
-									SpecialAppearance _key132;
-									HolidayQuestNodes _val132;
-									_key132 = (SpecialAppearance)iprot.ReadI32();
-									_val132 = new HolidayQuestNodes();
-									_val132.Read(iprot);
-									Progress[_key132] = _val132;
+									SpecialAppearance _key148;
+									HolidayQuestNodes _val148;
+									_key148 = (SpecialAppearance)iprot.ReadI32();
+									_val148 = new HolidayQuestNodes();
+									_val148.Read(iprot);
+									Progress[_key148] = _val148;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter133 in Quest.Keys)
+					foreach (SpecialAppearance _iter149 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter133);
-						Quest[_iter133].Write(oprot);
+						oprot.WriteI32((int)_iter149);
+						Quest[_iter149].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter134 in Progress.Keys)
+					foreach (SpecialAppearance _iter150 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter134);
-						Progress[_iter134].Write(oprot);
+						oprot.WriteI32((int)_iter150);
+						Progress[_iter150].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

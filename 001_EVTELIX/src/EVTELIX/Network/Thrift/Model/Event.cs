@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list125 = iprot.ReadListBegin();
-								for( int _i125 = 0; _i125 < _list125.Count; ++_i125)
+								TList _list141 = iprot.ReadListBegin();
+								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
 								{
-									Prize _elem125;
-									_elem125 = new Prize();
-									_elem125.Read(iprot);
-									StagePrizes.Add(_elem125);
+									Prize _elem141;
+									_elem141 = new Prize();
+									_elem141.Read(iprot);
+									StagePrizes.Add(_elem141);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list126 = iprot.ReadListBegin();
-								for( int _i126 = 0; _i126 < _list126.Count; ++_i126)
+								TList _list142 = iprot.ReadListBegin();
+								for( int _i142 = 0; _i142 < _list142.Count; ++_i142)
 								{
-									CarClassTier _elem126;
-									_elem126 = new CarClassTier();
-									_elem126.Read(iprot);
-									CarClassTierRestrictions.Add(_elem126);
+									CarClassTier _elem142;
+									_elem142 = new CarClassTier();
+									_elem142.Read(iprot);
+									CarClassTierRestrictions.Add(_elem142);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter127 in StagePrizes)
+					foreach (Prize _iter143 in StagePrizes)
 					{
-						_iter127.Write(oprot);
+						_iter143.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter128 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter144 in CarClassTierRestrictions)
 					{
-						_iter128.Write(oprot);
+						_iter144.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -74,13 +74,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list135 = iprot.ReadListBegin();
-								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
+								TList _list151 = iprot.ReadListBegin();
+								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
 								{
-									TeamEventLeaderboardEntry _elem135;
-									_elem135 = new TeamEventLeaderboardEntry();
-									_elem135.Read(iprot);
-									Teams.Add(_elem135);
+									TeamEventLeaderboardEntry _elem151;
+									_elem151 = new TeamEventLeaderboardEntry();
+									_elem151.Read(iprot);
+									Teams.Add(_elem151);
 								}
 								iprot.ReadListEnd();
 							}
@@ -116,9 +116,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter136 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter152 in Teams)
 					{
-						_iter136.Write(oprot);
+						_iter152.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -6,6 +6,7 @@ using EVTELIX.Network.N2OServices;
 using N2O.Util;
 using UnityEngine;
 using Client = EVTELIX.Network.Client;
+using Profile = EVTELIX.Profile;
 
 /// <summary>
 /// Logs the player in: the active profile, a stored profile by name and password, or a newly

@@ -1,0 +1,27 @@
+using EVTELIX.Network.Thrift.Model;
+using UnityEngine;
+
+/// <summary>
+/// A panel of the map briefing that shows one kind of event. BriefingView picks the panel for the
+/// selected event and fills it through Init.
+/// </summary>
+public abstract class BaseGameEventView : MonoBehaviour
+{
+    [SerializeField]
+    protected UIButtonN2O raceButton;
+
+    public virtual void Init(GameEventModel gameEvent)
+    {
+        InitLogic(gameEvent);
+    }
+
+    protected abstract void InitLogic(GameEventModel gameEvent);
+
+    /// <summary>
+    /// The distance icon is named after the distance, e.g. "Icon-DISTANCE_1_4".
+    /// </summary>
+    protected void SetDistanceSprite(UISprite sprite, Distance distance)
+    {
+        sprite.spriteName = "Icon-" + distance;
+    }
+}

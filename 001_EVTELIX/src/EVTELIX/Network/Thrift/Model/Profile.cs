@@ -51,6 +51,9 @@ namespace EVTELIX.Network.Thrift.Model
 		private byte[] _passwordHash;
 		private Locks _locks;
 		private Dictionary<Consumable, int> _consumables;
+		private PurchaseProducts _purchaseProducts;
+		private List<PrizeBox> _prizeBoxes;
+		private Vip _vip;
 
 		public List<InventoryItem> InventoryItems
 		{
@@ -585,6 +588,45 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public PurchaseProducts PurchaseProducts
+		{
+			get
+			{
+				return _purchaseProducts;
+			}
+			set
+			{
+				__isset.purchaseProducts = true;
+				this._purchaseProducts = value;
+			}
+		}
+
+		public List<PrizeBox> PrizeBoxes
+		{
+			get
+			{
+				return _prizeBoxes;
+			}
+			set
+			{
+				__isset.prizeBoxes = true;
+				this._prizeBoxes = value;
+			}
+		}
+
+		public Vip Vip
+		{
+			get
+			{
+				return _vip;
+			}
+			set
+			{
+				__isset.vip = true;
+				this._vip = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -629,6 +671,9 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool passwordHash;
 			public bool locks;
 			public bool consumables;
+			public bool purchaseProducts;
+			public bool prizeBoxes;
+			public bool vip;
 		}
 
 		public Profile() {
@@ -1071,6 +1116,40 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 42:
+						if (field.Type == TType.Struct) {
+							PurchaseProducts = new PurchaseProducts();
+							PurchaseProducts.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 43:
+						if (field.Type == TType.List) {
+							{
+								PrizeBoxes = new List<PrizeBox>();
+								TList _list71 = iprot.ReadListBegin();
+								for( int _i71 = 0; _i71 < _list71.Count; ++_i71)
+								{
+									PrizeBox _elem71;
+									_elem71 = new PrizeBox();
+									_elem71.Read(iprot);
+									PrizeBoxes.Add(_elem71);
+								}
+								iprot.ReadListEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 44:
+						if (field.Type == TType.Struct) {
+							Vip = new Vip();
+							Vip.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -1091,9 +1170,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, InventoryItems.Count));
-					foreach (InventoryItem _iter71 in InventoryItems)
+					foreach (InventoryItem _iter72 in InventoryItems)
 					{
-						_iter71.Write(oprot);
+						_iter72.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1138,9 +1217,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter72 in MarketItems)
+					foreach (MarketItem _iter73 in MarketItems)
 					{
-						_iter72.Write(oprot);
+						_iter73.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1153,10 +1232,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter73 in PlayerCarLikes.Keys)
+					foreach (long _iter74 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter73);
-						oprot.WriteI32(PlayerCarLikes[_iter73]);
+						oprot.WriteI64(_iter74);
+						oprot.WriteI32(PlayerCarLikes[_iter74]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1169,9 +1248,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, Achievements.Count));
-					foreach (Achievement _iter74 in Achievements)
+					foreach (Achievement _iter75 in Achievements)
 					{
-						_iter74.Write(oprot);
+						_iter75.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1200,9 +1279,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter75 in Tickers)
+					foreach (Ticker _iter76 in Tickers)
 					{
-						_iter75.Write(oprot);
+						_iter76.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1231,10 +1310,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, RacerRating.Count));
-					foreach (CarClassLevel _iter76 in RacerRating.Keys)
+					foreach (CarClassLevel _iter77 in RacerRating.Keys)
 					{
-						oprot.WriteI32((int)_iter76);
-						oprot.WriteI32(RacerRating[_iter76]);
+						oprot.WriteI32((int)_iter77);
+						oprot.WriteI32(RacerRating[_iter77]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1271,9 +1350,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, SpecialOffers.Count));
-					foreach (SpecialOffer _iter77 in SpecialOffers)
+					foreach (SpecialOffer _iter78 in SpecialOffers)
 					{
-						_iter77.Write(oprot);
+						_iter78.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1310,10 +1389,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter78 in Coupons.Keys)
+					foreach (Coupon _iter79 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter78);
-						oprot.WriteI32(Coupons[_iter78]);
+						oprot.WriteI32((int)_iter79);
+						oprot.WriteI32(Coupons[_iter79]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1366,10 +1445,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Crew.Count));
-					foreach (CrewSpeciality _iter79 in Crew.Keys)
+					foreach (CrewSpeciality _iter80 in Crew.Keys)
 					{
-						oprot.WriteI32((int)_iter79);
-						Crew[_iter79].Write(oprot);
+						oprot.WriteI32((int)_iter80);
+						Crew[_iter80].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1414,9 +1493,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCards.Count));
-					foreach (PrizeCard _iter80 in PrizeCards)
+					foreach (PrizeCard _iter81 in PrizeCards)
 					{
-						_iter80.Write(oprot);
+						_iter81.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1437,9 +1516,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UpgradesUnlocks.Count));
-					foreach (UnlockableContent _iter81 in UpgradesUnlocks)
+					foreach (UnlockableContent _iter82 in UpgradesUnlocks)
 					{
-						oprot.WriteI32((int)_iter81);
+						oprot.WriteI32((int)_iter82);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1492,13 +1571,44 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter82 in Consumables.Keys)
+					foreach (Consumable _iter83 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter82);
-						oprot.WriteI32(Consumables[_iter82]);
+						oprot.WriteI32((int)_iter83);
+						oprot.WriteI32(Consumables[_iter83]);
 					}
 					oprot.WriteMapEnd();
 				}
+				oprot.WriteFieldEnd();
+			}
+			if (PurchaseProducts != null && __isset.purchaseProducts) {
+				field.Name = "purchaseProducts";
+				field.Type = TType.Struct;
+				field.ID = 42;
+				oprot.WriteFieldBegin(field);
+				PurchaseProducts.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (PrizeBoxes != null && __isset.prizeBoxes) {
+				field.Name = "prizeBoxes";
+				field.Type = TType.List;
+				field.ID = 43;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new TList(TType.Struct, PrizeBoxes.Count));
+					foreach (PrizeBox _iter84 in PrizeBoxes)
+					{
+						_iter84.Write(oprot);
+					}
+					oprot.WriteListEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (Vip != null && __isset.vip) {
+				field.Name = "vip";
+				field.Type = TType.Struct;
+				field.ID = 44;
+				oprot.WriteFieldBegin(field);
+				Vip.Write(oprot);
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();
@@ -1549,7 +1659,10 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.countryId == other.__isset.countryId) && ((!__isset.countryId) || (System.Object.Equals(CountryId, other.CountryId))))
 				&& ((__isset.passwordHash == other.__isset.passwordHash) && ((!__isset.passwordHash) || (TCollections.Equals(PasswordHash, other.PasswordHash))))
 				&& ((__isset.locks == other.__isset.locks) && ((!__isset.locks) || (System.Object.Equals(Locks, other.Locks))))
-				&& ((__isset.consumables == other.__isset.consumables) && ((!__isset.consumables) || (TCollections.Equals(Consumables, other.Consumables))));
+				&& ((__isset.consumables == other.__isset.consumables) && ((!__isset.consumables) || (TCollections.Equals(Consumables, other.Consumables))))
+				&& ((__isset.purchaseProducts == other.__isset.purchaseProducts) && ((!__isset.purchaseProducts) || (System.Object.Equals(PurchaseProducts, other.PurchaseProducts))))
+				&& ((__isset.prizeBoxes == other.__isset.prizeBoxes) && ((!__isset.prizeBoxes) || (TCollections.Equals(PrizeBoxes, other.PrizeBoxes))))
+				&& ((__isset.vip == other.__isset.vip) && ((!__isset.vip) || (System.Object.Equals(Vip, other.Vip))));
 		}
 
 		public override int GetHashCode() {
@@ -1596,6 +1709,9 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.passwordHash) ? 0 : TCollections.GetHashCode(PasswordHash));
 				hashcode = (hashcode * 397) ^ ((!__isset.locks) ? 0 : (Locks == null ? 0 : Locks.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.consumables) ? 0 : TCollections.GetHashCode(Consumables));
+				hashcode = (hashcode * 397) ^ ((!__isset.purchaseProducts) ? 0 : (PurchaseProducts == null ? 0 : PurchaseProducts.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.prizeBoxes) ? 0 : TCollections.GetHashCode(PrizeBoxes));
+				hashcode = (hashcode * 397) ^ ((!__isset.vip) ? 0 : (Vip == null ? 0 : Vip.GetHashCode()));
 			}
 			return hashcode;
 		}
@@ -1848,6 +1964,24 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Consumables: ");
 				__sb.Append(Consumables);
+			}
+			if (PurchaseProducts != null && __isset.purchaseProducts) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PurchaseProducts: ");
+				__sb.Append(PurchaseProducts);
+			}
+			if (PrizeBoxes != null && __isset.prizeBoxes) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PrizeBoxes: ");
+				__sb.Append(PrizeBoxes);
+			}
+			if (Vip != null && __isset.vip) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Vip: ");
+				__sb.Append(Vip);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

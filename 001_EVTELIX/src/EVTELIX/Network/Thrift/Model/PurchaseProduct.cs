@@ -28,6 +28,10 @@ namespace EVTELIX.Network.Thrift.Model
 		private UnixTimeInterval _discountInterval;
 		private string _originalSku;
 		private int _requiredLicense;
+		private int _vipPoints;
+		private SubscriptionSubType _subscriptionSubType;
+		private int _subscriptionTerm;
+		private int _totalAmount;
 
 		public string ProductId
 		{
@@ -263,6 +267,58 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public int VipPoints
+		{
+			get
+			{
+				return _vipPoints;
+			}
+			set
+			{
+				__isset.vipPoints = true;
+				this._vipPoints = value;
+			}
+		}
+
+		public SubscriptionSubType SubscriptionSubType
+		{
+			get
+			{
+				return _subscriptionSubType;
+			}
+			set
+			{
+				__isset.subscriptionSubType = true;
+				this._subscriptionSubType = value;
+			}
+		}
+
+		public int SubscriptionTerm
+		{
+			get
+			{
+				return _subscriptionTerm;
+			}
+			set
+			{
+				__isset.subscriptionTerm = true;
+				this._subscriptionTerm = value;
+			}
+		}
+
+		public int TotalAmount
+		{
+			get
+			{
+				return _totalAmount;
+			}
+			set
+			{
+				__isset.totalAmount = true;
+				this._totalAmount = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -284,6 +340,10 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool discountInterval;
 			public bool originalSku;
 			public bool requiredLicense;
+			public bool vipPoints;
+			public bool subscriptionSubType;
+			public bool subscriptionTerm;
+			public bool totalAmount;
 		}
 
 		public PurchaseProduct() {
@@ -425,6 +485,34 @@ namespace EVTELIX.Network.Thrift.Model
 					case 18:
 						if (field.Type == TType.I32) {
 							RequiredLicense = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 19:
+						if (field.Type == TType.I32) {
+							VipPoints = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 20:
+						if (field.Type == TType.I32) {
+							SubscriptionSubType = (SubscriptionSubType)iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 21:
+						if (field.Type == TType.I32) {
+							SubscriptionTerm = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 22:
+						if (field.Type == TType.I32) {
+							TotalAmount = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -586,6 +674,38 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteI32(RequiredLicense);
 				oprot.WriteFieldEnd();
 			}
+			if (__isset.vipPoints) {
+				field.Name = "vipPoints";
+				field.Type = TType.I32;
+				field.ID = 19;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(VipPoints);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.subscriptionSubType) {
+				field.Name = "subscriptionSubType";
+				field.Type = TType.I32;
+				field.ID = 20;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32((int)SubscriptionSubType);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.subscriptionTerm) {
+				field.Name = "subscriptionTerm";
+				field.Type = TType.I32;
+				field.ID = 21;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(SubscriptionTerm);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.totalAmount) {
+				field.Name = "totalAmount";
+				field.Type = TType.I32;
+				field.ID = 22;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(TotalAmount);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -611,7 +731,11 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.subscriptionType == other.__isset.subscriptionType) && ((!__isset.subscriptionType) || (System.Object.Equals(SubscriptionType, other.SubscriptionType))))
 				&& ((__isset.discountInterval == other.__isset.discountInterval) && ((!__isset.discountInterval) || (System.Object.Equals(DiscountInterval, other.DiscountInterval))))
 				&& ((__isset.originalSku == other.__isset.originalSku) && ((!__isset.originalSku) || (System.Object.Equals(OriginalSku, other.OriginalSku))))
-				&& ((__isset.requiredLicense == other.__isset.requiredLicense) && ((!__isset.requiredLicense) || (System.Object.Equals(RequiredLicense, other.RequiredLicense))));
+				&& ((__isset.requiredLicense == other.__isset.requiredLicense) && ((!__isset.requiredLicense) || (System.Object.Equals(RequiredLicense, other.RequiredLicense))))
+				&& ((__isset.vipPoints == other.__isset.vipPoints) && ((!__isset.vipPoints) || (System.Object.Equals(VipPoints, other.VipPoints))))
+				&& ((__isset.subscriptionSubType == other.__isset.subscriptionSubType) && ((!__isset.subscriptionSubType) || (System.Object.Equals(SubscriptionSubType, other.SubscriptionSubType))))
+				&& ((__isset.subscriptionTerm == other.__isset.subscriptionTerm) && ((!__isset.subscriptionTerm) || (System.Object.Equals(SubscriptionTerm, other.SubscriptionTerm))))
+				&& ((__isset.totalAmount == other.__isset.totalAmount) && ((!__isset.totalAmount) || (System.Object.Equals(TotalAmount, other.TotalAmount))));
 		}
 
 		public override int GetHashCode() {
@@ -635,6 +759,10 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.discountInterval) ? 0 : (DiscountInterval == null ? 0 : DiscountInterval.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.originalSku) ? 0 : (OriginalSku == null ? 0 : OriginalSku.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.requiredLicense) ? 0 : RequiredLicense.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.vipPoints) ? 0 : VipPoints.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.subscriptionSubType) ? 0 : SubscriptionSubType.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.subscriptionTerm) ? 0 : SubscriptionTerm.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.totalAmount) ? 0 : TotalAmount.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -749,6 +877,30 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("RequiredLicense: ");
 				__sb.Append(RequiredLicense);
+			}
+			if (__isset.vipPoints) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("VipPoints: ");
+				__sb.Append(VipPoints);
+			}
+			if (__isset.subscriptionSubType) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("SubscriptionSubType: ");
+				__sb.Append(SubscriptionSubType);
+			}
+			if (__isset.subscriptionTerm) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("SubscriptionTerm: ");
+				__sb.Append(SubscriptionTerm);
+			}
+			if (__isset.totalAmount) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("TotalAmount: ");
+				__sb.Append(TotalAmount);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -140,14 +140,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map83 = iprot.ReadMapBegin();
-								for( int _i83 = 0; _i83 < _map83.Count; ++_i83)
+								TMap _map87 = iprot.ReadMapBegin();
+								for( int _i87 = 0; _i87 < _map87.Count; ++_i87)
 								{
-									Consumable _key83;
-									int _val83;
-									_key83 = (Consumable)iprot.ReadI32();
-									_val83 = iprot.ReadI32();
-									Consumables[_key83] = _val83;
+									Consumable _key87;
+									int _val87;
+									_key87 = (Consumable)iprot.ReadI32();
+									_val87 = iprot.ReadI32();
+									Consumables[_key87] = _val87;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -159,13 +159,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CollectedInventoryItems = new List<InventoryItem>();
-								TList _list84 = iprot.ReadListBegin();
-								for( int _i84 = 0; _i84 < _list84.Count; ++_i84)
+								TList _list88 = iprot.ReadListBegin();
+								for( int _i88 = 0; _i88 < _list88.Count; ++_i88)
 								{
-									InventoryItem _elem84;
-									_elem84 = new InventoryItem();
-									_elem84.Read(iprot);
-									CollectedInventoryItems.Add(_elem84);
+									InventoryItem _elem88;
+									_elem88 = new InventoryItem();
+									_elem88.Read(iprot);
+									CollectedInventoryItems.Add(_elem88);
 								}
 								iprot.ReadListEnd();
 							}
@@ -230,10 +230,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter85 in Consumables.Keys)
+					foreach (Consumable _iter89 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter85);
-						oprot.WriteI32(Consumables[_iter85]);
+						oprot.WriteI32((int)_iter89);
+						oprot.WriteI32(Consumables[_iter89]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -246,9 +246,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CollectedInventoryItems.Count));
-					foreach (InventoryItem _iter86 in CollectedInventoryItems)
+					foreach (InventoryItem _iter90 in CollectedInventoryItems)
 					{
-						_iter86.Write(oprot);
+						_iter90.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

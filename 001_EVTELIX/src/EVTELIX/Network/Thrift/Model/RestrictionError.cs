@@ -102,12 +102,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Restrictions = new List<int>();
-								TList _list87 = iprot.ReadListBegin();
-								for( int _i87 = 0; _i87 < _list87.Count; ++_i87)
+								TList _list91 = iprot.ReadListBegin();
+								for( int _i91 = 0; _i91 < _list91.Count; ++_i91)
 								{
-									int _elem87;
-									_elem87 = iprot.ReadI32();
-									Restrictions.Add(_elem87);
+									int _elem91;
+									_elem91 = iprot.ReadI32();
+									Restrictions.Add(_elem91);
 								}
 								iprot.ReadListEnd();
 							}
@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list88 = iprot.ReadListBegin();
-								for( int _i88 = 0; _i88 < _list88.Count; ++_i88)
+								TList _list92 = iprot.ReadListBegin();
+								for( int _i92 = 0; _i92 < _list92.Count; ++_i92)
 								{
-									CarClassTier _elem88;
-									_elem88 = new CarClassTier();
-									_elem88.Read(iprot);
-									CarClassTierRestrictions.Add(_elem88);
+									CarClassTier _elem92;
+									_elem92 = new CarClassTier();
+									_elem92.Read(iprot);
+									CarClassTierRestrictions.Add(_elem92);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,12 +137,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								RestrictedDistances = new List<Distance>();
-								TList _list89 = iprot.ReadListBegin();
-								for( int _i89 = 0; _i89 < _list89.Count; ++_i89)
+								TList _list93 = iprot.ReadListBegin();
+								for( int _i93 = 0; _i93 < _list93.Count; ++_i93)
 								{
-									Distance _elem89;
-									_elem89 = (Distance)iprot.ReadI32();
-									RestrictedDistances.Add(_elem89);
+									Distance _elem93;
+									_elem93 = (Distance)iprot.ReadI32();
+									RestrictedDistances.Add(_elem93);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Restrictions.Count));
-					foreach (int _iter90 in Restrictions)
+					foreach (int _iter94 in Restrictions)
 					{
-						oprot.WriteI32(_iter90);
+						oprot.WriteI32(_iter94);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter91 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter95 in CarClassTierRestrictions)
 					{
-						_iter91.Write(oprot);
+						_iter95.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -208,9 +208,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, RestrictedDistances.Count));
-					foreach (Distance _iter92 in RestrictedDistances)
+					foreach (Distance _iter96 in RestrictedDistances)
 					{
-						oprot.WriteI32((int)_iter92);
+						oprot.WriteI32((int)_iter96);
 					}
 					oprot.WriteListEnd();
 				}

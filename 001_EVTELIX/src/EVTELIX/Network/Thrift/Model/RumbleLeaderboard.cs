@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Entries = new List<RumbleLeaderboardEntry>();
-								TList _list93 = iprot.ReadListBegin();
-								for( int _i93 = 0; _i93 < _list93.Count; ++_i93)
+								TList _list97 = iprot.ReadListBegin();
+								for( int _i97 = 0; _i97 < _list97.Count; ++_i97)
 								{
-									RumbleLeaderboardEntry _elem93;
-									_elem93 = new RumbleLeaderboardEntry();
-									_elem93.Read(iprot);
-									Entries.Add(_elem93);
+									RumbleLeaderboardEntry _elem97;
+									_elem97 = new RumbleLeaderboardEntry();
+									_elem97.Read(iprot);
+									Entries.Add(_elem97);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,9 +137,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Entries.Count));
-					foreach (RumbleLeaderboardEntry _iter94 in Entries)
+					foreach (RumbleLeaderboardEntry _iter98 in Entries)
 					{
-						_iter94.Write(oprot);
+						_iter98.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -140,13 +140,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list95 = iprot.ReadListBegin();
-								for( int _i95 = 0; _i95 < _list95.Count; ++_i95)
+								TList _list99 = iprot.ReadListBegin();
+								for( int _i99 = 0; _i99 < _list99.Count; ++_i99)
 								{
-									PlacePrize _elem95;
-									_elem95 = new PlacePrize();
-									_elem95.Read(iprot);
-									PlacePrizes.Add(_elem95);
+									PlacePrize _elem99;
+									_elem99 = new PlacePrize();
+									_elem99.Read(iprot);
+									PlacePrizes.Add(_elem99);
 								}
 								iprot.ReadListEnd();
 							}
@@ -211,9 +211,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter96 in PlacePrizes)
+					foreach (PlacePrize _iter100 in PlacePrizes)
 					{
-						_iter96.Write(oprot);
+						_iter100.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

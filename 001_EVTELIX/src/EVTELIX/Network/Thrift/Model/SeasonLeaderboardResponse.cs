@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list97 = iprot.ReadListBegin();
-								for( int _i97 = 0; _i97 < _list97.Count; ++_i97)
+								TList _list101 = iprot.ReadListBegin();
+								for( int _i101 = 0; _i101 < _list101.Count; ++_i101)
 								{
-									PlacePrize _elem97;
-									_elem97 = new PlacePrize();
-									_elem97.Read(iprot);
-									PlacePrizes.Add(_elem97);
+									PlacePrize _elem101;
+									_elem101 = new PlacePrize();
+									_elem101.Read(iprot);
+									PlacePrizes.Add(_elem101);
 								}
 								iprot.ReadListEnd();
 							}
@@ -145,9 +145,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter98 in PlacePrizes)
+					foreach (PlacePrize _iter102 in PlacePrizes)
 					{
-						_iter98.Write(oprot);
+						_iter102.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

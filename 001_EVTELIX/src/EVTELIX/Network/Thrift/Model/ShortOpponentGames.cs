@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Games = new List<ShortOpponentGame>();
-								TList _list99 = iprot.ReadListBegin();
-								for( int _i99 = 0; _i99 < _list99.Count; ++_i99)
+								TList _list103 = iprot.ReadListBegin();
+								for( int _i103 = 0; _i103 < _list103.Count; ++_i103)
 								{
-									ShortOpponentGame _elem99;
-									_elem99 = new ShortOpponentGame();
-									_elem99.Read(iprot);
-									Games.Add(_elem99);
+									ShortOpponentGame _elem103;
+									_elem103 = new ShortOpponentGame();
+									_elem103.Read(iprot);
+									Games.Add(_elem103);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Games.Count));
-					foreach (ShortOpponentGame _iter100 in Games)
+					foreach (ShortOpponentGame _iter104 in Games)
 					{
-						_iter100.Write(oprot);
+						_iter104.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map101 = iprot.ReadMapBegin();
-								for( int _i101 = 0; _i101 < _map101.Count; ++_i101)
+								TMap _map105 = iprot.ReadMapBegin();
+								for( int _i105 = 0; _i105 < _map105.Count; ++_i105)
 								{
-									long _key101;
-									int _val101;
-									_key101 = iprot.ReadI64();
-									_val101 = iprot.ReadI32();
-									PlayerCarLikes[_key101] = _val101;
+									long _key105;
+									int _val105;
+									_key105 = iprot.ReadI64();
+									_val105 = iprot.ReadI32();
+									PlayerCarLikes[_key105] = _val105;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map102 = iprot.ReadMapBegin();
-								for( int _i102 = 0; _i102 < _map102.Count; ++_i102)
+								TMap _map106 = iprot.ReadMapBegin();
+								for( int _i106 = 0; _i106 < _map106.Count; ++_i106)
 								{
-									long _key102;
-									WinRatio _val102;
-									_key102 = iprot.ReadI64();
-									_val102 = new WinRatio();
-									_val102.Read(iprot);
-									PlayerCarWinRatios[_key102] = _val102;
+									long _key106;
+									WinRatio _val106;
+									_key106 = iprot.ReadI64();
+									_val106 = new WinRatio();
+									_val106.Read(iprot);
+									PlayerCarWinRatios[_key106] = _val106;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter103 in PlayerCarLikes.Keys)
+					foreach (long _iter107 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter103);
-						oprot.WriteI32(PlayerCarLikes[_iter103]);
+						oprot.WriteI64(_iter107);
+						oprot.WriteI32(PlayerCarLikes[_iter107]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter104 in PlayerCarWinRatios.Keys)
+					foreach (long _iter108 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter104);
-						PlayerCarWinRatios[_iter104].Write(oprot);
+						oprot.WriteI64(_iter108);
+						PlayerCarWinRatios[_iter108].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -140,13 +140,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list107 = iprot.ReadListBegin();
-								for( int _i107 = 0; _i107 < _list107.Count; ++_i107)
+								TList _list111 = iprot.ReadListBegin();
+								for( int _i111 = 0; _i111 < _list111.Count; ++_i111)
 								{
-									PlacePrize _elem107;
-									_elem107 = new PlacePrize();
-									_elem107.Read(iprot);
-									PlacePrizes.Add(_elem107);
+									PlacePrize _elem111;
+									_elem111 = new PlacePrize();
+									_elem111.Read(iprot);
+									PlacePrizes.Add(_elem111);
 								}
 								iprot.ReadListEnd();
 							}
@@ -206,9 +206,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter108 in PlacePrizes)
+					foreach (PlacePrize _iter112 in PlacePrizes)
 					{
-						_iter108.Write(oprot);
+						_iter112.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

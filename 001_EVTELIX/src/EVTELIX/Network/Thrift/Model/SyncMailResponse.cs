@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								AddedMails = new List<Mail>();
-								TList _list109 = iprot.ReadListBegin();
-								for( int _i109 = 0; _i109 < _list109.Count; ++_i109)
+								TList _list113 = iprot.ReadListBegin();
+								for( int _i113 = 0; _i113 < _list113.Count; ++_i113)
 								{
-									Mail _elem109;
-									_elem109 = new Mail();
-									_elem109.Read(iprot);
-									AddedMails.Add(_elem109);
+									Mail _elem113;
+									_elem113 = new Mail();
+									_elem113.Read(iprot);
+									AddedMails.Add(_elem113);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, AddedMails.Count));
-					foreach (Mail _iter110 in AddedMails)
+					foreach (Mail _iter114 in AddedMails)
 					{
-						_iter110.Write(oprot);
+						_iter114.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

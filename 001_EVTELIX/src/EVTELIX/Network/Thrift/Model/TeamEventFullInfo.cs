@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamEventMemberFullInfo>();
-								TList _list111 = iprot.ReadListBegin();
-								for( int _i111 = 0; _i111 < _list111.Count; ++_i111)
+								TList _list115 = iprot.ReadListBegin();
+								for( int _i115 = 0; _i115 < _list115.Count; ++_i115)
 								{
-									TeamEventMemberFullInfo _elem111;
-									_elem111 = new TeamEventMemberFullInfo();
-									_elem111.Read(iprot);
-									Members.Add(_elem111);
+									TeamEventMemberFullInfo _elem115;
+									_elem115 = new TeamEventMemberFullInfo();
+									_elem115.Read(iprot);
+									Members.Add(_elem115);
 								}
 								iprot.ReadListEnd();
 							}
@@ -151,9 +151,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamEventMemberFullInfo _iter112 in Members)
+					foreach (TeamEventMemberFullInfo _iter116 in Members)
 					{
-						_iter112.Write(oprot);
+						_iter116.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

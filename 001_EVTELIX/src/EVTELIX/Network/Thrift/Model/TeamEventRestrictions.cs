@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarClassTiers = new THashSet<CarClassTier>();
-								TSet _set113 = iprot.ReadSetBegin();
-								for( int _i113 = 0; _i113 < _set113.Count; ++_i113)
+								TSet _set117 = iprot.ReadSetBegin();
+								for( int _i117 = 0; _i117 < _set117.Count; ++_i117)
 								{
-									CarClassTier _elem113;
-									_elem113 = new CarClassTier();
-									_elem113.Read(iprot);
-									CarClassTiers.Add(_elem113);
+									CarClassTier _elem117;
+									_elem117 = new CarClassTier();
+									_elem117.Read(iprot);
+									CarClassTiers.Add(_elem117);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -105,13 +105,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierKeys = new List<CarClassTierKey>();
-								TList _list114 = iprot.ReadListBegin();
-								for( int _i114 = 0; _i114 < _list114.Count; ++_i114)
+								TList _list118 = iprot.ReadListBegin();
+								for( int _i118 = 0; _i118 < _list118.Count; ++_i118)
 								{
-									CarClassTierKey _elem114;
-									_elem114 = new CarClassTierKey();
-									_elem114.Read(iprot);
-									CarClassTierKeys.Add(_elem114);
+									CarClassTierKey _elem118;
+									_elem118 = new CarClassTierKey();
+									_elem118.Read(iprot);
+									CarClassTierKeys.Add(_elem118);
 								}
 								iprot.ReadListEnd();
 							}
@@ -147,9 +147,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, CarClassTiers.Count));
-					foreach (CarClassTier _iter115 in CarClassTiers)
+					foreach (CarClassTier _iter119 in CarClassTiers)
 					{
-						_iter115.Write(oprot);
+						_iter119.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -162,9 +162,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierKeys.Count));
-					foreach (CarClassTierKey _iter116 in CarClassTierKeys)
+					foreach (CarClassTierKey _iter120 in CarClassTierKeys)
 					{
-						_iter116.Write(oprot);
+						_iter120.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

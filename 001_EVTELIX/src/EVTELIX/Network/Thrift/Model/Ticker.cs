@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<TickerParameter>();
-								TList _list117 = iprot.ReadListBegin();
-								for( int _i117 = 0; _i117 < _list117.Count; ++_i117)
+								TList _list121 = iprot.ReadListBegin();
+								for( int _i121 = 0; _i121 < _list121.Count; ++_i121)
 								{
-									TickerParameter _elem117;
-									_elem117 = new TickerParameter();
-									_elem117.Read(iprot);
-									Parameters.Add(_elem117);
+									TickerParameter _elem121;
+									_elem121 = new TickerParameter();
+									_elem121.Read(iprot);
+									Parameters.Add(_elem121);
 								}
 								iprot.ReadListEnd();
 							}
@@ -177,9 +177,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (TickerParameter _iter118 in Parameters)
+					foreach (TickerParameter _iter122 in Parameters)
 					{
-						_iter118.Write(oprot);
+						_iter122.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

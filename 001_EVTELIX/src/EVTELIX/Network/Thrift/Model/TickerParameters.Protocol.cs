@@ -31,13 +31,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TickerParameter = new List<TickerParameter>();
-								TList _list119 = iprot.ReadListBegin();
-								for( int _i119 = 0; _i119 < _list119.Count; ++_i119)
+								TList _list123 = iprot.ReadListBegin();
+								for( int _i123 = 0; _i123 < _list123.Count; ++_i123)
 								{
-									TickerParameter _elem119;
-									_elem119 = new TickerParameter();
-									_elem119.Read(iprot);
-									TickerParameter.Add(_elem119);
+									TickerParameter _elem123;
+									_elem123 = new TickerParameter();
+									_elem123.Read(iprot);
+									TickerParameter.Add(_elem123);
 								}
 								iprot.ReadListEnd();
 							}
@@ -65,9 +65,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TickerParameter.Count));
-					foreach (TickerParameter _iter120 in TickerParameter)
+					foreach (TickerParameter _iter124 in TickerParameter)
 					{
-						_iter120.Write(oprot);
+						_iter124.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

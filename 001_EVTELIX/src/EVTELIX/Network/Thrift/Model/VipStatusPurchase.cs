@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list123 = iprot.ReadListBegin();
-								for( int _i123 = 0; _i123 < _list123.Count; ++_i123)
+								TList _list135 = iprot.ReadListBegin();
+								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
 								{
-									VipStatusPurchase _elem123;
-									_elem123 = new VipStatusPurchase();
-									_elem123.Read(iprot);
-									Purchases.Add(_elem123);
+									VipStatusPurchase _elem135;
+									_elem135 = new VipStatusPurchase();
+									_elem135.Read(iprot);
+									Purchases.Add(_elem135);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter124 in Purchases)
+					foreach (VipStatusPurchase _iter136 in Purchases)
 					{
-						_iter124.Write(oprot);
+						_iter136.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -1,0 +1,81 @@
+using System.Collections.Generic;
+using System.Linq;
+using EVTELIX.Network.Thrift.Model;
+using Car = EVTELIX.Cars.Car;
+
+/// <summary>
+/// The dealership's filter, kept while the player goes to the filter screen and back: a brand, a
+/// set of class and tier keys or a set of tuning ateliers. A filter the player picked is marked
+/// manual, so the career's automatic class filter leaves it alone.
+/// </summary>
+public class ShopFilter
+{
+	[Inject]
+	private PurchaseManager purchaseManager;
+
+	public int? brandFilter;
+
+	public CarClassTierKey[] classTierFilter;
+
+	public bool manualFilterApplied;
+
+	/// <summary>
+	/// Tuning ateliers are brands of their own, named by brand id.
+	/// </summary>
+	private int[] tuningAteliersFilter;
+
+	public void SetBrandFilter(int? brandId)
+	{
+		brandFilter = brandId;
+		manualFilterApplied = true;
+	}
+
+	public void SetClassTierFilter(CarClassTierKey[] classTiers)
+	{
+		classTierFilter = classTiers;
+		manualFilterApplied = true;
+	}
+
+	public void SetTuningAteliersFilter(int[] ateliers)
+	{
+		tuningAteliersFilter = ateliers;
+		manualFilterApplied = true;
+	}
+
+	public void Reset()
+	{
+		brandFilter = null;
+		classTierFilter = null;
+		tuningAteliersFilter = null;
+		manualFilterApplied = false;
+	}
+
+	/// <summary>
+	/// The shop's cars under the filter, street cars before race cars and each by price; the brand
+	/// filter wins over the others. A filter that leaves nothing gives the whole shop.
+	/// </summary>
+	public List<Car> GetFilteredCars()
+	{
+		IEnumerable<Car> cars = purchaseManager.ShopCars;
+		if (brandFilter.HasValue)
+		{
+			cars = cars.Where(car => car.BrandId == brandFilter.Value);
+		}
+		else if (tuningAteliersFilter != null)
+		{
+			cars = cars.Where(car => tuningAteliersFilter.Contains(car.BrandId));
+		}
+		else if (classTierFilter != null)
+		{
+			cars = cars.Where(car => classTierFilter.Any(key => car.Class == key.CarClass && car.Tier == key.Tier));
+		}
+		List<Car> result = Sorted(cars);
+		return result.Count > 0 ? result : Sorted(purchaseManager.ShopCars);
+	}
+
+	private static List<Car> Sorted(IEnumerable<Car> cars)
+	{
+		return cars.Where(car => car.Tier == Tier.STREET).OrderBy(car => car.PurchasePrice.Amount)
+			.Concat(cars.Where(car => car.Tier == Tier.RACE).OrderBy(car => car.PurchasePrice.Amount)).ToList();
+	}
+}

@@ -4,6 +4,7 @@ using UnityEngine;
 using EVTELIX;
 using Car = EVTELIX.Cars.Car;
 using EVTELIX.Network.Thrift.Model;
+using InAppProductInfo = InAppPurchaseManager.InAppProductInfo;
 
 public class SpecialOffersManager
 {

@@ -111,7 +111,7 @@ public class SubscriptionManager : InjectReceiver
 				if (onePriceTargetProduct != null)
 				{
 					onePriceTargetProduct.Product.SubscriptionSubType = SubscriptionSubType.GOLD_PASS_MONTH;
-					onePriceTargetProduct.Product.RequiredLicense = License.LICENSE_1;
+					onePriceTargetProduct.Product.RequiredLicense = (int)License.LICENSE_1;
 					return onePriceTargetProduct;
 				}
 			}

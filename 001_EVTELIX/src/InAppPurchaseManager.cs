@@ -161,7 +161,7 @@ public abstract class InAppPurchaseManager : InjectReceiver
 	/// </summary>
 	public void Purchase(PurchaseSource source, InAppProductInfo productInfo, Action onSuccess, Action onFailure)
 	{
-		Debug.Log(string.Format("Purchase from {0}: {1}", source, productInfo.ProductId));
+		UnityEngine.Debug.Log(string.Format("Purchase from {0}: {1}", source, productInfo.ProductId));
 		Purchase(productInfo, onSuccess, reason =>
 		{
 			if (!string.IsNullOrEmpty(reason))

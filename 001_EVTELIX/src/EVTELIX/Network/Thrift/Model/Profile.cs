@@ -54,6 +54,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private PurchaseProducts _purchaseProducts;
 		private List<PrizeBox> _prizeBoxes;
 		private Vip _vip;
+		private Dictionary<GiftType, Gift> _gifts;
 
 		public List<InventoryItem> InventoryItems
 		{
@@ -627,6 +628,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public Dictionary<GiftType, Gift> Gifts
+		{
+			get
+			{
+				return _gifts;
+			}
+			set
+			{
+				__isset.gifts = true;
+				this._gifts = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -674,6 +688,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool purchaseProducts;
 			public bool prizeBoxes;
 			public bool vip;
+			public bool gifts;
 		}
 
 		public Profile() {
@@ -1150,6 +1165,26 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 45:
+						if (field.Type == TType.Map) {
+							{
+								Gifts = new Dictionary<GiftType, Gift>();
+								TMap _map72 = iprot.ReadMapBegin();
+								for( int _i72 = 0; _i72 < _map72.Count; ++_i72)
+								{
+									GiftType _key72;
+									Gift _val72;
+									_key72 = (GiftType)iprot.ReadI32();
+									_val72 = new Gift();
+									_val72.Read(iprot);
+									Gifts[_key72] = _val72;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -1170,9 +1205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, InventoryItems.Count));
-					foreach (InventoryItem _iter72 in InventoryItems)
+					foreach (InventoryItem _iter73 in InventoryItems)
 					{
-						_iter72.Write(oprot);
+						_iter73.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1217,9 +1252,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter73 in MarketItems)
+					foreach (MarketItem _iter74 in MarketItems)
 					{
-						_iter73.Write(oprot);
+						_iter74.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1232,10 +1267,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter74 in PlayerCarLikes.Keys)
+					foreach (long _iter75 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter74);
-						oprot.WriteI32(PlayerCarLikes[_iter74]);
+						oprot.WriteI64(_iter75);
+						oprot.WriteI32(PlayerCarLikes[_iter75]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1248,9 +1283,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, Achievements.Count));
-					foreach (Achievement _iter75 in Achievements)
+					foreach (Achievement _iter76 in Achievements)
 					{
-						_iter75.Write(oprot);
+						_iter76.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1279,9 +1314,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter76 in Tickers)
+					foreach (Ticker _iter77 in Tickers)
 					{
-						_iter76.Write(oprot);
+						_iter77.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1310,10 +1345,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, RacerRating.Count));
-					foreach (CarClassLevel _iter77 in RacerRating.Keys)
+					foreach (CarClassLevel _iter78 in RacerRating.Keys)
 					{
-						oprot.WriteI32((int)_iter77);
-						oprot.WriteI32(RacerRating[_iter77]);
+						oprot.WriteI32((int)_iter78);
+						oprot.WriteI32(RacerRating[_iter78]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1350,9 +1385,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, SpecialOffers.Count));
-					foreach (SpecialOffer _iter78 in SpecialOffers)
+					foreach (SpecialOffer _iter79 in SpecialOffers)
 					{
-						_iter78.Write(oprot);
+						_iter79.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1389,10 +1424,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter79 in Coupons.Keys)
+					foreach (Coupon _iter80 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter79);
-						oprot.WriteI32(Coupons[_iter79]);
+						oprot.WriteI32((int)_iter80);
+						oprot.WriteI32(Coupons[_iter80]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1445,10 +1480,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Crew.Count));
-					foreach (CrewSpeciality _iter80 in Crew.Keys)
+					foreach (CrewSpeciality _iter81 in Crew.Keys)
 					{
-						oprot.WriteI32((int)_iter80);
-						Crew[_iter80].Write(oprot);
+						oprot.WriteI32((int)_iter81);
+						Crew[_iter81].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1493,9 +1528,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCards.Count));
-					foreach (PrizeCard _iter81 in PrizeCards)
+					foreach (PrizeCard _iter82 in PrizeCards)
 					{
-						_iter81.Write(oprot);
+						_iter82.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1516,9 +1551,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UpgradesUnlocks.Count));
-					foreach (UnlockableContent _iter82 in UpgradesUnlocks)
+					foreach (UnlockableContent _iter83 in UpgradesUnlocks)
 					{
-						oprot.WriteI32((int)_iter82);
+						oprot.WriteI32((int)_iter83);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1571,10 +1606,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter83 in Consumables.Keys)
+					foreach (Consumable _iter84 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter83);
-						oprot.WriteI32(Consumables[_iter83]);
+						oprot.WriteI32((int)_iter84);
+						oprot.WriteI32(Consumables[_iter84]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1595,9 +1630,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeBoxes.Count));
-					foreach (PrizeBox _iter84 in PrizeBoxes)
+					foreach (PrizeBox _iter85 in PrizeBoxes)
 					{
-						_iter84.Write(oprot);
+						_iter85.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1609,6 +1644,22 @@ namespace EVTELIX.Network.Thrift.Model
 				field.ID = 44;
 				oprot.WriteFieldBegin(field);
 				Vip.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (Gifts != null && __isset.gifts) {
+				field.Name = "gifts";
+				field.Type = TType.Map;
+				field.ID = 45;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Gifts.Count));
+					foreach (GiftType _iter86 in Gifts.Keys)
+					{
+						oprot.WriteI32((int)_iter86);
+						Gifts[_iter86].Write(oprot);
+					}
+					oprot.WriteMapEnd();
+				}
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();
@@ -1662,7 +1713,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.consumables == other.__isset.consumables) && ((!__isset.consumables) || (TCollections.Equals(Consumables, other.Consumables))))
 				&& ((__isset.purchaseProducts == other.__isset.purchaseProducts) && ((!__isset.purchaseProducts) || (System.Object.Equals(PurchaseProducts, other.PurchaseProducts))))
 				&& ((__isset.prizeBoxes == other.__isset.prizeBoxes) && ((!__isset.prizeBoxes) || (TCollections.Equals(PrizeBoxes, other.PrizeBoxes))))
-				&& ((__isset.vip == other.__isset.vip) && ((!__isset.vip) || (System.Object.Equals(Vip, other.Vip))));
+				&& ((__isset.vip == other.__isset.vip) && ((!__isset.vip) || (System.Object.Equals(Vip, other.Vip))))
+				&& ((__isset.gifts == other.__isset.gifts) && ((!__isset.gifts) || (TCollections.Equals(Gifts, other.Gifts))));
 		}
 
 		public override int GetHashCode() {
@@ -1712,6 +1764,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.purchaseProducts) ? 0 : (PurchaseProducts == null ? 0 : PurchaseProducts.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.prizeBoxes) ? 0 : TCollections.GetHashCode(PrizeBoxes));
 				hashcode = (hashcode * 397) ^ ((!__isset.vip) ? 0 : (Vip == null ? 0 : Vip.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.gifts) ? 0 : TCollections.GetHashCode(Gifts));
 			}
 			return hashcode;
 		}
@@ -1982,6 +2035,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Vip: ");
 				__sb.Append(Vip);
+			}
+			if (Gifts != null && __isset.gifts) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Gifts: ");
+				__sb.Append(Gifts);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

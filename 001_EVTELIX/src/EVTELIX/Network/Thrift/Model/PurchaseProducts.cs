@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Products = new List<PurchaseProduct>();
-								TList _list85 = iprot.ReadListBegin();
-								for( int _i85 = 0; _i85 < _list85.Count; ++_i85)
+								TList _list87 = iprot.ReadListBegin();
+								for( int _i87 = 0; _i87 < _list87.Count; ++_i87)
 								{
-									PurchaseProduct _elem85;
-									_elem85 = new PurchaseProduct();
-									_elem85.Read(iprot);
-									Products.Add(_elem85);
+									PurchaseProduct _elem87;
+									_elem87 = new PurchaseProduct();
+									_elem87.Read(iprot);
+									Products.Add(_elem87);
 								}
 								iprot.ReadListEnd();
 							}
@@ -106,9 +106,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Products.Count));
-					foreach (PurchaseProduct _iter86 in Products)
+					foreach (PurchaseProduct _iter88 in Products)
 					{
-						_iter86.Write(oprot);
+						_iter88.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -140,14 +140,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map87 = iprot.ReadMapBegin();
-								for( int _i87 = 0; _i87 < _map87.Count; ++_i87)
+								TMap _map89 = iprot.ReadMapBegin();
+								for( int _i89 = 0; _i89 < _map89.Count; ++_i89)
 								{
-									Consumable _key87;
-									int _val87;
-									_key87 = (Consumable)iprot.ReadI32();
-									_val87 = iprot.ReadI32();
-									Consumables[_key87] = _val87;
+									Consumable _key89;
+									int _val89;
+									_key89 = (Consumable)iprot.ReadI32();
+									_val89 = iprot.ReadI32();
+									Consumables[_key89] = _val89;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -159,13 +159,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CollectedInventoryItems = new List<InventoryItem>();
-								TList _list88 = iprot.ReadListBegin();
-								for( int _i88 = 0; _i88 < _list88.Count; ++_i88)
+								TList _list90 = iprot.ReadListBegin();
+								for( int _i90 = 0; _i90 < _list90.Count; ++_i90)
 								{
-									InventoryItem _elem88;
-									_elem88 = new InventoryItem();
-									_elem88.Read(iprot);
-									CollectedInventoryItems.Add(_elem88);
+									InventoryItem _elem90;
+									_elem90 = new InventoryItem();
+									_elem90.Read(iprot);
+									CollectedInventoryItems.Add(_elem90);
 								}
 								iprot.ReadListEnd();
 							}
@@ -230,10 +230,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter89 in Consumables.Keys)
+					foreach (Consumable _iter91 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter89);
-						oprot.WriteI32(Consumables[_iter89]);
+						oprot.WriteI32((int)_iter91);
+						oprot.WriteI32(Consumables[_iter91]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -246,9 +246,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CollectedInventoryItems.Count));
-					foreach (InventoryItem _iter90 in CollectedInventoryItems)
+					foreach (InventoryItem _iter92 in CollectedInventoryItems)
 					{
-						_iter90.Write(oprot);
+						_iter92.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -102,12 +102,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Restrictions = new List<int>();
-								TList _list91 = iprot.ReadListBegin();
-								for( int _i91 = 0; _i91 < _list91.Count; ++_i91)
+								TList _list93 = iprot.ReadListBegin();
+								for( int _i93 = 0; _i93 < _list93.Count; ++_i93)
 								{
-									int _elem91;
-									_elem91 = iprot.ReadI32();
-									Restrictions.Add(_elem91);
+									int _elem93;
+									_elem93 = iprot.ReadI32();
+									Restrictions.Add(_elem93);
 								}
 								iprot.ReadListEnd();
 							}
@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list92 = iprot.ReadListBegin();
-								for( int _i92 = 0; _i92 < _list92.Count; ++_i92)
+								TList _list94 = iprot.ReadListBegin();
+								for( int _i94 = 0; _i94 < _list94.Count; ++_i94)
 								{
-									CarClassTier _elem92;
-									_elem92 = new CarClassTier();
-									_elem92.Read(iprot);
-									CarClassTierRestrictions.Add(_elem92);
+									CarClassTier _elem94;
+									_elem94 = new CarClassTier();
+									_elem94.Read(iprot);
+									CarClassTierRestrictions.Add(_elem94);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,12 +137,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								RestrictedDistances = new List<Distance>();
-								TList _list93 = iprot.ReadListBegin();
-								for( int _i93 = 0; _i93 < _list93.Count; ++_i93)
+								TList _list95 = iprot.ReadListBegin();
+								for( int _i95 = 0; _i95 < _list95.Count; ++_i95)
 								{
-									Distance _elem93;
-									_elem93 = (Distance)iprot.ReadI32();
-									RestrictedDistances.Add(_elem93);
+									Distance _elem95;
+									_elem95 = (Distance)iprot.ReadI32();
+									RestrictedDistances.Add(_elem95);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Restrictions.Count));
-					foreach (int _iter94 in Restrictions)
+					foreach (int _iter96 in Restrictions)
 					{
-						oprot.WriteI32(_iter94);
+						oprot.WriteI32(_iter96);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter95 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter97 in CarClassTierRestrictions)
 					{
-						_iter95.Write(oprot);
+						_iter97.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -208,9 +208,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, RestrictedDistances.Count));
-					foreach (Distance _iter96 in RestrictedDistances)
+					foreach (Distance _iter98 in RestrictedDistances)
 					{
-						oprot.WriteI32((int)_iter96);
+						oprot.WriteI32((int)_iter98);
 					}
 					oprot.WriteListEnd();
 				}

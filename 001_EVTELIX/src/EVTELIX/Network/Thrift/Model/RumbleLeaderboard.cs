@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Entries = new List<RumbleLeaderboardEntry>();
-								TList _list97 = iprot.ReadListBegin();
-								for( int _i97 = 0; _i97 < _list97.Count; ++_i97)
+								TList _list99 = iprot.ReadListBegin();
+								for( int _i99 = 0; _i99 < _list99.Count; ++_i99)
 								{
-									RumbleLeaderboardEntry _elem97;
-									_elem97 = new RumbleLeaderboardEntry();
-									_elem97.Read(iprot);
-									Entries.Add(_elem97);
+									RumbleLeaderboardEntry _elem99;
+									_elem99 = new RumbleLeaderboardEntry();
+									_elem99.Read(iprot);
+									Entries.Add(_elem99);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,9 +137,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Entries.Count));
-					foreach (RumbleLeaderboardEntry _iter98 in Entries)
+					foreach (RumbleLeaderboardEntry _iter100 in Entries)
 					{
-						_iter98.Write(oprot);
+						_iter100.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

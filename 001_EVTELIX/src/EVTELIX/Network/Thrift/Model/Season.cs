@@ -140,13 +140,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list99 = iprot.ReadListBegin();
-								for( int _i99 = 0; _i99 < _list99.Count; ++_i99)
+								TList _list101 = iprot.ReadListBegin();
+								for( int _i101 = 0; _i101 < _list101.Count; ++_i101)
 								{
-									PlacePrize _elem99;
-									_elem99 = new PlacePrize();
-									_elem99.Read(iprot);
-									PlacePrizes.Add(_elem99);
+									PlacePrize _elem101;
+									_elem101 = new PlacePrize();
+									_elem101.Read(iprot);
+									PlacePrizes.Add(_elem101);
 								}
 								iprot.ReadListEnd();
 							}
@@ -211,9 +211,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter100 in PlacePrizes)
+					foreach (PlacePrize _iter102 in PlacePrizes)
 					{
-						_iter100.Write(oprot);
+						_iter102.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

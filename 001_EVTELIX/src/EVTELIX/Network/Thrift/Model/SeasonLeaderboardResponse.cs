@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list101 = iprot.ReadListBegin();
-								for( int _i101 = 0; _i101 < _list101.Count; ++_i101)
+								TList _list103 = iprot.ReadListBegin();
+								for( int _i103 = 0; _i103 < _list103.Count; ++_i103)
 								{
-									PlacePrize _elem101;
-									_elem101 = new PlacePrize();
-									_elem101.Read(iprot);
-									PlacePrizes.Add(_elem101);
+									PlacePrize _elem103;
+									_elem103 = new PlacePrize();
+									_elem103.Read(iprot);
+									PlacePrizes.Add(_elem103);
 								}
 								iprot.ReadListEnd();
 							}
@@ -145,9 +145,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter102 in PlacePrizes)
+					foreach (PlacePrize _iter104 in PlacePrizes)
 					{
-						_iter102.Write(oprot);
+						_iter104.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Games = new List<ShortOpponentGame>();
-								TList _list103 = iprot.ReadListBegin();
-								for( int _i103 = 0; _i103 < _list103.Count; ++_i103)
+								TList _list105 = iprot.ReadListBegin();
+								for( int _i105 = 0; _i105 < _list105.Count; ++_i105)
 								{
-									ShortOpponentGame _elem103;
-									_elem103 = new ShortOpponentGame();
-									_elem103.Read(iprot);
-									Games.Add(_elem103);
+									ShortOpponentGame _elem105;
+									_elem105 = new ShortOpponentGame();
+									_elem105.Read(iprot);
+									Games.Add(_elem105);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Games.Count));
-					foreach (ShortOpponentGame _iter104 in Games)
+					foreach (ShortOpponentGame _iter106 in Games)
 					{
-						_iter104.Write(oprot);
+						_iter106.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map105 = iprot.ReadMapBegin();
-								for( int _i105 = 0; _i105 < _map105.Count; ++_i105)
+								TMap _map107 = iprot.ReadMapBegin();
+								for( int _i107 = 0; _i107 < _map107.Count; ++_i107)
 								{
-									long _key105;
-									int _val105;
-									_key105 = iprot.ReadI64();
-									_val105 = iprot.ReadI32();
-									PlayerCarLikes[_key105] = _val105;
+									long _key107;
+									int _val107;
+									_key107 = iprot.ReadI64();
+									_val107 = iprot.ReadI32();
+									PlayerCarLikes[_key107] = _val107;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map106 = iprot.ReadMapBegin();
-								for( int _i106 = 0; _i106 < _map106.Count; ++_i106)
+								TMap _map108 = iprot.ReadMapBegin();
+								for( int _i108 = 0; _i108 < _map108.Count; ++_i108)
 								{
-									long _key106;
-									WinRatio _val106;
-									_key106 = iprot.ReadI64();
-									_val106 = new WinRatio();
-									_val106.Read(iprot);
-									PlayerCarWinRatios[_key106] = _val106;
+									long _key108;
+									WinRatio _val108;
+									_key108 = iprot.ReadI64();
+									_val108 = new WinRatio();
+									_val108.Read(iprot);
+									PlayerCarWinRatios[_key108] = _val108;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter107 in PlayerCarLikes.Keys)
+					foreach (long _iter109 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter107);
-						oprot.WriteI32(PlayerCarLikes[_iter107]);
+						oprot.WriteI64(_iter109);
+						oprot.WriteI32(PlayerCarLikes[_iter109]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter108 in PlayerCarWinRatios.Keys)
+					foreach (long _iter110 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter108);
-						PlayerCarWinRatios[_iter108].Write(oprot);
+						oprot.WriteI64(_iter110);
+						PlayerCarWinRatios[_iter110].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

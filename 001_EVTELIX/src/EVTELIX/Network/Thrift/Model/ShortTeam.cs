@@ -139,13 +139,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list109 = iprot.ReadListBegin();
-								for( int _i109 = 0; _i109 < _list109.Count; ++_i109)
+								TList _list111 = iprot.ReadListBegin();
+								for( int _i111 = 0; _i111 < _list111.Count; ++_i111)
 								{
-									TeamBonus _elem109;
-									_elem109 = new TeamBonus();
-									_elem109.Read(iprot);
-									Bonuses.Add(_elem109);
+									TeamBonus _elem111;
+									_elem111 = new TeamBonus();
+									_elem111.Read(iprot);
+									Bonuses.Add(_elem111);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter110 in Bonuses)
+					foreach (TeamBonus _iter112 in Bonuses)
 					{
-						_iter110.Write(oprot);
+						_iter112.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

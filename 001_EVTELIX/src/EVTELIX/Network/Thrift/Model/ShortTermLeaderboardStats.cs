@@ -140,13 +140,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list111 = iprot.ReadListBegin();
-								for( int _i111 = 0; _i111 < _list111.Count; ++_i111)
+								TList _list113 = iprot.ReadListBegin();
+								for( int _i113 = 0; _i113 < _list113.Count; ++_i113)
 								{
-									PlacePrize _elem111;
-									_elem111 = new PlacePrize();
-									_elem111.Read(iprot);
-									PlacePrizes.Add(_elem111);
+									PlacePrize _elem113;
+									_elem113 = new PlacePrize();
+									_elem113.Read(iprot);
+									PlacePrizes.Add(_elem113);
 								}
 								iprot.ReadListEnd();
 							}
@@ -206,9 +206,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter112 in PlacePrizes)
+					foreach (PlacePrize _iter114 in PlacePrizes)
 					{
-						_iter112.Write(oprot);
+						_iter114.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

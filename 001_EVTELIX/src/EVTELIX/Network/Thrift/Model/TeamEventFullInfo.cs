@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamEventMemberFullInfo>();
-								TList _list115 = iprot.ReadListBegin();
-								for( int _i115 = 0; _i115 < _list115.Count; ++_i115)
+								TList _list117 = iprot.ReadListBegin();
+								for( int _i117 = 0; _i117 < _list117.Count; ++_i117)
 								{
-									TeamEventMemberFullInfo _elem115;
-									_elem115 = new TeamEventMemberFullInfo();
-									_elem115.Read(iprot);
-									Members.Add(_elem115);
+									TeamEventMemberFullInfo _elem117;
+									_elem117 = new TeamEventMemberFullInfo();
+									_elem117.Read(iprot);
+									Members.Add(_elem117);
 								}
 								iprot.ReadListEnd();
 							}
@@ -151,9 +151,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamEventMemberFullInfo _iter116 in Members)
+					foreach (TeamEventMemberFullInfo _iter118 in Members)
 					{
-						_iter116.Write(oprot);
+						_iter118.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarClassTiers = new THashSet<CarClassTier>();
-								TSet _set117 = iprot.ReadSetBegin();
-								for( int _i117 = 0; _i117 < _set117.Count; ++_i117)
+								TSet _set119 = iprot.ReadSetBegin();
+								for( int _i119 = 0; _i119 < _set119.Count; ++_i119)
 								{
-									CarClassTier _elem117;
-									_elem117 = new CarClassTier();
-									_elem117.Read(iprot);
-									CarClassTiers.Add(_elem117);
+									CarClassTier _elem119;
+									_elem119 = new CarClassTier();
+									_elem119.Read(iprot);
+									CarClassTiers.Add(_elem119);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -105,13 +105,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierKeys = new List<CarClassTierKey>();
-								TList _list118 = iprot.ReadListBegin();
-								for( int _i118 = 0; _i118 < _list118.Count; ++_i118)
+								TList _list120 = iprot.ReadListBegin();
+								for( int _i120 = 0; _i120 < _list120.Count; ++_i120)
 								{
-									CarClassTierKey _elem118;
-									_elem118 = new CarClassTierKey();
-									_elem118.Read(iprot);
-									CarClassTierKeys.Add(_elem118);
+									CarClassTierKey _elem120;
+									_elem120 = new CarClassTierKey();
+									_elem120.Read(iprot);
+									CarClassTierKeys.Add(_elem120);
 								}
 								iprot.ReadListEnd();
 							}
@@ -147,9 +147,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, CarClassTiers.Count));
-					foreach (CarClassTier _iter119 in CarClassTiers)
+					foreach (CarClassTier _iter121 in CarClassTiers)
 					{
-						_iter119.Write(oprot);
+						_iter121.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -162,9 +162,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierKeys.Count));
-					foreach (CarClassTierKey _iter120 in CarClassTierKeys)
+					foreach (CarClassTierKey _iter122 in CarClassTierKeys)
 					{
-						_iter120.Write(oprot);
+						_iter122.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

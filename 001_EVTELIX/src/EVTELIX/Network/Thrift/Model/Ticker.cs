@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<TickerParameter>();
-								TList _list121 = iprot.ReadListBegin();
-								for( int _i121 = 0; _i121 < _list121.Count; ++_i121)
+								TList _list123 = iprot.ReadListBegin();
+								for( int _i123 = 0; _i123 < _list123.Count; ++_i123)
 								{
-									TickerParameter _elem121;
-									_elem121 = new TickerParameter();
-									_elem121.Read(iprot);
-									Parameters.Add(_elem121);
+									TickerParameter _elem123;
+									_elem123 = new TickerParameter();
+									_elem123.Read(iprot);
+									Parameters.Add(_elem123);
 								}
 								iprot.ReadListEnd();
 							}
@@ -177,9 +177,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (TickerParameter _iter122 in Parameters)
+					foreach (TickerParameter _iter124 in Parameters)
 					{
-						_iter122.Write(oprot);
+						_iter124.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -31,13 +31,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TickerParameter = new List<TickerParameter>();
-								TList _list123 = iprot.ReadListBegin();
-								for( int _i123 = 0; _i123 < _list123.Count; ++_i123)
+								TList _list125 = iprot.ReadListBegin();
+								for( int _i125 = 0; _i125 < _list125.Count; ++_i125)
 								{
-									TickerParameter _elem123;
-									_elem123 = new TickerParameter();
-									_elem123.Read(iprot);
-									TickerParameter.Add(_elem123);
+									TickerParameter _elem125;
+									_elem125 = new TickerParameter();
+									_elem125.Read(iprot);
+									TickerParameter.Add(_elem125);
 								}
 								iprot.ReadListEnd();
 							}
@@ -65,9 +65,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TickerParameter.Count));
-					foreach (TickerParameter _iter124 in TickerParameter)
+					foreach (TickerParameter _iter126 in TickerParameter)
 					{
-						_iter124.Write(oprot);
+						_iter126.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

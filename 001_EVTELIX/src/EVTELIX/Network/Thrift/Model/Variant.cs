@@ -72,12 +72,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Value_string_list = new List<string>();
-								TList _list125 = iprot.ReadListBegin();
-								for( int _i125 = 0; _i125 < _list125.Count; ++_i125)
+								TList _list127 = iprot.ReadListBegin();
+								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
 								{
-									string _elem125;
-									_elem125 = iprot.ReadString();
-									Value_string_list.Add(_elem125);
+									string _elem127;
+									_elem127 = iprot.ReadString();
+									Value_string_list.Add(_elem127);
 								}
 								iprot.ReadListEnd();
 							}
@@ -113,9 +113,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, Value_string_list.Count));
-					foreach (string _iter126 in Value_string_list)
+					foreach (string _iter128 in Value_string_list)
 					{
-						oprot.WriteString(_iter126);
+						oprot.WriteString(_iter128);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,12 +95,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list127 = iprot.ReadListBegin();
-								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
+								TList _list129 = iprot.ReadListBegin();
+								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
 								{
-									string _elem127;
-									_elem127 = iprot.ReadString();
-									ProductIds.Add(_elem127);
+									string _elem129;
+									_elem129 = iprot.ReadString();
+									ProductIds.Add(_elem129);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter128 in ProductIds)
+					foreach (string _iter130 in ProductIds)
 					{
-						oprot.WriteString(_iter128);
+						oprot.WriteString(_iter130);
 					}
 					oprot.WriteListEnd();
 				}

@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list129 = iprot.ReadListBegin();
-								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
+								TList _list131 = iprot.ReadListBegin();
+								for( int _i131 = 0; _i131 < _list131.Count; ++_i131)
 								{
-									VipLevel _elem129;
-									_elem129 = new VipLevel();
-									_elem129.Read(iprot);
-									Levels.Add(_elem129);
+									VipLevel _elem131;
+									_elem131 = new VipLevel();
+									_elem131.Read(iprot);
+									Levels.Add(_elem131);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter130 in Levels)
+					foreach (VipLevel _iter132 in Levels)
 					{
-						_iter130.Write(oprot);
+						_iter132.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

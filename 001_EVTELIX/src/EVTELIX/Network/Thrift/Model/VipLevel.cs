@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list131 = iprot.ReadListBegin();
-								for( int _i131 = 0; _i131 < _list131.Count; ++_i131)
+								TList _list133 = iprot.ReadListBegin();
+								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
 								{
-									VipBonus _elem131;
-									_elem131 = new VipBonus();
-									_elem131.Read(iprot);
-									Bonuses.Add(_elem131);
+									VipBonus _elem133;
+									_elem133 = new VipBonus();
+									_elem133.Read(iprot);
+									Bonuses.Add(_elem133);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list132 = iprot.ReadListBegin();
-								for( int _i132 = 0; _i132 < _list132.Count; ++_i132)
+								TList _list134 = iprot.ReadListBegin();
+								for( int _i134 = 0; _i134 < _list134.Count; ++_i134)
 								{
-									string _elem132;
-									_elem132 = iprot.ReadString();
-									ProductIds.Add(_elem132);
+									string _elem134;
+									_elem134 = iprot.ReadString();
+									ProductIds.Add(_elem134);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter133 in Bonuses)
+					foreach (VipBonus _iter135 in Bonuses)
 					{
-						_iter133.Write(oprot);
+						_iter135.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter134 in ProductIds)
+					foreach (string _iter136 in ProductIds)
 					{
-						oprot.WriteString(_iter134);
+						oprot.WriteString(_iter136);
 					}
 					oprot.WriteListEnd();
 				}

@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list135 = iprot.ReadListBegin();
-								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
+								TList _list137 = iprot.ReadListBegin();
+								for( int _i137 = 0; _i137 < _list137.Count; ++_i137)
 								{
-									VipStatusPurchase _elem135;
-									_elem135 = new VipStatusPurchase();
-									_elem135.Read(iprot);
-									Purchases.Add(_elem135);
+									VipStatusPurchase _elem137;
+									_elem137 = new VipStatusPurchase();
+									_elem137.Read(iprot);
+									Purchases.Add(_elem137);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter136 in Purchases)
+					foreach (VipStatusPurchase _iter138 in Purchases)
 					{
-						_iter136.Write(oprot);
+						_iter138.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

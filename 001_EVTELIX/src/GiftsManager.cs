@@ -7,7 +7,7 @@ using EVTELIX.Network.Thrift.Model;
 /// Tracks free prize-box gifts per box type. It schedules local reminders for when each gift opens
 /// and for a day after that.
 /// </summary>
-public class GiftsManager
+public partial class GiftsManager
 {
     private const int DAY_IN_SECONDS = 24 * 60 * 60;
 

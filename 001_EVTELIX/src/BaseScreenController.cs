@@ -44,4 +44,13 @@ public abstract class BaseScreenController : ScreenControllerAbstract
 	public abstract bool Closing { get; }
 
 	public abstract bool IsShown { get; }
+
+	/// <summary>
+	/// Control messages (pause, profile, back from a gamepad or the top bar) reach a screen only
+	/// while it is shown and not closing.
+	/// </summary>
+	public bool ControlMessageReceiverActive
+	{
+		get { return IsShown && !Closing; }
+	}
 }

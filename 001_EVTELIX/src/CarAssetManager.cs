@@ -58,4 +58,12 @@ public class CarAssetManager
 	{
 		return uiAssetManager.LoadPrefab("Cars/" + assetName + "/Garage");
 	}
+
+	/// <summary>
+	/// The rim of the asset name, from "Rims/" in the resources.
+	/// </summary>
+	public RimAsset GetRim(string assetName)
+	{
+		return Resources.Load<RimAsset>("Rims/" + assetName);
+	}
 }

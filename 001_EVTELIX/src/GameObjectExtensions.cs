@@ -101,4 +101,35 @@ public static class GameObjectExtensions
 		obj.name = prefab.name;
 		return obj.ResetTransform(parent);
 	}
+
+	/// <summary>
+	/// The nearest component of the type below the object, level by level; the object's own one
+	/// counts when includeSelf. Null when there is none.
+	/// </summary>
+	public static T GetFirstChildByType<T>(this GameObject go, bool includeSelf) where T : Component
+	{
+		if (includeSelf)
+		{
+			T own = go.GetComponent<T>();
+			if (own != null)
+				return own;
+		}
+		var level = new List<Transform> { go.transform };
+		while (level.Count > 0)
+		{
+			var next = new List<Transform>();
+			foreach (Transform parent in level)
+			{
+				foreach (Transform child in parent)
+				{
+					T found = child.GetComponent<T>();
+					if (found != null)
+						return found;
+					next.Add(child);
+				}
+			}
+			level = next;
+		}
+		return null;
+	}
 }

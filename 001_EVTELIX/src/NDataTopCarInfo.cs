@@ -6,6 +6,7 @@ using N2O.Components;
 using UnityEngine;
 using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
+using Profile = EVTELIX.Profile;
 
 /// <summary>
 /// This is the data context bound by the top bar. Call Cleanup when it is discarded, so the

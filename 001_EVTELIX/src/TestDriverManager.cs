@@ -18,7 +18,7 @@ public class TestDriverManager : InjectTarget
         }
     }
 
-    public void UpdateRecords(EVTELIX.TestDriverRaceData.Entry record, NDataContextRaceRecord stats)
+    public void UpdateRecords(EVTELIX.BinarySerialized.TestDriverRaceData.Entry record, NDataContextRaceRecord stats)
     {
         if (record.IsValid())
         {

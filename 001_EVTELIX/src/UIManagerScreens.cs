@@ -48,21 +48,21 @@ public class UIManager : UIRootManager
 		{
 			if (closeLoading)
 				owner.Loading.Hide();
-			return Show(Alert.Kind.Message, messageLocKey, buttonLocKey, null, null, null);
+			return Show(global::Alert.Kind.Message, messageLocKey, buttonLocKey, null, null, null);
 		}
 
 		public global::Alert Error(string messageLocKey, string buttonLocKey = "buttonLabelOk")
 		{
 			owner.Loading.Hide();
-			return Show(Alert.Kind.Error, messageLocKey, buttonLocKey, null, null, null);
+			return Show(global::Alert.Kind.Error, messageLocKey, buttonLocKey, null, null, null);
 		}
 
 		public global::Alert Confirm(string messageLocKey, string positiveLocKey, Action onPositive, string negativeLocKey, Action onNegative = null)
 		{
-			return Show(Alert.Kind.Confirm, messageLocKey, positiveLocKey, onPositive, negativeLocKey, onNegative);
+			return Show(global::Alert.Kind.Confirm, messageLocKey, positiveLocKey, onPositive, negativeLocKey, onNegative);
 		}
 
-		private global::Alert Show(Alert.Kind kind, string message, string positive, Action onPositive, string negative, Action onNegative)
+		private global::Alert Show(global::Alert.Kind kind, string message, string positive, Action onPositive, string negative, Action onNegative)
 		{
 			global::Alert alert = owner.Create<global::Alert>(GetPrefabName(typeof(global::Alert)));
 			alert.Init(kind, message, positive, onPositive, negative, onNegative);

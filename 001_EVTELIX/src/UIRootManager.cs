@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using EVTELIX.Network.Thrift.Model;
 using EZData;

@@ -8,10 +8,10 @@ using EVTELIX;
 /// </summary>
 public class UIView : MonoBehaviour
 {
-	public event Action<ViewModelAbstract> OnInitedCallback;
-	public event Action<ViewModelAbstract> OnShownCallback;
-	public event Action<ViewModelAbstract> OnHiddenCallback;
-	public event Action<ViewModelAbstract> OnClosedCallback;
+	public event UIRootManager.ViewModelCallback OnInitedCallback;
+	public event UIRootManager.ViewModelCallback OnShownCallback;
+	public event UIRootManager.ViewModelCallback OnHiddenCallback;
+	public event UIRootManager.ViewModelCallback OnClosedCallback;
 
 	// events "shown" and "hidden" for 3D objects 
 	public static event Action<UIView> OnAnimationEnd;
@@ -78,7 +78,7 @@ public class UIView : MonoBehaviour
 		ViewAnimatior = GetComponent<UIViewAnimatorAbstract>();
 	}
 
-	public void Show (Action<ViewModelAbstract> onShown = null)
+	public void Show (UIRootManager.ViewModelCallback onShown = null)
 	{
 		this.gameObject.SetActive(true);
 		if (onShown != null) {
@@ -125,7 +125,7 @@ public class UIView : MonoBehaviour
 		}
 	}
 
-	public void Close (Action<ViewModelAbstract> onHidden = null)
+	public void Close (UIRootManager.ViewModelCallback onHidden = null)
 	{
 		// Any repeated Close call returns here, so a view closes at most once.
 		if (Closed) {

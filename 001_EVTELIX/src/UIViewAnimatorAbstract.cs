@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-public class UIViewAnimatorAbstract : MonoBehaviour
+public partial class UIViewAnimatorAbstract : MonoBehaviour
 {
 	/// <summary>
 	/// Default tween length in seconds, also used by alpha animators.

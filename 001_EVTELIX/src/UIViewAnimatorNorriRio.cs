@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class UIViewAnimatorNorriRio : UIViewAnimatorAbstract
+public partial class UIViewAnimatorNorriRio : UIViewAnimatorAbstract
 {
 	private Action finishCallback;
 

@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set137 = iprot.ReadSetBegin();
-								for( int _i137 = 0; _i137 < _set137.Count; ++_i137)
+								TSet _set151 = iprot.ReadSetBegin();
+								for( int _i151 = 0; _i151 < _set151.Count; ++_i151)
 								{
-									int _elem137;
-									_elem137 = iprot.ReadI32();
-									UnlockCars.Add(_elem137);
+									int _elem151;
+									_elem151 = iprot.ReadI32();
+									UnlockCars.Add(_elem151);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set138 = iprot.ReadSetBegin();
-								for( int _i138 = 0; _i138 < _set138.Count; ++_i138)
+								TSet _set152 = iprot.ReadSetBegin();
+								for( int _i152 = 0; _i152 < _set152.Count; ++_i152)
 								{
-									int _elem138;
-									_elem138 = iprot.ReadI32();
-									UnlockDecals.Add(_elem138);
+									int _elem152;
+									_elem152 = iprot.ReadI32();
+									UnlockDecals.Add(_elem152);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter139 in UnlockCars)
+					foreach (int _iter153 in UnlockCars)
 					{
-						oprot.WriteI32(_iter139);
+						oprot.WriteI32(_iter153);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter140 in UnlockDecals)
+					foreach (int _iter154 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter140);
+						oprot.WriteI32(_iter154);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -131,12 +131,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ExistingMails = new List<long>();
-								TList _list127 = iprot.ReadListBegin();
-								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
+								TList _list141 = iprot.ReadListBegin();
+								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
 								{
-									long _elem127;
-									_elem127 = iprot.ReadI64();
-									ExistingMails.Add(_elem127);
+									long _elem141;
+									_elem141 = iprot.ReadI64();
+									ExistingMails.Add(_elem141);
 								}
 								iprot.ReadListEnd();
 							}
@@ -148,12 +148,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								DeletedMails = new List<long>();
-								TList _list128 = iprot.ReadListBegin();
-								for( int _i128 = 0; _i128 < _list128.Count; ++_i128)
+								TList _list142 = iprot.ReadListBegin();
+								for( int _i142 = 0; _i142 < _list142.Count; ++_i142)
 								{
-									long _elem128;
-									_elem128 = iprot.ReadI64();
-									DeletedMails.Add(_elem128);
+									long _elem142;
+									_elem142 = iprot.ReadI64();
+									DeletedMails.Add(_elem142);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, ExistingMails.Count));
-					foreach (long _iter129 in ExistingMails)
+					foreach (long _iter143 in ExistingMails)
 					{
-						oprot.WriteI64(_iter129);
+						oprot.WriteI64(_iter143);
 					}
 					oprot.WriteListEnd();
 				}
@@ -220,9 +220,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, DeletedMails.Count));
-					foreach (long _iter130 in DeletedMails)
+					foreach (long _iter144 in DeletedMails)
 					{
-						oprot.WriteI64(_iter130);
+						oprot.WriteI64(_iter144);
 					}
 					oprot.WriteListEnd();
 				}

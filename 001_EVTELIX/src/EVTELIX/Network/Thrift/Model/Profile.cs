@@ -51,6 +51,10 @@ namespace EVTELIX.Network.Thrift.Model
 		private byte[] _passwordHash;
 		private Locks _locks;
 		private Dictionary<Consumable, int> _consumables;
+		private PurchaseProducts _purchaseProducts;
+		private List<PrizeBox> _prizeBoxes;
+		private Vip _vip;
+		private Dictionary<GiftType, Gift> _gifts;
 		private bool _connectedToGameCenter;
 
 		public List<InventoryItem> InventoryItems
@@ -586,6 +590,58 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public PurchaseProducts PurchaseProducts
+		{
+			get
+			{
+				return _purchaseProducts;
+			}
+			set
+			{
+				__isset.purchaseProducts = true;
+				this._purchaseProducts = value;
+			}
+		}
+
+		public List<PrizeBox> PrizeBoxes
+		{
+			get
+			{
+				return _prizeBoxes;
+			}
+			set
+			{
+				__isset.prizeBoxes = true;
+				this._prizeBoxes = value;
+			}
+		}
+
+		public Vip Vip
+		{
+			get
+			{
+				return _vip;
+			}
+			set
+			{
+				__isset.vip = true;
+				this._vip = value;
+			}
+		}
+
+		public Dictionary<GiftType, Gift> Gifts
+		{
+			get
+			{
+				return _gifts;
+			}
+			set
+			{
+				__isset.gifts = true;
+				this._gifts = value;
+			}
+		}
+
 		public bool ConnectedToGameCenter
 		{
 			get
@@ -643,6 +699,10 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool passwordHash;
 			public bool locks;
 			public bool consumables;
+			public bool purchaseProducts;
+			public bool prizeBoxes;
+			public bool vip;
+			public bool gifts;
 			public bool connectedToGameCenter;
 		}
 
@@ -1087,6 +1147,60 @@ namespace EVTELIX.Network.Thrift.Model
 						}
 						break;
 					case 42:
+						if (field.Type == TType.Struct) {
+							PurchaseProducts = new PurchaseProducts();
+							PurchaseProducts.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 43:
+						if (field.Type == TType.List) {
+							{
+								PrizeBoxes = new List<PrizeBox>();
+								TList _list71 = iprot.ReadListBegin();
+								for( int _i71 = 0; _i71 < _list71.Count; ++_i71)
+								{
+									PrizeBox _elem71;
+									_elem71 = new PrizeBox();
+									_elem71.Read(iprot);
+									PrizeBoxes.Add(_elem71);
+								}
+								iprot.ReadListEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 44:
+						if (field.Type == TType.Struct) {
+							Vip = new Vip();
+							Vip.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 45:
+						if (field.Type == TType.Map) {
+							{
+								Gifts = new Dictionary<GiftType, Gift>();
+								TMap _map72 = iprot.ReadMapBegin();
+								for( int _i72 = 0; _i72 < _map72.Count; ++_i72)
+								{
+									GiftType _key72;
+									Gift _val72;
+									_key72 = (GiftType)iprot.ReadI32();
+									_val72 = new Gift();
+									_val72.Read(iprot);
+									Gifts[_key72] = _val72;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 46:
 						if (field.Type == TType.Bool) {
 							ConnectedToGameCenter = iprot.ReadBool();
 						} else { 
@@ -1113,9 +1227,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, InventoryItems.Count));
-					foreach (InventoryItem _iter71 in InventoryItems)
+					foreach (InventoryItem _iter73 in InventoryItems)
 					{
-						_iter71.Write(oprot);
+						_iter73.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1160,9 +1274,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter72 in MarketItems)
+					foreach (MarketItem _iter74 in MarketItems)
 					{
-						_iter72.Write(oprot);
+						_iter74.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1175,10 +1289,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter73 in PlayerCarLikes.Keys)
+					foreach (long _iter75 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter73);
-						oprot.WriteI32(PlayerCarLikes[_iter73]);
+						oprot.WriteI64(_iter75);
+						oprot.WriteI32(PlayerCarLikes[_iter75]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1191,9 +1305,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, Achievements.Count));
-					foreach (Achievement _iter74 in Achievements)
+					foreach (Achievement _iter76 in Achievements)
 					{
-						_iter74.Write(oprot);
+						_iter76.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1222,9 +1336,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter75 in Tickers)
+					foreach (Ticker _iter77 in Tickers)
 					{
-						_iter75.Write(oprot);
+						_iter77.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1253,10 +1367,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, RacerRating.Count));
-					foreach (CarClassLevel _iter76 in RacerRating.Keys)
+					foreach (CarClassLevel _iter78 in RacerRating.Keys)
 					{
-						oprot.WriteI32((int)_iter76);
-						oprot.WriteI32(RacerRating[_iter76]);
+						oprot.WriteI32((int)_iter78);
+						oprot.WriteI32(RacerRating[_iter78]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1293,9 +1407,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, SpecialOffers.Count));
-					foreach (SpecialOffer _iter77 in SpecialOffers)
+					foreach (SpecialOffer _iter79 in SpecialOffers)
 					{
-						_iter77.Write(oprot);
+						_iter79.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1332,10 +1446,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter78 in Coupons.Keys)
+					foreach (Coupon _iter80 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter78);
-						oprot.WriteI32(Coupons[_iter78]);
+						oprot.WriteI32((int)_iter80);
+						oprot.WriteI32(Coupons[_iter80]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1388,10 +1502,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Crew.Count));
-					foreach (CrewSpeciality _iter79 in Crew.Keys)
+					foreach (CrewSpeciality _iter81 in Crew.Keys)
 					{
-						oprot.WriteI32((int)_iter79);
-						Crew[_iter79].Write(oprot);
+						oprot.WriteI32((int)_iter81);
+						Crew[_iter81].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1436,9 +1550,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCards.Count));
-					foreach (PrizeCard _iter80 in PrizeCards)
+					foreach (PrizeCard _iter82 in PrizeCards)
 					{
-						_iter80.Write(oprot);
+						_iter82.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1459,9 +1573,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UpgradesUnlocks.Count));
-					foreach (UnlockableContent _iter81 in UpgradesUnlocks)
+					foreach (UnlockableContent _iter83 in UpgradesUnlocks)
 					{
-						oprot.WriteI32((int)_iter81);
+						oprot.WriteI32((int)_iter83);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1514,10 +1628,57 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter82 in Consumables.Keys)
+					foreach (Consumable _iter84 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter82);
-						oprot.WriteI32(Consumables[_iter82]);
+						oprot.WriteI32((int)_iter84);
+						oprot.WriteI32(Consumables[_iter84]);
+					}
+					oprot.WriteMapEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (PurchaseProducts != null && __isset.purchaseProducts) {
+				field.Name = "purchaseProducts";
+				field.Type = TType.Struct;
+				field.ID = 42;
+				oprot.WriteFieldBegin(field);
+				PurchaseProducts.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (PrizeBoxes != null && __isset.prizeBoxes) {
+				field.Name = "prizeBoxes";
+				field.Type = TType.List;
+				field.ID = 43;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new TList(TType.Struct, PrizeBoxes.Count));
+					foreach (PrizeBox _iter85 in PrizeBoxes)
+					{
+						_iter85.Write(oprot);
+					}
+					oprot.WriteListEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (Vip != null && __isset.vip) {
+				field.Name = "vip";
+				field.Type = TType.Struct;
+				field.ID = 44;
+				oprot.WriteFieldBegin(field);
+				Vip.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (Gifts != null && __isset.gifts) {
+				field.Name = "gifts";
+				field.Type = TType.Map;
+				field.ID = 45;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Gifts.Count));
+					foreach (GiftType _iter86 in Gifts.Keys)
+					{
+						oprot.WriteI32((int)_iter86);
+						Gifts[_iter86].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1526,7 +1687,7 @@ namespace EVTELIX.Network.Thrift.Model
 			if (__isset.connectedToGameCenter) {
 				field.Name = "connectedToGameCenter";
 				field.Type = TType.Bool;
-				field.ID = 42;
+				field.ID = 46;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteBool(ConnectedToGameCenter);
 				oprot.WriteFieldEnd();
@@ -1580,6 +1741,10 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.passwordHash == other.__isset.passwordHash) && ((!__isset.passwordHash) || (TCollections.Equals(PasswordHash, other.PasswordHash))))
 				&& ((__isset.locks == other.__isset.locks) && ((!__isset.locks) || (System.Object.Equals(Locks, other.Locks))))
 				&& ((__isset.consumables == other.__isset.consumables) && ((!__isset.consumables) || (TCollections.Equals(Consumables, other.Consumables))))
+				&& ((__isset.purchaseProducts == other.__isset.purchaseProducts) && ((!__isset.purchaseProducts) || (System.Object.Equals(PurchaseProducts, other.PurchaseProducts))))
+				&& ((__isset.prizeBoxes == other.__isset.prizeBoxes) && ((!__isset.prizeBoxes) || (TCollections.Equals(PrizeBoxes, other.PrizeBoxes))))
+				&& ((__isset.vip == other.__isset.vip) && ((!__isset.vip) || (System.Object.Equals(Vip, other.Vip))))
+				&& ((__isset.gifts == other.__isset.gifts) && ((!__isset.gifts) || (TCollections.Equals(Gifts, other.Gifts))))
 				&& ((__isset.connectedToGameCenter == other.__isset.connectedToGameCenter) && ((!__isset.connectedToGameCenter) || (System.Object.Equals(ConnectedToGameCenter, other.ConnectedToGameCenter))));
 		}
 
@@ -1627,6 +1792,10 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.passwordHash) ? 0 : TCollections.GetHashCode(PasswordHash));
 				hashcode = (hashcode * 397) ^ ((!__isset.locks) ? 0 : (Locks == null ? 0 : Locks.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.consumables) ? 0 : TCollections.GetHashCode(Consumables));
+				hashcode = (hashcode * 397) ^ ((!__isset.purchaseProducts) ? 0 : (PurchaseProducts == null ? 0 : PurchaseProducts.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.prizeBoxes) ? 0 : TCollections.GetHashCode(PrizeBoxes));
+				hashcode = (hashcode * 397) ^ ((!__isset.vip) ? 0 : (Vip == null ? 0 : Vip.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.gifts) ? 0 : TCollections.GetHashCode(Gifts));
 				hashcode = (hashcode * 397) ^ ((!__isset.connectedToGameCenter) ? 0 : ConnectedToGameCenter.GetHashCode());
 			}
 			return hashcode;
@@ -1880,6 +2049,30 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Consumables: ");
 				__sb.Append(Consumables);
+			}
+			if (PurchaseProducts != null && __isset.purchaseProducts) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PurchaseProducts: ");
+				__sb.Append(PurchaseProducts);
+			}
+			if (PrizeBoxes != null && __isset.prizeBoxes) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PrizeBoxes: ");
+				__sb.Append(PrizeBoxes);
+			}
+			if (Vip != null && __isset.vip) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Vip: ");
+				__sb.Append(Vip);
+			}
+			if (Gifts != null && __isset.gifts) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Gifts: ");
+				__sb.Append(Gifts);
 			}
 			if (__isset.connectedToGameCenter) {
 				if(!__first) { __sb.Append(", "); }

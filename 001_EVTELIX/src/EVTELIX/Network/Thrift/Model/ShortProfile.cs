@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map101 = iprot.ReadMapBegin();
-								for( int _i101 = 0; _i101 < _map101.Count; ++_i101)
+								TMap _map107 = iprot.ReadMapBegin();
+								for( int _i107 = 0; _i107 < _map107.Count; ++_i107)
 								{
-									long _key101;
-									int _val101;
-									_key101 = iprot.ReadI64();
-									_val101 = iprot.ReadI32();
-									PlayerCarLikes[_key101] = _val101;
+									long _key107;
+									int _val107;
+									_key107 = iprot.ReadI64();
+									_val107 = iprot.ReadI32();
+									PlayerCarLikes[_key107] = _val107;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map102 = iprot.ReadMapBegin();
-								for( int _i102 = 0; _i102 < _map102.Count; ++_i102)
+								TMap _map108 = iprot.ReadMapBegin();
+								for( int _i108 = 0; _i108 < _map108.Count; ++_i108)
 								{
-									long _key102;
-									WinRatio _val102;
-									_key102 = iprot.ReadI64();
-									_val102 = new WinRatio();
-									_val102.Read(iprot);
-									PlayerCarWinRatios[_key102] = _val102;
+									long _key108;
+									WinRatio _val108;
+									_key108 = iprot.ReadI64();
+									_val108 = new WinRatio();
+									_val108.Read(iprot);
+									PlayerCarWinRatios[_key108] = _val108;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter103 in PlayerCarLikes.Keys)
+					foreach (long _iter109 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter103);
-						oprot.WriteI32(PlayerCarLikes[_iter103]);
+						oprot.WriteI64(_iter109);
+						oprot.WriteI32(PlayerCarLikes[_iter109]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter104 in PlayerCarWinRatios.Keys)
+					foreach (long _iter110 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter104);
-						PlayerCarWinRatios[_iter104].Write(oprot);
+						oprot.WriteI64(_iter110);
+						PlayerCarWinRatios[_iter110].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

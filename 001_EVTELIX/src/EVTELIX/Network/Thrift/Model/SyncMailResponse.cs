@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								AddedMails = new List<Mail>();
-								TList _list109 = iprot.ReadListBegin();
-								for( int _i109 = 0; _i109 < _list109.Count; ++_i109)
+								TList _list115 = iprot.ReadListBegin();
+								for( int _i115 = 0; _i115 < _list115.Count; ++_i115)
 								{
-									Mail _elem109;
-									_elem109 = new Mail();
-									_elem109.Read(iprot);
-									AddedMails.Add(_elem109);
+									Mail _elem115;
+									_elem115 = new Mail();
+									_elem115.Read(iprot);
+									AddedMails.Add(_elem115);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, AddedMails.Count));
-					foreach (Mail _iter110 in AddedMails)
+					foreach (Mail _iter116 in AddedMails)
 					{
-						_iter110.Write(oprot);
+						_iter116.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

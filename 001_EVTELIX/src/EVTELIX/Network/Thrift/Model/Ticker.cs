@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<TickerParameter>();
-								TList _list117 = iprot.ReadListBegin();
-								for( int _i117 = 0; _i117 < _list117.Count; ++_i117)
+								TList _list123 = iprot.ReadListBegin();
+								for( int _i123 = 0; _i123 < _list123.Count; ++_i123)
 								{
-									TickerParameter _elem117;
-									_elem117 = new TickerParameter();
-									_elem117.Read(iprot);
-									Parameters.Add(_elem117);
+									TickerParameter _elem123;
+									_elem123 = new TickerParameter();
+									_elem123.Read(iprot);
+									Parameters.Add(_elem123);
 								}
 								iprot.ReadListEnd();
 							}
@@ -177,9 +177,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (TickerParameter _iter118 in Parameters)
+					foreach (TickerParameter _iter124 in Parameters)
 					{
-						_iter118.Write(oprot);
+						_iter124.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -27,6 +27,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private int _countryId;
 		private CarClassTier _carClassTier;
 		private int _engine;
+		private CarCustomizations _customizations;
 
 		public string ModelName
 		{
@@ -249,6 +250,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public CarCustomizations Customizations
+		{
+			get
+			{
+				return _customizations;
+			}
+			set
+			{
+				__isset.customizations = true;
+				this._customizations = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -269,6 +283,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool countryId;
 			public bool carClassTier;
 			public bool engine;
+			public bool customizations;
 		}
 
 		public Car() {
@@ -406,6 +421,14 @@ namespace EVTELIX.Network.Thrift.Model
 					case 17:
 						if (field.Type == TType.I32) {
 							Engine = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 18:
+						if (field.Type == TType.Struct) {
+							Customizations = new CarCustomizations();
+							Customizations.Read(iprot);
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -559,6 +582,14 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteI32(Engine);
 				oprot.WriteFieldEnd();
 			}
+			if (Customizations != null && __isset.customizations) {
+				field.Name = "customizations";
+				field.Type = TType.Struct;
+				field.ID = 18;
+				oprot.WriteFieldBegin(field);
+				Customizations.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -583,7 +614,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.upgrades == other.__isset.upgrades) && ((!__isset.upgrades) || (System.Object.Equals(Upgrades, other.Upgrades))))
 				&& ((__isset.countryId == other.__isset.countryId) && ((!__isset.countryId) || (System.Object.Equals(CountryId, other.CountryId))))
 				&& ((__isset.carClassTier == other.__isset.carClassTier) && ((!__isset.carClassTier) || (System.Object.Equals(CarClassTier, other.CarClassTier))))
-				&& ((__isset.engine == other.__isset.engine) && ((!__isset.engine) || (System.Object.Equals(Engine, other.Engine))));
+				&& ((__isset.engine == other.__isset.engine) && ((!__isset.engine) || (System.Object.Equals(Engine, other.Engine))))
+				&& ((__isset.customizations == other.__isset.customizations) && ((!__isset.customizations) || (System.Object.Equals(Customizations, other.Customizations))));
 		}
 
 		public override int GetHashCode() {
@@ -606,6 +638,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.countryId) ? 0 : CountryId.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.carClassTier) ? 0 : (CarClassTier == null ? 0 : CarClassTier.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.engine) ? 0 : Engine.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.customizations) ? 0 : (Customizations == null ? 0 : Customizations.GetHashCode()));
 			}
 			return hashcode;
 		}
@@ -714,6 +747,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Engine: ");
 				__sb.Append(Engine);
+			}
+			if (Customizations != null && __isset.customizations) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Customizations: ");
+				__sb.Append(Customizations);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

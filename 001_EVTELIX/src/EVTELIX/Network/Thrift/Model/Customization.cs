@@ -11,6 +11,9 @@ namespace EVTELIX.Network.Thrift.Model
 	public partial class Customization : TBase
 	{
 		private Underglow _underglow;
+		private CustomizationColor _tint;
+		private Dictionary<CarPart, CarPartInfo> _parts;
+		private Dictionary<DecalView, List<DecalLayer>> _decals;
 
 		public Underglow Underglow
 		{
@@ -25,10 +28,52 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public CustomizationColor Tint
+		{
+			get
+			{
+				return _tint;
+			}
+			set
+			{
+				__isset.tint = true;
+				this._tint = value;
+			}
+		}
+
+		public Dictionary<CarPart, CarPartInfo> Parts
+		{
+			get
+			{
+				return _parts;
+			}
+			set
+			{
+				__isset.parts = true;
+				this._parts = value;
+			}
+		}
+
+		public Dictionary<DecalView, List<DecalLayer>> Decals
+		{
+			get
+			{
+				return _decals;
+			}
+			set
+			{
+				__isset.decals = true;
+				this._decals = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
 			public bool underglow;
+			public bool tint;
+			public bool parts;
+			public bool decals;
 		}
 
 		public Customization() {
@@ -54,6 +99,64 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 2:
+						if (field.Type == TType.Struct) {
+							Tint = new CustomizationColor();
+							Tint.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 3:
+						if (field.Type == TType.Map) {
+							{
+								Parts = new Dictionary<CarPart, CarPartInfo>();
+								TMap _map13 = iprot.ReadMapBegin();
+								for( int _i13 = 0; _i13 < _map13.Count; ++_i13)
+								{
+									CarPart _key13;
+									CarPartInfo _val13;
+									_key13 = (CarPart)iprot.ReadI32();
+									_val13 = new CarPartInfo();
+									_val13.Read(iprot);
+									Parts[_key13] = _val13;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 4:
+						if (field.Type == TType.Map) {
+							{
+								Decals = new Dictionary<DecalView, List<DecalLayer>>();
+								TMap _map14 = iprot.ReadMapBegin();
+								for( int _i14 = 0; _i14 < _map14.Count; ++_i14)
+								{
+									DecalView _key14;
+									List<DecalLayer> _val14;
+									_key14 = (DecalView)iprot.ReadI32();
+									{
+										_val14 = new List<DecalLayer>();
+										TList _list15 = iprot.ReadListBegin();
+										for( int _i15 = 0; _i15 < _list15.Count; ++_i15)
+										{
+											DecalLayer _elem15;
+											_elem15 = new DecalLayer();
+											_elem15.Read(iprot);
+											_val14.Add(_elem15);
+										}
+										iprot.ReadListEnd();
+									}
+									Decals[_key14] = _val14;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -75,6 +178,53 @@ namespace EVTELIX.Network.Thrift.Model
 				Underglow.Write(oprot);
 				oprot.WriteFieldEnd();
 			}
+			if (Tint != null && __isset.tint) {
+				field.Name = "tint";
+				field.Type = TType.Struct;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				Tint.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (Parts != null && __isset.parts) {
+				field.Name = "parts";
+				field.Type = TType.Map;
+				field.ID = 3;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Parts.Count));
+					foreach (CarPart _iter16 in Parts.Keys)
+					{
+						oprot.WriteI32((int)_iter16);
+						Parts[_iter16].Write(oprot);
+					}
+					oprot.WriteMapEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (Decals != null && __isset.decals) {
+				field.Name = "decals";
+				field.Type = TType.Map;
+				field.ID = 4;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I32, TType.List, Decals.Count));
+					foreach (DecalView _iter17 in Decals.Keys)
+					{
+						oprot.WriteI32((int)_iter17);
+						{
+							oprot.WriteListBegin(new TList(TType.Struct, Decals[_iter17].Count));
+							foreach (DecalLayer _iter18 in Decals[_iter17])
+							{
+								_iter18.Write(oprot);
+							}
+							oprot.WriteListEnd();
+						}
+					}
+					oprot.WriteMapEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -83,13 +233,19 @@ namespace EVTELIX.Network.Thrift.Model
 			var other = that as Customization;
 			if (other == null) return false;
 			if (ReferenceEquals(this, other)) return true;
-			return ((__isset.underglow == other.__isset.underglow) && ((!__isset.underglow) || (System.Object.Equals(Underglow, other.Underglow))));
+			return ((__isset.underglow == other.__isset.underglow) && ((!__isset.underglow) || (System.Object.Equals(Underglow, other.Underglow))))
+				&& ((__isset.tint == other.__isset.tint) && ((!__isset.tint) || (System.Object.Equals(Tint, other.Tint))))
+				&& ((__isset.parts == other.__isset.parts) && ((!__isset.parts) || (TCollections.Equals(Parts, other.Parts))))
+				&& ((__isset.decals == other.__isset.decals) && ((!__isset.decals) || (TCollections.Equals(Decals, other.Decals))));
 		}
 
 		public override int GetHashCode() {
 			int hashcode = 0;
 			unchecked {
 				hashcode = (hashcode * 397) ^ ((!__isset.underglow) ? 0 : (Underglow == null ? 0 : Underglow.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.tint) ? 0 : (Tint == null ? 0 : Tint.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.parts) ? 0 : TCollections.GetHashCode(Parts));
+				hashcode = (hashcode * 397) ^ ((!__isset.decals) ? 0 : TCollections.GetHashCode(Decals));
 			}
 			return hashcode;
 		}
@@ -102,6 +258,24 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Underglow: ");
 				__sb.Append(Underglow);
+			}
+			if (Tint != null && __isset.tint) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Tint: ");
+				__sb.Append(Tint);
+			}
+			if (Parts != null && __isset.parts) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Parts: ");
+				__sb.Append(Parts);
+			}
+			if (Decals != null && __isset.decals) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Decals: ");
+				__sb.Append(Decals);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

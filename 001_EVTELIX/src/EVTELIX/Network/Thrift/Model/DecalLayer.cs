@@ -17,6 +17,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private int _y;
 		private int _angle;
 		private int _scale;
+		private int _id;
 
 		public int Color
 		{
@@ -109,6 +110,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public int Id
+		{
+			get
+			{
+				return _id;
+			}
+			set
+			{
+				__isset.id = true;
+				this._id = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -119,6 +133,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool y;
 			public bool angle;
 			public bool scale;
+			public bool id;
 		}
 
 		public DecalLayer() {
@@ -181,6 +196,13 @@ namespace EVTELIX.Network.Thrift.Model
 					case 7:
 						if (field.Type == TType.I32) {
 							Scale = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 8:
+						if (field.Type == TType.I32) {
+							Id = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -254,6 +276,14 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteI32(Scale);
 				oprot.WriteFieldEnd();
 			}
+			if (__isset.id) {
+				field.Name = "id";
+				field.Type = TType.I32;
+				field.ID = 8;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(Id);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -268,7 +298,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.x == other.__isset.x) && ((!__isset.x) || (System.Object.Equals(X, other.X))))
 				&& ((__isset.y == other.__isset.y) && ((!__isset.y) || (System.Object.Equals(Y, other.Y))))
 				&& ((__isset.angle == other.__isset.angle) && ((!__isset.angle) || (System.Object.Equals(Angle, other.Angle))))
-				&& ((__isset.scale == other.__isset.scale) && ((!__isset.scale) || (System.Object.Equals(Scale, other.Scale))));
+				&& ((__isset.scale == other.__isset.scale) && ((!__isset.scale) || (System.Object.Equals(Scale, other.Scale))))
+				&& ((__isset.id == other.__isset.id) && ((!__isset.id) || (System.Object.Equals(Id, other.Id))));
 		}
 
 		public override int GetHashCode() {
@@ -281,6 +312,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.y) ? 0 : Y.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.angle) ? 0 : Angle.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.scale) ? 0 : Scale.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.id) ? 0 : Id.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -329,6 +361,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Scale: ");
 				__sb.Append(Scale);
+			}
+			if (__isset.id) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Id: ");
+				__sb.Append(Id);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

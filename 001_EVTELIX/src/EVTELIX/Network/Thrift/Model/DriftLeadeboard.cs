@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TopEntries = new List<LeaderboardEntry>();
-								TList _list9 = iprot.ReadListBegin();
-								for( int _i9 = 0; _i9 < _list9.Count; ++_i9)
+								TList _list19 = iprot.ReadListBegin();
+								for( int _i19 = 0; _i19 < _list19.Count; ++_i19)
 								{
-									LeaderboardEntry _elem9;
-									_elem9 = new LeaderboardEntry();
-									_elem9.Read(iprot);
-									TopEntries.Add(_elem9);
+									LeaderboardEntry _elem19;
+									_elem19 = new LeaderboardEntry();
+									_elem19.Read(iprot);
+									TopEntries.Add(_elem19);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TopEntries.Count));
-					foreach (LeaderboardEntry _iter10 in TopEntries)
+					foreach (LeaderboardEntry _iter20 in TopEntries)
 					{
-						_iter10.Write(oprot);
+						_iter20.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -94,12 +94,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Gears = new List<int>();
-								TList _list11 = iprot.ReadListBegin();
-								for( int _i11 = 0; _i11 < _list11.Count; ++_i11)
+								TList _list21 = iprot.ReadListBegin();
+								for( int _i21 = 0; _i21 < _list21.Count; ++_i21)
 								{
-									int _elem11;
-									_elem11 = iprot.ReadI32();
-									Gears.Add(_elem11);
+									int _elem21;
+									_elem21 = iprot.ReadI32();
+									Gears.Add(_elem21);
 								}
 								iprot.ReadListEnd();
 							}
@@ -143,9 +143,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Gears.Count));
-					foreach (int _iter12 in Gears)
+					foreach (int _iter22 in Gears)
 					{
-						oprot.WriteI32(_iter12);
+						oprot.WriteI32(_iter22);
 					}
 					oprot.WriteListEnd();
 				}

@@ -72,12 +72,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list13 = iprot.ReadListBegin();
-								for( int _i13 = 0; _i13 < _list13.Count; ++_i13)
+								TList _list23 = iprot.ReadListBegin();
+								for( int _i23 = 0; _i23 < _list23.Count; ++_i23)
 								{
-									string _elem13;
-									_elem13 = iprot.ReadString();
-									ProductIds.Add(_elem13);
+									string _elem23;
+									_elem23 = iprot.ReadString();
+									ProductIds.Add(_elem23);
 								}
 								iprot.ReadListEnd();
 							}
@@ -113,9 +113,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter14 in ProductIds)
+					foreach (string _iter24 in ProductIds)
 					{
-						oprot.WriteString(_iter14);
+						oprot.WriteString(_iter24);
 					}
 					oprot.WriteListEnd();
 				}

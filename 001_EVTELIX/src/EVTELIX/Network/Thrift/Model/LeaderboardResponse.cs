@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Leaderboard = new List<LeaderboardEntry>();
-								TList _list15 = iprot.ReadListBegin();
-								for( int _i15 = 0; _i15 < _list15.Count; ++_i15)
+								TList _list25 = iprot.ReadListBegin();
+								for( int _i25 = 0; _i25 < _list25.Count; ++_i25)
 								{
-									LeaderboardEntry _elem15;
-									_elem15 = new LeaderboardEntry();
-									_elem15.Read(iprot);
-									Leaderboard.Add(_elem15);
+									LeaderboardEntry _elem25;
+									_elem25 = new LeaderboardEntry();
+									_elem25.Read(iprot);
+									Leaderboard.Add(_elem25);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Leaderboard.Count));
-					foreach (LeaderboardEntry _iter16 in Leaderboard)
+					foreach (LeaderboardEntry _iter26 in Leaderboard)
 					{
-						_iter16.Write(oprot);
+						_iter26.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,12 +50,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockedContent = new THashSet<UnlockableContent>();
-								TSet _set17 = iprot.ReadSetBegin();
-								for( int _i17 = 0; _i17 < _set17.Count; ++_i17)
+								TSet _set27 = iprot.ReadSetBegin();
+								for( int _i27 = 0; _i27 < _set27.Count; ++_i27)
 								{
-									UnlockableContent _elem17;
-									_elem17 = (UnlockableContent)iprot.ReadI32();
-									UnlockedContent.Add(_elem17);
+									UnlockableContent _elem27;
+									_elem27 = (UnlockableContent)iprot.ReadI32();
+									UnlockedContent.Add(_elem27);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -83,9 +83,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockedContent.Count));
-					foreach (UnlockableContent _iter18 in UnlockedContent)
+					foreach (UnlockableContent _iter28 in UnlockedContent)
 					{
-						oprot.WriteI32((int)_iter18);
+						oprot.WriteI32((int)_iter28);
 					}
 					oprot.WriteSetEnd();
 				}

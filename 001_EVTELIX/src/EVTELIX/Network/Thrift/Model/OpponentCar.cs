@@ -94,12 +94,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarBoosters = new THashSet<CarBooster>();
-								TSet _set19 = iprot.ReadSetBegin();
-								for( int _i19 = 0; _i19 < _set19.Count; ++_i19)
+								TSet _set29 = iprot.ReadSetBegin();
+								for( int _i29 = 0; _i29 < _set29.Count; ++_i29)
 								{
-									CarBooster _elem19;
-									_elem19 = (CarBooster)iprot.ReadI32();
-									CarBoosters.Add(_elem19);
+									CarBooster _elem29;
+									_elem29 = (CarBooster)iprot.ReadI32();
+									CarBoosters.Add(_elem29);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -143,9 +143,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, CarBoosters.Count));
-					foreach (CarBooster _iter20 in CarBoosters)
+					foreach (CarBooster _iter30 in CarBoosters)
 					{
-						oprot.WriteI32((int)_iter20);
+						oprot.WriteI32((int)_iter30);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -260,15 +260,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map21 = iprot.ReadMapBegin();
-								for( int _i21 = 0; _i21 < _map21.Count; ++_i21)
+								TMap _map31 = iprot.ReadMapBegin();
+								for( int _i31 = 0; _i31 < _map31.Count; ++_i31)
 								{
-									GearboxTuningPreset _key21;
-									GearboxTuning _val21;
-									_key21 = (GearboxTuningPreset)iprot.ReadI32();
-									_val21 = new GearboxTuning();
-									_val21.Read(iprot);
-									TuningPresets[_key21] = _val21;
+									GearboxTuningPreset _key31;
+									GearboxTuning _val31;
+									_key31 = (GearboxTuningPreset)iprot.ReadI32();
+									_val31 = new GearboxTuning();
+									_val31.Read(iprot);
+									TuningPresets[_key31] = _val31;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -288,39 +288,39 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PurchasedUpgrades = new Dictionary<UpgradeCategory, Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>>>();
-								TMap _map22 = iprot.ReadMapBegin();
-								for( int _i22 = 0; _i22 < _map22.Count; ++_i22)
+								TMap _map32 = iprot.ReadMapBegin();
+								for( int _i32 = 0; _i32 < _map32.Count; ++_i32)
 								{
-									UpgradeCategory _key22;
-									Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>> _val22;
-									_key22 = (UpgradeCategory)iprot.ReadI32();
+									UpgradeCategory _key32;
+									Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>> _val32;
+									_key32 = (UpgradeCategory)iprot.ReadI32();
 									{
-										_val22 = new Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>>();
-										TMap _map23 = iprot.ReadMapBegin();
-										for( int _i23 = 0; _i23 < _map23.Count; ++_i23)
+										_val32 = new Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>>();
+										TMap _map33 = iprot.ReadMapBegin();
+										for( int _i33 = 0; _i33 < _map33.Count; ++_i33)
 										{
-											UpgradeUnit _key23;
-											Dictionary<int, PlayerCarUpgrade> _val23;
-											_key23 = (UpgradeUnit)iprot.ReadI32();
+											UpgradeUnit _key33;
+											Dictionary<int, PlayerCarUpgrade> _val33;
+											_key33 = (UpgradeUnit)iprot.ReadI32();
 											{
-												_val23 = new Dictionary<int, PlayerCarUpgrade>();
-												TMap _map24 = iprot.ReadMapBegin();
-												for( int _i24 = 0; _i24 < _map24.Count; ++_i24)
+												_val33 = new Dictionary<int, PlayerCarUpgrade>();
+												TMap _map34 = iprot.ReadMapBegin();
+												for( int _i34 = 0; _i34 < _map34.Count; ++_i34)
 												{
-													int _key24;
-													PlayerCarUpgrade _val24;
-													_key24 = iprot.ReadI32();
-													_val24 = new PlayerCarUpgrade();
-													_val24.Read(iprot);
-													_val23[_key24] = _val24;
+													int _key34;
+													PlayerCarUpgrade _val34;
+													_key34 = iprot.ReadI32();
+													_val34 = new PlayerCarUpgrade();
+													_val34.Read(iprot);
+													_val33[_key34] = _val34;
 												}
 												iprot.ReadMapEnd();
 											}
-											_val22[_key23] = _val23;
+											_val32[_key33] = _val33;
 										}
 										iprot.ReadMapEnd();
 									}
-									PurchasedUpgrades[_key22] = _val22;
+									PurchasedUpgrades[_key32] = _val32;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -332,26 +332,26 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								ActiveUpgrades = new Dictionary<UpgradeCategory, Dictionary<UpgradeUnit, int>>();
-								TMap _map25 = iprot.ReadMapBegin();
-								for( int _i25 = 0; _i25 < _map25.Count; ++_i25)
+								TMap _map35 = iprot.ReadMapBegin();
+								for( int _i35 = 0; _i35 < _map35.Count; ++_i35)
 								{
-									UpgradeCategory _key25;
-									Dictionary<UpgradeUnit, int> _val25;
-									_key25 = (UpgradeCategory)iprot.ReadI32();
+									UpgradeCategory _key35;
+									Dictionary<UpgradeUnit, int> _val35;
+									_key35 = (UpgradeCategory)iprot.ReadI32();
 									{
-										_val25 = new Dictionary<UpgradeUnit, int>();
-										TMap _map26 = iprot.ReadMapBegin();
-										for( int _i26 = 0; _i26 < _map26.Count; ++_i26)
+										_val35 = new Dictionary<UpgradeUnit, int>();
+										TMap _map36 = iprot.ReadMapBegin();
+										for( int _i36 = 0; _i36 < _map36.Count; ++_i36)
 										{
-											UpgradeUnit _key26;
-											int _val26;
-											_key26 = (UpgradeUnit)iprot.ReadI32();
-											_val26 = iprot.ReadI32();
-											_val25[_key26] = _val26;
+											UpgradeUnit _key36;
+											int _val36;
+											_key36 = (UpgradeUnit)iprot.ReadI32();
+											_val36 = iprot.ReadI32();
+											_val35[_key36] = _val36;
 										}
 										iprot.ReadMapEnd();
 									}
-									ActiveUpgrades[_key25] = _val25;
+									ActiveUpgrades[_key35] = _val35;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -447,10 +447,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter27 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter37 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter27);
-						TuningPresets[_iter27].Write(oprot);
+						oprot.WriteI32((int)_iter37);
+						TuningPresets[_iter37].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -471,20 +471,20 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, PurchasedUpgrades.Count));
-					foreach (UpgradeCategory _iter28 in PurchasedUpgrades.Keys)
+					foreach (UpgradeCategory _iter38 in PurchasedUpgrades.Keys)
 					{
-						oprot.WriteI32((int)_iter28);
+						oprot.WriteI32((int)_iter38);
 						{
-							oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, PurchasedUpgrades[_iter28].Count));
-							foreach (UpgradeUnit _iter29 in PurchasedUpgrades[_iter28].Keys)
+							oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, PurchasedUpgrades[_iter38].Count));
+							foreach (UpgradeUnit _iter39 in PurchasedUpgrades[_iter38].Keys)
 							{
-								oprot.WriteI32((int)_iter29);
+								oprot.WriteI32((int)_iter39);
 								{
-									oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, PurchasedUpgrades[_iter28][_iter29].Count));
-									foreach (int _iter30 in PurchasedUpgrades[_iter28][_iter29].Keys)
+									oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, PurchasedUpgrades[_iter38][_iter39].Count));
+									foreach (int _iter40 in PurchasedUpgrades[_iter38][_iter39].Keys)
 									{
-										oprot.WriteI32(_iter30);
-										PurchasedUpgrades[_iter28][_iter29][_iter30].Write(oprot);
+										oprot.WriteI32(_iter40);
+										PurchasedUpgrades[_iter38][_iter39][_iter40].Write(oprot);
 									}
 									oprot.WriteMapEnd();
 								}
@@ -503,15 +503,15 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, ActiveUpgrades.Count));
-					foreach (UpgradeCategory _iter31 in ActiveUpgrades.Keys)
+					foreach (UpgradeCategory _iter41 in ActiveUpgrades.Keys)
 					{
-						oprot.WriteI32((int)_iter31);
+						oprot.WriteI32((int)_iter41);
 						{
-							oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, ActiveUpgrades[_iter31].Count));
-							foreach (UpgradeUnit _iter32 in ActiveUpgrades[_iter31].Keys)
+							oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, ActiveUpgrades[_iter41].Count));
+							foreach (UpgradeUnit _iter42 in ActiveUpgrades[_iter41].Keys)
 							{
-								oprot.WriteI32((int)_iter32);
-								oprot.WriteI32(ActiveUpgrades[_iter31][_iter32]);
+								oprot.WriteI32((int)_iter42);
+								oprot.WriteI32(ActiveUpgrades[_iter41][_iter42]);
 							}
 							oprot.WriteMapEnd();
 						}

@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Items = new List<PlayerCar>();
-								TList _list33 = iprot.ReadListBegin();
-								for( int _i33 = 0; _i33 < _list33.Count; ++_i33)
+								TList _list43 = iprot.ReadListBegin();
+								for( int _i43 = 0; _i43 < _list43.Count; ++_i43)
 								{
-									PlayerCar _elem33;
-									_elem33 = new PlayerCar();
-									_elem33.Read(iprot);
-									Items.Add(_elem33);
+									PlayerCar _elem43;
+									_elem43 = new PlayerCar();
+									_elem43.Read(iprot);
+									Items.Add(_elem43);
 								}
 								iprot.ReadListEnd();
 							}
@@ -136,9 +136,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Items.Count));
-					foreach (PlayerCar _iter34 in Items)
+					foreach (PlayerCar _iter44 in Items)
 					{
-						_iter34.Write(oprot);
+						_iter44.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -109,14 +109,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map35 = iprot.ReadMapBegin();
-								for( int _i35 = 0; _i35 < _map35.Count; ++_i35)
+								TMap _map45 = iprot.ReadMapBegin();
+								for( int _i45 = 0; _i45 < _map45.Count; ++_i45)
 								{
-									Consumable _key35;
-									int _val35;
-									_key35 = (Consumable)iprot.ReadI32();
-									_val35 = iprot.ReadI32();
-									Consumables[_key35] = _val35;
+									Consumable _key45;
+									int _val45;
+									_key45 = (Consumable)iprot.ReadI32();
+									_val45 = iprot.ReadI32();
+									Consumables[_key45] = _val45;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -128,14 +128,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Coupons = new Dictionary<Coupon, int>();
-								TMap _map36 = iprot.ReadMapBegin();
-								for( int _i36 = 0; _i36 < _map36.Count; ++_i36)
+								TMap _map46 = iprot.ReadMapBegin();
+								for( int _i46 = 0; _i46 < _map46.Count; ++_i46)
 								{
-									Coupon _key36;
-									int _val36;
-									_key36 = (Coupon)iprot.ReadI32();
-									_val36 = iprot.ReadI32();
-									Coupons[_key36] = _val36;
+									Coupon _key46;
+									int _val46;
+									_key46 = (Coupon)iprot.ReadI32();
+									_val46 = iprot.ReadI32();
+									Coupons[_key46] = _val46;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -179,10 +179,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter37 in Consumables.Keys)
+					foreach (Consumable _iter47 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter37);
-						oprot.WriteI32(Consumables[_iter37]);
+						oprot.WriteI32((int)_iter47);
+						oprot.WriteI32(Consumables[_iter47]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -195,10 +195,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter38 in Coupons.Keys)
+					foreach (Coupon _iter48 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter38);
-						oprot.WriteI32(Coupons[_iter38]);
+						oprot.WriteI32((int)_iter48);
+						oprot.WriteI32(Coupons[_iter48]);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -357,13 +357,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeBoxes = new List<PrizePrizeBox>();
-								TList _list39 = iprot.ReadListBegin();
-								for( int _i39 = 0; _i39 < _list39.Count; ++_i39)
+								TList _list49 = iprot.ReadListBegin();
+								for( int _i49 = 0; _i49 < _list49.Count; ++_i49)
 								{
-									PrizePrizeBox _elem39;
-									_elem39 = new PrizePrizeBox();
-									_elem39.Read(iprot);
-									PrizeBoxes.Add(_elem39);
+									PrizePrizeBox _elem49;
+									_elem49 = new PrizePrizeBox();
+									_elem49.Read(iprot);
+									PrizeBoxes.Add(_elem49);
 								}
 								iprot.ReadListEnd();
 							}
@@ -389,13 +389,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeCars = new List<PrizeCar>();
-								TList _list40 = iprot.ReadListBegin();
-								for( int _i40 = 0; _i40 < _list40.Count; ++_i40)
+								TList _list50 = iprot.ReadListBegin();
+								for( int _i50 = 0; _i50 < _list50.Count; ++_i50)
 								{
-									PrizeCar _elem40;
-									_elem40 = new PrizeCar();
-									_elem40.Read(iprot);
-									PrizeCars.Add(_elem40);
+									PrizeCar _elem50;
+									_elem50 = new PrizeCar();
+									_elem50.Read(iprot);
+									PrizeCars.Add(_elem50);
 								}
 								iprot.ReadListEnd();
 							}
@@ -407,13 +407,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								BlueprintImprovers = new List<UpgradeBlueprintImprover>();
-								TList _list41 = iprot.ReadListBegin();
-								for( int _i41 = 0; _i41 < _list41.Count; ++_i41)
+								TList _list51 = iprot.ReadListBegin();
+								for( int _i51 = 0; _i51 < _list51.Count; ++_i51)
 								{
-									UpgradeBlueprintImprover _elem41;
-									_elem41 = new UpgradeBlueprintImprover();
-									_elem41.Read(iprot);
-									BlueprintImprovers.Add(_elem41);
+									UpgradeBlueprintImprover _elem51;
+									_elem51 = new UpgradeBlueprintImprover();
+									_elem51.Read(iprot);
+									BlueprintImprovers.Add(_elem51);
 								}
 								iprot.ReadListEnd();
 							}
@@ -425,13 +425,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Blueprints = new List<UpgradeBlueprint>();
-								TList _list42 = iprot.ReadListBegin();
-								for( int _i42 = 0; _i42 < _list42.Count; ++_i42)
+								TList _list52 = iprot.ReadListBegin();
+								for( int _i52 = 0; _i52 < _list52.Count; ++_i52)
 								{
-									UpgradeBlueprint _elem42;
-									_elem42 = new UpgradeBlueprint();
-									_elem42.Read(iprot);
-									Blueprints.Add(_elem42);
+									UpgradeBlueprint _elem52;
+									_elem52 = new UpgradeBlueprint();
+									_elem52.Read(iprot);
+									Blueprints.Add(_elem52);
 								}
 								iprot.ReadListEnd();
 							}
@@ -443,13 +443,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarBoosters = new List<PrizeCarBooster>();
-								TList _list43 = iprot.ReadListBegin();
-								for( int _i43 = 0; _i43 < _list43.Count; ++_i43)
+								TList _list53 = iprot.ReadListBegin();
+								for( int _i53 = 0; _i53 < _list53.Count; ++_i53)
 								{
-									PrizeCarBooster _elem43;
-									_elem43 = new PrizeCarBooster();
-									_elem43.Read(iprot);
-									CarBoosters.Add(_elem43);
+									PrizeCarBooster _elem53;
+									_elem53 = new PrizeCarBooster();
+									_elem53.Read(iprot);
+									CarBoosters.Add(_elem53);
 								}
 								iprot.ReadListEnd();
 							}
@@ -461,13 +461,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Consumables = new List<PrizeConsumable>();
-								TList _list44 = iprot.ReadListBegin();
-								for( int _i44 = 0; _i44 < _list44.Count; ++_i44)
+								TList _list54 = iprot.ReadListBegin();
+								for( int _i54 = 0; _i54 < _list54.Count; ++_i54)
 								{
-									PrizeConsumable _elem44;
-									_elem44 = new PrizeConsumable();
-									_elem44.Read(iprot);
-									Consumables.Add(_elem44);
+									PrizeConsumable _elem54;
+									_elem54 = new PrizeConsumable();
+									_elem54.Read(iprot);
+									Consumables.Add(_elem54);
 								}
 								iprot.ReadListEnd();
 							}
@@ -479,14 +479,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Coupons = new Dictionary<Coupon, int>();
-								TMap _map45 = iprot.ReadMapBegin();
-								for( int _i45 = 0; _i45 < _map45.Count; ++_i45)
+								TMap _map55 = iprot.ReadMapBegin();
+								for( int _i55 = 0; _i55 < _map55.Count; ++_i55)
 								{
-									Coupon _key45;
-									int _val45;
-									_key45 = (Coupon)iprot.ReadI32();
-									_val45 = iprot.ReadI32();
-									Coupons[_key45] = _val45;
+									Coupon _key55;
+									int _val55;
+									_key55 = (Coupon)iprot.ReadI32();
+									_val55 = iprot.ReadI32();
+									Coupons[_key55] = _val55;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -498,13 +498,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								WildCards = new List<WildCard>();
-								TList _list46 = iprot.ReadListBegin();
-								for( int _i46 = 0; _i46 < _list46.Count; ++_i46)
+								TList _list56 = iprot.ReadListBegin();
+								for( int _i56 = 0; _i56 < _list56.Count; ++_i56)
 								{
-									WildCard _elem46;
-									_elem46 = new WildCard();
-									_elem46.Read(iprot);
-									WildCards.Add(_elem46);
+									WildCard _elem56;
+									_elem56 = new WildCard();
+									_elem56.Read(iprot);
+									WildCards.Add(_elem56);
 								}
 								iprot.ReadListEnd();
 							}
@@ -580,12 +580,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Cards = new List<PrizeCardType>();
-								TList _list47 = iprot.ReadListBegin();
-								for( int _i47 = 0; _i47 < _list47.Count; ++_i47)
+								TList _list57 = iprot.ReadListBegin();
+								for( int _i57 = 0; _i57 < _list57.Count; ++_i57)
 								{
-									PrizeCardType _elem47;
-									_elem47 = (PrizeCardType)iprot.ReadI32();
-									Cards.Add(_elem47);
+									PrizeCardType _elem57;
+									_elem57 = (PrizeCardType)iprot.ReadI32();
+									Cards.Add(_elem57);
 								}
 								iprot.ReadListEnd();
 							}
@@ -621,9 +621,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeBoxes.Count));
-					foreach (PrizePrizeBox _iter48 in PrizeBoxes)
+					foreach (PrizePrizeBox _iter58 in PrizeBoxes)
 					{
-						_iter48.Write(oprot);
+						_iter58.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -652,9 +652,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCars.Count));
-					foreach (PrizeCar _iter49 in PrizeCars)
+					foreach (PrizeCar _iter59 in PrizeCars)
 					{
-						_iter49.Write(oprot);
+						_iter59.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -667,9 +667,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, BlueprintImprovers.Count));
-					foreach (UpgradeBlueprintImprover _iter50 in BlueprintImprovers)
+					foreach (UpgradeBlueprintImprover _iter60 in BlueprintImprovers)
 					{
-						_iter50.Write(oprot);
+						_iter60.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -682,9 +682,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Blueprints.Count));
-					foreach (UpgradeBlueprint _iter51 in Blueprints)
+					foreach (UpgradeBlueprint _iter61 in Blueprints)
 					{
-						_iter51.Write(oprot);
+						_iter61.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -697,9 +697,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarBoosters.Count));
-					foreach (PrizeCarBooster _iter52 in CarBoosters)
+					foreach (PrizeCarBooster _iter62 in CarBoosters)
 					{
-						_iter52.Write(oprot);
+						_iter62.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -712,9 +712,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Consumables.Count));
-					foreach (PrizeConsumable _iter53 in Consumables)
+					foreach (PrizeConsumable _iter63 in Consumables)
 					{
-						_iter53.Write(oprot);
+						_iter63.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -727,10 +727,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter54 in Coupons.Keys)
+					foreach (Coupon _iter64 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter54);
-						oprot.WriteI32(Coupons[_iter54]);
+						oprot.WriteI32((int)_iter64);
+						oprot.WriteI32(Coupons[_iter64]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -743,9 +743,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, WildCards.Count));
-					foreach (WildCard _iter55 in WildCards)
+					foreach (WildCard _iter65 in WildCards)
 					{
-						_iter55.Write(oprot);
+						_iter65.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -830,9 +830,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Cards.Count));
-					foreach (PrizeCardType _iter56 in Cards)
+					foreach (PrizeCardType _iter66 in Cards)
 					{
-						oprot.WriteI32((int)_iter56);
+						oprot.WriteI32((int)_iter66);
 					}
 					oprot.WriteListEnd();
 				}

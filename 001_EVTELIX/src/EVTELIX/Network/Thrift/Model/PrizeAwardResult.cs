@@ -88,13 +88,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PendingInventoryItems = new List<InventoryItem>();
-								TList _list57 = iprot.ReadListBegin();
-								for( int _i57 = 0; _i57 < _list57.Count; ++_i57)
+								TList _list67 = iprot.ReadListBegin();
+								for( int _i67 = 0; _i67 < _list67.Count; ++_i67)
 								{
-									InventoryItem _elem57;
-									_elem57 = new InventoryItem();
-									_elem57.Read(iprot);
-									PendingInventoryItems.Add(_elem57);
+									InventoryItem _elem67;
+									_elem67 = new InventoryItem();
+									_elem67.Read(iprot);
+									PendingInventoryItems.Add(_elem67);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PendingInventoryItems.Count));
-					foreach (InventoryItem _iter58 in PendingInventoryItems)
+					foreach (InventoryItem _iter68 in PendingInventoryItems)
 					{
-						_iter58.Write(oprot);
+						_iter68.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

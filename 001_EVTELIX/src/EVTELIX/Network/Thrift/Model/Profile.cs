@@ -650,13 +650,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItems = new List<InventoryItem>();
-								TList _list59 = iprot.ReadListBegin();
-								for( int _i59 = 0; _i59 < _list59.Count; ++_i59)
+								TList _list69 = iprot.ReadListBegin();
+								for( int _i69 = 0; _i69 < _list69.Count; ++_i69)
 								{
-									InventoryItem _elem59;
-									_elem59 = new InventoryItem();
-									_elem59.Read(iprot);
-									InventoryItems.Add(_elem59);
+									InventoryItem _elem69;
+									_elem69 = new InventoryItem();
+									_elem69.Read(iprot);
+									InventoryItems.Add(_elem69);
 								}
 								iprot.ReadListEnd();
 							}
@@ -696,13 +696,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list60 = iprot.ReadListBegin();
-								for( int _i60 = 0; _i60 < _list60.Count; ++_i60)
+								TList _list70 = iprot.ReadListBegin();
+								for( int _i70 = 0; _i70 < _list70.Count; ++_i70)
 								{
-									MarketItem _elem60;
-									_elem60 = new MarketItem();
-									_elem60.Read(iprot);
-									MarketItems.Add(_elem60);
+									MarketItem _elem70;
+									_elem70 = new MarketItem();
+									_elem70.Read(iprot);
+									MarketItems.Add(_elem70);
 								}
 								iprot.ReadListEnd();
 							}
@@ -714,14 +714,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map61 = iprot.ReadMapBegin();
-								for( int _i61 = 0; _i61 < _map61.Count; ++_i61)
+								TMap _map71 = iprot.ReadMapBegin();
+								for( int _i71 = 0; _i71 < _map71.Count; ++_i71)
 								{
-									long _key61;
-									int _val61;
-									_key61 = iprot.ReadI64();
-									_val61 = iprot.ReadI32();
-									PlayerCarLikes[_key61] = _val61;
+									long _key71;
+									int _val71;
+									_key71 = iprot.ReadI64();
+									_val71 = iprot.ReadI32();
+									PlayerCarLikes[_key71] = _val71;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -733,13 +733,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Achievements = new THashSet<Achievement>();
-								TSet _set62 = iprot.ReadSetBegin();
-								for( int _i62 = 0; _i62 < _set62.Count; ++_i62)
+								TSet _set72 = iprot.ReadSetBegin();
+								for( int _i72 = 0; _i72 < _set72.Count; ++_i72)
 								{
-									Achievement _elem62;
-									_elem62 = new Achievement();
-									_elem62.Read(iprot);
-									Achievements.Add(_elem62);
+									Achievement _elem72;
+									_elem72 = new Achievement();
+									_elem72.Read(iprot);
+									Achievements.Add(_elem72);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -765,13 +765,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Tickers = new List<Ticker>();
-								TList _list63 = iprot.ReadListBegin();
-								for( int _i63 = 0; _i63 < _list63.Count; ++_i63)
+								TList _list73 = iprot.ReadListBegin();
+								for( int _i73 = 0; _i73 < _list73.Count; ++_i73)
 								{
-									Ticker _elem63;
-									_elem63 = new Ticker();
-									_elem63.Read(iprot);
-									Tickers.Add(_elem63);
+									Ticker _elem73;
+									_elem73 = new Ticker();
+									_elem73.Read(iprot);
+									Tickers.Add(_elem73);
 								}
 								iprot.ReadListEnd();
 							}
@@ -797,14 +797,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								RacerRating = new Dictionary<CarClassLevel, int>();
-								TMap _map64 = iprot.ReadMapBegin();
-								for( int _i64 = 0; _i64 < _map64.Count; ++_i64)
+								TMap _map74 = iprot.ReadMapBegin();
+								for( int _i74 = 0; _i74 < _map74.Count; ++_i74)
 								{
-									CarClassLevel _key64;
-									int _val64;
-									_key64 = (CarClassLevel)iprot.ReadI32();
-									_val64 = iprot.ReadI32();
-									RacerRating[_key64] = _val64;
+									CarClassLevel _key74;
+									int _val74;
+									_key74 = (CarClassLevel)iprot.ReadI32();
+									_val74 = iprot.ReadI32();
+									RacerRating[_key74] = _val74;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -837,13 +837,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								SpecialOffers = new List<SpecialOffer>();
-								TList _list65 = iprot.ReadListBegin();
-								for( int _i65 = 0; _i65 < _list65.Count; ++_i65)
+								TList _list75 = iprot.ReadListBegin();
+								for( int _i75 = 0; _i75 < _list75.Count; ++_i75)
 								{
-									SpecialOffer _elem65;
-									_elem65 = new SpecialOffer();
-									_elem65.Read(iprot);
-									SpecialOffers.Add(_elem65);
+									SpecialOffer _elem75;
+									_elem75 = new SpecialOffer();
+									_elem75.Read(iprot);
+									SpecialOffers.Add(_elem75);
 								}
 								iprot.ReadListEnd();
 							}
@@ -876,14 +876,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Coupons = new Dictionary<Coupon, int>();
-								TMap _map66 = iprot.ReadMapBegin();
-								for( int _i66 = 0; _i66 < _map66.Count; ++_i66)
+								TMap _map76 = iprot.ReadMapBegin();
+								for( int _i76 = 0; _i76 < _map76.Count; ++_i76)
 								{
-									Coupon _key66;
-									int _val66;
-									_key66 = (Coupon)iprot.ReadI32();
-									_val66 = iprot.ReadI32();
-									Coupons[_key66] = _val66;
+									Coupon _key76;
+									int _val76;
+									_key76 = (Coupon)iprot.ReadI32();
+									_val76 = iprot.ReadI32();
+									Coupons[_key76] = _val76;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -930,15 +930,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Crew = new Dictionary<CrewSpeciality, CrewMember>();
-								TMap _map67 = iprot.ReadMapBegin();
-								for( int _i67 = 0; _i67 < _map67.Count; ++_i67)
+								TMap _map77 = iprot.ReadMapBegin();
+								for( int _i77 = 0; _i77 < _map77.Count; ++_i77)
 								{
-									CrewSpeciality _key67;
-									CrewMember _val67;
-									_key67 = (CrewSpeciality)iprot.ReadI32();
-									_val67 = new CrewMember();
-									_val67.Read(iprot);
-									Crew[_key67] = _val67;
+									CrewSpeciality _key77;
+									CrewMember _val77;
+									_key77 = (CrewSpeciality)iprot.ReadI32();
+									_val77 = new CrewMember();
+									_val77.Read(iprot);
+									Crew[_key77] = _val77;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -978,13 +978,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeCards = new List<PrizeCard>();
-								TList _list68 = iprot.ReadListBegin();
-								for( int _i68 = 0; _i68 < _list68.Count; ++_i68)
+								TList _list78 = iprot.ReadListBegin();
+								for( int _i78 = 0; _i78 < _list78.Count; ++_i78)
 								{
-									PrizeCard _elem68;
-									_elem68 = new PrizeCard();
-									_elem68.Read(iprot);
-									PrizeCards.Add(_elem68);
+									PrizeCard _elem78;
+									_elem78 = new PrizeCard();
+									_elem78.Read(iprot);
+									PrizeCards.Add(_elem78);
 								}
 								iprot.ReadListEnd();
 							}
@@ -1003,12 +1003,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UpgradesUnlocks = new THashSet<UnlockableContent>();
-								TSet _set69 = iprot.ReadSetBegin();
-								for( int _i69 = 0; _i69 < _set69.Count; ++_i69)
+								TSet _set79 = iprot.ReadSetBegin();
+								for( int _i79 = 0; _i79 < _set79.Count; ++_i79)
 								{
-									UnlockableContent _elem69;
-									_elem69 = (UnlockableContent)iprot.ReadI32();
-									UpgradesUnlocks.Add(_elem69);
+									UnlockableContent _elem79;
+									_elem79 = (UnlockableContent)iprot.ReadI32();
+									UpgradesUnlocks.Add(_elem79);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -1056,14 +1056,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map70 = iprot.ReadMapBegin();
-								for( int _i70 = 0; _i70 < _map70.Count; ++_i70)
+								TMap _map80 = iprot.ReadMapBegin();
+								for( int _i80 = 0; _i80 < _map80.Count; ++_i80)
 								{
-									Consumable _key70;
-									int _val70;
-									_key70 = (Consumable)iprot.ReadI32();
-									_val70 = iprot.ReadI32();
-									Consumables[_key70] = _val70;
+									Consumable _key80;
+									int _val80;
+									_key80 = (Consumable)iprot.ReadI32();
+									_val80 = iprot.ReadI32();
+									Consumables[_key80] = _val80;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -1091,9 +1091,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, InventoryItems.Count));
-					foreach (InventoryItem _iter71 in InventoryItems)
+					foreach (InventoryItem _iter81 in InventoryItems)
 					{
-						_iter71.Write(oprot);
+						_iter81.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1138,9 +1138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter72 in MarketItems)
+					foreach (MarketItem _iter82 in MarketItems)
 					{
-						_iter72.Write(oprot);
+						_iter82.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1153,10 +1153,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter73 in PlayerCarLikes.Keys)
+					foreach (long _iter83 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter73);
-						oprot.WriteI32(PlayerCarLikes[_iter73]);
+						oprot.WriteI64(_iter83);
+						oprot.WriteI32(PlayerCarLikes[_iter83]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1169,9 +1169,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, Achievements.Count));
-					foreach (Achievement _iter74 in Achievements)
+					foreach (Achievement _iter84 in Achievements)
 					{
-						_iter74.Write(oprot);
+						_iter84.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1200,9 +1200,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter75 in Tickers)
+					foreach (Ticker _iter85 in Tickers)
 					{
-						_iter75.Write(oprot);
+						_iter85.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1231,10 +1231,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, RacerRating.Count));
-					foreach (CarClassLevel _iter76 in RacerRating.Keys)
+					foreach (CarClassLevel _iter86 in RacerRating.Keys)
 					{
-						oprot.WriteI32((int)_iter76);
-						oprot.WriteI32(RacerRating[_iter76]);
+						oprot.WriteI32((int)_iter86);
+						oprot.WriteI32(RacerRating[_iter86]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1271,9 +1271,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, SpecialOffers.Count));
-					foreach (SpecialOffer _iter77 in SpecialOffers)
+					foreach (SpecialOffer _iter87 in SpecialOffers)
 					{
-						_iter77.Write(oprot);
+						_iter87.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1310,10 +1310,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter78 in Coupons.Keys)
+					foreach (Coupon _iter88 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter78);
-						oprot.WriteI32(Coupons[_iter78]);
+						oprot.WriteI32((int)_iter88);
+						oprot.WriteI32(Coupons[_iter88]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1366,10 +1366,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Crew.Count));
-					foreach (CrewSpeciality _iter79 in Crew.Keys)
+					foreach (CrewSpeciality _iter89 in Crew.Keys)
 					{
-						oprot.WriteI32((int)_iter79);
-						Crew[_iter79].Write(oprot);
+						oprot.WriteI32((int)_iter89);
+						Crew[_iter89].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1414,9 +1414,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCards.Count));
-					foreach (PrizeCard _iter80 in PrizeCards)
+					foreach (PrizeCard _iter90 in PrizeCards)
 					{
-						_iter80.Write(oprot);
+						_iter90.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1437,9 +1437,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UpgradesUnlocks.Count));
-					foreach (UnlockableContent _iter81 in UpgradesUnlocks)
+					foreach (UnlockableContent _iter91 in UpgradesUnlocks)
 					{
-						oprot.WriteI32((int)_iter81);
+						oprot.WriteI32((int)_iter91);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1492,10 +1492,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter82 in Consumables.Keys)
+					foreach (Consumable _iter92 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter82);
-						oprot.WriteI32(Consumables[_iter82]);
+						oprot.WriteI32((int)_iter92);
+						oprot.WriteI32(Consumables[_iter92]);
 					}
 					oprot.WriteMapEnd();
 				}

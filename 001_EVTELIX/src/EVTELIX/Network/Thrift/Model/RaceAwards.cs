@@ -140,14 +140,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map83 = iprot.ReadMapBegin();
-								for( int _i83 = 0; _i83 < _map83.Count; ++_i83)
+								TMap _map93 = iprot.ReadMapBegin();
+								for( int _i93 = 0; _i93 < _map93.Count; ++_i93)
 								{
-									Consumable _key83;
-									int _val83;
-									_key83 = (Consumable)iprot.ReadI32();
-									_val83 = iprot.ReadI32();
-									Consumables[_key83] = _val83;
+									Consumable _key93;
+									int _val93;
+									_key93 = (Consumable)iprot.ReadI32();
+									_val93 = iprot.ReadI32();
+									Consumables[_key93] = _val93;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -159,13 +159,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CollectedInventoryItems = new List<InventoryItem>();
-								TList _list84 = iprot.ReadListBegin();
-								for( int _i84 = 0; _i84 < _list84.Count; ++_i84)
+								TList _list94 = iprot.ReadListBegin();
+								for( int _i94 = 0; _i94 < _list94.Count; ++_i94)
 								{
-									InventoryItem _elem84;
-									_elem84 = new InventoryItem();
-									_elem84.Read(iprot);
-									CollectedInventoryItems.Add(_elem84);
+									InventoryItem _elem94;
+									_elem94 = new InventoryItem();
+									_elem94.Read(iprot);
+									CollectedInventoryItems.Add(_elem94);
 								}
 								iprot.ReadListEnd();
 							}
@@ -230,10 +230,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter85 in Consumables.Keys)
+					foreach (Consumable _iter95 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter85);
-						oprot.WriteI32(Consumables[_iter85]);
+						oprot.WriteI32((int)_iter95);
+						oprot.WriteI32(Consumables[_iter95]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -246,9 +246,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CollectedInventoryItems.Count));
-					foreach (InventoryItem _iter86 in CollectedInventoryItems)
+					foreach (InventoryItem _iter96 in CollectedInventoryItems)
 					{
-						_iter86.Write(oprot);
+						_iter96.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -102,12 +102,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Restrictions = new List<int>();
-								TList _list87 = iprot.ReadListBegin();
-								for( int _i87 = 0; _i87 < _list87.Count; ++_i87)
+								TList _list97 = iprot.ReadListBegin();
+								for( int _i97 = 0; _i97 < _list97.Count; ++_i97)
 								{
-									int _elem87;
-									_elem87 = iprot.ReadI32();
-									Restrictions.Add(_elem87);
+									int _elem97;
+									_elem97 = iprot.ReadI32();
+									Restrictions.Add(_elem97);
 								}
 								iprot.ReadListEnd();
 							}
@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list88 = iprot.ReadListBegin();
-								for( int _i88 = 0; _i88 < _list88.Count; ++_i88)
+								TList _list98 = iprot.ReadListBegin();
+								for( int _i98 = 0; _i98 < _list98.Count; ++_i98)
 								{
-									CarClassTier _elem88;
-									_elem88 = new CarClassTier();
-									_elem88.Read(iprot);
-									CarClassTierRestrictions.Add(_elem88);
+									CarClassTier _elem98;
+									_elem98 = new CarClassTier();
+									_elem98.Read(iprot);
+									CarClassTierRestrictions.Add(_elem98);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,12 +137,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								RestrictedDistances = new List<Distance>();
-								TList _list89 = iprot.ReadListBegin();
-								for( int _i89 = 0; _i89 < _list89.Count; ++_i89)
+								TList _list99 = iprot.ReadListBegin();
+								for( int _i99 = 0; _i99 < _list99.Count; ++_i99)
 								{
-									Distance _elem89;
-									_elem89 = (Distance)iprot.ReadI32();
-									RestrictedDistances.Add(_elem89);
+									Distance _elem99;
+									_elem99 = (Distance)iprot.ReadI32();
+									RestrictedDistances.Add(_elem99);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Restrictions.Count));
-					foreach (int _iter90 in Restrictions)
+					foreach (int _iter100 in Restrictions)
 					{
-						oprot.WriteI32(_iter90);
+						oprot.WriteI32(_iter100);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter91 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter101 in CarClassTierRestrictions)
 					{
-						_iter91.Write(oprot);
+						_iter101.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -208,9 +208,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, RestrictedDistances.Count));
-					foreach (Distance _iter92 in RestrictedDistances)
+					foreach (Distance _iter102 in RestrictedDistances)
 					{
-						oprot.WriteI32((int)_iter92);
+						oprot.WriteI32((int)_iter102);
 					}
 					oprot.WriteListEnd();
 				}

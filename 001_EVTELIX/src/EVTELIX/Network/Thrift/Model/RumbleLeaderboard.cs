@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Entries = new List<RumbleLeaderboardEntry>();
-								TList _list93 = iprot.ReadListBegin();
-								for( int _i93 = 0; _i93 < _list93.Count; ++_i93)
+								TList _list103 = iprot.ReadListBegin();
+								for( int _i103 = 0; _i103 < _list103.Count; ++_i103)
 								{
-									RumbleLeaderboardEntry _elem93;
-									_elem93 = new RumbleLeaderboardEntry();
-									_elem93.Read(iprot);
-									Entries.Add(_elem93);
+									RumbleLeaderboardEntry _elem103;
+									_elem103 = new RumbleLeaderboardEntry();
+									_elem103.Read(iprot);
+									Entries.Add(_elem103);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,9 +137,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Entries.Count));
-					foreach (RumbleLeaderboardEntry _iter94 in Entries)
+					foreach (RumbleLeaderboardEntry _iter104 in Entries)
 					{
-						_iter94.Write(oprot);
+						_iter104.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -140,13 +140,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list95 = iprot.ReadListBegin();
-								for( int _i95 = 0; _i95 < _list95.Count; ++_i95)
+								TList _list105 = iprot.ReadListBegin();
+								for( int _i105 = 0; _i105 < _list105.Count; ++_i105)
 								{
-									PlacePrize _elem95;
-									_elem95 = new PlacePrize();
-									_elem95.Read(iprot);
-									PlacePrizes.Add(_elem95);
+									PlacePrize _elem105;
+									_elem105 = new PlacePrize();
+									_elem105.Read(iprot);
+									PlacePrizes.Add(_elem105);
 								}
 								iprot.ReadListEnd();
 							}
@@ -211,9 +211,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter96 in PlacePrizes)
+					foreach (PlacePrize _iter106 in PlacePrizes)
 					{
-						_iter96.Write(oprot);
+						_iter106.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

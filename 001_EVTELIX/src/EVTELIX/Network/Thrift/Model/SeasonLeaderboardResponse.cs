@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list97 = iprot.ReadListBegin();
-								for( int _i97 = 0; _i97 < _list97.Count; ++_i97)
+								TList _list107 = iprot.ReadListBegin();
+								for( int _i107 = 0; _i107 < _list107.Count; ++_i107)
 								{
-									PlacePrize _elem97;
-									_elem97 = new PlacePrize();
-									_elem97.Read(iprot);
-									PlacePrizes.Add(_elem97);
+									PlacePrize _elem107;
+									_elem107 = new PlacePrize();
+									_elem107.Read(iprot);
+									PlacePrizes.Add(_elem107);
 								}
 								iprot.ReadListEnd();
 							}
@@ -145,9 +145,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter98 in PlacePrizes)
+					foreach (PlacePrize _iter108 in PlacePrizes)
 					{
-						_iter98.Write(oprot);
+						_iter108.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

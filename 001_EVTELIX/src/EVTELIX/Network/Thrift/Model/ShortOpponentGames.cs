@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Games = new List<ShortOpponentGame>();
-								TList _list99 = iprot.ReadListBegin();
-								for( int _i99 = 0; _i99 < _list99.Count; ++_i99)
+								TList _list109 = iprot.ReadListBegin();
+								for( int _i109 = 0; _i109 < _list109.Count; ++_i109)
 								{
-									ShortOpponentGame _elem99;
-									_elem99 = new ShortOpponentGame();
-									_elem99.Read(iprot);
-									Games.Add(_elem99);
+									ShortOpponentGame _elem109;
+									_elem109 = new ShortOpponentGame();
+									_elem109.Read(iprot);
+									Games.Add(_elem109);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Games.Count));
-					foreach (ShortOpponentGame _iter100 in Games)
+					foreach (ShortOpponentGame _iter110 in Games)
 					{
-						_iter100.Write(oprot);
+						_iter110.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

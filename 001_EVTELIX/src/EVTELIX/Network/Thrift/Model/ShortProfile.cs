@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map101 = iprot.ReadMapBegin();
-								for( int _i101 = 0; _i101 < _map101.Count; ++_i101)
+								TMap _map111 = iprot.ReadMapBegin();
+								for( int _i111 = 0; _i111 < _map111.Count; ++_i111)
 								{
-									long _key101;
-									int _val101;
-									_key101 = iprot.ReadI64();
-									_val101 = iprot.ReadI32();
-									PlayerCarLikes[_key101] = _val101;
+									long _key111;
+									int _val111;
+									_key111 = iprot.ReadI64();
+									_val111 = iprot.ReadI32();
+									PlayerCarLikes[_key111] = _val111;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map102 = iprot.ReadMapBegin();
-								for( int _i102 = 0; _i102 < _map102.Count; ++_i102)
+								TMap _map112 = iprot.ReadMapBegin();
+								for( int _i112 = 0; _i112 < _map112.Count; ++_i112)
 								{
-									long _key102;
-									WinRatio _val102;
-									_key102 = iprot.ReadI64();
-									_val102 = new WinRatio();
-									_val102.Read(iprot);
-									PlayerCarWinRatios[_key102] = _val102;
+									long _key112;
+									WinRatio _val112;
+									_key112 = iprot.ReadI64();
+									_val112 = new WinRatio();
+									_val112.Read(iprot);
+									PlayerCarWinRatios[_key112] = _val112;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter103 in PlayerCarLikes.Keys)
+					foreach (long _iter113 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter103);
-						oprot.WriteI32(PlayerCarLikes[_iter103]);
+						oprot.WriteI64(_iter113);
+						oprot.WriteI32(PlayerCarLikes[_iter113]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter104 in PlayerCarWinRatios.Keys)
+					foreach (long _iter114 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter104);
-						PlayerCarWinRatios[_iter104].Write(oprot);
+						oprot.WriteI64(_iter114);
+						PlayerCarWinRatios[_iter114].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -139,13 +139,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list105 = iprot.ReadListBegin();
-								for( int _i105 = 0; _i105 < _list105.Count; ++_i105)
+								TList _list115 = iprot.ReadListBegin();
+								for( int _i115 = 0; _i115 < _list115.Count; ++_i115)
 								{
-									TeamBonus _elem105;
-									_elem105 = new TeamBonus();
-									_elem105.Read(iprot);
-									Bonuses.Add(_elem105);
+									TeamBonus _elem115;
+									_elem115 = new TeamBonus();
+									_elem115.Read(iprot);
+									Bonuses.Add(_elem115);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter106 in Bonuses)
+					foreach (TeamBonus _iter116 in Bonuses)
 					{
-						_iter106.Write(oprot);
+						_iter116.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

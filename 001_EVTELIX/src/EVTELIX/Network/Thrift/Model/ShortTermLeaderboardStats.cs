@@ -140,13 +140,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list107 = iprot.ReadListBegin();
-								for( int _i107 = 0; _i107 < _list107.Count; ++_i107)
+								TList _list117 = iprot.ReadListBegin();
+								for( int _i117 = 0; _i117 < _list117.Count; ++_i117)
 								{
-									PlacePrize _elem107;
-									_elem107 = new PlacePrize();
-									_elem107.Read(iprot);
-									PlacePrizes.Add(_elem107);
+									PlacePrize _elem117;
+									_elem117 = new PlacePrize();
+									_elem117.Read(iprot);
+									PlacePrizes.Add(_elem117);
 								}
 								iprot.ReadListEnd();
 							}
@@ -206,9 +206,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter108 in PlacePrizes)
+					foreach (PlacePrize _iter118 in PlacePrizes)
 					{
-						_iter108.Write(oprot);
+						_iter118.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								AddedMails = new List<Mail>();
-								TList _list109 = iprot.ReadListBegin();
-								for( int _i109 = 0; _i109 < _list109.Count; ++_i109)
+								TList _list119 = iprot.ReadListBegin();
+								for( int _i119 = 0; _i119 < _list119.Count; ++_i119)
 								{
-									Mail _elem109;
-									_elem109 = new Mail();
-									_elem109.Read(iprot);
-									AddedMails.Add(_elem109);
+									Mail _elem119;
+									_elem119 = new Mail();
+									_elem119.Read(iprot);
+									AddedMails.Add(_elem119);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, AddedMails.Count));
-					foreach (Mail _iter110 in AddedMails)
+					foreach (Mail _iter120 in AddedMails)
 					{
-						_iter110.Write(oprot);
+						_iter120.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamEventMemberFullInfo>();
-								TList _list111 = iprot.ReadListBegin();
-								for( int _i111 = 0; _i111 < _list111.Count; ++_i111)
+								TList _list121 = iprot.ReadListBegin();
+								for( int _i121 = 0; _i121 < _list121.Count; ++_i121)
 								{
-									TeamEventMemberFullInfo _elem111;
-									_elem111 = new TeamEventMemberFullInfo();
-									_elem111.Read(iprot);
-									Members.Add(_elem111);
+									TeamEventMemberFullInfo _elem121;
+									_elem121 = new TeamEventMemberFullInfo();
+									_elem121.Read(iprot);
+									Members.Add(_elem121);
 								}
 								iprot.ReadListEnd();
 							}
@@ -151,9 +151,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamEventMemberFullInfo _iter112 in Members)
+					foreach (TeamEventMemberFullInfo _iter122 in Members)
 					{
-						_iter112.Write(oprot);
+						_iter122.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarClassTiers = new THashSet<CarClassTier>();
-								TSet _set113 = iprot.ReadSetBegin();
-								for( int _i113 = 0; _i113 < _set113.Count; ++_i113)
+								TSet _set123 = iprot.ReadSetBegin();
+								for( int _i123 = 0; _i123 < _set123.Count; ++_i123)
 								{
-									CarClassTier _elem113;
-									_elem113 = new CarClassTier();
-									_elem113.Read(iprot);
-									CarClassTiers.Add(_elem113);
+									CarClassTier _elem123;
+									_elem123 = new CarClassTier();
+									_elem123.Read(iprot);
+									CarClassTiers.Add(_elem123);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -105,13 +105,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierKeys = new List<CarClassTierKey>();
-								TList _list114 = iprot.ReadListBegin();
-								for( int _i114 = 0; _i114 < _list114.Count; ++_i114)
+								TList _list124 = iprot.ReadListBegin();
+								for( int _i124 = 0; _i124 < _list124.Count; ++_i124)
 								{
-									CarClassTierKey _elem114;
-									_elem114 = new CarClassTierKey();
-									_elem114.Read(iprot);
-									CarClassTierKeys.Add(_elem114);
+									CarClassTierKey _elem124;
+									_elem124 = new CarClassTierKey();
+									_elem124.Read(iprot);
+									CarClassTierKeys.Add(_elem124);
 								}
 								iprot.ReadListEnd();
 							}
@@ -147,9 +147,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, CarClassTiers.Count));
-					foreach (CarClassTier _iter115 in CarClassTiers)
+					foreach (CarClassTier _iter125 in CarClassTiers)
 					{
-						_iter115.Write(oprot);
+						_iter125.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -162,9 +162,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierKeys.Count));
-					foreach (CarClassTierKey _iter116 in CarClassTierKeys)
+					foreach (CarClassTierKey _iter126 in CarClassTierKeys)
 					{
-						_iter116.Write(oprot);
+						_iter126.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

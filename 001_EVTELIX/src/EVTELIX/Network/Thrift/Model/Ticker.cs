@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<TickerParameter>();
-								TList _list117 = iprot.ReadListBegin();
-								for( int _i117 = 0; _i117 < _list117.Count; ++_i117)
+								TList _list127 = iprot.ReadListBegin();
+								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
 								{
-									TickerParameter _elem117;
-									_elem117 = new TickerParameter();
-									_elem117.Read(iprot);
-									Parameters.Add(_elem117);
+									TickerParameter _elem127;
+									_elem127 = new TickerParameter();
+									_elem127.Read(iprot);
+									Parameters.Add(_elem127);
 								}
 								iprot.ReadListEnd();
 							}
@@ -177,9 +177,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (TickerParameter _iter118 in Parameters)
+					foreach (TickerParameter _iter128 in Parameters)
 					{
-						_iter118.Write(oprot);
+						_iter128.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

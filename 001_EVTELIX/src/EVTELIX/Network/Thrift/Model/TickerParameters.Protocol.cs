@@ -31,13 +31,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TickerParameter = new List<TickerParameter>();
-								TList _list119 = iprot.ReadListBegin();
-								for( int _i119 = 0; _i119 < _list119.Count; ++_i119)
+								TList _list129 = iprot.ReadListBegin();
+								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
 								{
-									TickerParameter _elem119;
-									_elem119 = new TickerParameter();
-									_elem119.Read(iprot);
-									TickerParameter.Add(_elem119);
+									TickerParameter _elem129;
+									_elem129 = new TickerParameter();
+									_elem129.Read(iprot);
+									TickerParameter.Add(_elem129);
 								}
 								iprot.ReadListEnd();
 							}
@@ -65,9 +65,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TickerParameter.Count));
-					foreach (TickerParameter _iter120 in TickerParameter)
+					foreach (TickerParameter _iter130 in TickerParameter)
 					{
-						_iter120.Write(oprot);
+						_iter130.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -72,12 +72,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Value_string_list = new List<string>();
-								TList _list121 = iprot.ReadListBegin();
-								for( int _i121 = 0; _i121 < _list121.Count; ++_i121)
+								TList _list131 = iprot.ReadListBegin();
+								for( int _i131 = 0; _i131 < _list131.Count; ++_i131)
 								{
-									string _elem121;
-									_elem121 = iprot.ReadString();
-									Value_string_list.Add(_elem121);
+									string _elem131;
+									_elem131 = iprot.ReadString();
+									Value_string_list.Add(_elem131);
 								}
 								iprot.ReadListEnd();
 							}
@@ -113,9 +113,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, Value_string_list.Count));
-					foreach (string _iter122 in Value_string_list)
+					foreach (string _iter132 in Value_string_list)
 					{
-						oprot.WriteString(_iter122);
+						oprot.WriteString(_iter132);
 					}
 					oprot.WriteListEnd();
 				}

@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list123 = iprot.ReadListBegin();
-								for( int _i123 = 0; _i123 < _list123.Count; ++_i123)
+								TList _list133 = iprot.ReadListBegin();
+								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
 								{
-									VipStatusPurchase _elem123;
-									_elem123 = new VipStatusPurchase();
-									_elem123.Read(iprot);
-									Purchases.Add(_elem123);
+									VipStatusPurchase _elem133;
+									_elem133 = new VipStatusPurchase();
+									_elem133.Read(iprot);
+									Purchases.Add(_elem133);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter124 in Purchases)
+					foreach (VipStatusPurchase _iter134 in Purchases)
 					{
-						_iter124.Write(oprot);
+						_iter134.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

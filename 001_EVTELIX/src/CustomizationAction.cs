@@ -51,13 +51,15 @@ public class DecalsAction : CustomizationAction
 
 public class CustomPaintAction : CustomizationAction
 {
-  public readonly CarPart CarPart;
-  public readonly Color   Color;
+  public readonly CarPart         PaintDetail;
+  public readonly PaintFinishType Material;
+  public readonly Color           Color;
 
-  public CustomPaintAction(Price price, CarPart detail, Color color) : base(ActionType.CustomPaint, price)
+  public CustomPaintAction(Price price, CarPart detail, PaintFinishType material, Color color) : base(ActionType.CustomPaint, price)
   {
-    CarPart = detail;
-    Color   = color;
+    PaintDetail = detail;
+    Material    = material;
+    Color       = color;
   }
 }
 

@@ -102,13 +102,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ClassAndTiers = new List<CarClassTierKey>();
-								TList _list125 = iprot.ReadListBegin();
-								for( int _i125 = 0; _i125 < _list125.Count; ++_i125)
+								TList _list135 = iprot.ReadListBegin();
+								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
 								{
-									CarClassTierKey _elem125;
-									_elem125 = new CarClassTierKey();
-									_elem125.Read(iprot);
-									ClassAndTiers.Add(_elem125);
+									CarClassTierKey _elem135;
+									_elem135 = new CarClassTierKey();
+									_elem135.Read(iprot);
+									ClassAndTiers.Add(_elem135);
 								}
 								iprot.ReadListEnd();
 							}
@@ -158,9 +158,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, ClassAndTiers.Count));
-					foreach (CarClassTierKey _iter126 in ClassAndTiers)
+					foreach (CarClassTierKey _iter136 in ClassAndTiers)
 					{
-						_iter126.Write(oprot);
+						_iter136.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

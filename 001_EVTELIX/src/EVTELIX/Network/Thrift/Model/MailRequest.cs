@@ -131,12 +131,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ExistingMails = new List<long>();
-								TList _list127 = iprot.ReadListBegin();
-								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
+								TList _list137 = iprot.ReadListBegin();
+								for( int _i137 = 0; _i137 < _list137.Count; ++_i137)
 								{
-									long _elem127;
-									_elem127 = iprot.ReadI64();
-									ExistingMails.Add(_elem127);
+									long _elem137;
+									_elem137 = iprot.ReadI64();
+									ExistingMails.Add(_elem137);
 								}
 								iprot.ReadListEnd();
 							}
@@ -148,12 +148,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								DeletedMails = new List<long>();
-								TList _list128 = iprot.ReadListBegin();
-								for( int _i128 = 0; _i128 < _list128.Count; ++_i128)
+								TList _list138 = iprot.ReadListBegin();
+								for( int _i138 = 0; _i138 < _list138.Count; ++_i138)
 								{
-									long _elem128;
-									_elem128 = iprot.ReadI64();
-									DeletedMails.Add(_elem128);
+									long _elem138;
+									_elem138 = iprot.ReadI64();
+									DeletedMails.Add(_elem138);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, ExistingMails.Count));
-					foreach (long _iter129 in ExistingMails)
+					foreach (long _iter139 in ExistingMails)
 					{
-						oprot.WriteI64(_iter129);
+						oprot.WriteI64(_iter139);
 					}
 					oprot.WriteListEnd();
 				}
@@ -220,9 +220,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, DeletedMails.Count));
-					foreach (long _iter130 in DeletedMails)
+					foreach (long _iter140 in DeletedMails)
 					{
-						oprot.WriteI64(_iter130);
+						oprot.WriteI64(_iter140);
 					}
 					oprot.WriteListEnd();
 				}

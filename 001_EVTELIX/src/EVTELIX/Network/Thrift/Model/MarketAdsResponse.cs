@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list131 = iprot.ReadListBegin();
-								for( int _i131 = 0; _i131 < _list131.Count; ++_i131)
+								TList _list141 = iprot.ReadListBegin();
+								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
 								{
-									MarketItem _elem131;
-									_elem131 = new MarketItem();
-									_elem131.Read(iprot);
-									MarketItems.Add(_elem131);
+									MarketItem _elem141;
+									_elem141 = new MarketItem();
+									_elem141.Read(iprot);
+									MarketItems.Add(_elem141);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter132 in MarketItems)
+					foreach (MarketItem _iter142 in MarketItems)
 					{
-						_iter132.Write(oprot);
+						_iter142.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -401,15 +401,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map133 = iprot.ReadMapBegin();
-								for( int _i133 = 0; _i133 < _map133.Count; ++_i133)
+								TMap _map143 = iprot.ReadMapBegin();
+								for( int _i143 = 0; _i143 < _map143.Count; ++_i143)
 								{
-									GearboxTuningPreset _key133;
-									GearboxTuning _val133;
-									_key133 = (GearboxTuningPreset)iprot.ReadI32();
-									_val133 = new GearboxTuning();
-									_val133.Read(iprot);
-									TuningPresets[_key133] = _val133;
+									GearboxTuningPreset _key143;
+									GearboxTuning _val143;
+									_key143 = (GearboxTuningPreset)iprot.ReadI32();
+									_val143 = new GearboxTuning();
+									_val143.Read(iprot);
+									TuningPresets[_key143] = _val143;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -471,12 +471,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItemIds = new List<int>();
-								TList _list134 = iprot.ReadListBegin();
-								for( int _i134 = 0; _i134 < _list134.Count; ++_i134)
+								TList _list144 = iprot.ReadListBegin();
+								for( int _i144 = 0; _i144 < _list144.Count; ++_i144)
 								{
-									int _elem134;
-									_elem134 = iprot.ReadI32();
-									InventoryItemIds.Add(_elem134);
+									int _elem144;
+									_elem144 = iprot.ReadI32();
+									InventoryItemIds.Add(_elem144);
 								}
 								iprot.ReadListEnd();
 							}
@@ -591,10 +591,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter135 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter145 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter135);
-						TuningPresets[_iter135].Write(oprot);
+						oprot.WriteI32((int)_iter145);
+						TuningPresets[_iter145].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -663,9 +663,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, InventoryItemIds.Count));
-					foreach (int _iter136 in InventoryItemIds)
+					foreach (int _iter146 in InventoryItemIds)
 					{
-						oprot.WriteI32(_iter136);
+						oprot.WriteI32(_iter146);
 					}
 					oprot.WriteListEnd();
 				}

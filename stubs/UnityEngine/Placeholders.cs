@@ -112,7 +112,14 @@ namespace UnityEngine
             if (typeof(Object).IsAssignableFrom(type)) return typeof(Component).IsAssignableFrom(type) ? null : Blank(type);
             if (type.IsClass && type != typeof(string) && !typeof(Delegate).IsAssignableFrom(type) && type.IsDefined(typeof(SerializableAttribute), false)
                 && type.GetConstructor(Type.EmptyTypes) != null && !type.IsGenericType)
-                return Activator.CreateInstance(type);
+            {
+                // A record's own lists and arrays start empty too, as the deserializer leaves them.
+                var record = Activator.CreateInstance(type);
+                foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                    if (Wired(f) && f.GetValue(record) == null && (f.FieldType.IsArray || f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)))
+                        f.SetValue(record, Fill(owner, f.Name, f.FieldType));
+                return record;
+            }
             return null;
         }
 

@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set151 = iprot.ReadSetBegin();
-								for( int _i151 = 0; _i151 < _set151.Count; ++_i151)
+								TSet _set161 = iprot.ReadSetBegin();
+								for( int _i161 = 0; _i161 < _set161.Count; ++_i161)
 								{
-									int _elem151;
-									_elem151 = iprot.ReadI32();
-									UnlockCars.Add(_elem151);
+									int _elem161;
+									_elem161 = iprot.ReadI32();
+									UnlockCars.Add(_elem161);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set152 = iprot.ReadSetBegin();
-								for( int _i152 = 0; _i152 < _set152.Count; ++_i152)
+								TSet _set162 = iprot.ReadSetBegin();
+								for( int _i162 = 0; _i162 < _set162.Count; ++_i162)
 								{
-									int _elem152;
-									_elem152 = iprot.ReadI32();
-									UnlockDecals.Add(_elem152);
+									int _elem162;
+									_elem162 = iprot.ReadI32();
+									UnlockDecals.Add(_elem162);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter153 in UnlockCars)
+					foreach (int _iter163 in UnlockCars)
 					{
-						oprot.WriteI32(_iter153);
+						oprot.WriteI32(_iter163);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter154 in UnlockDecals)
+					foreach (int _iter164 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter154);
+						oprot.WriteI32(_iter164);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -131,12 +131,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ExistingMails = new List<long>();
-								TList _list141 = iprot.ReadListBegin();
-								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
+								TList _list151 = iprot.ReadListBegin();
+								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
 								{
-									long _elem141;
-									_elem141 = iprot.ReadI64();
-									ExistingMails.Add(_elem141);
+									long _elem151;
+									_elem151 = iprot.ReadI64();
+									ExistingMails.Add(_elem151);
 								}
 								iprot.ReadListEnd();
 							}
@@ -148,12 +148,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								DeletedMails = new List<long>();
-								TList _list142 = iprot.ReadListBegin();
-								for( int _i142 = 0; _i142 < _list142.Count; ++_i142)
+								TList _list152 = iprot.ReadListBegin();
+								for( int _i152 = 0; _i152 < _list152.Count; ++_i152)
 								{
-									long _elem142;
-									_elem142 = iprot.ReadI64();
-									DeletedMails.Add(_elem142);
+									long _elem152;
+									_elem152 = iprot.ReadI64();
+									DeletedMails.Add(_elem152);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, ExistingMails.Count));
-					foreach (long _iter143 in ExistingMails)
+					foreach (long _iter153 in ExistingMails)
 					{
-						oprot.WriteI64(_iter143);
+						oprot.WriteI64(_iter153);
 					}
 					oprot.WriteListEnd();
 				}
@@ -220,9 +220,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, DeletedMails.Count));
-					foreach (long _iter144 in DeletedMails)
+					foreach (long _iter154 in DeletedMails)
 					{
-						oprot.WriteI64(_iter144);
+						oprot.WriteI64(_iter154);
 					}
 					oprot.WriteListEnd();
 				}

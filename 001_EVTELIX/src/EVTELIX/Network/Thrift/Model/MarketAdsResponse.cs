@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list145 = iprot.ReadListBegin();
-								for( int _i145 = 0; _i145 < _list145.Count; ++_i145)
+								TList _list155 = iprot.ReadListBegin();
+								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
 								{
-									MarketItem _elem145;
-									_elem145 = new MarketItem();
-									_elem145.Read(iprot);
-									MarketItems.Add(_elem145);
+									MarketItem _elem155;
+									_elem155 = new MarketItem();
+									_elem155.Read(iprot);
+									MarketItems.Add(_elem155);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter146 in MarketItems)
+					foreach (MarketItem _iter156 in MarketItems)
 					{
-						_iter146.Write(oprot);
+						_iter156.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -401,15 +401,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map147 = iprot.ReadMapBegin();
-								for( int _i147 = 0; _i147 < _map147.Count; ++_i147)
+								TMap _map157 = iprot.ReadMapBegin();
+								for( int _i157 = 0; _i157 < _map157.Count; ++_i157)
 								{
-									GearboxTuningPreset _key147;
-									GearboxTuning _val147;
-									_key147 = (GearboxTuningPreset)iprot.ReadI32();
-									_val147 = new GearboxTuning();
-									_val147.Read(iprot);
-									TuningPresets[_key147] = _val147;
+									GearboxTuningPreset _key157;
+									GearboxTuning _val157;
+									_key157 = (GearboxTuningPreset)iprot.ReadI32();
+									_val157 = new GearboxTuning();
+									_val157.Read(iprot);
+									TuningPresets[_key157] = _val157;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -471,12 +471,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItemIds = new List<int>();
-								TList _list148 = iprot.ReadListBegin();
-								for( int _i148 = 0; _i148 < _list148.Count; ++_i148)
+								TList _list158 = iprot.ReadListBegin();
+								for( int _i158 = 0; _i158 < _list158.Count; ++_i158)
 								{
-									int _elem148;
-									_elem148 = iprot.ReadI32();
-									InventoryItemIds.Add(_elem148);
+									int _elem158;
+									_elem158 = iprot.ReadI32();
+									InventoryItemIds.Add(_elem158);
 								}
 								iprot.ReadListEnd();
 							}
@@ -591,10 +591,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter149 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter159 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter149);
-						TuningPresets[_iter149].Write(oprot);
+						oprot.WriteI32((int)_iter159);
+						TuningPresets[_iter159].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -663,9 +663,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, InventoryItemIds.Count));
-					foreach (int _iter150 in InventoryItemIds)
+					foreach (int _iter160 in InventoryItemIds)
 					{
-						oprot.WriteI32(_iter150);
+						oprot.WriteI32(_iter160);
 					}
 					oprot.WriteListEnd();
 				}

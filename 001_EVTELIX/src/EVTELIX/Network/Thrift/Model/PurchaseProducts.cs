@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Products = new List<PurchaseProduct>();
-								TList _list87 = iprot.ReadListBegin();
-								for( int _i87 = 0; _i87 < _list87.Count; ++_i87)
+								TList _list97 = iprot.ReadListBegin();
+								for( int _i97 = 0; _i97 < _list97.Count; ++_i97)
 								{
-									PurchaseProduct _elem87;
-									_elem87 = new PurchaseProduct();
-									_elem87.Read(iprot);
-									Products.Add(_elem87);
+									PurchaseProduct _elem97;
+									_elem97 = new PurchaseProduct();
+									_elem97.Read(iprot);
+									Products.Add(_elem97);
 								}
 								iprot.ReadListEnd();
 							}
@@ -106,9 +106,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Products.Count));
-					foreach (PurchaseProduct _iter88 in Products)
+					foreach (PurchaseProduct _iter98 in Products)
 					{
-						_iter88.Write(oprot);
+						_iter98.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Entries = new List<RumbleLeaderboardEntry>();
-								TList _list99 = iprot.ReadListBegin();
-								for( int _i99 = 0; _i99 < _list99.Count; ++_i99)
+								TList _list109 = iprot.ReadListBegin();
+								for( int _i109 = 0; _i109 < _list109.Count; ++_i109)
 								{
-									RumbleLeaderboardEntry _elem99;
-									_elem99 = new RumbleLeaderboardEntry();
-									_elem99.Read(iprot);
-									Entries.Add(_elem99);
+									RumbleLeaderboardEntry _elem109;
+									_elem109 = new RumbleLeaderboardEntry();
+									_elem109.Read(iprot);
+									Entries.Add(_elem109);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,9 +137,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Entries.Count));
-					foreach (RumbleLeaderboardEntry _iter100 in Entries)
+					foreach (RumbleLeaderboardEntry _iter110 in Entries)
 					{
-						_iter100.Write(oprot);
+						_iter110.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

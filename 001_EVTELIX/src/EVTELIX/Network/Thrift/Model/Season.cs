@@ -140,13 +140,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list101 = iprot.ReadListBegin();
-								for( int _i101 = 0; _i101 < _list101.Count; ++_i101)
+								TList _list111 = iprot.ReadListBegin();
+								for( int _i111 = 0; _i111 < _list111.Count; ++_i111)
 								{
-									PlacePrize _elem101;
-									_elem101 = new PlacePrize();
-									_elem101.Read(iprot);
-									PlacePrizes.Add(_elem101);
+									PlacePrize _elem111;
+									_elem111 = new PlacePrize();
+									_elem111.Read(iprot);
+									PlacePrizes.Add(_elem111);
 								}
 								iprot.ReadListEnd();
 							}
@@ -211,9 +211,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter102 in PlacePrizes)
+					foreach (PlacePrize _iter112 in PlacePrizes)
 					{
-						_iter102.Write(oprot);
+						_iter112.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

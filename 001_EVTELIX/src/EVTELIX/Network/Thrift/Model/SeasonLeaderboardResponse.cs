@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list103 = iprot.ReadListBegin();
-								for( int _i103 = 0; _i103 < _list103.Count; ++_i103)
+								TList _list113 = iprot.ReadListBegin();
+								for( int _i113 = 0; _i113 < _list113.Count; ++_i113)
 								{
-									PlacePrize _elem103;
-									_elem103 = new PlacePrize();
-									_elem103.Read(iprot);
-									PlacePrizes.Add(_elem103);
+									PlacePrize _elem113;
+									_elem113 = new PlacePrize();
+									_elem113.Read(iprot);
+									PlacePrizes.Add(_elem113);
 								}
 								iprot.ReadListEnd();
 							}
@@ -145,9 +145,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter104 in PlacePrizes)
+					foreach (PlacePrize _iter114 in PlacePrizes)
 					{
-						_iter104.Write(oprot);
+						_iter114.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Games = new List<ShortOpponentGame>();
-								TList _list105 = iprot.ReadListBegin();
-								for( int _i105 = 0; _i105 < _list105.Count; ++_i105)
+								TList _list115 = iprot.ReadListBegin();
+								for( int _i115 = 0; _i115 < _list115.Count; ++_i115)
 								{
-									ShortOpponentGame _elem105;
-									_elem105 = new ShortOpponentGame();
-									_elem105.Read(iprot);
-									Games.Add(_elem105);
+									ShortOpponentGame _elem115;
+									_elem115 = new ShortOpponentGame();
+									_elem115.Read(iprot);
+									Games.Add(_elem115);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Games.Count));
-					foreach (ShortOpponentGame _iter106 in Games)
+					foreach (ShortOpponentGame _iter116 in Games)
 					{
-						_iter106.Write(oprot);
+						_iter116.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -140,13 +140,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list113 = iprot.ReadListBegin();
-								for( int _i113 = 0; _i113 < _list113.Count; ++_i113)
+								TList _list123 = iprot.ReadListBegin();
+								for( int _i123 = 0; _i123 < _list123.Count; ++_i123)
 								{
-									PlacePrize _elem113;
-									_elem113 = new PlacePrize();
-									_elem113.Read(iprot);
-									PlacePrizes.Add(_elem113);
+									PlacePrize _elem123;
+									_elem123 = new PlacePrize();
+									_elem123.Read(iprot);
+									PlacePrizes.Add(_elem123);
 								}
 								iprot.ReadListEnd();
 							}
@@ -206,9 +206,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter114 in PlacePrizes)
+					foreach (PlacePrize _iter124 in PlacePrizes)
 					{
-						_iter114.Write(oprot);
+						_iter124.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

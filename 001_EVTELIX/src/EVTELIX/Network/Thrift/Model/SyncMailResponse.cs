@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								AddedMails = new List<Mail>();
-								TList _list115 = iprot.ReadListBegin();
-								for( int _i115 = 0; _i115 < _list115.Count; ++_i115)
+								TList _list125 = iprot.ReadListBegin();
+								for( int _i125 = 0; _i125 < _list125.Count; ++_i125)
 								{
-									Mail _elem115;
-									_elem115 = new Mail();
-									_elem115.Read(iprot);
-									AddedMails.Add(_elem115);
+									Mail _elem125;
+									_elem125 = new Mail();
+									_elem125.Read(iprot);
+									AddedMails.Add(_elem125);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, AddedMails.Count));
-					foreach (Mail _iter116 in AddedMails)
+					foreach (Mail _iter126 in AddedMails)
 					{
-						_iter116.Write(oprot);
+						_iter126.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

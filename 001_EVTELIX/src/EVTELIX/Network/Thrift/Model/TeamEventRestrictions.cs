@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarClassTiers = new THashSet<CarClassTier>();
-								TSet _set119 = iprot.ReadSetBegin();
-								for( int _i119 = 0; _i119 < _set119.Count; ++_i119)
+								TSet _set129 = iprot.ReadSetBegin();
+								for( int _i129 = 0; _i129 < _set129.Count; ++_i129)
 								{
-									CarClassTier _elem119;
-									_elem119 = new CarClassTier();
-									_elem119.Read(iprot);
-									CarClassTiers.Add(_elem119);
+									CarClassTier _elem129;
+									_elem129 = new CarClassTier();
+									_elem129.Read(iprot);
+									CarClassTiers.Add(_elem129);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -105,13 +105,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierKeys = new List<CarClassTierKey>();
-								TList _list120 = iprot.ReadListBegin();
-								for( int _i120 = 0; _i120 < _list120.Count; ++_i120)
+								TList _list130 = iprot.ReadListBegin();
+								for( int _i130 = 0; _i130 < _list130.Count; ++_i130)
 								{
-									CarClassTierKey _elem120;
-									_elem120 = new CarClassTierKey();
-									_elem120.Read(iprot);
-									CarClassTierKeys.Add(_elem120);
+									CarClassTierKey _elem130;
+									_elem130 = new CarClassTierKey();
+									_elem130.Read(iprot);
+									CarClassTierKeys.Add(_elem130);
 								}
 								iprot.ReadListEnd();
 							}
@@ -147,9 +147,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, CarClassTiers.Count));
-					foreach (CarClassTier _iter121 in CarClassTiers)
+					foreach (CarClassTier _iter131 in CarClassTiers)
 					{
-						_iter121.Write(oprot);
+						_iter131.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -162,9 +162,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierKeys.Count));
-					foreach (CarClassTierKey _iter122 in CarClassTierKeys)
+					foreach (CarClassTierKey _iter132 in CarClassTierKeys)
 					{
-						_iter122.Write(oprot);
+						_iter132.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list131 = iprot.ReadListBegin();
-								for( int _i131 = 0; _i131 < _list131.Count; ++_i131)
+								TList _list141 = iprot.ReadListBegin();
+								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
 								{
-									VipLevel _elem131;
-									_elem131 = new VipLevel();
-									_elem131.Read(iprot);
-									Levels.Add(_elem131);
+									VipLevel _elem141;
+									_elem141 = new VipLevel();
+									_elem141.Read(iprot);
+									Levels.Add(_elem141);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter132 in Levels)
+					foreach (VipLevel _iter142 in Levels)
 					{
-						_iter132.Write(oprot);
+						_iter142.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

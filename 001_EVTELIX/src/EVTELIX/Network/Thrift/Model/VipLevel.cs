@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list133 = iprot.ReadListBegin();
-								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
+								TList _list143 = iprot.ReadListBegin();
+								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
 								{
-									VipBonus _elem133;
-									_elem133 = new VipBonus();
-									_elem133.Read(iprot);
-									Bonuses.Add(_elem133);
+									VipBonus _elem143;
+									_elem143 = new VipBonus();
+									_elem143.Read(iprot);
+									Bonuses.Add(_elem143);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list134 = iprot.ReadListBegin();
-								for( int _i134 = 0; _i134 < _list134.Count; ++_i134)
+								TList _list144 = iprot.ReadListBegin();
+								for( int _i144 = 0; _i144 < _list144.Count; ++_i144)
 								{
-									string _elem134;
-									_elem134 = iprot.ReadString();
-									ProductIds.Add(_elem134);
+									string _elem144;
+									_elem144 = iprot.ReadString();
+									ProductIds.Add(_elem144);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter135 in Bonuses)
+					foreach (VipBonus _iter145 in Bonuses)
 					{
-						_iter135.Write(oprot);
+						_iter145.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter136 in ProductIds)
+					foreach (string _iter146 in ProductIds)
 					{
-						oprot.WriteString(_iter136);
+						oprot.WriteString(_iter146);
 					}
 					oprot.WriteListEnd();
 				}

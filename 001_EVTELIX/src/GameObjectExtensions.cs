@@ -79,6 +79,21 @@ public static class GameObjectExtensions
 	}
 
 	/// <summary>
+	/// The T on each direct child that has one, in hierarchy order.
+	/// </summary>
+	public static List<T> GetAllChildrenByType<T>(this GameObject go) where T : Component
+	{
+		var found = new List<T>();
+		foreach (Transform child in go.transform)
+		{
+			T component = child.GetComponent<T>();
+			if (component != null)
+				found.Add(component);
+		}
+		return found;
+	}
+
+	/// <summary>
 	/// Puts the object under the parent (or at the root) with zero position and rotation and unit
 	/// scale.
 	/// </summary>

@@ -1,4 +1,5 @@
 using EZData;
+using NguiLayouts.Lists;
 using UnityEngine;
 
 /// <summary>
@@ -8,6 +9,11 @@ using UnityEngine;
 public class NguiBindingExtended : NguiBinding
 {
     private Transform cachedTransform;
+    private UIWidget widget;
+    private UIPanel panel;
+    private UIScrollView scrollView;
+    private NguiLayoutListAbstract selfListLayout;
+    private NguiLayoutListAbstract parentListLayout;
 
     public Transform CachedTransform
     {
@@ -19,6 +25,40 @@ public class NguiBindingExtended : NguiBinding
             }
             return cachedTransform;
         }
+    }
+
+    public UIWidget Widget
+    {
+        get { return widget != null ? widget : (widget = GetComponent<UIWidget>()); }
+    }
+
+    public UIPanel Panel
+    {
+        get { return panel != null ? panel : (panel = GetComponent<UIPanel>()); }
+    }
+
+    /// <summary>
+    /// The scroll view this object scrolls in: its own, or the nearest one above it.
+    /// </summary>
+    public UIScrollView ScrollView
+    {
+        get { return scrollView != null ? scrollView : (scrollView = gameObject.GetFirstParentByType<UIScrollView>()); }
+    }
+
+    /// <summary>
+    /// The layout list on this object, which this binding fills.
+    /// </summary>
+    public NguiLayoutListAbstract SelfListLayout
+    {
+        get { return selfListLayout != null ? selfListLayout : (selfListLayout = GetComponent<NguiLayoutListAbstract>()); }
+    }
+
+    /// <summary>
+    /// The nearest layout list above this object, whose element this object is part of.
+    /// </summary>
+    public NguiLayoutListAbstract ParentListLayout
+    {
+        get { return parentListLayout != null ? parentListLayout : (parentListLayout = gameObject.GetFirstParentByType<NguiLayoutListAbstract>(false)); }
     }
 
     /// <summary>

@@ -18,11 +18,15 @@ public class NguiBaseBinding : MonoBehaviour, EZData.IBinding
         UpdateBinding();
     }
 
+    /// <summary>Whether the binding has bound to its context at least once.</summary>
+    public bool Updated { get; private set; }
+
     public void UpdateBinding()
     {
         Unbind();
         Bind();
         OnChange();
+        Updated = true;
     }
 
     void EZData.IBinding.OnContextChange()

@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list125 = iprot.ReadListBegin();
-								for( int _i125 = 0; _i125 < _list125.Count; ++_i125)
+								TList _list147 = iprot.ReadListBegin();
+								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
 								{
-									PlacePrize _elem125;
-									_elem125 = new PlacePrize();
-									_elem125.Read(iprot);
-									PlacePrizes.Add(_elem125);
+									PlacePrize _elem147;
+									_elem147 = new PlacePrize();
+									_elem147.Read(iprot);
+									PlacePrizes.Add(_elem147);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter126 in PlacePrizes)
+					foreach (PlacePrize _iter148 in PlacePrizes)
 					{
-						_iter126.Write(oprot);
+						_iter148.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map107 = iprot.ReadMapBegin();
-								for( int _i107 = 0; _i107 < _map107.Count; ++_i107)
+								TMap _map117 = iprot.ReadMapBegin();
+								for( int _i117 = 0; _i117 < _map117.Count; ++_i117)
 								{
-									long _key107;
-									int _val107;
-									_key107 = iprot.ReadI64();
-									_val107 = iprot.ReadI32();
-									PlayerCarLikes[_key107] = _val107;
+									long _key117;
+									int _val117;
+									_key117 = iprot.ReadI64();
+									_val117 = iprot.ReadI32();
+									PlayerCarLikes[_key117] = _val117;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map108 = iprot.ReadMapBegin();
-								for( int _i108 = 0; _i108 < _map108.Count; ++_i108)
+								TMap _map118 = iprot.ReadMapBegin();
+								for( int _i118 = 0; _i118 < _map118.Count; ++_i118)
 								{
-									long _key108;
-									WinRatio _val108;
-									_key108 = iprot.ReadI64();
-									_val108 = new WinRatio();
-									_val108.Read(iprot);
-									PlayerCarWinRatios[_key108] = _val108;
+									long _key118;
+									WinRatio _val118;
+									_key118 = iprot.ReadI64();
+									_val118 = new WinRatio();
+									_val118.Read(iprot);
+									PlayerCarWinRatios[_key118] = _val118;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter109 in PlayerCarLikes.Keys)
+					foreach (long _iter119 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter109);
-						oprot.WriteI32(PlayerCarLikes[_iter109]);
+						oprot.WriteI64(_iter119);
+						oprot.WriteI32(PlayerCarLikes[_iter119]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter110 in PlayerCarWinRatios.Keys)
+					foreach (long _iter120 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter110);
-						PlayerCarWinRatios[_iter110].Write(oprot);
+						oprot.WriteI64(_iter120);
+						PlayerCarWinRatios[_iter120].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -139,13 +139,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list111 = iprot.ReadListBegin();
-								for( int _i111 = 0; _i111 < _list111.Count; ++_i111)
+								TList _list121 = iprot.ReadListBegin();
+								for( int _i121 = 0; _i121 < _list121.Count; ++_i121)
 								{
-									TeamBonus _elem111;
-									_elem111 = new TeamBonus();
-									_elem111.Read(iprot);
-									Bonuses.Add(_elem111);
+									TeamBonus _elem121;
+									_elem121 = new TeamBonus();
+									_elem121.Read(iprot);
+									Bonuses.Add(_elem121);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter112 in Bonuses)
+					foreach (TeamBonus _iter122 in Bonuses)
 					{
-						_iter112.Write(oprot);
+						_iter122.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

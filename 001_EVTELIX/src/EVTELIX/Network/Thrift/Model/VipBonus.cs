@@ -95,12 +95,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list129 = iprot.ReadListBegin();
-								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
+								TList _list139 = iprot.ReadListBegin();
+								for( int _i139 = 0; _i139 < _list139.Count; ++_i139)
 								{
-									string _elem129;
-									_elem129 = iprot.ReadString();
-									ProductIds.Add(_elem129);
+									string _elem139;
+									_elem139 = iprot.ReadString();
+									ProductIds.Add(_elem139);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter130 in ProductIds)
+					foreach (string _iter140 in ProductIds)
 					{
-						oprot.WriteString(_iter130);
+						oprot.WriteString(_iter140);
 					}
 					oprot.WriteListEnd();
 				}

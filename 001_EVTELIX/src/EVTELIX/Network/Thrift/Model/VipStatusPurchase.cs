@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list137 = iprot.ReadListBegin();
-								for( int _i137 = 0; _i137 < _list137.Count; ++_i137)
+								TList _list147 = iprot.ReadListBegin();
+								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
 								{
-									VipStatusPurchase _elem137;
-									_elem137 = new VipStatusPurchase();
-									_elem137.Read(iprot);
-									Purchases.Add(_elem137);
+									VipStatusPurchase _elem147;
+									_elem147 = new VipStatusPurchase();
+									_elem147.Read(iprot);
+									Purchases.Add(_elem147);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter138 in Purchases)
+					foreach (VipStatusPurchase _iter148 in Purchases)
 					{
-						_iter138.Write(oprot);
+						_iter148.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

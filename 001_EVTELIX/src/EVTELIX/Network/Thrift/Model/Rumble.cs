@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list147 = iprot.ReadListBegin();
-								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
+								TList _list165 = iprot.ReadListBegin();
+								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
 								{
-									PlacePrize _elem147;
-									_elem147 = new PlacePrize();
-									_elem147.Read(iprot);
-									PlacePrizes.Add(_elem147);
+									PlacePrize _elem165;
+									_elem165 = new PlacePrize();
+									_elem165.Read(iprot);
+									PlacePrizes.Add(_elem165);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter148 in PlacePrizes)
+					foreach (PlacePrize _iter166 in PlacePrizes)
 					{
-						_iter148.Write(oprot);
+						_iter166.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
+using UnityEngine;
 
 /// <summary>
 /// Shows the profile's special offers as popups, one at a time: each Show method opens its popup
@@ -20,7 +21,30 @@ public class OfferManager
 	[Inject]
 	private MarketManager marketManager;
 
+	[Inject]
+	private UIManager uiManager;
+
+	[Inject]
+	private ApplicationEventDispatcher appEventDispatcher;
+
 	private readonly HashSet<int> shownOffers = new HashSet<int>();
+
+	/// <summary>
+	/// The final standings of the last short-term leaderboard event, as the last events sync
+	/// brought them.
+	/// </summary>
+	private ShortTermLeaderboardStats shortTermFinalStats;
+
+	private void PostConstruct()
+	{
+		appEventDispatcher.OnGameEventsSync += (playerCar, syncDetails) =>
+		{
+			if (syncDetails != null && syncDetails.__isset.shortTermLeaderboardFinalStats)
+			{
+				shortTermFinalStats = syncDetails.ShortTermLeaderboardFinalStats;
+			}
+		};
+	}
 
 	/// <summary>
 	/// An in-app offer (a bonus on currency packs) is running.
@@ -87,6 +111,107 @@ public class OfferManager
 			}
 			marketManager.PurchaseBlueprintOffer(settings.Profile, offer, onClosed, e => onClosed.Fire());
 		}, "cancel", () => onClosed.Fire());
+		return true;
+	}
+
+	/// <summary>
+	/// A car offer presents its discounted cars.
+	/// </summary>
+	public bool ShowNewCarsPopup(Action onClosed)
+	{
+		SpecialOffer offer = NextOffer(o => o.Type == OfferType.CAR && o.CarOffer != null && o.CarOffer.Entries != null && o.CarOffer.Entries.Count > 0);
+		if (offer == null)
+		{
+			return false;
+		}
+		string cars = string.Join(", ", offer.CarOffer.Entries.Select(entry => settings.Cars[entry.CarId]).Where(car => car != null).Select(car => car.Name).ToArray());
+		UIRootManager.Alert(Localization.Get("labelNewCars") + "\n" + cars, null, onClosed);
+		return true;
+	}
+
+	/// <summary>
+	/// The Christmas event of the current car is introduced once.
+	/// </summary>
+	public bool ShowXmasIntroPopup(Action onClosed)
+	{
+		GameEvent gameEvent = FirstTime(EventType.XMAS, "XmasIntro_", e => true);
+		if (gameEvent == null)
+		{
+			return false;
+		}
+		uiManager.Open<XmasEventIntroScreen>().OnClosed += onClosed;
+		return true;
+	}
+
+	/// <summary>
+	/// The car introduction event of the current car is introduced once, then its prizes once, and
+	/// its result once it is completed.
+	/// </summary>
+	public bool ShowCarIntroGameEventPopup(Action onClosed)
+	{
+		return Present(FirstTime(EventType.CAR_INTRODUCTION, "CarIntroEvent_", e => true), e => e.Description, onClosed);
+	}
+
+	public bool ShowCarIntroTopPrizes(Action onClosed)
+	{
+		return Present(FirstTime(EventType.CAR_INTRODUCTION, "CarIntroTopPrizes_", e => PlayerPrefs.HasKey("CarIntroEvent_" + e.Id) && e.StagePrizes != null && e.StagePrizes.Count > 0), e => Localization.Get("labelCarIntroClaimRew"), onClosed);
+	}
+
+	public bool ShowCarIntroResult(Action onClosed)
+	{
+		return Present(FirstTime(EventType.CAR_INTRODUCTION, "CarIntroResult_", e => e.IsCompleted()), e => e.Name, onClosed);
+	}
+
+	/// <summary>
+	/// The short-term leaderboard event of the current car is presented once.
+	/// </summary>
+	public bool ShowShortTermPresentationPopup(Action onClosed)
+	{
+		return Present(FirstTime(EventType.SHORT_TERM_LEADERBOARD, "ShortTermPresentation_", e => true), e => e.Description, onClosed);
+	}
+
+	/// <summary>
+	/// Final standings that put the player in the top show his prize once; the others are a ticker
+	/// (TickersManager).
+	/// </summary>
+	public bool ShowShortTermLeaderboardFinalStats(Action onClosed)
+	{
+		ShortTermLeaderboardStats stats = shortTermFinalStats;
+		if (stats == null || !stats.IsInTop() || settings.Profile.CrossSessionData.ShortTermFinalStatsShownEventId == stats.EventId)
+		{
+			return false;
+		}
+		shortTermFinalStats = null;
+		ShortTermLeaderboardPrizesController screen = uiManager.Open<ShortTermLeaderboardPrizesController>();
+		screen.InitFinal(stats);
+		screen.OnClosed += onClosed;
+		return true;
+	}
+
+	/// <summary>
+	/// The current car's event of the type when it meets the condition and this device has not
+	/// shown it under the key yet; it counts as shown from here.
+	/// </summary>
+	private GameEvent FirstTime(EventType type, string shownKey, Func<GameEvent, bool> condition)
+	{
+		var playerCar = settings.Profile.PlayerCars.CurrentCar;
+		GameEvent gameEvent = playerCar == null || playerCar.Events == null ? null : playerCar.Events.GetEvent(type);
+		if (gameEvent == null || PlayerPrefs.HasKey(shownKey + gameEvent.Id) || !condition(gameEvent))
+		{
+			return null;
+		}
+		PlayerPrefs.SetString(shownKey + gameEvent.Id, "yes");
+		PlayerPrefs.Save();
+		return gameEvent;
+	}
+
+	private bool Present(GameEvent gameEvent, Func<GameEvent, string> text, Action onClosed)
+	{
+		if (gameEvent == null)
+		{
+			return false;
+		}
+		UIRootManager.Alert(text(gameEvent), null, onClosed);
 		return true;
 	}
 

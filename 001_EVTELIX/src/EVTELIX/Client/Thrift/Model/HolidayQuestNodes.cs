@@ -52,12 +52,12 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Nodes = new THashSet<string>();
-								TSet _set145 = iprot.ReadSetBegin();
-								for( int _i145 = 0; _i145 < _set145.Count; ++_i145)
+								TSet _set171 = iprot.ReadSetBegin();
+								for( int _i171 = 0; _i171 < _set171.Count; ++_i171)
 								{
-									string _elem145;
-									_elem145 = iprot.ReadString();
-									Nodes.Add(_elem145);
+									string _elem171;
+									_elem171 = iprot.ReadString();
+									Nodes.Add(_elem171);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.String, Nodes.Count));
-					foreach (string _iter146 in Nodes)
+					foreach (string _iter172 in Nodes)
 					{
-						oprot.WriteString(_iter146);
+						oprot.WriteString(_iter172);
 					}
 					oprot.WriteSetEnd();
 				}

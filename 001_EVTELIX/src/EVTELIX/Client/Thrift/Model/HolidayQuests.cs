@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map147 = iprot.ReadMapBegin();
-								for( int _i147 = 0; _i147 < _map147.Count; ++_i147)
+								TMap _map173 = iprot.ReadMapBegin();
+								for( int _i173 = 0; _i173 < _map173.Count; ++_i173)
 								{
-									SpecialAppearance _key147;
-									HolidayQuestNodes _val147;
-									_key147 = (SpecialAppearance)iprot.ReadI32();
-									_val147 = new HolidayQuestNodes();
-									_val147.Read(iprot);
-									Quest[_key147] = _val147;
+									SpecialAppearance _key173;
+									HolidayQuestNodes _val173;
+									_key173 = (SpecialAppearance)iprot.ReadI32();
+									_val173 = new HolidayQuestNodes();
+									_val173.Read(iprot);
+									Quest[_key173] = _val173;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map148 = iprot.ReadMapBegin();
-								for( int _i148 = 0; _i148 < _map148.Count; ++_i148)
+								TMap _map174 = iprot.ReadMapBegin();
+								for( int _i174 = 0; _i174 < _map174.Count; ++_i174)
 								{
-									SpecialAppearance _key148;
-									HolidayQuestNodes _val148;
-									_key148 = (SpecialAppearance)iprot.ReadI32();
-									_val148 = new HolidayQuestNodes();
-									_val148.Read(iprot);
-									Progress[_key148] = _val148;
+									SpecialAppearance _key174;
+									HolidayQuestNodes _val174;
+									_key174 = (SpecialAppearance)iprot.ReadI32();
+									_val174 = new HolidayQuestNodes();
+									_val174.Read(iprot);
+									Progress[_key174] = _val174;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter149 in Quest.Keys)
+					foreach (SpecialAppearance _iter175 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter149);
-						Quest[_iter149].Write(oprot);
+						oprot.WriteI32((int)_iter175);
+						Quest[_iter175].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter150 in Progress.Keys)
+					foreach (SpecialAppearance _iter176 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter150);
-						Progress[_iter150].Write(oprot);
+						oprot.WriteI32((int)_iter176);
+						Progress[_iter176].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

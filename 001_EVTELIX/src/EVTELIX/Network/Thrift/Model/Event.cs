@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list141 = iprot.ReadListBegin();
-								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
+								TList _list167 = iprot.ReadListBegin();
+								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
 								{
-									Prize _elem141;
-									_elem141 = new Prize();
-									_elem141.Read(iprot);
-									StagePrizes.Add(_elem141);
+									Prize _elem167;
+									_elem167 = new Prize();
+									_elem167.Read(iprot);
+									StagePrizes.Add(_elem167);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list142 = iprot.ReadListBegin();
-								for( int _i142 = 0; _i142 < _list142.Count; ++_i142)
+								TList _list168 = iprot.ReadListBegin();
+								for( int _i168 = 0; _i168 < _list168.Count; ++_i168)
 								{
-									CarClassTier _elem142;
-									_elem142 = new CarClassTier();
-									_elem142.Read(iprot);
-									CarClassTierRestrictions.Add(_elem142);
+									CarClassTier _elem168;
+									_elem168 = new CarClassTier();
+									_elem168.Read(iprot);
+									CarClassTierRestrictions.Add(_elem168);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter143 in StagePrizes)
+					foreach (Prize _iter169 in StagePrizes)
 					{
-						_iter143.Write(oprot);
+						_iter169.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter144 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter170 in CarClassTierRestrictions)
 					{
-						_iter144.Write(oprot);
+						_iter170.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

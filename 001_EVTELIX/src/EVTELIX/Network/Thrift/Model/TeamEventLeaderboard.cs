@@ -74,13 +74,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list151 = iprot.ReadListBegin();
-								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
+								TList _list177 = iprot.ReadListBegin();
+								for( int _i177 = 0; _i177 < _list177.Count; ++_i177)
 								{
-									TeamEventLeaderboardEntry _elem151;
-									_elem151 = new TeamEventLeaderboardEntry();
-									_elem151.Read(iprot);
-									Teams.Add(_elem151);
+									TeamEventLeaderboardEntry _elem177;
+									_elem177 = new TeamEventLeaderboardEntry();
+									_elem177.Read(iprot);
+									Teams.Add(_elem177);
 								}
 								iprot.ReadListEnd();
 							}
@@ -116,9 +116,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter152 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter178 in Teams)
 					{
-						_iter152.Write(oprot);
+						_iter178.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

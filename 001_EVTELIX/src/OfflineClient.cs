@@ -18,7 +18,7 @@ using Car = EVTELIX.Cars.Car;
 /// Answers client requests locally and updates settings_.Profile in memory, calling onSuccess
 /// synchronously.
 /// </summary>
-public class OfflineClient : Client
+public partial class OfflineClient : Client
 {
     public static string CORRECTEMAIL = "player@mail.example";
 

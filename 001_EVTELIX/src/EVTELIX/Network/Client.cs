@@ -441,6 +441,20 @@ namespace EVTELIX.Network
 			SendProfileChange<ProfileChangeRequest, PrizeCardOpenResponse>(Operation.OPEN_PRIZE_CARD, new ProfileChangeRequest { CardId = cardId }, r => r.Profile, r => null, onSuccess, null, onFailure);
 		}
 
+		public virtual void OpenPrizeBox(int prizeBoxId, Action<PrizeBoxOpenResponse> onSuccess, Action<Exception> onFailure)
+		{
+			Send(Operation.OPEN_PRIZE_BOX, new ProfileChangeRequest { PrizeBoxId = prizeBoxId }, onSuccess, onFailure);
+		}
+
+		/// <summary>
+		/// Likes another racer's car; onSuccess gets the car's new like count.
+		/// </summary>
+		public virtual void LikePlayerCar(long playerCarId, long userId, Action<int> onSuccess, Action<Exception> onFailure)
+		{
+			var request = new ProfileChangeRequest { PlayerCarId = playerCarId, ProfileId = userId };
+			Send<ProfileChangeRequest, LikePlayerCarResponse>(Operation.LIKE_PLAYER_CAR, request, r => onSuccess.Fire(r.Likes), onFailure);
+		}
+
 		#endregion
 
 		#region Mail

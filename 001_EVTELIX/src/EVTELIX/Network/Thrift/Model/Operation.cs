@@ -53,5 +53,7 @@ namespace EVTELIX.Network.Thrift.Model {
     UPDATE_PROFILE = 50,
     UPGRADE = 51,
     TAKE_PENDING_ITEMS = 52,
+    OPEN_PRIZE_BOX = 53,
+    LIKE_PLAYER_CAR = 54,
   }
 }

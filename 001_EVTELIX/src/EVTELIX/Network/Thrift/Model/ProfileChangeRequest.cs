@@ -30,6 +30,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private List<int> _inventoryItemIds;
 		private int _quantity;
 		private Price _slotPrice;
+		private int _prizeBoxId;
 
 		public int ProfileVersion
 		{
@@ -291,6 +292,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public int PrizeBoxId
+		{
+			get
+			{
+				return _prizeBoxId;
+			}
+			set
+			{
+				__isset.prizeBoxId = true;
+				this._prizeBoxId = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -314,6 +328,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool inventoryItemIds;
 			public bool quantity;
 			public bool slotPrice;
+			public bool prizeBoxId;
 		}
 
 		public ProfileChangeRequest() {
@@ -495,6 +510,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Struct) {
 							SlotPrice = new Price();
 							SlotPrice.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 21:
+						if (field.Type == TType.I32) {
+							PrizeBoxId = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -687,6 +709,14 @@ namespace EVTELIX.Network.Thrift.Model
 				SlotPrice.Write(oprot);
 				oprot.WriteFieldEnd();
 			}
+			if (__isset.prizeBoxId) {
+				field.Name = "prizeBoxId";
+				field.Type = TType.I32;
+				field.ID = 21;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(PrizeBoxId);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -714,7 +744,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.cardId == other.__isset.cardId) && ((!__isset.cardId) || (System.Object.Equals(CardId, other.CardId))))
 				&& ((__isset.inventoryItemIds == other.__isset.inventoryItemIds) && ((!__isset.inventoryItemIds) || (TCollections.Equals(InventoryItemIds, other.InventoryItemIds))))
 				&& ((__isset.quantity == other.__isset.quantity) && ((!__isset.quantity) || (System.Object.Equals(Quantity, other.Quantity))))
-				&& ((__isset.slotPrice == other.__isset.slotPrice) && ((!__isset.slotPrice) || (System.Object.Equals(SlotPrice, other.SlotPrice))));
+				&& ((__isset.slotPrice == other.__isset.slotPrice) && ((!__isset.slotPrice) || (System.Object.Equals(SlotPrice, other.SlotPrice))))
+				&& ((__isset.prizeBoxId == other.__isset.prizeBoxId) && ((!__isset.prizeBoxId) || (System.Object.Equals(PrizeBoxId, other.PrizeBoxId))));
 		}
 
 		public override int GetHashCode() {
@@ -740,6 +771,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.inventoryItemIds) ? 0 : TCollections.GetHashCode(InventoryItemIds));
 				hashcode = (hashcode * 397) ^ ((!__isset.quantity) ? 0 : Quantity.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.slotPrice) ? 0 : (SlotPrice == null ? 0 : SlotPrice.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.prizeBoxId) ? 0 : PrizeBoxId.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -866,6 +898,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("SlotPrice: ");
 				__sb.Append(SlotPrice);
+			}
+			if (__isset.prizeBoxId) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PrizeBoxId: ");
+				__sb.Append(PrizeBoxId);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

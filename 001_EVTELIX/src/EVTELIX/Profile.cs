@@ -116,7 +116,7 @@ namespace EVTELIX
 			set { Thrift.ClanRank = value; }
 		}
 
-		public List<Ticker> Tickers
+		public List<Network.Thrift.Model.Ticker> Tickers
 		{
 			get { return Thrift.Tickers; }
 			set { Thrift.Tickers = value; }

@@ -1,6 +1,5 @@
 using Ionic.Zlib;
 using EVTELIX;
-using N2O.Clans;
 using N2O.Mail;
 using EVTELIX.Network;
 using EVTELIX.Network.Thrift.Model;
@@ -10,6 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 using Profile = EVTELIX.Profile;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using Car = EVTELIX.Cars.Car;

@@ -79,6 +79,21 @@ public static class GameObjectExtensions
 	}
 
 	/// <summary>
+	/// The T on each direct child that has one, in hierarchy order.
+	/// </summary>
+	public static List<T> GetAllChildrenByType<T>(this GameObject go) where T : Component
+	{
+		var found = new List<T>();
+		foreach (Transform child in go.transform)
+		{
+			T component = child.GetComponent<T>();
+			if (component != null)
+				found.Add(component);
+		}
+		return found;
+	}
+
+	/// <summary>
 	/// Puts the object under the parent (or at the root) with zero position and rotation and unit
 	/// scale.
 	/// </summary>
@@ -100,5 +115,36 @@ public static class GameObjectExtensions
 		GameObject obj = (GameObject)Object.Instantiate(prefab);
 		obj.name = prefab.name;
 		return obj.ResetTransform(parent);
+	}
+
+	/// <summary>
+	/// The nearest component of the type below the object, level by level; the object's own one
+	/// counts when includeSelf. Null when there is none.
+	/// </summary>
+	public static T GetFirstChildByType<T>(this GameObject go, bool includeSelf) where T : Component
+	{
+		if (includeSelf)
+		{
+			T own = go.GetComponent<T>();
+			if (own != null)
+				return own;
+		}
+		var level = new List<Transform> { go.transform };
+		while (level.Count > 0)
+		{
+			var next = new List<Transform>();
+			foreach (Transform parent in level)
+			{
+				foreach (Transform child in parent)
+				{
+					T found = child.GetComponent<T>();
+					if (found != null)
+						return found;
+					next.Add(child);
+				}
+			}
+			level = next;
+		}
+		return null;
 	}
 }

@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map101 = iprot.ReadMapBegin();
-								for( int _i101 = 0; _i101 < _map101.Count; ++_i101)
+								TMap _map117 = iprot.ReadMapBegin();
+								for( int _i117 = 0; _i117 < _map117.Count; ++_i117)
 								{
-									long _key101;
-									int _val101;
-									_key101 = iprot.ReadI64();
-									_val101 = iprot.ReadI32();
-									PlayerCarLikes[_key101] = _val101;
+									long _key117;
+									int _val117;
+									_key117 = iprot.ReadI64();
+									_val117 = iprot.ReadI32();
+									PlayerCarLikes[_key117] = _val117;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map102 = iprot.ReadMapBegin();
-								for( int _i102 = 0; _i102 < _map102.Count; ++_i102)
+								TMap _map118 = iprot.ReadMapBegin();
+								for( int _i118 = 0; _i118 < _map118.Count; ++_i118)
 								{
-									long _key102;
-									WinRatio _val102;
-									_key102 = iprot.ReadI64();
-									_val102 = new WinRatio();
-									_val102.Read(iprot);
-									PlayerCarWinRatios[_key102] = _val102;
+									long _key118;
+									WinRatio _val118;
+									_key118 = iprot.ReadI64();
+									_val118 = new WinRatio();
+									_val118.Read(iprot);
+									PlayerCarWinRatios[_key118] = _val118;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter103 in PlayerCarLikes.Keys)
+					foreach (long _iter119 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter103);
-						oprot.WriteI32(PlayerCarLikes[_iter103]);
+						oprot.WriteI64(_iter119);
+						oprot.WriteI32(PlayerCarLikes[_iter119]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter104 in PlayerCarWinRatios.Keys)
+					foreach (long _iter120 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter104);
-						PlayerCarWinRatios[_iter104].Write(oprot);
+						oprot.WriteI64(_iter120);
+						PlayerCarWinRatios[_iter120].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarClassTiers = new THashSet<CarClassTier>();
-								TSet _set113 = iprot.ReadSetBegin();
-								for( int _i113 = 0; _i113 < _set113.Count; ++_i113)
+								TSet _set129 = iprot.ReadSetBegin();
+								for( int _i129 = 0; _i129 < _set129.Count; ++_i129)
 								{
-									CarClassTier _elem113;
-									_elem113 = new CarClassTier();
-									_elem113.Read(iprot);
-									CarClassTiers.Add(_elem113);
+									CarClassTier _elem129;
+									_elem129 = new CarClassTier();
+									_elem129.Read(iprot);
+									CarClassTiers.Add(_elem129);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -105,13 +105,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierKeys = new List<CarClassTierKey>();
-								TList _list114 = iprot.ReadListBegin();
-								for( int _i114 = 0; _i114 < _list114.Count; ++_i114)
+								TList _list130 = iprot.ReadListBegin();
+								for( int _i130 = 0; _i130 < _list130.Count; ++_i130)
 								{
-									CarClassTierKey _elem114;
-									_elem114 = new CarClassTierKey();
-									_elem114.Read(iprot);
-									CarClassTierKeys.Add(_elem114);
+									CarClassTierKey _elem130;
+									_elem130 = new CarClassTierKey();
+									_elem130.Read(iprot);
+									CarClassTierKeys.Add(_elem130);
 								}
 								iprot.ReadListEnd();
 							}
@@ -147,9 +147,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, CarClassTiers.Count));
-					foreach (CarClassTier _iter115 in CarClassTiers)
+					foreach (CarClassTier _iter131 in CarClassTiers)
 					{
-						_iter115.Write(oprot);
+						_iter131.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -162,9 +162,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierKeys.Count));
-					foreach (CarClassTierKey _iter116 in CarClassTierKeys)
+					foreach (CarClassTierKey _iter132 in CarClassTierKeys)
 					{
-						_iter116.Write(oprot);
+						_iter132.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

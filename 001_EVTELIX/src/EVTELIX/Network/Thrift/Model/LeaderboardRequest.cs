@@ -102,13 +102,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ClassAndTiers = new List<CarClassTierKey>();
-								TList _list135 = iprot.ReadListBegin();
-								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
+								TList _list149 = iprot.ReadListBegin();
+								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
 								{
-									CarClassTierKey _elem135;
-									_elem135 = new CarClassTierKey();
-									_elem135.Read(iprot);
-									ClassAndTiers.Add(_elem135);
+									CarClassTierKey _elem149;
+									_elem149 = new CarClassTierKey();
+									_elem149.Read(iprot);
+									ClassAndTiers.Add(_elem149);
 								}
 								iprot.ReadListEnd();
 							}
@@ -158,9 +158,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, ClassAndTiers.Count));
-					foreach (CarClassTierKey _iter136 in ClassAndTiers)
+					foreach (CarClassTierKey _iter150 in ClassAndTiers)
 					{
-						_iter136.Write(oprot);
+						_iter150.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -131,12 +131,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ExistingMails = new List<long>();
-								TList _list137 = iprot.ReadListBegin();
-								for( int _i137 = 0; _i137 < _list137.Count; ++_i137)
+								TList _list151 = iprot.ReadListBegin();
+								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
 								{
-									long _elem137;
-									_elem137 = iprot.ReadI64();
-									ExistingMails.Add(_elem137);
+									long _elem151;
+									_elem151 = iprot.ReadI64();
+									ExistingMails.Add(_elem151);
 								}
 								iprot.ReadListEnd();
 							}
@@ -148,12 +148,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								DeletedMails = new List<long>();
-								TList _list138 = iprot.ReadListBegin();
-								for( int _i138 = 0; _i138 < _list138.Count; ++_i138)
+								TList _list152 = iprot.ReadListBegin();
+								for( int _i152 = 0; _i152 < _list152.Count; ++_i152)
 								{
-									long _elem138;
-									_elem138 = iprot.ReadI64();
-									DeletedMails.Add(_elem138);
+									long _elem152;
+									_elem152 = iprot.ReadI64();
+									DeletedMails.Add(_elem152);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, ExistingMails.Count));
-					foreach (long _iter139 in ExistingMails)
+					foreach (long _iter153 in ExistingMails)
 					{
-						oprot.WriteI64(_iter139);
+						oprot.WriteI64(_iter153);
 					}
 					oprot.WriteListEnd();
 				}
@@ -220,9 +220,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, DeletedMails.Count));
-					foreach (long _iter140 in DeletedMails)
+					foreach (long _iter154 in DeletedMails)
 					{
-						oprot.WriteI64(_iter140);
+						oprot.WriteI64(_iter154);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list141 = iprot.ReadListBegin();
-								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
+								TList _list155 = iprot.ReadListBegin();
+								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
 								{
-									MarketItem _elem141;
-									_elem141 = new MarketItem();
-									_elem141.Read(iprot);
-									MarketItems.Add(_elem141);
+									MarketItem _elem155;
+									_elem155 = new MarketItem();
+									_elem155.Read(iprot);
+									MarketItems.Add(_elem155);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter142 in MarketItems)
+					foreach (MarketItem _iter156 in MarketItems)
 					{
-						_iter142.Write(oprot);
+						_iter156.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

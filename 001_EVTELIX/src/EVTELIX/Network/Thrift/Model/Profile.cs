@@ -51,6 +51,11 @@ namespace EVTELIX.Network.Thrift.Model
 		private byte[] _passwordHash;
 		private Locks _locks;
 		private Dictionary<Consumable, int> _consumables;
+		private PurchaseProducts _purchaseProducts;
+		private List<PrizeBox> _prizeBoxes;
+		private Vip _vip;
+		private Dictionary<GiftType, Gift> _gifts;
+		private bool _connectedToGameCenter;
 
 		public List<InventoryItem> InventoryItems
 		{
@@ -585,6 +590,71 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public PurchaseProducts PurchaseProducts
+		{
+			get
+			{
+				return _purchaseProducts;
+			}
+			set
+			{
+				__isset.purchaseProducts = true;
+				this._purchaseProducts = value;
+			}
+		}
+
+		public List<PrizeBox> PrizeBoxes
+		{
+			get
+			{
+				return _prizeBoxes;
+			}
+			set
+			{
+				__isset.prizeBoxes = true;
+				this._prizeBoxes = value;
+			}
+		}
+
+		public Vip Vip
+		{
+			get
+			{
+				return _vip;
+			}
+			set
+			{
+				__isset.vip = true;
+				this._vip = value;
+			}
+		}
+
+		public Dictionary<GiftType, Gift> Gifts
+		{
+			get
+			{
+				return _gifts;
+			}
+			set
+			{
+				__isset.gifts = true;
+				this._gifts = value;
+			}
+		}
+
+		public bool ConnectedToGameCenter
+		{
+			get
+			{
+				return _connectedToGameCenter;
+			}
+			set
+			{
+				__isset.connectedToGameCenter = true;
+				this._connectedToGameCenter = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -629,6 +699,11 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool passwordHash;
 			public bool locks;
 			public bool consumables;
+			public bool purchaseProducts;
+			public bool prizeBoxes;
+			public bool vip;
+			public bool gifts;
+			public bool connectedToGameCenter;
 		}
 
 		public Profile() {
@@ -1071,6 +1146,67 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 42:
+						if (field.Type == TType.Struct) {
+							PurchaseProducts = new PurchaseProducts();
+							PurchaseProducts.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 43:
+						if (field.Type == TType.List) {
+							{
+								PrizeBoxes = new List<PrizeBox>();
+								TList _list81 = iprot.ReadListBegin();
+								for( int _i81 = 0; _i81 < _list81.Count; ++_i81)
+								{
+									PrizeBox _elem81;
+									_elem81 = new PrizeBox();
+									_elem81.Read(iprot);
+									PrizeBoxes.Add(_elem81);
+								}
+								iprot.ReadListEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 44:
+						if (field.Type == TType.Struct) {
+							Vip = new Vip();
+							Vip.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 45:
+						if (field.Type == TType.Map) {
+							{
+								Gifts = new Dictionary<GiftType, Gift>();
+								TMap _map82 = iprot.ReadMapBegin();
+								for( int _i82 = 0; _i82 < _map82.Count; ++_i82)
+								{
+									GiftType _key82;
+									Gift _val82;
+									_key82 = (GiftType)iprot.ReadI32();
+									_val82 = new Gift();
+									_val82.Read(iprot);
+									Gifts[_key82] = _val82;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 46:
+						if (field.Type == TType.Bool) {
+							ConnectedToGameCenter = iprot.ReadBool();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -1091,9 +1227,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, InventoryItems.Count));
-					foreach (InventoryItem _iter81 in InventoryItems)
+					foreach (InventoryItem _iter83 in InventoryItems)
 					{
-						_iter81.Write(oprot);
+						_iter83.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1138,9 +1274,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter82 in MarketItems)
+					foreach (MarketItem _iter84 in MarketItems)
 					{
-						_iter82.Write(oprot);
+						_iter84.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1153,10 +1289,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter83 in PlayerCarLikes.Keys)
+					foreach (long _iter85 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter83);
-						oprot.WriteI32(PlayerCarLikes[_iter83]);
+						oprot.WriteI64(_iter85);
+						oprot.WriteI32(PlayerCarLikes[_iter85]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1169,9 +1305,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, Achievements.Count));
-					foreach (Achievement _iter84 in Achievements)
+					foreach (Achievement _iter86 in Achievements)
 					{
-						_iter84.Write(oprot);
+						_iter86.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1200,9 +1336,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter85 in Tickers)
+					foreach (Ticker _iter87 in Tickers)
 					{
-						_iter85.Write(oprot);
+						_iter87.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1231,10 +1367,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, RacerRating.Count));
-					foreach (CarClassLevel _iter86 in RacerRating.Keys)
+					foreach (CarClassLevel _iter88 in RacerRating.Keys)
 					{
-						oprot.WriteI32((int)_iter86);
-						oprot.WriteI32(RacerRating[_iter86]);
+						oprot.WriteI32((int)_iter88);
+						oprot.WriteI32(RacerRating[_iter88]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1271,9 +1407,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, SpecialOffers.Count));
-					foreach (SpecialOffer _iter87 in SpecialOffers)
+					foreach (SpecialOffer _iter89 in SpecialOffers)
 					{
-						_iter87.Write(oprot);
+						_iter89.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1310,10 +1446,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter88 in Coupons.Keys)
+					foreach (Coupon _iter90 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter88);
-						oprot.WriteI32(Coupons[_iter88]);
+						oprot.WriteI32((int)_iter90);
+						oprot.WriteI32(Coupons[_iter90]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1366,10 +1502,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Crew.Count));
-					foreach (CrewSpeciality _iter89 in Crew.Keys)
+					foreach (CrewSpeciality _iter91 in Crew.Keys)
 					{
-						oprot.WriteI32((int)_iter89);
-						Crew[_iter89].Write(oprot);
+						oprot.WriteI32((int)_iter91);
+						Crew[_iter91].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1414,9 +1550,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCards.Count));
-					foreach (PrizeCard _iter90 in PrizeCards)
+					foreach (PrizeCard _iter92 in PrizeCards)
 					{
-						_iter90.Write(oprot);
+						_iter92.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1437,9 +1573,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UpgradesUnlocks.Count));
-					foreach (UnlockableContent _iter91 in UpgradesUnlocks)
+					foreach (UnlockableContent _iter93 in UpgradesUnlocks)
 					{
-						oprot.WriteI32((int)_iter91);
+						oprot.WriteI32((int)_iter93);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1492,13 +1628,68 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter92 in Consumables.Keys)
+					foreach (Consumable _iter94 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter92);
-						oprot.WriteI32(Consumables[_iter92]);
+						oprot.WriteI32((int)_iter94);
+						oprot.WriteI32(Consumables[_iter94]);
 					}
 					oprot.WriteMapEnd();
 				}
+				oprot.WriteFieldEnd();
+			}
+			if (PurchaseProducts != null && __isset.purchaseProducts) {
+				field.Name = "purchaseProducts";
+				field.Type = TType.Struct;
+				field.ID = 42;
+				oprot.WriteFieldBegin(field);
+				PurchaseProducts.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (PrizeBoxes != null && __isset.prizeBoxes) {
+				field.Name = "prizeBoxes";
+				field.Type = TType.List;
+				field.ID = 43;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new TList(TType.Struct, PrizeBoxes.Count));
+					foreach (PrizeBox _iter95 in PrizeBoxes)
+					{
+						_iter95.Write(oprot);
+					}
+					oprot.WriteListEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (Vip != null && __isset.vip) {
+				field.Name = "vip";
+				field.Type = TType.Struct;
+				field.ID = 44;
+				oprot.WriteFieldBegin(field);
+				Vip.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (Gifts != null && __isset.gifts) {
+				field.Name = "gifts";
+				field.Type = TType.Map;
+				field.ID = 45;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Gifts.Count));
+					foreach (GiftType _iter96 in Gifts.Keys)
+					{
+						oprot.WriteI32((int)_iter96);
+						Gifts[_iter96].Write(oprot);
+					}
+					oprot.WriteMapEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.connectedToGameCenter) {
+				field.Name = "connectedToGameCenter";
+				field.Type = TType.Bool;
+				field.ID = 46;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(ConnectedToGameCenter);
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();
@@ -1549,7 +1740,12 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.countryId == other.__isset.countryId) && ((!__isset.countryId) || (System.Object.Equals(CountryId, other.CountryId))))
 				&& ((__isset.passwordHash == other.__isset.passwordHash) && ((!__isset.passwordHash) || (TCollections.Equals(PasswordHash, other.PasswordHash))))
 				&& ((__isset.locks == other.__isset.locks) && ((!__isset.locks) || (System.Object.Equals(Locks, other.Locks))))
-				&& ((__isset.consumables == other.__isset.consumables) && ((!__isset.consumables) || (TCollections.Equals(Consumables, other.Consumables))));
+				&& ((__isset.consumables == other.__isset.consumables) && ((!__isset.consumables) || (TCollections.Equals(Consumables, other.Consumables))))
+				&& ((__isset.purchaseProducts == other.__isset.purchaseProducts) && ((!__isset.purchaseProducts) || (System.Object.Equals(PurchaseProducts, other.PurchaseProducts))))
+				&& ((__isset.prizeBoxes == other.__isset.prizeBoxes) && ((!__isset.prizeBoxes) || (TCollections.Equals(PrizeBoxes, other.PrizeBoxes))))
+				&& ((__isset.vip == other.__isset.vip) && ((!__isset.vip) || (System.Object.Equals(Vip, other.Vip))))
+				&& ((__isset.gifts == other.__isset.gifts) && ((!__isset.gifts) || (TCollections.Equals(Gifts, other.Gifts))))
+				&& ((__isset.connectedToGameCenter == other.__isset.connectedToGameCenter) && ((!__isset.connectedToGameCenter) || (System.Object.Equals(ConnectedToGameCenter, other.ConnectedToGameCenter))));
 		}
 
 		public override int GetHashCode() {
@@ -1596,6 +1792,11 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.passwordHash) ? 0 : TCollections.GetHashCode(PasswordHash));
 				hashcode = (hashcode * 397) ^ ((!__isset.locks) ? 0 : (Locks == null ? 0 : Locks.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.consumables) ? 0 : TCollections.GetHashCode(Consumables));
+				hashcode = (hashcode * 397) ^ ((!__isset.purchaseProducts) ? 0 : (PurchaseProducts == null ? 0 : PurchaseProducts.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.prizeBoxes) ? 0 : TCollections.GetHashCode(PrizeBoxes));
+				hashcode = (hashcode * 397) ^ ((!__isset.vip) ? 0 : (Vip == null ? 0 : Vip.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.gifts) ? 0 : TCollections.GetHashCode(Gifts));
+				hashcode = (hashcode * 397) ^ ((!__isset.connectedToGameCenter) ? 0 : ConnectedToGameCenter.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -1848,6 +2049,36 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Consumables: ");
 				__sb.Append(Consumables);
+			}
+			if (PurchaseProducts != null && __isset.purchaseProducts) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PurchaseProducts: ");
+				__sb.Append(PurchaseProducts);
+			}
+			if (PrizeBoxes != null && __isset.prizeBoxes) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PrizeBoxes: ");
+				__sb.Append(PrizeBoxes);
+			}
+			if (Vip != null && __isset.vip) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Vip: ");
+				__sb.Append(Vip);
+			}
+			if (Gifts != null && __isset.gifts) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Gifts: ");
+				__sb.Append(Gifts);
+			}
+			if (__isset.connectedToGameCenter) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("ConnectedToGameCenter: ");
+				__sb.Append(ConnectedToGameCenter);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

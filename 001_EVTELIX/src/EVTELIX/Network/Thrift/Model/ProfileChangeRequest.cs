@@ -401,15 +401,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map143 = iprot.ReadMapBegin();
-								for( int _i143 = 0; _i143 < _map143.Count; ++_i143)
+								TMap _map157 = iprot.ReadMapBegin();
+								for( int _i157 = 0; _i157 < _map157.Count; ++_i157)
 								{
-									GearboxTuningPreset _key143;
-									GearboxTuning _val143;
-									_key143 = (GearboxTuningPreset)iprot.ReadI32();
-									_val143 = new GearboxTuning();
-									_val143.Read(iprot);
-									TuningPresets[_key143] = _val143;
+									GearboxTuningPreset _key157;
+									GearboxTuning _val157;
+									_key157 = (GearboxTuningPreset)iprot.ReadI32();
+									_val157 = new GearboxTuning();
+									_val157.Read(iprot);
+									TuningPresets[_key157] = _val157;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -471,12 +471,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItemIds = new List<int>();
-								TList _list144 = iprot.ReadListBegin();
-								for( int _i144 = 0; _i144 < _list144.Count; ++_i144)
+								TList _list158 = iprot.ReadListBegin();
+								for( int _i158 = 0; _i158 < _list158.Count; ++_i158)
 								{
-									int _elem144;
-									_elem144 = iprot.ReadI32();
-									InventoryItemIds.Add(_elem144);
+									int _elem158;
+									_elem158 = iprot.ReadI32();
+									InventoryItemIds.Add(_elem158);
 								}
 								iprot.ReadListEnd();
 							}
@@ -591,10 +591,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter145 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter159 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter145);
-						TuningPresets[_iter145].Write(oprot);
+						oprot.WriteI32((int)_iter159);
+						TuningPresets[_iter159].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -663,9 +663,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, InventoryItemIds.Count));
-					foreach (int _iter146 in InventoryItemIds)
+					foreach (int _iter160 in InventoryItemIds)
 					{
-						oprot.WriteI32(_iter146);
+						oprot.WriteI32(_iter160);
 					}
 					oprot.WriteListEnd();
 				}

@@ -140,14 +140,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map93 = iprot.ReadMapBegin();
-								for( int _i93 = 0; _i93 < _map93.Count; ++_i93)
+								TMap _map99 = iprot.ReadMapBegin();
+								for( int _i99 = 0; _i99 < _map99.Count; ++_i99)
 								{
-									Consumable _key93;
-									int _val93;
-									_key93 = (Consumable)iprot.ReadI32();
-									_val93 = iprot.ReadI32();
-									Consumables[_key93] = _val93;
+									Consumable _key99;
+									int _val99;
+									_key99 = (Consumable)iprot.ReadI32();
+									_val99 = iprot.ReadI32();
+									Consumables[_key99] = _val99;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -159,13 +159,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CollectedInventoryItems = new List<InventoryItem>();
-								TList _list94 = iprot.ReadListBegin();
-								for( int _i94 = 0; _i94 < _list94.Count; ++_i94)
+								TList _list100 = iprot.ReadListBegin();
+								for( int _i100 = 0; _i100 < _list100.Count; ++_i100)
 								{
-									InventoryItem _elem94;
-									_elem94 = new InventoryItem();
-									_elem94.Read(iprot);
-									CollectedInventoryItems.Add(_elem94);
+									InventoryItem _elem100;
+									_elem100 = new InventoryItem();
+									_elem100.Read(iprot);
+									CollectedInventoryItems.Add(_elem100);
 								}
 								iprot.ReadListEnd();
 							}
@@ -230,10 +230,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter95 in Consumables.Keys)
+					foreach (Consumable _iter101 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter95);
-						oprot.WriteI32(Consumables[_iter95]);
+						oprot.WriteI32((int)_iter101);
+						oprot.WriteI32(Consumables[_iter101]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -246,9 +246,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CollectedInventoryItems.Count));
-					foreach (InventoryItem _iter96 in CollectedInventoryItems)
+					foreach (InventoryItem _iter102 in CollectedInventoryItems)
 					{
-						_iter96.Write(oprot);
+						_iter102.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

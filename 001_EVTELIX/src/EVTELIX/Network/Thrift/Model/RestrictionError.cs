@@ -102,12 +102,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Restrictions = new List<int>();
-								TList _list97 = iprot.ReadListBegin();
-								for( int _i97 = 0; _i97 < _list97.Count; ++_i97)
+								TList _list103 = iprot.ReadListBegin();
+								for( int _i103 = 0; _i103 < _list103.Count; ++_i103)
 								{
-									int _elem97;
-									_elem97 = iprot.ReadI32();
-									Restrictions.Add(_elem97);
+									int _elem103;
+									_elem103 = iprot.ReadI32();
+									Restrictions.Add(_elem103);
 								}
 								iprot.ReadListEnd();
 							}
@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list98 = iprot.ReadListBegin();
-								for( int _i98 = 0; _i98 < _list98.Count; ++_i98)
+								TList _list104 = iprot.ReadListBegin();
+								for( int _i104 = 0; _i104 < _list104.Count; ++_i104)
 								{
-									CarClassTier _elem98;
-									_elem98 = new CarClassTier();
-									_elem98.Read(iprot);
-									CarClassTierRestrictions.Add(_elem98);
+									CarClassTier _elem104;
+									_elem104 = new CarClassTier();
+									_elem104.Read(iprot);
+									CarClassTierRestrictions.Add(_elem104);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,12 +137,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								RestrictedDistances = new List<Distance>();
-								TList _list99 = iprot.ReadListBegin();
-								for( int _i99 = 0; _i99 < _list99.Count; ++_i99)
+								TList _list105 = iprot.ReadListBegin();
+								for( int _i105 = 0; _i105 < _list105.Count; ++_i105)
 								{
-									Distance _elem99;
-									_elem99 = (Distance)iprot.ReadI32();
-									RestrictedDistances.Add(_elem99);
+									Distance _elem105;
+									_elem105 = (Distance)iprot.ReadI32();
+									RestrictedDistances.Add(_elem105);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Restrictions.Count));
-					foreach (int _iter100 in Restrictions)
+					foreach (int _iter106 in Restrictions)
 					{
-						oprot.WriteI32(_iter100);
+						oprot.WriteI32(_iter106);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter101 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter107 in CarClassTierRestrictions)
 					{
-						_iter101.Write(oprot);
+						_iter107.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -208,9 +208,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, RestrictedDistances.Count));
-					foreach (Distance _iter102 in RestrictedDistances)
+					foreach (Distance _iter108 in RestrictedDistances)
 					{
-						oprot.WriteI32((int)_iter102);
+						oprot.WriteI32((int)_iter108);
 					}
 					oprot.WriteListEnd();
 				}

@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map111 = iprot.ReadMapBegin();
-								for( int _i111 = 0; _i111 < _map111.Count; ++_i111)
+								TMap _map117 = iprot.ReadMapBegin();
+								for( int _i117 = 0; _i117 < _map117.Count; ++_i117)
 								{
-									long _key111;
-									int _val111;
-									_key111 = iprot.ReadI64();
-									_val111 = iprot.ReadI32();
-									PlayerCarLikes[_key111] = _val111;
+									long _key117;
+									int _val117;
+									_key117 = iprot.ReadI64();
+									_val117 = iprot.ReadI32();
+									PlayerCarLikes[_key117] = _val117;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map112 = iprot.ReadMapBegin();
-								for( int _i112 = 0; _i112 < _map112.Count; ++_i112)
+								TMap _map118 = iprot.ReadMapBegin();
+								for( int _i118 = 0; _i118 < _map118.Count; ++_i118)
 								{
-									long _key112;
-									WinRatio _val112;
-									_key112 = iprot.ReadI64();
-									_val112 = new WinRatio();
-									_val112.Read(iprot);
-									PlayerCarWinRatios[_key112] = _val112;
+									long _key118;
+									WinRatio _val118;
+									_key118 = iprot.ReadI64();
+									_val118 = new WinRatio();
+									_val118.Read(iprot);
+									PlayerCarWinRatios[_key118] = _val118;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter113 in PlayerCarLikes.Keys)
+					foreach (long _iter119 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter113);
-						oprot.WriteI32(PlayerCarLikes[_iter113]);
+						oprot.WriteI64(_iter119);
+						oprot.WriteI32(PlayerCarLikes[_iter119]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter114 in PlayerCarWinRatios.Keys)
+					foreach (long _iter120 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter114);
-						PlayerCarWinRatios[_iter114].Write(oprot);
+						oprot.WriteI64(_iter120);
+						PlayerCarWinRatios[_iter120].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -139,13 +139,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list115 = iprot.ReadListBegin();
-								for( int _i115 = 0; _i115 < _list115.Count; ++_i115)
+								TList _list121 = iprot.ReadListBegin();
+								for( int _i121 = 0; _i121 < _list121.Count; ++_i121)
 								{
-									TeamBonus _elem115;
-									_elem115 = new TeamBonus();
-									_elem115.Read(iprot);
-									Bonuses.Add(_elem115);
+									TeamBonus _elem121;
+									_elem121 = new TeamBonus();
+									_elem121.Read(iprot);
+									Bonuses.Add(_elem121);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter116 in Bonuses)
+					foreach (TeamBonus _iter122 in Bonuses)
 					{
-						_iter116.Write(oprot);
+						_iter122.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

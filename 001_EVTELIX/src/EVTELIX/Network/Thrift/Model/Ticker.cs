@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<TickerParameter>();
-								TList _list127 = iprot.ReadListBegin();
-								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
+								TList _list133 = iprot.ReadListBegin();
+								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
 								{
-									TickerParameter _elem127;
-									_elem127 = new TickerParameter();
-									_elem127.Read(iprot);
-									Parameters.Add(_elem127);
+									TickerParameter _elem133;
+									_elem133 = new TickerParameter();
+									_elem133.Read(iprot);
+									Parameters.Add(_elem133);
 								}
 								iprot.ReadListEnd();
 							}
@@ -177,9 +177,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (TickerParameter _iter128 in Parameters)
+					foreach (TickerParameter _iter134 in Parameters)
 					{
-						_iter128.Write(oprot);
+						_iter134.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

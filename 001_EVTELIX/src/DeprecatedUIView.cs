@@ -5,7 +5,7 @@ using UnityEngine;
 /// Screen view: runs show/hide animations, blocks UI input during them for non-ticker layers, and
 /// raises lifecycle callbacks.
 /// </summary>
-public class DeprecatedUIView : MonoBehaviour, ScreenEvents
+public partial class DeprecatedUIView : MonoBehaviour, ScreenEvents
 {
 	[SerializeField]
 	private UIManager.RootLayer layer = UIManager.RootLayer.Main;

@@ -37,8 +37,114 @@ public abstract class VMHistoryAware : DeprecatedViewModelAbstract
 
 	protected new virtual void OnHardwareBackPressed()
 	{
+		OnHardwareBackEvent();
+	}
+
+	#region The older screens' hooks
+
+	private N2ORootContext rootContext;
+
+	/// <summary>
+	/// The UI root's data context, found once.
+	/// </summary>
+	protected N2ORootContext RootContext
+	{
+		get
+		{
+			if (rootContext == null)
+				rootContext = (N2ORootContext)FindObjectOfType(typeof(N2ORootContext));
+			return rootContext;
+		}
+	}
+
+	/// <summary>
+	/// Context init, start, init and after-start run in that order when the screen starts.
+	/// </summary>
+	protected virtual void OnContextInitEvent() {}
+	protected virtual void OnStartEvent() {}
+	protected virtual void OnInitEvent() {}
+	protected virtual void OnAfterStart() {}
+	protected virtual void OnCloseEvent() {}
+	protected virtual void OnClosedEvent() {}
+	protected virtual void OnBackEvent() {}
+	protected virtual void OnCarsFilterEvent() {}
+	protected virtual void OnTeamChatEvent() {}
+	protected virtual void OnMarketEvent() {}
+	protected virtual void OnGarageEvent() {}
+
+	/// <summary>
+	/// The device's back key does what the screen's back button does unless overridden.
+	/// </summary>
+	protected virtual void OnHardwareBackEvent()
+	{
 		OnBackPressed();
 	}
+
+	protected override void OnStart()
+	{
+		OnContextInitEvent();
+		OnStartEvent();
+		OnInitEvent();
+		OnAfterStart();
+	}
+
+	protected override void OnClose()
+	{
+		OnCloseEvent();
+	}
+
+	internal override void OnScreenAwake()
+	{
+		base.OnScreenAwake();
+		Events.OnClosed.Add(OnClosedEvent);
+	}
+
+	public override void OnBackPressed()
+	{
+		OnBackEvent();
+	}
+
+	/// <summary>
+	/// The top bar's buttons; a press is dropped while input is locked.
+	/// </summary>
+	public void OnCarsFilterPressed()
+	{
+		if (!InputLocked) OnCarsFilterEvent();
+	}
+
+	public void OnTeamChatPressed()
+	{
+		if (!InputLocked) OnTeamChatEvent();
+	}
+
+	public void OnMarketPressed()
+	{
+		if (!InputLocked) OnMarketEvent();
+	}
+
+	public void OnGaragePressed()
+	{
+		if (!InputLocked) OnGarageEvent();
+	}
+
+	protected Type PopFromHistory(int depth = 1)
+	{
+		return WindowHistory.PopFromHistory(depth);
+	}
+
+	/// <summary>
+	/// Opens the top bar on the current car and returns its shared context.
+	/// </summary>
+	protected NDataTopCarInfo InitSimpleTopInfoContext()
+	{
+		VMTopCarInfo.Open();
+		var dataContext = N2ORootContext.GetContext<NDataTopCarInfo>();
+		if (dataContext != null && Settings != null && Settings.Profile != null)
+			dataContext.SetCar(Settings.Profile.PlayerCars.CurrentCar);
+		return dataContext;
+	}
+
+	#endregion
 
 	internal sealed override void HardwareBackPressed()
 	{

@@ -1,4 +1,3 @@
-using UI;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -6,7 +5,7 @@ using UnityEngine.UI;
 /// Only adds serialized references for the luxury variant's background, title, VIP points and
 /// unavailable state.
 /// </summary>
-public class LobbyLuxuryOfferTile : LobbyPremiumOfferTile
+public partial class LobbyLuxuryOfferTile : LobbyPremiumOfferTile
 {
 	[SerializeField]
 	public RawImage bkgdImage;

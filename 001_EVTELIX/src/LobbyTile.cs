@@ -15,7 +15,8 @@ public class LobbyTile : MonoBehaviour
         Big,
         ExtraBig,
         ExtraSmallHorizontal,
-        WideHorizontal
+        WideHorizontal,
+        BIG_WIDE
     };
 
     public static readonly Vector2 TILE_SMALL_SIZE = new Vector2(275, 140);

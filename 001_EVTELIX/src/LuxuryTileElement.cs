@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using EVTELIX;
+using EVTELIX.Network.Thrift.Model;
 
 /// <summary>
 /// One store tile that shows either a subscription, a VIP-time package for real money, or a

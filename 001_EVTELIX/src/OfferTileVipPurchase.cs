@@ -1,4 +1,3 @@
-using Model;
 using System.Linq;
 using UnityEngine;
 using EVTELIX.Network.Thrift.Model;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Assets.game.Scripts.Core.Utils;
 using UnityEngine;
 using Zenject;
 using UnityEngine.UI;

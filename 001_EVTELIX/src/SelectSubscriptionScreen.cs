@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Extensions;
 
 using EVTELIX.Network.Thrift.Model;
 

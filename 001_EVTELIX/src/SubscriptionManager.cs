@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
-using UI;
 
 public class SubscriptionManager : InjectReceiver
 {

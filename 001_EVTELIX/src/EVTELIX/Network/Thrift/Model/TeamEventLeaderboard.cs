@@ -13,6 +13,7 @@ namespace EVTELIX.Network.Thrift.Model
 	{
 		private TeamEventRestrictions _restrictions;
 		private List<TeamEventLeaderboardEntry> _teams;
+		private int _groupId;
 
 		public TeamEventRestrictions Restrictions
 		{
@@ -40,11 +41,25 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public int GroupId
+		{
+			get
+			{
+				return _groupId;
+			}
+			set
+			{
+				__isset.groupId = true;
+				this._groupId = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
 			public bool restrictions;
 			public bool teams;
+			public bool groupId;
 		}
 
 		public TeamEventLeaderboard() {
@@ -88,6 +103,13 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 3:
+						if (field.Type == TType.I32) {
+							GroupId = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -124,6 +146,14 @@ namespace EVTELIX.Network.Thrift.Model
 				}
 				oprot.WriteFieldEnd();
 			}
+			if (__isset.groupId) {
+				field.Name = "groupId";
+				field.Type = TType.I32;
+				field.ID = 3;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(GroupId);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -133,7 +163,8 @@ namespace EVTELIX.Network.Thrift.Model
 			if (other == null) return false;
 			if (ReferenceEquals(this, other)) return true;
 			return ((__isset.restrictions == other.__isset.restrictions) && ((!__isset.restrictions) || (System.Object.Equals(Restrictions, other.Restrictions))))
-				&& ((__isset.teams == other.__isset.teams) && ((!__isset.teams) || (TCollections.Equals(Teams, other.Teams))));
+				&& ((__isset.teams == other.__isset.teams) && ((!__isset.teams) || (TCollections.Equals(Teams, other.Teams))))
+				&& ((__isset.groupId == other.__isset.groupId) && ((!__isset.groupId) || (System.Object.Equals(GroupId, other.GroupId))));
 		}
 
 		public override int GetHashCode() {
@@ -141,6 +172,7 @@ namespace EVTELIX.Network.Thrift.Model
 			unchecked {
 				hashcode = (hashcode * 397) ^ ((!__isset.restrictions) ? 0 : (Restrictions == null ? 0 : Restrictions.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.teams) ? 0 : TCollections.GetHashCode(Teams));
+				hashcode = (hashcode * 397) ^ ((!__isset.groupId) ? 0 : GroupId.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -159,6 +191,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Teams: ");
 				__sb.Append(Teams);
+			}
+			if (__isset.groupId) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("GroupId: ");
+				__sb.Append(GroupId);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

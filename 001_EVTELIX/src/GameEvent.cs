@@ -36,9 +36,17 @@ public class GameEvent
     /// <summary>
     /// The zero-based race of the set that is raced next.
     /// </summary>
-    public int Race { get { return Thrift.Race; } }
+    public int Race
+    {
+        get { return Thrift.Race; }
+        set { Thrift.Race = value; }
+    }
 
-    public int RaceCount { get { return Thrift.RaceCount; } }
+    public int RaceCount
+    {
+        get { return Thrift.RaceCount; }
+        set { Thrift.RaceCount = value; }
+    }
 
     /// <summary>
     /// "next race/races", e.g. "2/5"; a finished set shows its last race.

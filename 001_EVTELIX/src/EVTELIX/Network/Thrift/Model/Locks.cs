@@ -25,6 +25,9 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		/// <summary>Whether the profile has this content unlocked.</summary>
+		public bool IsUnlocked(UnlockableContent content) { return UnlockedContent != null && UnlockedContent.Contains(content); }
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {

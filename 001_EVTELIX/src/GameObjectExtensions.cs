@@ -79,6 +79,34 @@ public static class GameObjectExtensions
 	}
 
 	/// <summary>
+	/// The nearest T below the object, searching level by level (the object itself first with
+	/// includeSelf). Null when there is none.
+	/// </summary>
+	public static T GetFirstChildByType<T>(this GameObject go, bool includeSelf = true) where T : class
+	{
+		var level = new List<Transform>();
+		if (includeSelf)
+			level.Add(go.transform);
+		else
+			foreach (Transform child in go.transform)
+				level.Add(child);
+		while (level.Count > 0)
+		{
+			var next = new List<Transform>();
+			foreach (var t in level)
+			{
+				T found = t.GetComponent<T>();
+				if (found != null)
+					return found;
+				foreach (Transform child in t)
+					next.Add(child);
+			}
+			level = next;
+		}
+		return null;
+	}
+
+	/// <summary>
 	/// The T on each direct child that has one, in hierarchy order.
 	/// </summary>
 	public static List<T> GetAllChildrenByType<T>(this GameObject go) where T : Component

@@ -116,6 +116,12 @@ public class UIPanel : UIRect
         }
     }
 
+    /// <summary>Sets the visible region's centre (clip offset included) and size in the panel's space.</summary>
+    public void SetRect(float x, float y, float width, float height)
+    {
+        baseClipRegion = new Vector4(x - mClipOffset.x, y - mClipOffset.y, width, height);
+    }
+
     public float width { get { return GetViewSize().x; } }
     public float height { get { return GetViewSize().y; } }
 

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using EVTELIXAnimationAbstract = NorriRio.N2OAnimationAbstract;
 
 namespace NorriRio
 {

@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// The player's input as the UI reads it, whatever the device: touch, mouse, keyboard or gamepad.
+/// </summary>
+public static class InputWrapper
+{
+	/// <summary>
+	/// A key or button went down, the left mouse button was pressed, or a touch began this frame.
+	/// </summary>
+	public static bool anyInput
+	{
+		get
+		{
+			if (Input.anyKeyDown || Input.GetMouseButtonDown(0))
+			{
+				return true;
+			}
+			for (int i = 0; i < Input.touchCount; i++)
+			{
+				if (Input.GetTouch(i).phase == TouchPhase.Began)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+	}
+
+	/// <summary>
+	/// The select button went down this frame: the gamepad's A button or the keyboard's Enter.
+	/// </summary>
+	public static bool UISelect()
+	{
+		return GamepadInput.GetDown(GamepadInput.Button.A) || Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.KeypadEnter);
+	}
+}

@@ -37,16 +37,17 @@ namespace NguiLayouts
 
 		/// <summary>
 		/// Smallest and largest widget corner under target, in the space of relativeTo (world space
-		/// when null). Only enabled widgets on active objects count.
+		/// when null). Only enabled widgets count, on objects active below target; target itself may
+		/// be inactive (a list's element prefab is measured in its hidden pool).
 		/// </summary>
 		public static bool GetExtents(Transform target, Transform relativeTo, out Vector3 min, out Vector3 max)
 		{
 			min = Vector3.zero;
 			max = Vector3.zero;
 			bool found = false;
-			foreach (var widget in target.GetComponentsInChildren<UIWidget>())
+			foreach (var widget in target.GetComponentsInChildren<UIWidget>(true))
 			{
-				if (!widget.enabled)
+				if (!widget.enabled || !IsActiveBelow(widget.transform, target))
 				{
 					continue;
 				}
@@ -66,6 +67,18 @@ namespace NguiLayouts
 				}
 			}
 			return found;
+		}
+
+		private static bool IsActiveBelow(Transform t, Transform target)
+		{
+			for (; t != target; t = t.parent)
+			{
+				if (!t.gameObject.activeSelf)
+				{
+					return false;
+				}
+			}
+			return true;
 		}
 	}
 }

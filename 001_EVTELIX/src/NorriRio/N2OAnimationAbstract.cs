@@ -4,80 +4,77 @@ using UnityEngine;
 
 namespace NorriRio
 {
-    /// <summary>
-    /// Base of the view animations that play forward (show) or backward (hide). A subclass starts
-    /// its work in DoPlay, keeps Playing set while it runs and calls InvokeOnFinished once done; it
-    /// may play the animations nested under it with PlayChildren.
-    /// </summary>
-    public abstract class N2OAnimationAbstract : QuickGettersMonoBehaviour
-    {
-        private Action onFinished;
+	/// <summary>
+	/// One show/hide animation of a view: Play runs it forward (show) or backward (hide) and tells
+	/// the listener once when it is done. Subclasses animate in DoPlay and call InvokeOnFinished.
+	/// </summary>
+	public abstract class N2OAnimationAbstract : MonoBehaviour
+	{
+		private Action onFinished;
+		private UIPanel panel;
 
-        public bool Playing { get; protected set; }
+		public bool Playing { get; protected set; }
 
-        /// <summary>
-        /// Plays in the given direction; onFinished is called when this play ends, and a new play
-        /// replaces a callback still waiting.
-        /// </summary>
-        public void Play(bool forward, Action onFinished)
-        {
-            this.onFinished = onFinished;
-            DoPlay(forward);
-        }
+		protected UIPanel Panel
+		{
+			get
+			{
+				if (panel == null)
+					panel = GetComponent<UIPanel>();
+				return panel;
+			}
+		}
 
-        public void Stop()
-        {
-            DoStop();
-        }
+		public void Play(bool forward = true, Action onFinished = null)
+		{
+			this.onFinished = onFinished;
+			DoPlay(forward);
+		}
 
-        protected abstract void DoPlay(bool forward = true);
+		public void Stop()
+		{
+			DoStop();
+		}
 
-        protected abstract void DoStop();
+		protected abstract void DoPlay(bool forward = true);
 
-        protected void InvokeOnFinished()
-        {
-            var callback = onFinished;
-            onFinished = null;
-            if (callback != null)
-            {
-                callback();
-            }
-        }
+		protected abstract void DoStop();
 
-        /// <summary>
-        /// Plays the animations nested directly under this one (those with no other animation
-        /// between them and this) and calls onAllFinished with the last of them to finish, or with
-        /// this one at once when there are none.
-        /// </summary>
-        protected void PlayChildren(bool forward, Action<N2OAnimationAbstract> onAllFinished)
-        {
-            var children = new List<N2OAnimationAbstract>();
-            foreach (var child in GetComponentsInChildren<N2OAnimationAbstract>())
-            {
-                if (child != this && child.transform.parent.gameObject.GetFirstParentByType<N2OAnimationAbstract>() == this)
-                {
-                    children.Add(child);
-                }
-            }
-            if (children.Count == 0)
-            {
-                onAllFinished(this);
-                return;
-            }
+		protected void InvokeOnFinished()
+		{
+			Action callback = onFinished;
+			onFinished = null;
+			if (callback != null)
+				callback();
+		}
 
-            var left = children.Count;
-            foreach (var child in children)
-            {
-                var current = child;
-                current.Play(forward, () =>
-                {
-                    left--;
-                    if (left == 0)
-                    {
-                        onAllFinished(current);
-                    }
-                });
-            }
-        }
-    }
+		/// <summary>
+		/// Plays the animations of the children; onAllFinished runs once the last one is done, or
+		/// at once when there are none.
+		/// </summary>
+		protected void PlayChildren(bool forward, Action<N2OAnimationAbstract> onAllFinished)
+		{
+			var children = new List<N2OAnimationAbstract>();
+			foreach (N2OAnimationAbstract animation in GetComponentsInChildren<N2OAnimationAbstract>())
+			{
+				if (animation != this)
+					children.Add(animation);
+			}
+			int left = children.Count;
+			if (left == 0)
+			{
+				onAllFinished(this);
+				return;
+			}
+			foreach (N2OAnimationAbstract child in children)
+			{
+				child.Play(forward, () =>
+				{
+					left--;
+					if (left == 0)
+						onAllFinished(this);
+				});
+			}
+		}
+	}
 }

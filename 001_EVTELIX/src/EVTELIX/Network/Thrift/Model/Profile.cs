@@ -51,6 +51,11 @@ namespace EVTELIX.Network.Thrift.Model
 		private byte[] _passwordHash;
 		private Locks _locks;
 		private Dictionary<Consumable, int> _consumables;
+		private PurchaseProducts _purchaseProducts;
+		private List<PrizeBox> _prizeBoxes;
+		private Vip _vip;
+		private Dictionary<GiftType, Gift> _gifts;
+		private bool _connectedToGameCenter;
 
 		public List<InventoryItem> InventoryItems
 		{
@@ -585,6 +590,71 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public PurchaseProducts PurchaseProducts
+		{
+			get
+			{
+				return _purchaseProducts;
+			}
+			set
+			{
+				__isset.purchaseProducts = true;
+				this._purchaseProducts = value;
+			}
+		}
+
+		public List<PrizeBox> PrizeBoxes
+		{
+			get
+			{
+				return _prizeBoxes;
+			}
+			set
+			{
+				__isset.prizeBoxes = true;
+				this._prizeBoxes = value;
+			}
+		}
+
+		public Vip Vip
+		{
+			get
+			{
+				return _vip;
+			}
+			set
+			{
+				__isset.vip = true;
+				this._vip = value;
+			}
+		}
+
+		public Dictionary<GiftType, Gift> Gifts
+		{
+			get
+			{
+				return _gifts;
+			}
+			set
+			{
+				__isset.gifts = true;
+				this._gifts = value;
+			}
+		}
+
+		public bool ConnectedToGameCenter
+		{
+			get
+			{
+				return _connectedToGameCenter;
+			}
+			set
+			{
+				__isset.connectedToGameCenter = true;
+				this._connectedToGameCenter = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -629,6 +699,11 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool passwordHash;
 			public bool locks;
 			public bool consumables;
+			public bool purchaseProducts;
+			public bool prizeBoxes;
+			public bool vip;
+			public bool gifts;
+			public bool connectedToGameCenter;
 		}
 
 		public Profile() {
@@ -650,13 +725,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItems = new List<InventoryItem>();
-								TList _list59 = iprot.ReadListBegin();
-								for( int _i59 = 0; _i59 < _list59.Count; ++_i59)
+								TList _list69 = iprot.ReadListBegin();
+								for( int _i69 = 0; _i69 < _list69.Count; ++_i69)
 								{
-									InventoryItem _elem59;
-									_elem59 = new InventoryItem();
-									_elem59.Read(iprot);
-									InventoryItems.Add(_elem59);
+									InventoryItem _elem69;
+									_elem69 = new InventoryItem();
+									_elem69.Read(iprot);
+									InventoryItems.Add(_elem69);
 								}
 								iprot.ReadListEnd();
 							}
@@ -696,13 +771,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list60 = iprot.ReadListBegin();
-								for( int _i60 = 0; _i60 < _list60.Count; ++_i60)
+								TList _list70 = iprot.ReadListBegin();
+								for( int _i70 = 0; _i70 < _list70.Count; ++_i70)
 								{
-									MarketItem _elem60;
-									_elem60 = new MarketItem();
-									_elem60.Read(iprot);
-									MarketItems.Add(_elem60);
+									MarketItem _elem70;
+									_elem70 = new MarketItem();
+									_elem70.Read(iprot);
+									MarketItems.Add(_elem70);
 								}
 								iprot.ReadListEnd();
 							}
@@ -714,14 +789,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map61 = iprot.ReadMapBegin();
-								for( int _i61 = 0; _i61 < _map61.Count; ++_i61)
+								TMap _map71 = iprot.ReadMapBegin();
+								for( int _i71 = 0; _i71 < _map71.Count; ++_i71)
 								{
-									long _key61;
-									int _val61;
-									_key61 = iprot.ReadI64();
-									_val61 = iprot.ReadI32();
-									PlayerCarLikes[_key61] = _val61;
+									long _key71;
+									int _val71;
+									_key71 = iprot.ReadI64();
+									_val71 = iprot.ReadI32();
+									PlayerCarLikes[_key71] = _val71;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -733,13 +808,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Achievements = new THashSet<Achievement>();
-								TSet _set62 = iprot.ReadSetBegin();
-								for( int _i62 = 0; _i62 < _set62.Count; ++_i62)
+								TSet _set72 = iprot.ReadSetBegin();
+								for( int _i72 = 0; _i72 < _set72.Count; ++_i72)
 								{
-									Achievement _elem62;
-									_elem62 = new Achievement();
-									_elem62.Read(iprot);
-									Achievements.Add(_elem62);
+									Achievement _elem72;
+									_elem72 = new Achievement();
+									_elem72.Read(iprot);
+									Achievements.Add(_elem72);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -765,13 +840,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Tickers = new List<Ticker>();
-								TList _list63 = iprot.ReadListBegin();
-								for( int _i63 = 0; _i63 < _list63.Count; ++_i63)
+								TList _list73 = iprot.ReadListBegin();
+								for( int _i73 = 0; _i73 < _list73.Count; ++_i73)
 								{
-									Ticker _elem63;
-									_elem63 = new Ticker();
-									_elem63.Read(iprot);
-									Tickers.Add(_elem63);
+									Ticker _elem73;
+									_elem73 = new Ticker();
+									_elem73.Read(iprot);
+									Tickers.Add(_elem73);
 								}
 								iprot.ReadListEnd();
 							}
@@ -797,14 +872,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								RacerRating = new Dictionary<CarClassLevel, int>();
-								TMap _map64 = iprot.ReadMapBegin();
-								for( int _i64 = 0; _i64 < _map64.Count; ++_i64)
+								TMap _map74 = iprot.ReadMapBegin();
+								for( int _i74 = 0; _i74 < _map74.Count; ++_i74)
 								{
-									CarClassLevel _key64;
-									int _val64;
-									_key64 = (CarClassLevel)iprot.ReadI32();
-									_val64 = iprot.ReadI32();
-									RacerRating[_key64] = _val64;
+									CarClassLevel _key74;
+									int _val74;
+									_key74 = (CarClassLevel)iprot.ReadI32();
+									_val74 = iprot.ReadI32();
+									RacerRating[_key74] = _val74;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -837,13 +912,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								SpecialOffers = new List<SpecialOffer>();
-								TList _list65 = iprot.ReadListBegin();
-								for( int _i65 = 0; _i65 < _list65.Count; ++_i65)
+								TList _list75 = iprot.ReadListBegin();
+								for( int _i75 = 0; _i75 < _list75.Count; ++_i75)
 								{
-									SpecialOffer _elem65;
-									_elem65 = new SpecialOffer();
-									_elem65.Read(iprot);
-									SpecialOffers.Add(_elem65);
+									SpecialOffer _elem75;
+									_elem75 = new SpecialOffer();
+									_elem75.Read(iprot);
+									SpecialOffers.Add(_elem75);
 								}
 								iprot.ReadListEnd();
 							}
@@ -876,14 +951,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Coupons = new Dictionary<Coupon, int>();
-								TMap _map66 = iprot.ReadMapBegin();
-								for( int _i66 = 0; _i66 < _map66.Count; ++_i66)
+								TMap _map76 = iprot.ReadMapBegin();
+								for( int _i76 = 0; _i76 < _map76.Count; ++_i76)
 								{
-									Coupon _key66;
-									int _val66;
-									_key66 = (Coupon)iprot.ReadI32();
-									_val66 = iprot.ReadI32();
-									Coupons[_key66] = _val66;
+									Coupon _key76;
+									int _val76;
+									_key76 = (Coupon)iprot.ReadI32();
+									_val76 = iprot.ReadI32();
+									Coupons[_key76] = _val76;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -930,15 +1005,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Crew = new Dictionary<CrewSpeciality, CrewMember>();
-								TMap _map67 = iprot.ReadMapBegin();
-								for( int _i67 = 0; _i67 < _map67.Count; ++_i67)
+								TMap _map77 = iprot.ReadMapBegin();
+								for( int _i77 = 0; _i77 < _map77.Count; ++_i77)
 								{
-									CrewSpeciality _key67;
-									CrewMember _val67;
-									_key67 = (CrewSpeciality)iprot.ReadI32();
-									_val67 = new CrewMember();
-									_val67.Read(iprot);
-									Crew[_key67] = _val67;
+									CrewSpeciality _key77;
+									CrewMember _val77;
+									_key77 = (CrewSpeciality)iprot.ReadI32();
+									_val77 = new CrewMember();
+									_val77.Read(iprot);
+									Crew[_key77] = _val77;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -978,13 +1053,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeCards = new List<PrizeCard>();
-								TList _list68 = iprot.ReadListBegin();
-								for( int _i68 = 0; _i68 < _list68.Count; ++_i68)
+								TList _list78 = iprot.ReadListBegin();
+								for( int _i78 = 0; _i78 < _list78.Count; ++_i78)
 								{
-									PrizeCard _elem68;
-									_elem68 = new PrizeCard();
-									_elem68.Read(iprot);
-									PrizeCards.Add(_elem68);
+									PrizeCard _elem78;
+									_elem78 = new PrizeCard();
+									_elem78.Read(iprot);
+									PrizeCards.Add(_elem78);
 								}
 								iprot.ReadListEnd();
 							}
@@ -1003,12 +1078,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UpgradesUnlocks = new THashSet<UnlockableContent>();
-								TSet _set69 = iprot.ReadSetBegin();
-								for( int _i69 = 0; _i69 < _set69.Count; ++_i69)
+								TSet _set79 = iprot.ReadSetBegin();
+								for( int _i79 = 0; _i79 < _set79.Count; ++_i79)
 								{
-									UnlockableContent _elem69;
-									_elem69 = (UnlockableContent)iprot.ReadI32();
-									UpgradesUnlocks.Add(_elem69);
+									UnlockableContent _elem79;
+									_elem79 = (UnlockableContent)iprot.ReadI32();
+									UpgradesUnlocks.Add(_elem79);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -1056,17 +1131,78 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map70 = iprot.ReadMapBegin();
-								for( int _i70 = 0; _i70 < _map70.Count; ++_i70)
+								TMap _map80 = iprot.ReadMapBegin();
+								for( int _i80 = 0; _i80 < _map80.Count; ++_i80)
 								{
-									Consumable _key70;
-									int _val70;
-									_key70 = (Consumable)iprot.ReadI32();
-									_val70 = iprot.ReadI32();
-									Consumables[_key70] = _val70;
+									Consumable _key80;
+									int _val80;
+									_key80 = (Consumable)iprot.ReadI32();
+									_val80 = iprot.ReadI32();
+									Consumables[_key80] = _val80;
 								}
 								iprot.ReadMapEnd();
 							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 42:
+						if (field.Type == TType.Struct) {
+							PurchaseProducts = new PurchaseProducts();
+							PurchaseProducts.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 43:
+						if (field.Type == TType.List) {
+							{
+								PrizeBoxes = new List<PrizeBox>();
+								TList _list81 = iprot.ReadListBegin();
+								for( int _i81 = 0; _i81 < _list81.Count; ++_i81)
+								{
+									PrizeBox _elem81;
+									_elem81 = new PrizeBox();
+									_elem81.Read(iprot);
+									PrizeBoxes.Add(_elem81);
+								}
+								iprot.ReadListEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 44:
+						if (field.Type == TType.Struct) {
+							Vip = new Vip();
+							Vip.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 45:
+						if (field.Type == TType.Map) {
+							{
+								Gifts = new Dictionary<GiftType, Gift>();
+								TMap _map82 = iprot.ReadMapBegin();
+								for( int _i82 = 0; _i82 < _map82.Count; ++_i82)
+								{
+									GiftType _key82;
+									Gift _val82;
+									_key82 = (GiftType)iprot.ReadI32();
+									_val82 = new Gift();
+									_val82.Read(iprot);
+									Gifts[_key82] = _val82;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 46:
+						if (field.Type == TType.Bool) {
+							ConnectedToGameCenter = iprot.ReadBool();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -1091,9 +1227,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, InventoryItems.Count));
-					foreach (InventoryItem _iter71 in InventoryItems)
+					foreach (InventoryItem _iter83 in InventoryItems)
 					{
-						_iter71.Write(oprot);
+						_iter83.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1138,9 +1274,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter72 in MarketItems)
+					foreach (MarketItem _iter84 in MarketItems)
 					{
-						_iter72.Write(oprot);
+						_iter84.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1153,10 +1289,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter73 in PlayerCarLikes.Keys)
+					foreach (long _iter85 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter73);
-						oprot.WriteI32(PlayerCarLikes[_iter73]);
+						oprot.WriteI64(_iter85);
+						oprot.WriteI32(PlayerCarLikes[_iter85]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1169,9 +1305,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, Achievements.Count));
-					foreach (Achievement _iter74 in Achievements)
+					foreach (Achievement _iter86 in Achievements)
 					{
-						_iter74.Write(oprot);
+						_iter86.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1200,9 +1336,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter75 in Tickers)
+					foreach (Ticker _iter87 in Tickers)
 					{
-						_iter75.Write(oprot);
+						_iter87.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1231,10 +1367,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, RacerRating.Count));
-					foreach (CarClassLevel _iter76 in RacerRating.Keys)
+					foreach (CarClassLevel _iter88 in RacerRating.Keys)
 					{
-						oprot.WriteI32((int)_iter76);
-						oprot.WriteI32(RacerRating[_iter76]);
+						oprot.WriteI32((int)_iter88);
+						oprot.WriteI32(RacerRating[_iter88]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1271,9 +1407,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, SpecialOffers.Count));
-					foreach (SpecialOffer _iter77 in SpecialOffers)
+					foreach (SpecialOffer _iter89 in SpecialOffers)
 					{
-						_iter77.Write(oprot);
+						_iter89.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1310,10 +1446,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter78 in Coupons.Keys)
+					foreach (Coupon _iter90 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter78);
-						oprot.WriteI32(Coupons[_iter78]);
+						oprot.WriteI32((int)_iter90);
+						oprot.WriteI32(Coupons[_iter90]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1366,10 +1502,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Crew.Count));
-					foreach (CrewSpeciality _iter79 in Crew.Keys)
+					foreach (CrewSpeciality _iter91 in Crew.Keys)
 					{
-						oprot.WriteI32((int)_iter79);
-						Crew[_iter79].Write(oprot);
+						oprot.WriteI32((int)_iter91);
+						Crew[_iter91].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1414,9 +1550,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCards.Count));
-					foreach (PrizeCard _iter80 in PrizeCards)
+					foreach (PrizeCard _iter92 in PrizeCards)
 					{
-						_iter80.Write(oprot);
+						_iter92.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1437,9 +1573,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UpgradesUnlocks.Count));
-					foreach (UnlockableContent _iter81 in UpgradesUnlocks)
+					foreach (UnlockableContent _iter93 in UpgradesUnlocks)
 					{
-						oprot.WriteI32((int)_iter81);
+						oprot.WriteI32((int)_iter93);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1492,13 +1628,68 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter82 in Consumables.Keys)
+					foreach (Consumable _iter94 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter82);
-						oprot.WriteI32(Consumables[_iter82]);
+						oprot.WriteI32((int)_iter94);
+						oprot.WriteI32(Consumables[_iter94]);
 					}
 					oprot.WriteMapEnd();
 				}
+				oprot.WriteFieldEnd();
+			}
+			if (PurchaseProducts != null && __isset.purchaseProducts) {
+				field.Name = "purchaseProducts";
+				field.Type = TType.Struct;
+				field.ID = 42;
+				oprot.WriteFieldBegin(field);
+				PurchaseProducts.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (PrizeBoxes != null && __isset.prizeBoxes) {
+				field.Name = "prizeBoxes";
+				field.Type = TType.List;
+				field.ID = 43;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new TList(TType.Struct, PrizeBoxes.Count));
+					foreach (PrizeBox _iter95 in PrizeBoxes)
+					{
+						_iter95.Write(oprot);
+					}
+					oprot.WriteListEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (Vip != null && __isset.vip) {
+				field.Name = "vip";
+				field.Type = TType.Struct;
+				field.ID = 44;
+				oprot.WriteFieldBegin(field);
+				Vip.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (Gifts != null && __isset.gifts) {
+				field.Name = "gifts";
+				field.Type = TType.Map;
+				field.ID = 45;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Gifts.Count));
+					foreach (GiftType _iter96 in Gifts.Keys)
+					{
+						oprot.WriteI32((int)_iter96);
+						Gifts[_iter96].Write(oprot);
+					}
+					oprot.WriteMapEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.connectedToGameCenter) {
+				field.Name = "connectedToGameCenter";
+				field.Type = TType.Bool;
+				field.ID = 46;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(ConnectedToGameCenter);
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();
@@ -1549,7 +1740,12 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.countryId == other.__isset.countryId) && ((!__isset.countryId) || (System.Object.Equals(CountryId, other.CountryId))))
 				&& ((__isset.passwordHash == other.__isset.passwordHash) && ((!__isset.passwordHash) || (TCollections.Equals(PasswordHash, other.PasswordHash))))
 				&& ((__isset.locks == other.__isset.locks) && ((!__isset.locks) || (System.Object.Equals(Locks, other.Locks))))
-				&& ((__isset.consumables == other.__isset.consumables) && ((!__isset.consumables) || (TCollections.Equals(Consumables, other.Consumables))));
+				&& ((__isset.consumables == other.__isset.consumables) && ((!__isset.consumables) || (TCollections.Equals(Consumables, other.Consumables))))
+				&& ((__isset.purchaseProducts == other.__isset.purchaseProducts) && ((!__isset.purchaseProducts) || (System.Object.Equals(PurchaseProducts, other.PurchaseProducts))))
+				&& ((__isset.prizeBoxes == other.__isset.prizeBoxes) && ((!__isset.prizeBoxes) || (TCollections.Equals(PrizeBoxes, other.PrizeBoxes))))
+				&& ((__isset.vip == other.__isset.vip) && ((!__isset.vip) || (System.Object.Equals(Vip, other.Vip))))
+				&& ((__isset.gifts == other.__isset.gifts) && ((!__isset.gifts) || (TCollections.Equals(Gifts, other.Gifts))))
+				&& ((__isset.connectedToGameCenter == other.__isset.connectedToGameCenter) && ((!__isset.connectedToGameCenter) || (System.Object.Equals(ConnectedToGameCenter, other.ConnectedToGameCenter))));
 		}
 
 		public override int GetHashCode() {
@@ -1596,6 +1792,11 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.passwordHash) ? 0 : TCollections.GetHashCode(PasswordHash));
 				hashcode = (hashcode * 397) ^ ((!__isset.locks) ? 0 : (Locks == null ? 0 : Locks.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.consumables) ? 0 : TCollections.GetHashCode(Consumables));
+				hashcode = (hashcode * 397) ^ ((!__isset.purchaseProducts) ? 0 : (PurchaseProducts == null ? 0 : PurchaseProducts.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.prizeBoxes) ? 0 : TCollections.GetHashCode(PrizeBoxes));
+				hashcode = (hashcode * 397) ^ ((!__isset.vip) ? 0 : (Vip == null ? 0 : Vip.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.gifts) ? 0 : TCollections.GetHashCode(Gifts));
+				hashcode = (hashcode * 397) ^ ((!__isset.connectedToGameCenter) ? 0 : ConnectedToGameCenter.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -1848,6 +2049,36 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Consumables: ");
 				__sb.Append(Consumables);
+			}
+			if (PurchaseProducts != null && __isset.purchaseProducts) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PurchaseProducts: ");
+				__sb.Append(PurchaseProducts);
+			}
+			if (PrizeBoxes != null && __isset.prizeBoxes) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PrizeBoxes: ");
+				__sb.Append(PrizeBoxes);
+			}
+			if (Vip != null && __isset.vip) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Vip: ");
+				__sb.Append(Vip);
+			}
+			if (Gifts != null && __isset.gifts) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Gifts: ");
+				__sb.Append(Gifts);
+			}
+			if (__isset.connectedToGameCenter) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("ConnectedToGameCenter: ");
+				__sb.Append(ConnectedToGameCenter);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

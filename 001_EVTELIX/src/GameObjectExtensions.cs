@@ -121,7 +121,7 @@ public static class GameObjectExtensions
 	/// The nearest component of the type below the object, level by level; the object's own one
 	/// counts when includeSelf. Null when there is none.
 	/// </summary>
-	public static T GetFirstChildByType<T>(this GameObject go, bool includeSelf) where T : Component
+	public static T GetFirstChildByType<T>(this GameObject go, bool includeSelf = true) where T : Component
 	{
 		if (includeSelf)
 		{

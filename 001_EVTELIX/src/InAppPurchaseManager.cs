@@ -166,7 +166,7 @@ public abstract class InAppPurchaseManager : InjectReceiver
 		{
 			if (!string.IsNullOrEmpty(reason))
 			{
-				uiManager.Alert(reason, null, null, null, null, null);
+				uiManager.Alert.Message(reason);
 			}
 			onFailure.Fire();
 		});

@@ -48,9 +48,9 @@ public class PrizeBoxManager
 		PrizeBox prizeBox = prizeBoxes[0];
 		client.OpenPrizeBox(prizeBox.Id, response =>
 		{
-			if (active)
+			if (active && uiManager.ActiveScreen != null)
 			{
-				uiManager.CloseScreen();
+				uiManager.ActiveScreen.CloseScreen();
 			}
 			var screen = uiManager.Open<RewardPopupScreen>();
 			screen.Init(GetPrizeBoxLabelLocalizedOriginal(prizeBox.Type), string.Empty, response.AwardResult.CollectedPrize.ToRewardPrizes(null));

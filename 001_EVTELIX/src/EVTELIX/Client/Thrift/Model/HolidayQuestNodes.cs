@@ -52,12 +52,12 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Nodes = new THashSet<string>();
-								TSet _set145 = iprot.ReadSetBegin();
-								for( int _i145 = 0; _i145 < _set145.Count; ++_i145)
+								TSet _set169 = iprot.ReadSetBegin();
+								for( int _i169 = 0; _i169 < _set169.Count; ++_i169)
 								{
-									string _elem145;
-									_elem145 = iprot.ReadString();
-									Nodes.Add(_elem145);
+									string _elem169;
+									_elem169 = iprot.ReadString();
+									Nodes.Add(_elem169);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.String, Nodes.Count));
-					foreach (string _iter146 in Nodes)
+					foreach (string _iter170 in Nodes)
 					{
-						oprot.WriteString(_iter146);
+						oprot.WriteString(_iter170);
 					}
 					oprot.WriteSetEnd();
 				}

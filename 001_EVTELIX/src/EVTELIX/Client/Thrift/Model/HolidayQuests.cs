@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map147 = iprot.ReadMapBegin();
-								for( int _i147 = 0; _i147 < _map147.Count; ++_i147)
+								TMap _map171 = iprot.ReadMapBegin();
+								for( int _i171 = 0; _i171 < _map171.Count; ++_i171)
 								{
-									SpecialAppearance _key147;
-									HolidayQuestNodes _val147;
-									_key147 = (SpecialAppearance)iprot.ReadI32();
-									_val147 = new HolidayQuestNodes();
-									_val147.Read(iprot);
-									Quest[_key147] = _val147;
+									SpecialAppearance _key171;
+									HolidayQuestNodes _val171;
+									_key171 = (SpecialAppearance)iprot.ReadI32();
+									_val171 = new HolidayQuestNodes();
+									_val171.Read(iprot);
+									Quest[_key171] = _val171;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map148 = iprot.ReadMapBegin();
-								for( int _i148 = 0; _i148 < _map148.Count; ++_i148)
+								TMap _map172 = iprot.ReadMapBegin();
+								for( int _i172 = 0; _i172 < _map172.Count; ++_i172)
 								{
-									SpecialAppearance _key148;
-									HolidayQuestNodes _val148;
-									_key148 = (SpecialAppearance)iprot.ReadI32();
-									_val148 = new HolidayQuestNodes();
-									_val148.Read(iprot);
-									Progress[_key148] = _val148;
+									SpecialAppearance _key172;
+									HolidayQuestNodes _val172;
+									_key172 = (SpecialAppearance)iprot.ReadI32();
+									_val172 = new HolidayQuestNodes();
+									_val172.Read(iprot);
+									Progress[_key172] = _val172;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter149 in Quest.Keys)
+					foreach (SpecialAppearance _iter173 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter149);
-						Quest[_iter149].Write(oprot);
+						oprot.WriteI32((int)_iter173);
+						Quest[_iter173].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter150 in Progress.Keys)
+					foreach (SpecialAppearance _iter174 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter150);
-						Progress[_iter150].Write(oprot);
+						oprot.WriteI32((int)_iter174);
+						Progress[_iter174].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list141 = iprot.ReadListBegin();
-								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
+								TList _list165 = iprot.ReadListBegin();
+								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
 								{
-									Prize _elem141;
-									_elem141 = new Prize();
-									_elem141.Read(iprot);
-									StagePrizes.Add(_elem141);
+									Prize _elem165;
+									_elem165 = new Prize();
+									_elem165.Read(iprot);
+									StagePrizes.Add(_elem165);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list142 = iprot.ReadListBegin();
-								for( int _i142 = 0; _i142 < _list142.Count; ++_i142)
+								TList _list166 = iprot.ReadListBegin();
+								for( int _i166 = 0; _i166 < _list166.Count; ++_i166)
 								{
-									CarClassTier _elem142;
-									_elem142 = new CarClassTier();
-									_elem142.Read(iprot);
-									CarClassTierRestrictions.Add(_elem142);
+									CarClassTier _elem166;
+									_elem166 = new CarClassTier();
+									_elem166.Read(iprot);
+									CarClassTierRestrictions.Add(_elem166);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter143 in StagePrizes)
+					foreach (Prize _iter167 in StagePrizes)
 					{
-						_iter143.Write(oprot);
+						_iter167.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter144 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter168 in CarClassTierRestrictions)
 					{
-						_iter144.Write(oprot);
+						_iter168.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -102,13 +102,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ClassAndTiers = new List<CarClassTierKey>();
-								TList _list125 = iprot.ReadListBegin();
-								for( int _i125 = 0; _i125 < _list125.Count; ++_i125)
+								TList _list149 = iprot.ReadListBegin();
+								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
 								{
-									CarClassTierKey _elem125;
-									_elem125 = new CarClassTierKey();
-									_elem125.Read(iprot);
-									ClassAndTiers.Add(_elem125);
+									CarClassTierKey _elem149;
+									_elem149 = new CarClassTierKey();
+									_elem149.Read(iprot);
+									ClassAndTiers.Add(_elem149);
 								}
 								iprot.ReadListEnd();
 							}
@@ -158,9 +158,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, ClassAndTiers.Count));
-					foreach (CarClassTierKey _iter126 in ClassAndTiers)
+					foreach (CarClassTierKey _iter150 in ClassAndTiers)
 					{
-						_iter126.Write(oprot);
+						_iter150.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list97 = iprot.ReadListBegin();
-								for( int _i97 = 0; _i97 < _list97.Count; ++_i97)
+								TList _list113 = iprot.ReadListBegin();
+								for( int _i113 = 0; _i113 < _list113.Count; ++_i113)
 								{
-									PlacePrize _elem97;
-									_elem97 = new PlacePrize();
-									_elem97.Read(iprot);
-									PlacePrizes.Add(_elem97);
+									PlacePrize _elem113;
+									_elem113 = new PlacePrize();
+									_elem113.Read(iprot);
+									PlacePrizes.Add(_elem113);
 								}
 								iprot.ReadListEnd();
 							}
@@ -145,9 +145,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter98 in PlacePrizes)
+					foreach (PlacePrize _iter114 in PlacePrizes)
 					{
-						_iter98.Write(oprot);
+						_iter114.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

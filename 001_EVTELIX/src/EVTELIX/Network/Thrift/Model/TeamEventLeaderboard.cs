@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list151 = iprot.ReadListBegin();
-								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
+								TList _list175 = iprot.ReadListBegin();
+								for( int _i175 = 0; _i175 < _list175.Count; ++_i175)
 								{
-									TeamEventLeaderboardEntry _elem151;
-									_elem151 = new TeamEventLeaderboardEntry();
-									_elem151.Read(iprot);
-									Teams.Add(_elem151);
+									TeamEventLeaderboardEntry _elem175;
+									_elem175 = new TeamEventLeaderboardEntry();
+									_elem175.Read(iprot);
+									Teams.Add(_elem175);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter152 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter176 in Teams)
 					{
-						_iter152.Write(oprot);
+						_iter176.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -31,13 +31,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TickerParameter = new List<TickerParameter>();
-								TList _list119 = iprot.ReadListBegin();
-								for( int _i119 = 0; _i119 < _list119.Count; ++_i119)
+								TList _list135 = iprot.ReadListBegin();
+								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
 								{
-									TickerParameter _elem119;
-									_elem119 = new TickerParameter();
-									_elem119.Read(iprot);
-									TickerParameter.Add(_elem119);
+									TickerParameter _elem135;
+									_elem135 = new TickerParameter();
+									_elem135.Read(iprot);
+									TickerParameter.Add(_elem135);
 								}
 								iprot.ReadListEnd();
 							}
@@ -65,9 +65,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TickerParameter.Count));
-					foreach (TickerParameter _iter120 in TickerParameter)
+					foreach (TickerParameter _iter136 in TickerParameter)
 					{
-						_iter120.Write(oprot);
+						_iter136.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -10,7 +10,7 @@ namespace EVTELIX
 	/// A player's profile: the server's record of it (Thrift), the owned cars, and what the client
 	/// keeps for it between sessions.
 	/// </summary>
-	public class Profile
+	public partial class Profile
 	{
 		private readonly Settings settings;
 

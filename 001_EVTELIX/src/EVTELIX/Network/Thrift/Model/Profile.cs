@@ -56,6 +56,9 @@ namespace EVTELIX.Network.Thrift.Model
 		private Vip _vip;
 		private Dictionary<GiftType, Gift> _gifts;
 		private bool _connectedToGameCenter;
+		private ShortTermLeaderboardStats _shortTermStats;
+		private LeagueLeaderboardStats _leagueLeaderboardStats;
+		private bool _hidden;
 
 		public List<InventoryItem> InventoryItems
 		{
@@ -655,6 +658,45 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public ShortTermLeaderboardStats ShortTermStats
+		{
+			get
+			{
+				return _shortTermStats;
+			}
+			set
+			{
+				__isset.shortTermStats = true;
+				this._shortTermStats = value;
+			}
+		}
+
+		public LeagueLeaderboardStats LeagueLeaderboardStats
+		{
+			get
+			{
+				return _leagueLeaderboardStats;
+			}
+			set
+			{
+				__isset.leagueLeaderboardStats = true;
+				this._leagueLeaderboardStats = value;
+			}
+		}
+
+		public bool Hidden
+		{
+			get
+			{
+				return _hidden;
+			}
+			set
+			{
+				__isset.hidden = true;
+				this._hidden = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -704,6 +746,9 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool vip;
 			public bool gifts;
 			public bool connectedToGameCenter;
+			public bool shortTermStats;
+			public bool leagueLeaderboardStats;
+			public bool hidden;
 		}
 
 		public Profile() {
@@ -1207,6 +1252,29 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 60:
+						if (field.Type == TType.Struct) {
+							ShortTermStats = new ShortTermLeaderboardStats();
+							ShortTermStats.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 61:
+						if (field.Type == TType.Struct) {
+							LeagueLeaderboardStats = new LeagueLeaderboardStats();
+							LeagueLeaderboardStats.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 62:
+						if (field.Type == TType.Bool) {
+							Hidden = iprot.ReadBool();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -1692,6 +1760,30 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteBool(ConnectedToGameCenter);
 				oprot.WriteFieldEnd();
 			}
+			if (ShortTermStats != null && __isset.shortTermStats) {
+				field.Name = "shortTermStats";
+				field.Type = TType.Struct;
+				field.ID = 60;
+				oprot.WriteFieldBegin(field);
+				ShortTermStats.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (LeagueLeaderboardStats != null && __isset.leagueLeaderboardStats) {
+				field.Name = "leagueLeaderboardStats";
+				field.Type = TType.Struct;
+				field.ID = 61;
+				oprot.WriteFieldBegin(field);
+				LeagueLeaderboardStats.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.hidden) {
+				field.Name = "hidden";
+				field.Type = TType.Bool;
+				field.ID = 62;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(Hidden);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -1745,7 +1837,10 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.prizeBoxes == other.__isset.prizeBoxes) && ((!__isset.prizeBoxes) || (TCollections.Equals(PrizeBoxes, other.PrizeBoxes))))
 				&& ((__isset.vip == other.__isset.vip) && ((!__isset.vip) || (System.Object.Equals(Vip, other.Vip))))
 				&& ((__isset.gifts == other.__isset.gifts) && ((!__isset.gifts) || (TCollections.Equals(Gifts, other.Gifts))))
-				&& ((__isset.connectedToGameCenter == other.__isset.connectedToGameCenter) && ((!__isset.connectedToGameCenter) || (System.Object.Equals(ConnectedToGameCenter, other.ConnectedToGameCenter))));
+				&& ((__isset.connectedToGameCenter == other.__isset.connectedToGameCenter) && ((!__isset.connectedToGameCenter) || (System.Object.Equals(ConnectedToGameCenter, other.ConnectedToGameCenter))))
+				&& ((__isset.shortTermStats == other.__isset.shortTermStats) && ((!__isset.shortTermStats) || (System.Object.Equals(ShortTermStats, other.ShortTermStats))))
+				&& ((__isset.leagueLeaderboardStats == other.__isset.leagueLeaderboardStats) && ((!__isset.leagueLeaderboardStats) || (System.Object.Equals(LeagueLeaderboardStats, other.LeagueLeaderboardStats))))
+				&& ((__isset.hidden == other.__isset.hidden) && ((!__isset.hidden) || (System.Object.Equals(Hidden, other.Hidden))));
 		}
 
 		public override int GetHashCode() {
@@ -1797,6 +1892,9 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.vip) ? 0 : (Vip == null ? 0 : Vip.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.gifts) ? 0 : TCollections.GetHashCode(Gifts));
 				hashcode = (hashcode * 397) ^ ((!__isset.connectedToGameCenter) ? 0 : ConnectedToGameCenter.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.shortTermStats) ? 0 : (ShortTermStats == null ? 0 : ShortTermStats.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.leagueLeaderboardStats) ? 0 : (LeagueLeaderboardStats == null ? 0 : LeagueLeaderboardStats.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.hidden) ? 0 : Hidden.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -2079,6 +2177,24 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("ConnectedToGameCenter: ");
 				__sb.Append(ConnectedToGameCenter);
+			}
+			if (ShortTermStats != null && __isset.shortTermStats) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("ShortTermStats: ");
+				__sb.Append(ShortTermStats);
+			}
+			if (LeagueLeaderboardStats != null && __isset.leagueLeaderboardStats) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("LeagueLeaderboardStats: ");
+				__sb.Append(LeagueLeaderboardStats);
+			}
+			if (__isset.hidden) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Hidden: ");
+				__sb.Append(Hidden);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

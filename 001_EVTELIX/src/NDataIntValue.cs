@@ -13,7 +13,7 @@ public class NDataIntValue : EZData.Context
 
     private readonly EZData.Property<int> privateValueProperty = new EZData.Property<int>();
     private readonly EZData.Property<float> privateValuePercent01Property = new EZData.Property<float>();
-    private readonly EZData.Property<string> privateValueStringProperty = new EZData.Property<string>();
+    private readonly EZData.Property<string> privateValueRepresentationProperty = new EZData.Property<string>();
 
     public NDataIntValue(int value, int min, int max, float step, string format)
     {
@@ -30,7 +30,7 @@ public class NDataIntValue : EZData.Context
     }
 
     /// <summary>
-    /// Setting the value also moves ValuePercent01 and ValueString.
+    /// Setting the value also moves ValuePercent01 and ValueRepresentation.
     /// </summary>
     public int Value
     {
@@ -52,14 +52,14 @@ public class NDataIntValue : EZData.Context
         get { return ValuePercent01Property.GetValue(); }
     }
 
-    public EZData.Property<string> ValueStringProperty
+    public EZData.Property<string> ValueRepresentationProperty
     {
-        get { return privateValueStringProperty; }
+        get { return privateValueRepresentationProperty; }
     }
 
-    public string ValueString
+    public string ValueRepresentation
     {
-        get { return ValueStringProperty.GetValue(); }
+        get { return ValueRepresentationProperty.GetValue(); }
     }
 
     /// <summary>
@@ -79,6 +79,6 @@ public class NDataIntValue : EZData.Context
     private void Refresh()
     {
         ValuePercent01Property.SetValue(max == min ? 0f : Mathf.Clamp01((float)(Value - min) / (max - min)));
-        ValueStringProperty.SetValue(Value.ToString(format));
+        ValueRepresentationProperty.SetValue(Value.ToString(format));
     }
 }

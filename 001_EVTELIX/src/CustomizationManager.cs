@@ -54,14 +54,15 @@ public abstract class CustomizationManager
 	}
 
 	/// <summary>
-	/// Starting again on the same car keeps the cart; another car starts from its saved look and
-	/// its draft, if one was left.
+	/// Starting again on the same car (by id) keeps the cart; another car starts from its saved
+	/// look and its draft, if one was left.
 	/// </summary>
 	public void Start(PlayerCar car, AbstractCarCustomizationApplier carApplier)
 	{
-		if (playerCar != car)
+		bool otherCar = playerCar == null || playerCar.Id != car.Id;
+		playerCar = car;
+		if (otherCar)
 		{
-			playerCar = car;
 			saved = new CarCustomizationData(car.ThriftPlayerCar.Customization);
 			current = new CarCustomizationData(car.ThriftPlayerCar.Customization);
 			CarCustomizationDraftData draft = InternalLoadThriftDraft(DraftPath);

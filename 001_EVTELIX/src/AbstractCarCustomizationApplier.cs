@@ -19,4 +19,9 @@ public abstract class AbstractCarCustomizationApplier : MonoBehaviour
 	/// Redraws one layer of a side over the others, as it is being edited.
 	/// </summary>
 	public abstract void ApplyDecalLayer(DecalView side, DecalLayer layer);
+
+	/// <summary>
+	/// The rectangle a side's decals are placed on, in world space.
+	/// </summary>
+	public abstract ProjectionPlane GetProjectionPlane(DecalView side);
 }

@@ -58,6 +58,27 @@ public class CarCustomizationApplier : AbstractCarCustomizationApplier
 			sideDecals.Add(entry);
 	}
 
+	/// <summary>
+	/// The faces of the box around the car's renderers (the car looks along +z): the left and right
+	/// sides run front to back as seen from that side, the top from left to right.
+	/// </summary>
+	public override ProjectionPlane GetProjectionPlane(DecalView side)
+	{
+		var bounds = new Bounds(transform.position, Vector3.zero);
+		foreach (Renderer renderer in GetComponentsInChildren<Renderer>(true))
+			bounds.Encapsulate(renderer.bounds);
+		Vector3 min = bounds.min, size = bounds.size;
+		switch (side)
+		{
+			case DecalView.LEFT:
+				return new ProjectionPlane(new Vector3(min.x, min.y, min.z + size.z), new Vector3(0f, 0f, -size.z), new Vector3(0f, size.y, 0f));
+			case DecalView.RIGHT:
+				return new ProjectionPlane(new Vector3(min.x + size.x, min.y, min.z), new Vector3(0f, 0f, size.z), new Vector3(0f, size.y, 0f));
+			default:
+				return new ProjectionPlane(new Vector3(min.x, min.y + size.y, min.z), new Vector3(size.x, 0f, 0f), new Vector3(0f, 0f, size.z));
+		}
+	}
+
 	private Texture2D DecalTexture(DecalLayer layer)
 	{
 		CustomizationAsset decal;

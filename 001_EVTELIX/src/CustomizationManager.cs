@@ -132,6 +132,11 @@ public abstract class CustomizationManager
 		UpdateActions();
 	}
 
+	public ProjectionPlane GetProjectionPlane(DecalView side)
+	{
+		return applier.GetProjectionPlane(side);
+	}
+
 	/// <summary>
 	/// Draws the side without the layer being edited, so the edits redraw that layer alone on top.
 	/// </summary>

@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Entries = new List<RumbleLeaderboardEntry>();
-								TList _list103 = iprot.ReadListBegin();
-								for( int _i103 = 0; _i103 < _list103.Count; ++_i103)
+								TList _list109 = iprot.ReadListBegin();
+								for( int _i109 = 0; _i109 < _list109.Count; ++_i109)
 								{
-									RumbleLeaderboardEntry _elem103;
-									_elem103 = new RumbleLeaderboardEntry();
-									_elem103.Read(iprot);
-									Entries.Add(_elem103);
+									RumbleLeaderboardEntry _elem109;
+									_elem109 = new RumbleLeaderboardEntry();
+									_elem109.Read(iprot);
+									Entries.Add(_elem109);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,9 +137,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Entries.Count));
-					foreach (RumbleLeaderboardEntry _iter104 in Entries)
+					foreach (RumbleLeaderboardEntry _iter110 in Entries)
 					{
-						_iter104.Write(oprot);
+						_iter110.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -140,13 +140,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list105 = iprot.ReadListBegin();
-								for( int _i105 = 0; _i105 < _list105.Count; ++_i105)
+								TList _list111 = iprot.ReadListBegin();
+								for( int _i111 = 0; _i111 < _list111.Count; ++_i111)
 								{
-									PlacePrize _elem105;
-									_elem105 = new PlacePrize();
-									_elem105.Read(iprot);
-									PlacePrizes.Add(_elem105);
+									PlacePrize _elem111;
+									_elem111 = new PlacePrize();
+									_elem111.Read(iprot);
+									PlacePrizes.Add(_elem111);
 								}
 								iprot.ReadListEnd();
 							}
@@ -211,9 +211,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter106 in PlacePrizes)
+					foreach (PlacePrize _iter112 in PlacePrizes)
 					{
-						_iter106.Write(oprot);
+						_iter112.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list107 = iprot.ReadListBegin();
-								for( int _i107 = 0; _i107 < _list107.Count; ++_i107)
+								TList _list113 = iprot.ReadListBegin();
+								for( int _i113 = 0; _i113 < _list113.Count; ++_i113)
 								{
-									PlacePrize _elem107;
-									_elem107 = new PlacePrize();
-									_elem107.Read(iprot);
-									PlacePrizes.Add(_elem107);
+									PlacePrize _elem113;
+									_elem113 = new PlacePrize();
+									_elem113.Read(iprot);
+									PlacePrizes.Add(_elem113);
 								}
 								iprot.ReadListEnd();
 							}
@@ -145,9 +145,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter108 in PlacePrizes)
+					foreach (PlacePrize _iter114 in PlacePrizes)
 					{
-						_iter108.Write(oprot);
+						_iter114.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

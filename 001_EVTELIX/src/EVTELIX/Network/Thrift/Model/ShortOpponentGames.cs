@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Games = new List<ShortOpponentGame>();
-								TList _list109 = iprot.ReadListBegin();
-								for( int _i109 = 0; _i109 < _list109.Count; ++_i109)
+								TList _list115 = iprot.ReadListBegin();
+								for( int _i115 = 0; _i115 < _list115.Count; ++_i115)
 								{
-									ShortOpponentGame _elem109;
-									_elem109 = new ShortOpponentGame();
-									_elem109.Read(iprot);
-									Games.Add(_elem109);
+									ShortOpponentGame _elem115;
+									_elem115 = new ShortOpponentGame();
+									_elem115.Read(iprot);
+									Games.Add(_elem115);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Games.Count));
-					foreach (ShortOpponentGame _iter110 in Games)
+					foreach (ShortOpponentGame _iter116 in Games)
 					{
-						_iter110.Write(oprot);
+						_iter116.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

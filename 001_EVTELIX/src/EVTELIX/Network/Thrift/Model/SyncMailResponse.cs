@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								AddedMails = new List<Mail>();
-								TList _list119 = iprot.ReadListBegin();
-								for( int _i119 = 0; _i119 < _list119.Count; ++_i119)
+								TList _list125 = iprot.ReadListBegin();
+								for( int _i125 = 0; _i125 < _list125.Count; ++_i125)
 								{
-									Mail _elem119;
-									_elem119 = new Mail();
-									_elem119.Read(iprot);
-									AddedMails.Add(_elem119);
+									Mail _elem125;
+									_elem125 = new Mail();
+									_elem125.Read(iprot);
+									AddedMails.Add(_elem125);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, AddedMails.Count));
-					foreach (Mail _iter120 in AddedMails)
+					foreach (Mail _iter126 in AddedMails)
 					{
-						_iter120.Write(oprot);
+						_iter126.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

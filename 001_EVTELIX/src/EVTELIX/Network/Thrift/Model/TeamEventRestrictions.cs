@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarClassTiers = new THashSet<CarClassTier>();
-								TSet _set123 = iprot.ReadSetBegin();
-								for( int _i123 = 0; _i123 < _set123.Count; ++_i123)
+								TSet _set129 = iprot.ReadSetBegin();
+								for( int _i129 = 0; _i129 < _set129.Count; ++_i129)
 								{
-									CarClassTier _elem123;
-									_elem123 = new CarClassTier();
-									_elem123.Read(iprot);
-									CarClassTiers.Add(_elem123);
+									CarClassTier _elem129;
+									_elem129 = new CarClassTier();
+									_elem129.Read(iprot);
+									CarClassTiers.Add(_elem129);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -105,13 +105,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierKeys = new List<CarClassTierKey>();
-								TList _list124 = iprot.ReadListBegin();
-								for( int _i124 = 0; _i124 < _list124.Count; ++_i124)
+								TList _list130 = iprot.ReadListBegin();
+								for( int _i130 = 0; _i130 < _list130.Count; ++_i130)
 								{
-									CarClassTierKey _elem124;
-									_elem124 = new CarClassTierKey();
-									_elem124.Read(iprot);
-									CarClassTierKeys.Add(_elem124);
+									CarClassTierKey _elem130;
+									_elem130 = new CarClassTierKey();
+									_elem130.Read(iprot);
+									CarClassTierKeys.Add(_elem130);
 								}
 								iprot.ReadListEnd();
 							}
@@ -147,9 +147,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, CarClassTiers.Count));
-					foreach (CarClassTier _iter125 in CarClassTiers)
+					foreach (CarClassTier _iter131 in CarClassTiers)
 					{
-						_iter125.Write(oprot);
+						_iter131.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -162,9 +162,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierKeys.Count));
-					foreach (CarClassTierKey _iter126 in CarClassTierKeys)
+					foreach (CarClassTierKey _iter132 in CarClassTierKeys)
 					{
-						_iter126.Write(oprot);
+						_iter132.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -31,13 +31,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TickerParameter = new List<TickerParameter>();
-								TList _list129 = iprot.ReadListBegin();
-								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
+								TList _list135 = iprot.ReadListBegin();
+								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
 								{
-									TickerParameter _elem129;
-									_elem129 = new TickerParameter();
-									_elem129.Read(iprot);
-									TickerParameter.Add(_elem129);
+									TickerParameter _elem135;
+									_elem135 = new TickerParameter();
+									_elem135.Read(iprot);
+									TickerParameter.Add(_elem135);
 								}
 								iprot.ReadListEnd();
 							}
@@ -65,9 +65,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TickerParameter.Count));
-					foreach (TickerParameter _iter130 in TickerParameter)
+					foreach (TickerParameter _iter136 in TickerParameter)
 					{
-						_iter130.Write(oprot);
+						_iter136.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -3,11 +3,9 @@ using System.Linq;
 using System.Reflection;
 using CarX;
 using EVTELIX;
-using N2O.ApplicationModel;
 using EVTELIX.Extensions;
-using N2O.HelperGameObjects;
 using EVTELIX.Network.Thrift.Model;
-using N2O.PackageManager;
+using Upgrades = EVTELIX.Upgrades;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using UnityEngine;
 

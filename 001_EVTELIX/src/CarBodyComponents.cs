@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EVTELIX.Extensions;
-using N2O.HelperGameObjects;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 

@@ -25,6 +25,8 @@ public static class CarCalculator
 
 		public float SpeedKmh;
 
+		public float Rpm => rpm;
+
 		public float SpeedMph => KMHtoMPH(SpeedKmh);
 
 		public RpmSpeed(float rpm, float speedKmh)

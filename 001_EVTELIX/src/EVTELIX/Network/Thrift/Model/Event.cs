@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list167 = iprot.ReadListBegin();
-								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
+								TList _list165 = iprot.ReadListBegin();
+								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
 								{
-									Prize _elem167;
-									_elem167 = new Prize();
-									_elem167.Read(iprot);
-									StagePrizes.Add(_elem167);
+									Prize _elem165;
+									_elem165 = new Prize();
+									_elem165.Read(iprot);
+									StagePrizes.Add(_elem165);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list168 = iprot.ReadListBegin();
-								for( int _i168 = 0; _i168 < _list168.Count; ++_i168)
+								TList _list166 = iprot.ReadListBegin();
+								for( int _i166 = 0; _i166 < _list166.Count; ++_i166)
 								{
-									CarClassTier _elem168;
-									_elem168 = new CarClassTier();
-									_elem168.Read(iprot);
-									CarClassTierRestrictions.Add(_elem168);
+									CarClassTier _elem166;
+									_elem166 = new CarClassTier();
+									_elem166.Read(iprot);
+									CarClassTierRestrictions.Add(_elem166);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter169 in StagePrizes)
+					foreach (Prize _iter167 in StagePrizes)
 					{
-						_iter169.Write(oprot);
+						_iter167.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter170 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter168 in CarClassTierRestrictions)
 					{
-						_iter170.Write(oprot);
+						_iter168.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

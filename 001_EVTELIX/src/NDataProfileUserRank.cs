@@ -1,3 +1,4 @@
+using NDataSocialScreen = VMSocialScreenContext;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;

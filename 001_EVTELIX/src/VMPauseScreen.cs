@@ -1,3 +1,4 @@
+using NDataSocialScreen = VMSocialScreenContext;
 using UnityEngine;
 
 public class VMPauseScreen : VMSocialScreen

@@ -30,9 +30,13 @@ namespace EZData
         public abstract Context GetBaseItem(int index);
         public abstract IEnumerable<Context> BaseItems { get; }
 
+        /// <summary>While set, SelectItem leaves the selection as it is.</summary>
+        public bool SelectionLocked { get; set; }
+
         /// <summary>Selects the item at the index; an index outside the list clears the selection.</summary>
         public void SelectItem(int index)
         {
+            if (SelectionLocked) return;
             Select(index, false);
         }
 

@@ -1,5 +1,4 @@
 using NDataExtensions.StaticBinding;
-using Presentation.ItemData;
 using UnityEngine;
 
 namespace NGUIExtensions

@@ -1,0 +1,41 @@
+using System;
+using System.IO;
+using NUnit.Framework;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Settings = EVTELIX.Settings;
+
+/// <summary>
+/// Starts the game as the host does, on a data folder of its own. A second start on the same
+/// folder is the player coming back.
+/// </summary>
+public abstract class StartedGame
+{
+	private string data;
+
+	[SetUp]
+	public void FirstStart()
+	{
+		data = Path.Combine(Path.GetTempPath(), "offline-start-" + Guid.NewGuid());
+		Start();
+	}
+
+	/// <summary>
+	/// What the host's Program does: the scene and prefab tables, the start scene, frames.
+	/// </summary>
+	protected void Start()
+	{
+		Environment.SetEnvironmentVariable("GAME_DATA_DIR", data);
+		DependencyInjector.components.Clear();
+		SceneManager.BuildScenes.Clear();
+		Scenes.Register();
+		Prefabs.Register();
+		SceneManager.LoadScene(0);
+		Engine.Run(0.5f);
+	}
+
+	protected static Settings Settings
+	{
+		get { return DependencyInjector.Resolve<Settings>(); }
+	}
+}

@@ -7,45 +7,34 @@ using Thrift.Transport;
 namespace N2O.Util
 {
 	/// <summary>
-	/// Thrift structs and IBinarySerializable lists inside the local binary saves. A struct is stored
-	/// as its length (int32) followed by its binary-protocol bytes; a list as its count (int32)
-	/// followed by the items.
+	/// Thrift structs to and from bytes (the compact protocol, as the server sends nested structs),
+	/// and lists of local save records in a BinaryWriter: an int32 count, then each item.
 	/// </summary>
 	public static class Serialization
 	{
-		public static byte[] ToBinary(TBase value)
+		public static T ReadCompactThrift<T>(byte[] data) where T : TBase, new()
+		{
+			var result = new T();
+			using (var stream = new MemoryStream(data))
+				result.Read(new TCompactProtocol(new TStreamTransport(stream, null)));
+			return result;
+		}
+
+		public static byte[] WriteCompactThrift(TBase value)
 		{
 			using (var stream = new MemoryStream())
 			{
-				value.Write(new TBinaryProtocol(new TStreamTransport(null, stream)));
+				value.Write(new TCompactProtocol(new TStreamTransport(null, stream)));
 				return stream.ToArray();
 			}
 		}
 
-		public static T FromBinary<T>(byte[] data) where T : TBase, new()
-		{
-			return Read<T>(data, stream => new TBinaryProtocol(new TStreamTransport(stream, null)));
-		}
-
-		/// <summary>Decodes a struct sent in the compact protocol, as inside ticker parameters.</summary>
-		public static T ReadCompactThrift<T>(byte[] data) where T : TBase, new()
-		{
-			return Read<T>(data, stream => new TCompactProtocol(new TStreamTransport(stream, null)));
-		}
-
-		private static T Read<T>(byte[] data, Func<Stream, TProtocol> protocol) where T : TBase, new()
-		{
-			var value = new T();
-			using (var stream = new MemoryStream(data))
-			{
-				value.Read(protocol(stream));
-			}
-			return value;
-		}
-
+		/// <summary>
+		/// A struct as a length-prefixed block of compact bytes.
+		/// </summary>
 		public static void WriteThrift(this BinaryWriter writer, TBase value)
 		{
-			byte[] data = ToBinary(value);
+			byte[] data = WriteCompactThrift(value);
 			writer.Write(data.Length);
 			writer.Write(data);
 		}
@@ -53,23 +42,23 @@ namespace N2O.Util
 		public static T ReadThrift<T>(this BinaryReader reader) where T : TBase, new()
 		{
 			int length = reader.ReadInt32();
-			return FromBinary<T>(reader.ReadBytes(length));
+			return ReadCompactThrift<T>(reader.ReadBytes(length));
 		}
 
 		public static void WriteThriftCollection<T>(BinaryWriter writer, ICollection<T> items) where T : TBase
 		{
 			writer.Write(items.Count);
 			foreach (T item in items)
-				writer.WriteThrift(item);
+				WriteThrift(writer, item);
 		}
 
 		public static List<T> ReadThriftList<T>(BinaryReader reader) where T : TBase, new()
 		{
 			int count = reader.ReadInt32();
-			var list = new List<T>(count);
+			var result = new List<T>(count);
 			for (int i = 0; i < count; i++)
-				list.Add(reader.ReadThrift<T>());
-			return list;
+				result.Add(ReadThrift<T>(reader));
+			return result;
 		}
 
 		public static void WriteCollection<T>(this BinaryWriter writer, ICollection<T> items) where T : IBinarySerializable
@@ -79,14 +68,16 @@ namespace N2O.Util
 				item.GetBinaryData(writer);
 		}
 
-		/// <summary>Each item is built by T's constructor taking the BinaryReader.</summary>
+		/// <summary>
+		/// Reads what WriteCollection wrote; each item is built by its constructor taking the reader.
+		/// </summary>
 		public static List<T> ReadList<T>(BinaryReader reader) where T : IBinarySerializable
 		{
 			int count = reader.ReadInt32();
-			var list = new List<T>(count);
+			var result = new List<T>(count);
 			for (int i = 0; i < count; i++)
-				list.Add((T)Activator.CreateInstance(typeof(T), reader));
-			return list;
+				result.Add((T)Activator.CreateInstance(typeof(T), reader));
+			return result;
 		}
 	}
 }

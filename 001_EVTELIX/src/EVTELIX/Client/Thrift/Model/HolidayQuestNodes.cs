@@ -52,12 +52,12 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Nodes = new THashSet<string>();
-								TSet _set169 = iprot.ReadSetBegin();
-								for( int _i169 = 0; _i169 < _set169.Count; ++_i169)
+								TSet _set171 = iprot.ReadSetBegin();
+								for( int _i171 = 0; _i171 < _set171.Count; ++_i171)
 								{
-									string _elem169;
-									_elem169 = iprot.ReadString();
-									Nodes.Add(_elem169);
+									string _elem171;
+									_elem171 = iprot.ReadString();
+									Nodes.Add(_elem171);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.String, Nodes.Count));
-					foreach (string _iter170 in Nodes)
+					foreach (string _iter172 in Nodes)
 					{
-						oprot.WriteString(_iter170);
+						oprot.WriteString(_iter172);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map171 = iprot.ReadMapBegin();
-								for( int _i171 = 0; _i171 < _map171.Count; ++_i171)
+								TMap _map173 = iprot.ReadMapBegin();
+								for( int _i173 = 0; _i173 < _map173.Count; ++_i173)
 								{
-									SpecialAppearance _key171;
-									HolidayQuestNodes _val171;
-									_key171 = (SpecialAppearance)iprot.ReadI32();
-									_val171 = new HolidayQuestNodes();
-									_val171.Read(iprot);
-									Quest[_key171] = _val171;
+									SpecialAppearance _key173;
+									HolidayQuestNodes _val173;
+									_key173 = (SpecialAppearance)iprot.ReadI32();
+									_val173 = new HolidayQuestNodes();
+									_val173.Read(iprot);
+									Quest[_key173] = _val173;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map172 = iprot.ReadMapBegin();
-								for( int _i172 = 0; _i172 < _map172.Count; ++_i172)
+								TMap _map174 = iprot.ReadMapBegin();
+								for( int _i174 = 0; _i174 < _map174.Count; ++_i174)
 								{
-									SpecialAppearance _key172;
-									HolidayQuestNodes _val172;
-									_key172 = (SpecialAppearance)iprot.ReadI32();
-									_val172 = new HolidayQuestNodes();
-									_val172.Read(iprot);
-									Progress[_key172] = _val172;
+									SpecialAppearance _key174;
+									HolidayQuestNodes _val174;
+									_key174 = (SpecialAppearance)iprot.ReadI32();
+									_val174 = new HolidayQuestNodes();
+									_val174.Read(iprot);
+									Progress[_key174] = _val174;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter173 in Quest.Keys)
+					foreach (SpecialAppearance _iter175 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter173);
-						Quest[_iter173].Write(oprot);
+						oprot.WriteI32((int)_iter175);
+						Quest[_iter175].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter174 in Progress.Keys)
+					foreach (SpecialAppearance _iter176 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter174);
-						Progress[_iter174].Write(oprot);
+						oprot.WriteI32((int)_iter176);
+						Progress[_iter176].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

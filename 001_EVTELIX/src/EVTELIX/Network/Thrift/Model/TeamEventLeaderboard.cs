@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list175 = iprot.ReadListBegin();
-								for( int _i175 = 0; _i175 < _list175.Count; ++_i175)
+								TList _list177 = iprot.ReadListBegin();
+								for( int _i177 = 0; _i177 < _list177.Count; ++_i177)
 								{
-									TeamEventLeaderboardEntry _elem175;
-									_elem175 = new TeamEventLeaderboardEntry();
-									_elem175.Read(iprot);
-									Teams.Add(_elem175);
+									TeamEventLeaderboardEntry _elem177;
+									_elem177 = new TeamEventLeaderboardEntry();
+									_elem177.Read(iprot);
+									Teams.Add(_elem177);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter176 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter178 in Teams)
 					{
-						_iter176.Write(oprot);
+						_iter178.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -16,6 +16,9 @@ public class ShortProfileManager
     [Inject]
     private Client networkClient;
 
+    [Inject]
+    private UIManager uiManager;
+
     private readonly Dictionary<long, GetShortProfileResponse> cache = new Dictionary<long, GetShortProfileResponse>();
 
     /// <summary>
@@ -59,5 +62,26 @@ public class ShortProfileManager
             cache.Remove(settings.Profile.Id);
             onSuccess.Fire();
         }, null);
+    }
+
+    /// <summary>
+    /// Opens the player's card; onProfileHidden runs instead when the profile is hidden.
+    /// </summary>
+    public void ShowProfileScreen(long userId, Action onProfileHidden = null)
+    {
+        ProfileShortPopupController.TryToShowShortProfile(uiManager, userId, null, onProfileHidden);
+    }
+
+    /// <summary>
+    /// Likes another racer's car; onSuccess gets the car's new like count. The owner's cached card
+    /// is dropped, as its like counts changed.
+    /// </summary>
+    public void LikeOppponentCar(long playerCarId, long userId, Action<int> onSuccess, Action<Exception> onFailure)
+    {
+        networkClient.LikePlayerCar(playerCarId, userId, likes =>
+        {
+            cache.Remove(userId);
+            onSuccess.Fire(likes);
+        }, onFailure);
     }
 }

@@ -81,6 +81,9 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		/// <summary>The final rank (from 1) lies within the last place that wins a prize.</summary>
+		public bool IsInTop() { if (PlacePrizes == null || Rank < 1) return false; foreach (var placePrize in PlacePrizes) { if (Rank <= placePrize.Place) return true; } return false; }
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {

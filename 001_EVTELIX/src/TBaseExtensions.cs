@@ -9,6 +9,6 @@ public static class TBaseExtensions
 {
 	public static T Clone<T>(this T value) where T : TBase, new()
 	{
-		return Serialization.FromBinary<T>(Serialization.ToBinary(value));
+		return Serialization.ReadCompactThrift<T>(Serialization.WriteCompactThrift(value));
 	}
 }

@@ -8,6 +8,7 @@ using Profile = EVTELIX.Profile;
 using Car = EVTELIX.Cars.Car;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using ThriftPlayerCar = EVTELIX.Network.Thrift.Model.PlayerCar;
+using Upgrades = EVTELIX.Network.Thrift.Model.Upgrades;
 
 /// <summary>
 /// Makes up what the server would hand out in offline mode: profiles, ids and player cars built

@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Recompute build/pending.props: start from the given set (default: none), build, add failing files, repeat.
 usage: python3 build/pending.py [--from-scratch]   (run in the repository root)
---from-scratch: start with empty pending list (try every file).  default: start from current list minus nothing.
+--from-scratch: start from an empty list (try every file); default: start from the current list."""
 import re, subprocess, sys, os
 root = os.getcwd()
 P = 'build/pending.props'

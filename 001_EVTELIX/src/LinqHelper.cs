@@ -11,7 +11,7 @@ public static class LinqHelper
 	/// <summary>
 	/// True when the sequence is null or has no items.
 	/// </summary>
-	public static bool IsEmpty<T>(IEnumerable<T> source)
+	public static bool IsEmpty<T>(this IEnumerable<T> source)
 	{
 		return source == null || !source.Any();
 	}

@@ -6,6 +6,7 @@ using N2O.Util;
 using EVTELIX.Extensions;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 
 /// <summary>
 /// Each enum overload builds its key from the member name, so renaming a member changes the key it

@@ -45,6 +45,13 @@ public static class Localization
         }
     }
 
+    /// <summary>The language as the game's enum (the same setting as language).</summary>
+    public static EVTELIX.Network.Thrift.Model.Language Language
+    {
+        get { return (EVTELIX.Network.Thrift.Model.Language)Enum.Parse(typeof(EVTELIX.Network.Thrift.Model.Language), language); }
+        set { language = value.ToString(); }
+    }
+
     static void SelectLanguage(string lang)
     {
         mLanguageIndex = -1;

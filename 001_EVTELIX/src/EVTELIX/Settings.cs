@@ -77,6 +77,11 @@ namespace EVTELIX
 		}
 
 		/// <summary>
+		/// Where in the career each content unlocks: stage and race (from 0), as the server sends it.
+		/// </summary>
+		public Dictionary<UnlockableContent, KeyValuePair<int, int>> CareerUnlocks { get; set; }
+
+		/// <summary>
 		/// The server's time now, as the time manager last synchronised it (UTC).
 		/// </summary>
 		public DateTime CurrentServerTime

@@ -15,6 +15,11 @@ public struct Fint : IEquatable<Fint>, IComparable<Fint>
 
 	public long Raw;
 
+	/// <summary>
+	/// A whole number (new Fint(3) is 3.000), as the drift tracker builds its constants and tick
+	/// time from ints. A raw count of thousandths (the wire's i64 fields, Raw) goes through the
+	/// long constructor or FromRaw.
+	/// </summary>
 	public Fint(int value)
 	{
 		Raw = value * SCALE;

@@ -4,7 +4,7 @@ using EZData;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using EVTELIX.Network.Thrift.Model;
 using EVTELIX;
-using Parameter = N2O.Upgrade.Parameter;
+using Parameter = EVTELIX.Upgrade.Parameter;
 
 
 /// <summary>

@@ -53,6 +53,37 @@ public static class ObjectExtensions
 	}
 
 	/// <summary>
+	/// The first child below the object whose name contains part, breadth first like
+	/// SlowlyGetFirstChildByName; null when there is none.
+	/// </summary>
+	public static GameObject SlowlyGetFirstChildByNamePart(this GameObject gameObject, string part)
+	{
+		return gameObject.SlowlyGetAllChildrenByNamePart(part).FirstOrDefault();
+	}
+
+	/// <summary>
+	/// Every child below the object whose name contains part, breadth first.
+	/// </summary>
+	public static List<GameObject> SlowlyGetAllChildrenByNamePart(this GameObject gameObject, string part)
+	{
+		var found = new List<GameObject>();
+		var queue = new Queue<Transform>();
+		queue.Enqueue(gameObject.transform);
+		while (queue.Count > 0)
+		{
+			Transform t = queue.Dequeue();
+			for (int i = 0; i < t.childCount; i++)
+			{
+				Transform child = t.GetChild(i);
+				if (child.name.Contains(part))
+					found.Add(child.gameObject);
+				queue.Enqueue(child);
+			}
+		}
+		return found;
+	}
+
+	/// <summary>
 	/// The first T on the object's parents, nearest first; the object itself is searched first
 	/// with includeSelf. Null when there is none.
 	/// </summary>

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
-using N2O.Upgrades;
+using static EVTELIX.Upgrades;
 
 using UnityEngine;
 
-using GlobalUpgradeManager = N2O.Upgrade;
+using GlobalUpgradeManager = EVTELIX.Upgrade;
 
 
 /// <summary>

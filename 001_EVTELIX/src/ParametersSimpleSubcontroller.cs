@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
-using N2O.Upgrades;
+using static EVTELIX.Upgrades;
 
 using UnityEngine;
 

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Collections.Generic;
 using EZData;
 using EVTELIX.Network.Thrift.Model;
-using N2O.Upgrades;
+using static EVTELIX.Upgrades;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using EVTELIX.Network.Client;
 using ServiceLocator;

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
-using N2O.Upgrades;
+using static EVTELIX.Upgrades;
 using UnityEngine;
 using EventType = EVTELIX.Network.Thrift.Model.EventType;
 

@@ -5,7 +5,7 @@ using EVTELIX;
 using Car = EVTELIX.Cars.Car;
 using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
-using N2O.Upgrades;
+using static EVTELIX.Upgrades;
 using UnityEngine;
 using EventType = EVTELIX.Network.Thrift.Model.EventType;
 

@@ -12,7 +12,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using N2O.Multiplayer.Notifications;
-using Upgrade = N2O.Upgrade;
+using Upgrade = EVTELIX.Upgrade;
 
 public class VMStorageListItem  : Context
 {

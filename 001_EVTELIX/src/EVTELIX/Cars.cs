@@ -98,7 +98,84 @@ namespace EVTELIX
 			/// <summary>
 			/// The upgrades this car can take, from the upgrade config.
 			/// </summary>
-			public Network.Thrift.Model.Upgrades Upgrades { get; set; }
+			public Network.Thrift.Model.Upgrades Upgrades
+			{
+				get { return Thrift.Upgrades; }
+				set { Thrift.Upgrades = value; }
+			}
+
+			/// <summary>
+			/// The server's record of the car, under the name EventRestrictions reads.
+			/// </summary>
+			public Network.Thrift.Model.Car car_
+			{
+				get { return Thrift; }
+			}
+
+			public int CountryId
+			{
+				get { return Thrift.CountryId; }
+				set { Thrift.CountryId = value; }
+			}
+
+			public CarClassTier CarClassTier
+			{
+				get { return Thrift.CarClassTier; }
+				set { Thrift.CarClassTier = value; }
+			}
+
+			/// <summary>
+			/// The class as a number, as localization keys ("CarClass_N") and filters name it.
+			/// </summary>
+			public int ClassId
+			{
+				get { return (int)Class; }
+			}
+
+			/// <summary>
+			/// The tuning atelier that built this car, or null for a plain car.
+			/// </summary>
+			public TuningAtelier? TuningAtelier
+			{
+				get { return Thrift.__isset.tuningAtelier ? Thrift.TuningAtelier : (TuningAtelier?)null; }
+			}
+
+			public List<CarCustomBuild> CustomBuiltCars
+			{
+				get { return Thrift.CustomBuiltCars; }
+				set { Thrift.CustomBuiltCars = value; }
+			}
+
+			public CarShopStats CarShopStats
+			{
+				get { return Thrift.CarShopStats; }
+				set { Thrift.CarShopStats = value; }
+			}
+
+			public CarCustomizations Customizations
+			{
+				get { return Thrift.Customizations; }
+				set { Thrift.Customizations = value; }
+			}
+
+			/// <summary>
+			/// The engine's name, as the shop and the garage show it.
+			/// </summary>
+			public string Engine
+			{
+				get { return Thrift.EngineName; }
+			}
+
+			/// <summary>
+			/// The stock car's figures (see Upgrades.UpgradeResult.For).
+			/// </summary>
+			public float Power { get { return EVTELIX.Upgrades.UpgradeResult.For(this).Power; } }
+			public float Torque { get { return EVTELIX.Upgrades.UpgradeResult.For(this).Torque; } }
+			public float Weight { get { return EVTELIX.Upgrades.UpgradeResult.For(this).Weight; } }
+			public float Durability { get { return EVTELIX.Upgrades.UpgradeResult.For(this).Durability; } }
+			public float Grip { get { return EVTELIX.Upgrades.UpgradeResult.For(this).Grip; } }
+			public float NitroDurationInMillis { get { return EVTELIX.Upgrades.UpgradeResult.For(this).NitroDurationInMillis; } }
+			public float ShiftTimeInMillis { get { return EVTELIX.Upgrades.UpgradeResult.For(this).ShiftTimeInMillis; } }
 
 			public Network.Thrift.Model.CarDetails Details
 			{
@@ -108,6 +185,30 @@ namespace EVTELIX
 		}
 
 		private readonly Dictionary<int, Car> cars = new Dictionary<int, Car>();
+
+		/// <summary>
+		/// The highest each figure gets among all the cars with their best upgrades: the scale of
+		/// the shop's and the garage's bars.
+		/// </summary>
+		public Upgrades.UpgradeResult AttributesMax
+		{
+			get
+			{
+				var max = new Upgrades.UpgradeResult();
+				foreach (Car car in cars.Values)
+				{
+					max.Power = System.Math.Max(max.Power, Upgrade.GetMaxMinAttributeValues(car, UpgradeAttribute.POWER)[1]);
+					max.Torque = System.Math.Max(max.Torque, Upgrade.GetMaxMinAttributeValues(car, UpgradeAttribute.TORQUE)[1]);
+					max.Weight = System.Math.Max(max.Weight, Upgrade.GetMaxMinAttributeValues(car, UpgradeAttribute.WEIGHT)[1]);
+					max.Durability = System.Math.Max(max.Durability, Upgrade.GetMaxMinAttributeValues(car, UpgradeAttribute.DURABILITY)[1]);
+					max.Grip = System.Math.Max(max.Grip, Upgrade.GetMaxMinAttributeValues(car, UpgradeAttribute.GRIP)[1]);
+					max.NitroTorqueBonus = System.Math.Max(max.NitroTorqueBonus, Upgrade.GetMaxMinAttributeValues(car, UpgradeAttribute.NITRO_TORQUE)[1]);
+					max.NitroDurationInMillis = System.Math.Max(max.NitroDurationInMillis, Upgrade.GetMaxMinAttributeValues(car, UpgradeAttribute.NITRO_DURATION)[1]);
+					max.ShiftTimeInMillis = System.Math.Max(max.ShiftTimeInMillis, Upgrade.GetMaxMinAttributeValues(car, UpgradeAttribute.SHIFT_TIME)[1]);
+				}
+				return max;
+			}
+		}
 
 		public void AddCar(Car car)
 		{

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using EVTELIX.Network.Thrift.Model;
 using N2O.Util;
 
 namespace EVTELIX
@@ -28,6 +29,17 @@ namespace EVTELIX
 		public readonly List<int> CarSeriesNewSeries = new List<int>();
 		public readonly List<long> ShortTermFinalStatsNotInTopTickersShownEventIds = new List<long>();
 
+		/// <summary>
+		/// The short-term leaderboard event whose final standings were last shown (0: none).
+		/// </summary>
+		public int ShortTermFinalStatsShownEventId;
+
+		/// <summary>
+		/// The distance last chosen on the tuning stats and on the rating ladder.
+		/// </summary>
+		public Distance LastDistance;
+		public Distance LastRatingLadderDistance;
+
 		public CrossSessionData()
 		{
 		}
@@ -48,6 +60,9 @@ namespace EVTELIX
 				CarSeriesNewSeries.Add(reader.ReadInt32());
 			for (int i = reader.ReadInt32(); i > 0; i--)
 				ShortTermFinalStatsNotInTopTickersShownEventIds.Add(reader.ReadInt64());
+			ShortTermFinalStatsShownEventId = reader.ReadInt32();
+			LastDistance = (Distance)reader.ReadInt32();
+			LastRatingLadderDistance = (Distance)reader.ReadInt32();
 		}
 
 		public void GetBinaryData(BinaryWriter writer)
@@ -68,6 +83,33 @@ namespace EVTELIX
 			writer.Write(ShortTermFinalStatsNotInTopTickersShownEventIds.Count);
 			foreach (long id in ShortTermFinalStatsNotInTopTickersShownEventIds)
 				writer.Write(id);
+			writer.Write(ShortTermFinalStatsShownEventId);
+			writer.Write((int)LastDistance);
+			writer.Write((int)LastRatingLadderDistance);
+		}
+
+		/// <summary>
+		/// Notes that the new-series mark of this car series has been seen.
+		/// </summary>
+		public void AddCarSeriesNewSeriesShown(int series)
+		{
+			if (!CarSeriesNewSeries.Contains(series))
+				CarSeriesNewSeries.Add(series);
+		}
+
+		/// <summary>
+		/// Notes that the not-in-top ticker of this short-term event's final standings has been
+		/// shown, so it shows once.
+		/// </summary>
+		public void AddEventIdToShortTermNotInTopTickersShownEventIds(long eventId)
+		{
+			if (!ShortTermFinalStatsNotInTopTickersShownEventIds.Contains(eventId))
+				ShortTermFinalStatsNotInTopTickersShownEventIds.Add(eventId);
+		}
+
+		public void AddEventIdToNotInTopTickersShownEventIds(long eventId)
+		{
+			AddEventIdToShortTermNotInTopTickersShownEventIds(eventId);
 		}
 	}
 }

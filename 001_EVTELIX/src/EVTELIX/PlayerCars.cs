@@ -131,6 +131,108 @@ namespace EVTELIX
 				get { return ThriftPlayerCar.ActiveTuning; }
 				set { ThriftPlayerCar.ActiveTuning = value; }
 			}
+
+			public Dictionary<SuspensionTuningType, SuspensionTuningUpgrade> SuspensionUpgrades
+			{
+				get { return ThriftPlayerCar.SuspensionUpgrades; }
+				set { ThriftPlayerCar.SuspensionUpgrades = value; }
+			}
+
+			/// <summary>
+			/// The suspension tuning of this type the car has, or null.
+			/// </summary>
+			public SuspensionTuningUpgrade GetActiveSuspensionUpgrade(SuspensionTuningType type)
+			{
+				SuspensionTuningUpgrade upgrade;
+				return SuspensionUpgrades != null && SuspensionUpgrades.TryGetValue(type, out upgrade) ? upgrade : null;
+			}
+
+			/// <summary>
+			/// The id of the upgrade installed in this slot; 0 for the stock part.
+			/// </summary>
+			public int GetActiveUpgradeId(UpgradeCategory category, UpgradeUnit unit)
+			{
+				Dictionary<UpgradeUnit, int> units;
+				int id;
+				return ActiveUpgrades != null && ActiveUpgrades.TryGetValue(category, out units) && units != null && units.TryGetValue(unit, out id) ? id : 0;
+			}
+
+			/// <summary>
+			/// Whether an upgrade (not the stock part) is installed in this slot.
+			/// </summary>
+			public bool HaveActiveUpgrade(UpgradeCategory category, UpgradeUnit unit)
+			{
+				return GetActiveUpgrade(category, unit) != null;
+			}
+
+			/// <summary>
+			/// The upgrade installed in this slot, or null for the stock part.
+			/// </summary>
+			public PlayerCarUpgrade GetActiveUpgrade(UpgradeCategory category, UpgradeUnit unit)
+			{
+				Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>> units;
+				Dictionary<int, PlayerCarUpgrade> upgrades;
+				PlayerCarUpgrade upgrade;
+				int id = GetActiveUpgradeId(category, unit);
+				if (id == 0 || PurchasedUpgrades == null || !PurchasedUpgrades.TryGetValue(category, out units) || units == null
+				    || !units.TryGetValue(unit, out upgrades) || upgrades == null)
+					return null;
+				return upgrades.TryGetValue(id, out upgrade) ? upgrade : null;
+			}
+
+			/// <summary>
+			/// The car's figures with its installed upgrades.
+			/// </summary>
+			public Upgrades.UpgradeResult GetActiveUpgradesResult()
+			{
+				return GetUpgradedResult(null, null, 0);
+			}
+
+			/// <summary>
+			/// The car's figures with its installed upgrades, but one of this schema in the slot of
+			/// this category and unit.
+			/// </summary>
+			public Upgrades.UpgradeResult GetUpgradedResult(UpgradeCategory category, UpgradeUnit unit, short schema)
+			{
+				return GetUpgradedResult((UpgradeCategory?)category, unit, schema);
+			}
+
+			private Upgrades.UpgradeResult GetUpgradedResult(UpgradeCategory? category, UpgradeUnit? unit, short schema)
+			{
+				Upgrades.UpgradeResult stock = Upgrades.UpgradeResult.For(StockCar);
+				Upgrades.UpgradeResult result = stock.Clone();
+				foreach (UpgradeCategory c in System.Enum.GetValues(typeof(UpgradeCategory)))
+				{
+					foreach (UpgradeUnit u in System.Enum.GetValues(typeof(UpgradeUnit)))
+					{
+						bool replaced = c == category && u == unit;
+						PlayerCarUpgrade upgrade = replaced ? null : GetActiveUpgrade(c, u);
+						if (!replaced && upgrade == null)
+							continue;
+						foreach (UpgradeAttribute attribute in Upgrade.GetAttributes(c))
+						{
+							float percent = replaced
+								? Upgrade.GetPercent(StockCar, c, u, schema, 0, attribute, false)
+								: Upgrade.GetPercent(StockCar, c, u, upgrade.Schema, upgrade.PlusPoints, attribute, true);
+							result.Add(attribute, percent, stock);
+						}
+					}
+				}
+				return result;
+			}
+
+			/// <summary>
+			/// Power (kW) and weight (kg) of the car with its installed upgrades.
+			/// </summary>
+			public float Power
+			{
+				get { return GetActiveUpgradesResult().Power; }
+			}
+
+			public float Weight
+			{
+				get { return GetActiveUpgradesResult().Weight; }
+			}
 		}
 
 		private readonly Cars cars;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using EVTELIX.Network.Thrift.Model;
+using EVTELIX.BinarySerialized;
 using N2O.Util;
 using Thrift.Collections;
 
@@ -30,6 +31,8 @@ namespace EVTELIX
 			Thrift.Locks = new Locks { UnlockedContent = new THashSet<UnlockableContent>() };
 			PlayerCars = new PlayerCars(settings != null ? settings.Cars : null);
 			CrossSessionData = new CrossSessionData();
+			NewUpgrades = new NewUpgradesData(Thrift);
+			NewStorageItems = new NewStorageItemsData(Thrift);
 		}
 
 		/// <summary>
@@ -38,7 +41,17 @@ namespace EVTELIX
 		public void Update(Network.Thrift.Model.Profile update)
 		{
 			Thrift = update;
+			NewUpgrades.Update(update);
+			NewStorageItems.Update(update);
 		}
+
+		/// <summary>
+		/// The marks of blueprints and storage items the player has not looked at yet; saved with
+		/// the profile.
+		/// </summary>
+		public NewUpgradesData NewUpgrades { get; set; }
+
+		public NewStorageItemsData NewStorageItems { get; set; }
 
 		public Network.Thrift.Model.Profile Thrift { get; private set; }
 
@@ -239,6 +252,29 @@ namespace EVTELIX
 		public THashSet<Achievement> AllAchievements
 		{
 			get { return Thrift.Achievements; }
+		}
+
+		public Dictionary<GiftType, Gift> Gifts
+		{
+			get { return Thrift.Gifts; }
+			set { Thrift.Gifts = value; }
+		}
+
+		public List<Subscription> Subscriptions
+		{
+			get { return Thrift.Subscriptions; }
+			set { Thrift.Subscriptions = value; }
+		}
+
+		/// <summary>
+		/// The subscription running at this time (Unix seconds): activated by then and not expired
+		/// (a TimeExpire of -1 never expires); null when none runs.
+		/// </summary>
+		public Subscription GetActiveSubscription(int timestamp)
+		{
+			if (Subscriptions == null)
+				return null;
+			return Subscriptions.FirstOrDefault(s => s.TimeActivated <= timestamp && (s.TimeExpire == -1 || s.TimeExpire > timestamp));
 		}
 
 		/// <summary>

@@ -19,6 +19,7 @@ namespace EVTELIX
 		public Settings()
 		{
 			Cars = new Cars();
+			Config = new Config();
 		}
 
 		/// <summary>
@@ -27,6 +28,39 @@ namespace EVTELIX
 		public SettingsLoader Loader { get; set; }
 
 		public Cars Cars { get; set; }
+
+		/// <summary>
+		/// The server's game config; empty until the server (or the offline mode) fills it.
+		/// </summary>
+		public Config Config { get; set; }
+
+		public VipConfig VipConfig
+		{
+			get { return Config.VipConfig; }
+		}
+
+		/// <summary>
+		/// The road surfaces' details, or null when the config has none.
+		/// </summary>
+		public SurfaceConfig SurfaceConfig
+		{
+			get { return Config.SurfaceConfig; }
+		}
+
+		public DriftConfig DriftConfig
+		{
+			get { return Config.DriftConfig; }
+		}
+
+		/// <summary>
+		/// The products the store sells, as the server lists them.
+		/// </summary>
+		public PurchaseProducts PurchaseProducts { get; set; }
+
+		/// <summary>
+		/// The privacy policy in force, which the player has to accept to log in.
+		/// </summary>
+		public PrivacyPolicy PrivacyPolicy { get; set; }
 
 		/// <summary>
 		/// Raised when another profile becomes the current one; ApplicationEventDispatcher passes it

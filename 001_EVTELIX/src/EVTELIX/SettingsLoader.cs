@@ -63,6 +63,10 @@ namespace EVTELIX
 					profile.Update(Serialization.ReadThrift<Network.Thrift.Model.Profile>(reader));
 					profile.PlayerCars.Update(Serialization.ReadThrift<Network.Thrift.Model.PlayerCars>(reader));
 					profile.CrossSessionData = new CrossSessionData(reader);
+					profile.NewUpgrades = new BinarySerialized.NewUpgradesData();
+					profile.NewUpgrades.Read(reader, profile.Thrift);
+					profile.NewStorageItems = new BinarySerialized.NewStorageItemsData();
+					profile.NewStorageItems.Read(reader, profile.Thrift);
 					settings.Profile = profile;
 				}
 				settings.Profile = settings.GetProfile(currentId);
@@ -92,6 +96,8 @@ namespace EVTELIX
 						Serialization.WriteThrift(writer, profile.Thrift);
 						Serialization.WriteThrift(writer, profile.PlayerCars.Thrift);
 						profile.CrossSessionData.GetBinaryData(writer);
+						profile.NewUpgrades.GetBinaryData(writer);
+						profile.NewStorageItems.GetBinaryData(writer);
 					}
 					writer.Flush();
 				}

@@ -1,7 +1,7 @@
 using EVTELIX;
 using System.Collections.Generic;
 using Car = EVTELIX.Cars.Car;
-using N2O.Upgrades;
+using static EVTELIX.Upgrades;
 
 namespace MeasurementUnitExtensions {
   /// <summary>

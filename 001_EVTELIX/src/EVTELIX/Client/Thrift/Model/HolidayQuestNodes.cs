@@ -52,12 +52,12 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Nodes = new THashSet<string>();
-								TSet _set171 = iprot.ReadSetBegin();
-								for( int _i171 = 0; _i171 < _set171.Count; ++_i171)
+								TSet _set177 = iprot.ReadSetBegin();
+								for( int _i177 = 0; _i177 < _set177.Count; ++_i177)
 								{
-									string _elem171;
-									_elem171 = iprot.ReadString();
-									Nodes.Add(_elem171);
+									string _elem177;
+									_elem177 = iprot.ReadString();
+									Nodes.Add(_elem177);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.String, Nodes.Count));
-					foreach (string _iter172 in Nodes)
+					foreach (string _iter178 in Nodes)
 					{
-						oprot.WriteString(_iter172);
+						oprot.WriteString(_iter178);
 					}
 					oprot.WriteSetEnd();
 				}

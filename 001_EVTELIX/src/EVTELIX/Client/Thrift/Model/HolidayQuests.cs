@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map173 = iprot.ReadMapBegin();
-								for( int _i173 = 0; _i173 < _map173.Count; ++_i173)
+								TMap _map179 = iprot.ReadMapBegin();
+								for( int _i179 = 0; _i179 < _map179.Count; ++_i179)
 								{
-									SpecialAppearance _key173;
-									HolidayQuestNodes _val173;
-									_key173 = (SpecialAppearance)iprot.ReadI32();
-									_val173 = new HolidayQuestNodes();
-									_val173.Read(iprot);
-									Quest[_key173] = _val173;
+									SpecialAppearance _key179;
+									HolidayQuestNodes _val179;
+									_key179 = (SpecialAppearance)iprot.ReadI32();
+									_val179 = new HolidayQuestNodes();
+									_val179.Read(iprot);
+									Quest[_key179] = _val179;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map174 = iprot.ReadMapBegin();
-								for( int _i174 = 0; _i174 < _map174.Count; ++_i174)
+								TMap _map180 = iprot.ReadMapBegin();
+								for( int _i180 = 0; _i180 < _map180.Count; ++_i180)
 								{
-									SpecialAppearance _key174;
-									HolidayQuestNodes _val174;
-									_key174 = (SpecialAppearance)iprot.ReadI32();
-									_val174 = new HolidayQuestNodes();
-									_val174.Read(iprot);
-									Progress[_key174] = _val174;
+									SpecialAppearance _key180;
+									HolidayQuestNodes _val180;
+									_key180 = (SpecialAppearance)iprot.ReadI32();
+									_val180 = new HolidayQuestNodes();
+									_val180.Read(iprot);
+									Progress[_key180] = _val180;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter175 in Quest.Keys)
+					foreach (SpecialAppearance _iter181 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter175);
-						Quest[_iter175].Write(oprot);
+						oprot.WriteI32((int)_iter181);
+						Quest[_iter181].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter176 in Progress.Keys)
+					foreach (SpecialAppearance _iter182 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter176);
-						Progress[_iter176].Write(oprot);
+						oprot.WriteI32((int)_iter182);
+						Progress[_iter182].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set161 = iprot.ReadSetBegin();
-								for( int _i161 = 0; _i161 < _set161.Count; ++_i161)
+								TSet _set167 = iprot.ReadSetBegin();
+								for( int _i167 = 0; _i167 < _set167.Count; ++_i167)
 								{
-									int _elem161;
-									_elem161 = iprot.ReadI32();
-									UnlockCars.Add(_elem161);
+									int _elem167;
+									_elem167 = iprot.ReadI32();
+									UnlockCars.Add(_elem167);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set162 = iprot.ReadSetBegin();
-								for( int _i162 = 0; _i162 < _set162.Count; ++_i162)
+								TSet _set168 = iprot.ReadSetBegin();
+								for( int _i168 = 0; _i168 < _set168.Count; ++_i168)
 								{
-									int _elem162;
-									_elem162 = iprot.ReadI32();
-									UnlockDecals.Add(_elem162);
+									int _elem168;
+									_elem168 = iprot.ReadI32();
+									UnlockDecals.Add(_elem168);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter163 in UnlockCars)
+					foreach (int _iter169 in UnlockCars)
 					{
-						oprot.WriteI32(_iter163);
+						oprot.WriteI32(_iter169);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter164 in UnlockDecals)
+					foreach (int _iter170 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter164);
+						oprot.WriteI32(_iter170);
 					}
 					oprot.WriteSetEnd();
 				}

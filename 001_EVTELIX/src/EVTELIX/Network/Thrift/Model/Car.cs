@@ -28,6 +28,9 @@ namespace EVTELIX.Network.Thrift.Model
 		private CarClassTier _carClassTier;
 		private int _engine;
 		private CarCustomizations _customizations;
+		private TuningAtelier _tuningAtelier;
+		private List<CarCustomBuild> _customBuiltCars;
+		private string _engineName;
 
 		public string ModelName
 		{
@@ -263,6 +266,45 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public TuningAtelier TuningAtelier
+		{
+			get
+			{
+				return _tuningAtelier;
+			}
+			set
+			{
+				__isset.tuningAtelier = true;
+				this._tuningAtelier = value;
+			}
+		}
+
+		public List<CarCustomBuild> CustomBuiltCars
+		{
+			get
+			{
+				return _customBuiltCars;
+			}
+			set
+			{
+				__isset.customBuiltCars = true;
+				this._customBuiltCars = value;
+			}
+		}
+
+		public string EngineName
+		{
+			get
+			{
+				return _engineName;
+			}
+			set
+			{
+				__isset.engineName = true;
+				this._engineName = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -284,6 +326,9 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool carClassTier;
 			public bool engine;
 			public bool customizations;
+			public bool tuningAtelier;
+			public bool customBuiltCars;
+			public bool engineName;
 		}
 
 		public Car() {
@@ -429,6 +474,38 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Struct) {
 							Customizations = new CarCustomizations();
 							Customizations.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 19:
+						if (field.Type == TType.I32) {
+							TuningAtelier = (TuningAtelier)iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 20:
+						if (field.Type == TType.List) {
+							{
+								CustomBuiltCars = new List<CarCustomBuild>();
+								TList _list1 = iprot.ReadListBegin();
+								for( int _i1 = 0; _i1 < _list1.Count; ++_i1)
+								{
+									CarCustomBuild _elem1;
+									_elem1 = new CarCustomBuild();
+									_elem1.Read(iprot);
+									CustomBuiltCars.Add(_elem1);
+								}
+								iprot.ReadListEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 21:
+						if (field.Type == TType.String) {
+							EngineName = iprot.ReadString();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -590,6 +667,37 @@ namespace EVTELIX.Network.Thrift.Model
 				Customizations.Write(oprot);
 				oprot.WriteFieldEnd();
 			}
+			if (__isset.tuningAtelier) {
+				field.Name = "tuningAtelier";
+				field.Type = TType.I32;
+				field.ID = 19;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32((int)TuningAtelier);
+				oprot.WriteFieldEnd();
+			}
+			if (CustomBuiltCars != null && __isset.customBuiltCars) {
+				field.Name = "customBuiltCars";
+				field.Type = TType.List;
+				field.ID = 20;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new TList(TType.Struct, CustomBuiltCars.Count));
+					foreach (CarCustomBuild _iter2 in CustomBuiltCars)
+					{
+						_iter2.Write(oprot);
+					}
+					oprot.WriteListEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (EngineName != null && __isset.engineName) {
+				field.Name = "engineName";
+				field.Type = TType.String;
+				field.ID = 21;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteString(EngineName);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -615,7 +723,10 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.countryId == other.__isset.countryId) && ((!__isset.countryId) || (System.Object.Equals(CountryId, other.CountryId))))
 				&& ((__isset.carClassTier == other.__isset.carClassTier) && ((!__isset.carClassTier) || (System.Object.Equals(CarClassTier, other.CarClassTier))))
 				&& ((__isset.engine == other.__isset.engine) && ((!__isset.engine) || (System.Object.Equals(Engine, other.Engine))))
-				&& ((__isset.customizations == other.__isset.customizations) && ((!__isset.customizations) || (System.Object.Equals(Customizations, other.Customizations))));
+				&& ((__isset.customizations == other.__isset.customizations) && ((!__isset.customizations) || (System.Object.Equals(Customizations, other.Customizations))))
+				&& ((__isset.tuningAtelier == other.__isset.tuningAtelier) && ((!__isset.tuningAtelier) || (System.Object.Equals(TuningAtelier, other.TuningAtelier))))
+				&& ((__isset.customBuiltCars == other.__isset.customBuiltCars) && ((!__isset.customBuiltCars) || (TCollections.Equals(CustomBuiltCars, other.CustomBuiltCars))))
+				&& ((__isset.engineName == other.__isset.engineName) && ((!__isset.engineName) || (System.Object.Equals(EngineName, other.EngineName))));
 		}
 
 		public override int GetHashCode() {
@@ -639,6 +750,9 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.carClassTier) ? 0 : (CarClassTier == null ? 0 : CarClassTier.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.engine) ? 0 : Engine.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.customizations) ? 0 : (Customizations == null ? 0 : Customizations.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.tuningAtelier) ? 0 : TuningAtelier.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.customBuiltCars) ? 0 : TCollections.GetHashCode(CustomBuiltCars));
+				hashcode = (hashcode * 397) ^ ((!__isset.engineName) ? 0 : (EngineName == null ? 0 : EngineName.GetHashCode()));
 			}
 			return hashcode;
 		}
@@ -753,6 +867,24 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Customizations: ");
 				__sb.Append(Customizations);
+			}
+			if (__isset.tuningAtelier) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("TuningAtelier: ");
+				__sb.Append(TuningAtelier);
+			}
+			if (CustomBuiltCars != null && __isset.customBuiltCars) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("CustomBuiltCars: ");
+				__sb.Append(CustomBuiltCars);
+			}
+			if (EngineName != null && __isset.engineName) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("EngineName: ");
+				__sb.Append(EngineName);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

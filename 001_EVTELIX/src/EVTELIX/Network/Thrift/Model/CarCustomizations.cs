@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StockTints = new List<CustomizationColor>();
-								TList _list9 = iprot.ReadListBegin();
-								for( int _i9 = 0; _i9 < _list9.Count; ++_i9)
+								TList _list11 = iprot.ReadListBegin();
+								for( int _i11 = 0; _i11 < _list11.Count; ++_i11)
 								{
-									CustomizationColor _elem9;
-									_elem9 = new CustomizationColor();
-									_elem9.Read(iprot);
-									StockTints.Add(_elem9);
+									CustomizationColor _elem11;
+									_elem11 = new CustomizationColor();
+									_elem11.Read(iprot);
+									StockTints.Add(_elem11);
 								}
 								iprot.ReadListEnd();
 							}
@@ -83,13 +83,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Decals = new List<CustomizationAsset>();
-								TList _list10 = iprot.ReadListBegin();
-								for( int _i10 = 0; _i10 < _list10.Count; ++_i10)
+								TList _list12 = iprot.ReadListBegin();
+								for( int _i12 = 0; _i12 < _list12.Count; ++_i12)
 								{
-									CustomizationAsset _elem10;
-									_elem10 = new CustomizationAsset();
-									_elem10.Read(iprot);
-									Decals.Add(_elem10);
+									CustomizationAsset _elem12;
+									_elem12 = new CustomizationAsset();
+									_elem12.Read(iprot);
+									Decals.Add(_elem12);
 								}
 								iprot.ReadListEnd();
 							}
@@ -117,9 +117,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StockTints.Count));
-					foreach (CustomizationColor _iter11 in StockTints)
+					foreach (CustomizationColor _iter13 in StockTints)
 					{
-						_iter11.Write(oprot);
+						_iter13.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -132,9 +132,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Decals.Count));
-					foreach (CustomizationAsset _iter12 in Decals)
+					foreach (CustomizationAsset _iter14 in Decals)
 					{
-						_iter12.Write(oprot);
+						_iter14.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

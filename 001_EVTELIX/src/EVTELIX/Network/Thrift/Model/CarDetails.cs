@@ -1689,12 +1689,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Gears = new List<int>();
-								TList _list1 = iprot.ReadListBegin();
-								for( int _i1 = 0; _i1 < _list1.Count; ++_i1)
+								TList _list3 = iprot.ReadListBegin();
+								for( int _i3 = 0; _i3 < _list3.Count; ++_i3)
 								{
-									int _elem1;
-									_elem1 = iprot.ReadI32();
-									Gears.Add(_elem1);
+									int _elem3;
+									_elem3 = iprot.ReadI32();
+									Gears.Add(_elem3);
 								}
 								iprot.ReadListEnd();
 							}
@@ -1776,13 +1776,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ClutchMapCurveSamples = new List<ClutchMapCurveSample>();
-								TList _list2 = iprot.ReadListBegin();
-								for( int _i2 = 0; _i2 < _list2.Count; ++_i2)
+								TList _list4 = iprot.ReadListBegin();
+								for( int _i4 = 0; _i4 < _list4.Count; ++_i4)
 								{
-									ClutchMapCurveSample _elem2;
-									_elem2 = new ClutchMapCurveSample();
-									_elem2.Read(iprot);
-									ClutchMapCurveSamples.Add(_elem2);
+									ClutchMapCurveSample _elem4;
+									_elem4 = new ClutchMapCurveSample();
+									_elem4.Read(iprot);
+									ClutchMapCurveSamples.Add(_elem4);
 								}
 								iprot.ReadListEnd();
 							}
@@ -1829,13 +1829,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TorqueCurveSamples = new List<TorqueCurveSample>();
-								TList _list3 = iprot.ReadListBegin();
-								for( int _i3 = 0; _i3 < _list3.Count; ++_i3)
+								TList _list5 = iprot.ReadListBegin();
+								for( int _i5 = 0; _i5 < _list5.Count; ++_i5)
 								{
-									TorqueCurveSample _elem3;
-									_elem3 = new TorqueCurveSample();
-									_elem3.Read(iprot);
-									TorqueCurveSamples.Add(_elem3);
+									TorqueCurveSample _elem5;
+									_elem5 = new TorqueCurveSample();
+									_elem5.Read(iprot);
+									TorqueCurveSamples.Add(_elem5);
 								}
 								iprot.ReadListEnd();
 							}
@@ -1945,13 +1945,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Wheels = new List<Position>();
-								TList _list4 = iprot.ReadListBegin();
-								for( int _i4 = 0; _i4 < _list4.Count; ++_i4)
+								TList _list6 = iprot.ReadListBegin();
+								for( int _i6 = 0; _i6 < _list6.Count; ++_i6)
 								{
-									Position _elem4;
-									_elem4 = new Position();
-									_elem4.Read(iprot);
-									Wheels.Add(_elem4);
+									Position _elem6;
+									_elem6 = new Position();
+									_elem6.Read(iprot);
+									Wheels.Add(_elem6);
 								}
 								iprot.ReadListEnd();
 							}
@@ -2402,9 +2402,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Gears.Count));
-					foreach (int _iter5 in Gears)
+					foreach (int _iter7 in Gears)
 					{
-						oprot.WriteI32(_iter5);
+						oprot.WriteI32(_iter7);
 					}
 					oprot.WriteListEnd();
 				}
@@ -2497,9 +2497,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, ClutchMapCurveSamples.Count));
-					foreach (ClutchMapCurveSample _iter6 in ClutchMapCurveSamples)
+					foreach (ClutchMapCurveSample _iter8 in ClutchMapCurveSamples)
 					{
-						_iter6.Write(oprot);
+						_iter8.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -2552,9 +2552,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TorqueCurveSamples.Count));
-					foreach (TorqueCurveSample _iter7 in TorqueCurveSamples)
+					foreach (TorqueCurveSample _iter9 in TorqueCurveSamples)
 					{
-						_iter7.Write(oprot);
+						_iter9.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -2679,9 +2679,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Wheels.Count));
-					foreach (Position _iter8 in Wheels)
+					foreach (Position _iter10 in Wheels)
 					{
-						_iter8.Write(oprot);
+						_iter10.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

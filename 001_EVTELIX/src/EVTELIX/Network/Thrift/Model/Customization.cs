@@ -111,15 +111,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Parts = new Dictionary<CarPart, CarPartInfo>();
-								TMap _map13 = iprot.ReadMapBegin();
-								for( int _i13 = 0; _i13 < _map13.Count; ++_i13)
+								TMap _map15 = iprot.ReadMapBegin();
+								for( int _i15 = 0; _i15 < _map15.Count; ++_i15)
 								{
-									CarPart _key13;
-									CarPartInfo _val13;
-									_key13 = (CarPart)iprot.ReadI32();
-									_val13 = new CarPartInfo();
-									_val13.Read(iprot);
-									Parts[_key13] = _val13;
+									CarPart _key15;
+									CarPartInfo _val15;
+									_key15 = (CarPart)iprot.ReadI32();
+									_val15 = new CarPartInfo();
+									_val15.Read(iprot);
+									Parts[_key15] = _val15;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -131,25 +131,25 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Decals = new Dictionary<DecalView, List<DecalLayer>>();
-								TMap _map14 = iprot.ReadMapBegin();
-								for( int _i14 = 0; _i14 < _map14.Count; ++_i14)
+								TMap _map16 = iprot.ReadMapBegin();
+								for( int _i16 = 0; _i16 < _map16.Count; ++_i16)
 								{
-									DecalView _key14;
-									List<DecalLayer> _val14;
-									_key14 = (DecalView)iprot.ReadI32();
+									DecalView _key16;
+									List<DecalLayer> _val16;
+									_key16 = (DecalView)iprot.ReadI32();
 									{
-										_val14 = new List<DecalLayer>();
-										TList _list15 = iprot.ReadListBegin();
-										for( int _i15 = 0; _i15 < _list15.Count; ++_i15)
+										_val16 = new List<DecalLayer>();
+										TList _list17 = iprot.ReadListBegin();
+										for( int _i17 = 0; _i17 < _list17.Count; ++_i17)
 										{
-											DecalLayer _elem15;
-											_elem15 = new DecalLayer();
-											_elem15.Read(iprot);
-											_val14.Add(_elem15);
+											DecalLayer _elem17;
+											_elem17 = new DecalLayer();
+											_elem17.Read(iprot);
+											_val16.Add(_elem17);
 										}
 										iprot.ReadListEnd();
 									}
-									Decals[_key14] = _val14;
+									Decals[_key16] = _val16;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -193,10 +193,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Parts.Count));
-					foreach (CarPart _iter16 in Parts.Keys)
+					foreach (CarPart _iter18 in Parts.Keys)
 					{
-						oprot.WriteI32((int)_iter16);
-						Parts[_iter16].Write(oprot);
+						oprot.WriteI32((int)_iter18);
+						Parts[_iter18].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -209,14 +209,14 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.List, Decals.Count));
-					foreach (DecalView _iter17 in Decals.Keys)
+					foreach (DecalView _iter19 in Decals.Keys)
 					{
-						oprot.WriteI32((int)_iter17);
+						oprot.WriteI32((int)_iter19);
 						{
-							oprot.WriteListBegin(new TList(TType.Struct, Decals[_iter17].Count));
-							foreach (DecalLayer _iter18 in Decals[_iter17])
+							oprot.WriteListBegin(new TList(TType.Struct, Decals[_iter19].Count));
+							foreach (DecalLayer _iter20 in Decals[_iter19])
 							{
-								_iter18.Write(oprot);
+								_iter20.Write(oprot);
 							}
 							oprot.WriteListEnd();
 						}

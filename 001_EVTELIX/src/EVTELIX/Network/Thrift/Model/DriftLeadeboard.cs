@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TopEntries = new List<LeaderboardEntry>();
-								TList _list19 = iprot.ReadListBegin();
-								for( int _i19 = 0; _i19 < _list19.Count; ++_i19)
+								TList _list21 = iprot.ReadListBegin();
+								for( int _i21 = 0; _i21 < _list21.Count; ++_i21)
 								{
-									LeaderboardEntry _elem19;
-									_elem19 = new LeaderboardEntry();
-									_elem19.Read(iprot);
-									TopEntries.Add(_elem19);
+									LeaderboardEntry _elem21;
+									_elem21 = new LeaderboardEntry();
+									_elem21.Read(iprot);
+									TopEntries.Add(_elem21);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TopEntries.Count));
-					foreach (LeaderboardEntry _iter20 in TopEntries)
+					foreach (LeaderboardEntry _iter22 in TopEntries)
 					{
-						_iter20.Write(oprot);
+						_iter22.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list167 = iprot.ReadListBegin();
-								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
+								TList _list173 = iprot.ReadListBegin();
+								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
 								{
-									Prize _elem167;
-									_elem167 = new Prize();
-									_elem167.Read(iprot);
-									StagePrizes.Add(_elem167);
+									Prize _elem173;
+									_elem173 = new Prize();
+									_elem173.Read(iprot);
+									StagePrizes.Add(_elem173);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list168 = iprot.ReadListBegin();
-								for( int _i168 = 0; _i168 < _list168.Count; ++_i168)
+								TList _list174 = iprot.ReadListBegin();
+								for( int _i174 = 0; _i174 < _list174.Count; ++_i174)
 								{
-									CarClassTier _elem168;
-									_elem168 = new CarClassTier();
-									_elem168.Read(iprot);
-									CarClassTierRestrictions.Add(_elem168);
+									CarClassTier _elem174;
+									_elem174 = new CarClassTier();
+									_elem174.Read(iprot);
+									CarClassTierRestrictions.Add(_elem174);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter169 in StagePrizes)
+					foreach (Prize _iter175 in StagePrizes)
 					{
-						_iter169.Write(oprot);
+						_iter175.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter170 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter176 in CarClassTierRestrictions)
 					{
-						_iter170.Write(oprot);
+						_iter176.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -94,12 +94,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Gears = new List<int>();
-								TList _list21 = iprot.ReadListBegin();
-								for( int _i21 = 0; _i21 < _list21.Count; ++_i21)
+								TList _list23 = iprot.ReadListBegin();
+								for( int _i23 = 0; _i23 < _list23.Count; ++_i23)
 								{
-									int _elem21;
-									_elem21 = iprot.ReadI32();
-									Gears.Add(_elem21);
+									int _elem23;
+									_elem23 = iprot.ReadI32();
+									Gears.Add(_elem23);
 								}
 								iprot.ReadListEnd();
 							}
@@ -143,9 +143,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Gears.Count));
-					foreach (int _iter22 in Gears)
+					foreach (int _iter24 in Gears)
 					{
-						oprot.WriteI32(_iter22);
+						oprot.WriteI32(_iter24);
 					}
 					oprot.WriteListEnd();
 				}

@@ -72,12 +72,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list23 = iprot.ReadListBegin();
-								for( int _i23 = 0; _i23 < _list23.Count; ++_i23)
+								TList _list25 = iprot.ReadListBegin();
+								for( int _i25 = 0; _i25 < _list25.Count; ++_i25)
 								{
-									string _elem23;
-									_elem23 = iprot.ReadString();
-									ProductIds.Add(_elem23);
+									string _elem25;
+									_elem25 = iprot.ReadString();
+									ProductIds.Add(_elem25);
 								}
 								iprot.ReadListEnd();
 							}
@@ -113,9 +113,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter24 in ProductIds)
+					foreach (string _iter26 in ProductIds)
 					{
-						oprot.WriteString(_iter24);
+						oprot.WriteString(_iter26);
 					}
 					oprot.WriteListEnd();
 				}

@@ -12,7 +12,7 @@ namespace EVTELIX.Network.Thrift.Model
 	{
 		private long _userId;
 		private int _rank;
-		private int _totalScore;
+		private long _totalScore;
 		private int _timeInMillis;
 		private string _name;
 		private bool _vipAvatarFrameActive;
@@ -53,7 +53,7 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
-		public int TotalScore
+		public long TotalScore
 		{
 			get
 			{
@@ -286,8 +286,8 @@ namespace EVTELIX.Network.Thrift.Model
 						}
 						break;
 					case 3:
-						if (field.Type == TType.I32) {
-							TotalScore = iprot.ReadI32();
+						if (field.Type == TType.I64) {
+							TotalScore = iprot.ReadI64();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -415,10 +415,10 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 			if (__isset.totalScore) {
 				field.Name = "totalScore";
-				field.Type = TType.I32;
+				field.Type = TType.I64;
 				field.ID = 3;
 				oprot.WriteFieldBegin(field);
-				oprot.WriteI32(TotalScore);
+				oprot.WriteI64(TotalScore);
 				oprot.WriteFieldEnd();
 			}
 			if (__isset.timeInMillis) {

@@ -102,13 +102,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ClassAndTiers = new List<CarClassTierKey>();
-								TList _list149 = iprot.ReadListBegin();
-								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
+								TList _list155 = iprot.ReadListBegin();
+								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
 								{
-									CarClassTierKey _elem149;
-									_elem149 = new CarClassTierKey();
-									_elem149.Read(iprot);
-									ClassAndTiers.Add(_elem149);
+									CarClassTierKey _elem155;
+									_elem155 = new CarClassTierKey();
+									_elem155.Read(iprot);
+									ClassAndTiers.Add(_elem155);
 								}
 								iprot.ReadListEnd();
 							}
@@ -158,9 +158,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, ClassAndTiers.Count));
-					foreach (CarClassTierKey _iter150 in ClassAndTiers)
+					foreach (CarClassTierKey _iter156 in ClassAndTiers)
 					{
-						_iter150.Write(oprot);
+						_iter156.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

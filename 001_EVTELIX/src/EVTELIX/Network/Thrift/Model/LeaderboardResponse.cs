@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Leaderboard = new List<LeaderboardEntry>();
-								TList _list25 = iprot.ReadListBegin();
-								for( int _i25 = 0; _i25 < _list25.Count; ++_i25)
+								TList _list27 = iprot.ReadListBegin();
+								for( int _i27 = 0; _i27 < _list27.Count; ++_i27)
 								{
-									LeaderboardEntry _elem25;
-									_elem25 = new LeaderboardEntry();
-									_elem25.Read(iprot);
-									Leaderboard.Add(_elem25);
+									LeaderboardEntry _elem27;
+									_elem27 = new LeaderboardEntry();
+									_elem27.Read(iprot);
+									Leaderboard.Add(_elem27);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Leaderboard.Count));
-					foreach (LeaderboardEntry _iter26 in Leaderboard)
+					foreach (LeaderboardEntry _iter28 in Leaderboard)
 					{
-						_iter26.Write(oprot);
+						_iter28.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -53,12 +53,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockedContent = new THashSet<UnlockableContent>();
-								TSet _set27 = iprot.ReadSetBegin();
-								for( int _i27 = 0; _i27 < _set27.Count; ++_i27)
+								TSet _set29 = iprot.ReadSetBegin();
+								for( int _i29 = 0; _i29 < _set29.Count; ++_i29)
 								{
-									UnlockableContent _elem27;
-									_elem27 = (UnlockableContent)iprot.ReadI32();
-									UnlockedContent.Add(_elem27);
+									UnlockableContent _elem29;
+									_elem29 = (UnlockableContent)iprot.ReadI32();
+									UnlockedContent.Add(_elem29);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -86,9 +86,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockedContent.Count));
-					foreach (UnlockableContent _iter28 in UnlockedContent)
+					foreach (UnlockableContent _iter30 in UnlockedContent)
 					{
-						oprot.WriteI32((int)_iter28);
+						oprot.WriteI32((int)_iter30);
 					}
 					oprot.WriteSetEnd();
 				}

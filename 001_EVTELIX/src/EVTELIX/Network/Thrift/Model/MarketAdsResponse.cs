@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list155 = iprot.ReadListBegin();
-								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
+								TList _list161 = iprot.ReadListBegin();
+								for( int _i161 = 0; _i161 < _list161.Count; ++_i161)
 								{
-									MarketItem _elem155;
-									_elem155 = new MarketItem();
-									_elem155.Read(iprot);
-									MarketItems.Add(_elem155);
+									MarketItem _elem161;
+									_elem161 = new MarketItem();
+									_elem161.Read(iprot);
+									MarketItems.Add(_elem161);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter156 in MarketItems)
+					foreach (MarketItem _iter162 in MarketItems)
 					{
-						_iter156.Write(oprot);
+						_iter162.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -94,12 +94,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarBoosters = new THashSet<CarBooster>();
-								TSet _set29 = iprot.ReadSetBegin();
-								for( int _i29 = 0; _i29 < _set29.Count; ++_i29)
+								TSet _set31 = iprot.ReadSetBegin();
+								for( int _i31 = 0; _i31 < _set31.Count; ++_i31)
 								{
-									CarBooster _elem29;
-									_elem29 = (CarBooster)iprot.ReadI32();
-									CarBoosters.Add(_elem29);
+									CarBooster _elem31;
+									_elem31 = (CarBooster)iprot.ReadI32();
+									CarBoosters.Add(_elem31);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -143,9 +143,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, CarBoosters.Count));
-					foreach (CarBooster _iter30 in CarBoosters)
+					foreach (CarBooster _iter32 in CarBoosters)
 					{
-						oprot.WriteI32((int)_iter30);
+						oprot.WriteI32((int)_iter32);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -23,6 +23,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private bool _engineBlown;
 		private Customization _customization;
 		private long _version;
+		private Dictionary<SuspensionTuningType, SuspensionTuningUpgrade> _suspensionUpgrades;
 
 		public long Id
 		{
@@ -193,6 +194,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public Dictionary<SuspensionTuningType, SuspensionTuningUpgrade> SuspensionUpgrades
+		{
+			get
+			{
+				return _suspensionUpgrades;
+			}
+			set
+			{
+				__isset.suspensionUpgrades = true;
+				this._suspensionUpgrades = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -209,6 +223,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool engineBlown;
 			public bool customization;
 			public bool version;
+			public bool suspensionUpgrades;
 		}
 
 		public PlayerCar() {
@@ -260,15 +275,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map31 = iprot.ReadMapBegin();
-								for( int _i31 = 0; _i31 < _map31.Count; ++_i31)
+								TMap _map33 = iprot.ReadMapBegin();
+								for( int _i33 = 0; _i33 < _map33.Count; ++_i33)
 								{
-									GearboxTuningPreset _key31;
-									GearboxTuning _val31;
-									_key31 = (GearboxTuningPreset)iprot.ReadI32();
-									_val31 = new GearboxTuning();
-									_val31.Read(iprot);
-									TuningPresets[_key31] = _val31;
+									GearboxTuningPreset _key33;
+									GearboxTuning _val33;
+									_key33 = (GearboxTuningPreset)iprot.ReadI32();
+									_val33 = new GearboxTuning();
+									_val33.Read(iprot);
+									TuningPresets[_key33] = _val33;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -288,39 +303,39 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PurchasedUpgrades = new Dictionary<UpgradeCategory, Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>>>();
-								TMap _map32 = iprot.ReadMapBegin();
-								for( int _i32 = 0; _i32 < _map32.Count; ++_i32)
+								TMap _map34 = iprot.ReadMapBegin();
+								for( int _i34 = 0; _i34 < _map34.Count; ++_i34)
 								{
-									UpgradeCategory _key32;
-									Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>> _val32;
-									_key32 = (UpgradeCategory)iprot.ReadI32();
+									UpgradeCategory _key34;
+									Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>> _val34;
+									_key34 = (UpgradeCategory)iprot.ReadI32();
 									{
-										_val32 = new Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>>();
-										TMap _map33 = iprot.ReadMapBegin();
-										for( int _i33 = 0; _i33 < _map33.Count; ++_i33)
+										_val34 = new Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>>();
+										TMap _map35 = iprot.ReadMapBegin();
+										for( int _i35 = 0; _i35 < _map35.Count; ++_i35)
 										{
-											UpgradeUnit _key33;
-											Dictionary<int, PlayerCarUpgrade> _val33;
-											_key33 = (UpgradeUnit)iprot.ReadI32();
+											UpgradeUnit _key35;
+											Dictionary<int, PlayerCarUpgrade> _val35;
+											_key35 = (UpgradeUnit)iprot.ReadI32();
 											{
-												_val33 = new Dictionary<int, PlayerCarUpgrade>();
-												TMap _map34 = iprot.ReadMapBegin();
-												for( int _i34 = 0; _i34 < _map34.Count; ++_i34)
+												_val35 = new Dictionary<int, PlayerCarUpgrade>();
+												TMap _map36 = iprot.ReadMapBegin();
+												for( int _i36 = 0; _i36 < _map36.Count; ++_i36)
 												{
-													int _key34;
-													PlayerCarUpgrade _val34;
-													_key34 = iprot.ReadI32();
-													_val34 = new PlayerCarUpgrade();
-													_val34.Read(iprot);
-													_val33[_key34] = _val34;
+													int _key36;
+													PlayerCarUpgrade _val36;
+													_key36 = iprot.ReadI32();
+													_val36 = new PlayerCarUpgrade();
+													_val36.Read(iprot);
+													_val35[_key36] = _val36;
 												}
 												iprot.ReadMapEnd();
 											}
-											_val32[_key33] = _val33;
+											_val34[_key35] = _val35;
 										}
 										iprot.ReadMapEnd();
 									}
-									PurchasedUpgrades[_key32] = _val32;
+									PurchasedUpgrades[_key34] = _val34;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -332,26 +347,26 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								ActiveUpgrades = new Dictionary<UpgradeCategory, Dictionary<UpgradeUnit, int>>();
-								TMap _map35 = iprot.ReadMapBegin();
-								for( int _i35 = 0; _i35 < _map35.Count; ++_i35)
+								TMap _map37 = iprot.ReadMapBegin();
+								for( int _i37 = 0; _i37 < _map37.Count; ++_i37)
 								{
-									UpgradeCategory _key35;
-									Dictionary<UpgradeUnit, int> _val35;
-									_key35 = (UpgradeCategory)iprot.ReadI32();
+									UpgradeCategory _key37;
+									Dictionary<UpgradeUnit, int> _val37;
+									_key37 = (UpgradeCategory)iprot.ReadI32();
 									{
-										_val35 = new Dictionary<UpgradeUnit, int>();
-										TMap _map36 = iprot.ReadMapBegin();
-										for( int _i36 = 0; _i36 < _map36.Count; ++_i36)
+										_val37 = new Dictionary<UpgradeUnit, int>();
+										TMap _map38 = iprot.ReadMapBegin();
+										for( int _i38 = 0; _i38 < _map38.Count; ++_i38)
 										{
-											UpgradeUnit _key36;
-											int _val36;
-											_key36 = (UpgradeUnit)iprot.ReadI32();
-											_val36 = iprot.ReadI32();
-											_val35[_key36] = _val36;
+											UpgradeUnit _key38;
+											int _val38;
+											_key38 = (UpgradeUnit)iprot.ReadI32();
+											_val38 = iprot.ReadI32();
+											_val37[_key38] = _val38;
 										}
 										iprot.ReadMapEnd();
 									}
-									ActiveUpgrades[_key35] = _val35;
+									ActiveUpgrades[_key37] = _val37;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -391,6 +406,26 @@ namespace EVTELIX.Network.Thrift.Model
 					case 13:
 						if (field.Type == TType.I64) {
 							Version = iprot.ReadI64();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 14:
+						if (field.Type == TType.Map) {
+							{
+								SuspensionUpgrades = new Dictionary<SuspensionTuningType, SuspensionTuningUpgrade>();
+								TMap _map39 = iprot.ReadMapBegin();
+								for( int _i39 = 0; _i39 < _map39.Count; ++_i39)
+								{
+									SuspensionTuningType _key39;
+									SuspensionTuningUpgrade _val39;
+									_key39 = (SuspensionTuningType)iprot.ReadI32();
+									_val39 = new SuspensionTuningUpgrade();
+									_val39.Read(iprot);
+									SuspensionUpgrades[_key39] = _val39;
+								}
+								iprot.ReadMapEnd();
+							}
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -447,10 +482,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter37 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter40 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter37);
-						TuningPresets[_iter37].Write(oprot);
+						oprot.WriteI32((int)_iter40);
+						TuningPresets[_iter40].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -471,20 +506,20 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, PurchasedUpgrades.Count));
-					foreach (UpgradeCategory _iter38 in PurchasedUpgrades.Keys)
+					foreach (UpgradeCategory _iter41 in PurchasedUpgrades.Keys)
 					{
-						oprot.WriteI32((int)_iter38);
+						oprot.WriteI32((int)_iter41);
 						{
-							oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, PurchasedUpgrades[_iter38].Count));
-							foreach (UpgradeUnit _iter39 in PurchasedUpgrades[_iter38].Keys)
+							oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, PurchasedUpgrades[_iter41].Count));
+							foreach (UpgradeUnit _iter42 in PurchasedUpgrades[_iter41].Keys)
 							{
-								oprot.WriteI32((int)_iter39);
+								oprot.WriteI32((int)_iter42);
 								{
-									oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, PurchasedUpgrades[_iter38][_iter39].Count));
-									foreach (int _iter40 in PurchasedUpgrades[_iter38][_iter39].Keys)
+									oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, PurchasedUpgrades[_iter41][_iter42].Count));
+									foreach (int _iter43 in PurchasedUpgrades[_iter41][_iter42].Keys)
 									{
-										oprot.WriteI32(_iter40);
-										PurchasedUpgrades[_iter38][_iter39][_iter40].Write(oprot);
+										oprot.WriteI32(_iter43);
+										PurchasedUpgrades[_iter41][_iter42][_iter43].Write(oprot);
 									}
 									oprot.WriteMapEnd();
 								}
@@ -503,15 +538,15 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, ActiveUpgrades.Count));
-					foreach (UpgradeCategory _iter41 in ActiveUpgrades.Keys)
+					foreach (UpgradeCategory _iter44 in ActiveUpgrades.Keys)
 					{
-						oprot.WriteI32((int)_iter41);
+						oprot.WriteI32((int)_iter44);
 						{
-							oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, ActiveUpgrades[_iter41].Count));
-							foreach (UpgradeUnit _iter42 in ActiveUpgrades[_iter41].Keys)
+							oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, ActiveUpgrades[_iter44].Count));
+							foreach (UpgradeUnit _iter45 in ActiveUpgrades[_iter44].Keys)
 							{
-								oprot.WriteI32((int)_iter42);
-								oprot.WriteI32(ActiveUpgrades[_iter41][_iter42]);
+								oprot.WriteI32((int)_iter45);
+								oprot.WriteI32(ActiveUpgrades[_iter44][_iter45]);
 							}
 							oprot.WriteMapEnd();
 						}
@@ -560,6 +595,22 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteI64(Version);
 				oprot.WriteFieldEnd();
 			}
+			if (SuspensionUpgrades != null && __isset.suspensionUpgrades) {
+				field.Name = "suspensionUpgrades";
+				field.Type = TType.Map;
+				field.ID = 14;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, SuspensionUpgrades.Count));
+					foreach (SuspensionTuningType _iter46 in SuspensionUpgrades.Keys)
+					{
+						oprot.WriteI32((int)_iter46);
+						SuspensionUpgrades[_iter46].Write(oprot);
+					}
+					oprot.WriteMapEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -580,7 +631,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.carId == other.__isset.carId) && ((!__isset.carId) || (System.Object.Equals(CarId, other.CarId))))
 				&& ((__isset.engineBlown == other.__isset.engineBlown) && ((!__isset.engineBlown) || (System.Object.Equals(EngineBlown, other.EngineBlown))))
 				&& ((__isset.customization == other.__isset.customization) && ((!__isset.customization) || (System.Object.Equals(Customization, other.Customization))))
-				&& ((__isset.version == other.__isset.version) && ((!__isset.version) || (System.Object.Equals(Version, other.Version))));
+				&& ((__isset.version == other.__isset.version) && ((!__isset.version) || (System.Object.Equals(Version, other.Version))))
+				&& ((__isset.suspensionUpgrades == other.__isset.suspensionUpgrades) && ((!__isset.suspensionUpgrades) || (TCollections.Equals(SuspensionUpgrades, other.SuspensionUpgrades))));
 		}
 
 		public override int GetHashCode() {
@@ -599,6 +651,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.engineBlown) ? 0 : EngineBlown.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.customization) ? 0 : (Customization == null ? 0 : Customization.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.version) ? 0 : Version.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.suspensionUpgrades) ? 0 : TCollections.GetHashCode(SuspensionUpgrades));
 			}
 			return hashcode;
 		}
@@ -683,6 +736,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Version: ");
 				__sb.Append(Version);
+			}
+			if (SuspensionUpgrades != null && __isset.suspensionUpgrades) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("SuspensionUpgrades: ");
+				__sb.Append(SuspensionUpgrades);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

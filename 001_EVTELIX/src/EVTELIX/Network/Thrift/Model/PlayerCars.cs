@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Items = new List<PlayerCar>();
-								TList _list43 = iprot.ReadListBegin();
-								for( int _i43 = 0; _i43 < _list43.Count; ++_i43)
+								TList _list47 = iprot.ReadListBegin();
+								for( int _i47 = 0; _i47 < _list47.Count; ++_i47)
 								{
-									PlayerCar _elem43;
-									_elem43 = new PlayerCar();
-									_elem43.Read(iprot);
-									Items.Add(_elem43);
+									PlayerCar _elem47;
+									_elem47 = new PlayerCar();
+									_elem47.Read(iprot);
+									Items.Add(_elem47);
 								}
 								iprot.ReadListEnd();
 							}
@@ -136,9 +136,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Items.Count));
-					foreach (PlayerCar _iter44 in Items)
+					foreach (PlayerCar _iter48 in Items)
 					{
-						_iter44.Write(oprot);
+						_iter48.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

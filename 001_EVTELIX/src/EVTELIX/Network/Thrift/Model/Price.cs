@@ -109,14 +109,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map45 = iprot.ReadMapBegin();
-								for( int _i45 = 0; _i45 < _map45.Count; ++_i45)
+								TMap _map49 = iprot.ReadMapBegin();
+								for( int _i49 = 0; _i49 < _map49.Count; ++_i49)
 								{
-									Consumable _key45;
-									int _val45;
-									_key45 = (Consumable)iprot.ReadI32();
-									_val45 = iprot.ReadI32();
-									Consumables[_key45] = _val45;
+									Consumable _key49;
+									int _val49;
+									_key49 = (Consumable)iprot.ReadI32();
+									_val49 = iprot.ReadI32();
+									Consumables[_key49] = _val49;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -128,14 +128,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Coupons = new Dictionary<Coupon, int>();
-								TMap _map46 = iprot.ReadMapBegin();
-								for( int _i46 = 0; _i46 < _map46.Count; ++_i46)
+								TMap _map50 = iprot.ReadMapBegin();
+								for( int _i50 = 0; _i50 < _map50.Count; ++_i50)
 								{
-									Coupon _key46;
-									int _val46;
-									_key46 = (Coupon)iprot.ReadI32();
-									_val46 = iprot.ReadI32();
-									Coupons[_key46] = _val46;
+									Coupon _key50;
+									int _val50;
+									_key50 = (Coupon)iprot.ReadI32();
+									_val50 = iprot.ReadI32();
+									Coupons[_key50] = _val50;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -179,10 +179,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter47 in Consumables.Keys)
+					foreach (Consumable _iter51 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter47);
-						oprot.WriteI32(Consumables[_iter47]);
+						oprot.WriteI32((int)_iter51);
+						oprot.WriteI32(Consumables[_iter51]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -195,10 +195,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter48 in Coupons.Keys)
+					foreach (Coupon _iter52 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter48);
-						oprot.WriteI32(Coupons[_iter48]);
+						oprot.WriteI32((int)_iter52);
+						oprot.WriteI32(Coupons[_iter52]);
 					}
 					oprot.WriteMapEnd();
 				}

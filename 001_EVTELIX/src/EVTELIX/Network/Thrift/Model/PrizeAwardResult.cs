@@ -88,13 +88,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PendingInventoryItems = new List<InventoryItem>();
-								TList _list67 = iprot.ReadListBegin();
-								for( int _i67 = 0; _i67 < _list67.Count; ++_i67)
+								TList _list71 = iprot.ReadListBegin();
+								for( int _i71 = 0; _i71 < _list71.Count; ++_i71)
 								{
-									InventoryItem _elem67;
-									_elem67 = new InventoryItem();
-									_elem67.Read(iprot);
-									PendingInventoryItems.Add(_elem67);
+									InventoryItem _elem71;
+									_elem71 = new InventoryItem();
+									_elem71.Read(iprot);
+									PendingInventoryItems.Add(_elem71);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PendingInventoryItems.Count));
-					foreach (InventoryItem _iter68 in PendingInventoryItems)
+					foreach (InventoryItem _iter72 in PendingInventoryItems)
 					{
-						_iter68.Write(oprot);
+						_iter72.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

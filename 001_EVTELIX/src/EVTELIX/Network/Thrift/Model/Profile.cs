@@ -56,6 +56,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private Vip _vip;
 		private Dictionary<GiftType, Gift> _gifts;
 		private bool _connectedToGameCenter;
+		private List<Subscription> _subscriptions;
 		private ShortTermLeaderboardStats _shortTermStats;
 		private LeagueLeaderboardStats _leagueLeaderboardStats;
 		private bool _hidden;
@@ -658,6 +659,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public List<Subscription> Subscriptions
+		{
+			get
+			{
+				return _subscriptions;
+			}
+			set
+			{
+				__isset.subscriptions = true;
+				this._subscriptions = value;
+			}
+		}
+
 		public ShortTermLeaderboardStats ShortTermStats
 		{
 			get
@@ -746,6 +760,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool vip;
 			public bool gifts;
 			public bool connectedToGameCenter;
+			public bool subscriptions;
 			public bool shortTermStats;
 			public bool leagueLeaderboardStats;
 			public bool hidden;
@@ -770,13 +785,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItems = new List<InventoryItem>();
-								TList _list69 = iprot.ReadListBegin();
-								for( int _i69 = 0; _i69 < _list69.Count; ++_i69)
+								TList _list73 = iprot.ReadListBegin();
+								for( int _i73 = 0; _i73 < _list73.Count; ++_i73)
 								{
-									InventoryItem _elem69;
-									_elem69 = new InventoryItem();
-									_elem69.Read(iprot);
-									InventoryItems.Add(_elem69);
+									InventoryItem _elem73;
+									_elem73 = new InventoryItem();
+									_elem73.Read(iprot);
+									InventoryItems.Add(_elem73);
 								}
 								iprot.ReadListEnd();
 							}
@@ -816,13 +831,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list70 = iprot.ReadListBegin();
-								for( int _i70 = 0; _i70 < _list70.Count; ++_i70)
+								TList _list74 = iprot.ReadListBegin();
+								for( int _i74 = 0; _i74 < _list74.Count; ++_i74)
 								{
-									MarketItem _elem70;
-									_elem70 = new MarketItem();
-									_elem70.Read(iprot);
-									MarketItems.Add(_elem70);
+									MarketItem _elem74;
+									_elem74 = new MarketItem();
+									_elem74.Read(iprot);
+									MarketItems.Add(_elem74);
 								}
 								iprot.ReadListEnd();
 							}
@@ -834,14 +849,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map71 = iprot.ReadMapBegin();
-								for( int _i71 = 0; _i71 < _map71.Count; ++_i71)
+								TMap _map75 = iprot.ReadMapBegin();
+								for( int _i75 = 0; _i75 < _map75.Count; ++_i75)
 								{
-									long _key71;
-									int _val71;
-									_key71 = iprot.ReadI64();
-									_val71 = iprot.ReadI32();
-									PlayerCarLikes[_key71] = _val71;
+									long _key75;
+									int _val75;
+									_key75 = iprot.ReadI64();
+									_val75 = iprot.ReadI32();
+									PlayerCarLikes[_key75] = _val75;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -853,13 +868,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Achievements = new THashSet<Achievement>();
-								TSet _set72 = iprot.ReadSetBegin();
-								for( int _i72 = 0; _i72 < _set72.Count; ++_i72)
+								TSet _set76 = iprot.ReadSetBegin();
+								for( int _i76 = 0; _i76 < _set76.Count; ++_i76)
 								{
-									Achievement _elem72;
-									_elem72 = new Achievement();
-									_elem72.Read(iprot);
-									Achievements.Add(_elem72);
+									Achievement _elem76;
+									_elem76 = new Achievement();
+									_elem76.Read(iprot);
+									Achievements.Add(_elem76);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -885,13 +900,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Tickers = new List<Ticker>();
-								TList _list73 = iprot.ReadListBegin();
-								for( int _i73 = 0; _i73 < _list73.Count; ++_i73)
+								TList _list77 = iprot.ReadListBegin();
+								for( int _i77 = 0; _i77 < _list77.Count; ++_i77)
 								{
-									Ticker _elem73;
-									_elem73 = new Ticker();
-									_elem73.Read(iprot);
-									Tickers.Add(_elem73);
+									Ticker _elem77;
+									_elem77 = new Ticker();
+									_elem77.Read(iprot);
+									Tickers.Add(_elem77);
 								}
 								iprot.ReadListEnd();
 							}
@@ -917,14 +932,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								RacerRating = new Dictionary<CarClassLevel, int>();
-								TMap _map74 = iprot.ReadMapBegin();
-								for( int _i74 = 0; _i74 < _map74.Count; ++_i74)
+								TMap _map78 = iprot.ReadMapBegin();
+								for( int _i78 = 0; _i78 < _map78.Count; ++_i78)
 								{
-									CarClassLevel _key74;
-									int _val74;
-									_key74 = (CarClassLevel)iprot.ReadI32();
-									_val74 = iprot.ReadI32();
-									RacerRating[_key74] = _val74;
+									CarClassLevel _key78;
+									int _val78;
+									_key78 = (CarClassLevel)iprot.ReadI32();
+									_val78 = iprot.ReadI32();
+									RacerRating[_key78] = _val78;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -957,13 +972,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								SpecialOffers = new List<SpecialOffer>();
-								TList _list75 = iprot.ReadListBegin();
-								for( int _i75 = 0; _i75 < _list75.Count; ++_i75)
+								TList _list79 = iprot.ReadListBegin();
+								for( int _i79 = 0; _i79 < _list79.Count; ++_i79)
 								{
-									SpecialOffer _elem75;
-									_elem75 = new SpecialOffer();
-									_elem75.Read(iprot);
-									SpecialOffers.Add(_elem75);
+									SpecialOffer _elem79;
+									_elem79 = new SpecialOffer();
+									_elem79.Read(iprot);
+									SpecialOffers.Add(_elem79);
 								}
 								iprot.ReadListEnd();
 							}
@@ -996,14 +1011,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Coupons = new Dictionary<Coupon, int>();
-								TMap _map76 = iprot.ReadMapBegin();
-								for( int _i76 = 0; _i76 < _map76.Count; ++_i76)
+								TMap _map80 = iprot.ReadMapBegin();
+								for( int _i80 = 0; _i80 < _map80.Count; ++_i80)
 								{
-									Coupon _key76;
-									int _val76;
-									_key76 = (Coupon)iprot.ReadI32();
-									_val76 = iprot.ReadI32();
-									Coupons[_key76] = _val76;
+									Coupon _key80;
+									int _val80;
+									_key80 = (Coupon)iprot.ReadI32();
+									_val80 = iprot.ReadI32();
+									Coupons[_key80] = _val80;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -1050,15 +1065,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Crew = new Dictionary<CrewSpeciality, CrewMember>();
-								TMap _map77 = iprot.ReadMapBegin();
-								for( int _i77 = 0; _i77 < _map77.Count; ++_i77)
+								TMap _map81 = iprot.ReadMapBegin();
+								for( int _i81 = 0; _i81 < _map81.Count; ++_i81)
 								{
-									CrewSpeciality _key77;
-									CrewMember _val77;
-									_key77 = (CrewSpeciality)iprot.ReadI32();
-									_val77 = new CrewMember();
-									_val77.Read(iprot);
-									Crew[_key77] = _val77;
+									CrewSpeciality _key81;
+									CrewMember _val81;
+									_key81 = (CrewSpeciality)iprot.ReadI32();
+									_val81 = new CrewMember();
+									_val81.Read(iprot);
+									Crew[_key81] = _val81;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -1098,13 +1113,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeCards = new List<PrizeCard>();
-								TList _list78 = iprot.ReadListBegin();
-								for( int _i78 = 0; _i78 < _list78.Count; ++_i78)
+								TList _list82 = iprot.ReadListBegin();
+								for( int _i82 = 0; _i82 < _list82.Count; ++_i82)
 								{
-									PrizeCard _elem78;
-									_elem78 = new PrizeCard();
-									_elem78.Read(iprot);
-									PrizeCards.Add(_elem78);
+									PrizeCard _elem82;
+									_elem82 = new PrizeCard();
+									_elem82.Read(iprot);
+									PrizeCards.Add(_elem82);
 								}
 								iprot.ReadListEnd();
 							}
@@ -1123,12 +1138,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UpgradesUnlocks = new THashSet<UnlockableContent>();
-								TSet _set79 = iprot.ReadSetBegin();
-								for( int _i79 = 0; _i79 < _set79.Count; ++_i79)
+								TSet _set83 = iprot.ReadSetBegin();
+								for( int _i83 = 0; _i83 < _set83.Count; ++_i83)
 								{
-									UnlockableContent _elem79;
-									_elem79 = (UnlockableContent)iprot.ReadI32();
-									UpgradesUnlocks.Add(_elem79);
+									UnlockableContent _elem83;
+									_elem83 = (UnlockableContent)iprot.ReadI32();
+									UpgradesUnlocks.Add(_elem83);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -1176,14 +1191,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map80 = iprot.ReadMapBegin();
-								for( int _i80 = 0; _i80 < _map80.Count; ++_i80)
+								TMap _map84 = iprot.ReadMapBegin();
+								for( int _i84 = 0; _i84 < _map84.Count; ++_i84)
 								{
-									Consumable _key80;
-									int _val80;
-									_key80 = (Consumable)iprot.ReadI32();
-									_val80 = iprot.ReadI32();
-									Consumables[_key80] = _val80;
+									Consumable _key84;
+									int _val84;
+									_key84 = (Consumable)iprot.ReadI32();
+									_val84 = iprot.ReadI32();
+									Consumables[_key84] = _val84;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -1203,13 +1218,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeBoxes = new List<PrizeBox>();
-								TList _list81 = iprot.ReadListBegin();
-								for( int _i81 = 0; _i81 < _list81.Count; ++_i81)
+								TList _list85 = iprot.ReadListBegin();
+								for( int _i85 = 0; _i85 < _list85.Count; ++_i85)
 								{
-									PrizeBox _elem81;
-									_elem81 = new PrizeBox();
-									_elem81.Read(iprot);
-									PrizeBoxes.Add(_elem81);
+									PrizeBox _elem85;
+									_elem85 = new PrizeBox();
+									_elem85.Read(iprot);
+									PrizeBoxes.Add(_elem85);
 								}
 								iprot.ReadListEnd();
 							}
@@ -1229,15 +1244,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Gifts = new Dictionary<GiftType, Gift>();
-								TMap _map82 = iprot.ReadMapBegin();
-								for( int _i82 = 0; _i82 < _map82.Count; ++_i82)
+								TMap _map86 = iprot.ReadMapBegin();
+								for( int _i86 = 0; _i86 < _map86.Count; ++_i86)
 								{
-									GiftType _key82;
-									Gift _val82;
-									_key82 = (GiftType)iprot.ReadI32();
-									_val82 = new Gift();
-									_val82.Read(iprot);
-									Gifts[_key82] = _val82;
+									GiftType _key86;
+									Gift _val86;
+									_key86 = (GiftType)iprot.ReadI32();
+									_val86 = new Gift();
+									_val86.Read(iprot);
+									Gifts[_key86] = _val86;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -1248,6 +1263,24 @@ namespace EVTELIX.Network.Thrift.Model
 					case 46:
 						if (field.Type == TType.Bool) {
 							ConnectedToGameCenter = iprot.ReadBool();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 47:
+						if (field.Type == TType.List) {
+							{
+								Subscriptions = new List<Subscription>();
+								TList _list87 = iprot.ReadListBegin();
+								for( int _i87 = 0; _i87 < _list87.Count; ++_i87)
+								{
+									Subscription _elem87;
+									_elem87 = new Subscription();
+									_elem87.Read(iprot);
+									Subscriptions.Add(_elem87);
+								}
+								iprot.ReadListEnd();
+							}
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -1295,9 +1328,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, InventoryItems.Count));
-					foreach (InventoryItem _iter83 in InventoryItems)
+					foreach (InventoryItem _iter88 in InventoryItems)
 					{
-						_iter83.Write(oprot);
+						_iter88.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1342,9 +1375,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter84 in MarketItems)
+					foreach (MarketItem _iter89 in MarketItems)
 					{
-						_iter84.Write(oprot);
+						_iter89.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1357,10 +1390,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter85 in PlayerCarLikes.Keys)
+					foreach (long _iter90 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter85);
-						oprot.WriteI32(PlayerCarLikes[_iter85]);
+						oprot.WriteI64(_iter90);
+						oprot.WriteI32(PlayerCarLikes[_iter90]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1373,9 +1406,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, Achievements.Count));
-					foreach (Achievement _iter86 in Achievements)
+					foreach (Achievement _iter91 in Achievements)
 					{
-						_iter86.Write(oprot);
+						_iter91.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1404,9 +1437,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter87 in Tickers)
+					foreach (Ticker _iter92 in Tickers)
 					{
-						_iter87.Write(oprot);
+						_iter92.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1435,10 +1468,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, RacerRating.Count));
-					foreach (CarClassLevel _iter88 in RacerRating.Keys)
+					foreach (CarClassLevel _iter93 in RacerRating.Keys)
 					{
-						oprot.WriteI32((int)_iter88);
-						oprot.WriteI32(RacerRating[_iter88]);
+						oprot.WriteI32((int)_iter93);
+						oprot.WriteI32(RacerRating[_iter93]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1475,9 +1508,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, SpecialOffers.Count));
-					foreach (SpecialOffer _iter89 in SpecialOffers)
+					foreach (SpecialOffer _iter94 in SpecialOffers)
 					{
-						_iter89.Write(oprot);
+						_iter94.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1514,10 +1547,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter90 in Coupons.Keys)
+					foreach (Coupon _iter95 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter90);
-						oprot.WriteI32(Coupons[_iter90]);
+						oprot.WriteI32((int)_iter95);
+						oprot.WriteI32(Coupons[_iter95]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1570,10 +1603,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Crew.Count));
-					foreach (CrewSpeciality _iter91 in Crew.Keys)
+					foreach (CrewSpeciality _iter96 in Crew.Keys)
 					{
-						oprot.WriteI32((int)_iter91);
-						Crew[_iter91].Write(oprot);
+						oprot.WriteI32((int)_iter96);
+						Crew[_iter96].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1618,9 +1651,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCards.Count));
-					foreach (PrizeCard _iter92 in PrizeCards)
+					foreach (PrizeCard _iter97 in PrizeCards)
 					{
-						_iter92.Write(oprot);
+						_iter97.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1641,9 +1674,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UpgradesUnlocks.Count));
-					foreach (UnlockableContent _iter93 in UpgradesUnlocks)
+					foreach (UnlockableContent _iter98 in UpgradesUnlocks)
 					{
-						oprot.WriteI32((int)_iter93);
+						oprot.WriteI32((int)_iter98);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1696,10 +1729,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter94 in Consumables.Keys)
+					foreach (Consumable _iter99 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter94);
-						oprot.WriteI32(Consumables[_iter94]);
+						oprot.WriteI32((int)_iter99);
+						oprot.WriteI32(Consumables[_iter99]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1720,9 +1753,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeBoxes.Count));
-					foreach (PrizeBox _iter95 in PrizeBoxes)
+					foreach (PrizeBox _iter100 in PrizeBoxes)
 					{
-						_iter95.Write(oprot);
+						_iter100.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1743,10 +1776,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Gifts.Count));
-					foreach (GiftType _iter96 in Gifts.Keys)
+					foreach (GiftType _iter101 in Gifts.Keys)
 					{
-						oprot.WriteI32((int)_iter96);
-						Gifts[_iter96].Write(oprot);
+						oprot.WriteI32((int)_iter101);
+						Gifts[_iter101].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1758,6 +1791,21 @@ namespace EVTELIX.Network.Thrift.Model
 				field.ID = 46;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteBool(ConnectedToGameCenter);
+				oprot.WriteFieldEnd();
+			}
+			if (Subscriptions != null && __isset.subscriptions) {
+				field.Name = "subscriptions";
+				field.Type = TType.List;
+				field.ID = 47;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new TList(TType.Struct, Subscriptions.Count));
+					foreach (Subscription _iter102 in Subscriptions)
+					{
+						_iter102.Write(oprot);
+					}
+					oprot.WriteListEnd();
+				}
 				oprot.WriteFieldEnd();
 			}
 			if (ShortTermStats != null && __isset.shortTermStats) {
@@ -1838,6 +1886,7 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.vip == other.__isset.vip) && ((!__isset.vip) || (System.Object.Equals(Vip, other.Vip))))
 				&& ((__isset.gifts == other.__isset.gifts) && ((!__isset.gifts) || (TCollections.Equals(Gifts, other.Gifts))))
 				&& ((__isset.connectedToGameCenter == other.__isset.connectedToGameCenter) && ((!__isset.connectedToGameCenter) || (System.Object.Equals(ConnectedToGameCenter, other.ConnectedToGameCenter))))
+				&& ((__isset.subscriptions == other.__isset.subscriptions) && ((!__isset.subscriptions) || (TCollections.Equals(Subscriptions, other.Subscriptions))))
 				&& ((__isset.shortTermStats == other.__isset.shortTermStats) && ((!__isset.shortTermStats) || (System.Object.Equals(ShortTermStats, other.ShortTermStats))))
 				&& ((__isset.leagueLeaderboardStats == other.__isset.leagueLeaderboardStats) && ((!__isset.leagueLeaderboardStats) || (System.Object.Equals(LeagueLeaderboardStats, other.LeagueLeaderboardStats))))
 				&& ((__isset.hidden == other.__isset.hidden) && ((!__isset.hidden) || (System.Object.Equals(Hidden, other.Hidden))));
@@ -1892,6 +1941,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.vip) ? 0 : (Vip == null ? 0 : Vip.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.gifts) ? 0 : TCollections.GetHashCode(Gifts));
 				hashcode = (hashcode * 397) ^ ((!__isset.connectedToGameCenter) ? 0 : ConnectedToGameCenter.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.subscriptions) ? 0 : TCollections.GetHashCode(Subscriptions));
 				hashcode = (hashcode * 397) ^ ((!__isset.shortTermStats) ? 0 : (ShortTermStats == null ? 0 : ShortTermStats.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.leagueLeaderboardStats) ? 0 : (LeagueLeaderboardStats == null ? 0 : LeagueLeaderboardStats.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.hidden) ? 0 : Hidden.GetHashCode());
@@ -2177,6 +2227,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("ConnectedToGameCenter: ");
 				__sb.Append(ConnectedToGameCenter);
+			}
+			if (Subscriptions != null && __isset.subscriptions) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Subscriptions: ");
+				__sb.Append(Subscriptions);
 			}
 			if (ShortTermStats != null && __isset.shortTermStats) {
 				if(!__first) { __sb.Append(", "); }

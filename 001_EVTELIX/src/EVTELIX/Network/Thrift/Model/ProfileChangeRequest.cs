@@ -416,15 +416,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map157 = iprot.ReadMapBegin();
-								for( int _i157 = 0; _i157 < _map157.Count; ++_i157)
+								TMap _map163 = iprot.ReadMapBegin();
+								for( int _i163 = 0; _i163 < _map163.Count; ++_i163)
 								{
-									GearboxTuningPreset _key157;
-									GearboxTuning _val157;
-									_key157 = (GearboxTuningPreset)iprot.ReadI32();
-									_val157 = new GearboxTuning();
-									_val157.Read(iprot);
-									TuningPresets[_key157] = _val157;
+									GearboxTuningPreset _key163;
+									GearboxTuning _val163;
+									_key163 = (GearboxTuningPreset)iprot.ReadI32();
+									_val163 = new GearboxTuning();
+									_val163.Read(iprot);
+									TuningPresets[_key163] = _val163;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -486,12 +486,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItemIds = new List<int>();
-								TList _list158 = iprot.ReadListBegin();
-								for( int _i158 = 0; _i158 < _list158.Count; ++_i158)
+								TList _list164 = iprot.ReadListBegin();
+								for( int _i164 = 0; _i164 < _list164.Count; ++_i164)
 								{
-									int _elem158;
-									_elem158 = iprot.ReadI32();
-									InventoryItemIds.Add(_elem158);
+									int _elem164;
+									_elem164 = iprot.ReadI32();
+									InventoryItemIds.Add(_elem164);
 								}
 								iprot.ReadListEnd();
 							}
@@ -613,10 +613,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter159 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter165 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter159);
-						TuningPresets[_iter159].Write(oprot);
+						oprot.WriteI32((int)_iter165);
+						TuningPresets[_iter165].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -685,9 +685,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, InventoryItemIds.Count));
-					foreach (int _iter160 in InventoryItemIds)
+					foreach (int _iter166 in InventoryItemIds)
 					{
-						oprot.WriteI32(_iter160);
+						oprot.WriteI32(_iter166);
 					}
 					oprot.WriteListEnd();
 				}

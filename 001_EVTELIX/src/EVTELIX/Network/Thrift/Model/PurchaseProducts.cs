@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Products = new List<PurchaseProduct>();
-								TList _list97 = iprot.ReadListBegin();
-								for( int _i97 = 0; _i97 < _list97.Count; ++_i97)
+								TList _list103 = iprot.ReadListBegin();
+								for( int _i103 = 0; _i103 < _list103.Count; ++_i103)
 								{
-									PurchaseProduct _elem97;
-									_elem97 = new PurchaseProduct();
-									_elem97.Read(iprot);
-									Products.Add(_elem97);
+									PurchaseProduct _elem103;
+									_elem103 = new PurchaseProduct();
+									_elem103.Read(iprot);
+									Products.Add(_elem103);
 								}
 								iprot.ReadListEnd();
 							}
@@ -106,9 +106,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Products.Count));
-					foreach (PurchaseProduct _iter98 in Products)
+					foreach (PurchaseProduct _iter104 in Products)
 					{
-						_iter98.Write(oprot);
+						_iter104.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

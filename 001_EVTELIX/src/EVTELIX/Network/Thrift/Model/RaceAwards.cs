@@ -140,14 +140,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map99 = iprot.ReadMapBegin();
-								for( int _i99 = 0; _i99 < _map99.Count; ++_i99)
+								TMap _map105 = iprot.ReadMapBegin();
+								for( int _i105 = 0; _i105 < _map105.Count; ++_i105)
 								{
-									Consumable _key99;
-									int _val99;
-									_key99 = (Consumable)iprot.ReadI32();
-									_val99 = iprot.ReadI32();
-									Consumables[_key99] = _val99;
+									Consumable _key105;
+									int _val105;
+									_key105 = (Consumable)iprot.ReadI32();
+									_val105 = iprot.ReadI32();
+									Consumables[_key105] = _val105;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -159,13 +159,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CollectedInventoryItems = new List<InventoryItem>();
-								TList _list100 = iprot.ReadListBegin();
-								for( int _i100 = 0; _i100 < _list100.Count; ++_i100)
+								TList _list106 = iprot.ReadListBegin();
+								for( int _i106 = 0; _i106 < _list106.Count; ++_i106)
 								{
-									InventoryItem _elem100;
-									_elem100 = new InventoryItem();
-									_elem100.Read(iprot);
-									CollectedInventoryItems.Add(_elem100);
+									InventoryItem _elem106;
+									_elem106 = new InventoryItem();
+									_elem106.Read(iprot);
+									CollectedInventoryItems.Add(_elem106);
 								}
 								iprot.ReadListEnd();
 							}
@@ -230,10 +230,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter101 in Consumables.Keys)
+					foreach (Consumable _iter107 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter101);
-						oprot.WriteI32(Consumables[_iter101]);
+						oprot.WriteI32((int)_iter107);
+						oprot.WriteI32(Consumables[_iter107]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -246,9 +246,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CollectedInventoryItems.Count));
-					foreach (InventoryItem _iter102 in CollectedInventoryItems)
+					foreach (InventoryItem _iter108 in CollectedInventoryItems)
 					{
-						_iter102.Write(oprot);
+						_iter108.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -102,12 +102,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Restrictions = new List<int>();
-								TList _list103 = iprot.ReadListBegin();
-								for( int _i103 = 0; _i103 < _list103.Count; ++_i103)
+								TList _list109 = iprot.ReadListBegin();
+								for( int _i109 = 0; _i109 < _list109.Count; ++_i109)
 								{
-									int _elem103;
-									_elem103 = iprot.ReadI32();
-									Restrictions.Add(_elem103);
+									int _elem109;
+									_elem109 = iprot.ReadI32();
+									Restrictions.Add(_elem109);
 								}
 								iprot.ReadListEnd();
 							}
@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list104 = iprot.ReadListBegin();
-								for( int _i104 = 0; _i104 < _list104.Count; ++_i104)
+								TList _list110 = iprot.ReadListBegin();
+								for( int _i110 = 0; _i110 < _list110.Count; ++_i110)
 								{
-									CarClassTier _elem104;
-									_elem104 = new CarClassTier();
-									_elem104.Read(iprot);
-									CarClassTierRestrictions.Add(_elem104);
+									CarClassTier _elem110;
+									_elem110 = new CarClassTier();
+									_elem110.Read(iprot);
+									CarClassTierRestrictions.Add(_elem110);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,12 +137,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								RestrictedDistances = new List<Distance>();
-								TList _list105 = iprot.ReadListBegin();
-								for( int _i105 = 0; _i105 < _list105.Count; ++_i105)
+								TList _list111 = iprot.ReadListBegin();
+								for( int _i111 = 0; _i111 < _list111.Count; ++_i111)
 								{
-									Distance _elem105;
-									_elem105 = (Distance)iprot.ReadI32();
-									RestrictedDistances.Add(_elem105);
+									Distance _elem111;
+									_elem111 = (Distance)iprot.ReadI32();
+									RestrictedDistances.Add(_elem111);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Restrictions.Count));
-					foreach (int _iter106 in Restrictions)
+					foreach (int _iter112 in Restrictions)
 					{
-						oprot.WriteI32(_iter106);
+						oprot.WriteI32(_iter112);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter107 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter113 in CarClassTierRestrictions)
 					{
-						_iter107.Write(oprot);
+						_iter113.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -208,9 +208,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, RestrictedDistances.Count));
-					foreach (Distance _iter108 in RestrictedDistances)
+					foreach (Distance _iter114 in RestrictedDistances)
 					{
-						oprot.WriteI32((int)_iter108);
+						oprot.WriteI32((int)_iter114);
 					}
 					oprot.WriteListEnd();
 				}

@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list165 = iprot.ReadListBegin();
-								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
+								TList _list171 = iprot.ReadListBegin();
+								for( int _i171 = 0; _i171 < _list171.Count; ++_i171)
 								{
-									PlacePrize _elem165;
-									_elem165 = new PlacePrize();
-									_elem165.Read(iprot);
-									PlacePrizes.Add(_elem165);
+									PlacePrize _elem171;
+									_elem171 = new PlacePrize();
+									_elem171.Read(iprot);
+									PlacePrizes.Add(_elem171);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter166 in PlacePrizes)
+					foreach (PlacePrize _iter172 in PlacePrizes)
 					{
-						_iter166.Write(oprot);
+						_iter172.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

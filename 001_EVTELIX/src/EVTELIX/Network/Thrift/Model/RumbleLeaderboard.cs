@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Entries = new List<RumbleLeaderboardEntry>();
-								TList _list109 = iprot.ReadListBegin();
-								for( int _i109 = 0; _i109 < _list109.Count; ++_i109)
+								TList _list115 = iprot.ReadListBegin();
+								for( int _i115 = 0; _i115 < _list115.Count; ++_i115)
 								{
-									RumbleLeaderboardEntry _elem109;
-									_elem109 = new RumbleLeaderboardEntry();
-									_elem109.Read(iprot);
-									Entries.Add(_elem109);
+									RumbleLeaderboardEntry _elem115;
+									_elem115 = new RumbleLeaderboardEntry();
+									_elem115.Read(iprot);
+									Entries.Add(_elem115);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,9 +137,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Entries.Count));
-					foreach (RumbleLeaderboardEntry _iter110 in Entries)
+					foreach (RumbleLeaderboardEntry _iter116 in Entries)
 					{
-						_iter110.Write(oprot);
+						_iter116.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

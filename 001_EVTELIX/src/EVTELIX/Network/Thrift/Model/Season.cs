@@ -140,13 +140,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list111 = iprot.ReadListBegin();
-								for( int _i111 = 0; _i111 < _list111.Count; ++_i111)
+								TList _list117 = iprot.ReadListBegin();
+								for( int _i117 = 0; _i117 < _list117.Count; ++_i117)
 								{
-									PlacePrize _elem111;
-									_elem111 = new PlacePrize();
-									_elem111.Read(iprot);
-									PlacePrizes.Add(_elem111);
+									PlacePrize _elem117;
+									_elem117 = new PlacePrize();
+									_elem117.Read(iprot);
+									PlacePrizes.Add(_elem117);
 								}
 								iprot.ReadListEnd();
 							}
@@ -211,9 +211,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter112 in PlacePrizes)
+					foreach (PlacePrize _iter118 in PlacePrizes)
 					{
-						_iter112.Write(oprot);
+						_iter118.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

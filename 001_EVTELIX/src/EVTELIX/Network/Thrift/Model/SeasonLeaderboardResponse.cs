@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list113 = iprot.ReadListBegin();
-								for( int _i113 = 0; _i113 < _list113.Count; ++_i113)
+								TList _list119 = iprot.ReadListBegin();
+								for( int _i119 = 0; _i119 < _list119.Count; ++_i119)
 								{
-									PlacePrize _elem113;
-									_elem113 = new PlacePrize();
-									_elem113.Read(iprot);
-									PlacePrizes.Add(_elem113);
+									PlacePrize _elem119;
+									_elem119 = new PlacePrize();
+									_elem119.Read(iprot);
+									PlacePrizes.Add(_elem119);
 								}
 								iprot.ReadListEnd();
 							}
@@ -145,9 +145,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter114 in PlacePrizes)
+					foreach (PlacePrize _iter120 in PlacePrizes)
 					{
-						_iter114.Write(oprot);
+						_iter120.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

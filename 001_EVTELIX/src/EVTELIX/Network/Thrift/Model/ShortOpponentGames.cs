@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Games = new List<ShortOpponentGame>();
-								TList _list115 = iprot.ReadListBegin();
-								for( int _i115 = 0; _i115 < _list115.Count; ++_i115)
+								TList _list121 = iprot.ReadListBegin();
+								for( int _i121 = 0; _i121 < _list121.Count; ++_i121)
 								{
-									ShortOpponentGame _elem115;
-									_elem115 = new ShortOpponentGame();
-									_elem115.Read(iprot);
-									Games.Add(_elem115);
+									ShortOpponentGame _elem121;
+									_elem121 = new ShortOpponentGame();
+									_elem121.Read(iprot);
+									Games.Add(_elem121);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Games.Count));
-					foreach (ShortOpponentGame _iter116 in Games)
+					foreach (ShortOpponentGame _iter122 in Games)
 					{
-						_iter116.Write(oprot);
+						_iter122.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

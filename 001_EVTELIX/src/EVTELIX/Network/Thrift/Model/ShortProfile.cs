@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map117 = iprot.ReadMapBegin();
-								for( int _i117 = 0; _i117 < _map117.Count; ++_i117)
+								TMap _map123 = iprot.ReadMapBegin();
+								for( int _i123 = 0; _i123 < _map123.Count; ++_i123)
 								{
-									long _key117;
-									int _val117;
-									_key117 = iprot.ReadI64();
-									_val117 = iprot.ReadI32();
-									PlayerCarLikes[_key117] = _val117;
+									long _key123;
+									int _val123;
+									_key123 = iprot.ReadI64();
+									_val123 = iprot.ReadI32();
+									PlayerCarLikes[_key123] = _val123;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map118 = iprot.ReadMapBegin();
-								for( int _i118 = 0; _i118 < _map118.Count; ++_i118)
+								TMap _map124 = iprot.ReadMapBegin();
+								for( int _i124 = 0; _i124 < _map124.Count; ++_i124)
 								{
-									long _key118;
-									WinRatio _val118;
-									_key118 = iprot.ReadI64();
-									_val118 = new WinRatio();
-									_val118.Read(iprot);
-									PlayerCarWinRatios[_key118] = _val118;
+									long _key124;
+									WinRatio _val124;
+									_key124 = iprot.ReadI64();
+									_val124 = new WinRatio();
+									_val124.Read(iprot);
+									PlayerCarWinRatios[_key124] = _val124;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter119 in PlayerCarLikes.Keys)
+					foreach (long _iter125 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter119);
-						oprot.WriteI32(PlayerCarLikes[_iter119]);
+						oprot.WriteI64(_iter125);
+						oprot.WriteI32(PlayerCarLikes[_iter125]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter120 in PlayerCarWinRatios.Keys)
+					foreach (long _iter126 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter120);
-						PlayerCarWinRatios[_iter120].Write(oprot);
+						oprot.WriteI64(_iter126);
+						PlayerCarWinRatios[_iter126].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

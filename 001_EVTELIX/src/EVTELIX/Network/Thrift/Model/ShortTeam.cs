@@ -139,13 +139,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list121 = iprot.ReadListBegin();
-								for( int _i121 = 0; _i121 < _list121.Count; ++_i121)
+								TList _list127 = iprot.ReadListBegin();
+								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
 								{
-									TeamBonus _elem121;
-									_elem121 = new TeamBonus();
-									_elem121.Read(iprot);
-									Bonuses.Add(_elem121);
+									TeamBonus _elem127;
+									_elem127 = new TeamBonus();
+									_elem127.Read(iprot);
+									Bonuses.Add(_elem127);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter122 in Bonuses)
+					foreach (TeamBonus _iter128 in Bonuses)
 					{
-						_iter122.Write(oprot);
+						_iter128.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

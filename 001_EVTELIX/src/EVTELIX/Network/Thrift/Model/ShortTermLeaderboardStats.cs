@@ -143,13 +143,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list123 = iprot.ReadListBegin();
-								for( int _i123 = 0; _i123 < _list123.Count; ++_i123)
+								TList _list129 = iprot.ReadListBegin();
+								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
 								{
-									PlacePrize _elem123;
-									_elem123 = new PlacePrize();
-									_elem123.Read(iprot);
-									PlacePrizes.Add(_elem123);
+									PlacePrize _elem129;
+									_elem129 = new PlacePrize();
+									_elem129.Read(iprot);
+									PlacePrizes.Add(_elem129);
 								}
 								iprot.ReadListEnd();
 							}
@@ -209,9 +209,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter124 in PlacePrizes)
+					foreach (PlacePrize _iter130 in PlacePrizes)
 					{
-						_iter124.Write(oprot);
+						_iter130.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								AddedMails = new List<Mail>();
-								TList _list125 = iprot.ReadListBegin();
-								for( int _i125 = 0; _i125 < _list125.Count; ++_i125)
+								TList _list131 = iprot.ReadListBegin();
+								for( int _i131 = 0; _i131 < _list131.Count; ++_i131)
 								{
-									Mail _elem125;
-									_elem125 = new Mail();
-									_elem125.Read(iprot);
-									AddedMails.Add(_elem125);
+									Mail _elem131;
+									_elem131 = new Mail();
+									_elem131.Read(iprot);
+									AddedMails.Add(_elem131);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, AddedMails.Count));
-					foreach (Mail _iter126 in AddedMails)
+					foreach (Mail _iter132 in AddedMails)
 					{
-						_iter126.Write(oprot);
+						_iter132.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamEventMemberFullInfo>();
-								TList _list127 = iprot.ReadListBegin();
-								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
+								TList _list133 = iprot.ReadListBegin();
+								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
 								{
-									TeamEventMemberFullInfo _elem127;
-									_elem127 = new TeamEventMemberFullInfo();
-									_elem127.Read(iprot);
-									Members.Add(_elem127);
+									TeamEventMemberFullInfo _elem133;
+									_elem133 = new TeamEventMemberFullInfo();
+									_elem133.Read(iprot);
+									Members.Add(_elem133);
 								}
 								iprot.ReadListEnd();
 							}
@@ -151,9 +151,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamEventMemberFullInfo _iter128 in Members)
+					foreach (TeamEventMemberFullInfo _iter134 in Members)
 					{
-						_iter128.Write(oprot);
+						_iter134.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

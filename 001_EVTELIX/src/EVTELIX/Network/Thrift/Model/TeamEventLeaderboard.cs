@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list177 = iprot.ReadListBegin();
-								for( int _i177 = 0; _i177 < _list177.Count; ++_i177)
+								TList _list183 = iprot.ReadListBegin();
+								for( int _i183 = 0; _i183 < _list183.Count; ++_i183)
 								{
-									TeamEventLeaderboardEntry _elem177;
-									_elem177 = new TeamEventLeaderboardEntry();
-									_elem177.Read(iprot);
-									Teams.Add(_elem177);
+									TeamEventLeaderboardEntry _elem183;
+									_elem183 = new TeamEventLeaderboardEntry();
+									_elem183.Read(iprot);
+									Teams.Add(_elem183);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter178 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter184 in Teams)
 					{
-						_iter178.Write(oprot);
+						_iter184.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarClassTiers = new THashSet<CarClassTier>();
-								TSet _set129 = iprot.ReadSetBegin();
-								for( int _i129 = 0; _i129 < _set129.Count; ++_i129)
+								TSet _set135 = iprot.ReadSetBegin();
+								for( int _i135 = 0; _i135 < _set135.Count; ++_i135)
 								{
-									CarClassTier _elem129;
-									_elem129 = new CarClassTier();
-									_elem129.Read(iprot);
-									CarClassTiers.Add(_elem129);
+									CarClassTier _elem135;
+									_elem135 = new CarClassTier();
+									_elem135.Read(iprot);
+									CarClassTiers.Add(_elem135);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -105,13 +105,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierKeys = new List<CarClassTierKey>();
-								TList _list130 = iprot.ReadListBegin();
-								for( int _i130 = 0; _i130 < _list130.Count; ++_i130)
+								TList _list136 = iprot.ReadListBegin();
+								for( int _i136 = 0; _i136 < _list136.Count; ++_i136)
 								{
-									CarClassTierKey _elem130;
-									_elem130 = new CarClassTierKey();
-									_elem130.Read(iprot);
-									CarClassTierKeys.Add(_elem130);
+									CarClassTierKey _elem136;
+									_elem136 = new CarClassTierKey();
+									_elem136.Read(iprot);
+									CarClassTierKeys.Add(_elem136);
 								}
 								iprot.ReadListEnd();
 							}
@@ -147,9 +147,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, CarClassTiers.Count));
-					foreach (CarClassTier _iter131 in CarClassTiers)
+					foreach (CarClassTier _iter137 in CarClassTiers)
 					{
-						_iter131.Write(oprot);
+						_iter137.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -162,9 +162,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierKeys.Count));
-					foreach (CarClassTierKey _iter132 in CarClassTierKeys)
+					foreach (CarClassTierKey _iter138 in CarClassTierKeys)
 					{
-						_iter132.Write(oprot);
+						_iter138.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<TickerParameter>();
-								TList _list133 = iprot.ReadListBegin();
-								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
+								TList _list139 = iprot.ReadListBegin();
+								for( int _i139 = 0; _i139 < _list139.Count; ++_i139)
 								{
-									TickerParameter _elem133;
-									_elem133 = new TickerParameter();
-									_elem133.Read(iprot);
-									Parameters.Add(_elem133);
+									TickerParameter _elem139;
+									_elem139 = new TickerParameter();
+									_elem139.Read(iprot);
+									Parameters.Add(_elem139);
 								}
 								iprot.ReadListEnd();
 							}
@@ -177,9 +177,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (TickerParameter _iter134 in Parameters)
+					foreach (TickerParameter _iter140 in Parameters)
 					{
-						_iter134.Write(oprot);
+						_iter140.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

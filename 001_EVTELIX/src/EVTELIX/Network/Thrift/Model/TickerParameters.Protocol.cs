@@ -31,13 +31,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TickerParameter = new List<TickerParameter>();
-								TList _list135 = iprot.ReadListBegin();
-								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
+								TList _list141 = iprot.ReadListBegin();
+								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
 								{
-									TickerParameter _elem135;
-									_elem135 = new TickerParameter();
-									_elem135.Read(iprot);
-									TickerParameter.Add(_elem135);
+									TickerParameter _elem141;
+									_elem141 = new TickerParameter();
+									_elem141.Read(iprot);
+									TickerParameter.Add(_elem141);
 								}
 								iprot.ReadListEnd();
 							}
@@ -65,9 +65,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TickerParameter.Count));
-					foreach (TickerParameter _iter136 in TickerParameter)
+					foreach (TickerParameter _iter142 in TickerParameter)
 					{
-						_iter136.Write(oprot);
+						_iter142.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -17,6 +17,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private UpgradeAssembly _nitro;
 		private UpgradeAssembly _tires;
 		private UpgradeAssembly _weight;
+		private Potential _potential;
 
 		public UpgradeAssembly Engine
 		{
@@ -109,6 +110,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public Potential Potential
+		{
+			get
+			{
+				return _potential;
+			}
+			set
+			{
+				__isset.potential = true;
+				this._potential = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -119,6 +133,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool nitro;
 			public bool tires;
 			public bool weight;
+			public bool potential;
 		}
 
 		public Upgrades() {
@@ -192,6 +207,14 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 8:
+						if (field.Type == TType.Struct) {
+							Potential = new Potential();
+							Potential.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -261,6 +284,14 @@ namespace EVTELIX.Network.Thrift.Model
 				Weight.Write(oprot);
 				oprot.WriteFieldEnd();
 			}
+			if (Potential != null && __isset.potential) {
+				field.Name = "potential";
+				field.Type = TType.Struct;
+				field.ID = 8;
+				oprot.WriteFieldBegin(field);
+				Potential.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -275,7 +306,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.intake == other.__isset.intake) && ((!__isset.intake) || (System.Object.Equals(Intake, other.Intake))))
 				&& ((__isset.nitro == other.__isset.nitro) && ((!__isset.nitro) || (System.Object.Equals(Nitro, other.Nitro))))
 				&& ((__isset.tires == other.__isset.tires) && ((!__isset.tires) || (System.Object.Equals(Tires, other.Tires))))
-				&& ((__isset.weight == other.__isset.weight) && ((!__isset.weight) || (System.Object.Equals(Weight, other.Weight))));
+				&& ((__isset.weight == other.__isset.weight) && ((!__isset.weight) || (System.Object.Equals(Weight, other.Weight))))
+				&& ((__isset.potential == other.__isset.potential) && ((!__isset.potential) || (System.Object.Equals(Potential, other.Potential))));
 		}
 
 		public override int GetHashCode() {
@@ -288,6 +320,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.nitro) ? 0 : (Nitro == null ? 0 : Nitro.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.tires) ? 0 : (Tires == null ? 0 : Tires.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.weight) ? 0 : (Weight == null ? 0 : Weight.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.potential) ? 0 : (Potential == null ? 0 : Potential.GetHashCode()));
 			}
 			return hashcode;
 		}
@@ -336,6 +369,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Weight: ");
 				__sb.Append(Weight);
+			}
+			if (Potential != null && __isset.potential) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Potential: ");
+				__sb.Append(Potential);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

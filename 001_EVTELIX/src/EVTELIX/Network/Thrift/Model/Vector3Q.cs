@@ -7,14 +7,15 @@ using Thrift.Transport;
 
 namespace EVTELIX.Network.Thrift.Model
 {
+	/// <summary>A vector in fixed point: each part a raw Fint (thousandths), as DriftRaceTracker records it.</summary>
 	[Serializable]
 	public partial class Vector3Q : TBase
 	{
-		private int _x;
-		private int _y;
-		private int _z;
+		private long _x;
+		private long _y;
+		private long _z;
 
-		public int X
+		public long X
 		{
 			get
 			{
@@ -27,7 +28,7 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
-		public int Y
+		public long Y
 		{
 			get
 			{
@@ -40,7 +41,7 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
-		public int Z
+		public long Z
 		{
 			get
 			{
@@ -77,22 +78,22 @@ namespace EVTELIX.Network.Thrift.Model
 				switch (field.ID)
 				{
 					case 1:
-						if (field.Type == TType.I32) {
-							X = iprot.ReadI32();
+						if (field.Type == TType.I64) {
+							X = iprot.ReadI64();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
 					case 2:
-						if (field.Type == TType.I32) {
-							Y = iprot.ReadI32();
+						if (field.Type == TType.I64) {
+							Y = iprot.ReadI64();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
 					case 3:
-						if (field.Type == TType.I32) {
-							Z = iprot.ReadI32();
+						if (field.Type == TType.I64) {
+							Z = iprot.ReadI64();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -112,26 +113,26 @@ namespace EVTELIX.Network.Thrift.Model
 			TField field = new TField();
 			if (__isset.x) {
 				field.Name = "x";
-				field.Type = TType.I32;
+				field.Type = TType.I64;
 				field.ID = 1;
 				oprot.WriteFieldBegin(field);
-				oprot.WriteI32(X);
+				oprot.WriteI64(X);
 				oprot.WriteFieldEnd();
 			}
 			if (__isset.y) {
 				field.Name = "y";
-				field.Type = TType.I32;
+				field.Type = TType.I64;
 				field.ID = 2;
 				oprot.WriteFieldBegin(field);
-				oprot.WriteI32(Y);
+				oprot.WriteI64(Y);
 				oprot.WriteFieldEnd();
 			}
 			if (__isset.z) {
 				field.Name = "z";
-				field.Type = TType.I32;
+				field.Type = TType.I64;
 				field.ID = 3;
 				oprot.WriteFieldBegin(field);
-				oprot.WriteI32(Z);
+				oprot.WriteI64(Z);
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();

@@ -95,12 +95,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list139 = iprot.ReadListBegin();
-								for( int _i139 = 0; _i139 < _list139.Count; ++_i139)
+								TList _list145 = iprot.ReadListBegin();
+								for( int _i145 = 0; _i145 < _list145.Count; ++_i145)
 								{
-									string _elem139;
-									_elem139 = iprot.ReadString();
-									ProductIds.Add(_elem139);
+									string _elem145;
+									_elem145 = iprot.ReadString();
+									ProductIds.Add(_elem145);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter140 in ProductIds)
+					foreach (string _iter146 in ProductIds)
 					{
-						oprot.WriteString(_iter140);
+						oprot.WriteString(_iter146);
 					}
 					oprot.WriteListEnd();
 				}

@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list143 = iprot.ReadListBegin();
-								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
+								TList _list149 = iprot.ReadListBegin();
+								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
 								{
-									VipBonus _elem143;
-									_elem143 = new VipBonus();
-									_elem143.Read(iprot);
-									Bonuses.Add(_elem143);
+									VipBonus _elem149;
+									_elem149 = new VipBonus();
+									_elem149.Read(iprot);
+									Bonuses.Add(_elem149);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list144 = iprot.ReadListBegin();
-								for( int _i144 = 0; _i144 < _list144.Count; ++_i144)
+								TList _list150 = iprot.ReadListBegin();
+								for( int _i150 = 0; _i150 < _list150.Count; ++_i150)
 								{
-									string _elem144;
-									_elem144 = iprot.ReadString();
-									ProductIds.Add(_elem144);
+									string _elem150;
+									_elem150 = iprot.ReadString();
+									ProductIds.Add(_elem150);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter145 in Bonuses)
+					foreach (VipBonus _iter151 in Bonuses)
 					{
-						_iter145.Write(oprot);
+						_iter151.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter146 in ProductIds)
+					foreach (string _iter152 in ProductIds)
 					{
-						oprot.WriteString(_iter146);
+						oprot.WriteString(_iter152);
 					}
 					oprot.WriteListEnd();
 				}

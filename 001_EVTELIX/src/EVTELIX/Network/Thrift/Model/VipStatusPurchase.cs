@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list147 = iprot.ReadListBegin();
-								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
+								TList _list153 = iprot.ReadListBegin();
+								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
 								{
-									VipStatusPurchase _elem147;
-									_elem147 = new VipStatusPurchase();
-									_elem147.Read(iprot);
-									Purchases.Add(_elem147);
+									VipStatusPurchase _elem153;
+									_elem153 = new VipStatusPurchase();
+									_elem153.Read(iprot);
+									Purchases.Add(_elem153);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter148 in Purchases)
+					foreach (VipStatusPurchase _iter154 in Purchases)
 					{
-						_iter148.Write(oprot);
+						_iter154.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

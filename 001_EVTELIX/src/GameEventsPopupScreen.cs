@@ -6,8 +6,6 @@ using Car = EVTELIX.Cars.Car;
 using N2O.Events;
 using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
-using NitroCash.Nodes;
-using NitroCash.Nodes.Rendering.PostEffects;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;

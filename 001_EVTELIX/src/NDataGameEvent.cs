@@ -3,6 +3,7 @@ using System.Linq;
 using EZData;
 using EVTELIX;
 using Car = EVTELIX.Cars.Car;
+using Profile = EVTELIX.Profile;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 using EventType = EVTELIX.Network.Thrift.Model.EventType;

@@ -3,7 +3,7 @@ using EVTELIX;
 using N2O.Configs.Models;
 using EVTELIX.Network;
 using EVTELIX.Network.Models;
-using N2O.PrizeViewWrappers;
+using EVTELIX.PrizeViewWrappers;
 using N2O.Utils;
 using TMPro;
 using UnityEngine;

@@ -52,12 +52,12 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Nodes = new THashSet<string>();
-								TSet _set171 = iprot.ReadSetBegin();
-								for( int _i171 = 0; _i171 < _set171.Count; ++_i171)
+								TSet _set173 = iprot.ReadSetBegin();
+								for( int _i173 = 0; _i173 < _set173.Count; ++_i173)
 								{
-									string _elem171;
-									_elem171 = iprot.ReadString();
-									Nodes.Add(_elem171);
+									string _elem173;
+									_elem173 = iprot.ReadString();
+									Nodes.Add(_elem173);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.String, Nodes.Count));
-					foreach (string _iter172 in Nodes)
+					foreach (string _iter174 in Nodes)
 					{
-						oprot.WriteString(_iter172);
+						oprot.WriteString(_iter174);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map173 = iprot.ReadMapBegin();
-								for( int _i173 = 0; _i173 < _map173.Count; ++_i173)
+								TMap _map175 = iprot.ReadMapBegin();
+								for( int _i175 = 0; _i175 < _map175.Count; ++_i175)
 								{
-									SpecialAppearance _key173;
-									HolidayQuestNodes _val173;
-									_key173 = (SpecialAppearance)iprot.ReadI32();
-									_val173 = new HolidayQuestNodes();
-									_val173.Read(iprot);
-									Quest[_key173] = _val173;
+									SpecialAppearance _key175;
+									HolidayQuestNodes _val175;
+									_key175 = (SpecialAppearance)iprot.ReadI32();
+									_val175 = new HolidayQuestNodes();
+									_val175.Read(iprot);
+									Quest[_key175] = _val175;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map174 = iprot.ReadMapBegin();
-								for( int _i174 = 0; _i174 < _map174.Count; ++_i174)
+								TMap _map176 = iprot.ReadMapBegin();
+								for( int _i176 = 0; _i176 < _map176.Count; ++_i176)
 								{
-									SpecialAppearance _key174;
-									HolidayQuestNodes _val174;
-									_key174 = (SpecialAppearance)iprot.ReadI32();
-									_val174 = new HolidayQuestNodes();
-									_val174.Read(iprot);
-									Progress[_key174] = _val174;
+									SpecialAppearance _key176;
+									HolidayQuestNodes _val176;
+									_key176 = (SpecialAppearance)iprot.ReadI32();
+									_val176 = new HolidayQuestNodes();
+									_val176.Read(iprot);
+									Progress[_key176] = _val176;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter175 in Quest.Keys)
+					foreach (SpecialAppearance _iter177 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter175);
-						Quest[_iter175].Write(oprot);
+						oprot.WriteI32((int)_iter177);
+						Quest[_iter177].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter176 in Progress.Keys)
+					foreach (SpecialAppearance _iter178 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter176);
-						Progress[_iter176].Write(oprot);
+						oprot.WriteI32((int)_iter178);
+						Progress[_iter178].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set161 = iprot.ReadSetBegin();
-								for( int _i161 = 0; _i161 < _set161.Count; ++_i161)
+								TSet _set163 = iprot.ReadSetBegin();
+								for( int _i163 = 0; _i163 < _set163.Count; ++_i163)
 								{
-									int _elem161;
-									_elem161 = iprot.ReadI32();
-									UnlockCars.Add(_elem161);
+									int _elem163;
+									_elem163 = iprot.ReadI32();
+									UnlockCars.Add(_elem163);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set162 = iprot.ReadSetBegin();
-								for( int _i162 = 0; _i162 < _set162.Count; ++_i162)
+								TSet _set164 = iprot.ReadSetBegin();
+								for( int _i164 = 0; _i164 < _set164.Count; ++_i164)
 								{
-									int _elem162;
-									_elem162 = iprot.ReadI32();
-									UnlockDecals.Add(_elem162);
+									int _elem164;
+									_elem164 = iprot.ReadI32();
+									UnlockDecals.Add(_elem164);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter163 in UnlockCars)
+					foreach (int _iter165 in UnlockCars)
 					{
-						oprot.WriteI32(_iter163);
+						oprot.WriteI32(_iter165);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter164 in UnlockDecals)
+					foreach (int _iter166 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter164);
+						oprot.WriteI32(_iter166);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list167 = iprot.ReadListBegin();
-								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
+								TList _list169 = iprot.ReadListBegin();
+								for( int _i169 = 0; _i169 < _list169.Count; ++_i169)
 								{
-									Prize _elem167;
-									_elem167 = new Prize();
-									_elem167.Read(iprot);
-									StagePrizes.Add(_elem167);
+									Prize _elem169;
+									_elem169 = new Prize();
+									_elem169.Read(iprot);
+									StagePrizes.Add(_elem169);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list168 = iprot.ReadListBegin();
-								for( int _i168 = 0; _i168 < _list168.Count; ++_i168)
+								TList _list170 = iprot.ReadListBegin();
+								for( int _i170 = 0; _i170 < _list170.Count; ++_i170)
 								{
-									CarClassTier _elem168;
-									_elem168 = new CarClassTier();
-									_elem168.Read(iprot);
-									CarClassTierRestrictions.Add(_elem168);
+									CarClassTier _elem170;
+									_elem170 = new CarClassTier();
+									_elem170.Read(iprot);
+									CarClassTierRestrictions.Add(_elem170);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter169 in StagePrizes)
+					foreach (Prize _iter171 in StagePrizes)
 					{
-						_iter169.Write(oprot);
+						_iter171.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter170 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter172 in CarClassTierRestrictions)
 					{
-						_iter170.Write(oprot);
+						_iter172.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

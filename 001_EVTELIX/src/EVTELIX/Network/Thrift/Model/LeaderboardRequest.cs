@@ -102,13 +102,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ClassAndTiers = new List<CarClassTierKey>();
-								TList _list149 = iprot.ReadListBegin();
-								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
+								TList _list151 = iprot.ReadListBegin();
+								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
 								{
-									CarClassTierKey _elem149;
-									_elem149 = new CarClassTierKey();
-									_elem149.Read(iprot);
-									ClassAndTiers.Add(_elem149);
+									CarClassTierKey _elem151;
+									_elem151 = new CarClassTierKey();
+									_elem151.Read(iprot);
+									ClassAndTiers.Add(_elem151);
 								}
 								iprot.ReadListEnd();
 							}
@@ -158,9 +158,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, ClassAndTiers.Count));
-					foreach (CarClassTierKey _iter150 in ClassAndTiers)
+					foreach (CarClassTierKey _iter152 in ClassAndTiers)
 					{
-						_iter150.Write(oprot);
+						_iter152.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -131,12 +131,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ExistingMails = new List<long>();
-								TList _list151 = iprot.ReadListBegin();
-								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
+								TList _list153 = iprot.ReadListBegin();
+								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
 								{
-									long _elem151;
-									_elem151 = iprot.ReadI64();
-									ExistingMails.Add(_elem151);
+									long _elem153;
+									_elem153 = iprot.ReadI64();
+									ExistingMails.Add(_elem153);
 								}
 								iprot.ReadListEnd();
 							}
@@ -148,12 +148,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								DeletedMails = new List<long>();
-								TList _list152 = iprot.ReadListBegin();
-								for( int _i152 = 0; _i152 < _list152.Count; ++_i152)
+								TList _list154 = iprot.ReadListBegin();
+								for( int _i154 = 0; _i154 < _list154.Count; ++_i154)
 								{
-									long _elem152;
-									_elem152 = iprot.ReadI64();
-									DeletedMails.Add(_elem152);
+									long _elem154;
+									_elem154 = iprot.ReadI64();
+									DeletedMails.Add(_elem154);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, ExistingMails.Count));
-					foreach (long _iter153 in ExistingMails)
+					foreach (long _iter155 in ExistingMails)
 					{
-						oprot.WriteI64(_iter153);
+						oprot.WriteI64(_iter155);
 					}
 					oprot.WriteListEnd();
 				}
@@ -220,9 +220,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, DeletedMails.Count));
-					foreach (long _iter154 in DeletedMails)
+					foreach (long _iter156 in DeletedMails)
 					{
-						oprot.WriteI64(_iter154);
+						oprot.WriteI64(_iter156);
 					}
 					oprot.WriteListEnd();
 				}

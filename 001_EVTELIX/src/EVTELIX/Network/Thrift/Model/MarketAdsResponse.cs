@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list155 = iprot.ReadListBegin();
-								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
+								TList _list157 = iprot.ReadListBegin();
+								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
 								{
-									MarketItem _elem155;
-									_elem155 = new MarketItem();
-									_elem155.Read(iprot);
-									MarketItems.Add(_elem155);
+									MarketItem _elem157;
+									_elem157 = new MarketItem();
+									_elem157.Read(iprot);
+									MarketItems.Add(_elem157);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter156 in MarketItems)
+					foreach (MarketItem _iter158 in MarketItems)
 					{
-						_iter156.Write(oprot);
+						_iter158.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -416,15 +416,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map157 = iprot.ReadMapBegin();
-								for( int _i157 = 0; _i157 < _map157.Count; ++_i157)
+								TMap _map159 = iprot.ReadMapBegin();
+								for( int _i159 = 0; _i159 < _map159.Count; ++_i159)
 								{
-									GearboxTuningPreset _key157;
-									GearboxTuning _val157;
-									_key157 = (GearboxTuningPreset)iprot.ReadI32();
-									_val157 = new GearboxTuning();
-									_val157.Read(iprot);
-									TuningPresets[_key157] = _val157;
+									GearboxTuningPreset _key159;
+									GearboxTuning _val159;
+									_key159 = (GearboxTuningPreset)iprot.ReadI32();
+									_val159 = new GearboxTuning();
+									_val159.Read(iprot);
+									TuningPresets[_key159] = _val159;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -486,12 +486,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItemIds = new List<int>();
-								TList _list158 = iprot.ReadListBegin();
-								for( int _i158 = 0; _i158 < _list158.Count; ++_i158)
+								TList _list160 = iprot.ReadListBegin();
+								for( int _i160 = 0; _i160 < _list160.Count; ++_i160)
 								{
-									int _elem158;
-									_elem158 = iprot.ReadI32();
-									InventoryItemIds.Add(_elem158);
+									int _elem160;
+									_elem160 = iprot.ReadI32();
+									InventoryItemIds.Add(_elem160);
 								}
 								iprot.ReadListEnd();
 							}
@@ -613,10 +613,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter159 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter161 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter159);
-						TuningPresets[_iter159].Write(oprot);
+						oprot.WriteI32((int)_iter161);
+						TuningPresets[_iter161].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -685,9 +685,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, InventoryItemIds.Count));
-					foreach (int _iter160 in InventoryItemIds)
+					foreach (int _iter162 in InventoryItemIds)
 					{
-						oprot.WriteI32(_iter160);
+						oprot.WriteI32(_iter162);
 					}
 					oprot.WriteListEnd();
 				}

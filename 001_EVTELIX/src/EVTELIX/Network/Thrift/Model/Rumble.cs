@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list165 = iprot.ReadListBegin();
-								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
+								TList _list167 = iprot.ReadListBegin();
+								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
 								{
-									PlacePrize _elem165;
-									_elem165 = new PlacePrize();
-									_elem165.Read(iprot);
-									PlacePrizes.Add(_elem165);
+									PlacePrize _elem167;
+									_elem167 = new PlacePrize();
+									_elem167.Read(iprot);
+									PlacePrizes.Add(_elem167);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter166 in PlacePrizes)
+					foreach (PlacePrize _iter168 in PlacePrizes)
 					{
-						_iter166.Write(oprot);
+						_iter168.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

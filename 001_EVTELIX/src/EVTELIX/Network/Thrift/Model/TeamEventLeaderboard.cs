@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list177 = iprot.ReadListBegin();
-								for( int _i177 = 0; _i177 < _list177.Count; ++_i177)
+								TList _list179 = iprot.ReadListBegin();
+								for( int _i179 = 0; _i179 < _list179.Count; ++_i179)
 								{
-									TeamEventLeaderboardEntry _elem177;
-									_elem177 = new TeamEventLeaderboardEntry();
-									_elem177.Read(iprot);
-									Teams.Add(_elem177);
+									TeamEventLeaderboardEntry _elem179;
+									_elem179 = new TeamEventLeaderboardEntry();
+									_elem179.Read(iprot);
+									Teams.Add(_elem179);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter178 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter180 in Teams)
 					{
-						_iter178.Write(oprot);
+						_iter180.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

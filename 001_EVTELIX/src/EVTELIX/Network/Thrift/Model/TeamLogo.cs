@@ -10,10 +10,25 @@ namespace EVTELIX.Network.Thrift.Model
 	[Serializable]
 	public partial class TeamLogo : TBase
 	{
+		private List<DecalLayer> _layers;
+
+		public List<DecalLayer> Layers
+		{
+			get
+			{
+				return _layers;
+			}
+			set
+			{
+				__isset.layers = true;
+				this._layers = value;
+			}
+		}
 
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
+			public bool layers;
 		}
 
 		public TeamLogo() {
@@ -31,6 +46,24 @@ namespace EVTELIX.Network.Thrift.Model
 				}
 				switch (field.ID)
 				{
+					case 1:
+						if (field.Type == TType.List) {
+							{
+								Layers = new List<DecalLayer>();
+								TList _list133 = iprot.ReadListBegin();
+								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
+								{
+									DecalLayer _elem133;
+									_elem133 = new DecalLayer();
+									_elem133.Read(iprot);
+									Layers.Add(_elem133);
+								}
+								iprot.ReadListEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -44,6 +77,21 @@ namespace EVTELIX.Network.Thrift.Model
 			TStruct struc = new TStruct("TeamLogo");
 			oprot.WriteStructBegin(struc);
 			TField field = new TField();
+			if (Layers != null && __isset.layers) {
+				field.Name = "layers";
+				field.Type = TType.List;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new TList(TType.Struct, Layers.Count));
+					foreach (DecalLayer _iter134 in Layers)
+					{
+						_iter134.Write(oprot);
+					}
+					oprot.WriteListEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -52,12 +100,13 @@ namespace EVTELIX.Network.Thrift.Model
 			var other = that as TeamLogo;
 			if (other == null) return false;
 			if (ReferenceEquals(this, other)) return true;
-			return true;
+			return ((__isset.layers == other.__isset.layers) && ((!__isset.layers) || (TCollections.Equals(Layers, other.Layers))));
 		}
 
 		public override int GetHashCode() {
 			int hashcode = 0;
 			unchecked {
+				hashcode = (hashcode * 397) ^ ((!__isset.layers) ? 0 : TCollections.GetHashCode(Layers));
 			}
 			return hashcode;
 		}
@@ -65,6 +114,12 @@ namespace EVTELIX.Network.Thrift.Model
 		public override string ToString() {
 			var __sb = new TStringBuilder("TeamLogo(");
 			bool __first = true;
+			if (Layers != null && __isset.layers) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Layers: ");
+				__sb.Append(Layers);
+			}
 			__sb.Append(")");
 			return __sb.ToString();
 		}

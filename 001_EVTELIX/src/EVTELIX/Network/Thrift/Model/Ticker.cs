@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<TickerParameter>();
-								TList _list133 = iprot.ReadListBegin();
-								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
+								TList _list135 = iprot.ReadListBegin();
+								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
 								{
-									TickerParameter _elem133;
-									_elem133 = new TickerParameter();
-									_elem133.Read(iprot);
-									Parameters.Add(_elem133);
+									TickerParameter _elem135;
+									_elem135 = new TickerParameter();
+									_elem135.Read(iprot);
+									Parameters.Add(_elem135);
 								}
 								iprot.ReadListEnd();
 							}
@@ -177,9 +177,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (TickerParameter _iter134 in Parameters)
+					foreach (TickerParameter _iter136 in Parameters)
 					{
-						_iter134.Write(oprot);
+						_iter136.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

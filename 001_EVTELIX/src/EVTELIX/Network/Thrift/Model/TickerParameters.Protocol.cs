@@ -31,13 +31,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TickerParameter = new List<TickerParameter>();
-								TList _list135 = iprot.ReadListBegin();
-								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
+								TList _list137 = iprot.ReadListBegin();
+								for( int _i137 = 0; _i137 < _list137.Count; ++_i137)
 								{
-									TickerParameter _elem135;
-									_elem135 = new TickerParameter();
-									_elem135.Read(iprot);
-									TickerParameter.Add(_elem135);
+									TickerParameter _elem137;
+									_elem137 = new TickerParameter();
+									_elem137.Read(iprot);
+									TickerParameter.Add(_elem137);
 								}
 								iprot.ReadListEnd();
 							}
@@ -65,9 +65,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TickerParameter.Count));
-					foreach (TickerParameter _iter136 in TickerParameter)
+					foreach (TickerParameter _iter138 in TickerParameter)
 					{
-						_iter136.Write(oprot);
+						_iter138.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

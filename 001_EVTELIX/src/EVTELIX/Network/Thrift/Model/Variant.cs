@@ -72,12 +72,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Value_string_list = new List<string>();
-								TList _list137 = iprot.ReadListBegin();
-								for( int _i137 = 0; _i137 < _list137.Count; ++_i137)
+								TList _list139 = iprot.ReadListBegin();
+								for( int _i139 = 0; _i139 < _list139.Count; ++_i139)
 								{
-									string _elem137;
-									_elem137 = iprot.ReadString();
-									Value_string_list.Add(_elem137);
+									string _elem139;
+									_elem139 = iprot.ReadString();
+									Value_string_list.Add(_elem139);
 								}
 								iprot.ReadListEnd();
 							}
@@ -113,9 +113,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, Value_string_list.Count));
-					foreach (string _iter138 in Value_string_list)
+					foreach (string _iter140 in Value_string_list)
 					{
-						oprot.WriteString(_iter138);
+						oprot.WriteString(_iter140);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,12 +95,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list139 = iprot.ReadListBegin();
-								for( int _i139 = 0; _i139 < _list139.Count; ++_i139)
+								TList _list141 = iprot.ReadListBegin();
+								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
 								{
-									string _elem139;
-									_elem139 = iprot.ReadString();
-									ProductIds.Add(_elem139);
+									string _elem141;
+									_elem141 = iprot.ReadString();
+									ProductIds.Add(_elem141);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter140 in ProductIds)
+					foreach (string _iter142 in ProductIds)
 					{
-						oprot.WriteString(_iter140);
+						oprot.WriteString(_iter142);
 					}
 					oprot.WriteListEnd();
 				}

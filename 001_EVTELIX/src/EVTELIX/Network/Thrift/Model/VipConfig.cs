@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list141 = iprot.ReadListBegin();
-								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
+								TList _list143 = iprot.ReadListBegin();
+								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
 								{
-									VipLevel _elem141;
-									_elem141 = new VipLevel();
-									_elem141.Read(iprot);
-									Levels.Add(_elem141);
+									VipLevel _elem143;
+									_elem143 = new VipLevel();
+									_elem143.Read(iprot);
+									Levels.Add(_elem143);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter142 in Levels)
+					foreach (VipLevel _iter144 in Levels)
 					{
-						_iter142.Write(oprot);
+						_iter144.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list143 = iprot.ReadListBegin();
-								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
+								TList _list145 = iprot.ReadListBegin();
+								for( int _i145 = 0; _i145 < _list145.Count; ++_i145)
 								{
-									VipBonus _elem143;
-									_elem143 = new VipBonus();
-									_elem143.Read(iprot);
-									Bonuses.Add(_elem143);
+									VipBonus _elem145;
+									_elem145 = new VipBonus();
+									_elem145.Read(iprot);
+									Bonuses.Add(_elem145);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list144 = iprot.ReadListBegin();
-								for( int _i144 = 0; _i144 < _list144.Count; ++_i144)
+								TList _list146 = iprot.ReadListBegin();
+								for( int _i146 = 0; _i146 < _list146.Count; ++_i146)
 								{
-									string _elem144;
-									_elem144 = iprot.ReadString();
-									ProductIds.Add(_elem144);
+									string _elem146;
+									_elem146 = iprot.ReadString();
+									ProductIds.Add(_elem146);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter145 in Bonuses)
+					foreach (VipBonus _iter147 in Bonuses)
 					{
-						_iter145.Write(oprot);
+						_iter147.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter146 in ProductIds)
+					foreach (string _iter148 in ProductIds)
 					{
-						oprot.WriteString(_iter146);
+						oprot.WriteString(_iter148);
 					}
 					oprot.WriteListEnd();
 				}

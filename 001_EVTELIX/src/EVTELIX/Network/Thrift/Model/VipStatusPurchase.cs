@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list147 = iprot.ReadListBegin();
-								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
+								TList _list149 = iprot.ReadListBegin();
+								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
 								{
-									VipStatusPurchase _elem147;
-									_elem147 = new VipStatusPurchase();
-									_elem147.Read(iprot);
-									Purchases.Add(_elem147);
+									VipStatusPurchase _elem149;
+									_elem149 = new VipStatusPurchase();
+									_elem149.Read(iprot);
+									Purchases.Add(_elem149);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter148 in Purchases)
+					foreach (VipStatusPurchase _iter150 in Purchases)
 					{
-						_iter148.Write(oprot);
+						_iter150.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -1,0 +1,10 @@
+/// <summary>
+/// The crew characters a popup can show.
+/// </summary>
+public enum CharacterType
+{
+	Promoter,
+	Mechanic,
+	Agent,
+	Racer
+}

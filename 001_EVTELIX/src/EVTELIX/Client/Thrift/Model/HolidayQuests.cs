@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map179 = iprot.ReadMapBegin();
-								for( int _i179 = 0; _i179 < _map179.Count; ++_i179)
+								TMap _map181 = iprot.ReadMapBegin();
+								for( int _i181 = 0; _i181 < _map181.Count; ++_i181)
 								{
-									SpecialAppearance _key179;
-									HolidayQuestNodes _val179;
-									_key179 = (SpecialAppearance)iprot.ReadI32();
-									_val179 = new HolidayQuestNodes();
-									_val179.Read(iprot);
-									Quest[_key179] = _val179;
+									SpecialAppearance _key181;
+									HolidayQuestNodes _val181;
+									_key181 = (SpecialAppearance)iprot.ReadI32();
+									_val181 = new HolidayQuestNodes();
+									_val181.Read(iprot);
+									Quest[_key181] = _val181;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map180 = iprot.ReadMapBegin();
-								for( int _i180 = 0; _i180 < _map180.Count; ++_i180)
+								TMap _map182 = iprot.ReadMapBegin();
+								for( int _i182 = 0; _i182 < _map182.Count; ++_i182)
 								{
-									SpecialAppearance _key180;
-									HolidayQuestNodes _val180;
-									_key180 = (SpecialAppearance)iprot.ReadI32();
-									_val180 = new HolidayQuestNodes();
-									_val180.Read(iprot);
-									Progress[_key180] = _val180;
+									SpecialAppearance _key182;
+									HolidayQuestNodes _val182;
+									_key182 = (SpecialAppearance)iprot.ReadI32();
+									_val182 = new HolidayQuestNodes();
+									_val182.Read(iprot);
+									Progress[_key182] = _val182;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter181 in Quest.Keys)
+					foreach (SpecialAppearance _iter183 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter181);
-						Quest[_iter181].Write(oprot);
+						oprot.WriteI32((int)_iter183);
+						Quest[_iter183].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter182 in Progress.Keys)
+					foreach (SpecialAppearance _iter184 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter182);
-						Progress[_iter182].Write(oprot);
+						oprot.WriteI32((int)_iter184);
+						Progress[_iter184].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list173 = iprot.ReadListBegin();
-								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
+								TList _list175 = iprot.ReadListBegin();
+								for( int _i175 = 0; _i175 < _list175.Count; ++_i175)
 								{
-									Prize _elem173;
-									_elem173 = new Prize();
-									_elem173.Read(iprot);
-									StagePrizes.Add(_elem173);
+									Prize _elem175;
+									_elem175 = new Prize();
+									_elem175.Read(iprot);
+									StagePrizes.Add(_elem175);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list174 = iprot.ReadListBegin();
-								for( int _i174 = 0; _i174 < _list174.Count; ++_i174)
+								TList _list176 = iprot.ReadListBegin();
+								for( int _i176 = 0; _i176 < _list176.Count; ++_i176)
 								{
-									CarClassTier _elem174;
-									_elem174 = new CarClassTier();
-									_elem174.Read(iprot);
-									CarClassTierRestrictions.Add(_elem174);
+									CarClassTier _elem176;
+									_elem176 = new CarClassTier();
+									_elem176.Read(iprot);
+									CarClassTierRestrictions.Add(_elem176);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter175 in StagePrizes)
+					foreach (Prize _iter177 in StagePrizes)
 					{
-						_iter175.Write(oprot);
+						_iter177.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter176 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter178 in CarClassTierRestrictions)
 					{
-						_iter176.Write(oprot);
+						_iter178.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -131,12 +131,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ExistingMails = new List<long>();
-								TList _list157 = iprot.ReadListBegin();
-								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
+								TList _list159 = iprot.ReadListBegin();
+								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
 								{
-									long _elem157;
-									_elem157 = iprot.ReadI64();
-									ExistingMails.Add(_elem157);
+									long _elem159;
+									_elem159 = iprot.ReadI64();
+									ExistingMails.Add(_elem159);
 								}
 								iprot.ReadListEnd();
 							}
@@ -148,12 +148,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								DeletedMails = new List<long>();
-								TList _list158 = iprot.ReadListBegin();
-								for( int _i158 = 0; _i158 < _list158.Count; ++_i158)
+								TList _list160 = iprot.ReadListBegin();
+								for( int _i160 = 0; _i160 < _list160.Count; ++_i160)
 								{
-									long _elem158;
-									_elem158 = iprot.ReadI64();
-									DeletedMails.Add(_elem158);
+									long _elem160;
+									_elem160 = iprot.ReadI64();
+									DeletedMails.Add(_elem160);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, ExistingMails.Count));
-					foreach (long _iter159 in ExistingMails)
+					foreach (long _iter161 in ExistingMails)
 					{
-						oprot.WriteI64(_iter159);
+						oprot.WriteI64(_iter161);
 					}
 					oprot.WriteListEnd();
 				}
@@ -220,9 +220,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, DeletedMails.Count));
-					foreach (long _iter160 in DeletedMails)
+					foreach (long _iter162 in DeletedMails)
 					{
-						oprot.WriteI64(_iter160);
+						oprot.WriteI64(_iter162);
 					}
 					oprot.WriteListEnd();
 				}

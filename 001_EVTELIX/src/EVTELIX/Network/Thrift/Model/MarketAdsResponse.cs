@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list161 = iprot.ReadListBegin();
-								for( int _i161 = 0; _i161 < _list161.Count; ++_i161)
+								TList _list163 = iprot.ReadListBegin();
+								for( int _i163 = 0; _i163 < _list163.Count; ++_i163)
 								{
-									MarketItem _elem161;
-									_elem161 = new MarketItem();
-									_elem161.Read(iprot);
-									MarketItems.Add(_elem161);
+									MarketItem _elem163;
+									_elem163 = new MarketItem();
+									_elem163.Read(iprot);
+									MarketItems.Add(_elem163);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter162 in MarketItems)
+					foreach (MarketItem _iter164 in MarketItems)
 					{
-						_iter162.Write(oprot);
+						_iter164.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

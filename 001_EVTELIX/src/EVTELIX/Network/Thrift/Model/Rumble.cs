@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list171 = iprot.ReadListBegin();
-								for( int _i171 = 0; _i171 < _list171.Count; ++_i171)
+								TList _list173 = iprot.ReadListBegin();
+								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
 								{
-									PlacePrize _elem171;
-									_elem171 = new PlacePrize();
-									_elem171.Read(iprot);
-									PlacePrizes.Add(_elem171);
+									PlacePrize _elem173;
+									_elem173 = new PlacePrize();
+									_elem173.Read(iprot);
+									PlacePrizes.Add(_elem173);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter172 in PlacePrizes)
+					foreach (PlacePrize _iter174 in PlacePrizes)
 					{
-						_iter172.Write(oprot);
+						_iter174.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

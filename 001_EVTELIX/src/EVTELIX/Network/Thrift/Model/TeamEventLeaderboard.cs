@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list183 = iprot.ReadListBegin();
-								for( int _i183 = 0; _i183 < _list183.Count; ++_i183)
+								TList _list185 = iprot.ReadListBegin();
+								for( int _i185 = 0; _i185 < _list185.Count; ++_i185)
 								{
-									TeamEventLeaderboardEntry _elem183;
-									_elem183 = new TeamEventLeaderboardEntry();
-									_elem183.Read(iprot);
-									Teams.Add(_elem183);
+									TeamEventLeaderboardEntry _elem185;
+									_elem185 = new TeamEventLeaderboardEntry();
+									_elem185.Read(iprot);
+									Teams.Add(_elem185);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter184 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter186 in Teams)
 					{
-						_iter184.Write(oprot);
+						_iter186.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list147 = iprot.ReadListBegin();
-								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
+								TList _list149 = iprot.ReadListBegin();
+								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
 								{
-									VipLevel _elem147;
-									_elem147 = new VipLevel();
-									_elem147.Read(iprot);
-									Levels.Add(_elem147);
+									VipLevel _elem149;
+									_elem149 = new VipLevel();
+									_elem149.Read(iprot);
+									Levels.Add(_elem149);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter148 in Levels)
+					foreach (VipLevel _iter150 in Levels)
 					{
-						_iter148.Write(oprot);
+						_iter150.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

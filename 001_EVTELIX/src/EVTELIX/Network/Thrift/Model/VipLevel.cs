@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list149 = iprot.ReadListBegin();
-								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
+								TList _list151 = iprot.ReadListBegin();
+								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
 								{
-									VipBonus _elem149;
-									_elem149 = new VipBonus();
-									_elem149.Read(iprot);
-									Bonuses.Add(_elem149);
+									VipBonus _elem151;
+									_elem151 = new VipBonus();
+									_elem151.Read(iprot);
+									Bonuses.Add(_elem151);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list150 = iprot.ReadListBegin();
-								for( int _i150 = 0; _i150 < _list150.Count; ++_i150)
+								TList _list152 = iprot.ReadListBegin();
+								for( int _i152 = 0; _i152 < _list152.Count; ++_i152)
 								{
-									string _elem150;
-									_elem150 = iprot.ReadString();
-									ProductIds.Add(_elem150);
+									string _elem152;
+									_elem152 = iprot.ReadString();
+									ProductIds.Add(_elem152);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter151 in Bonuses)
+					foreach (VipBonus _iter153 in Bonuses)
 					{
-						_iter151.Write(oprot);
+						_iter153.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter152 in ProductIds)
+					foreach (string _iter154 in ProductIds)
 					{
-						oprot.WriteString(_iter152);
+						oprot.WriteString(_iter154);
 					}
 					oprot.WriteListEnd();
 				}

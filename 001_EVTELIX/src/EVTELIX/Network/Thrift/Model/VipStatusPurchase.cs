@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list153 = iprot.ReadListBegin();
-								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
+								TList _list155 = iprot.ReadListBegin();
+								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
 								{
-									VipStatusPurchase _elem153;
-									_elem153 = new VipStatusPurchase();
-									_elem153.Read(iprot);
-									Purchases.Add(_elem153);
+									VipStatusPurchase _elem155;
+									_elem155 = new VipStatusPurchase();
+									_elem155.Read(iprot);
+									Purchases.Add(_elem155);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter154 in Purchases)
+					foreach (VipStatusPurchase _iter156 in Purchases)
 					{
-						_iter154.Write(oprot);
+						_iter156.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

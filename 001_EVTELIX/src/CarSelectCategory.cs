@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using EVTELIX;
+using Debug = UnityEngine.Debug;
 using N2O.UI;
 using EVTELIX.Network.Thrift.Model;
 using N2O.Util.Positioning;

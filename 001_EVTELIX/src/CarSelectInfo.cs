@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using EVTELIX;
+using Debug = UnityEngine.Debug;
 using System.Text.RegularExpressions;
 using EVTELIX.Network.Thrift.Model;
 using System.Linq;

@@ -18,12 +18,11 @@ public class LoadingIndicatorFade : MonoBehaviour
 	private float duration = UIViewAnimatorAbstract.N2O_ANIMATIONS_DEFAULT_DURATION;
 
 	/// <summary>
-	/// Fades the indicator in (fadeIn) or out, then runs onFinished; onStarted runs first. With
-	/// show false nothing is shown and onFinished runs at once.
+	/// Fades the indicator in (fadeIn) or out, then runs onFinished. With show false nothing is
+	/// shown and onFinished runs at once.
 	/// </summary>
-	public void Fade(bool show, bool fadeIn, Action onFinished, Action onStarted, Car car)
+	public void Fade(bool show, bool fadeIn, Action onFinished, Car car)
 	{
-		onStarted.FireEvent();
 		if (!show)
 		{
 			onFinished.FireEvent();

@@ -7,6 +7,7 @@ using UnityEngine;
 using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using Profile = EVTELIX.Profile;
+using SpecialOfferType = EVTELIX.Network.Thrift.Model.OfferType;
 
 /// <summary>
 /// This is the data context bound by the top bar. Call Cleanup when it is discarded, so the

@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using EVTELIX;
+using Debug = UnityEngine.Debug;
+using Profile = EVTELIX.Profile;
 using Car = EVTELIX.Cars.Car;
 using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;

@@ -222,6 +222,33 @@ namespace EVTELIX
 			}
 
 			/// <summary>
+			/// The name the player gave the car, or its model name when it has none.
+			/// </summary>
+			public string VisualName
+			{
+				get { return string.IsNullOrEmpty(Name) ? ModelName : Name; }
+			}
+
+			/// <summary>
+			/// The stock car's class and tier; made from its class and tier when the car names none.
+			/// </summary>
+			public CarClassTier CarClassTier
+			{
+				get { return StockCar.CarClassTier ?? new CarClassTier { Tier = StockCar.Tier, CarClass = StockCar.Class }; }
+			}
+
+			/// <summary>
+			/// The car's best time and top speed over the distance; null when it has not raced it.
+			/// </summary>
+			public PlayerCarRecords GetRecord(Distance distance)
+			{
+				PlayerCarRecords records = null;
+				if (ThriftPlayerCar.Records != null)
+					ThriftPlayerCar.Records.TryGetValue(distance, out records);
+				return records;
+			}
+
+			/// <summary>
 			/// Power (kW) and weight (kg) of the car with its installed upgrades.
 			/// </summary>
 			public float Power
@@ -280,6 +307,36 @@ namespace EVTELIX
 		public PlayerCar CurrentCar
 		{
 			get { return items.FirstOrDefault(c => c.Id == Thrift.CurrentCarId) ?? items.FirstOrDefault(); }
+			set { Thrift.CurrentCarId = value.Id; }
+		}
+
+		public int Count
+		{
+			get { return items.Count; }
+		}
+
+		/// <summary>
+		/// Makes the next owned car current, the first after the last (the garage's right arrow).
+		/// </summary>
+		public void SelectNextCar()
+		{
+			SelectCarAt(1);
+		}
+
+		/// <summary>
+		/// Makes the previous owned car current, the last before the first.
+		/// </summary>
+		public void SelectPreviousCar()
+		{
+			SelectCarAt(-1);
+		}
+
+		private void SelectCarAt(int offset)
+		{
+			if (items.Count == 0)
+				return;
+			int index = items.IndexOf(CurrentCar);
+			CurrentCar = items[(index + offset + items.Count) % items.Count];
 		}
 
 		/// <summary>

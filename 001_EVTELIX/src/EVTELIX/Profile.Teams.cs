@@ -32,6 +32,24 @@ namespace EVTELIX
 		}
 
 		/// <summary>
+		/// In a team, as its leader or as a member (not as a candidate).
+		/// </summary>
+		public bool HasTeam
+		{
+			get { return IsInTeam; }
+		}
+
+		public bool IsTeamLeader
+		{
+			get { return !IsTeamFree && Thrift.TeamPosition == TeamPosition.LEADER; }
+		}
+
+		public bool IsTeamMember
+		{
+			get { return !IsTeamFree && Thrift.TeamPosition == TeamPosition.MEMBER; }
+		}
+
+		/// <summary>
 		/// The player's standing in the running short-term leaderboard event; null when none runs.
 		/// </summary>
 		public ShortTermLeaderboardStats ShortTermStats

@@ -81,6 +81,11 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		/// <summary>The sprite of a league level's rank badge.</summary>
+		public static string GetUserRankIconName(PlayerLeague league, PlayerLeagueLevel level) { return "RankIcon_" + league + "_" + level; }
+		/// <summary>Where every racer starts: the first level of the first league, with no rating.</summary>
+		public static LeagueLevelRating Initial() { return new LeagueLevelRating { PlayerLeague = PlayerLeague.BRONZE, PlayerLeagueLevel = PlayerLeagueLevel.ONE, Rating = 0, RankString = "0", IconName = GetUserRankIconName(PlayerLeague.BRONZE, PlayerLeagueLevel.ONE) }; }
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {

@@ -27,6 +27,9 @@ namespace EVTELIX.Network.Thrift.Model
 
 		/// <summary>Whether the profile has this content unlocked.</summary>
 		public bool IsUnlocked(UnlockableContent content) { return UnlockedContent != null && UnlockedContent.Contains(content); }
+		/// <summary>Whether the crew member of this speciality may work: the promoter once unlocked, the others always.</summary>
+		public bool IsCrewMemberUnlocked(CrewSpeciality speciality) { return speciality != CrewSpeciality.PROMOTER || IsUnlocked(UnlockableContent.CREW_PROMOTER); }
+		public bool IsCrewMemberUnlocked(CrewMember member) { return IsCrewMemberUnlocked(member.Speciality); }
 
 		public Isset __isset;
 		[Serializable]

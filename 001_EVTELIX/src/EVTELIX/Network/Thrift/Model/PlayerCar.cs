@@ -24,6 +24,9 @@ namespace EVTELIX.Network.Thrift.Model
 		private Customization _customization;
 		private long _version;
 		private Dictionary<SuspensionTuningType, SuspensionTuningUpgrade> _suspensionUpgrades;
+		private Dictionary<Distance, PlayerCarRecords> _records;
+		private int _potentialRank;
+		private int _engineBlownRepairCost;
 
 		public long Id
 		{
@@ -207,6 +210,45 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public Dictionary<Distance, PlayerCarRecords> Records
+		{
+			get
+			{
+				return _records;
+			}
+			set
+			{
+				__isset.records = true;
+				this._records = value;
+			}
+		}
+
+		public int PotentialRank
+		{
+			get
+			{
+				return _potentialRank;
+			}
+			set
+			{
+				__isset.potentialRank = true;
+				this._potentialRank = value;
+			}
+		}
+
+		public int EngineBlownRepairCost
+		{
+			get
+			{
+				return _engineBlownRepairCost;
+			}
+			set
+			{
+				__isset.engineBlownRepairCost = true;
+				this._engineBlownRepairCost = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -224,6 +266,9 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool customization;
 			public bool version;
 			public bool suspensionUpgrades;
+			public bool records;
+			public bool potentialRank;
+			public bool engineBlownRepairCost;
 		}
 
 		public PlayerCar() {
@@ -430,6 +475,40 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 15:
+						if (field.Type == TType.Map) {
+							{
+								Records = new Dictionary<Distance, PlayerCarRecords>();
+								TMap _map40 = iprot.ReadMapBegin();
+								for( int _i40 = 0; _i40 < _map40.Count; ++_i40)
+								{
+									Distance _key40;
+									PlayerCarRecords _val40;
+									_key40 = (Distance)iprot.ReadI32();
+									_val40 = new PlayerCarRecords();
+									_val40.Read(iprot);
+									Records[_key40] = _val40;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 16:
+						if (field.Type == TType.I32) {
+							PotentialRank = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 17:
+						if (field.Type == TType.I32) {
+							EngineBlownRepairCost = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -482,10 +561,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter40 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter41 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter40);
-						TuningPresets[_iter40].Write(oprot);
+						oprot.WriteI32((int)_iter41);
+						TuningPresets[_iter41].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -506,20 +585,20 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, PurchasedUpgrades.Count));
-					foreach (UpgradeCategory _iter41 in PurchasedUpgrades.Keys)
+					foreach (UpgradeCategory _iter42 in PurchasedUpgrades.Keys)
 					{
-						oprot.WriteI32((int)_iter41);
+						oprot.WriteI32((int)_iter42);
 						{
-							oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, PurchasedUpgrades[_iter41].Count));
-							foreach (UpgradeUnit _iter42 in PurchasedUpgrades[_iter41].Keys)
+							oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, PurchasedUpgrades[_iter42].Count));
+							foreach (UpgradeUnit _iter43 in PurchasedUpgrades[_iter42].Keys)
 							{
-								oprot.WriteI32((int)_iter42);
+								oprot.WriteI32((int)_iter43);
 								{
-									oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, PurchasedUpgrades[_iter41][_iter42].Count));
-									foreach (int _iter43 in PurchasedUpgrades[_iter41][_iter42].Keys)
+									oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, PurchasedUpgrades[_iter42][_iter43].Count));
+									foreach (int _iter44 in PurchasedUpgrades[_iter42][_iter43].Keys)
 									{
-										oprot.WriteI32(_iter43);
-										PurchasedUpgrades[_iter41][_iter42][_iter43].Write(oprot);
+										oprot.WriteI32(_iter44);
+										PurchasedUpgrades[_iter42][_iter43][_iter44].Write(oprot);
 									}
 									oprot.WriteMapEnd();
 								}
@@ -538,15 +617,15 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, ActiveUpgrades.Count));
-					foreach (UpgradeCategory _iter44 in ActiveUpgrades.Keys)
+					foreach (UpgradeCategory _iter45 in ActiveUpgrades.Keys)
 					{
-						oprot.WriteI32((int)_iter44);
+						oprot.WriteI32((int)_iter45);
 						{
-							oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, ActiveUpgrades[_iter44].Count));
-							foreach (UpgradeUnit _iter45 in ActiveUpgrades[_iter44].Keys)
+							oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, ActiveUpgrades[_iter45].Count));
+							foreach (UpgradeUnit _iter46 in ActiveUpgrades[_iter45].Keys)
 							{
-								oprot.WriteI32((int)_iter45);
-								oprot.WriteI32(ActiveUpgrades[_iter44][_iter45]);
+								oprot.WriteI32((int)_iter46);
+								oprot.WriteI32(ActiveUpgrades[_iter45][_iter46]);
 							}
 							oprot.WriteMapEnd();
 						}
@@ -602,13 +681,45 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, SuspensionUpgrades.Count));
-					foreach (SuspensionTuningType _iter46 in SuspensionUpgrades.Keys)
+					foreach (SuspensionTuningType _iter47 in SuspensionUpgrades.Keys)
 					{
-						oprot.WriteI32((int)_iter46);
-						SuspensionUpgrades[_iter46].Write(oprot);
+						oprot.WriteI32((int)_iter47);
+						SuspensionUpgrades[_iter47].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
+				oprot.WriteFieldEnd();
+			}
+			if (Records != null && __isset.records) {
+				field.Name = "records";
+				field.Type = TType.Map;
+				field.ID = 15;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Records.Count));
+					foreach (Distance _iter48 in Records.Keys)
+					{
+						oprot.WriteI32((int)_iter48);
+						Records[_iter48].Write(oprot);
+					}
+					oprot.WriteMapEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.potentialRank) {
+				field.Name = "potentialRank";
+				field.Type = TType.I32;
+				field.ID = 16;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(PotentialRank);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.engineBlownRepairCost) {
+				field.Name = "engineBlownRepairCost";
+				field.Type = TType.I32;
+				field.ID = 17;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(EngineBlownRepairCost);
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();
@@ -632,7 +743,10 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.engineBlown == other.__isset.engineBlown) && ((!__isset.engineBlown) || (System.Object.Equals(EngineBlown, other.EngineBlown))))
 				&& ((__isset.customization == other.__isset.customization) && ((!__isset.customization) || (System.Object.Equals(Customization, other.Customization))))
 				&& ((__isset.version == other.__isset.version) && ((!__isset.version) || (System.Object.Equals(Version, other.Version))))
-				&& ((__isset.suspensionUpgrades == other.__isset.suspensionUpgrades) && ((!__isset.suspensionUpgrades) || (TCollections.Equals(SuspensionUpgrades, other.SuspensionUpgrades))));
+				&& ((__isset.suspensionUpgrades == other.__isset.suspensionUpgrades) && ((!__isset.suspensionUpgrades) || (TCollections.Equals(SuspensionUpgrades, other.SuspensionUpgrades))))
+				&& ((__isset.records == other.__isset.records) && ((!__isset.records) || (TCollections.Equals(Records, other.Records))))
+				&& ((__isset.potentialRank == other.__isset.potentialRank) && ((!__isset.potentialRank) || (System.Object.Equals(PotentialRank, other.PotentialRank))))
+				&& ((__isset.engineBlownRepairCost == other.__isset.engineBlownRepairCost) && ((!__isset.engineBlownRepairCost) || (System.Object.Equals(EngineBlownRepairCost, other.EngineBlownRepairCost))));
 		}
 
 		public override int GetHashCode() {
@@ -652,6 +766,9 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.customization) ? 0 : (Customization == null ? 0 : Customization.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.version) ? 0 : Version.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.suspensionUpgrades) ? 0 : TCollections.GetHashCode(SuspensionUpgrades));
+				hashcode = (hashcode * 397) ^ ((!__isset.records) ? 0 : TCollections.GetHashCode(Records));
+				hashcode = (hashcode * 397) ^ ((!__isset.potentialRank) ? 0 : PotentialRank.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.engineBlownRepairCost) ? 0 : EngineBlownRepairCost.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -742,6 +859,24 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("SuspensionUpgrades: ");
 				__sb.Append(SuspensionUpgrades);
+			}
+			if (Records != null && __isset.records) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Records: ");
+				__sb.Append(Records);
+			}
+			if (__isset.potentialRank) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PotentialRank: ");
+				__sb.Append(PotentialRank);
+			}
+			if (__isset.engineBlownRepairCost) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("EngineBlownRepairCost: ");
+				__sb.Append(EngineBlownRepairCost);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

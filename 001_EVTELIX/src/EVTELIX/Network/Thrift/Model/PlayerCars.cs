@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Items = new List<PlayerCar>();
-								TList _list47 = iprot.ReadListBegin();
-								for( int _i47 = 0; _i47 < _list47.Count; ++_i47)
+								TList _list49 = iprot.ReadListBegin();
+								for( int _i49 = 0; _i49 < _list49.Count; ++_i49)
 								{
-									PlayerCar _elem47;
-									_elem47 = new PlayerCar();
-									_elem47.Read(iprot);
-									Items.Add(_elem47);
+									PlayerCar _elem49;
+									_elem49 = new PlayerCar();
+									_elem49.Read(iprot);
+									Items.Add(_elem49);
 								}
 								iprot.ReadListEnd();
 							}
@@ -136,9 +136,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Items.Count));
-					foreach (PlayerCar _iter48 in Items)
+					foreach (PlayerCar _iter50 in Items)
 					{
-						_iter48.Write(oprot);
+						_iter50.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

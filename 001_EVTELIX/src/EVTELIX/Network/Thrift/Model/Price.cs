@@ -109,14 +109,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map49 = iprot.ReadMapBegin();
-								for( int _i49 = 0; _i49 < _map49.Count; ++_i49)
+								TMap _map51 = iprot.ReadMapBegin();
+								for( int _i51 = 0; _i51 < _map51.Count; ++_i51)
 								{
-									Consumable _key49;
-									int _val49;
-									_key49 = (Consumable)iprot.ReadI32();
-									_val49 = iprot.ReadI32();
-									Consumables[_key49] = _val49;
+									Consumable _key51;
+									int _val51;
+									_key51 = (Consumable)iprot.ReadI32();
+									_val51 = iprot.ReadI32();
+									Consumables[_key51] = _val51;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -128,14 +128,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Coupons = new Dictionary<Coupon, int>();
-								TMap _map50 = iprot.ReadMapBegin();
-								for( int _i50 = 0; _i50 < _map50.Count; ++_i50)
+								TMap _map52 = iprot.ReadMapBegin();
+								for( int _i52 = 0; _i52 < _map52.Count; ++_i52)
 								{
-									Coupon _key50;
-									int _val50;
-									_key50 = (Coupon)iprot.ReadI32();
-									_val50 = iprot.ReadI32();
-									Coupons[_key50] = _val50;
+									Coupon _key52;
+									int _val52;
+									_key52 = (Coupon)iprot.ReadI32();
+									_val52 = iprot.ReadI32();
+									Coupons[_key52] = _val52;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -179,10 +179,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter51 in Consumables.Keys)
+					foreach (Consumable _iter53 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter51);
-						oprot.WriteI32(Consumables[_iter51]);
+						oprot.WriteI32((int)_iter53);
+						oprot.WriteI32(Consumables[_iter53]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -195,10 +195,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter52 in Coupons.Keys)
+					foreach (Coupon _iter54 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter52);
-						oprot.WriteI32(Coupons[_iter52]);
+						oprot.WriteI32((int)_iter54);
+						oprot.WriteI32(Coupons[_iter54]);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -88,13 +88,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PendingInventoryItems = new List<InventoryItem>();
-								TList _list71 = iprot.ReadListBegin();
-								for( int _i71 = 0; _i71 < _list71.Count; ++_i71)
+								TList _list73 = iprot.ReadListBegin();
+								for( int _i73 = 0; _i73 < _list73.Count; ++_i73)
 								{
-									InventoryItem _elem71;
-									_elem71 = new InventoryItem();
-									_elem71.Read(iprot);
-									PendingInventoryItems.Add(_elem71);
+									InventoryItem _elem73;
+									_elem73 = new InventoryItem();
+									_elem73.Read(iprot);
+									PendingInventoryItems.Add(_elem73);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PendingInventoryItems.Count));
-					foreach (InventoryItem _iter72 in PendingInventoryItems)
+					foreach (InventoryItem _iter74 in PendingInventoryItems)
 					{
-						_iter72.Write(oprot);
+						_iter74.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -785,13 +785,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItems = new List<InventoryItem>();
-								TList _list73 = iprot.ReadListBegin();
-								for( int _i73 = 0; _i73 < _list73.Count; ++_i73)
+								TList _list75 = iprot.ReadListBegin();
+								for( int _i75 = 0; _i75 < _list75.Count; ++_i75)
 								{
-									InventoryItem _elem73;
-									_elem73 = new InventoryItem();
-									_elem73.Read(iprot);
-									InventoryItems.Add(_elem73);
+									InventoryItem _elem75;
+									_elem75 = new InventoryItem();
+									_elem75.Read(iprot);
+									InventoryItems.Add(_elem75);
 								}
 								iprot.ReadListEnd();
 							}
@@ -831,13 +831,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list74 = iprot.ReadListBegin();
-								for( int _i74 = 0; _i74 < _list74.Count; ++_i74)
+								TList _list76 = iprot.ReadListBegin();
+								for( int _i76 = 0; _i76 < _list76.Count; ++_i76)
 								{
-									MarketItem _elem74;
-									_elem74 = new MarketItem();
-									_elem74.Read(iprot);
-									MarketItems.Add(_elem74);
+									MarketItem _elem76;
+									_elem76 = new MarketItem();
+									_elem76.Read(iprot);
+									MarketItems.Add(_elem76);
 								}
 								iprot.ReadListEnd();
 							}
@@ -849,14 +849,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map75 = iprot.ReadMapBegin();
-								for( int _i75 = 0; _i75 < _map75.Count; ++_i75)
+								TMap _map77 = iprot.ReadMapBegin();
+								for( int _i77 = 0; _i77 < _map77.Count; ++_i77)
 								{
-									long _key75;
-									int _val75;
-									_key75 = iprot.ReadI64();
-									_val75 = iprot.ReadI32();
-									PlayerCarLikes[_key75] = _val75;
+									long _key77;
+									int _val77;
+									_key77 = iprot.ReadI64();
+									_val77 = iprot.ReadI32();
+									PlayerCarLikes[_key77] = _val77;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -868,13 +868,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Achievements = new THashSet<Achievement>();
-								TSet _set76 = iprot.ReadSetBegin();
-								for( int _i76 = 0; _i76 < _set76.Count; ++_i76)
+								TSet _set78 = iprot.ReadSetBegin();
+								for( int _i78 = 0; _i78 < _set78.Count; ++_i78)
 								{
-									Achievement _elem76;
-									_elem76 = new Achievement();
-									_elem76.Read(iprot);
-									Achievements.Add(_elem76);
+									Achievement _elem78;
+									_elem78 = new Achievement();
+									_elem78.Read(iprot);
+									Achievements.Add(_elem78);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -900,13 +900,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Tickers = new List<Ticker>();
-								TList _list77 = iprot.ReadListBegin();
-								for( int _i77 = 0; _i77 < _list77.Count; ++_i77)
+								TList _list79 = iprot.ReadListBegin();
+								for( int _i79 = 0; _i79 < _list79.Count; ++_i79)
 								{
-									Ticker _elem77;
-									_elem77 = new Ticker();
-									_elem77.Read(iprot);
-									Tickers.Add(_elem77);
+									Ticker _elem79;
+									_elem79 = new Ticker();
+									_elem79.Read(iprot);
+									Tickers.Add(_elem79);
 								}
 								iprot.ReadListEnd();
 							}
@@ -932,14 +932,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								RacerRating = new Dictionary<CarClassLevel, int>();
-								TMap _map78 = iprot.ReadMapBegin();
-								for( int _i78 = 0; _i78 < _map78.Count; ++_i78)
+								TMap _map80 = iprot.ReadMapBegin();
+								for( int _i80 = 0; _i80 < _map80.Count; ++_i80)
 								{
-									CarClassLevel _key78;
-									int _val78;
-									_key78 = (CarClassLevel)iprot.ReadI32();
-									_val78 = iprot.ReadI32();
-									RacerRating[_key78] = _val78;
+									CarClassLevel _key80;
+									int _val80;
+									_key80 = (CarClassLevel)iprot.ReadI32();
+									_val80 = iprot.ReadI32();
+									RacerRating[_key80] = _val80;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -972,13 +972,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								SpecialOffers = new List<SpecialOffer>();
-								TList _list79 = iprot.ReadListBegin();
-								for( int _i79 = 0; _i79 < _list79.Count; ++_i79)
+								TList _list81 = iprot.ReadListBegin();
+								for( int _i81 = 0; _i81 < _list81.Count; ++_i81)
 								{
-									SpecialOffer _elem79;
-									_elem79 = new SpecialOffer();
-									_elem79.Read(iprot);
-									SpecialOffers.Add(_elem79);
+									SpecialOffer _elem81;
+									_elem81 = new SpecialOffer();
+									_elem81.Read(iprot);
+									SpecialOffers.Add(_elem81);
 								}
 								iprot.ReadListEnd();
 							}
@@ -1011,14 +1011,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Coupons = new Dictionary<Coupon, int>();
-								TMap _map80 = iprot.ReadMapBegin();
-								for( int _i80 = 0; _i80 < _map80.Count; ++_i80)
+								TMap _map82 = iprot.ReadMapBegin();
+								for( int _i82 = 0; _i82 < _map82.Count; ++_i82)
 								{
-									Coupon _key80;
-									int _val80;
-									_key80 = (Coupon)iprot.ReadI32();
-									_val80 = iprot.ReadI32();
-									Coupons[_key80] = _val80;
+									Coupon _key82;
+									int _val82;
+									_key82 = (Coupon)iprot.ReadI32();
+									_val82 = iprot.ReadI32();
+									Coupons[_key82] = _val82;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -1065,15 +1065,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Crew = new Dictionary<CrewSpeciality, CrewMember>();
-								TMap _map81 = iprot.ReadMapBegin();
-								for( int _i81 = 0; _i81 < _map81.Count; ++_i81)
+								TMap _map83 = iprot.ReadMapBegin();
+								for( int _i83 = 0; _i83 < _map83.Count; ++_i83)
 								{
-									CrewSpeciality _key81;
-									CrewMember _val81;
-									_key81 = (CrewSpeciality)iprot.ReadI32();
-									_val81 = new CrewMember();
-									_val81.Read(iprot);
-									Crew[_key81] = _val81;
+									CrewSpeciality _key83;
+									CrewMember _val83;
+									_key83 = (CrewSpeciality)iprot.ReadI32();
+									_val83 = new CrewMember();
+									_val83.Read(iprot);
+									Crew[_key83] = _val83;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -1113,13 +1113,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeCards = new List<PrizeCard>();
-								TList _list82 = iprot.ReadListBegin();
-								for( int _i82 = 0; _i82 < _list82.Count; ++_i82)
+								TList _list84 = iprot.ReadListBegin();
+								for( int _i84 = 0; _i84 < _list84.Count; ++_i84)
 								{
-									PrizeCard _elem82;
-									_elem82 = new PrizeCard();
-									_elem82.Read(iprot);
-									PrizeCards.Add(_elem82);
+									PrizeCard _elem84;
+									_elem84 = new PrizeCard();
+									_elem84.Read(iprot);
+									PrizeCards.Add(_elem84);
 								}
 								iprot.ReadListEnd();
 							}
@@ -1138,12 +1138,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UpgradesUnlocks = new THashSet<UnlockableContent>();
-								TSet _set83 = iprot.ReadSetBegin();
-								for( int _i83 = 0; _i83 < _set83.Count; ++_i83)
+								TSet _set85 = iprot.ReadSetBegin();
+								for( int _i85 = 0; _i85 < _set85.Count; ++_i85)
 								{
-									UnlockableContent _elem83;
-									_elem83 = (UnlockableContent)iprot.ReadI32();
-									UpgradesUnlocks.Add(_elem83);
+									UnlockableContent _elem85;
+									_elem85 = (UnlockableContent)iprot.ReadI32();
+									UpgradesUnlocks.Add(_elem85);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -1191,14 +1191,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map84 = iprot.ReadMapBegin();
-								for( int _i84 = 0; _i84 < _map84.Count; ++_i84)
+								TMap _map86 = iprot.ReadMapBegin();
+								for( int _i86 = 0; _i86 < _map86.Count; ++_i86)
 								{
-									Consumable _key84;
-									int _val84;
-									_key84 = (Consumable)iprot.ReadI32();
-									_val84 = iprot.ReadI32();
-									Consumables[_key84] = _val84;
+									Consumable _key86;
+									int _val86;
+									_key86 = (Consumable)iprot.ReadI32();
+									_val86 = iprot.ReadI32();
+									Consumables[_key86] = _val86;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -1218,13 +1218,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeBoxes = new List<PrizeBox>();
-								TList _list85 = iprot.ReadListBegin();
-								for( int _i85 = 0; _i85 < _list85.Count; ++_i85)
+								TList _list87 = iprot.ReadListBegin();
+								for( int _i87 = 0; _i87 < _list87.Count; ++_i87)
 								{
-									PrizeBox _elem85;
-									_elem85 = new PrizeBox();
-									_elem85.Read(iprot);
-									PrizeBoxes.Add(_elem85);
+									PrizeBox _elem87;
+									_elem87 = new PrizeBox();
+									_elem87.Read(iprot);
+									PrizeBoxes.Add(_elem87);
 								}
 								iprot.ReadListEnd();
 							}
@@ -1244,15 +1244,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Gifts = new Dictionary<GiftType, Gift>();
-								TMap _map86 = iprot.ReadMapBegin();
-								for( int _i86 = 0; _i86 < _map86.Count; ++_i86)
+								TMap _map88 = iprot.ReadMapBegin();
+								for( int _i88 = 0; _i88 < _map88.Count; ++_i88)
 								{
-									GiftType _key86;
-									Gift _val86;
-									_key86 = (GiftType)iprot.ReadI32();
-									_val86 = new Gift();
-									_val86.Read(iprot);
-									Gifts[_key86] = _val86;
+									GiftType _key88;
+									Gift _val88;
+									_key88 = (GiftType)iprot.ReadI32();
+									_val88 = new Gift();
+									_val88.Read(iprot);
+									Gifts[_key88] = _val88;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -1271,13 +1271,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Subscriptions = new List<Subscription>();
-								TList _list87 = iprot.ReadListBegin();
-								for( int _i87 = 0; _i87 < _list87.Count; ++_i87)
+								TList _list89 = iprot.ReadListBegin();
+								for( int _i89 = 0; _i89 < _list89.Count; ++_i89)
 								{
-									Subscription _elem87;
-									_elem87 = new Subscription();
-									_elem87.Read(iprot);
-									Subscriptions.Add(_elem87);
+									Subscription _elem89;
+									_elem89 = new Subscription();
+									_elem89.Read(iprot);
+									Subscriptions.Add(_elem89);
 								}
 								iprot.ReadListEnd();
 							}
@@ -1328,9 +1328,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, InventoryItems.Count));
-					foreach (InventoryItem _iter88 in InventoryItems)
+					foreach (InventoryItem _iter90 in InventoryItems)
 					{
-						_iter88.Write(oprot);
+						_iter90.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1375,9 +1375,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter89 in MarketItems)
+					foreach (MarketItem _iter91 in MarketItems)
 					{
-						_iter89.Write(oprot);
+						_iter91.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1390,10 +1390,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter90 in PlayerCarLikes.Keys)
+					foreach (long _iter92 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter90);
-						oprot.WriteI32(PlayerCarLikes[_iter90]);
+						oprot.WriteI64(_iter92);
+						oprot.WriteI32(PlayerCarLikes[_iter92]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1406,9 +1406,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, Achievements.Count));
-					foreach (Achievement _iter91 in Achievements)
+					foreach (Achievement _iter93 in Achievements)
 					{
-						_iter91.Write(oprot);
+						_iter93.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1437,9 +1437,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter92 in Tickers)
+					foreach (Ticker _iter94 in Tickers)
 					{
-						_iter92.Write(oprot);
+						_iter94.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1468,10 +1468,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, RacerRating.Count));
-					foreach (CarClassLevel _iter93 in RacerRating.Keys)
+					foreach (CarClassLevel _iter95 in RacerRating.Keys)
 					{
-						oprot.WriteI32((int)_iter93);
-						oprot.WriteI32(RacerRating[_iter93]);
+						oprot.WriteI32((int)_iter95);
+						oprot.WriteI32(RacerRating[_iter95]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1508,9 +1508,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, SpecialOffers.Count));
-					foreach (SpecialOffer _iter94 in SpecialOffers)
+					foreach (SpecialOffer _iter96 in SpecialOffers)
 					{
-						_iter94.Write(oprot);
+						_iter96.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1547,10 +1547,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter95 in Coupons.Keys)
+					foreach (Coupon _iter97 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter95);
-						oprot.WriteI32(Coupons[_iter95]);
+						oprot.WriteI32((int)_iter97);
+						oprot.WriteI32(Coupons[_iter97]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1603,10 +1603,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Crew.Count));
-					foreach (CrewSpeciality _iter96 in Crew.Keys)
+					foreach (CrewSpeciality _iter98 in Crew.Keys)
 					{
-						oprot.WriteI32((int)_iter96);
-						Crew[_iter96].Write(oprot);
+						oprot.WriteI32((int)_iter98);
+						Crew[_iter98].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1651,9 +1651,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCards.Count));
-					foreach (PrizeCard _iter97 in PrizeCards)
+					foreach (PrizeCard _iter99 in PrizeCards)
 					{
-						_iter97.Write(oprot);
+						_iter99.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1674,9 +1674,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UpgradesUnlocks.Count));
-					foreach (UnlockableContent _iter98 in UpgradesUnlocks)
+					foreach (UnlockableContent _iter100 in UpgradesUnlocks)
 					{
-						oprot.WriteI32((int)_iter98);
+						oprot.WriteI32((int)_iter100);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1729,10 +1729,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter99 in Consumables.Keys)
+					foreach (Consumable _iter101 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter99);
-						oprot.WriteI32(Consumables[_iter99]);
+						oprot.WriteI32((int)_iter101);
+						oprot.WriteI32(Consumables[_iter101]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1753,9 +1753,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeBoxes.Count));
-					foreach (PrizeBox _iter100 in PrizeBoxes)
+					foreach (PrizeBox _iter102 in PrizeBoxes)
 					{
-						_iter100.Write(oprot);
+						_iter102.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1776,10 +1776,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Gifts.Count));
-					foreach (GiftType _iter101 in Gifts.Keys)
+					foreach (GiftType _iter103 in Gifts.Keys)
 					{
-						oprot.WriteI32((int)_iter101);
-						Gifts[_iter101].Write(oprot);
+						oprot.WriteI32((int)_iter103);
+						Gifts[_iter103].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1800,9 +1800,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Subscriptions.Count));
-					foreach (Subscription _iter102 in Subscriptions)
+					foreach (Subscription _iter104 in Subscriptions)
 					{
-						_iter102.Write(oprot);
+						_iter104.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

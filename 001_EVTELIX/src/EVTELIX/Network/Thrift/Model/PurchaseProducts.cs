@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Products = new List<PurchaseProduct>();
-								TList _list103 = iprot.ReadListBegin();
-								for( int _i103 = 0; _i103 < _list103.Count; ++_i103)
+								TList _list105 = iprot.ReadListBegin();
+								for( int _i105 = 0; _i105 < _list105.Count; ++_i105)
 								{
-									PurchaseProduct _elem103;
-									_elem103 = new PurchaseProduct();
-									_elem103.Read(iprot);
-									Products.Add(_elem103);
+									PurchaseProduct _elem105;
+									_elem105 = new PurchaseProduct();
+									_elem105.Read(iprot);
+									Products.Add(_elem105);
 								}
 								iprot.ReadListEnd();
 							}
@@ -106,9 +106,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Products.Count));
-					foreach (PurchaseProduct _iter104 in Products)
+					foreach (PurchaseProduct _iter106 in Products)
 					{
-						_iter104.Write(oprot);
+						_iter106.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -140,14 +140,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map105 = iprot.ReadMapBegin();
-								for( int _i105 = 0; _i105 < _map105.Count; ++_i105)
+								TMap _map107 = iprot.ReadMapBegin();
+								for( int _i107 = 0; _i107 < _map107.Count; ++_i107)
 								{
-									Consumable _key105;
-									int _val105;
-									_key105 = (Consumable)iprot.ReadI32();
-									_val105 = iprot.ReadI32();
-									Consumables[_key105] = _val105;
+									Consumable _key107;
+									int _val107;
+									_key107 = (Consumable)iprot.ReadI32();
+									_val107 = iprot.ReadI32();
+									Consumables[_key107] = _val107;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -159,13 +159,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CollectedInventoryItems = new List<InventoryItem>();
-								TList _list106 = iprot.ReadListBegin();
-								for( int _i106 = 0; _i106 < _list106.Count; ++_i106)
+								TList _list108 = iprot.ReadListBegin();
+								for( int _i108 = 0; _i108 < _list108.Count; ++_i108)
 								{
-									InventoryItem _elem106;
-									_elem106 = new InventoryItem();
-									_elem106.Read(iprot);
-									CollectedInventoryItems.Add(_elem106);
+									InventoryItem _elem108;
+									_elem108 = new InventoryItem();
+									_elem108.Read(iprot);
+									CollectedInventoryItems.Add(_elem108);
 								}
 								iprot.ReadListEnd();
 							}
@@ -230,10 +230,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter107 in Consumables.Keys)
+					foreach (Consumable _iter109 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter107);
-						oprot.WriteI32(Consumables[_iter107]);
+						oprot.WriteI32((int)_iter109);
+						oprot.WriteI32(Consumables[_iter109]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -246,9 +246,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CollectedInventoryItems.Count));
-					foreach (InventoryItem _iter108 in CollectedInventoryItems)
+					foreach (InventoryItem _iter110 in CollectedInventoryItems)
 					{
-						_iter108.Write(oprot);
+						_iter110.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

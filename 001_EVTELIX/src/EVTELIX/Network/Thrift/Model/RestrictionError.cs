@@ -102,12 +102,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Restrictions = new List<int>();
-								TList _list109 = iprot.ReadListBegin();
-								for( int _i109 = 0; _i109 < _list109.Count; ++_i109)
+								TList _list111 = iprot.ReadListBegin();
+								for( int _i111 = 0; _i111 < _list111.Count; ++_i111)
 								{
-									int _elem109;
-									_elem109 = iprot.ReadI32();
-									Restrictions.Add(_elem109);
+									int _elem111;
+									_elem111 = iprot.ReadI32();
+									Restrictions.Add(_elem111);
 								}
 								iprot.ReadListEnd();
 							}
@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list110 = iprot.ReadListBegin();
-								for( int _i110 = 0; _i110 < _list110.Count; ++_i110)
+								TList _list112 = iprot.ReadListBegin();
+								for( int _i112 = 0; _i112 < _list112.Count; ++_i112)
 								{
-									CarClassTier _elem110;
-									_elem110 = new CarClassTier();
-									_elem110.Read(iprot);
-									CarClassTierRestrictions.Add(_elem110);
+									CarClassTier _elem112;
+									_elem112 = new CarClassTier();
+									_elem112.Read(iprot);
+									CarClassTierRestrictions.Add(_elem112);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,12 +137,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								RestrictedDistances = new List<Distance>();
-								TList _list111 = iprot.ReadListBegin();
-								for( int _i111 = 0; _i111 < _list111.Count; ++_i111)
+								TList _list113 = iprot.ReadListBegin();
+								for( int _i113 = 0; _i113 < _list113.Count; ++_i113)
 								{
-									Distance _elem111;
-									_elem111 = (Distance)iprot.ReadI32();
-									RestrictedDistances.Add(_elem111);
+									Distance _elem113;
+									_elem113 = (Distance)iprot.ReadI32();
+									RestrictedDistances.Add(_elem113);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Restrictions.Count));
-					foreach (int _iter112 in Restrictions)
+					foreach (int _iter114 in Restrictions)
 					{
-						oprot.WriteI32(_iter112);
+						oprot.WriteI32(_iter114);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter113 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter115 in CarClassTierRestrictions)
 					{
-						_iter113.Write(oprot);
+						_iter115.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -208,9 +208,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, RestrictedDistances.Count));
-					foreach (Distance _iter114 in RestrictedDistances)
+					foreach (Distance _iter116 in RestrictedDistances)
 					{
-						oprot.WriteI32((int)_iter114);
+						oprot.WriteI32((int)_iter116);
 					}
 					oprot.WriteListEnd();
 				}

@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Entries = new List<RumbleLeaderboardEntry>();
-								TList _list115 = iprot.ReadListBegin();
-								for( int _i115 = 0; _i115 < _list115.Count; ++_i115)
+								TList _list117 = iprot.ReadListBegin();
+								for( int _i117 = 0; _i117 < _list117.Count; ++_i117)
 								{
-									RumbleLeaderboardEntry _elem115;
-									_elem115 = new RumbleLeaderboardEntry();
-									_elem115.Read(iprot);
-									Entries.Add(_elem115);
+									RumbleLeaderboardEntry _elem117;
+									_elem117 = new RumbleLeaderboardEntry();
+									_elem117.Read(iprot);
+									Entries.Add(_elem117);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,9 +137,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Entries.Count));
-					foreach (RumbleLeaderboardEntry _iter116 in Entries)
+					foreach (RumbleLeaderboardEntry _iter118 in Entries)
 					{
-						_iter116.Write(oprot);
+						_iter118.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

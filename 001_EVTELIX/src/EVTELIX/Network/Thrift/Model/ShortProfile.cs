@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map123 = iprot.ReadMapBegin();
-								for( int _i123 = 0; _i123 < _map123.Count; ++_i123)
+								TMap _map125 = iprot.ReadMapBegin();
+								for( int _i125 = 0; _i125 < _map125.Count; ++_i125)
 								{
-									long _key123;
-									int _val123;
-									_key123 = iprot.ReadI64();
-									_val123 = iprot.ReadI32();
-									PlayerCarLikes[_key123] = _val123;
+									long _key125;
+									int _val125;
+									_key125 = iprot.ReadI64();
+									_val125 = iprot.ReadI32();
+									PlayerCarLikes[_key125] = _val125;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map124 = iprot.ReadMapBegin();
-								for( int _i124 = 0; _i124 < _map124.Count; ++_i124)
+								TMap _map126 = iprot.ReadMapBegin();
+								for( int _i126 = 0; _i126 < _map126.Count; ++_i126)
 								{
-									long _key124;
-									WinRatio _val124;
-									_key124 = iprot.ReadI64();
-									_val124 = new WinRatio();
-									_val124.Read(iprot);
-									PlayerCarWinRatios[_key124] = _val124;
+									long _key126;
+									WinRatio _val126;
+									_key126 = iprot.ReadI64();
+									_val126 = new WinRatio();
+									_val126.Read(iprot);
+									PlayerCarWinRatios[_key126] = _val126;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter125 in PlayerCarLikes.Keys)
+					foreach (long _iter127 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter125);
-						oprot.WriteI32(PlayerCarLikes[_iter125]);
+						oprot.WriteI64(_iter127);
+						oprot.WriteI32(PlayerCarLikes[_iter127]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter126 in PlayerCarWinRatios.Keys)
+					foreach (long _iter128 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter126);
-						PlayerCarWinRatios[_iter126].Write(oprot);
+						oprot.WriteI64(_iter128);
+						PlayerCarWinRatios[_iter128].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

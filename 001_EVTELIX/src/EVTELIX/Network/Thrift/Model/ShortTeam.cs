@@ -139,13 +139,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list127 = iprot.ReadListBegin();
-								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
+								TList _list129 = iprot.ReadListBegin();
+								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
 								{
-									TeamBonus _elem127;
-									_elem127 = new TeamBonus();
-									_elem127.Read(iprot);
-									Bonuses.Add(_elem127);
+									TeamBonus _elem129;
+									_elem129 = new TeamBonus();
+									_elem129.Read(iprot);
+									Bonuses.Add(_elem129);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter128 in Bonuses)
+					foreach (TeamBonus _iter130 in Bonuses)
 					{
-						_iter128.Write(oprot);
+						_iter130.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -143,13 +143,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list129 = iprot.ReadListBegin();
-								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
+								TList _list131 = iprot.ReadListBegin();
+								for( int _i131 = 0; _i131 < _list131.Count; ++_i131)
 								{
-									PlacePrize _elem129;
-									_elem129 = new PlacePrize();
-									_elem129.Read(iprot);
-									PlacePrizes.Add(_elem129);
+									PlacePrize _elem131;
+									_elem131 = new PlacePrize();
+									_elem131.Read(iprot);
+									PlacePrizes.Add(_elem131);
 								}
 								iprot.ReadListEnd();
 							}
@@ -209,9 +209,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter130 in PlacePrizes)
+					foreach (PlacePrize _iter132 in PlacePrizes)
 					{
-						_iter130.Write(oprot);
+						_iter132.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

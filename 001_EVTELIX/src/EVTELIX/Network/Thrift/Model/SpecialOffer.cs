@@ -18,6 +18,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private int _expirationTime;
 		private OfferType _type;
 		private CarOffer _carOffer;
+		private bool _premiumOffer;
 
 		public BlueprintOffer BlueprintOffer
 		{
@@ -123,6 +124,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public bool PremiumOffer
+		{
+			get
+			{
+				return _premiumOffer;
+			}
+			set
+			{
+				__isset.premiumOffer = true;
+				this._premiumOffer = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -134,6 +148,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool expirationTime;
 			public bool type;
 			public bool carOffer;
+			public bool premiumOffer;
 		}
 
 		public SpecialOffer() {
@@ -206,6 +221,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Struct) {
 							CarOffer = new CarOffer();
 							CarOffer.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 9:
+						if (field.Type == TType.Bool) {
+							PremiumOffer = iprot.ReadBool();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -287,6 +309,14 @@ namespace EVTELIX.Network.Thrift.Model
 				CarOffer.Write(oprot);
 				oprot.WriteFieldEnd();
 			}
+			if (__isset.premiumOffer) {
+				field.Name = "premiumOffer";
+				field.Type = TType.Bool;
+				field.ID = 9;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(PremiumOffer);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -302,7 +332,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.activationTime == other.__isset.activationTime) && ((!__isset.activationTime) || (System.Object.Equals(ActivationTime, other.ActivationTime))))
 				&& ((__isset.expirationTime == other.__isset.expirationTime) && ((!__isset.expirationTime) || (System.Object.Equals(ExpirationTime, other.ExpirationTime))))
 				&& ((__isset.type == other.__isset.type) && ((!__isset.type) || (System.Object.Equals(Type, other.Type))))
-				&& ((__isset.carOffer == other.__isset.carOffer) && ((!__isset.carOffer) || (System.Object.Equals(CarOffer, other.CarOffer))));
+				&& ((__isset.carOffer == other.__isset.carOffer) && ((!__isset.carOffer) || (System.Object.Equals(CarOffer, other.CarOffer))))
+				&& ((__isset.premiumOffer == other.__isset.premiumOffer) && ((!__isset.premiumOffer) || (System.Object.Equals(PremiumOffer, other.PremiumOffer))));
 		}
 
 		public override int GetHashCode() {
@@ -316,6 +347,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.expirationTime) ? 0 : ExpirationTime.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.type) ? 0 : Type.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.carOffer) ? 0 : (CarOffer == null ? 0 : CarOffer.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.premiumOffer) ? 0 : PremiumOffer.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -370,6 +402,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("CarOffer: ");
 				__sb.Append(CarOffer);
+			}
+			if (__isset.premiumOffer) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PremiumOffer: ");
+				__sb.Append(PremiumOffer);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

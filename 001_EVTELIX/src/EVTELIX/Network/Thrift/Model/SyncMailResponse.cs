@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								AddedMails = new List<Mail>();
-								TList _list131 = iprot.ReadListBegin();
-								for( int _i131 = 0; _i131 < _list131.Count; ++_i131)
+								TList _list133 = iprot.ReadListBegin();
+								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
 								{
-									Mail _elem131;
-									_elem131 = new Mail();
-									_elem131.Read(iprot);
-									AddedMails.Add(_elem131);
+									Mail _elem133;
+									_elem133 = new Mail();
+									_elem133.Read(iprot);
+									AddedMails.Add(_elem133);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, AddedMails.Count));
-					foreach (Mail _iter132 in AddedMails)
+					foreach (Mail _iter134 in AddedMails)
 					{
-						_iter132.Write(oprot);
+						_iter134.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Layers = new List<DecalLayer>();
-								TList _list139 = iprot.ReadListBegin();
-								for( int _i139 = 0; _i139 < _list139.Count; ++_i139)
+								TList _list141 = iprot.ReadListBegin();
+								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
 								{
-									DecalLayer _elem139;
-									_elem139 = new DecalLayer();
-									_elem139.Read(iprot);
-									Layers.Add(_elem139);
+									DecalLayer _elem141;
+									_elem141 = new DecalLayer();
+									_elem141.Read(iprot);
+									Layers.Add(_elem141);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Layers.Count));
-					foreach (DecalLayer _iter140 in Layers)
+					foreach (DecalLayer _iter142 in Layers)
 					{
-						_iter140.Write(oprot);
+						_iter142.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<TickerParameter>();
-								TList _list141 = iprot.ReadListBegin();
-								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
+								TList _list143 = iprot.ReadListBegin();
+								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
 								{
-									TickerParameter _elem141;
-									_elem141 = new TickerParameter();
-									_elem141.Read(iprot);
-									Parameters.Add(_elem141);
+									TickerParameter _elem143;
+									_elem143 = new TickerParameter();
+									_elem143.Read(iprot);
+									Parameters.Add(_elem143);
 								}
 								iprot.ReadListEnd();
 							}
@@ -177,9 +177,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (TickerParameter _iter142 in Parameters)
+					foreach (TickerParameter _iter144 in Parameters)
 					{
-						_iter142.Write(oprot);
+						_iter144.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

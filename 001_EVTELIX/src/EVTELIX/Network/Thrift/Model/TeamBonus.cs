@@ -10,10 +10,25 @@ namespace EVTELIX.Network.Thrift.Model
 	[Serializable]
 	public partial class TeamBonus : TBase
 	{
+		private TeamBonusType _type;
+
+		public TeamBonusType Type
+		{
+			get
+			{
+				return _type;
+			}
+			set
+			{
+				__isset.type = true;
+				this._type = value;
+			}
+		}
 
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
+			public bool type;
 		}
 
 		public TeamBonus() {
@@ -31,6 +46,13 @@ namespace EVTELIX.Network.Thrift.Model
 				}
 				switch (field.ID)
 				{
+					case 1:
+						if (field.Type == TType.I32) {
+							Type = (TeamBonusType)iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -44,6 +66,14 @@ namespace EVTELIX.Network.Thrift.Model
 			TStruct struc = new TStruct("TeamBonus");
 			oprot.WriteStructBegin(struc);
 			TField field = new TField();
+			if (__isset.type) {
+				field.Name = "type";
+				field.Type = TType.I32;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32((int)Type);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -52,12 +82,13 @@ namespace EVTELIX.Network.Thrift.Model
 			var other = that as TeamBonus;
 			if (other == null) return false;
 			if (ReferenceEquals(this, other)) return true;
-			return true;
+			return ((__isset.type == other.__isset.type) && ((!__isset.type) || (System.Object.Equals(Type, other.Type))));
 		}
 
 		public override int GetHashCode() {
 			int hashcode = 0;
 			unchecked {
+				hashcode = (hashcode * 397) ^ ((!__isset.type) ? 0 : Type.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -65,6 +96,12 @@ namespace EVTELIX.Network.Thrift.Model
 		public override string ToString() {
 			var __sb = new TStringBuilder("TeamBonus(");
 			bool __first = true;
+			if (__isset.type) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Type: ");
+				__sb.Append(Type);
+			}
 			__sb.Append(")");
 			return __sb.ToString();
 		}

@@ -79,6 +79,20 @@ public static class GameObjectExtensions
 	}
 
 	/// <summary>
+	/// The direct children whose name contains the given part, in hierarchy order.
+	/// </summary>
+	public static List<GameObject> GetAllChildrenByNamePart(this GameObject go, string namePart)
+	{
+		var found = new List<GameObject>();
+		foreach (Transform child in go.transform)
+		{
+			if (child.name.Contains(namePart))
+				found.Add(child.gameObject);
+		}
+		return found;
+	}
+
+	/// <summary>
 	/// The T on each direct child that has one, in hierarchy order.
 	/// </summary>
 	public static List<T> GetAllChildrenByType<T>(this GameObject go) where T : Component

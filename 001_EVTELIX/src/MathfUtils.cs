@@ -44,11 +44,16 @@ public static class MathfUtils
 	}
 
 	/// <summary>
-	/// A copy to change without touching the original (a Vector4 kept in a field or a dictionary).
+	/// A copy to change without touching the original (a vector kept in a field or a dictionary).
 	/// </summary>
 	public static Vector4 Clone(this Vector4 value)
 	{
 		return new Vector4(value.x, value.y, value.z, value.w);
+	}
+
+	public static Vector3 Clone(this Vector3 value)
+	{
+		return new Vector3(value.x, value.y, value.z);
 	}
 
 	public static bool Equal(float a, float b)

@@ -14,6 +14,7 @@ public abstract class QuickGettersMonoBehaviour : MonoBehaviour
 	private NguiItemDataContext itemDataContext;
 	private BoxCollider boxCollider;
 	private UIViewAnimatorAbstract viewAnimator;
+	private NguiLayouts.Lists.NguiLayoutListAbstract parentListLayout;
 
 	public Transform CachedTransform
 	{
@@ -53,5 +54,13 @@ public abstract class QuickGettersMonoBehaviour : MonoBehaviour
 	public NguiItemDataContext ItemDataContext
 	{
 		get { return itemDataContext != null ? itemDataContext : (itemDataContext = GetComponent<NguiItemDataContext>()); }
+	}
+
+	/// <summary>
+	/// The nearest layout list above this object, whose element this object is part of.
+	/// </summary>
+	public NguiLayouts.Lists.NguiLayoutListAbstract ParentListLayout
+	{
+		get { return parentListLayout != null ? parentListLayout : (parentListLayout = gameObject.GetFirstParentByType<NguiLayouts.Lists.NguiLayoutListAbstract>(false)); }
 	}
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Sets one coordinate of a transform's local position, keeping the others.
+/// Sets or shifts one coordinate of a transform's local position, keeping the others.
 /// </summary>
 public static class TransformExtensions
 {
@@ -17,5 +17,13 @@ public static class TransformExtensions
 		var position = transform.localPosition;
 		position.y = y;
 		transform.localPosition = position;
+	}
+
+	/// <summary>
+	/// Moves the transform along its local x axis by the given amount.
+	/// </summary>
+	public static void AdjustLocalXPos(this Transform transform, float dx)
+	{
+		transform.SetLocalXPos(transform.localPosition.x + dx);
 	}
 }

@@ -60,6 +60,23 @@ public class CarAssetManager
 	}
 
 	/// <summary>
+	/// The car's physics template: its CarX set-up, engine sound and rpm smoothing.
+	/// </summary>
+	public GameObject LoadPhysicsPrefab(string assetName)
+	{
+		return uiAssetManager.LoadPrefab("Cars/" + assetName + "/Physics");
+	}
+
+	/// <summary>
+	/// The car's race model; null when the build has none for the car.
+	/// </summary>
+	public CarDragRace LoadRaceCarPrefab(string assetName)
+	{
+		GameObject prefab = uiAssetManager.LoadPrefab("Cars/" + assetName + "/Race");
+		return prefab != null ? prefab.GetComponent<CarDragRace>() : null;
+	}
+
+	/// <summary>
 	/// The rim of the asset name, from "Rims/" in the resources.
 	/// </summary>
 	public RimAsset GetRim(string assetName)

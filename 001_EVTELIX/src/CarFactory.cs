@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using CarX;
 using EVTELIX.Network.Thrift.Model;
-using N2O.Util;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using UnityEngine;
 
@@ -115,7 +114,7 @@ public class CarFactory
 	{
 		if (tuning == null)
 			return details;
-		var tuned = Serialization.FromBinary<CarDetails>(Serialization.ToBinary(details));
+		var tuned = details.Clone();
 		if (tuning.__isset.gears && tuning.Gears != null && tuning.Gears.Count > 0)
 			tuned.Gears = new List<int>(tuning.Gears);
 		if (tuning.__isset.finalDrive && tuning.FinalDrive > 0)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using EVTELIX.Network.Thrift.Model;
-using static ExecutionUtils;
 using static LocalizationExtensions;
 using static UIExtensions;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using EVTELIX.Network.Thrift.Model;
 using static TransformExtensions;
-using static ExecutionUtils;
 
 /// <summary>
 /// Lists one group card per rumble in the current set.

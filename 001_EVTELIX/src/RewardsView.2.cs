@@ -1,10 +1,9 @@
 using System;
 using EVTELIX.Network.Thrift.Model;
-using RewardsSystem.Network;
 using UnityEngine;
 using System.Collections.Generic;
 
-public class RewardsView : MonoBehaviour 
+public partial class RewardsView : MonoBehaviour 
 {
     [SerializeField]
     private UISprite rewardIcon;

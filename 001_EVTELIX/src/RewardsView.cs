@@ -1,13 +1,12 @@
 using EVTELIX.Network;
 using EVTELIX.Network.Thrift.Model;
 using NguiLayouts;
-using TractionVersus.Commands;
 using UnityEngine;
 
 /// <summary>
 /// NGUI panel listing race awards: funds, team points, consumable icons and blueprint.
 /// </summary>
-public class RewardsView : MonoBehaviour
+public partial class RewardsView : MonoBehaviour
 {
     [SerializeField]
     private UILocalize labelTitle;

@@ -2,7 +2,6 @@ using EVTELIX;
 using N2O.Configs.Models;
 using EVTELIX.Network;
 using TMPro;
-using TractionVersus.Commands;
 using UnityEngine;
 using UnityEngine.UI;
 

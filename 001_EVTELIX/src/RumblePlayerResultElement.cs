@@ -2,7 +2,6 @@ using System;
 using EVTELIX;
 using N2O.Configs.Models;
 using EVTELIX.Network;
-using EVTELIX.Network.Models;
 using EVTELIX.PrizeViewWrappers;
 using N2O.Utils;
 using TMPro;

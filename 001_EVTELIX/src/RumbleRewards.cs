@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using EVTELIX;
-using EVTELIX.Network.Models;
 using EVTELIX.Network.Thrift.Model;
-using TractionVersus.Commands;
 using UnityEngine;
 
 /// <summary>

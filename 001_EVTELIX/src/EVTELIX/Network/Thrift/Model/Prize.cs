@@ -19,7 +19,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private List<UpgradeBlueprint> _blueprints;
 		private List<PrizeCarBooster> _carBoosters;
 		private List<PrizeConsumable> _consumables;
-		private Dictionary<Coupon, int> _coupons;
+		private List<PrizeCoupon> _coupons;
 		private List<WildCard> _wildCards;
 		private int _funds;
 		private int _seasonPoints;
@@ -31,6 +31,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private int _brandId;
 		private Price _purchasePrice;
 		private List<PrizeCardType> _cards;
+		private string _realPrize;
 
 		public int Amount
 		{
@@ -149,7 +150,7 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
-		public Dictionary<Coupon, int> Coupons
+		public List<PrizeCoupon> Coupons
 		{
 			get
 			{
@@ -305,6 +306,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public string RealPrize
+		{
+			get
+			{
+				return _realPrize;
+			}
+			set
+			{
+				__isset.realPrize = true;
+				this._realPrize = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -329,6 +343,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool brandId;
 			public bool purchasePrice;
 			public bool cards;
+			public bool realPrize;
 		}
 
 		public Prize() {
@@ -476,19 +491,18 @@ namespace EVTELIX.Network.Thrift.Model
 						}
 						break;
 					case 10:
-						if (field.Type == TType.Map) {
+						if (field.Type == TType.List) {
 							{
-								Coupons = new Dictionary<Coupon, int>();
-								TMap _map55 = iprot.ReadMapBegin();
-								for( int _i55 = 0; _i55 < _map55.Count; ++_i55)
+								Coupons = new List<PrizeCoupon>();
+								TList _list55 = iprot.ReadListBegin();
+								for( int _i55 = 0; _i55 < _list55.Count; ++_i55)
 								{
-									Coupon _key55;
-									int _val55;
-									_key55 = (Coupon)iprot.ReadI32();
-									_val55 = iprot.ReadI32();
-									Coupons[_key55] = _val55;
+									PrizeCoupon _elem55;
+									_elem55 = new PrizeCoupon();
+									_elem55.Read(iprot);
+									Coupons.Add(_elem55);
 								}
-								iprot.ReadMapEnd();
+								iprot.ReadListEnd();
 							}
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
@@ -589,6 +603,13 @@ namespace EVTELIX.Network.Thrift.Model
 								}
 								iprot.ReadListEnd();
 							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 22:
+						if (field.Type == TType.String) {
+							RealPrize = iprot.ReadString();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -722,17 +743,16 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 			if (Coupons != null && __isset.coupons) {
 				field.Name = "coupons";
-				field.Type = TType.Map;
+				field.Type = TType.List;
 				field.ID = 10;
 				oprot.WriteFieldBegin(field);
 				{
-					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter64 in Coupons.Keys)
+					oprot.WriteListBegin(new TList(TType.Struct, Coupons.Count));
+					foreach (PrizeCoupon _iter64 in Coupons)
 					{
-						oprot.WriteI32((int)_iter64);
-						oprot.WriteI32(Coupons[_iter64]);
+						_iter64.Write(oprot);
 					}
-					oprot.WriteMapEnd();
+					oprot.WriteListEnd();
 				}
 				oprot.WriteFieldEnd();
 			}
@@ -838,6 +858,14 @@ namespace EVTELIX.Network.Thrift.Model
 				}
 				oprot.WriteFieldEnd();
 			}
+			if (RealPrize != null && __isset.realPrize) {
+				field.Name = "realPrize";
+				field.Type = TType.String;
+				field.ID = 22;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteString(RealPrize);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -866,7 +894,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.modelName == other.__isset.modelName) && ((!__isset.modelName) || (System.Object.Equals(ModelName, other.ModelName))))
 				&& ((__isset.brandId == other.__isset.brandId) && ((!__isset.brandId) || (System.Object.Equals(BrandId, other.BrandId))))
 				&& ((__isset.purchasePrice == other.__isset.purchasePrice) && ((!__isset.purchasePrice) || (System.Object.Equals(PurchasePrice, other.PurchasePrice))))
-				&& ((__isset.cards == other.__isset.cards) && ((!__isset.cards) || (TCollections.Equals(Cards, other.Cards))));
+				&& ((__isset.cards == other.__isset.cards) && ((!__isset.cards) || (TCollections.Equals(Cards, other.Cards))))
+				&& ((__isset.realPrize == other.__isset.realPrize) && ((!__isset.realPrize) || (System.Object.Equals(RealPrize, other.RealPrize))));
 		}
 
 		public override int GetHashCode() {
@@ -893,6 +922,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.brandId) ? 0 : BrandId.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.purchasePrice) ? 0 : (PurchasePrice == null ? 0 : PurchasePrice.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.cards) ? 0 : TCollections.GetHashCode(Cards));
+				hashcode = (hashcode * 397) ^ ((!__isset.realPrize) ? 0 : (RealPrize == null ? 0 : RealPrize.GetHashCode()));
 			}
 			return hashcode;
 		}
@@ -1025,6 +1055,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Cards: ");
 				__sb.Append(Cards);
+			}
+			if (RealPrize != null && __isset.realPrize) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("RealPrize: ");
+				__sb.Append(RealPrize);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

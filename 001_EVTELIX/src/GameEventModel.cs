@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using EVTELIX.Network.Thrift.Model;
 
@@ -77,8 +78,51 @@ public class GameEventModel
 
     public CarClassTier[] CareerEventCarClassLevelRestriction { get; protected set; }
 
+    /// <summary>
+    /// The player with the current car.
+    /// </summary>
+    public GameEventOpponentModel Player { get; protected set; }
+
+    /// <summary>
+    /// The opponents the server prepared for the set, in its order; empty until prepared.
+    /// </summary>
+    public List<GameEventOpponentModel> Opponents { get; protected set; }
+
+    /// <summary>
+    /// The opponent raced next (GameEvent.OpponentIndex); null when none is prepared.
+    /// </summary>
+    public GameEventOpponentModel SelectedOpponent { get; protected set; }
+
+    /// <summary>
+    /// What a win brings and what the bet risks, as the rewards panel lists them.
+    /// </summary>
+    public RewardsModel Reward { get; protected set; }
+
+    /// <summary>
+    /// The amounts the rewards panel shows, in its order.
+    /// </summary>
+    public List<RewardType> OrderedRewardTypes { get; protected set; }
+
+    public string RewardTitle { get; protected set; }
+
+    public string RewardIconName { get; protected set; }
+
+    /// <summary>
+    /// The event type's icon, e.g. "Icon-CAREER".
+    /// </summary>
+    public string IconName { get; protected set; }
+
+    /// <summary>
+    /// The sale mark of the rewards panel, a power of two: 1 no sale, 2 and 4 the sale kinds.
+    /// </summary>
+    public int SaleType { get; protected set; }
+
     public GameEventModel()
     {
+        Opponents = new List<GameEventOpponentModel>();
+        Reward = new RewardsModel();
+        OrderedRewardTypes = new List<RewardType>();
+        SaleType = 1;
         ErrorMessage = string.Empty;
         Description = string.Empty;
     }
@@ -127,6 +171,68 @@ public class GameEventModel
         if (gameEvent.IsRacePrepareResponseValid())
             error = gameEvent.RacePrepareResponse.EventRestrictionCheckError;
         ErrorMessage = error != null ? GetRestrictionErrorMessage(error) : string.Empty;
+
+        UpdateRacers(gameEvent);
+        UpdateReward(gameEvent);
+    }
+
+    /// <summary>
+    /// A win brings the prepared race's credits, else the stage prizes; the bet is at risk.
+    /// </summary>
+    private void UpdateReward(GameEvent gameEvent)
+    {
+        var prizes = gameEvent.StagePrizes;
+        Reward = new RewardsModel
+        {
+            RewardCash = gameEvent.IsRacePrepareResponseValid() ? gameEvent.RacePrepareResponse.FinalFundsAwardOnWin
+                : prizes != null ? prizes.Sum(p => p.Funds) : 0,
+            RewardGold = prizes != null ? prizes.Sum(p => p.PremiumFunds) : 0,
+            RiskCash = gameEvent.RaceBet
+        };
+        OrderedRewardTypes = new List<RewardType> { RewardType.REWARD_CASH, RewardType.REWARD_GOLD };
+        if (gameEvent.HaveBet)
+            OrderedRewardTypes.Add(RewardType.RISK_CASH);
+        RewardTitle = "labelRewards".Localize();
+        RewardIconName = "Icon-Cash";
+        IconName = "Icon-" + gameEvent.Type;
+    }
+
+    /// <summary>
+    /// Career opponents are named by their localization keys "STAGE-RACE-opponent" (counted from 1).
+    /// </summary>
+    private void UpdateRacers(GameEvent gameEvent)
+    {
+        var settings = DependencyInjector.Resolve<EVTELIX.Settings>();
+        var playerCar = settings.Profile.PlayerCars.CurrentCar;
+        Player = new GameEventOpponentModel
+        {
+            Name = settings.Profile.Username,
+            CarId = playerCar != null ? playerCar.CarId : 0,
+            CarRank = playerCar != null ? playerCar.CarRank : 0,
+            Complexity = OpponentComplexity.NORMAL
+        };
+        Opponents = new List<GameEventOpponentModel>();
+        for (int i = 0; i < gameEvent.OpponentsCount; i++)
+        {
+            ShortOpponentGame game = gameEvent.GetShortOpponentGame(i);
+            var opponent = new GameEventOpponentModel
+            {
+                Name = gameEvent.Type == EventType.CAREER
+                    ? (settings.Profile.CareerStage + 1 + "-" + (i + 1) + "-opponent").Localize()
+                    : game.Opponent != null ? game.Opponent.Name : string.Empty,
+                TeamName = game.Opponent != null ? game.Opponent.TeamName : null,
+                PassedWin = game.Used && game.Win,
+                PassedLose = game.Used && !game.Win
+            };
+            if (game.OpponentCar != null)
+            {
+                opponent.CarId = game.OpponentCar.CarId;
+                opponent.CarRank = game.OpponentCar.PotentialRank;
+            }
+            opponent.Complexity = GameEventOpponentModel.GetComplexity(opponent.CarRank, Player.CarRank);
+            Opponents.Add(opponent);
+        }
+        SelectedOpponent = gameEvent.OpponentIndex >= 0 && gameEvent.OpponentIndex < Opponents.Count ? Opponents[gameEvent.OpponentIndex] : null;
     }
 
     /// <summary>

@@ -52,12 +52,12 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Nodes = new THashSet<string>();
-								TSet _set173 = iprot.ReadSetBegin();
-								for( int _i173 = 0; _i173 < _set173.Count; ++_i173)
+								TSet _set179 = iprot.ReadSetBegin();
+								for( int _i179 = 0; _i179 < _set179.Count; ++_i179)
 								{
-									string _elem173;
-									_elem173 = iprot.ReadString();
-									Nodes.Add(_elem173);
+									string _elem179;
+									_elem179 = iprot.ReadString();
+									Nodes.Add(_elem179);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.String, Nodes.Count));
-					foreach (string _iter174 in Nodes)
+					foreach (string _iter180 in Nodes)
 					{
-						oprot.WriteString(_iter174);
+						oprot.WriteString(_iter180);
 					}
 					oprot.WriteSetEnd();
 				}

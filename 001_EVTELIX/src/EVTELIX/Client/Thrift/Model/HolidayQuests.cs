@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map175 = iprot.ReadMapBegin();
-								for( int _i175 = 0; _i175 < _map175.Count; ++_i175)
+								TMap _map181 = iprot.ReadMapBegin();
+								for( int _i181 = 0; _i181 < _map181.Count; ++_i181)
 								{
-									SpecialAppearance _key175;
-									HolidayQuestNodes _val175;
-									_key175 = (SpecialAppearance)iprot.ReadI32();
-									_val175 = new HolidayQuestNodes();
-									_val175.Read(iprot);
-									Quest[_key175] = _val175;
+									SpecialAppearance _key181;
+									HolidayQuestNodes _val181;
+									_key181 = (SpecialAppearance)iprot.ReadI32();
+									_val181 = new HolidayQuestNodes();
+									_val181.Read(iprot);
+									Quest[_key181] = _val181;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map176 = iprot.ReadMapBegin();
-								for( int _i176 = 0; _i176 < _map176.Count; ++_i176)
+								TMap _map182 = iprot.ReadMapBegin();
+								for( int _i182 = 0; _i182 < _map182.Count; ++_i182)
 								{
-									SpecialAppearance _key176;
-									HolidayQuestNodes _val176;
-									_key176 = (SpecialAppearance)iprot.ReadI32();
-									_val176 = new HolidayQuestNodes();
-									_val176.Read(iprot);
-									Progress[_key176] = _val176;
+									SpecialAppearance _key182;
+									HolidayQuestNodes _val182;
+									_key182 = (SpecialAppearance)iprot.ReadI32();
+									_val182 = new HolidayQuestNodes();
+									_val182.Read(iprot);
+									Progress[_key182] = _val182;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter177 in Quest.Keys)
+					foreach (SpecialAppearance _iter183 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter177);
-						Quest[_iter177].Write(oprot);
+						oprot.WriteI32((int)_iter183);
+						Quest[_iter183].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter178 in Progress.Keys)
+					foreach (SpecialAppearance _iter184 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter178);
-						Progress[_iter178].Write(oprot);
+						oprot.WriteI32((int)_iter184);
+						Progress[_iter184].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

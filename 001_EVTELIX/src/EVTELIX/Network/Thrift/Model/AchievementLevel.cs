@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set163 = iprot.ReadSetBegin();
-								for( int _i163 = 0; _i163 < _set163.Count; ++_i163)
+								TSet _set169 = iprot.ReadSetBegin();
+								for( int _i169 = 0; _i169 < _set169.Count; ++_i169)
 								{
-									int _elem163;
-									_elem163 = iprot.ReadI32();
-									UnlockCars.Add(_elem163);
+									int _elem169;
+									_elem169 = iprot.ReadI32();
+									UnlockCars.Add(_elem169);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set164 = iprot.ReadSetBegin();
-								for( int _i164 = 0; _i164 < _set164.Count; ++_i164)
+								TSet _set170 = iprot.ReadSetBegin();
+								for( int _i170 = 0; _i170 < _set170.Count; ++_i170)
 								{
-									int _elem164;
-									_elem164 = iprot.ReadI32();
-									UnlockDecals.Add(_elem164);
+									int _elem170;
+									_elem170 = iprot.ReadI32();
+									UnlockDecals.Add(_elem170);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter165 in UnlockCars)
+					foreach (int _iter171 in UnlockCars)
 					{
-						oprot.WriteI32(_iter165);
+						oprot.WriteI32(_iter171);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter166 in UnlockDecals)
+					foreach (int _iter172 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter166);
+						oprot.WriteI32(_iter172);
 					}
 					oprot.WriteSetEnd();
 				}

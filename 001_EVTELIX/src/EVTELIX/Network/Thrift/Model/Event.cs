@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list169 = iprot.ReadListBegin();
-								for( int _i169 = 0; _i169 < _list169.Count; ++_i169)
+								TList _list175 = iprot.ReadListBegin();
+								for( int _i175 = 0; _i175 < _list175.Count; ++_i175)
 								{
-									Prize _elem169;
-									_elem169 = new Prize();
-									_elem169.Read(iprot);
-									StagePrizes.Add(_elem169);
+									Prize _elem175;
+									_elem175 = new Prize();
+									_elem175.Read(iprot);
+									StagePrizes.Add(_elem175);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list170 = iprot.ReadListBegin();
-								for( int _i170 = 0; _i170 < _list170.Count; ++_i170)
+								TList _list176 = iprot.ReadListBegin();
+								for( int _i176 = 0; _i176 < _list176.Count; ++_i176)
 								{
-									CarClassTier _elem170;
-									_elem170 = new CarClassTier();
-									_elem170.Read(iprot);
-									CarClassTierRestrictions.Add(_elem170);
+									CarClassTier _elem176;
+									_elem176 = new CarClassTier();
+									_elem176.Read(iprot);
+									CarClassTierRestrictions.Add(_elem176);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter171 in StagePrizes)
+					foreach (Prize _iter177 in StagePrizes)
 					{
-						_iter171.Write(oprot);
+						_iter177.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter172 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter178 in CarClassTierRestrictions)
 					{
-						_iter172.Write(oprot);
+						_iter178.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

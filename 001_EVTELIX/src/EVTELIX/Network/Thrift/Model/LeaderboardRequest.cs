@@ -102,13 +102,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ClassAndTiers = new List<CarClassTierKey>();
-								TList _list151 = iprot.ReadListBegin();
-								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
+								TList _list157 = iprot.ReadListBegin();
+								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
 								{
-									CarClassTierKey _elem151;
-									_elem151 = new CarClassTierKey();
-									_elem151.Read(iprot);
-									ClassAndTiers.Add(_elem151);
+									CarClassTierKey _elem157;
+									_elem157 = new CarClassTierKey();
+									_elem157.Read(iprot);
+									ClassAndTiers.Add(_elem157);
 								}
 								iprot.ReadListEnd();
 							}
@@ -158,9 +158,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, ClassAndTiers.Count));
-					foreach (CarClassTierKey _iter152 in ClassAndTiers)
+					foreach (CarClassTierKey _iter158 in ClassAndTiers)
 					{
-						_iter152.Write(oprot);
+						_iter158.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -131,12 +131,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ExistingMails = new List<long>();
-								TList _list153 = iprot.ReadListBegin();
-								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
+								TList _list159 = iprot.ReadListBegin();
+								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
 								{
-									long _elem153;
-									_elem153 = iprot.ReadI64();
-									ExistingMails.Add(_elem153);
+									long _elem159;
+									_elem159 = iprot.ReadI64();
+									ExistingMails.Add(_elem159);
 								}
 								iprot.ReadListEnd();
 							}
@@ -148,12 +148,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								DeletedMails = new List<long>();
-								TList _list154 = iprot.ReadListBegin();
-								for( int _i154 = 0; _i154 < _list154.Count; ++_i154)
+								TList _list160 = iprot.ReadListBegin();
+								for( int _i160 = 0; _i160 < _list160.Count; ++_i160)
 								{
-									long _elem154;
-									_elem154 = iprot.ReadI64();
-									DeletedMails.Add(_elem154);
+									long _elem160;
+									_elem160 = iprot.ReadI64();
+									DeletedMails.Add(_elem160);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, ExistingMails.Count));
-					foreach (long _iter155 in ExistingMails)
+					foreach (long _iter161 in ExistingMails)
 					{
-						oprot.WriteI64(_iter155);
+						oprot.WriteI64(_iter161);
 					}
 					oprot.WriteListEnd();
 				}
@@ -220,9 +220,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, DeletedMails.Count));
-					foreach (long _iter156 in DeletedMails)
+					foreach (long _iter162 in DeletedMails)
 					{
-						oprot.WriteI64(_iter156);
+						oprot.WriteI64(_iter162);
 					}
 					oprot.WriteListEnd();
 				}

@@ -372,13 +372,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeBoxes = new List<PrizePrizeBox>();
-								TList _list49 = iprot.ReadListBegin();
-								for( int _i49 = 0; _i49 < _list49.Count; ++_i49)
+								TList _list53 = iprot.ReadListBegin();
+								for( int _i53 = 0; _i53 < _list53.Count; ++_i53)
 								{
-									PrizePrizeBox _elem49;
-									_elem49 = new PrizePrizeBox();
-									_elem49.Read(iprot);
-									PrizeBoxes.Add(_elem49);
+									PrizePrizeBox _elem53;
+									_elem53 = new PrizePrizeBox();
+									_elem53.Read(iprot);
+									PrizeBoxes.Add(_elem53);
 								}
 								iprot.ReadListEnd();
 							}
@@ -404,13 +404,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeCars = new List<PrizeCar>();
-								TList _list50 = iprot.ReadListBegin();
-								for( int _i50 = 0; _i50 < _list50.Count; ++_i50)
+								TList _list54 = iprot.ReadListBegin();
+								for( int _i54 = 0; _i54 < _list54.Count; ++_i54)
 								{
-									PrizeCar _elem50;
-									_elem50 = new PrizeCar();
-									_elem50.Read(iprot);
-									PrizeCars.Add(_elem50);
+									PrizeCar _elem54;
+									_elem54 = new PrizeCar();
+									_elem54.Read(iprot);
+									PrizeCars.Add(_elem54);
 								}
 								iprot.ReadListEnd();
 							}
@@ -422,13 +422,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								BlueprintImprovers = new List<UpgradeBlueprintImprover>();
-								TList _list51 = iprot.ReadListBegin();
-								for( int _i51 = 0; _i51 < _list51.Count; ++_i51)
+								TList _list55 = iprot.ReadListBegin();
+								for( int _i55 = 0; _i55 < _list55.Count; ++_i55)
 								{
-									UpgradeBlueprintImprover _elem51;
-									_elem51 = new UpgradeBlueprintImprover();
-									_elem51.Read(iprot);
-									BlueprintImprovers.Add(_elem51);
+									UpgradeBlueprintImprover _elem55;
+									_elem55 = new UpgradeBlueprintImprover();
+									_elem55.Read(iprot);
+									BlueprintImprovers.Add(_elem55);
 								}
 								iprot.ReadListEnd();
 							}
@@ -440,13 +440,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Blueprints = new List<UpgradeBlueprint>();
-								TList _list52 = iprot.ReadListBegin();
-								for( int _i52 = 0; _i52 < _list52.Count; ++_i52)
+								TList _list56 = iprot.ReadListBegin();
+								for( int _i56 = 0; _i56 < _list56.Count; ++_i56)
 								{
-									UpgradeBlueprint _elem52;
-									_elem52 = new UpgradeBlueprint();
-									_elem52.Read(iprot);
-									Blueprints.Add(_elem52);
+									UpgradeBlueprint _elem56;
+									_elem56 = new UpgradeBlueprint();
+									_elem56.Read(iprot);
+									Blueprints.Add(_elem56);
 								}
 								iprot.ReadListEnd();
 							}
@@ -458,13 +458,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarBoosters = new List<PrizeCarBooster>();
-								TList _list53 = iprot.ReadListBegin();
-								for( int _i53 = 0; _i53 < _list53.Count; ++_i53)
+								TList _list57 = iprot.ReadListBegin();
+								for( int _i57 = 0; _i57 < _list57.Count; ++_i57)
 								{
-									PrizeCarBooster _elem53;
-									_elem53 = new PrizeCarBooster();
-									_elem53.Read(iprot);
-									CarBoosters.Add(_elem53);
+									PrizeCarBooster _elem57;
+									_elem57 = new PrizeCarBooster();
+									_elem57.Read(iprot);
+									CarBoosters.Add(_elem57);
 								}
 								iprot.ReadListEnd();
 							}
@@ -476,13 +476,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Consumables = new List<PrizeConsumable>();
-								TList _list54 = iprot.ReadListBegin();
-								for( int _i54 = 0; _i54 < _list54.Count; ++_i54)
+								TList _list58 = iprot.ReadListBegin();
+								for( int _i58 = 0; _i58 < _list58.Count; ++_i58)
 								{
-									PrizeConsumable _elem54;
-									_elem54 = new PrizeConsumable();
-									_elem54.Read(iprot);
-									Consumables.Add(_elem54);
+									PrizeConsumable _elem58;
+									_elem58 = new PrizeConsumable();
+									_elem58.Read(iprot);
+									Consumables.Add(_elem58);
 								}
 								iprot.ReadListEnd();
 							}
@@ -494,13 +494,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Coupons = new List<PrizeCoupon>();
-								TList _list55 = iprot.ReadListBegin();
-								for( int _i55 = 0; _i55 < _list55.Count; ++_i55)
+								TList _list59 = iprot.ReadListBegin();
+								for( int _i59 = 0; _i59 < _list59.Count; ++_i59)
 								{
-									PrizeCoupon _elem55;
-									_elem55 = new PrizeCoupon();
-									_elem55.Read(iprot);
-									Coupons.Add(_elem55);
+									PrizeCoupon _elem59;
+									_elem59 = new PrizeCoupon();
+									_elem59.Read(iprot);
+									Coupons.Add(_elem59);
 								}
 								iprot.ReadListEnd();
 							}
@@ -512,13 +512,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								WildCards = new List<WildCard>();
-								TList _list56 = iprot.ReadListBegin();
-								for( int _i56 = 0; _i56 < _list56.Count; ++_i56)
+								TList _list60 = iprot.ReadListBegin();
+								for( int _i60 = 0; _i60 < _list60.Count; ++_i60)
 								{
-									WildCard _elem56;
-									_elem56 = new WildCard();
-									_elem56.Read(iprot);
-									WildCards.Add(_elem56);
+									WildCard _elem60;
+									_elem60 = new WildCard();
+									_elem60.Read(iprot);
+									WildCards.Add(_elem60);
 								}
 								iprot.ReadListEnd();
 							}
@@ -594,12 +594,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Cards = new List<PrizeCardType>();
-								TList _list57 = iprot.ReadListBegin();
-								for( int _i57 = 0; _i57 < _list57.Count; ++_i57)
+								TList _list61 = iprot.ReadListBegin();
+								for( int _i61 = 0; _i61 < _list61.Count; ++_i61)
 								{
-									PrizeCardType _elem57;
-									_elem57 = (PrizeCardType)iprot.ReadI32();
-									Cards.Add(_elem57);
+									PrizeCardType _elem61;
+									_elem61 = (PrizeCardType)iprot.ReadI32();
+									Cards.Add(_elem61);
 								}
 								iprot.ReadListEnd();
 							}
@@ -642,9 +642,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeBoxes.Count));
-					foreach (PrizePrizeBox _iter58 in PrizeBoxes)
+					foreach (PrizePrizeBox _iter62 in PrizeBoxes)
 					{
-						_iter58.Write(oprot);
+						_iter62.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -673,9 +673,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCars.Count));
-					foreach (PrizeCar _iter59 in PrizeCars)
+					foreach (PrizeCar _iter63 in PrizeCars)
 					{
-						_iter59.Write(oprot);
+						_iter63.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -688,9 +688,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, BlueprintImprovers.Count));
-					foreach (UpgradeBlueprintImprover _iter60 in BlueprintImprovers)
+					foreach (UpgradeBlueprintImprover _iter64 in BlueprintImprovers)
 					{
-						_iter60.Write(oprot);
+						_iter64.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -703,9 +703,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Blueprints.Count));
-					foreach (UpgradeBlueprint _iter61 in Blueprints)
+					foreach (UpgradeBlueprint _iter65 in Blueprints)
 					{
-						_iter61.Write(oprot);
+						_iter65.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -718,9 +718,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarBoosters.Count));
-					foreach (PrizeCarBooster _iter62 in CarBoosters)
+					foreach (PrizeCarBooster _iter66 in CarBoosters)
 					{
-						_iter62.Write(oprot);
+						_iter66.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -733,9 +733,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Consumables.Count));
-					foreach (PrizeConsumable _iter63 in Consumables)
+					foreach (PrizeConsumable _iter67 in Consumables)
 					{
-						_iter63.Write(oprot);
+						_iter67.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -748,9 +748,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Coupons.Count));
-					foreach (PrizeCoupon _iter64 in Coupons)
+					foreach (PrizeCoupon _iter68 in Coupons)
 					{
-						_iter64.Write(oprot);
+						_iter68.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -763,9 +763,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, WildCards.Count));
-					foreach (WildCard _iter65 in WildCards)
+					foreach (WildCard _iter69 in WildCards)
 					{
-						_iter65.Write(oprot);
+						_iter69.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -850,9 +850,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Cards.Count));
-					foreach (PrizeCardType _iter66 in Cards)
+					foreach (PrizeCardType _iter70 in Cards)
 					{
-						oprot.WriteI32((int)_iter66);
+						oprot.WriteI32((int)_iter70);
 					}
 					oprot.WriteListEnd();
 				}

@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list167 = iprot.ReadListBegin();
-								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
+								TList _list173 = iprot.ReadListBegin();
+								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
 								{
-									PlacePrize _elem167;
-									_elem167 = new PlacePrize();
-									_elem167.Read(iprot);
-									PlacePrizes.Add(_elem167);
+									PlacePrize _elem173;
+									_elem173 = new PlacePrize();
+									_elem173.Read(iprot);
+									PlacePrizes.Add(_elem173);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter168 in PlacePrizes)
+					foreach (PlacePrize _iter174 in PlacePrizes)
 					{
-						_iter168.Write(oprot);
+						_iter174.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list179 = iprot.ReadListBegin();
-								for( int _i179 = 0; _i179 < _list179.Count; ++_i179)
+								TList _list185 = iprot.ReadListBegin();
+								for( int _i185 = 0; _i185 < _list185.Count; ++_i185)
 								{
-									TeamEventLeaderboardEntry _elem179;
-									_elem179 = new TeamEventLeaderboardEntry();
-									_elem179.Read(iprot);
-									Teams.Add(_elem179);
+									TeamEventLeaderboardEntry _elem185;
+									_elem185 = new TeamEventLeaderboardEntry();
+									_elem185.Read(iprot);
+									Teams.Add(_elem185);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter180 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter186 in Teams)
 					{
-						_iter180.Write(oprot);
+						_iter186.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Layers = new List<DecalLayer>();
-								TList _list133 = iprot.ReadListBegin();
-								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
+								TList _list139 = iprot.ReadListBegin();
+								for( int _i139 = 0; _i139 < _list139.Count; ++_i139)
 								{
-									DecalLayer _elem133;
-									_elem133 = new DecalLayer();
-									_elem133.Read(iprot);
-									Layers.Add(_elem133);
+									DecalLayer _elem139;
+									_elem139 = new DecalLayer();
+									_elem139.Read(iprot);
+									Layers.Add(_elem139);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Layers.Count));
-					foreach (DecalLayer _iter134 in Layers)
+					foreach (DecalLayer _iter140 in Layers)
 					{
-						_iter134.Write(oprot);
+						_iter140.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -31,13 +31,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TickerParameter = new List<TickerParameter>();
-								TList _list137 = iprot.ReadListBegin();
-								for( int _i137 = 0; _i137 < _list137.Count; ++_i137)
+								TList _list143 = iprot.ReadListBegin();
+								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
 								{
-									TickerParameter _elem137;
-									_elem137 = new TickerParameter();
-									_elem137.Read(iprot);
-									TickerParameter.Add(_elem137);
+									TickerParameter _elem143;
+									_elem143 = new TickerParameter();
+									_elem143.Read(iprot);
+									TickerParameter.Add(_elem143);
 								}
 								iprot.ReadListEnd();
 							}
@@ -65,9 +65,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TickerParameter.Count));
-					foreach (TickerParameter _iter138 in TickerParameter)
+					foreach (TickerParameter _iter144 in TickerParameter)
 					{
-						_iter138.Write(oprot);
+						_iter144.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,12 +95,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list141 = iprot.ReadListBegin();
-								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
+								TList _list147 = iprot.ReadListBegin();
+								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
 								{
-									string _elem141;
-									_elem141 = iprot.ReadString();
-									ProductIds.Add(_elem141);
+									string _elem147;
+									_elem147 = iprot.ReadString();
+									ProductIds.Add(_elem147);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter142 in ProductIds)
+					foreach (string _iter148 in ProductIds)
 					{
-						oprot.WriteString(_iter142);
+						oprot.WriteString(_iter148);
 					}
 					oprot.WriteListEnd();
 				}

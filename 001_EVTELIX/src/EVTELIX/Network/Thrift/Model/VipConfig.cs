@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list143 = iprot.ReadListBegin();
-								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
+								TList _list149 = iprot.ReadListBegin();
+								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
 								{
-									VipLevel _elem143;
-									_elem143 = new VipLevel();
-									_elem143.Read(iprot);
-									Levels.Add(_elem143);
+									VipLevel _elem149;
+									_elem149 = new VipLevel();
+									_elem149.Read(iprot);
+									Levels.Add(_elem149);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter144 in Levels)
+					foreach (VipLevel _iter150 in Levels)
 					{
-						_iter144.Write(oprot);
+						_iter150.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

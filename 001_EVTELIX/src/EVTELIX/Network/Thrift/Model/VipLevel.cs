@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list145 = iprot.ReadListBegin();
-								for( int _i145 = 0; _i145 < _list145.Count; ++_i145)
+								TList _list151 = iprot.ReadListBegin();
+								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
 								{
-									VipBonus _elem145;
-									_elem145 = new VipBonus();
-									_elem145.Read(iprot);
-									Bonuses.Add(_elem145);
+									VipBonus _elem151;
+									_elem151 = new VipBonus();
+									_elem151.Read(iprot);
+									Bonuses.Add(_elem151);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list146 = iprot.ReadListBegin();
-								for( int _i146 = 0; _i146 < _list146.Count; ++_i146)
+								TList _list152 = iprot.ReadListBegin();
+								for( int _i152 = 0; _i152 < _list152.Count; ++_i152)
 								{
-									string _elem146;
-									_elem146 = iprot.ReadString();
-									ProductIds.Add(_elem146);
+									string _elem152;
+									_elem152 = iprot.ReadString();
+									ProductIds.Add(_elem152);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter147 in Bonuses)
+					foreach (VipBonus _iter153 in Bonuses)
 					{
-						_iter147.Write(oprot);
+						_iter153.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter148 in ProductIds)
+					foreach (string _iter154 in ProductIds)
 					{
-						oprot.WriteString(_iter148);
+						oprot.WriteString(_iter154);
 					}
 					oprot.WriteListEnd();
 				}

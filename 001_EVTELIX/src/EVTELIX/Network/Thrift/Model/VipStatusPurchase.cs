@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list149 = iprot.ReadListBegin();
-								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
+								TList _list155 = iprot.ReadListBegin();
+								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
 								{
-									VipStatusPurchase _elem149;
-									_elem149 = new VipStatusPurchase();
-									_elem149.Read(iprot);
-									Purchases.Add(_elem149);
+									VipStatusPurchase _elem155;
+									_elem155 = new VipStatusPurchase();
+									_elem155.Read(iprot);
+									Purchases.Add(_elem155);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter150 in Purchases)
+					foreach (VipStatusPurchase _iter156 in Purchases)
 					{
-						_iter150.Write(oprot);
+						_iter156.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -158,6 +158,15 @@ namespace EVTELIX
 			set { Thrift.SpecialOffers = value; }
 		}
 
+		/// <summary>
+		/// The player's own lots on the market (the Thrift profile's marketItems).
+		/// </summary>
+		public List<MarketItem> MarketItemsOnSale
+		{
+			get { return Thrift.MarketItems; }
+			set { Thrift.MarketItems = value; }
+		}
+
 		public int MarketPurchasedSlots
 		{
 			get { return Thrift.MarketPurchasedSlots; }
@@ -248,6 +257,14 @@ namespace EVTELIX
 		{
 			int count;
 			return Thrift.Consumables != null && Thrift.Consumables.TryGetValue(consumable, out count) ? count : 0;
+		}
+
+		/// <summary>
+		/// The inventory item with this id, or null when the profile has none.
+		/// </summary>
+		public InventoryItem GetInventoryItem(int id)
+		{
+			return InventoryItems != null ? InventoryItems.Find(item => item.Id == id) : null;
 		}
 
 		/// <summary>

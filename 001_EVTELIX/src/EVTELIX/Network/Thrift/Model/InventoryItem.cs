@@ -20,6 +20,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private bool _unmarketable;
 		private WildCard _wildCard;
 		private CarBooster _carBooster;
+		private SuspensionTuningUpgrade _suspensionTuningUpgrade;
 
 		public UpgradeBlueprint UpgradeBlueprint
 		{
@@ -151,6 +152,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public SuspensionTuningUpgrade SuspensionTuningUpgrade
+		{
+			get
+			{
+				return _suspensionTuningUpgrade;
+			}
+			set
+			{
+				__isset.suspensionTuningUpgrade = true;
+				this._suspensionTuningUpgrade = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -164,6 +178,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool unmarketable;
 			public bool wildCard;
 			public bool carBooster;
+			public bool suspensionTuningUpgrade;
 		}
 
 		public InventoryItem() {
@@ -250,6 +265,14 @@ namespace EVTELIX.Network.Thrift.Model
 					case 10:
 						if (field.Type == TType.I32) {
 							CarBooster = (CarBooster)iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 11:
+						if (field.Type == TType.Struct) {
+							SuspensionTuningUpgrade = new SuspensionTuningUpgrade();
+							SuspensionTuningUpgrade.Read(iprot);
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -347,6 +370,14 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteI32((int)CarBooster);
 				oprot.WriteFieldEnd();
 			}
+			if (SuspensionTuningUpgrade != null && __isset.suspensionTuningUpgrade) {
+				field.Name = "suspensionTuningUpgrade";
+				field.Type = TType.Struct;
+				field.ID = 11;
+				oprot.WriteFieldBegin(field);
+				SuspensionTuningUpgrade.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -364,7 +395,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.timeCreated == other.__isset.timeCreated) && ((!__isset.timeCreated) || (System.Object.Equals(TimeCreated, other.TimeCreated))))
 				&& ((__isset.unmarketable == other.__isset.unmarketable) && ((!__isset.unmarketable) || (System.Object.Equals(Unmarketable, other.Unmarketable))))
 				&& ((__isset.wildCard == other.__isset.wildCard) && ((!__isset.wildCard) || (System.Object.Equals(WildCard, other.WildCard))))
-				&& ((__isset.carBooster == other.__isset.carBooster) && ((!__isset.carBooster) || (System.Object.Equals(CarBooster, other.CarBooster))));
+				&& ((__isset.carBooster == other.__isset.carBooster) && ((!__isset.carBooster) || (System.Object.Equals(CarBooster, other.CarBooster))))
+				&& ((__isset.suspensionTuningUpgrade == other.__isset.suspensionTuningUpgrade) && ((!__isset.suspensionTuningUpgrade) || (System.Object.Equals(SuspensionTuningUpgrade, other.SuspensionTuningUpgrade))));
 		}
 
 		public override int GetHashCode() {
@@ -380,6 +412,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.unmarketable) ? 0 : Unmarketable.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.wildCard) ? 0 : (WildCard == null ? 0 : WildCard.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.carBooster) ? 0 : CarBooster.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.suspensionTuningUpgrade) ? 0 : (SuspensionTuningUpgrade == null ? 0 : SuspensionTuningUpgrade.GetHashCode()));
 			}
 			return hashcode;
 		}
@@ -446,6 +479,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("CarBooster: ");
 				__sb.Append(CarBooster);
+			}
+			if (SuspensionTuningUpgrade != null && __isset.suspensionTuningUpgrade) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("SuspensionTuningUpgrade: ");
+				__sb.Append(SuspensionTuningUpgrade);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

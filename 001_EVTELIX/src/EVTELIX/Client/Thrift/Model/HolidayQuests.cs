@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map173 = iprot.ReadMapBegin();
-								for( int _i173 = 0; _i173 < _map173.Count; ++_i173)
+								TMap _map181 = iprot.ReadMapBegin();
+								for( int _i181 = 0; _i181 < _map181.Count; ++_i181)
 								{
-									SpecialAppearance _key173;
-									HolidayQuestNodes _val173;
-									_key173 = (SpecialAppearance)iprot.ReadI32();
-									_val173 = new HolidayQuestNodes();
-									_val173.Read(iprot);
-									Quest[_key173] = _val173;
+									SpecialAppearance _key181;
+									HolidayQuestNodes _val181;
+									_key181 = (SpecialAppearance)iprot.ReadI32();
+									_val181 = new HolidayQuestNodes();
+									_val181.Read(iprot);
+									Quest[_key181] = _val181;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map174 = iprot.ReadMapBegin();
-								for( int _i174 = 0; _i174 < _map174.Count; ++_i174)
+								TMap _map182 = iprot.ReadMapBegin();
+								for( int _i182 = 0; _i182 < _map182.Count; ++_i182)
 								{
-									SpecialAppearance _key174;
-									HolidayQuestNodes _val174;
-									_key174 = (SpecialAppearance)iprot.ReadI32();
-									_val174 = new HolidayQuestNodes();
-									_val174.Read(iprot);
-									Progress[_key174] = _val174;
+									SpecialAppearance _key182;
+									HolidayQuestNodes _val182;
+									_key182 = (SpecialAppearance)iprot.ReadI32();
+									_val182 = new HolidayQuestNodes();
+									_val182.Read(iprot);
+									Progress[_key182] = _val182;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter175 in Quest.Keys)
+					foreach (SpecialAppearance _iter183 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter175);
-						Quest[_iter175].Write(oprot);
+						oprot.WriteI32((int)_iter183);
+						Quest[_iter183].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter176 in Progress.Keys)
+					foreach (SpecialAppearance _iter184 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter176);
-						Progress[_iter176].Write(oprot);
+						oprot.WriteI32((int)_iter184);
+						Progress[_iter184].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list167 = iprot.ReadListBegin();
-								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
+								TList _list175 = iprot.ReadListBegin();
+								for( int _i175 = 0; _i175 < _list175.Count; ++_i175)
 								{
-									Prize _elem167;
-									_elem167 = new Prize();
-									_elem167.Read(iprot);
-									StagePrizes.Add(_elem167);
+									Prize _elem175;
+									_elem175 = new Prize();
+									_elem175.Read(iprot);
+									StagePrizes.Add(_elem175);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list168 = iprot.ReadListBegin();
-								for( int _i168 = 0; _i168 < _list168.Count; ++_i168)
+								TList _list176 = iprot.ReadListBegin();
+								for( int _i176 = 0; _i176 < _list176.Count; ++_i176)
 								{
-									CarClassTier _elem168;
-									_elem168 = new CarClassTier();
-									_elem168.Read(iprot);
-									CarClassTierRestrictions.Add(_elem168);
+									CarClassTier _elem176;
+									_elem176 = new CarClassTier();
+									_elem176.Read(iprot);
+									CarClassTierRestrictions.Add(_elem176);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter169 in StagePrizes)
+					foreach (Prize _iter177 in StagePrizes)
 					{
-						_iter169.Write(oprot);
+						_iter177.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter170 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter178 in CarClassTierRestrictions)
 					{
-						_iter170.Write(oprot);
+						_iter178.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -102,13 +102,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ClassAndTiers = new List<CarClassTierKey>();
-								TList _list149 = iprot.ReadListBegin();
-								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
+								TList _list157 = iprot.ReadListBegin();
+								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
 								{
-									CarClassTierKey _elem149;
-									_elem149 = new CarClassTierKey();
-									_elem149.Read(iprot);
-									ClassAndTiers.Add(_elem149);
+									CarClassTierKey _elem157;
+									_elem157 = new CarClassTierKey();
+									_elem157.Read(iprot);
+									ClassAndTiers.Add(_elem157);
 								}
 								iprot.ReadListEnd();
 							}
@@ -158,9 +158,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, ClassAndTiers.Count));
-					foreach (CarClassTierKey _iter150 in ClassAndTiers)
+					foreach (CarClassTierKey _iter158 in ClassAndTiers)
 					{
-						_iter150.Write(oprot);
+						_iter158.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

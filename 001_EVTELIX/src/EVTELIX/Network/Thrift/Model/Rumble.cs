@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list165 = iprot.ReadListBegin();
-								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
+								TList _list173 = iprot.ReadListBegin();
+								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
 								{
-									PlacePrize _elem165;
-									_elem165 = new PlacePrize();
-									_elem165.Read(iprot);
-									PlacePrizes.Add(_elem165);
+									PlacePrize _elem173;
+									_elem173 = new PlacePrize();
+									_elem173.Read(iprot);
+									PlacePrizes.Add(_elem173);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter166 in PlacePrizes)
+					foreach (PlacePrize _iter174 in PlacePrizes)
 					{
-						_iter166.Write(oprot);
+						_iter174.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list141 = iprot.ReadListBegin();
-								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
+								TList _list149 = iprot.ReadListBegin();
+								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
 								{
-									VipLevel _elem141;
-									_elem141 = new VipLevel();
-									_elem141.Read(iprot);
-									Levels.Add(_elem141);
+									VipLevel _elem149;
+									_elem149 = new VipLevel();
+									_elem149.Read(iprot);
+									Levels.Add(_elem149);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter142 in Levels)
+					foreach (VipLevel _iter150 in Levels)
 					{
-						_iter142.Write(oprot);
+						_iter150.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list143 = iprot.ReadListBegin();
-								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
+								TList _list151 = iprot.ReadListBegin();
+								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
 								{
-									VipBonus _elem143;
-									_elem143 = new VipBonus();
-									_elem143.Read(iprot);
-									Bonuses.Add(_elem143);
+									VipBonus _elem151;
+									_elem151 = new VipBonus();
+									_elem151.Read(iprot);
+									Bonuses.Add(_elem151);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list144 = iprot.ReadListBegin();
-								for( int _i144 = 0; _i144 < _list144.Count; ++_i144)
+								TList _list152 = iprot.ReadListBegin();
+								for( int _i152 = 0; _i152 < _list152.Count; ++_i152)
 								{
-									string _elem144;
-									_elem144 = iprot.ReadString();
-									ProductIds.Add(_elem144);
+									string _elem152;
+									_elem152 = iprot.ReadString();
+									ProductIds.Add(_elem152);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter145 in Bonuses)
+					foreach (VipBonus _iter153 in Bonuses)
 					{
-						_iter145.Write(oprot);
+						_iter153.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter146 in ProductIds)
+					foreach (string _iter154 in ProductIds)
 					{
-						oprot.WriteString(_iter146);
+						oprot.WriteString(_iter154);
 					}
 					oprot.WriteListEnd();
 				}

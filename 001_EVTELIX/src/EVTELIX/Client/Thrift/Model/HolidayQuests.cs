@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map173 = iprot.ReadMapBegin();
-								for( int _i173 = 0; _i173 < _map173.Count; ++_i173)
+								TMap _map183 = iprot.ReadMapBegin();
+								for( int _i183 = 0; _i183 < _map183.Count; ++_i183)
 								{
-									SpecialAppearance _key173;
-									HolidayQuestNodes _val173;
-									_key173 = (SpecialAppearance)iprot.ReadI32();
-									_val173 = new HolidayQuestNodes();
-									_val173.Read(iprot);
-									Quest[_key173] = _val173;
+									SpecialAppearance _key183;
+									HolidayQuestNodes _val183;
+									_key183 = (SpecialAppearance)iprot.ReadI32();
+									_val183 = new HolidayQuestNodes();
+									_val183.Read(iprot);
+									Quest[_key183] = _val183;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map174 = iprot.ReadMapBegin();
-								for( int _i174 = 0; _i174 < _map174.Count; ++_i174)
+								TMap _map184 = iprot.ReadMapBegin();
+								for( int _i184 = 0; _i184 < _map184.Count; ++_i184)
 								{
-									SpecialAppearance _key174;
-									HolidayQuestNodes _val174;
-									_key174 = (SpecialAppearance)iprot.ReadI32();
-									_val174 = new HolidayQuestNodes();
-									_val174.Read(iprot);
-									Progress[_key174] = _val174;
+									SpecialAppearance _key184;
+									HolidayQuestNodes _val184;
+									_key184 = (SpecialAppearance)iprot.ReadI32();
+									_val184 = new HolidayQuestNodes();
+									_val184.Read(iprot);
+									Progress[_key184] = _val184;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter175 in Quest.Keys)
+					foreach (SpecialAppearance _iter185 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter175);
-						Quest[_iter175].Write(oprot);
+						oprot.WriteI32((int)_iter185);
+						Quest[_iter185].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter176 in Progress.Keys)
+					foreach (SpecialAppearance _iter186 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter176);
-						Progress[_iter176].Write(oprot);
+						oprot.WriteI32((int)_iter186);
+						Progress[_iter186].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list167 = iprot.ReadListBegin();
-								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
+								TList _list177 = iprot.ReadListBegin();
+								for( int _i177 = 0; _i177 < _list177.Count; ++_i177)
 								{
-									Prize _elem167;
-									_elem167 = new Prize();
-									_elem167.Read(iprot);
-									StagePrizes.Add(_elem167);
+									Prize _elem177;
+									_elem177 = new Prize();
+									_elem177.Read(iprot);
+									StagePrizes.Add(_elem177);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list168 = iprot.ReadListBegin();
-								for( int _i168 = 0; _i168 < _list168.Count; ++_i168)
+								TList _list178 = iprot.ReadListBegin();
+								for( int _i178 = 0; _i178 < _list178.Count; ++_i178)
 								{
-									CarClassTier _elem168;
-									_elem168 = new CarClassTier();
-									_elem168.Read(iprot);
-									CarClassTierRestrictions.Add(_elem168);
+									CarClassTier _elem178;
+									_elem178 = new CarClassTier();
+									_elem178.Read(iprot);
+									CarClassTierRestrictions.Add(_elem178);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter169 in StagePrizes)
+					foreach (Prize _iter179 in StagePrizes)
 					{
-						_iter169.Write(oprot);
+						_iter179.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter170 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter180 in CarClassTierRestrictions)
 					{
-						_iter170.Write(oprot);
+						_iter180.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list155 = iprot.ReadListBegin();
-								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
+								TList _list165 = iprot.ReadListBegin();
+								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
 								{
-									MarketItem _elem155;
-									_elem155 = new MarketItem();
-									_elem155.Read(iprot);
-									MarketItems.Add(_elem155);
+									MarketItem _elem165;
+									_elem165 = new MarketItem();
+									_elem165.Read(iprot);
+									MarketItems.Add(_elem165);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter156 in MarketItems)
+					foreach (MarketItem _iter166 in MarketItems)
 					{
-						_iter156.Write(oprot);
+						_iter166.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -109,14 +109,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map45 = iprot.ReadMapBegin();
-								for( int _i45 = 0; _i45 < _map45.Count; ++_i45)
+								TMap _map51 = iprot.ReadMapBegin();
+								for( int _i51 = 0; _i51 < _map51.Count; ++_i51)
 								{
-									Consumable _key45;
-									int _val45;
-									_key45 = (Consumable)iprot.ReadI32();
-									_val45 = iprot.ReadI32();
-									Consumables[_key45] = _val45;
+									Consumable _key51;
+									int _val51;
+									_key51 = (Consumable)iprot.ReadI32();
+									_val51 = iprot.ReadI32();
+									Consumables[_key51] = _val51;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -128,14 +128,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Coupons = new Dictionary<Coupon, int>();
-								TMap _map46 = iprot.ReadMapBegin();
-								for( int _i46 = 0; _i46 < _map46.Count; ++_i46)
+								TMap _map52 = iprot.ReadMapBegin();
+								for( int _i52 = 0; _i52 < _map52.Count; ++_i52)
 								{
-									Coupon _key46;
-									int _val46;
-									_key46 = (Coupon)iprot.ReadI32();
-									_val46 = iprot.ReadI32();
-									Coupons[_key46] = _val46;
+									Coupon _key52;
+									int _val52;
+									_key52 = (Coupon)iprot.ReadI32();
+									_val52 = iprot.ReadI32();
+									Coupons[_key52] = _val52;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -179,10 +179,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter47 in Consumables.Keys)
+					foreach (Consumable _iter53 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter47);
-						oprot.WriteI32(Consumables[_iter47]);
+						oprot.WriteI32((int)_iter53);
+						oprot.WriteI32(Consumables[_iter53]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -195,10 +195,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter48 in Coupons.Keys)
+					foreach (Coupon _iter54 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter48);
-						oprot.WriteI32(Coupons[_iter48]);
+						oprot.WriteI32((int)_iter54);
+						oprot.WriteI32(Coupons[_iter54]);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -19,7 +19,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private List<UpgradeBlueprint> _blueprints;
 		private List<PrizeCarBooster> _carBoosters;
 		private List<PrizeConsumable> _consumables;
-		private Dictionary<Coupon, int> _coupons;
+		private List<PrizeCoupon> _coupons;
 		private List<WildCard> _wildCards;
 		private int _funds;
 		private int _seasonPoints;
@@ -31,6 +31,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private int _brandId;
 		private Price _purchasePrice;
 		private List<PrizeCardType> _cards;
+		private string _realPrize;
 
 		public int Amount
 		{
@@ -149,7 +150,7 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
-		public Dictionary<Coupon, int> Coupons
+		public List<PrizeCoupon> Coupons
 		{
 			get
 			{
@@ -305,6 +306,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public string RealPrize
+		{
+			get
+			{
+				return _realPrize;
+			}
+			set
+			{
+				__isset.realPrize = true;
+				this._realPrize = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -329,6 +343,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool brandId;
 			public bool purchasePrice;
 			public bool cards;
+			public bool realPrize;
 		}
 
 		public Prize() {
@@ -357,13 +372,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeBoxes = new List<PrizePrizeBox>();
-								TList _list49 = iprot.ReadListBegin();
-								for( int _i49 = 0; _i49 < _list49.Count; ++_i49)
+								TList _list55 = iprot.ReadListBegin();
+								for( int _i55 = 0; _i55 < _list55.Count; ++_i55)
 								{
-									PrizePrizeBox _elem49;
-									_elem49 = new PrizePrizeBox();
-									_elem49.Read(iprot);
-									PrizeBoxes.Add(_elem49);
+									PrizePrizeBox _elem55;
+									_elem55 = new PrizePrizeBox();
+									_elem55.Read(iprot);
+									PrizeBoxes.Add(_elem55);
 								}
 								iprot.ReadListEnd();
 							}
@@ -389,13 +404,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeCars = new List<PrizeCar>();
-								TList _list50 = iprot.ReadListBegin();
-								for( int _i50 = 0; _i50 < _list50.Count; ++_i50)
+								TList _list56 = iprot.ReadListBegin();
+								for( int _i56 = 0; _i56 < _list56.Count; ++_i56)
 								{
-									PrizeCar _elem50;
-									_elem50 = new PrizeCar();
-									_elem50.Read(iprot);
-									PrizeCars.Add(_elem50);
+									PrizeCar _elem56;
+									_elem56 = new PrizeCar();
+									_elem56.Read(iprot);
+									PrizeCars.Add(_elem56);
 								}
 								iprot.ReadListEnd();
 							}
@@ -407,13 +422,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								BlueprintImprovers = new List<UpgradeBlueprintImprover>();
-								TList _list51 = iprot.ReadListBegin();
-								for( int _i51 = 0; _i51 < _list51.Count; ++_i51)
+								TList _list57 = iprot.ReadListBegin();
+								for( int _i57 = 0; _i57 < _list57.Count; ++_i57)
 								{
-									UpgradeBlueprintImprover _elem51;
-									_elem51 = new UpgradeBlueprintImprover();
-									_elem51.Read(iprot);
-									BlueprintImprovers.Add(_elem51);
+									UpgradeBlueprintImprover _elem57;
+									_elem57 = new UpgradeBlueprintImprover();
+									_elem57.Read(iprot);
+									BlueprintImprovers.Add(_elem57);
 								}
 								iprot.ReadListEnd();
 							}
@@ -425,13 +440,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Blueprints = new List<UpgradeBlueprint>();
-								TList _list52 = iprot.ReadListBegin();
-								for( int _i52 = 0; _i52 < _list52.Count; ++_i52)
+								TList _list58 = iprot.ReadListBegin();
+								for( int _i58 = 0; _i58 < _list58.Count; ++_i58)
 								{
-									UpgradeBlueprint _elem52;
-									_elem52 = new UpgradeBlueprint();
-									_elem52.Read(iprot);
-									Blueprints.Add(_elem52);
+									UpgradeBlueprint _elem58;
+									_elem58 = new UpgradeBlueprint();
+									_elem58.Read(iprot);
+									Blueprints.Add(_elem58);
 								}
 								iprot.ReadListEnd();
 							}
@@ -443,13 +458,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarBoosters = new List<PrizeCarBooster>();
-								TList _list53 = iprot.ReadListBegin();
-								for( int _i53 = 0; _i53 < _list53.Count; ++_i53)
+								TList _list59 = iprot.ReadListBegin();
+								for( int _i59 = 0; _i59 < _list59.Count; ++_i59)
 								{
-									PrizeCarBooster _elem53;
-									_elem53 = new PrizeCarBooster();
-									_elem53.Read(iprot);
-									CarBoosters.Add(_elem53);
+									PrizeCarBooster _elem59;
+									_elem59 = new PrizeCarBooster();
+									_elem59.Read(iprot);
+									CarBoosters.Add(_elem59);
 								}
 								iprot.ReadListEnd();
 							}
@@ -461,13 +476,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Consumables = new List<PrizeConsumable>();
-								TList _list54 = iprot.ReadListBegin();
-								for( int _i54 = 0; _i54 < _list54.Count; ++_i54)
+								TList _list60 = iprot.ReadListBegin();
+								for( int _i60 = 0; _i60 < _list60.Count; ++_i60)
 								{
-									PrizeConsumable _elem54;
-									_elem54 = new PrizeConsumable();
-									_elem54.Read(iprot);
-									Consumables.Add(_elem54);
+									PrizeConsumable _elem60;
+									_elem60 = new PrizeConsumable();
+									_elem60.Read(iprot);
+									Consumables.Add(_elem60);
 								}
 								iprot.ReadListEnd();
 							}
@@ -476,19 +491,18 @@ namespace EVTELIX.Network.Thrift.Model
 						}
 						break;
 					case 10:
-						if (field.Type == TType.Map) {
+						if (field.Type == TType.List) {
 							{
-								Coupons = new Dictionary<Coupon, int>();
-								TMap _map55 = iprot.ReadMapBegin();
-								for( int _i55 = 0; _i55 < _map55.Count; ++_i55)
+								Coupons = new List<PrizeCoupon>();
+								TList _list61 = iprot.ReadListBegin();
+								for( int _i61 = 0; _i61 < _list61.Count; ++_i61)
 								{
-									Coupon _key55;
-									int _val55;
-									_key55 = (Coupon)iprot.ReadI32();
-									_val55 = iprot.ReadI32();
-									Coupons[_key55] = _val55;
+									PrizeCoupon _elem61;
+									_elem61 = new PrizeCoupon();
+									_elem61.Read(iprot);
+									Coupons.Add(_elem61);
 								}
-								iprot.ReadMapEnd();
+								iprot.ReadListEnd();
 							}
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
@@ -498,13 +512,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								WildCards = new List<WildCard>();
-								TList _list56 = iprot.ReadListBegin();
-								for( int _i56 = 0; _i56 < _list56.Count; ++_i56)
+								TList _list62 = iprot.ReadListBegin();
+								for( int _i62 = 0; _i62 < _list62.Count; ++_i62)
 								{
-									WildCard _elem56;
-									_elem56 = new WildCard();
-									_elem56.Read(iprot);
-									WildCards.Add(_elem56);
+									WildCard _elem62;
+									_elem62 = new WildCard();
+									_elem62.Read(iprot);
+									WildCards.Add(_elem62);
 								}
 								iprot.ReadListEnd();
 							}
@@ -580,15 +594,22 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Cards = new List<PrizeCardType>();
-								TList _list57 = iprot.ReadListBegin();
-								for( int _i57 = 0; _i57 < _list57.Count; ++_i57)
+								TList _list63 = iprot.ReadListBegin();
+								for( int _i63 = 0; _i63 < _list63.Count; ++_i63)
 								{
-									PrizeCardType _elem57;
-									_elem57 = (PrizeCardType)iprot.ReadI32();
-									Cards.Add(_elem57);
+									PrizeCardType _elem63;
+									_elem63 = (PrizeCardType)iprot.ReadI32();
+									Cards.Add(_elem63);
 								}
 								iprot.ReadListEnd();
 							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 22:
+						if (field.Type == TType.String) {
+							RealPrize = iprot.ReadString();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -621,9 +642,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeBoxes.Count));
-					foreach (PrizePrizeBox _iter58 in PrizeBoxes)
+					foreach (PrizePrizeBox _iter64 in PrizeBoxes)
 					{
-						_iter58.Write(oprot);
+						_iter64.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -652,9 +673,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCars.Count));
-					foreach (PrizeCar _iter59 in PrizeCars)
+					foreach (PrizeCar _iter65 in PrizeCars)
 					{
-						_iter59.Write(oprot);
+						_iter65.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -667,9 +688,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, BlueprintImprovers.Count));
-					foreach (UpgradeBlueprintImprover _iter60 in BlueprintImprovers)
+					foreach (UpgradeBlueprintImprover _iter66 in BlueprintImprovers)
 					{
-						_iter60.Write(oprot);
+						_iter66.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -682,9 +703,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Blueprints.Count));
-					foreach (UpgradeBlueprint _iter61 in Blueprints)
+					foreach (UpgradeBlueprint _iter67 in Blueprints)
 					{
-						_iter61.Write(oprot);
+						_iter67.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -697,9 +718,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarBoosters.Count));
-					foreach (PrizeCarBooster _iter62 in CarBoosters)
+					foreach (PrizeCarBooster _iter68 in CarBoosters)
 					{
-						_iter62.Write(oprot);
+						_iter68.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -712,9 +733,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Consumables.Count));
-					foreach (PrizeConsumable _iter63 in Consumables)
+					foreach (PrizeConsumable _iter69 in Consumables)
 					{
-						_iter63.Write(oprot);
+						_iter69.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -722,17 +743,16 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 			if (Coupons != null && __isset.coupons) {
 				field.Name = "coupons";
-				field.Type = TType.Map;
+				field.Type = TType.List;
 				field.ID = 10;
 				oprot.WriteFieldBegin(field);
 				{
-					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter64 in Coupons.Keys)
+					oprot.WriteListBegin(new TList(TType.Struct, Coupons.Count));
+					foreach (PrizeCoupon _iter70 in Coupons)
 					{
-						oprot.WriteI32((int)_iter64);
-						oprot.WriteI32(Coupons[_iter64]);
+						_iter70.Write(oprot);
 					}
-					oprot.WriteMapEnd();
+					oprot.WriteListEnd();
 				}
 				oprot.WriteFieldEnd();
 			}
@@ -743,9 +763,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, WildCards.Count));
-					foreach (WildCard _iter65 in WildCards)
+					foreach (WildCard _iter71 in WildCards)
 					{
-						_iter65.Write(oprot);
+						_iter71.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -830,12 +850,20 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Cards.Count));
-					foreach (PrizeCardType _iter66 in Cards)
+					foreach (PrizeCardType _iter72 in Cards)
 					{
-						oprot.WriteI32((int)_iter66);
+						oprot.WriteI32((int)_iter72);
 					}
 					oprot.WriteListEnd();
 				}
+				oprot.WriteFieldEnd();
+			}
+			if (RealPrize != null && __isset.realPrize) {
+				field.Name = "realPrize";
+				field.Type = TType.String;
+				field.ID = 22;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteString(RealPrize);
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();
@@ -866,7 +894,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.modelName == other.__isset.modelName) && ((!__isset.modelName) || (System.Object.Equals(ModelName, other.ModelName))))
 				&& ((__isset.brandId == other.__isset.brandId) && ((!__isset.brandId) || (System.Object.Equals(BrandId, other.BrandId))))
 				&& ((__isset.purchasePrice == other.__isset.purchasePrice) && ((!__isset.purchasePrice) || (System.Object.Equals(PurchasePrice, other.PurchasePrice))))
-				&& ((__isset.cards == other.__isset.cards) && ((!__isset.cards) || (TCollections.Equals(Cards, other.Cards))));
+				&& ((__isset.cards == other.__isset.cards) && ((!__isset.cards) || (TCollections.Equals(Cards, other.Cards))))
+				&& ((__isset.realPrize == other.__isset.realPrize) && ((!__isset.realPrize) || (System.Object.Equals(RealPrize, other.RealPrize))));
 		}
 
 		public override int GetHashCode() {
@@ -893,6 +922,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.brandId) ? 0 : BrandId.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.purchasePrice) ? 0 : (PurchasePrice == null ? 0 : PurchasePrice.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.cards) ? 0 : TCollections.GetHashCode(Cards));
+				hashcode = (hashcode * 397) ^ ((!__isset.realPrize) ? 0 : (RealPrize == null ? 0 : RealPrize.GetHashCode()));
 			}
 			return hashcode;
 		}
@@ -1025,6 +1055,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Cards: ");
 				__sb.Append(Cards);
+			}
+			if (RealPrize != null && __isset.realPrize) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("RealPrize: ");
+				__sb.Append(RealPrize);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -88,13 +88,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PendingInventoryItems = new List<InventoryItem>();
-								TList _list67 = iprot.ReadListBegin();
-								for( int _i67 = 0; _i67 < _list67.Count; ++_i67)
+								TList _list73 = iprot.ReadListBegin();
+								for( int _i73 = 0; _i73 < _list73.Count; ++_i73)
 								{
-									InventoryItem _elem67;
-									_elem67 = new InventoryItem();
-									_elem67.Read(iprot);
-									PendingInventoryItems.Add(_elem67);
+									InventoryItem _elem73;
+									_elem73 = new InventoryItem();
+									_elem73.Read(iprot);
+									PendingInventoryItems.Add(_elem73);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PendingInventoryItems.Count));
-					foreach (InventoryItem _iter68 in PendingInventoryItems)
+					foreach (InventoryItem _iter74 in PendingInventoryItems)
 					{
-						_iter68.Write(oprot);
+						_iter74.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

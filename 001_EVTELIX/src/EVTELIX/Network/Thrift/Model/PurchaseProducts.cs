@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Products = new List<PurchaseProduct>();
-								TList _list97 = iprot.ReadListBegin();
-								for( int _i97 = 0; _i97 < _list97.Count; ++_i97)
+								TList _list105 = iprot.ReadListBegin();
+								for( int _i105 = 0; _i105 < _list105.Count; ++_i105)
 								{
-									PurchaseProduct _elem97;
-									_elem97 = new PurchaseProduct();
-									_elem97.Read(iprot);
-									Products.Add(_elem97);
+									PurchaseProduct _elem105;
+									_elem105 = new PurchaseProduct();
+									_elem105.Read(iprot);
+									Products.Add(_elem105);
 								}
 								iprot.ReadListEnd();
 							}
@@ -106,9 +106,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Products.Count));
-					foreach (PurchaseProduct _iter98 in Products)
+					foreach (PurchaseProduct _iter106 in Products)
 					{
-						_iter98.Write(oprot);
+						_iter106.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

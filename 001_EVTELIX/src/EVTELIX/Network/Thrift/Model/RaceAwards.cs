@@ -140,14 +140,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map99 = iprot.ReadMapBegin();
-								for( int _i99 = 0; _i99 < _map99.Count; ++_i99)
+								TMap _map107 = iprot.ReadMapBegin();
+								for( int _i107 = 0; _i107 < _map107.Count; ++_i107)
 								{
-									Consumable _key99;
-									int _val99;
-									_key99 = (Consumable)iprot.ReadI32();
-									_val99 = iprot.ReadI32();
-									Consumables[_key99] = _val99;
+									Consumable _key107;
+									int _val107;
+									_key107 = (Consumable)iprot.ReadI32();
+									_val107 = iprot.ReadI32();
+									Consumables[_key107] = _val107;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -159,13 +159,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CollectedInventoryItems = new List<InventoryItem>();
-								TList _list100 = iprot.ReadListBegin();
-								for( int _i100 = 0; _i100 < _list100.Count; ++_i100)
+								TList _list108 = iprot.ReadListBegin();
+								for( int _i108 = 0; _i108 < _list108.Count; ++_i108)
 								{
-									InventoryItem _elem100;
-									_elem100 = new InventoryItem();
-									_elem100.Read(iprot);
-									CollectedInventoryItems.Add(_elem100);
+									InventoryItem _elem108;
+									_elem108 = new InventoryItem();
+									_elem108.Read(iprot);
+									CollectedInventoryItems.Add(_elem108);
 								}
 								iprot.ReadListEnd();
 							}
@@ -230,10 +230,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter101 in Consumables.Keys)
+					foreach (Consumable _iter109 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter101);
-						oprot.WriteI32(Consumables[_iter101]);
+						oprot.WriteI32((int)_iter109);
+						oprot.WriteI32(Consumables[_iter109]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -246,9 +246,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CollectedInventoryItems.Count));
-					foreach (InventoryItem _iter102 in CollectedInventoryItems)
+					foreach (InventoryItem _iter110 in CollectedInventoryItems)
 					{
-						_iter102.Write(oprot);
+						_iter110.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list113 = iprot.ReadListBegin();
-								for( int _i113 = 0; _i113 < _list113.Count; ++_i113)
+								TList _list121 = iprot.ReadListBegin();
+								for( int _i121 = 0; _i121 < _list121.Count; ++_i121)
 								{
-									PlacePrize _elem113;
-									_elem113 = new PlacePrize();
-									_elem113.Read(iprot);
-									PlacePrizes.Add(_elem113);
+									PlacePrize _elem121;
+									_elem121 = new PlacePrize();
+									_elem121.Read(iprot);
+									PlacePrizes.Add(_elem121);
 								}
 								iprot.ReadListEnd();
 							}
@@ -145,9 +145,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter114 in PlacePrizes)
+					foreach (PlacePrize _iter122 in PlacePrizes)
 					{
-						_iter114.Write(oprot);
+						_iter122.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Games = new List<ShortOpponentGame>();
-								TList _list115 = iprot.ReadListBegin();
-								for( int _i115 = 0; _i115 < _list115.Count; ++_i115)
+								TList _list123 = iprot.ReadListBegin();
+								for( int _i123 = 0; _i123 < _list123.Count; ++_i123)
 								{
-									ShortOpponentGame _elem115;
-									_elem115 = new ShortOpponentGame();
-									_elem115.Read(iprot);
-									Games.Add(_elem115);
+									ShortOpponentGame _elem123;
+									_elem123 = new ShortOpponentGame();
+									_elem123.Read(iprot);
+									Games.Add(_elem123);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Games.Count));
-					foreach (ShortOpponentGame _iter116 in Games)
+					foreach (ShortOpponentGame _iter124 in Games)
 					{
-						_iter116.Write(oprot);
+						_iter124.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map117 = iprot.ReadMapBegin();
-								for( int _i117 = 0; _i117 < _map117.Count; ++_i117)
+								TMap _map125 = iprot.ReadMapBegin();
+								for( int _i125 = 0; _i125 < _map125.Count; ++_i125)
 								{
-									long _key117;
-									int _val117;
-									_key117 = iprot.ReadI64();
-									_val117 = iprot.ReadI32();
-									PlayerCarLikes[_key117] = _val117;
+									long _key125;
+									int _val125;
+									_key125 = iprot.ReadI64();
+									_val125 = iprot.ReadI32();
+									PlayerCarLikes[_key125] = _val125;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map118 = iprot.ReadMapBegin();
-								for( int _i118 = 0; _i118 < _map118.Count; ++_i118)
+								TMap _map126 = iprot.ReadMapBegin();
+								for( int _i126 = 0; _i126 < _map126.Count; ++_i126)
 								{
-									long _key118;
-									WinRatio _val118;
-									_key118 = iprot.ReadI64();
-									_val118 = new WinRatio();
-									_val118.Read(iprot);
-									PlayerCarWinRatios[_key118] = _val118;
+									long _key126;
+									WinRatio _val126;
+									_key126 = iprot.ReadI64();
+									_val126 = new WinRatio();
+									_val126.Read(iprot);
+									PlayerCarWinRatios[_key126] = _val126;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter119 in PlayerCarLikes.Keys)
+					foreach (long _iter127 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter119);
-						oprot.WriteI32(PlayerCarLikes[_iter119]);
+						oprot.WriteI64(_iter127);
+						oprot.WriteI32(PlayerCarLikes[_iter127]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter120 in PlayerCarWinRatios.Keys)
+					foreach (long _iter128 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter120);
-						PlayerCarWinRatios[_iter120].Write(oprot);
+						oprot.WriteI64(_iter128);
+						PlayerCarWinRatios[_iter128].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -303,13 +303,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								EventMembers = new List<TeamEventFullInfo>();
-								TList _list179 = iprot.ReadListBegin();
-								for( int _i179 = 0; _i179 < _list179.Count; ++_i179)
+								TList _list189 = iprot.ReadListBegin();
+								for( int _i189 = 0; _i189 < _list189.Count; ++_i189)
 								{
-									TeamEventFullInfo _elem179;
-									_elem179 = new TeamEventFullInfo();
-									_elem179.Read(iprot);
-									EventMembers.Add(_elem179);
+									TeamEventFullInfo _elem189;
+									_elem189 = new TeamEventFullInfo();
+									_elem189.Read(iprot);
+									EventMembers.Add(_elem189);
 								}
 								iprot.ReadListEnd();
 							}
@@ -321,13 +321,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamMember>();
-								TList _list180 = iprot.ReadListBegin();
-								for( int _i180 = 0; _i180 < _list180.Count; ++_i180)
+								TList _list190 = iprot.ReadListBegin();
+								for( int _i190 = 0; _i190 < _list190.Count; ++_i190)
 								{
-									TeamMember _elem180;
-									_elem180 = new TeamMember();
-									_elem180.Read(iprot);
-									Members.Add(_elem180);
+									TeamMember _elem190;
+									_elem190 = new TeamMember();
+									_elem190.Read(iprot);
+									Members.Add(_elem190);
 								}
 								iprot.ReadListEnd();
 							}
@@ -339,13 +339,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list181 = iprot.ReadListBegin();
-								for( int _i181 = 0; _i181 < _list181.Count; ++_i181)
+								TList _list191 = iprot.ReadListBegin();
+								for( int _i191 = 0; _i191 < _list191.Count; ++_i191)
 								{
-									TeamBonus _elem181;
-									_elem181 = new TeamBonus();
-									_elem181.Read(iprot);
-									Bonuses.Add(_elem181);
+									TeamBonus _elem191;
+									_elem191 = new TeamBonus();
+									_elem191.Read(iprot);
+									Bonuses.Add(_elem191);
 								}
 								iprot.ReadListEnd();
 							}
@@ -453,9 +453,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, EventMembers.Count));
-					foreach (TeamEventFullInfo _iter182 in EventMembers)
+					foreach (TeamEventFullInfo _iter192 in EventMembers)
 					{
-						_iter182.Write(oprot);
+						_iter192.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -468,9 +468,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamMember _iter183 in Members)
+					foreach (TeamMember _iter193 in Members)
 					{
-						_iter183.Write(oprot);
+						_iter193.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -483,9 +483,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter184 in Bonuses)
+					foreach (TeamBonus _iter194 in Bonuses)
 					{
-						_iter184.Write(oprot);
+						_iter194.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

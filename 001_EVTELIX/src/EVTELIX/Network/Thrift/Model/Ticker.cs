@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<TickerParameter>();
-								TList _list133 = iprot.ReadListBegin();
-								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
+								TList _list143 = iprot.ReadListBegin();
+								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
 								{
-									TickerParameter _elem133;
-									_elem133 = new TickerParameter();
-									_elem133.Read(iprot);
-									Parameters.Add(_elem133);
+									TickerParameter _elem143;
+									_elem143 = new TickerParameter();
+									_elem143.Read(iprot);
+									Parameters.Add(_elem143);
 								}
 								iprot.ReadListEnd();
 							}
@@ -177,9 +177,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (TickerParameter _iter134 in Parameters)
+					foreach (TickerParameter _iter144 in Parameters)
 					{
-						_iter134.Write(oprot);
+						_iter144.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,12 +95,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list139 = iprot.ReadListBegin();
-								for( int _i139 = 0; _i139 < _list139.Count; ++_i139)
+								TList _list149 = iprot.ReadListBegin();
+								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
 								{
-									string _elem139;
-									_elem139 = iprot.ReadString();
-									ProductIds.Add(_elem139);
+									string _elem149;
+									_elem149 = iprot.ReadString();
+									ProductIds.Add(_elem149);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter140 in ProductIds)
+					foreach (string _iter150 in ProductIds)
 					{
-						oprot.WriteString(_iter140);
+						oprot.WriteString(_iter150);
 					}
 					oprot.WriteListEnd();
 				}

@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list141 = iprot.ReadListBegin();
-								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
+								TList _list151 = iprot.ReadListBegin();
+								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
 								{
-									VipLevel _elem141;
-									_elem141 = new VipLevel();
-									_elem141.Read(iprot);
-									Levels.Add(_elem141);
+									VipLevel _elem151;
+									_elem151 = new VipLevel();
+									_elem151.Read(iprot);
+									Levels.Add(_elem151);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter142 in Levels)
+					foreach (VipLevel _iter152 in Levels)
 					{
-						_iter142.Write(oprot);
+						_iter152.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

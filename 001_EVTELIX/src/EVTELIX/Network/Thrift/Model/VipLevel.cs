@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list143 = iprot.ReadListBegin();
-								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
+								TList _list153 = iprot.ReadListBegin();
+								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
 								{
-									VipBonus _elem143;
-									_elem143 = new VipBonus();
-									_elem143.Read(iprot);
-									Bonuses.Add(_elem143);
+									VipBonus _elem153;
+									_elem153 = new VipBonus();
+									_elem153.Read(iprot);
+									Bonuses.Add(_elem153);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list144 = iprot.ReadListBegin();
-								for( int _i144 = 0; _i144 < _list144.Count; ++_i144)
+								TList _list154 = iprot.ReadListBegin();
+								for( int _i154 = 0; _i154 < _list154.Count; ++_i154)
 								{
-									string _elem144;
-									_elem144 = iprot.ReadString();
-									ProductIds.Add(_elem144);
+									string _elem154;
+									_elem154 = iprot.ReadString();
+									ProductIds.Add(_elem154);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter145 in Bonuses)
+					foreach (VipBonus _iter155 in Bonuses)
 					{
-						_iter145.Write(oprot);
+						_iter155.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter146 in ProductIds)
+					foreach (string _iter156 in ProductIds)
 					{
-						oprot.WriteString(_iter146);
+						oprot.WriteString(_iter156);
 					}
 					oprot.WriteListEnd();
 				}

@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list147 = iprot.ReadListBegin();
-								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
+								TList _list157 = iprot.ReadListBegin();
+								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
 								{
-									VipStatusPurchase _elem147;
-									_elem147 = new VipStatusPurchase();
-									_elem147.Read(iprot);
-									Purchases.Add(_elem147);
+									VipStatusPurchase _elem157;
+									_elem157 = new VipStatusPurchase();
+									_elem157.Read(iprot);
+									Purchases.Add(_elem157);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter148 in Purchases)
+					foreach (VipStatusPurchase _iter158 in Purchases)
 					{
-						_iter148.Write(oprot);
+						_iter158.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -88,6 +88,15 @@ public abstract class AbstractGarageEnvironment : MonoBehaviour
 			viewCarController.enabled = !enable;
 	}
 
+	/// <summary>
+	/// Turns the scene's camera off while a full-screen background covers it, and back on.
+	/// </summary>
+	public void EnableSceneCamera(bool enable)
+	{
+		if (mainCamera != null)
+			mainCamera.enabled = enable;
+	}
+
 	public void DisableCameraControllers()
 	{
 		if (viewCarController != null)

@@ -11,6 +11,16 @@ public static class EventExtensions
 			action();
 	}
 
+	/// <summary>
+	/// Calls every subscriber, without the check of DelegateExtensions.Fire that a subscriber's
+	/// object still lives.
+	/// </summary>
+	public static void FireUnsafe(this Action action)
+	{
+		if (action != null)
+			action();
+	}
+
 	public static void FireEvent<T>(this Action<T> action, T param)
 	{
 		if (action != null)

@@ -110,6 +110,14 @@ public static class GameObjectExtensions
 	/// <summary>
 	/// A copy of the prefab placed under the parent, named like the prefab.
 	/// </summary>
+	/// <summary>
+	/// Destroys the object at the end of the frame.
+	/// </summary>
+	public static void Destroy(this GameObject go)
+	{
+		Object.Destroy(go);
+	}
+
 	public static GameObject Instantiate(this GameObject prefab, Transform parent)
 	{
 		GameObject obj = (GameObject)Object.Instantiate(prefab);

@@ -6,13 +6,14 @@ using System.Collections.Generic;
 using System.Linq;
 using Challenge = EVTELIX.Network.Thrift.Model.Challenge;
 using Profile = EVTELIX.Profile;
+using PlayerAchievementType = EVTELIX.Network.Thrift.Model.AchievementType;
 
 /// <summary>
 /// Queues banners and shows at most one at a time, and only while IsTickerCanBeShown holds.
 /// Anything left waiting is retried when a banner closes, a screen closes or the loading screen
 /// hides.
 /// </summary>
-public class TickersManager : IDisposable {
+public partial class TickersManager : IDisposable {
 	public enum TickerDataType {
 		Achievement,
 		Message,
@@ -21,7 +22,7 @@ public class TickersManager : IDisposable {
 		TeamsMessage
 	}
 
-	public struct TickerData {
+	public partial struct TickerData {
 		public string Message;
 		public TickerDataType Type;
 		public Achievement Achievement;

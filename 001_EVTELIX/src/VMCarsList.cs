@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using Car = EVTELIX.Cars.Car;
+using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 
 /// <summary>

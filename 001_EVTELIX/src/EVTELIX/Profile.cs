@@ -31,6 +31,8 @@ namespace EVTELIX
 			Thrift.Locks = new Locks { UnlockedContent = new THashSet<UnlockableContent>() };
 			PlayerCars = new PlayerCars(settings != null ? settings.Cars : null);
 			CrossSessionData = new CrossSessionData();
+			Tickers = new TickersController();
+			Session = new ProfileSession();
 			NewUpgrades = new NewUpgradesData(Thrift);
 			NewStorageItems = new NewStorageItemsData(Thrift);
 		}
@@ -129,10 +131,30 @@ namespace EVTELIX
 			set { Thrift.ClanRank = value; }
 		}
 
-		public List<Network.Thrift.Model.Ticker> Tickers
+		/// <summary>
+		/// The server's tickers this client has shown, until the server is told to drop them.
+		/// </summary>
+		public TickersController Tickers { get; private set; }
+
+		/// <summary>
+		/// What the client keeps for the profile until the game closes.
+		/// </summary>
+		public ProfileSession Session { get; private set; }
+
+		/// <summary>
+		/// In a clan (clan 0 is none).
+		/// </summary>
+		public bool IsClanMember
 		{
-			get { return Thrift.Tickers; }
-			set { Thrift.Tickers = value; }
+			get { return Thrift.Clan != 0; }
+		}
+
+		/// <summary>
+		/// The profile climbs achievement levels: the server has given it a version of their table.
+		/// </summary>
+		public bool IsAchievementLevel
+		{
+			get { return Thrift.AchievementLevelVersion > 0; }
 		}
 
 		public long TeamId
@@ -318,9 +340,9 @@ namespace EVTELIX
 
 		/// <summary>
 		/// The achievements of the update that are completed and were not completed before. One that
-		/// the old set lacks altogether counts only with includeAbsent.
+		/// the old set lacks altogether counts only with checkEmptyProfile.
 		/// </summary>
-		public static List<Achievement> GetNewCompletedAchievements(THashSet<Achievement> achievements, THashSet<Achievement> update, bool includeAbsent = false)
+		public static List<Achievement> GetNewCompletedAchievements(THashSet<Achievement> achievements, THashSet<Achievement> update, bool checkEmptyProfile = false)
 		{
 			var result = new List<Achievement>();
 			if (update == null)
@@ -330,7 +352,7 @@ namespace EVTELIX
 				if (!IsCompleted(a))
 					continue;
 				Achievement old = achievements == null ? null : achievements.FirstOrDefault(o => SameAchievement(o, a));
-				if (old == null ? includeAbsent : !IsCompleted(old))
+				if (old == null ? checkEmptyProfile : !IsCompleted(old))
 					result.Add(a);
 			}
 			return result;

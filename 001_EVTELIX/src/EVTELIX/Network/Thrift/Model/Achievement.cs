@@ -67,6 +67,9 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		/// <summary>The root of the achievement's localization keys ("-name", "-descafter"): its type and value, as CAR_FIRST_OF_BRAND-3.</summary>
+		public string Prefix() { return Type + "-" + Value; }
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {

@@ -69,6 +69,7 @@ namespace EVTELIX.Network.Thrift.Model
 
 		/// <summary>Parameter at the given position of Parameters.</summary>
 		public TickerParameter this[int index] { get { return Parameters[index]; } }
+		public TickerParameter GetTickerParameter(int index) { return Parameters[index]; }
 
 		public Isset __isset;
 		[Serializable]

@@ -1,0 +1,28 @@
+using System;
+
+/// <summary>
+/// The notices that are screens of their own (AbstractTickerController): they open beside the
+/// queued banner, close themselves, and tell the caller through TickerData.OnTickerHidden.
+/// </summary>
+public partial class TickersManager
+{
+	public partial struct TickerData
+	{
+		public Action OnTickerHidden;
+	}
+
+	/// <summary>
+	/// The small notice of a car's likes, over the garage and the car list.
+	/// </summary>
+	public void ShowCarLikesSmall(int likesCount, Action onTickerHidden)
+	{
+		uiManager.TryCloseScreen<CarLikesSmallTickerController>();
+		CarLikesSmallTickerController controller = uiManager.InstantiateScreen<CarLikesSmallTickerController>();
+		controller.Init(new TickerData
+		{
+			Type = TickerDataType.CarLikes,
+			Message = likesCount.ToString("0"),
+			OnTickerHidden = onTickerHidden
+		});
+	}
+}

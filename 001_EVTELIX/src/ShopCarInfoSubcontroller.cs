@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using EVTELIX;
 using Car = EVTELIX.Cars.Car;
+using Upgrades = EVTELIX.Upgrades;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 

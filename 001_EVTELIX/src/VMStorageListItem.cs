@@ -3,6 +3,7 @@ using EZData.Formatters;
 using EZGUI.NotificationSystem;
 using EVTELIX;
 using Car = EVTELIX.Cars.Car;
+using Upgrades = EVTELIX.Upgrades;
 using N2O.Garage;
 using N2O.Multiplayer;
 using EVTELIX.Network.Thrift.Model;

@@ -157,6 +157,44 @@ namespace EVTELIX
 				return ActiveUpgrades != null && ActiveUpgrades.TryGetValue(category, out units) && units != null && units.TryGetValue(unit, out id) ? id : 0;
 			}
 
+			public CarClassTier CarClassTier
+			{
+				get { return StockCar.CarClassTier; }
+			}
+
+			/// <summary>
+			/// The car's best results at this distance, or null before its first race there.
+			/// </summary>
+			public PlayerCarRecords GetRecord(Distance distance)
+			{
+				PlayerCarRecords record;
+				return ThriftPlayerCar.Records != null && ThriftPlayerCar.Records.TryGetValue(distance, out record) ? record : null;
+			}
+
+			/// <summary>
+			/// How many of the car's upgrade slots have an upgrade installed, and how many slots the
+			/// stock car's upgrade config offers.
+			/// </summary>
+			public int GetTotalInstalledUpgradesCount()
+			{
+				int count = 0;
+				foreach (UpgradeCategory category in System.Enum.GetValues(typeof(UpgradeCategory)))
+					foreach (UpgradeUnit unit in System.Enum.GetValues(typeof(UpgradeUnit)))
+						if (HaveActiveUpgrade(category, unit))
+							count++;
+				return count;
+			}
+
+			public int GetTotalUpgradesCount()
+			{
+				int count = 0;
+				foreach (UpgradeCategory category in System.Enum.GetValues(typeof(UpgradeCategory)))
+					foreach (UpgradeUnit unit in System.Enum.GetValues(typeof(UpgradeUnit)))
+						if (StockCar.Upgrades.GetUpgradeAssembly(category).GetUnit(unit) != null)
+							count++;
+				return count;
+			}
+
 			/// <summary>
 			/// Whether an upgrade (not the stock part) is installed in this slot.
 			/// </summary>
@@ -280,6 +318,7 @@ namespace EVTELIX
 		public PlayerCar CurrentCar
 		{
 			get { return items.FirstOrDefault(c => c.Id == Thrift.CurrentCarId) ?? items.FirstOrDefault(); }
+			set { Thrift.CurrentCarId = value.Id; }
 		}
 
 		/// <summary>

@@ -260,6 +260,66 @@ namespace EVTELIX
 			set { Thrift.Gifts = value; }
 		}
 
+		public Vip Vip
+		{
+			get { return Thrift.Vip; }
+			set { Thrift.Vip = value; }
+		}
+
+		/// <summary>
+		/// The class level of the profile's driver license.
+		/// </summary>
+		public CarClassLevel CarClassLevel
+		{
+			get { return (CarClassLevel)License; }
+		}
+
+		/// <summary>
+		/// Whether the profile has reached an achievement level.
+		/// </summary>
+		public bool IsAchievementLevel
+		{
+			get { return AchievementLevel > 0; }
+		}
+
+		/// <summary>
+		/// Whether the profile belongs to a clan.
+		/// </summary>
+		public bool IsClanMember
+		{
+			get { return Clan > 0; }
+		}
+
+		/// <summary>
+		/// What the client keeps for the profile until the game quits.
+		/// </summary>
+		public ProfileSession Session { get; private set; } = new ProfileSession();
+
+		public HashSet<int> CancelledSaleItemIds
+		{
+			get { return Session.CancelledSaleItemIds; }
+		}
+
+		/// <summary>
+		/// How many boosters of this kind the profile holds.
+		/// </summary>
+		public int GetCarBooster(CarBooster booster)
+		{
+			int count;
+			return Thrift.CarBoosters != null && Thrift.CarBoosters.TryGetValue(booster, out count) ? count : 0;
+		}
+
+		/// <summary>
+		/// The profile's blueprints for this car's category and unit.
+		/// </summary>
+		public List<InventoryItem> GetBlueprints(int carId, UpgradeCategory category, UpgradeUnit unit)
+		{
+			if (InventoryItems == null)
+				return new List<InventoryItem>();
+			return InventoryItems.Where(i => i.UpgradeBlueprint != null && i.UpgradeBlueprint.CarId == carId
+				&& i.UpgradeBlueprint.Category == category && i.UpgradeBlueprint.Unit == unit).ToList();
+		}
+
 		public List<Subscription> Subscriptions
 		{
 			get { return Thrift.Subscriptions; }

@@ -52,12 +52,12 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Nodes = new THashSet<string>();
-								TSet _set177 = iprot.ReadSetBegin();
-								for( int _i177 = 0; _i177 < _set177.Count; ++_i177)
+								TSet _set185 = iprot.ReadSetBegin();
+								for( int _i185 = 0; _i185 < _set185.Count; ++_i185)
 								{
-									string _elem177;
-									_elem177 = iprot.ReadString();
-									Nodes.Add(_elem177);
+									string _elem185;
+									_elem185 = iprot.ReadString();
+									Nodes.Add(_elem185);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.String, Nodes.Count));
-					foreach (string _iter178 in Nodes)
+					foreach (string _iter186 in Nodes)
 					{
-						oprot.WriteString(_iter178);
+						oprot.WriteString(_iter186);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map179 = iprot.ReadMapBegin();
-								for( int _i179 = 0; _i179 < _map179.Count; ++_i179)
+								TMap _map187 = iprot.ReadMapBegin();
+								for( int _i187 = 0; _i187 < _map187.Count; ++_i187)
 								{
-									SpecialAppearance _key179;
-									HolidayQuestNodes _val179;
-									_key179 = (SpecialAppearance)iprot.ReadI32();
-									_val179 = new HolidayQuestNodes();
-									_val179.Read(iprot);
-									Quest[_key179] = _val179;
+									SpecialAppearance _key187;
+									HolidayQuestNodes _val187;
+									_key187 = (SpecialAppearance)iprot.ReadI32();
+									_val187 = new HolidayQuestNodes();
+									_val187.Read(iprot);
+									Quest[_key187] = _val187;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map180 = iprot.ReadMapBegin();
-								for( int _i180 = 0; _i180 < _map180.Count; ++_i180)
+								TMap _map188 = iprot.ReadMapBegin();
+								for( int _i188 = 0; _i188 < _map188.Count; ++_i188)
 								{
-									SpecialAppearance _key180;
-									HolidayQuestNodes _val180;
-									_key180 = (SpecialAppearance)iprot.ReadI32();
-									_val180 = new HolidayQuestNodes();
-									_val180.Read(iprot);
-									Progress[_key180] = _val180;
+									SpecialAppearance _key188;
+									HolidayQuestNodes _val188;
+									_key188 = (SpecialAppearance)iprot.ReadI32();
+									_val188 = new HolidayQuestNodes();
+									_val188.Read(iprot);
+									Progress[_key188] = _val188;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter181 in Quest.Keys)
+					foreach (SpecialAppearance _iter189 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter181);
-						Quest[_iter181].Write(oprot);
+						oprot.WriteI32((int)_iter189);
+						Quest[_iter189].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter182 in Progress.Keys)
+					foreach (SpecialAppearance _iter190 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter182);
-						Progress[_iter182].Write(oprot);
+						oprot.WriteI32((int)_iter190);
+						Progress[_iter190].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

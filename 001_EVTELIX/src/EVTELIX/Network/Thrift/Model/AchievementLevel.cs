@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set167 = iprot.ReadSetBegin();
-								for( int _i167 = 0; _i167 < _set167.Count; ++_i167)
+								TSet _set175 = iprot.ReadSetBegin();
+								for( int _i175 = 0; _i175 < _set175.Count; ++_i175)
 								{
-									int _elem167;
-									_elem167 = iprot.ReadI32();
-									UnlockCars.Add(_elem167);
+									int _elem175;
+									_elem175 = iprot.ReadI32();
+									UnlockCars.Add(_elem175);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set168 = iprot.ReadSetBegin();
-								for( int _i168 = 0; _i168 < _set168.Count; ++_i168)
+								TSet _set176 = iprot.ReadSetBegin();
+								for( int _i176 = 0; _i176 < _set176.Count; ++_i176)
 								{
-									int _elem168;
-									_elem168 = iprot.ReadI32();
-									UnlockDecals.Add(_elem168);
+									int _elem176;
+									_elem176 = iprot.ReadI32();
+									UnlockDecals.Add(_elem176);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter169 in UnlockCars)
+					foreach (int _iter177 in UnlockCars)
 					{
-						oprot.WriteI32(_iter169);
+						oprot.WriteI32(_iter177);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter170 in UnlockDecals)
+					foreach (int _iter178 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter170);
+						oprot.WriteI32(_iter178);
 					}
 					oprot.WriteSetEnd();
 				}

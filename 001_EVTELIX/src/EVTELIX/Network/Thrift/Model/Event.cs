@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list173 = iprot.ReadListBegin();
-								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
+								TList _list181 = iprot.ReadListBegin();
+								for( int _i181 = 0; _i181 < _list181.Count; ++_i181)
 								{
-									Prize _elem173;
-									_elem173 = new Prize();
-									_elem173.Read(iprot);
-									StagePrizes.Add(_elem173);
+									Prize _elem181;
+									_elem181 = new Prize();
+									_elem181.Read(iprot);
+									StagePrizes.Add(_elem181);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list174 = iprot.ReadListBegin();
-								for( int _i174 = 0; _i174 < _list174.Count; ++_i174)
+								TList _list182 = iprot.ReadListBegin();
+								for( int _i182 = 0; _i182 < _list182.Count; ++_i182)
 								{
-									CarClassTier _elem174;
-									_elem174 = new CarClassTier();
-									_elem174.Read(iprot);
-									CarClassTierRestrictions.Add(_elem174);
+									CarClassTier _elem182;
+									_elem182 = new CarClassTier();
+									_elem182.Read(iprot);
+									CarClassTierRestrictions.Add(_elem182);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter175 in StagePrizes)
+					foreach (Prize _iter183 in StagePrizes)
 					{
-						_iter175.Write(oprot);
+						_iter183.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter176 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter184 in CarClassTierRestrictions)
 					{
-						_iter176.Write(oprot);
+						_iter184.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -102,13 +102,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ClassAndTiers = new List<CarClassTierKey>();
-								TList _list155 = iprot.ReadListBegin();
-								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
+								TList _list163 = iprot.ReadListBegin();
+								for( int _i163 = 0; _i163 < _list163.Count; ++_i163)
 								{
-									CarClassTierKey _elem155;
-									_elem155 = new CarClassTierKey();
-									_elem155.Read(iprot);
-									ClassAndTiers.Add(_elem155);
+									CarClassTierKey _elem163;
+									_elem163 = new CarClassTierKey();
+									_elem163.Read(iprot);
+									ClassAndTiers.Add(_elem163);
 								}
 								iprot.ReadListEnd();
 							}
@@ -158,9 +158,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, ClassAndTiers.Count));
-					foreach (CarClassTierKey _iter156 in ClassAndTiers)
+					foreach (CarClassTierKey _iter164 in ClassAndTiers)
 					{
-						_iter156.Write(oprot);
+						_iter164.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

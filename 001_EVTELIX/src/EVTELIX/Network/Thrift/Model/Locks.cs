@@ -11,6 +11,7 @@ namespace EVTELIX.Network.Thrift.Model
 	public partial class Locks : TBase
 	{
 		private THashSet<UnlockableContent> _unlockedContent;
+		private THashSet<CarClassLevel> _unlockedCarClassLevels;
 
 		public THashSet<UnlockableContent> UnlockedContent
 		{
@@ -25,13 +26,31 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public THashSet<CarClassLevel> UnlockedCarClassLevels
+		{
+			get
+			{
+				return _unlockedCarClassLevels;
+			}
+			set
+			{
+				__isset.unlockedCarClassLevels = true;
+				this._unlockedCarClassLevels = value;
+			}
+		}
+
 		/// <summary>Whether the profile has this content unlocked.</summary>
 		public bool IsUnlocked(UnlockableContent content) { return UnlockedContent != null && UnlockedContent.Contains(content); }
+		/// <summary>Whether the profile holds the license of the car's class level (its class and tier).</summary>
+		public bool IsUnlocked(EVTELIX.Cars.Car car) { return UnlockedCarClassLevels != null && UnlockedCarClassLevels.Contains(network_commonConstants.CAR_CLASS_LEVELS[car.Tier][car.Class]); }
+		/// <summary>Whether this crew member works for the profile: the promoter needs its unlock, the others none.</summary>
+		public bool IsCrewMemberUnlocked(CrewMember member) { return member.Speciality != CrewSpeciality.PROMOTER || IsUnlocked(UnlockableContent.CREW_PROMOTER); }
 
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
 			public bool unlockedContent;
+			public bool unlockedCarClassLevels;
 		}
 
 		public Locks() {
@@ -66,6 +85,23 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 2:
+						if (field.Type == TType.Set) {
+							{
+								UnlockedCarClassLevels = new THashSet<CarClassLevel>();
+								TSet _set30 = iprot.ReadSetBegin();
+								for( int _i30 = 0; _i30 < _set30.Count; ++_i30)
+								{
+									CarClassLevel _elem30;
+									_elem30 = (CarClassLevel)iprot.ReadI32();
+									UnlockedCarClassLevels.Add(_elem30);
+								}
+								iprot.ReadSetEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -86,9 +122,24 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockedContent.Count));
-					foreach (UnlockableContent _iter30 in UnlockedContent)
+					foreach (UnlockableContent _iter31 in UnlockedContent)
 					{
-						oprot.WriteI32((int)_iter30);
+						oprot.WriteI32((int)_iter31);
+					}
+					oprot.WriteSetEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (UnlockedCarClassLevels != null && __isset.unlockedCarClassLevels) {
+				field.Name = "unlockedCarClassLevels";
+				field.Type = TType.Set;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteSetBegin(new TSet(TType.I32, UnlockedCarClassLevels.Count));
+					foreach (CarClassLevel _iter32 in UnlockedCarClassLevels)
+					{
+						oprot.WriteI32((int)_iter32);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -102,13 +153,15 @@ namespace EVTELIX.Network.Thrift.Model
 			var other = that as Locks;
 			if (other == null) return false;
 			if (ReferenceEquals(this, other)) return true;
-			return ((__isset.unlockedContent == other.__isset.unlockedContent) && ((!__isset.unlockedContent) || (TCollections.Equals(UnlockedContent, other.UnlockedContent))));
+			return ((__isset.unlockedContent == other.__isset.unlockedContent) && ((!__isset.unlockedContent) || (TCollections.Equals(UnlockedContent, other.UnlockedContent))))
+				&& ((__isset.unlockedCarClassLevels == other.__isset.unlockedCarClassLevels) && ((!__isset.unlockedCarClassLevels) || (TCollections.Equals(UnlockedCarClassLevels, other.UnlockedCarClassLevels))));
 		}
 
 		public override int GetHashCode() {
 			int hashcode = 0;
 			unchecked {
 				hashcode = (hashcode * 397) ^ ((!__isset.unlockedContent) ? 0 : TCollections.GetHashCode(UnlockedContent));
+				hashcode = (hashcode * 397) ^ ((!__isset.unlockedCarClassLevels) ? 0 : TCollections.GetHashCode(UnlockedCarClassLevels));
 			}
 			return hashcode;
 		}
@@ -121,6 +174,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("UnlockedContent: ");
 				__sb.Append(UnlockedContent);
+			}
+			if (UnlockedCarClassLevels != null && __isset.unlockedCarClassLevels) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("UnlockedCarClassLevels: ");
+				__sb.Append(UnlockedCarClassLevels);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

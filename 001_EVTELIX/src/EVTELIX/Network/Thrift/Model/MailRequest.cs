@@ -131,12 +131,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ExistingMails = new List<long>();
-								TList _list157 = iprot.ReadListBegin();
-								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
+								TList _list165 = iprot.ReadListBegin();
+								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
 								{
-									long _elem157;
-									_elem157 = iprot.ReadI64();
-									ExistingMails.Add(_elem157);
+									long _elem165;
+									_elem165 = iprot.ReadI64();
+									ExistingMails.Add(_elem165);
 								}
 								iprot.ReadListEnd();
 							}
@@ -148,12 +148,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								DeletedMails = new List<long>();
-								TList _list158 = iprot.ReadListBegin();
-								for( int _i158 = 0; _i158 < _list158.Count; ++_i158)
+								TList _list166 = iprot.ReadListBegin();
+								for( int _i166 = 0; _i166 < _list166.Count; ++_i166)
 								{
-									long _elem158;
-									_elem158 = iprot.ReadI64();
-									DeletedMails.Add(_elem158);
+									long _elem166;
+									_elem166 = iprot.ReadI64();
+									DeletedMails.Add(_elem166);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, ExistingMails.Count));
-					foreach (long _iter159 in ExistingMails)
+					foreach (long _iter167 in ExistingMails)
 					{
-						oprot.WriteI64(_iter159);
+						oprot.WriteI64(_iter167);
 					}
 					oprot.WriteListEnd();
 				}
@@ -220,9 +220,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, DeletedMails.Count));
-					foreach (long _iter160 in DeletedMails)
+					foreach (long _iter168 in DeletedMails)
 					{
-						oprot.WriteI64(_iter160);
+						oprot.WriteI64(_iter168);
 					}
 					oprot.WriteListEnd();
 				}

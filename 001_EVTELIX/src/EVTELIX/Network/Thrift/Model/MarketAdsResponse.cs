@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list161 = iprot.ReadListBegin();
-								for( int _i161 = 0; _i161 < _list161.Count; ++_i161)
+								TList _list169 = iprot.ReadListBegin();
+								for( int _i169 = 0; _i169 < _list169.Count; ++_i169)
 								{
-									MarketItem _elem161;
-									_elem161 = new MarketItem();
-									_elem161.Read(iprot);
-									MarketItems.Add(_elem161);
+									MarketItem _elem169;
+									_elem169 = new MarketItem();
+									_elem169.Read(iprot);
+									MarketItems.Add(_elem169);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter162 in MarketItems)
+					foreach (MarketItem _iter170 in MarketItems)
 					{
-						_iter162.Write(oprot);
+						_iter170.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

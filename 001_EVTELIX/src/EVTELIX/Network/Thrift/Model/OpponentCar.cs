@@ -94,12 +94,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarBoosters = new THashSet<CarBooster>();
-								TSet _set31 = iprot.ReadSetBegin();
-								for( int _i31 = 0; _i31 < _set31.Count; ++_i31)
+								TSet _set33 = iprot.ReadSetBegin();
+								for( int _i33 = 0; _i33 < _set33.Count; ++_i33)
 								{
-									CarBooster _elem31;
-									_elem31 = (CarBooster)iprot.ReadI32();
-									CarBoosters.Add(_elem31);
+									CarBooster _elem33;
+									_elem33 = (CarBooster)iprot.ReadI32();
+									CarBoosters.Add(_elem33);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -143,9 +143,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, CarBoosters.Count));
-					foreach (CarBooster _iter32 in CarBoosters)
+					foreach (CarBooster _iter34 in CarBoosters)
 					{
-						oprot.WriteI32((int)_iter32);
+						oprot.WriteI32((int)_iter34);
 					}
 					oprot.WriteSetEnd();
 				}

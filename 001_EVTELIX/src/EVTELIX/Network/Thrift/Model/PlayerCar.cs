@@ -24,6 +24,8 @@ namespace EVTELIX.Network.Thrift.Model
 		private Customization _customization;
 		private long _version;
 		private Dictionary<SuspensionTuningType, SuspensionTuningUpgrade> _suspensionUpgrades;
+		private int _potentialRank;
+		private Dictionary<Distance, PlayerCarRecords> _records;
 
 		public long Id
 		{
@@ -207,6 +209,32 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public int PotentialRank
+		{
+			get
+			{
+				return _potentialRank;
+			}
+			set
+			{
+				__isset.potentialRank = true;
+				this._potentialRank = value;
+			}
+		}
+
+		public Dictionary<Distance, PlayerCarRecords> Records
+		{
+			get
+			{
+				return _records;
+			}
+			set
+			{
+				__isset.records = true;
+				this._records = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -224,6 +252,8 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool customization;
 			public bool version;
 			public bool suspensionUpgrades;
+			public bool potentialRank;
+			public bool records;
 		}
 
 		public PlayerCar() {
@@ -275,15 +305,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map33 = iprot.ReadMapBegin();
-								for( int _i33 = 0; _i33 < _map33.Count; ++_i33)
+								TMap _map35 = iprot.ReadMapBegin();
+								for( int _i35 = 0; _i35 < _map35.Count; ++_i35)
 								{
-									GearboxTuningPreset _key33;
-									GearboxTuning _val33;
-									_key33 = (GearboxTuningPreset)iprot.ReadI32();
-									_val33 = new GearboxTuning();
-									_val33.Read(iprot);
-									TuningPresets[_key33] = _val33;
+									GearboxTuningPreset _key35;
+									GearboxTuning _val35;
+									_key35 = (GearboxTuningPreset)iprot.ReadI32();
+									_val35 = new GearboxTuning();
+									_val35.Read(iprot);
+									TuningPresets[_key35] = _val35;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -303,39 +333,39 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PurchasedUpgrades = new Dictionary<UpgradeCategory, Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>>>();
-								TMap _map34 = iprot.ReadMapBegin();
-								for( int _i34 = 0; _i34 < _map34.Count; ++_i34)
+								TMap _map36 = iprot.ReadMapBegin();
+								for( int _i36 = 0; _i36 < _map36.Count; ++_i36)
 								{
-									UpgradeCategory _key34;
-									Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>> _val34;
-									_key34 = (UpgradeCategory)iprot.ReadI32();
+									UpgradeCategory _key36;
+									Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>> _val36;
+									_key36 = (UpgradeCategory)iprot.ReadI32();
 									{
-										_val34 = new Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>>();
-										TMap _map35 = iprot.ReadMapBegin();
-										for( int _i35 = 0; _i35 < _map35.Count; ++_i35)
+										_val36 = new Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>>();
+										TMap _map37 = iprot.ReadMapBegin();
+										for( int _i37 = 0; _i37 < _map37.Count; ++_i37)
 										{
-											UpgradeUnit _key35;
-											Dictionary<int, PlayerCarUpgrade> _val35;
-											_key35 = (UpgradeUnit)iprot.ReadI32();
+											UpgradeUnit _key37;
+											Dictionary<int, PlayerCarUpgrade> _val37;
+											_key37 = (UpgradeUnit)iprot.ReadI32();
 											{
-												_val35 = new Dictionary<int, PlayerCarUpgrade>();
-												TMap _map36 = iprot.ReadMapBegin();
-												for( int _i36 = 0; _i36 < _map36.Count; ++_i36)
+												_val37 = new Dictionary<int, PlayerCarUpgrade>();
+												TMap _map38 = iprot.ReadMapBegin();
+												for( int _i38 = 0; _i38 < _map38.Count; ++_i38)
 												{
-													int _key36;
-													PlayerCarUpgrade _val36;
-													_key36 = iprot.ReadI32();
-													_val36 = new PlayerCarUpgrade();
-													_val36.Read(iprot);
-													_val35[_key36] = _val36;
+													int _key38;
+													PlayerCarUpgrade _val38;
+													_key38 = iprot.ReadI32();
+													_val38 = new PlayerCarUpgrade();
+													_val38.Read(iprot);
+													_val37[_key38] = _val38;
 												}
 												iprot.ReadMapEnd();
 											}
-											_val34[_key35] = _val35;
+											_val36[_key37] = _val37;
 										}
 										iprot.ReadMapEnd();
 									}
-									PurchasedUpgrades[_key34] = _val34;
+									PurchasedUpgrades[_key36] = _val36;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -347,26 +377,26 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								ActiveUpgrades = new Dictionary<UpgradeCategory, Dictionary<UpgradeUnit, int>>();
-								TMap _map37 = iprot.ReadMapBegin();
-								for( int _i37 = 0; _i37 < _map37.Count; ++_i37)
+								TMap _map39 = iprot.ReadMapBegin();
+								for( int _i39 = 0; _i39 < _map39.Count; ++_i39)
 								{
-									UpgradeCategory _key37;
-									Dictionary<UpgradeUnit, int> _val37;
-									_key37 = (UpgradeCategory)iprot.ReadI32();
+									UpgradeCategory _key39;
+									Dictionary<UpgradeUnit, int> _val39;
+									_key39 = (UpgradeCategory)iprot.ReadI32();
 									{
-										_val37 = new Dictionary<UpgradeUnit, int>();
-										TMap _map38 = iprot.ReadMapBegin();
-										for( int _i38 = 0; _i38 < _map38.Count; ++_i38)
+										_val39 = new Dictionary<UpgradeUnit, int>();
+										TMap _map40 = iprot.ReadMapBegin();
+										for( int _i40 = 0; _i40 < _map40.Count; ++_i40)
 										{
-											UpgradeUnit _key38;
-											int _val38;
-											_key38 = (UpgradeUnit)iprot.ReadI32();
-											_val38 = iprot.ReadI32();
-											_val37[_key38] = _val38;
+											UpgradeUnit _key40;
+											int _val40;
+											_key40 = (UpgradeUnit)iprot.ReadI32();
+											_val40 = iprot.ReadI32();
+											_val39[_key40] = _val40;
 										}
 										iprot.ReadMapEnd();
 									}
-									ActiveUpgrades[_key37] = _val37;
+									ActiveUpgrades[_key39] = _val39;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -414,15 +444,42 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								SuspensionUpgrades = new Dictionary<SuspensionTuningType, SuspensionTuningUpgrade>();
-								TMap _map39 = iprot.ReadMapBegin();
-								for( int _i39 = 0; _i39 < _map39.Count; ++_i39)
+								TMap _map41 = iprot.ReadMapBegin();
+								for( int _i41 = 0; _i41 < _map41.Count; ++_i41)
 								{
-									SuspensionTuningType _key39;
-									SuspensionTuningUpgrade _val39;
-									_key39 = (SuspensionTuningType)iprot.ReadI32();
-									_val39 = new SuspensionTuningUpgrade();
-									_val39.Read(iprot);
-									SuspensionUpgrades[_key39] = _val39;
+									SuspensionTuningType _key41;
+									SuspensionTuningUpgrade _val41;
+									_key41 = (SuspensionTuningType)iprot.ReadI32();
+									_val41 = new SuspensionTuningUpgrade();
+									_val41.Read(iprot);
+									SuspensionUpgrades[_key41] = _val41;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 15:
+						if (field.Type == TType.I32) {
+							PotentialRank = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 16:
+						if (field.Type == TType.Map) {
+							{
+								Records = new Dictionary<Distance, PlayerCarRecords>();
+								TMap _map42 = iprot.ReadMapBegin();
+								for( int _i42 = 0; _i42 < _map42.Count; ++_i42)
+								{
+									Distance _key42;
+									PlayerCarRecords _val42;
+									_key42 = (Distance)iprot.ReadI32();
+									_val42 = new PlayerCarRecords();
+									_val42.Read(iprot);
+									Records[_key42] = _val42;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -482,10 +539,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter40 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter43 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter40);
-						TuningPresets[_iter40].Write(oprot);
+						oprot.WriteI32((int)_iter43);
+						TuningPresets[_iter43].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -506,20 +563,20 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, PurchasedUpgrades.Count));
-					foreach (UpgradeCategory _iter41 in PurchasedUpgrades.Keys)
+					foreach (UpgradeCategory _iter44 in PurchasedUpgrades.Keys)
 					{
-						oprot.WriteI32((int)_iter41);
+						oprot.WriteI32((int)_iter44);
 						{
-							oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, PurchasedUpgrades[_iter41].Count));
-							foreach (UpgradeUnit _iter42 in PurchasedUpgrades[_iter41].Keys)
+							oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, PurchasedUpgrades[_iter44].Count));
+							foreach (UpgradeUnit _iter45 in PurchasedUpgrades[_iter44].Keys)
 							{
-								oprot.WriteI32((int)_iter42);
+								oprot.WriteI32((int)_iter45);
 								{
-									oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, PurchasedUpgrades[_iter41][_iter42].Count));
-									foreach (int _iter43 in PurchasedUpgrades[_iter41][_iter42].Keys)
+									oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, PurchasedUpgrades[_iter44][_iter45].Count));
+									foreach (int _iter46 in PurchasedUpgrades[_iter44][_iter45].Keys)
 									{
-										oprot.WriteI32(_iter43);
-										PurchasedUpgrades[_iter41][_iter42][_iter43].Write(oprot);
+										oprot.WriteI32(_iter46);
+										PurchasedUpgrades[_iter44][_iter45][_iter46].Write(oprot);
 									}
 									oprot.WriteMapEnd();
 								}
@@ -538,15 +595,15 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Map, ActiveUpgrades.Count));
-					foreach (UpgradeCategory _iter44 in ActiveUpgrades.Keys)
+					foreach (UpgradeCategory _iter47 in ActiveUpgrades.Keys)
 					{
-						oprot.WriteI32((int)_iter44);
+						oprot.WriteI32((int)_iter47);
 						{
-							oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, ActiveUpgrades[_iter44].Count));
-							foreach (UpgradeUnit _iter45 in ActiveUpgrades[_iter44].Keys)
+							oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, ActiveUpgrades[_iter47].Count));
+							foreach (UpgradeUnit _iter48 in ActiveUpgrades[_iter47].Keys)
 							{
-								oprot.WriteI32((int)_iter45);
-								oprot.WriteI32(ActiveUpgrades[_iter44][_iter45]);
+								oprot.WriteI32((int)_iter48);
+								oprot.WriteI32(ActiveUpgrades[_iter47][_iter48]);
 							}
 							oprot.WriteMapEnd();
 						}
@@ -602,10 +659,34 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, SuspensionUpgrades.Count));
-					foreach (SuspensionTuningType _iter46 in SuspensionUpgrades.Keys)
+					foreach (SuspensionTuningType _iter49 in SuspensionUpgrades.Keys)
 					{
-						oprot.WriteI32((int)_iter46);
-						SuspensionUpgrades[_iter46].Write(oprot);
+						oprot.WriteI32((int)_iter49);
+						SuspensionUpgrades[_iter49].Write(oprot);
+					}
+					oprot.WriteMapEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.potentialRank) {
+				field.Name = "potentialRank";
+				field.Type = TType.I32;
+				field.ID = 15;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(PotentialRank);
+				oprot.WriteFieldEnd();
+			}
+			if (Records != null && __isset.records) {
+				field.Name = "records";
+				field.Type = TType.Map;
+				field.ID = 16;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Records.Count));
+					foreach (Distance _iter50 in Records.Keys)
+					{
+						oprot.WriteI32((int)_iter50);
+						Records[_iter50].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -632,7 +713,9 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.engineBlown == other.__isset.engineBlown) && ((!__isset.engineBlown) || (System.Object.Equals(EngineBlown, other.EngineBlown))))
 				&& ((__isset.customization == other.__isset.customization) && ((!__isset.customization) || (System.Object.Equals(Customization, other.Customization))))
 				&& ((__isset.version == other.__isset.version) && ((!__isset.version) || (System.Object.Equals(Version, other.Version))))
-				&& ((__isset.suspensionUpgrades == other.__isset.suspensionUpgrades) && ((!__isset.suspensionUpgrades) || (TCollections.Equals(SuspensionUpgrades, other.SuspensionUpgrades))));
+				&& ((__isset.suspensionUpgrades == other.__isset.suspensionUpgrades) && ((!__isset.suspensionUpgrades) || (TCollections.Equals(SuspensionUpgrades, other.SuspensionUpgrades))))
+				&& ((__isset.potentialRank == other.__isset.potentialRank) && ((!__isset.potentialRank) || (System.Object.Equals(PotentialRank, other.PotentialRank))))
+				&& ((__isset.records == other.__isset.records) && ((!__isset.records) || (TCollections.Equals(Records, other.Records))));
 		}
 
 		public override int GetHashCode() {
@@ -652,6 +735,8 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.customization) ? 0 : (Customization == null ? 0 : Customization.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.version) ? 0 : Version.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.suspensionUpgrades) ? 0 : TCollections.GetHashCode(SuspensionUpgrades));
+				hashcode = (hashcode * 397) ^ ((!__isset.potentialRank) ? 0 : PotentialRank.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.records) ? 0 : TCollections.GetHashCode(Records));
 			}
 			return hashcode;
 		}
@@ -742,6 +827,18 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("SuspensionUpgrades: ");
 				__sb.Append(SuspensionUpgrades);
+			}
+			if (__isset.potentialRank) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PotentialRank: ");
+				__sb.Append(PotentialRank);
+			}
+			if (Records != null && __isset.records) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Records: ");
+				__sb.Append(Records);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

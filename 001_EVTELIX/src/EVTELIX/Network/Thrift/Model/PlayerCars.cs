@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Items = new List<PlayerCar>();
-								TList _list47 = iprot.ReadListBegin();
-								for( int _i47 = 0; _i47 < _list47.Count; ++_i47)
+								TList _list51 = iprot.ReadListBegin();
+								for( int _i51 = 0; _i51 < _list51.Count; ++_i51)
 								{
-									PlayerCar _elem47;
-									_elem47 = new PlayerCar();
-									_elem47.Read(iprot);
-									Items.Add(_elem47);
+									PlayerCar _elem51;
+									_elem51 = new PlayerCar();
+									_elem51.Read(iprot);
+									Items.Add(_elem51);
 								}
 								iprot.ReadListEnd();
 							}
@@ -136,9 +136,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Items.Count));
-					foreach (PlayerCar _iter48 in Items)
+					foreach (PlayerCar _iter52 in Items)
 					{
-						_iter48.Write(oprot);
+						_iter52.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -109,14 +109,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map49 = iprot.ReadMapBegin();
-								for( int _i49 = 0; _i49 < _map49.Count; ++_i49)
+								TMap _map53 = iprot.ReadMapBegin();
+								for( int _i53 = 0; _i53 < _map53.Count; ++_i53)
 								{
-									Consumable _key49;
-									int _val49;
-									_key49 = (Consumable)iprot.ReadI32();
-									_val49 = iprot.ReadI32();
-									Consumables[_key49] = _val49;
+									Consumable _key53;
+									int _val53;
+									_key53 = (Consumable)iprot.ReadI32();
+									_val53 = iprot.ReadI32();
+									Consumables[_key53] = _val53;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -128,14 +128,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Coupons = new Dictionary<Coupon, int>();
-								TMap _map50 = iprot.ReadMapBegin();
-								for( int _i50 = 0; _i50 < _map50.Count; ++_i50)
+								TMap _map54 = iprot.ReadMapBegin();
+								for( int _i54 = 0; _i54 < _map54.Count; ++_i54)
 								{
-									Coupon _key50;
-									int _val50;
-									_key50 = (Coupon)iprot.ReadI32();
-									_val50 = iprot.ReadI32();
-									Coupons[_key50] = _val50;
+									Coupon _key54;
+									int _val54;
+									_key54 = (Coupon)iprot.ReadI32();
+									_val54 = iprot.ReadI32();
+									Coupons[_key54] = _val54;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -179,10 +179,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter51 in Consumables.Keys)
+					foreach (Consumable _iter55 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter51);
-						oprot.WriteI32(Consumables[_iter51]);
+						oprot.WriteI32((int)_iter55);
+						oprot.WriteI32(Consumables[_iter55]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -195,10 +195,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter52 in Coupons.Keys)
+					foreach (Coupon _iter56 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter52);
-						oprot.WriteI32(Coupons[_iter52]);
+						oprot.WriteI32((int)_iter56);
+						oprot.WriteI32(Coupons[_iter56]);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -357,13 +357,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeBoxes = new List<PrizePrizeBox>();
-								TList _list53 = iprot.ReadListBegin();
-								for( int _i53 = 0; _i53 < _list53.Count; ++_i53)
+								TList _list57 = iprot.ReadListBegin();
+								for( int _i57 = 0; _i57 < _list57.Count; ++_i57)
 								{
-									PrizePrizeBox _elem53;
-									_elem53 = new PrizePrizeBox();
-									_elem53.Read(iprot);
-									PrizeBoxes.Add(_elem53);
+									PrizePrizeBox _elem57;
+									_elem57 = new PrizePrizeBox();
+									_elem57.Read(iprot);
+									PrizeBoxes.Add(_elem57);
 								}
 								iprot.ReadListEnd();
 							}
@@ -389,13 +389,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeCars = new List<PrizeCar>();
-								TList _list54 = iprot.ReadListBegin();
-								for( int _i54 = 0; _i54 < _list54.Count; ++_i54)
+								TList _list58 = iprot.ReadListBegin();
+								for( int _i58 = 0; _i58 < _list58.Count; ++_i58)
 								{
-									PrizeCar _elem54;
-									_elem54 = new PrizeCar();
-									_elem54.Read(iprot);
-									PrizeCars.Add(_elem54);
+									PrizeCar _elem58;
+									_elem58 = new PrizeCar();
+									_elem58.Read(iprot);
+									PrizeCars.Add(_elem58);
 								}
 								iprot.ReadListEnd();
 							}
@@ -407,13 +407,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								BlueprintImprovers = new List<UpgradeBlueprintImprover>();
-								TList _list55 = iprot.ReadListBegin();
-								for( int _i55 = 0; _i55 < _list55.Count; ++_i55)
+								TList _list59 = iprot.ReadListBegin();
+								for( int _i59 = 0; _i59 < _list59.Count; ++_i59)
 								{
-									UpgradeBlueprintImprover _elem55;
-									_elem55 = new UpgradeBlueprintImprover();
-									_elem55.Read(iprot);
-									BlueprintImprovers.Add(_elem55);
+									UpgradeBlueprintImprover _elem59;
+									_elem59 = new UpgradeBlueprintImprover();
+									_elem59.Read(iprot);
+									BlueprintImprovers.Add(_elem59);
 								}
 								iprot.ReadListEnd();
 							}
@@ -425,13 +425,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Blueprints = new List<UpgradeBlueprint>();
-								TList _list56 = iprot.ReadListBegin();
-								for( int _i56 = 0; _i56 < _list56.Count; ++_i56)
+								TList _list60 = iprot.ReadListBegin();
+								for( int _i60 = 0; _i60 < _list60.Count; ++_i60)
 								{
-									UpgradeBlueprint _elem56;
-									_elem56 = new UpgradeBlueprint();
-									_elem56.Read(iprot);
-									Blueprints.Add(_elem56);
+									UpgradeBlueprint _elem60;
+									_elem60 = new UpgradeBlueprint();
+									_elem60.Read(iprot);
+									Blueprints.Add(_elem60);
 								}
 								iprot.ReadListEnd();
 							}
@@ -443,13 +443,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarBoosters = new List<PrizeCarBooster>();
-								TList _list57 = iprot.ReadListBegin();
-								for( int _i57 = 0; _i57 < _list57.Count; ++_i57)
+								TList _list61 = iprot.ReadListBegin();
+								for( int _i61 = 0; _i61 < _list61.Count; ++_i61)
 								{
-									PrizeCarBooster _elem57;
-									_elem57 = new PrizeCarBooster();
-									_elem57.Read(iprot);
-									CarBoosters.Add(_elem57);
+									PrizeCarBooster _elem61;
+									_elem61 = new PrizeCarBooster();
+									_elem61.Read(iprot);
+									CarBoosters.Add(_elem61);
 								}
 								iprot.ReadListEnd();
 							}
@@ -461,13 +461,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Consumables = new List<PrizeConsumable>();
-								TList _list58 = iprot.ReadListBegin();
-								for( int _i58 = 0; _i58 < _list58.Count; ++_i58)
+								TList _list62 = iprot.ReadListBegin();
+								for( int _i62 = 0; _i62 < _list62.Count; ++_i62)
 								{
-									PrizeConsumable _elem58;
-									_elem58 = new PrizeConsumable();
-									_elem58.Read(iprot);
-									Consumables.Add(_elem58);
+									PrizeConsumable _elem62;
+									_elem62 = new PrizeConsumable();
+									_elem62.Read(iprot);
+									Consumables.Add(_elem62);
 								}
 								iprot.ReadListEnd();
 							}
@@ -479,14 +479,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Coupons = new Dictionary<Coupon, int>();
-								TMap _map59 = iprot.ReadMapBegin();
-								for( int _i59 = 0; _i59 < _map59.Count; ++_i59)
+								TMap _map63 = iprot.ReadMapBegin();
+								for( int _i63 = 0; _i63 < _map63.Count; ++_i63)
 								{
-									Coupon _key59;
-									int _val59;
-									_key59 = (Coupon)iprot.ReadI32();
-									_val59 = iprot.ReadI32();
-									Coupons[_key59] = _val59;
+									Coupon _key63;
+									int _val63;
+									_key63 = (Coupon)iprot.ReadI32();
+									_val63 = iprot.ReadI32();
+									Coupons[_key63] = _val63;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -498,13 +498,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								WildCards = new List<WildCard>();
-								TList _list60 = iprot.ReadListBegin();
-								for( int _i60 = 0; _i60 < _list60.Count; ++_i60)
+								TList _list64 = iprot.ReadListBegin();
+								for( int _i64 = 0; _i64 < _list64.Count; ++_i64)
 								{
-									WildCard _elem60;
-									_elem60 = new WildCard();
-									_elem60.Read(iprot);
-									WildCards.Add(_elem60);
+									WildCard _elem64;
+									_elem64 = new WildCard();
+									_elem64.Read(iprot);
+									WildCards.Add(_elem64);
 								}
 								iprot.ReadListEnd();
 							}
@@ -580,12 +580,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Cards = new List<PrizeCardType>();
-								TList _list61 = iprot.ReadListBegin();
-								for( int _i61 = 0; _i61 < _list61.Count; ++_i61)
+								TList _list65 = iprot.ReadListBegin();
+								for( int _i65 = 0; _i65 < _list65.Count; ++_i65)
 								{
-									PrizeCardType _elem61;
-									_elem61 = (PrizeCardType)iprot.ReadI32();
-									Cards.Add(_elem61);
+									PrizeCardType _elem65;
+									_elem65 = (PrizeCardType)iprot.ReadI32();
+									Cards.Add(_elem65);
 								}
 								iprot.ReadListEnd();
 							}
@@ -621,9 +621,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeBoxes.Count));
-					foreach (PrizePrizeBox _iter62 in PrizeBoxes)
+					foreach (PrizePrizeBox _iter66 in PrizeBoxes)
 					{
-						_iter62.Write(oprot);
+						_iter66.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -652,9 +652,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCars.Count));
-					foreach (PrizeCar _iter63 in PrizeCars)
+					foreach (PrizeCar _iter67 in PrizeCars)
 					{
-						_iter63.Write(oprot);
+						_iter67.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -667,9 +667,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, BlueprintImprovers.Count));
-					foreach (UpgradeBlueprintImprover _iter64 in BlueprintImprovers)
+					foreach (UpgradeBlueprintImprover _iter68 in BlueprintImprovers)
 					{
-						_iter64.Write(oprot);
+						_iter68.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -682,9 +682,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Blueprints.Count));
-					foreach (UpgradeBlueprint _iter65 in Blueprints)
+					foreach (UpgradeBlueprint _iter69 in Blueprints)
 					{
-						_iter65.Write(oprot);
+						_iter69.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -697,9 +697,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarBoosters.Count));
-					foreach (PrizeCarBooster _iter66 in CarBoosters)
+					foreach (PrizeCarBooster _iter70 in CarBoosters)
 					{
-						_iter66.Write(oprot);
+						_iter70.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -712,9 +712,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Consumables.Count));
-					foreach (PrizeConsumable _iter67 in Consumables)
+					foreach (PrizeConsumable _iter71 in Consumables)
 					{
-						_iter67.Write(oprot);
+						_iter71.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -727,10 +727,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter68 in Coupons.Keys)
+					foreach (Coupon _iter72 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter68);
-						oprot.WriteI32(Coupons[_iter68]);
+						oprot.WriteI32((int)_iter72);
+						oprot.WriteI32(Coupons[_iter72]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -743,9 +743,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, WildCards.Count));
-					foreach (WildCard _iter69 in WildCards)
+					foreach (WildCard _iter73 in WildCards)
 					{
-						_iter69.Write(oprot);
+						_iter73.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -830,9 +830,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Cards.Count));
-					foreach (PrizeCardType _iter70 in Cards)
+					foreach (PrizeCardType _iter74 in Cards)
 					{
-						oprot.WriteI32((int)_iter70);
+						oprot.WriteI32((int)_iter74);
 					}
 					oprot.WriteListEnd();
 				}

@@ -88,13 +88,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PendingInventoryItems = new List<InventoryItem>();
-								TList _list71 = iprot.ReadListBegin();
-								for( int _i71 = 0; _i71 < _list71.Count; ++_i71)
+								TList _list75 = iprot.ReadListBegin();
+								for( int _i75 = 0; _i75 < _list75.Count; ++_i75)
 								{
-									InventoryItem _elem71;
-									_elem71 = new InventoryItem();
-									_elem71.Read(iprot);
-									PendingInventoryItems.Add(_elem71);
+									InventoryItem _elem75;
+									_elem75 = new InventoryItem();
+									_elem75.Read(iprot);
+									PendingInventoryItems.Add(_elem75);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PendingInventoryItems.Count));
-					foreach (InventoryItem _iter72 in PendingInventoryItems)
+					foreach (InventoryItem _iter76 in PendingInventoryItems)
 					{
-						_iter72.Write(oprot);
+						_iter76.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

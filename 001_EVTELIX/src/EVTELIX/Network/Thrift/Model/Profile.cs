@@ -57,6 +57,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private Dictionary<GiftType, Gift> _gifts;
 		private bool _connectedToGameCenter;
 		private List<Subscription> _subscriptions;
+		private Dictionary<CarBooster, int> _carBoosters;
 		private ShortTermLeaderboardStats _shortTermStats;
 		private LeagueLeaderboardStats _leagueLeaderboardStats;
 		private bool _hidden;
@@ -672,6 +673,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public Dictionary<CarBooster, int> CarBoosters
+		{
+			get
+			{
+				return _carBoosters;
+			}
+			set
+			{
+				__isset.carBoosters = true;
+				this._carBoosters = value;
+			}
+		}
+
 		public ShortTermLeaderboardStats ShortTermStats
 		{
 			get
@@ -761,6 +775,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool gifts;
 			public bool connectedToGameCenter;
 			public bool subscriptions;
+			public bool carBoosters;
 			public bool shortTermStats;
 			public bool leagueLeaderboardStats;
 			public bool hidden;
@@ -785,13 +800,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItems = new List<InventoryItem>();
-								TList _list73 = iprot.ReadListBegin();
-								for( int _i73 = 0; _i73 < _list73.Count; ++_i73)
+								TList _list77 = iprot.ReadListBegin();
+								for( int _i77 = 0; _i77 < _list77.Count; ++_i77)
 								{
-									InventoryItem _elem73;
-									_elem73 = new InventoryItem();
-									_elem73.Read(iprot);
-									InventoryItems.Add(_elem73);
+									InventoryItem _elem77;
+									_elem77 = new InventoryItem();
+									_elem77.Read(iprot);
+									InventoryItems.Add(_elem77);
 								}
 								iprot.ReadListEnd();
 							}
@@ -831,13 +846,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list74 = iprot.ReadListBegin();
-								for( int _i74 = 0; _i74 < _list74.Count; ++_i74)
+								TList _list78 = iprot.ReadListBegin();
+								for( int _i78 = 0; _i78 < _list78.Count; ++_i78)
 								{
-									MarketItem _elem74;
-									_elem74 = new MarketItem();
-									_elem74.Read(iprot);
-									MarketItems.Add(_elem74);
+									MarketItem _elem78;
+									_elem78 = new MarketItem();
+									_elem78.Read(iprot);
+									MarketItems.Add(_elem78);
 								}
 								iprot.ReadListEnd();
 							}
@@ -849,14 +864,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map75 = iprot.ReadMapBegin();
-								for( int _i75 = 0; _i75 < _map75.Count; ++_i75)
+								TMap _map79 = iprot.ReadMapBegin();
+								for( int _i79 = 0; _i79 < _map79.Count; ++_i79)
 								{
-									long _key75;
-									int _val75;
-									_key75 = iprot.ReadI64();
-									_val75 = iprot.ReadI32();
-									PlayerCarLikes[_key75] = _val75;
+									long _key79;
+									int _val79;
+									_key79 = iprot.ReadI64();
+									_val79 = iprot.ReadI32();
+									PlayerCarLikes[_key79] = _val79;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -868,13 +883,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Achievements = new THashSet<Achievement>();
-								TSet _set76 = iprot.ReadSetBegin();
-								for( int _i76 = 0; _i76 < _set76.Count; ++_i76)
+								TSet _set80 = iprot.ReadSetBegin();
+								for( int _i80 = 0; _i80 < _set80.Count; ++_i80)
 								{
-									Achievement _elem76;
-									_elem76 = new Achievement();
-									_elem76.Read(iprot);
-									Achievements.Add(_elem76);
+									Achievement _elem80;
+									_elem80 = new Achievement();
+									_elem80.Read(iprot);
+									Achievements.Add(_elem80);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -900,13 +915,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Tickers = new List<Ticker>();
-								TList _list77 = iprot.ReadListBegin();
-								for( int _i77 = 0; _i77 < _list77.Count; ++_i77)
+								TList _list81 = iprot.ReadListBegin();
+								for( int _i81 = 0; _i81 < _list81.Count; ++_i81)
 								{
-									Ticker _elem77;
-									_elem77 = new Ticker();
-									_elem77.Read(iprot);
-									Tickers.Add(_elem77);
+									Ticker _elem81;
+									_elem81 = new Ticker();
+									_elem81.Read(iprot);
+									Tickers.Add(_elem81);
 								}
 								iprot.ReadListEnd();
 							}
@@ -932,14 +947,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								RacerRating = new Dictionary<CarClassLevel, int>();
-								TMap _map78 = iprot.ReadMapBegin();
-								for( int _i78 = 0; _i78 < _map78.Count; ++_i78)
+								TMap _map82 = iprot.ReadMapBegin();
+								for( int _i82 = 0; _i82 < _map82.Count; ++_i82)
 								{
-									CarClassLevel _key78;
-									int _val78;
-									_key78 = (CarClassLevel)iprot.ReadI32();
-									_val78 = iprot.ReadI32();
-									RacerRating[_key78] = _val78;
+									CarClassLevel _key82;
+									int _val82;
+									_key82 = (CarClassLevel)iprot.ReadI32();
+									_val82 = iprot.ReadI32();
+									RacerRating[_key82] = _val82;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -972,13 +987,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								SpecialOffers = new List<SpecialOffer>();
-								TList _list79 = iprot.ReadListBegin();
-								for( int _i79 = 0; _i79 < _list79.Count; ++_i79)
+								TList _list83 = iprot.ReadListBegin();
+								for( int _i83 = 0; _i83 < _list83.Count; ++_i83)
 								{
-									SpecialOffer _elem79;
-									_elem79 = new SpecialOffer();
-									_elem79.Read(iprot);
-									SpecialOffers.Add(_elem79);
+									SpecialOffer _elem83;
+									_elem83 = new SpecialOffer();
+									_elem83.Read(iprot);
+									SpecialOffers.Add(_elem83);
 								}
 								iprot.ReadListEnd();
 							}
@@ -1011,14 +1026,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Coupons = new Dictionary<Coupon, int>();
-								TMap _map80 = iprot.ReadMapBegin();
-								for( int _i80 = 0; _i80 < _map80.Count; ++_i80)
+								TMap _map84 = iprot.ReadMapBegin();
+								for( int _i84 = 0; _i84 < _map84.Count; ++_i84)
 								{
-									Coupon _key80;
-									int _val80;
-									_key80 = (Coupon)iprot.ReadI32();
-									_val80 = iprot.ReadI32();
-									Coupons[_key80] = _val80;
+									Coupon _key84;
+									int _val84;
+									_key84 = (Coupon)iprot.ReadI32();
+									_val84 = iprot.ReadI32();
+									Coupons[_key84] = _val84;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -1065,15 +1080,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Crew = new Dictionary<CrewSpeciality, CrewMember>();
-								TMap _map81 = iprot.ReadMapBegin();
-								for( int _i81 = 0; _i81 < _map81.Count; ++_i81)
+								TMap _map85 = iprot.ReadMapBegin();
+								for( int _i85 = 0; _i85 < _map85.Count; ++_i85)
 								{
-									CrewSpeciality _key81;
-									CrewMember _val81;
-									_key81 = (CrewSpeciality)iprot.ReadI32();
-									_val81 = new CrewMember();
-									_val81.Read(iprot);
-									Crew[_key81] = _val81;
+									CrewSpeciality _key85;
+									CrewMember _val85;
+									_key85 = (CrewSpeciality)iprot.ReadI32();
+									_val85 = new CrewMember();
+									_val85.Read(iprot);
+									Crew[_key85] = _val85;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -1113,13 +1128,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeCards = new List<PrizeCard>();
-								TList _list82 = iprot.ReadListBegin();
-								for( int _i82 = 0; _i82 < _list82.Count; ++_i82)
+								TList _list86 = iprot.ReadListBegin();
+								for( int _i86 = 0; _i86 < _list86.Count; ++_i86)
 								{
-									PrizeCard _elem82;
-									_elem82 = new PrizeCard();
-									_elem82.Read(iprot);
-									PrizeCards.Add(_elem82);
+									PrizeCard _elem86;
+									_elem86 = new PrizeCard();
+									_elem86.Read(iprot);
+									PrizeCards.Add(_elem86);
 								}
 								iprot.ReadListEnd();
 							}
@@ -1138,12 +1153,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UpgradesUnlocks = new THashSet<UnlockableContent>();
-								TSet _set83 = iprot.ReadSetBegin();
-								for( int _i83 = 0; _i83 < _set83.Count; ++_i83)
+								TSet _set87 = iprot.ReadSetBegin();
+								for( int _i87 = 0; _i87 < _set87.Count; ++_i87)
 								{
-									UnlockableContent _elem83;
-									_elem83 = (UnlockableContent)iprot.ReadI32();
-									UpgradesUnlocks.Add(_elem83);
+									UnlockableContent _elem87;
+									_elem87 = (UnlockableContent)iprot.ReadI32();
+									UpgradesUnlocks.Add(_elem87);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -1191,14 +1206,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map84 = iprot.ReadMapBegin();
-								for( int _i84 = 0; _i84 < _map84.Count; ++_i84)
+								TMap _map88 = iprot.ReadMapBegin();
+								for( int _i88 = 0; _i88 < _map88.Count; ++_i88)
 								{
-									Consumable _key84;
-									int _val84;
-									_key84 = (Consumable)iprot.ReadI32();
-									_val84 = iprot.ReadI32();
-									Consumables[_key84] = _val84;
+									Consumable _key88;
+									int _val88;
+									_key88 = (Consumable)iprot.ReadI32();
+									_val88 = iprot.ReadI32();
+									Consumables[_key88] = _val88;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -1218,13 +1233,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeBoxes = new List<PrizeBox>();
-								TList _list85 = iprot.ReadListBegin();
-								for( int _i85 = 0; _i85 < _list85.Count; ++_i85)
+								TList _list89 = iprot.ReadListBegin();
+								for( int _i89 = 0; _i89 < _list89.Count; ++_i89)
 								{
-									PrizeBox _elem85;
-									_elem85 = new PrizeBox();
-									_elem85.Read(iprot);
-									PrizeBoxes.Add(_elem85);
+									PrizeBox _elem89;
+									_elem89 = new PrizeBox();
+									_elem89.Read(iprot);
+									PrizeBoxes.Add(_elem89);
 								}
 								iprot.ReadListEnd();
 							}
@@ -1244,15 +1259,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Gifts = new Dictionary<GiftType, Gift>();
-								TMap _map86 = iprot.ReadMapBegin();
-								for( int _i86 = 0; _i86 < _map86.Count; ++_i86)
+								TMap _map90 = iprot.ReadMapBegin();
+								for( int _i90 = 0; _i90 < _map90.Count; ++_i90)
 								{
-									GiftType _key86;
-									Gift _val86;
-									_key86 = (GiftType)iprot.ReadI32();
-									_val86 = new Gift();
-									_val86.Read(iprot);
-									Gifts[_key86] = _val86;
+									GiftType _key90;
+									Gift _val90;
+									_key90 = (GiftType)iprot.ReadI32();
+									_val90 = new Gift();
+									_val90.Read(iprot);
+									Gifts[_key90] = _val90;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -1271,15 +1286,34 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Subscriptions = new List<Subscription>();
-								TList _list87 = iprot.ReadListBegin();
-								for( int _i87 = 0; _i87 < _list87.Count; ++_i87)
+								TList _list91 = iprot.ReadListBegin();
+								for( int _i91 = 0; _i91 < _list91.Count; ++_i91)
 								{
-									Subscription _elem87;
-									_elem87 = new Subscription();
-									_elem87.Read(iprot);
-									Subscriptions.Add(_elem87);
+									Subscription _elem91;
+									_elem91 = new Subscription();
+									_elem91.Read(iprot);
+									Subscriptions.Add(_elem91);
 								}
 								iprot.ReadListEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 48:
+						if (field.Type == TType.Map) {
+							{
+								CarBoosters = new Dictionary<CarBooster, int>();
+								TMap _map92 = iprot.ReadMapBegin();
+								for( int _i92 = 0; _i92 < _map92.Count; ++_i92)
+								{
+									CarBooster _key92;
+									int _val92;
+									_key92 = (CarBooster)iprot.ReadI32();
+									_val92 = iprot.ReadI32();
+									CarBoosters[_key92] = _val92;
+								}
+								iprot.ReadMapEnd();
 							}
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
@@ -1328,9 +1362,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, InventoryItems.Count));
-					foreach (InventoryItem _iter88 in InventoryItems)
+					foreach (InventoryItem _iter93 in InventoryItems)
 					{
-						_iter88.Write(oprot);
+						_iter93.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1375,9 +1409,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter89 in MarketItems)
+					foreach (MarketItem _iter94 in MarketItems)
 					{
-						_iter89.Write(oprot);
+						_iter94.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1390,10 +1424,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter90 in PlayerCarLikes.Keys)
+					foreach (long _iter95 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter90);
-						oprot.WriteI32(PlayerCarLikes[_iter90]);
+						oprot.WriteI64(_iter95);
+						oprot.WriteI32(PlayerCarLikes[_iter95]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1406,9 +1440,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, Achievements.Count));
-					foreach (Achievement _iter91 in Achievements)
+					foreach (Achievement _iter96 in Achievements)
 					{
-						_iter91.Write(oprot);
+						_iter96.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1437,9 +1471,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter92 in Tickers)
+					foreach (Ticker _iter97 in Tickers)
 					{
-						_iter92.Write(oprot);
+						_iter97.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1468,10 +1502,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, RacerRating.Count));
-					foreach (CarClassLevel _iter93 in RacerRating.Keys)
+					foreach (CarClassLevel _iter98 in RacerRating.Keys)
 					{
-						oprot.WriteI32((int)_iter93);
-						oprot.WriteI32(RacerRating[_iter93]);
+						oprot.WriteI32((int)_iter98);
+						oprot.WriteI32(RacerRating[_iter98]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1508,9 +1542,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, SpecialOffers.Count));
-					foreach (SpecialOffer _iter94 in SpecialOffers)
+					foreach (SpecialOffer _iter99 in SpecialOffers)
 					{
-						_iter94.Write(oprot);
+						_iter99.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1547,10 +1581,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter95 in Coupons.Keys)
+					foreach (Coupon _iter100 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter95);
-						oprot.WriteI32(Coupons[_iter95]);
+						oprot.WriteI32((int)_iter100);
+						oprot.WriteI32(Coupons[_iter100]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1603,10 +1637,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Crew.Count));
-					foreach (CrewSpeciality _iter96 in Crew.Keys)
+					foreach (CrewSpeciality _iter101 in Crew.Keys)
 					{
-						oprot.WriteI32((int)_iter96);
-						Crew[_iter96].Write(oprot);
+						oprot.WriteI32((int)_iter101);
+						Crew[_iter101].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1651,9 +1685,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCards.Count));
-					foreach (PrizeCard _iter97 in PrizeCards)
+					foreach (PrizeCard _iter102 in PrizeCards)
 					{
-						_iter97.Write(oprot);
+						_iter102.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1674,9 +1708,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UpgradesUnlocks.Count));
-					foreach (UnlockableContent _iter98 in UpgradesUnlocks)
+					foreach (UnlockableContent _iter103 in UpgradesUnlocks)
 					{
-						oprot.WriteI32((int)_iter98);
+						oprot.WriteI32((int)_iter103);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1729,10 +1763,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter99 in Consumables.Keys)
+					foreach (Consumable _iter104 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter99);
-						oprot.WriteI32(Consumables[_iter99]);
+						oprot.WriteI32((int)_iter104);
+						oprot.WriteI32(Consumables[_iter104]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1753,9 +1787,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeBoxes.Count));
-					foreach (PrizeBox _iter100 in PrizeBoxes)
+					foreach (PrizeBox _iter105 in PrizeBoxes)
 					{
-						_iter100.Write(oprot);
+						_iter105.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1776,10 +1810,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Gifts.Count));
-					foreach (GiftType _iter101 in Gifts.Keys)
+					foreach (GiftType _iter106 in Gifts.Keys)
 					{
-						oprot.WriteI32((int)_iter101);
-						Gifts[_iter101].Write(oprot);
+						oprot.WriteI32((int)_iter106);
+						Gifts[_iter106].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1800,11 +1834,27 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Subscriptions.Count));
-					foreach (Subscription _iter102 in Subscriptions)
+					foreach (Subscription _iter107 in Subscriptions)
 					{
-						_iter102.Write(oprot);
+						_iter107.Write(oprot);
 					}
 					oprot.WriteListEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (CarBoosters != null && __isset.carBoosters) {
+				field.Name = "carBoosters";
+				field.Type = TType.Map;
+				field.ID = 48;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, CarBoosters.Count));
+					foreach (CarBooster _iter108 in CarBoosters.Keys)
+					{
+						oprot.WriteI32((int)_iter108);
+						oprot.WriteI32(CarBoosters[_iter108]);
+					}
+					oprot.WriteMapEnd();
 				}
 				oprot.WriteFieldEnd();
 			}
@@ -1887,6 +1937,7 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.gifts == other.__isset.gifts) && ((!__isset.gifts) || (TCollections.Equals(Gifts, other.Gifts))))
 				&& ((__isset.connectedToGameCenter == other.__isset.connectedToGameCenter) && ((!__isset.connectedToGameCenter) || (System.Object.Equals(ConnectedToGameCenter, other.ConnectedToGameCenter))))
 				&& ((__isset.subscriptions == other.__isset.subscriptions) && ((!__isset.subscriptions) || (TCollections.Equals(Subscriptions, other.Subscriptions))))
+				&& ((__isset.carBoosters == other.__isset.carBoosters) && ((!__isset.carBoosters) || (TCollections.Equals(CarBoosters, other.CarBoosters))))
 				&& ((__isset.shortTermStats == other.__isset.shortTermStats) && ((!__isset.shortTermStats) || (System.Object.Equals(ShortTermStats, other.ShortTermStats))))
 				&& ((__isset.leagueLeaderboardStats == other.__isset.leagueLeaderboardStats) && ((!__isset.leagueLeaderboardStats) || (System.Object.Equals(LeagueLeaderboardStats, other.LeagueLeaderboardStats))))
 				&& ((__isset.hidden == other.__isset.hidden) && ((!__isset.hidden) || (System.Object.Equals(Hidden, other.Hidden))));
@@ -1942,6 +1993,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.gifts) ? 0 : TCollections.GetHashCode(Gifts));
 				hashcode = (hashcode * 397) ^ ((!__isset.connectedToGameCenter) ? 0 : ConnectedToGameCenter.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.subscriptions) ? 0 : TCollections.GetHashCode(Subscriptions));
+				hashcode = (hashcode * 397) ^ ((!__isset.carBoosters) ? 0 : TCollections.GetHashCode(CarBoosters));
 				hashcode = (hashcode * 397) ^ ((!__isset.shortTermStats) ? 0 : (ShortTermStats == null ? 0 : ShortTermStats.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.leagueLeaderboardStats) ? 0 : (LeagueLeaderboardStats == null ? 0 : LeagueLeaderboardStats.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.hidden) ? 0 : Hidden.GetHashCode());
@@ -2233,6 +2285,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Subscriptions: ");
 				__sb.Append(Subscriptions);
+			}
+			if (CarBoosters != null && __isset.carBoosters) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("CarBoosters: ");
+				__sb.Append(CarBoosters);
 			}
 			if (ShortTermStats != null && __isset.shortTermStats) {
 				if(!__first) { __sb.Append(", "); }

@@ -416,15 +416,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map163 = iprot.ReadMapBegin();
-								for( int _i163 = 0; _i163 < _map163.Count; ++_i163)
+								TMap _map171 = iprot.ReadMapBegin();
+								for( int _i171 = 0; _i171 < _map171.Count; ++_i171)
 								{
-									GearboxTuningPreset _key163;
-									GearboxTuning _val163;
-									_key163 = (GearboxTuningPreset)iprot.ReadI32();
-									_val163 = new GearboxTuning();
-									_val163.Read(iprot);
-									TuningPresets[_key163] = _val163;
+									GearboxTuningPreset _key171;
+									GearboxTuning _val171;
+									_key171 = (GearboxTuningPreset)iprot.ReadI32();
+									_val171 = new GearboxTuning();
+									_val171.Read(iprot);
+									TuningPresets[_key171] = _val171;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -486,12 +486,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItemIds = new List<int>();
-								TList _list164 = iprot.ReadListBegin();
-								for( int _i164 = 0; _i164 < _list164.Count; ++_i164)
+								TList _list172 = iprot.ReadListBegin();
+								for( int _i172 = 0; _i172 < _list172.Count; ++_i172)
 								{
-									int _elem164;
-									_elem164 = iprot.ReadI32();
-									InventoryItemIds.Add(_elem164);
+									int _elem172;
+									_elem172 = iprot.ReadI32();
+									InventoryItemIds.Add(_elem172);
 								}
 								iprot.ReadListEnd();
 							}
@@ -613,10 +613,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter165 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter173 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter165);
-						TuningPresets[_iter165].Write(oprot);
+						oprot.WriteI32((int)_iter173);
+						TuningPresets[_iter173].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -685,9 +685,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, InventoryItemIds.Count));
-					foreach (int _iter166 in InventoryItemIds)
+					foreach (int _iter174 in InventoryItemIds)
 					{
-						oprot.WriteI32(_iter166);
+						oprot.WriteI32(_iter174);
 					}
 					oprot.WriteListEnd();
 				}

@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Products = new List<PurchaseProduct>();
-								TList _list103 = iprot.ReadListBegin();
-								for( int _i103 = 0; _i103 < _list103.Count; ++_i103)
+								TList _list109 = iprot.ReadListBegin();
+								for( int _i109 = 0; _i109 < _list109.Count; ++_i109)
 								{
-									PurchaseProduct _elem103;
-									_elem103 = new PurchaseProduct();
-									_elem103.Read(iprot);
-									Products.Add(_elem103);
+									PurchaseProduct _elem109;
+									_elem109 = new PurchaseProduct();
+									_elem109.Read(iprot);
+									Products.Add(_elem109);
 								}
 								iprot.ReadListEnd();
 							}
@@ -106,9 +106,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Products.Count));
-					foreach (PurchaseProduct _iter104 in Products)
+					foreach (PurchaseProduct _iter110 in Products)
 					{
-						_iter104.Write(oprot);
+						_iter110.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

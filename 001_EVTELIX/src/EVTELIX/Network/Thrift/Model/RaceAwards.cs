@@ -140,14 +140,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map105 = iprot.ReadMapBegin();
-								for( int _i105 = 0; _i105 < _map105.Count; ++_i105)
+								TMap _map111 = iprot.ReadMapBegin();
+								for( int _i111 = 0; _i111 < _map111.Count; ++_i111)
 								{
-									Consumable _key105;
-									int _val105;
-									_key105 = (Consumable)iprot.ReadI32();
-									_val105 = iprot.ReadI32();
-									Consumables[_key105] = _val105;
+									Consumable _key111;
+									int _val111;
+									_key111 = (Consumable)iprot.ReadI32();
+									_val111 = iprot.ReadI32();
+									Consumables[_key111] = _val111;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -159,13 +159,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CollectedInventoryItems = new List<InventoryItem>();
-								TList _list106 = iprot.ReadListBegin();
-								for( int _i106 = 0; _i106 < _list106.Count; ++_i106)
+								TList _list112 = iprot.ReadListBegin();
+								for( int _i112 = 0; _i112 < _list112.Count; ++_i112)
 								{
-									InventoryItem _elem106;
-									_elem106 = new InventoryItem();
-									_elem106.Read(iprot);
-									CollectedInventoryItems.Add(_elem106);
+									InventoryItem _elem112;
+									_elem112 = new InventoryItem();
+									_elem112.Read(iprot);
+									CollectedInventoryItems.Add(_elem112);
 								}
 								iprot.ReadListEnd();
 							}
@@ -230,10 +230,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter107 in Consumables.Keys)
+					foreach (Consumable _iter113 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter107);
-						oprot.WriteI32(Consumables[_iter107]);
+						oprot.WriteI32((int)_iter113);
+						oprot.WriteI32(Consumables[_iter113]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -246,9 +246,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CollectedInventoryItems.Count));
-					foreach (InventoryItem _iter108 in CollectedInventoryItems)
+					foreach (InventoryItem _iter114 in CollectedInventoryItems)
 					{
-						_iter108.Write(oprot);
+						_iter114.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

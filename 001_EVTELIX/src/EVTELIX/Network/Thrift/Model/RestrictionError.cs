@@ -102,12 +102,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Restrictions = new List<int>();
-								TList _list109 = iprot.ReadListBegin();
-								for( int _i109 = 0; _i109 < _list109.Count; ++_i109)
+								TList _list115 = iprot.ReadListBegin();
+								for( int _i115 = 0; _i115 < _list115.Count; ++_i115)
 								{
-									int _elem109;
-									_elem109 = iprot.ReadI32();
-									Restrictions.Add(_elem109);
+									int _elem115;
+									_elem115 = iprot.ReadI32();
+									Restrictions.Add(_elem115);
 								}
 								iprot.ReadListEnd();
 							}
@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list110 = iprot.ReadListBegin();
-								for( int _i110 = 0; _i110 < _list110.Count; ++_i110)
+								TList _list116 = iprot.ReadListBegin();
+								for( int _i116 = 0; _i116 < _list116.Count; ++_i116)
 								{
-									CarClassTier _elem110;
-									_elem110 = new CarClassTier();
-									_elem110.Read(iprot);
-									CarClassTierRestrictions.Add(_elem110);
+									CarClassTier _elem116;
+									_elem116 = new CarClassTier();
+									_elem116.Read(iprot);
+									CarClassTierRestrictions.Add(_elem116);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,12 +137,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								RestrictedDistances = new List<Distance>();
-								TList _list111 = iprot.ReadListBegin();
-								for( int _i111 = 0; _i111 < _list111.Count; ++_i111)
+								TList _list117 = iprot.ReadListBegin();
+								for( int _i117 = 0; _i117 < _list117.Count; ++_i117)
 								{
-									Distance _elem111;
-									_elem111 = (Distance)iprot.ReadI32();
-									RestrictedDistances.Add(_elem111);
+									Distance _elem117;
+									_elem117 = (Distance)iprot.ReadI32();
+									RestrictedDistances.Add(_elem117);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Restrictions.Count));
-					foreach (int _iter112 in Restrictions)
+					foreach (int _iter118 in Restrictions)
 					{
-						oprot.WriteI32(_iter112);
+						oprot.WriteI32(_iter118);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter113 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter119 in CarClassTierRestrictions)
 					{
-						_iter113.Write(oprot);
+						_iter119.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -208,9 +208,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, RestrictedDistances.Count));
-					foreach (Distance _iter114 in RestrictedDistances)
+					foreach (Distance _iter120 in RestrictedDistances)
 					{
-						oprot.WriteI32((int)_iter114);
+						oprot.WriteI32((int)_iter120);
 					}
 					oprot.WriteListEnd();
 				}

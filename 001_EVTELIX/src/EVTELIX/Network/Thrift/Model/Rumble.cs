@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list171 = iprot.ReadListBegin();
-								for( int _i171 = 0; _i171 < _list171.Count; ++_i171)
+								TList _list179 = iprot.ReadListBegin();
+								for( int _i179 = 0; _i179 < _list179.Count; ++_i179)
 								{
-									PlacePrize _elem171;
-									_elem171 = new PlacePrize();
-									_elem171.Read(iprot);
-									PlacePrizes.Add(_elem171);
+									PlacePrize _elem179;
+									_elem179 = new PlacePrize();
+									_elem179.Read(iprot);
+									PlacePrizes.Add(_elem179);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter172 in PlacePrizes)
+					foreach (PlacePrize _iter180 in PlacePrizes)
 					{
-						_iter172.Write(oprot);
+						_iter180.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

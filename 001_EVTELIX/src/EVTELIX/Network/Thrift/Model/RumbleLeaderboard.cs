@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Entries = new List<RumbleLeaderboardEntry>();
-								TList _list115 = iprot.ReadListBegin();
-								for( int _i115 = 0; _i115 < _list115.Count; ++_i115)
+								TList _list121 = iprot.ReadListBegin();
+								for( int _i121 = 0; _i121 < _list121.Count; ++_i121)
 								{
-									RumbleLeaderboardEntry _elem115;
-									_elem115 = new RumbleLeaderboardEntry();
-									_elem115.Read(iprot);
-									Entries.Add(_elem115);
+									RumbleLeaderboardEntry _elem121;
+									_elem121 = new RumbleLeaderboardEntry();
+									_elem121.Read(iprot);
+									Entries.Add(_elem121);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,9 +137,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Entries.Count));
-					foreach (RumbleLeaderboardEntry _iter116 in Entries)
+					foreach (RumbleLeaderboardEntry _iter122 in Entries)
 					{
-						_iter116.Write(oprot);
+						_iter122.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

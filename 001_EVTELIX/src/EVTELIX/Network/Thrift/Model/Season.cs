@@ -140,13 +140,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list117 = iprot.ReadListBegin();
-								for( int _i117 = 0; _i117 < _list117.Count; ++_i117)
+								TList _list123 = iprot.ReadListBegin();
+								for( int _i123 = 0; _i123 < _list123.Count; ++_i123)
 								{
-									PlacePrize _elem117;
-									_elem117 = new PlacePrize();
-									_elem117.Read(iprot);
-									PlacePrizes.Add(_elem117);
+									PlacePrize _elem123;
+									_elem123 = new PlacePrize();
+									_elem123.Read(iprot);
+									PlacePrizes.Add(_elem123);
 								}
 								iprot.ReadListEnd();
 							}
@@ -211,9 +211,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter118 in PlacePrizes)
+					foreach (PlacePrize _iter124 in PlacePrizes)
 					{
-						_iter118.Write(oprot);
+						_iter124.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

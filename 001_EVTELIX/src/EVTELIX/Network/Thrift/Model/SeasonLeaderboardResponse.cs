@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list119 = iprot.ReadListBegin();
-								for( int _i119 = 0; _i119 < _list119.Count; ++_i119)
+								TList _list125 = iprot.ReadListBegin();
+								for( int _i125 = 0; _i125 < _list125.Count; ++_i125)
 								{
-									PlacePrize _elem119;
-									_elem119 = new PlacePrize();
-									_elem119.Read(iprot);
-									PlacePrizes.Add(_elem119);
+									PlacePrize _elem125;
+									_elem125 = new PlacePrize();
+									_elem125.Read(iprot);
+									PlacePrizes.Add(_elem125);
 								}
 								iprot.ReadListEnd();
 							}
@@ -145,9 +145,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter120 in PlacePrizes)
+					foreach (PlacePrize _iter126 in PlacePrizes)
 					{
-						_iter120.Write(oprot);
+						_iter126.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

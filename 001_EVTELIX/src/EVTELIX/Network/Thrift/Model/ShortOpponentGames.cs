@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Games = new List<ShortOpponentGame>();
-								TList _list121 = iprot.ReadListBegin();
-								for( int _i121 = 0; _i121 < _list121.Count; ++_i121)
+								TList _list127 = iprot.ReadListBegin();
+								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
 								{
-									ShortOpponentGame _elem121;
-									_elem121 = new ShortOpponentGame();
-									_elem121.Read(iprot);
-									Games.Add(_elem121);
+									ShortOpponentGame _elem127;
+									_elem127 = new ShortOpponentGame();
+									_elem127.Read(iprot);
+									Games.Add(_elem127);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Games.Count));
-					foreach (ShortOpponentGame _iter122 in Games)
+					foreach (ShortOpponentGame _iter128 in Games)
 					{
-						_iter122.Write(oprot);
+						_iter128.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map123 = iprot.ReadMapBegin();
-								for( int _i123 = 0; _i123 < _map123.Count; ++_i123)
+								TMap _map129 = iprot.ReadMapBegin();
+								for( int _i129 = 0; _i129 < _map129.Count; ++_i129)
 								{
-									long _key123;
-									int _val123;
-									_key123 = iprot.ReadI64();
-									_val123 = iprot.ReadI32();
-									PlayerCarLikes[_key123] = _val123;
+									long _key129;
+									int _val129;
+									_key129 = iprot.ReadI64();
+									_val129 = iprot.ReadI32();
+									PlayerCarLikes[_key129] = _val129;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map124 = iprot.ReadMapBegin();
-								for( int _i124 = 0; _i124 < _map124.Count; ++_i124)
+								TMap _map130 = iprot.ReadMapBegin();
+								for( int _i130 = 0; _i130 < _map130.Count; ++_i130)
 								{
-									long _key124;
-									WinRatio _val124;
-									_key124 = iprot.ReadI64();
-									_val124 = new WinRatio();
-									_val124.Read(iprot);
-									PlayerCarWinRatios[_key124] = _val124;
+									long _key130;
+									WinRatio _val130;
+									_key130 = iprot.ReadI64();
+									_val130 = new WinRatio();
+									_val130.Read(iprot);
+									PlayerCarWinRatios[_key130] = _val130;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter125 in PlayerCarLikes.Keys)
+					foreach (long _iter131 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter125);
-						oprot.WriteI32(PlayerCarLikes[_iter125]);
+						oprot.WriteI64(_iter131);
+						oprot.WriteI32(PlayerCarLikes[_iter131]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter126 in PlayerCarWinRatios.Keys)
+					foreach (long _iter132 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter126);
-						PlayerCarWinRatios[_iter126].Write(oprot);
+						oprot.WriteI64(_iter132);
+						PlayerCarWinRatios[_iter132].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -139,13 +139,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list127 = iprot.ReadListBegin();
-								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
+								TList _list133 = iprot.ReadListBegin();
+								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
 								{
-									TeamBonus _elem127;
-									_elem127 = new TeamBonus();
-									_elem127.Read(iprot);
-									Bonuses.Add(_elem127);
+									TeamBonus _elem133;
+									_elem133 = new TeamBonus();
+									_elem133.Read(iprot);
+									Bonuses.Add(_elem133);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter128 in Bonuses)
+					foreach (TeamBonus _iter134 in Bonuses)
 					{
-						_iter128.Write(oprot);
+						_iter134.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -143,13 +143,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list129 = iprot.ReadListBegin();
-								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
+								TList _list135 = iprot.ReadListBegin();
+								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
 								{
-									PlacePrize _elem129;
-									_elem129 = new PlacePrize();
-									_elem129.Read(iprot);
-									PlacePrizes.Add(_elem129);
+									PlacePrize _elem135;
+									_elem135 = new PlacePrize();
+									_elem135.Read(iprot);
+									PlacePrizes.Add(_elem135);
 								}
 								iprot.ReadListEnd();
 							}
@@ -209,9 +209,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter130 in PlacePrizes)
+					foreach (PlacePrize _iter136 in PlacePrizes)
 					{
-						_iter130.Write(oprot);
+						_iter136.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

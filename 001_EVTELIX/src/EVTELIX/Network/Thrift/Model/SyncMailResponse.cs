@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								AddedMails = new List<Mail>();
-								TList _list131 = iprot.ReadListBegin();
-								for( int _i131 = 0; _i131 < _list131.Count; ++_i131)
+								TList _list137 = iprot.ReadListBegin();
+								for( int _i137 = 0; _i137 < _list137.Count; ++_i137)
 								{
-									Mail _elem131;
-									_elem131 = new Mail();
-									_elem131.Read(iprot);
-									AddedMails.Add(_elem131);
+									Mail _elem137;
+									_elem137 = new Mail();
+									_elem137.Read(iprot);
+									AddedMails.Add(_elem137);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, AddedMails.Count));
-					foreach (Mail _iter132 in AddedMails)
+					foreach (Mail _iter138 in AddedMails)
 					{
-						_iter132.Write(oprot);
+						_iter138.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamEventMemberFullInfo>();
-								TList _list133 = iprot.ReadListBegin();
-								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
+								TList _list139 = iprot.ReadListBegin();
+								for( int _i139 = 0; _i139 < _list139.Count; ++_i139)
 								{
-									TeamEventMemberFullInfo _elem133;
-									_elem133 = new TeamEventMemberFullInfo();
-									_elem133.Read(iprot);
-									Members.Add(_elem133);
+									TeamEventMemberFullInfo _elem139;
+									_elem139 = new TeamEventMemberFullInfo();
+									_elem139.Read(iprot);
+									Members.Add(_elem139);
 								}
 								iprot.ReadListEnd();
 							}
@@ -151,9 +151,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamEventMemberFullInfo _iter134 in Members)
+					foreach (TeamEventMemberFullInfo _iter140 in Members)
 					{
-						_iter134.Write(oprot);
+						_iter140.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list183 = iprot.ReadListBegin();
-								for( int _i183 = 0; _i183 < _list183.Count; ++_i183)
+								TList _list191 = iprot.ReadListBegin();
+								for( int _i191 = 0; _i191 < _list191.Count; ++_i191)
 								{
-									TeamEventLeaderboardEntry _elem183;
-									_elem183 = new TeamEventLeaderboardEntry();
-									_elem183.Read(iprot);
-									Teams.Add(_elem183);
+									TeamEventLeaderboardEntry _elem191;
+									_elem191 = new TeamEventLeaderboardEntry();
+									_elem191.Read(iprot);
+									Teams.Add(_elem191);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter184 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter192 in Teams)
 					{
-						_iter184.Write(oprot);
+						_iter192.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarClassTiers = new THashSet<CarClassTier>();
-								TSet _set135 = iprot.ReadSetBegin();
-								for( int _i135 = 0; _i135 < _set135.Count; ++_i135)
+								TSet _set141 = iprot.ReadSetBegin();
+								for( int _i141 = 0; _i141 < _set141.Count; ++_i141)
 								{
-									CarClassTier _elem135;
-									_elem135 = new CarClassTier();
-									_elem135.Read(iprot);
-									CarClassTiers.Add(_elem135);
+									CarClassTier _elem141;
+									_elem141 = new CarClassTier();
+									_elem141.Read(iprot);
+									CarClassTiers.Add(_elem141);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -105,13 +105,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierKeys = new List<CarClassTierKey>();
-								TList _list136 = iprot.ReadListBegin();
-								for( int _i136 = 0; _i136 < _list136.Count; ++_i136)
+								TList _list142 = iprot.ReadListBegin();
+								for( int _i142 = 0; _i142 < _list142.Count; ++_i142)
 								{
-									CarClassTierKey _elem136;
-									_elem136 = new CarClassTierKey();
-									_elem136.Read(iprot);
-									CarClassTierKeys.Add(_elem136);
+									CarClassTierKey _elem142;
+									_elem142 = new CarClassTierKey();
+									_elem142.Read(iprot);
+									CarClassTierKeys.Add(_elem142);
 								}
 								iprot.ReadListEnd();
 							}
@@ -147,9 +147,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, CarClassTiers.Count));
-					foreach (CarClassTier _iter137 in CarClassTiers)
+					foreach (CarClassTier _iter143 in CarClassTiers)
 					{
-						_iter137.Write(oprot);
+						_iter143.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -162,9 +162,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierKeys.Count));
-					foreach (CarClassTierKey _iter138 in CarClassTierKeys)
+					foreach (CarClassTierKey _iter144 in CarClassTierKeys)
 					{
-						_iter138.Write(oprot);
+						_iter144.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

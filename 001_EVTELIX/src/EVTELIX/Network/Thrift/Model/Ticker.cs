@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<TickerParameter>();
-								TList _list139 = iprot.ReadListBegin();
-								for( int _i139 = 0; _i139 < _list139.Count; ++_i139)
+								TList _list145 = iprot.ReadListBegin();
+								for( int _i145 = 0; _i145 < _list145.Count; ++_i145)
 								{
-									TickerParameter _elem139;
-									_elem139 = new TickerParameter();
-									_elem139.Read(iprot);
-									Parameters.Add(_elem139);
+									TickerParameter _elem145;
+									_elem145 = new TickerParameter();
+									_elem145.Read(iprot);
+									Parameters.Add(_elem145);
 								}
 								iprot.ReadListEnd();
 							}
@@ -177,9 +177,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (TickerParameter _iter140 in Parameters)
+					foreach (TickerParameter _iter146 in Parameters)
 					{
-						_iter140.Write(oprot);
+						_iter146.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

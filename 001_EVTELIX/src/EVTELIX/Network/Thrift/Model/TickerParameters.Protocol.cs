@@ -31,13 +31,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TickerParameter = new List<TickerParameter>();
-								TList _list141 = iprot.ReadListBegin();
-								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
+								TList _list147 = iprot.ReadListBegin();
+								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
 								{
-									TickerParameter _elem141;
-									_elem141 = new TickerParameter();
-									_elem141.Read(iprot);
-									TickerParameter.Add(_elem141);
+									TickerParameter _elem147;
+									_elem147 = new TickerParameter();
+									_elem147.Read(iprot);
+									TickerParameter.Add(_elem147);
 								}
 								iprot.ReadListEnd();
 							}
@@ -65,9 +65,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TickerParameter.Count));
-					foreach (TickerParameter _iter142 in TickerParameter)
+					foreach (TickerParameter _iter148 in TickerParameter)
 					{
-						_iter142.Write(oprot);
+						_iter148.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -72,12 +72,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Value_string_list = new List<string>();
-								TList _list143 = iprot.ReadListBegin();
-								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
+								TList _list151 = iprot.ReadListBegin();
+								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
 								{
-									string _elem143;
-									_elem143 = iprot.ReadString();
-									Value_string_list.Add(_elem143);
+									string _elem151;
+									_elem151 = iprot.ReadString();
+									Value_string_list.Add(_elem151);
 								}
 								iprot.ReadListEnd();
 							}
@@ -113,9 +113,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, Value_string_list.Count));
-					foreach (string _iter144 in Value_string_list)
+					foreach (string _iter152 in Value_string_list)
 					{
-						oprot.WriteString(_iter144);
+						oprot.WriteString(_iter152);
 					}
 					oprot.WriteListEnd();
 				}

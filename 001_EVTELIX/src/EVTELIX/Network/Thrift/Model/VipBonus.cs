@@ -95,12 +95,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list145 = iprot.ReadListBegin();
-								for( int _i145 = 0; _i145 < _list145.Count; ++_i145)
+								TList _list153 = iprot.ReadListBegin();
+								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
 								{
-									string _elem145;
-									_elem145 = iprot.ReadString();
-									ProductIds.Add(_elem145);
+									string _elem153;
+									_elem153 = iprot.ReadString();
+									ProductIds.Add(_elem153);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter146 in ProductIds)
+					foreach (string _iter154 in ProductIds)
 					{
-						oprot.WriteString(_iter146);
+						oprot.WriteString(_iter154);
 					}
 					oprot.WriteListEnd();
 				}

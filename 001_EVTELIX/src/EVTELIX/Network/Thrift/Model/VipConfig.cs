@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list147 = iprot.ReadListBegin();
-								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
+								TList _list155 = iprot.ReadListBegin();
+								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
 								{
-									VipLevel _elem147;
-									_elem147 = new VipLevel();
-									_elem147.Read(iprot);
-									Levels.Add(_elem147);
+									VipLevel _elem155;
+									_elem155 = new VipLevel();
+									_elem155.Read(iprot);
+									Levels.Add(_elem155);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter148 in Levels)
+					foreach (VipLevel _iter156 in Levels)
 					{
-						_iter148.Write(oprot);
+						_iter156.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

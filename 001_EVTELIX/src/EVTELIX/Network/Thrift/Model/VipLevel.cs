@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list149 = iprot.ReadListBegin();
-								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
+								TList _list157 = iprot.ReadListBegin();
+								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
 								{
-									VipBonus _elem149;
-									_elem149 = new VipBonus();
-									_elem149.Read(iprot);
-									Bonuses.Add(_elem149);
+									VipBonus _elem157;
+									_elem157 = new VipBonus();
+									_elem157.Read(iprot);
+									Bonuses.Add(_elem157);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list150 = iprot.ReadListBegin();
-								for( int _i150 = 0; _i150 < _list150.Count; ++_i150)
+								TList _list158 = iprot.ReadListBegin();
+								for( int _i158 = 0; _i158 < _list158.Count; ++_i158)
 								{
-									string _elem150;
-									_elem150 = iprot.ReadString();
-									ProductIds.Add(_elem150);
+									string _elem158;
+									_elem158 = iprot.ReadString();
+									ProductIds.Add(_elem158);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter151 in Bonuses)
+					foreach (VipBonus _iter159 in Bonuses)
 					{
-						_iter151.Write(oprot);
+						_iter159.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter152 in ProductIds)
+					foreach (string _iter160 in ProductIds)
 					{
-						oprot.WriteString(_iter152);
+						oprot.WriteString(_iter160);
 					}
 					oprot.WriteListEnd();
 				}

@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list153 = iprot.ReadListBegin();
-								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
+								TList _list161 = iprot.ReadListBegin();
+								for( int _i161 = 0; _i161 < _list161.Count; ++_i161)
 								{
-									VipStatusPurchase _elem153;
-									_elem153 = new VipStatusPurchase();
-									_elem153.Read(iprot);
-									Purchases.Add(_elem153);
+									VipStatusPurchase _elem161;
+									_elem161 = new VipStatusPurchase();
+									_elem161.Read(iprot);
+									Purchases.Add(_elem161);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter154 in Purchases)
+					foreach (VipStatusPurchase _iter162 in Purchases)
 					{
-						_iter154.Write(oprot);
+						_iter162.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -267,14 +267,6 @@ namespace EVTELIX
 		}
 
 		/// <summary>
-		/// The class level of the profile's driver license.
-		/// </summary>
-		public CarClassLevel CarClassLevel
-		{
-			get { return (CarClassLevel)License; }
-		}
-
-		/// <summary>
 		/// Whether the profile has reached an achievement level.
 		/// </summary>
 		public bool IsAchievementLevel

@@ -52,12 +52,12 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Nodes = new THashSet<string>();
-								TSet _set185 = iprot.ReadSetBegin();
-								for( int _i185 = 0; _i185 < _set185.Count; ++_i185)
+								TSet _set187 = iprot.ReadSetBegin();
+								for( int _i187 = 0; _i187 < _set187.Count; ++_i187)
 								{
-									string _elem185;
-									_elem185 = iprot.ReadString();
-									Nodes.Add(_elem185);
+									string _elem187;
+									_elem187 = iprot.ReadString();
+									Nodes.Add(_elem187);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.String, Nodes.Count));
-					foreach (string _iter186 in Nodes)
+					foreach (string _iter188 in Nodes)
 					{
-						oprot.WriteString(_iter186);
+						oprot.WriteString(_iter188);
 					}
 					oprot.WriteSetEnd();
 				}

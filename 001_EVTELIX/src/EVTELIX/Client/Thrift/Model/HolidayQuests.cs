@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map187 = iprot.ReadMapBegin();
-								for( int _i187 = 0; _i187 < _map187.Count; ++_i187)
+								TMap _map189 = iprot.ReadMapBegin();
+								for( int _i189 = 0; _i189 < _map189.Count; ++_i189)
 								{
-									SpecialAppearance _key187;
-									HolidayQuestNodes _val187;
-									_key187 = (SpecialAppearance)iprot.ReadI32();
-									_val187 = new HolidayQuestNodes();
-									_val187.Read(iprot);
-									Quest[_key187] = _val187;
+									SpecialAppearance _key189;
+									HolidayQuestNodes _val189;
+									_key189 = (SpecialAppearance)iprot.ReadI32();
+									_val189 = new HolidayQuestNodes();
+									_val189.Read(iprot);
+									Quest[_key189] = _val189;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map188 = iprot.ReadMapBegin();
-								for( int _i188 = 0; _i188 < _map188.Count; ++_i188)
+								TMap _map190 = iprot.ReadMapBegin();
+								for( int _i190 = 0; _i190 < _map190.Count; ++_i190)
 								{
-									SpecialAppearance _key188;
-									HolidayQuestNodes _val188;
-									_key188 = (SpecialAppearance)iprot.ReadI32();
-									_val188 = new HolidayQuestNodes();
-									_val188.Read(iprot);
-									Progress[_key188] = _val188;
+									SpecialAppearance _key190;
+									HolidayQuestNodes _val190;
+									_key190 = (SpecialAppearance)iprot.ReadI32();
+									_val190 = new HolidayQuestNodes();
+									_val190.Read(iprot);
+									Progress[_key190] = _val190;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter189 in Quest.Keys)
+					foreach (SpecialAppearance _iter191 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter189);
-						Quest[_iter189].Write(oprot);
+						oprot.WriteI32((int)_iter191);
+						Quest[_iter191].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter190 in Progress.Keys)
+					foreach (SpecialAppearance _iter192 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter190);
-						Progress[_iter190].Write(oprot);
+						oprot.WriteI32((int)_iter192);
+						Progress[_iter192].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

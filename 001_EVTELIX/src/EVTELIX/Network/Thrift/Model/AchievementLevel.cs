@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set175 = iprot.ReadSetBegin();
-								for( int _i175 = 0; _i175 < _set175.Count; ++_i175)
+								TSet _set177 = iprot.ReadSetBegin();
+								for( int _i177 = 0; _i177 < _set177.Count; ++_i177)
 								{
-									int _elem175;
-									_elem175 = iprot.ReadI32();
-									UnlockCars.Add(_elem175);
+									int _elem177;
+									_elem177 = iprot.ReadI32();
+									UnlockCars.Add(_elem177);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set176 = iprot.ReadSetBegin();
-								for( int _i176 = 0; _i176 < _set176.Count; ++_i176)
+								TSet _set178 = iprot.ReadSetBegin();
+								for( int _i178 = 0; _i178 < _set178.Count; ++_i178)
 								{
-									int _elem176;
-									_elem176 = iprot.ReadI32();
-									UnlockDecals.Add(_elem176);
+									int _elem178;
+									_elem178 = iprot.ReadI32();
+									UnlockDecals.Add(_elem178);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter177 in UnlockCars)
+					foreach (int _iter179 in UnlockCars)
 					{
-						oprot.WriteI32(_iter177);
+						oprot.WriteI32(_iter179);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter178 in UnlockDecals)
+					foreach (int _iter180 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter178);
+						oprot.WriteI32(_iter180);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list181 = iprot.ReadListBegin();
-								for( int _i181 = 0; _i181 < _list181.Count; ++_i181)
+								TList _list183 = iprot.ReadListBegin();
+								for( int _i183 = 0; _i183 < _list183.Count; ++_i183)
 								{
-									Prize _elem181;
-									_elem181 = new Prize();
-									_elem181.Read(iprot);
-									StagePrizes.Add(_elem181);
+									Prize _elem183;
+									_elem183 = new Prize();
+									_elem183.Read(iprot);
+									StagePrizes.Add(_elem183);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list182 = iprot.ReadListBegin();
-								for( int _i182 = 0; _i182 < _list182.Count; ++_i182)
+								TList _list184 = iprot.ReadListBegin();
+								for( int _i184 = 0; _i184 < _list184.Count; ++_i184)
 								{
-									CarClassTier _elem182;
-									_elem182 = new CarClassTier();
-									_elem182.Read(iprot);
-									CarClassTierRestrictions.Add(_elem182);
+									CarClassTier _elem184;
+									_elem184 = new CarClassTier();
+									_elem184.Read(iprot);
+									CarClassTierRestrictions.Add(_elem184);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter183 in StagePrizes)
+					foreach (Prize _iter185 in StagePrizes)
 					{
-						_iter183.Write(oprot);
+						_iter185.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter184 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter186 in CarClassTierRestrictions)
 					{
-						_iter184.Write(oprot);
+						_iter186.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -102,13 +102,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ClassAndTiers = new List<CarClassTierKey>();
-								TList _list163 = iprot.ReadListBegin();
-								for( int _i163 = 0; _i163 < _list163.Count; ++_i163)
+								TList _list165 = iprot.ReadListBegin();
+								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
 								{
-									CarClassTierKey _elem163;
-									_elem163 = new CarClassTierKey();
-									_elem163.Read(iprot);
-									ClassAndTiers.Add(_elem163);
+									CarClassTierKey _elem165;
+									_elem165 = new CarClassTierKey();
+									_elem165.Read(iprot);
+									ClassAndTiers.Add(_elem165);
 								}
 								iprot.ReadListEnd();
 							}
@@ -158,9 +158,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, ClassAndTiers.Count));
-					foreach (CarClassTierKey _iter164 in ClassAndTiers)
+					foreach (CarClassTierKey _iter166 in ClassAndTiers)
 					{
-						_iter164.Write(oprot);
+						_iter166.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

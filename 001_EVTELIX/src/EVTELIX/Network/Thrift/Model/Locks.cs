@@ -43,8 +43,9 @@ namespace EVTELIX.Network.Thrift.Model
 		public bool IsUnlocked(UnlockableContent content) { return UnlockedContent != null && UnlockedContent.Contains(content); }
 		/// <summary>Whether the profile holds the license of the car's class level (its class and tier).</summary>
 		public bool IsUnlocked(EVTELIX.Cars.Car car) { return UnlockedCarClassLevels != null && UnlockedCarClassLevels.Contains(network_commonConstants.CAR_CLASS_LEVELS[car.Tier][car.Class]); }
-		/// <summary>Whether this crew member works for the profile: the promoter needs its unlock, the others none.</summary>
-		public bool IsCrewMemberUnlocked(CrewMember member) { return member.Speciality != CrewSpeciality.PROMOTER || IsUnlocked(UnlockableContent.CREW_PROMOTER); }
+		/// <summary>Whether the crew member of this speciality may work: the promoter once unlocked, the others always.</summary>
+		public bool IsCrewMemberUnlocked(CrewSpeciality speciality) { return speciality != CrewSpeciality.PROMOTER || IsUnlocked(UnlockableContent.CREW_PROMOTER); }
+		public bool IsCrewMemberUnlocked(CrewMember member) { return IsCrewMemberUnlocked(member.Speciality); }
 
 		public Isset __isset;
 		[Serializable]

@@ -131,12 +131,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ExistingMails = new List<long>();
-								TList _list165 = iprot.ReadListBegin();
-								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
+								TList _list167 = iprot.ReadListBegin();
+								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
 								{
-									long _elem165;
-									_elem165 = iprot.ReadI64();
-									ExistingMails.Add(_elem165);
+									long _elem167;
+									_elem167 = iprot.ReadI64();
+									ExistingMails.Add(_elem167);
 								}
 								iprot.ReadListEnd();
 							}
@@ -148,12 +148,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								DeletedMails = new List<long>();
-								TList _list166 = iprot.ReadListBegin();
-								for( int _i166 = 0; _i166 < _list166.Count; ++_i166)
+								TList _list168 = iprot.ReadListBegin();
+								for( int _i168 = 0; _i168 < _list168.Count; ++_i168)
 								{
-									long _elem166;
-									_elem166 = iprot.ReadI64();
-									DeletedMails.Add(_elem166);
+									long _elem168;
+									_elem168 = iprot.ReadI64();
+									DeletedMails.Add(_elem168);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, ExistingMails.Count));
-					foreach (long _iter167 in ExistingMails)
+					foreach (long _iter169 in ExistingMails)
 					{
-						oprot.WriteI64(_iter167);
+						oprot.WriteI64(_iter169);
 					}
 					oprot.WriteListEnd();
 				}
@@ -220,9 +220,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, DeletedMails.Count));
-					foreach (long _iter168 in DeletedMails)
+					foreach (long _iter170 in DeletedMails)
 					{
-						oprot.WriteI64(_iter168);
+						oprot.WriteI64(_iter170);
 					}
 					oprot.WriteListEnd();
 				}

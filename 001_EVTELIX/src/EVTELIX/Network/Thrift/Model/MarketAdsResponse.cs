@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list169 = iprot.ReadListBegin();
-								for( int _i169 = 0; _i169 < _list169.Count; ++_i169)
+								TList _list171 = iprot.ReadListBegin();
+								for( int _i171 = 0; _i171 < _list171.Count; ++_i171)
 								{
-									MarketItem _elem169;
-									_elem169 = new MarketItem();
-									_elem169.Read(iprot);
-									MarketItems.Add(_elem169);
+									MarketItem _elem171;
+									_elem171 = new MarketItem();
+									_elem171.Read(iprot);
+									MarketItems.Add(_elem171);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter170 in MarketItems)
+					foreach (MarketItem _iter172 in MarketItems)
 					{
-						_iter170.Write(oprot);
+						_iter172.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -24,8 +24,9 @@ namespace EVTELIX.Network.Thrift.Model
 		private Customization _customization;
 		private long _version;
 		private Dictionary<SuspensionTuningType, SuspensionTuningUpgrade> _suspensionUpgrades;
-		private int _potentialRank;
 		private Dictionary<Distance, PlayerCarRecords> _records;
+		private int _potentialRank;
+		private int _engineBlownRepairCost;
 
 		public long Id
 		{
@@ -209,6 +210,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public Dictionary<Distance, PlayerCarRecords> Records
+		{
+			get
+			{
+				return _records;
+			}
+			set
+			{
+				__isset.records = true;
+				this._records = value;
+			}
+		}
+
 		public int PotentialRank
 		{
 			get
@@ -222,16 +236,16 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
-		public Dictionary<Distance, PlayerCarRecords> Records
+		public int EngineBlownRepairCost
 		{
 			get
 			{
-				return _records;
+				return _engineBlownRepairCost;
 			}
 			set
 			{
-				__isset.records = true;
-				this._records = value;
+				__isset.engineBlownRepairCost = true;
+				this._engineBlownRepairCost = value;
 			}
 		}
 
@@ -252,8 +266,9 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool customization;
 			public bool version;
 			public bool suspensionUpgrades;
-			public bool potentialRank;
 			public bool records;
+			public bool potentialRank;
+			public bool engineBlownRepairCost;
 		}
 
 		public PlayerCar() {
@@ -461,13 +476,6 @@ namespace EVTELIX.Network.Thrift.Model
 						}
 						break;
 					case 15:
-						if (field.Type == TType.I32) {
-							PotentialRank = iprot.ReadI32();
-						} else { 
-							TProtocolUtil.Skip(iprot, field.Type);
-						}
-						break;
-					case 16:
 						if (field.Type == TType.Map) {
 							{
 								Records = new Dictionary<Distance, PlayerCarRecords>();
@@ -483,6 +491,20 @@ namespace EVTELIX.Network.Thrift.Model
 								}
 								iprot.ReadMapEnd();
 							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 16:
+						if (field.Type == TType.I32) {
+							PotentialRank = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 17:
+						if (field.Type == TType.I32) {
+							EngineBlownRepairCost = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -668,18 +690,10 @@ namespace EVTELIX.Network.Thrift.Model
 				}
 				oprot.WriteFieldEnd();
 			}
-			if (__isset.potentialRank) {
-				field.Name = "potentialRank";
-				field.Type = TType.I32;
-				field.ID = 15;
-				oprot.WriteFieldBegin(field);
-				oprot.WriteI32(PotentialRank);
-				oprot.WriteFieldEnd();
-			}
 			if (Records != null && __isset.records) {
 				field.Name = "records";
 				field.Type = TType.Map;
-				field.ID = 16;
+				field.ID = 15;
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Records.Count));
@@ -690,6 +704,22 @@ namespace EVTELIX.Network.Thrift.Model
 					}
 					oprot.WriteMapEnd();
 				}
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.potentialRank) {
+				field.Name = "potentialRank";
+				field.Type = TType.I32;
+				field.ID = 16;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(PotentialRank);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.engineBlownRepairCost) {
+				field.Name = "engineBlownRepairCost";
+				field.Type = TType.I32;
+				field.ID = 17;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(EngineBlownRepairCost);
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();
@@ -714,8 +744,9 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.customization == other.__isset.customization) && ((!__isset.customization) || (System.Object.Equals(Customization, other.Customization))))
 				&& ((__isset.version == other.__isset.version) && ((!__isset.version) || (System.Object.Equals(Version, other.Version))))
 				&& ((__isset.suspensionUpgrades == other.__isset.suspensionUpgrades) && ((!__isset.suspensionUpgrades) || (TCollections.Equals(SuspensionUpgrades, other.SuspensionUpgrades))))
+				&& ((__isset.records == other.__isset.records) && ((!__isset.records) || (TCollections.Equals(Records, other.Records))))
 				&& ((__isset.potentialRank == other.__isset.potentialRank) && ((!__isset.potentialRank) || (System.Object.Equals(PotentialRank, other.PotentialRank))))
-				&& ((__isset.records == other.__isset.records) && ((!__isset.records) || (TCollections.Equals(Records, other.Records))));
+				&& ((__isset.engineBlownRepairCost == other.__isset.engineBlownRepairCost) && ((!__isset.engineBlownRepairCost) || (System.Object.Equals(EngineBlownRepairCost, other.EngineBlownRepairCost))));
 		}
 
 		public override int GetHashCode() {
@@ -735,8 +766,9 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.customization) ? 0 : (Customization == null ? 0 : Customization.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.version) ? 0 : Version.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.suspensionUpgrades) ? 0 : TCollections.GetHashCode(SuspensionUpgrades));
-				hashcode = (hashcode * 397) ^ ((!__isset.potentialRank) ? 0 : PotentialRank.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.records) ? 0 : TCollections.GetHashCode(Records));
+				hashcode = (hashcode * 397) ^ ((!__isset.potentialRank) ? 0 : PotentialRank.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.engineBlownRepairCost) ? 0 : EngineBlownRepairCost.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -828,17 +860,23 @@ namespace EVTELIX.Network.Thrift.Model
 				__sb.Append("SuspensionUpgrades: ");
 				__sb.Append(SuspensionUpgrades);
 			}
+			if (Records != null && __isset.records) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Records: ");
+				__sb.Append(Records);
+			}
 			if (__isset.potentialRank) {
 				if(!__first) { __sb.Append(", "); }
 				__first = false;
 				__sb.Append("PotentialRank: ");
 				__sb.Append(PotentialRank);
 			}
-			if (Records != null && __isset.records) {
+			if (__isset.engineBlownRepairCost) {
 				if(!__first) { __sb.Append(", "); }
 				__first = false;
-				__sb.Append("Records: ");
-				__sb.Append(Records);
+				__sb.Append("EngineBlownRepairCost: ");
+				__sb.Append(EngineBlownRepairCost);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -416,15 +416,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map171 = iprot.ReadMapBegin();
-								for( int _i171 = 0; _i171 < _map171.Count; ++_i171)
+								TMap _map173 = iprot.ReadMapBegin();
+								for( int _i173 = 0; _i173 < _map173.Count; ++_i173)
 								{
-									GearboxTuningPreset _key171;
-									GearboxTuning _val171;
-									_key171 = (GearboxTuningPreset)iprot.ReadI32();
-									_val171 = new GearboxTuning();
-									_val171.Read(iprot);
-									TuningPresets[_key171] = _val171;
+									GearboxTuningPreset _key173;
+									GearboxTuning _val173;
+									_key173 = (GearboxTuningPreset)iprot.ReadI32();
+									_val173 = new GearboxTuning();
+									_val173.Read(iprot);
+									TuningPresets[_key173] = _val173;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -486,12 +486,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItemIds = new List<int>();
-								TList _list172 = iprot.ReadListBegin();
-								for( int _i172 = 0; _i172 < _list172.Count; ++_i172)
+								TList _list174 = iprot.ReadListBegin();
+								for( int _i174 = 0; _i174 < _list174.Count; ++_i174)
 								{
-									int _elem172;
-									_elem172 = iprot.ReadI32();
-									InventoryItemIds.Add(_elem172);
+									int _elem174;
+									_elem174 = iprot.ReadI32();
+									InventoryItemIds.Add(_elem174);
 								}
 								iprot.ReadListEnd();
 							}
@@ -613,10 +613,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter173 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter175 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter173);
-						TuningPresets[_iter173].Write(oprot);
+						oprot.WriteI32((int)_iter175);
+						TuningPresets[_iter175].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -685,9 +685,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, InventoryItemIds.Count));
-					foreach (int _iter174 in InventoryItemIds)
+					foreach (int _iter176 in InventoryItemIds)
 					{
-						oprot.WriteI32(_iter174);
+						oprot.WriteI32(_iter176);
 					}
 					oprot.WriteListEnd();
 				}

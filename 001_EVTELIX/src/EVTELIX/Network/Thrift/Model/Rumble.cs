@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list179 = iprot.ReadListBegin();
-								for( int _i179 = 0; _i179 < _list179.Count; ++_i179)
+								TList _list181 = iprot.ReadListBegin();
+								for( int _i181 = 0; _i181 < _list181.Count; ++_i181)
 								{
-									PlacePrize _elem179;
-									_elem179 = new PlacePrize();
-									_elem179.Read(iprot);
-									PlacePrizes.Add(_elem179);
+									PlacePrize _elem181;
+									_elem181 = new PlacePrize();
+									_elem181.Read(iprot);
+									PlacePrizes.Add(_elem181);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter180 in PlacePrizes)
+					foreach (PlacePrize _iter182 in PlacePrizes)
 					{
-						_iter180.Write(oprot);
+						_iter182.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list191 = iprot.ReadListBegin();
-								for( int _i191 = 0; _i191 < _list191.Count; ++_i191)
+								TList _list193 = iprot.ReadListBegin();
+								for( int _i193 = 0; _i193 < _list193.Count; ++_i193)
 								{
-									TeamEventLeaderboardEntry _elem191;
-									_elem191 = new TeamEventLeaderboardEntry();
-									_elem191.Read(iprot);
-									Teams.Add(_elem191);
+									TeamEventLeaderboardEntry _elem193;
+									_elem193 = new TeamEventLeaderboardEntry();
+									_elem193.Read(iprot);
+									Teams.Add(_elem193);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter192 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter194 in Teams)
 					{
-						_iter192.Write(oprot);
+						_iter194.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -234,15 +234,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								ImproverSalePrice = new Dictionary<UpgradeBlueprintImproverType, Price>();
-								TMap _map149 = iprot.ReadMapBegin();
-								for( int _i149 = 0; _i149 < _map149.Count; ++_i149)
+								TMap _map151 = iprot.ReadMapBegin();
+								for( int _i151 = 0; _i151 < _map151.Count; ++_i151)
 								{
-									UpgradeBlueprintImproverType _key149;
-									Price _val149;
-									_key149 = (UpgradeBlueprintImproverType)iprot.ReadI32();
-									_val149 = new Price();
-									_val149.Read(iprot);
-									ImproverSalePrice[_key149] = _val149;
+									UpgradeBlueprintImproverType _key151;
+									Price _val151;
+									_key151 = (UpgradeBlueprintImproverType)iprot.ReadI32();
+									_val151 = new Price();
+									_val151.Read(iprot);
+									ImproverSalePrice[_key151] = _val151;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -334,10 +334,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, ImproverSalePrice.Count));
-					foreach (UpgradeBlueprintImproverType _iter150 in ImproverSalePrice.Keys)
+					foreach (UpgradeBlueprintImproverType _iter152 in ImproverSalePrice.Keys)
 					{
-						oprot.WriteI32((int)_iter150);
-						ImproverSalePrice[_iter150].Write(oprot);
+						oprot.WriteI32((int)_iter152);
+						ImproverSalePrice[_iter152].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list157 = iprot.ReadListBegin();
-								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
+								TList _list159 = iprot.ReadListBegin();
+								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
 								{
-									VipBonus _elem157;
-									_elem157 = new VipBonus();
-									_elem157.Read(iprot);
-									Bonuses.Add(_elem157);
+									VipBonus _elem159;
+									_elem159 = new VipBonus();
+									_elem159.Read(iprot);
+									Bonuses.Add(_elem159);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list158 = iprot.ReadListBegin();
-								for( int _i158 = 0; _i158 < _list158.Count; ++_i158)
+								TList _list160 = iprot.ReadListBegin();
+								for( int _i160 = 0; _i160 < _list160.Count; ++_i160)
 								{
-									string _elem158;
-									_elem158 = iprot.ReadString();
-									ProductIds.Add(_elem158);
+									string _elem160;
+									_elem160 = iprot.ReadString();
+									ProductIds.Add(_elem160);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter159 in Bonuses)
+					foreach (VipBonus _iter161 in Bonuses)
 					{
-						_iter159.Write(oprot);
+						_iter161.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter160 in ProductIds)
+					foreach (string _iter162 in ProductIds)
 					{
-						oprot.WriteString(_iter160);
+						oprot.WriteString(_iter162);
 					}
 					oprot.WriteListEnd();
 				}

@@ -158,6 +158,30 @@ namespace EVTELIX
 			}
 
 			/// <summary>
+			/// How many of the car's upgrade slots have an upgrade installed, and how many slots the
+			/// stock car's upgrade config offers.
+			/// </summary>
+			public int GetTotalInstalledUpgradesCount()
+			{
+				int count = 0;
+				foreach (UpgradeCategory category in System.Enum.GetValues(typeof(UpgradeCategory)))
+					foreach (UpgradeUnit unit in System.Enum.GetValues(typeof(UpgradeUnit)))
+						if (HaveActiveUpgrade(category, unit))
+							count++;
+				return count;
+			}
+
+			public int GetTotalUpgradesCount()
+			{
+				int count = 0;
+				foreach (UpgradeCategory category in System.Enum.GetValues(typeof(UpgradeCategory)))
+					foreach (UpgradeUnit unit in System.Enum.GetValues(typeof(UpgradeUnit)))
+						if (StockCar.Upgrades.GetUpgradeAssembly(category).GetUnit(unit) != null)
+							count++;
+				return count;
+			}
+
+			/// <summary>
 			/// Whether an upgrade (not the stock part) is installed in this slot.
 			/// </summary>
 			public bool HaveActiveUpgrade(UpgradeCategory category, UpgradeUnit unit)

@@ -32,7 +32,6 @@ namespace EVTELIX
 			PlayerCars = new PlayerCars(settings != null ? settings.Cars : null);
 			CrossSessionData = new CrossSessionData();
 			Tickers = new TickersController();
-			Session = new ProfileSession();
 			NewUpgrades = new NewUpgradesData(Thrift);
 			NewStorageItems = new NewStorageItemsData(Thrift);
 		}
@@ -136,26 +135,6 @@ namespace EVTELIX
 		/// </summary>
 		public TickersController Tickers { get; private set; }
 
-		/// <summary>
-		/// What the client keeps for the profile until the game closes.
-		/// </summary>
-		public ProfileSession Session { get; private set; }
-
-		/// <summary>
-		/// In a clan (clan 0 is none).
-		/// </summary>
-		public bool IsClanMember
-		{
-			get { return Thrift.Clan != 0; }
-		}
-
-		/// <summary>
-		/// The profile climbs achievement levels: the server has given it a version of their table.
-		/// </summary>
-		public bool IsAchievementLevel
-		{
-			get { return Thrift.AchievementLevelVersion > 0; }
-		}
 
 		public long TeamId
 		{
@@ -289,6 +268,58 @@ namespace EVTELIX
 		{
 			get { return Thrift.Gifts; }
 			set { Thrift.Gifts = value; }
+		}
+
+		public Vip Vip
+		{
+			get { return Thrift.Vip; }
+			set { Thrift.Vip = value; }
+		}
+
+		/// <summary>
+		/// Whether the profile has reached an achievement level.
+		/// </summary>
+		public bool IsAchievementLevel
+		{
+			get { return AchievementLevel > 0; }
+		}
+
+		/// <summary>
+		/// Whether the profile belongs to a clan.
+		/// </summary>
+		public bool IsClanMember
+		{
+			get { return Clan > 0; }
+		}
+
+		/// <summary>
+		/// What the client keeps for the profile until the game quits.
+		/// </summary>
+		public ProfileSession Session { get; private set; } = new ProfileSession();
+
+		public HashSet<int> CancelledSaleItemIds
+		{
+			get { return Session.CancelledSaleItemIds; }
+		}
+
+		/// <summary>
+		/// How many boosters of this kind the profile holds.
+		/// </summary>
+		public int GetCarBooster(CarBooster booster)
+		{
+			int count;
+			return Thrift.CarBoosters != null && Thrift.CarBoosters.TryGetValue(booster, out count) ? count : 0;
+		}
+
+		/// <summary>
+		/// The profile's blueprints for this car's category and unit.
+		/// </summary>
+		public List<InventoryItem> GetBlueprints(int carId, UpgradeCategory category, UpgradeUnit unit)
+		{
+			if (InventoryItems == null)
+				return new List<InventoryItem>();
+			return InventoryItems.Where(i => i.UpgradeBlueprint != null && i.UpgradeBlueprint.CarId == carId
+				&& i.UpgradeBlueprint.Category == category && i.UpgradeBlueprint.Unit == unit).ToList();
 		}
 
 		public List<Subscription> Subscriptions

@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map183 = iprot.ReadMapBegin();
-								for( int _i183 = 0; _i183 < _map183.Count; ++_i183)
+								TMap _map189 = iprot.ReadMapBegin();
+								for( int _i189 = 0; _i189 < _map189.Count; ++_i189)
 								{
-									SpecialAppearance _key183;
-									HolidayQuestNodes _val183;
-									_key183 = (SpecialAppearance)iprot.ReadI32();
-									_val183 = new HolidayQuestNodes();
-									_val183.Read(iprot);
-									Quest[_key183] = _val183;
+									SpecialAppearance _key189;
+									HolidayQuestNodes _val189;
+									_key189 = (SpecialAppearance)iprot.ReadI32();
+									_val189 = new HolidayQuestNodes();
+									_val189.Read(iprot);
+									Quest[_key189] = _val189;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map184 = iprot.ReadMapBegin();
-								for( int _i184 = 0; _i184 < _map184.Count; ++_i184)
+								TMap _map190 = iprot.ReadMapBegin();
+								for( int _i190 = 0; _i190 < _map190.Count; ++_i190)
 								{
-									SpecialAppearance _key184;
-									HolidayQuestNodes _val184;
-									_key184 = (SpecialAppearance)iprot.ReadI32();
-									_val184 = new HolidayQuestNodes();
-									_val184.Read(iprot);
-									Progress[_key184] = _val184;
+									SpecialAppearance _key190;
+									HolidayQuestNodes _val190;
+									_key190 = (SpecialAppearance)iprot.ReadI32();
+									_val190 = new HolidayQuestNodes();
+									_val190.Read(iprot);
+									Progress[_key190] = _val190;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter185 in Quest.Keys)
+					foreach (SpecialAppearance _iter191 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter185);
-						Quest[_iter185].Write(oprot);
+						oprot.WriteI32((int)_iter191);
+						Quest[_iter191].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter186 in Progress.Keys)
+					foreach (SpecialAppearance _iter192 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter186);
-						Progress[_iter186].Write(oprot);
+						oprot.WriteI32((int)_iter192);
+						Progress[_iter192].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

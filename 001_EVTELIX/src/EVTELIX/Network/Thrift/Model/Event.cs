@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list177 = iprot.ReadListBegin();
-								for( int _i177 = 0; _i177 < _list177.Count; ++_i177)
+								TList _list183 = iprot.ReadListBegin();
+								for( int _i183 = 0; _i183 < _list183.Count; ++_i183)
 								{
-									Prize _elem177;
-									_elem177 = new Prize();
-									_elem177.Read(iprot);
-									StagePrizes.Add(_elem177);
+									Prize _elem183;
+									_elem183 = new Prize();
+									_elem183.Read(iprot);
+									StagePrizes.Add(_elem183);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list178 = iprot.ReadListBegin();
-								for( int _i178 = 0; _i178 < _list178.Count; ++_i178)
+								TList _list184 = iprot.ReadListBegin();
+								for( int _i184 = 0; _i184 < _list184.Count; ++_i184)
 								{
-									CarClassTier _elem178;
-									_elem178 = new CarClassTier();
-									_elem178.Read(iprot);
-									CarClassTierRestrictions.Add(_elem178);
+									CarClassTier _elem184;
+									_elem184 = new CarClassTier();
+									_elem184.Read(iprot);
+									CarClassTierRestrictions.Add(_elem184);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter179 in StagePrizes)
+					foreach (Prize _iter185 in StagePrizes)
 					{
-						_iter179.Write(oprot);
+						_iter185.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter180 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter186 in CarClassTierRestrictions)
 					{
-						_iter180.Write(oprot);
+						_iter186.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

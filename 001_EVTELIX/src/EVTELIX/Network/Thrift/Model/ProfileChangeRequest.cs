@@ -416,15 +416,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map167 = iprot.ReadMapBegin();
-								for( int _i167 = 0; _i167 < _map167.Count; ++_i167)
+								TMap _map173 = iprot.ReadMapBegin();
+								for( int _i173 = 0; _i173 < _map173.Count; ++_i173)
 								{
-									GearboxTuningPreset _key167;
-									GearboxTuning _val167;
-									_key167 = (GearboxTuningPreset)iprot.ReadI32();
-									_val167 = new GearboxTuning();
-									_val167.Read(iprot);
-									TuningPresets[_key167] = _val167;
+									GearboxTuningPreset _key173;
+									GearboxTuning _val173;
+									_key173 = (GearboxTuningPreset)iprot.ReadI32();
+									_val173 = new GearboxTuning();
+									_val173.Read(iprot);
+									TuningPresets[_key173] = _val173;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -486,12 +486,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItemIds = new List<int>();
-								TList _list168 = iprot.ReadListBegin();
-								for( int _i168 = 0; _i168 < _list168.Count; ++_i168)
+								TList _list174 = iprot.ReadListBegin();
+								for( int _i174 = 0; _i174 < _list174.Count; ++_i174)
 								{
-									int _elem168;
-									_elem168 = iprot.ReadI32();
-									InventoryItemIds.Add(_elem168);
+									int _elem174;
+									_elem174 = iprot.ReadI32();
+									InventoryItemIds.Add(_elem174);
 								}
 								iprot.ReadListEnd();
 							}
@@ -613,10 +613,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter169 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter175 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter169);
-						TuningPresets[_iter169].Write(oprot);
+						oprot.WriteI32((int)_iter175);
+						TuningPresets[_iter175].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -685,9 +685,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, InventoryItemIds.Count));
-					foreach (int _iter170 in InventoryItemIds)
+					foreach (int _iter176 in InventoryItemIds)
 					{
-						oprot.WriteI32(_iter170);
+						oprot.WriteI32(_iter176);
 					}
 					oprot.WriteListEnd();
 				}

@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Products = new List<PurchaseProduct>();
-								TList _list105 = iprot.ReadListBegin();
-								for( int _i105 = 0; _i105 < _list105.Count; ++_i105)
+								TList _list109 = iprot.ReadListBegin();
+								for( int _i109 = 0; _i109 < _list109.Count; ++_i109)
 								{
-									PurchaseProduct _elem105;
-									_elem105 = new PurchaseProduct();
-									_elem105.Read(iprot);
-									Products.Add(_elem105);
+									PurchaseProduct _elem109;
+									_elem109 = new PurchaseProduct();
+									_elem109.Read(iprot);
+									Products.Add(_elem109);
 								}
 								iprot.ReadListEnd();
 							}
@@ -106,9 +106,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Products.Count));
-					foreach (PurchaseProduct _iter106 in Products)
+					foreach (PurchaseProduct _iter110 in Products)
 					{
-						_iter106.Write(oprot);
+						_iter110.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -140,14 +140,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map107 = iprot.ReadMapBegin();
-								for( int _i107 = 0; _i107 < _map107.Count; ++_i107)
+								TMap _map111 = iprot.ReadMapBegin();
+								for( int _i111 = 0; _i111 < _map111.Count; ++_i111)
 								{
-									Consumable _key107;
-									int _val107;
-									_key107 = (Consumable)iprot.ReadI32();
-									_val107 = iprot.ReadI32();
-									Consumables[_key107] = _val107;
+									Consumable _key111;
+									int _val111;
+									_key111 = (Consumable)iprot.ReadI32();
+									_val111 = iprot.ReadI32();
+									Consumables[_key111] = _val111;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -159,13 +159,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CollectedInventoryItems = new List<InventoryItem>();
-								TList _list108 = iprot.ReadListBegin();
-								for( int _i108 = 0; _i108 < _list108.Count; ++_i108)
+								TList _list112 = iprot.ReadListBegin();
+								for( int _i112 = 0; _i112 < _list112.Count; ++_i112)
 								{
-									InventoryItem _elem108;
-									_elem108 = new InventoryItem();
-									_elem108.Read(iprot);
-									CollectedInventoryItems.Add(_elem108);
+									InventoryItem _elem112;
+									_elem112 = new InventoryItem();
+									_elem112.Read(iprot);
+									CollectedInventoryItems.Add(_elem112);
 								}
 								iprot.ReadListEnd();
 							}
@@ -230,10 +230,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter109 in Consumables.Keys)
+					foreach (Consumable _iter113 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter109);
-						oprot.WriteI32(Consumables[_iter109]);
+						oprot.WriteI32((int)_iter113);
+						oprot.WriteI32(Consumables[_iter113]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -246,9 +246,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CollectedInventoryItems.Count));
-					foreach (InventoryItem _iter110 in CollectedInventoryItems)
+					foreach (InventoryItem _iter114 in CollectedInventoryItems)
 					{
-						_iter110.Write(oprot);
+						_iter114.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

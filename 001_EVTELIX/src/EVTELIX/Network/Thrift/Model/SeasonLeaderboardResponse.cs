@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list121 = iprot.ReadListBegin();
-								for( int _i121 = 0; _i121 < _list121.Count; ++_i121)
+								TList _list125 = iprot.ReadListBegin();
+								for( int _i125 = 0; _i125 < _list125.Count; ++_i125)
 								{
-									PlacePrize _elem121;
-									_elem121 = new PlacePrize();
-									_elem121.Read(iprot);
-									PlacePrizes.Add(_elem121);
+									PlacePrize _elem125;
+									_elem125 = new PlacePrize();
+									_elem125.Read(iprot);
+									PlacePrizes.Add(_elem125);
 								}
 								iprot.ReadListEnd();
 							}
@@ -145,9 +145,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter122 in PlacePrizes)
+					foreach (PlacePrize _iter126 in PlacePrizes)
 					{
-						_iter122.Write(oprot);
+						_iter126.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -120,13 +120,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<TickerParameter>();
-								TList _list143 = iprot.ReadListBegin();
-								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
+								TList _list147 = iprot.ReadListBegin();
+								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
 								{
-									TickerParameter _elem143;
-									_elem143 = new TickerParameter();
-									_elem143.Read(iprot);
-									Parameters.Add(_elem143);
+									TickerParameter _elem147;
+									_elem147 = new TickerParameter();
+									_elem147.Read(iprot);
+									Parameters.Add(_elem147);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (TickerParameter _iter144 in Parameters)
+					foreach (TickerParameter _iter148 in Parameters)
 					{
-						_iter144.Write(oprot);
+						_iter148.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

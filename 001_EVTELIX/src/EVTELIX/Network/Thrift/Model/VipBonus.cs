@@ -95,12 +95,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list149 = iprot.ReadListBegin();
-								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
+								TList _list155 = iprot.ReadListBegin();
+								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
 								{
-									string _elem149;
-									_elem149 = iprot.ReadString();
-									ProductIds.Add(_elem149);
+									string _elem155;
+									_elem155 = iprot.ReadString();
+									ProductIds.Add(_elem155);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter150 in ProductIds)
+					foreach (string _iter156 in ProductIds)
 					{
-						oprot.WriteString(_iter150);
+						oprot.WriteString(_iter156);
 					}
 					oprot.WriteListEnd();
 				}

@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list151 = iprot.ReadListBegin();
-								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
+								TList _list157 = iprot.ReadListBegin();
+								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
 								{
-									VipLevel _elem151;
-									_elem151 = new VipLevel();
-									_elem151.Read(iprot);
-									Levels.Add(_elem151);
+									VipLevel _elem157;
+									_elem157 = new VipLevel();
+									_elem157.Read(iprot);
+									Levels.Add(_elem157);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter152 in Levels)
+					foreach (VipLevel _iter158 in Levels)
 					{
-						_iter152.Write(oprot);
+						_iter158.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list153 = iprot.ReadListBegin();
-								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
+								TList _list159 = iprot.ReadListBegin();
+								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
 								{
-									VipBonus _elem153;
-									_elem153 = new VipBonus();
-									_elem153.Read(iprot);
-									Bonuses.Add(_elem153);
+									VipBonus _elem159;
+									_elem159 = new VipBonus();
+									_elem159.Read(iprot);
+									Bonuses.Add(_elem159);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list154 = iprot.ReadListBegin();
-								for( int _i154 = 0; _i154 < _list154.Count; ++_i154)
+								TList _list160 = iprot.ReadListBegin();
+								for( int _i160 = 0; _i160 < _list160.Count; ++_i160)
 								{
-									string _elem154;
-									_elem154 = iprot.ReadString();
-									ProductIds.Add(_elem154);
+									string _elem160;
+									_elem160 = iprot.ReadString();
+									ProductIds.Add(_elem160);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter155 in Bonuses)
+					foreach (VipBonus _iter161 in Bonuses)
 					{
-						_iter155.Write(oprot);
+						_iter161.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter156 in ProductIds)
+					foreach (string _iter162 in ProductIds)
 					{
-						oprot.WriteString(_iter156);
+						oprot.WriteString(_iter162);
 					}
 					oprot.WriteListEnd();
 				}

@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list157 = iprot.ReadListBegin();
-								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
+								TList _list163 = iprot.ReadListBegin();
+								for( int _i163 = 0; _i163 < _list163.Count; ++_i163)
 								{
-									VipStatusPurchase _elem157;
-									_elem157 = new VipStatusPurchase();
-									_elem157.Read(iprot);
-									Purchases.Add(_elem157);
+									VipStatusPurchase _elem163;
+									_elem163 = new VipStatusPurchase();
+									_elem163.Read(iprot);
+									Purchases.Add(_elem163);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter158 in Purchases)
+					foreach (VipStatusPurchase _iter164 in Purchases)
 					{
-						_iter158.Write(oprot);
+						_iter164.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

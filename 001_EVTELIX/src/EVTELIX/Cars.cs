@@ -184,11 +184,12 @@ namespace EVTELIX
 			}
 
 			/// <summary>
-			/// The figures the shop shows for the stock car: power, weight, grip and sprint times.
+			/// Whether the car takes an upgrade in this unit of the category (the upgrade config
+			/// describes the unit).
 			/// </summary>
-			public CarShopStats CarShopStats
+			public bool HasUpgrade(UpgradeCategory category, UpgradeUnit unit)
 			{
-				get { return Thrift.CarShopStats; }
+				return Upgrades.GetUpgradeAssembly(category).GetUnit(unit) != null;
 			}
 		}
 

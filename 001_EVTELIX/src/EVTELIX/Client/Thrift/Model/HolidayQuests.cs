@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map179 = iprot.ReadMapBegin();
-								for( int _i179 = 0; _i179 < _map179.Count; ++_i179)
+								TMap _map183 = iprot.ReadMapBegin();
+								for( int _i183 = 0; _i183 < _map183.Count; ++_i183)
 								{
-									SpecialAppearance _key179;
-									HolidayQuestNodes _val179;
-									_key179 = (SpecialAppearance)iprot.ReadI32();
-									_val179 = new HolidayQuestNodes();
-									_val179.Read(iprot);
-									Quest[_key179] = _val179;
+									SpecialAppearance _key183;
+									HolidayQuestNodes _val183;
+									_key183 = (SpecialAppearance)iprot.ReadI32();
+									_val183 = new HolidayQuestNodes();
+									_val183.Read(iprot);
+									Quest[_key183] = _val183;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map180 = iprot.ReadMapBegin();
-								for( int _i180 = 0; _i180 < _map180.Count; ++_i180)
+								TMap _map184 = iprot.ReadMapBegin();
+								for( int _i184 = 0; _i184 < _map184.Count; ++_i184)
 								{
-									SpecialAppearance _key180;
-									HolidayQuestNodes _val180;
-									_key180 = (SpecialAppearance)iprot.ReadI32();
-									_val180 = new HolidayQuestNodes();
-									_val180.Read(iprot);
-									Progress[_key180] = _val180;
+									SpecialAppearance _key184;
+									HolidayQuestNodes _val184;
+									_key184 = (SpecialAppearance)iprot.ReadI32();
+									_val184 = new HolidayQuestNodes();
+									_val184.Read(iprot);
+									Progress[_key184] = _val184;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter181 in Quest.Keys)
+					foreach (SpecialAppearance _iter185 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter181);
-						Quest[_iter181].Write(oprot);
+						oprot.WriteI32((int)_iter185);
+						Quest[_iter185].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter182 in Progress.Keys)
+					foreach (SpecialAppearance _iter186 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter182);
-						Progress[_iter182].Write(oprot);
+						oprot.WriteI32((int)_iter186);
+						Progress[_iter186].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set167 = iprot.ReadSetBegin();
-								for( int _i167 = 0; _i167 < _set167.Count; ++_i167)
+								TSet _set171 = iprot.ReadSetBegin();
+								for( int _i171 = 0; _i171 < _set171.Count; ++_i171)
 								{
-									int _elem167;
-									_elem167 = iprot.ReadI32();
-									UnlockCars.Add(_elem167);
+									int _elem171;
+									_elem171 = iprot.ReadI32();
+									UnlockCars.Add(_elem171);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set168 = iprot.ReadSetBegin();
-								for( int _i168 = 0; _i168 < _set168.Count; ++_i168)
+								TSet _set172 = iprot.ReadSetBegin();
+								for( int _i172 = 0; _i172 < _set172.Count; ++_i172)
 								{
-									int _elem168;
-									_elem168 = iprot.ReadI32();
-									UnlockDecals.Add(_elem168);
+									int _elem172;
+									_elem172 = iprot.ReadI32();
+									UnlockDecals.Add(_elem172);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter169 in UnlockCars)
+					foreach (int _iter173 in UnlockCars)
 					{
-						oprot.WriteI32(_iter169);
+						oprot.WriteI32(_iter173);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter170 in UnlockDecals)
+					foreach (int _iter174 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter170);
+						oprot.WriteI32(_iter174);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list173 = iprot.ReadListBegin();
-								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
+								TList _list177 = iprot.ReadListBegin();
+								for( int _i177 = 0; _i177 < _list177.Count; ++_i177)
 								{
-									Prize _elem173;
-									_elem173 = new Prize();
-									_elem173.Read(iprot);
-									StagePrizes.Add(_elem173);
+									Prize _elem177;
+									_elem177 = new Prize();
+									_elem177.Read(iprot);
+									StagePrizes.Add(_elem177);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list174 = iprot.ReadListBegin();
-								for( int _i174 = 0; _i174 < _list174.Count; ++_i174)
+								TList _list178 = iprot.ReadListBegin();
+								for( int _i178 = 0; _i178 < _list178.Count; ++_i178)
 								{
-									CarClassTier _elem174;
-									_elem174 = new CarClassTier();
-									_elem174.Read(iprot);
-									CarClassTierRestrictions.Add(_elem174);
+									CarClassTier _elem178;
+									_elem178 = new CarClassTier();
+									_elem178.Read(iprot);
+									CarClassTierRestrictions.Add(_elem178);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter175 in StagePrizes)
+					foreach (Prize _iter179 in StagePrizes)
 					{
-						_iter175.Write(oprot);
+						_iter179.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter176 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter180 in CarClassTierRestrictions)
 					{
-						_iter176.Write(oprot);
+						_iter180.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

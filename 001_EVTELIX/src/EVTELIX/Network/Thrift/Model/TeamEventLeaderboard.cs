@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list183 = iprot.ReadListBegin();
-								for( int _i183 = 0; _i183 < _list183.Count; ++_i183)
+								TList _list187 = iprot.ReadListBegin();
+								for( int _i187 = 0; _i187 < _list187.Count; ++_i187)
 								{
-									TeamEventLeaderboardEntry _elem183;
-									_elem183 = new TeamEventLeaderboardEntry();
-									_elem183.Read(iprot);
-									Teams.Add(_elem183);
+									TeamEventLeaderboardEntry _elem187;
+									_elem187 = new TeamEventLeaderboardEntry();
+									_elem187.Read(iprot);
+									Teams.Add(_elem187);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter184 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter188 in Teams)
 					{
-						_iter184.Write(oprot);
+						_iter188.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

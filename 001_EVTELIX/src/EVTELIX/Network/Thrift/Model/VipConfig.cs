@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list147 = iprot.ReadListBegin();
-								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
+								TList _list151 = iprot.ReadListBegin();
+								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
 								{
-									VipLevel _elem147;
-									_elem147 = new VipLevel();
-									_elem147.Read(iprot);
-									Levels.Add(_elem147);
+									VipLevel _elem151;
+									_elem151 = new VipLevel();
+									_elem151.Read(iprot);
+									Levels.Add(_elem151);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter148 in Levels)
+					foreach (VipLevel _iter152 in Levels)
 					{
-						_iter148.Write(oprot);
+						_iter152.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

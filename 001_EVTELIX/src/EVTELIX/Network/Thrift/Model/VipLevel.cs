@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list149 = iprot.ReadListBegin();
-								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
+								TList _list153 = iprot.ReadListBegin();
+								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
 								{
-									VipBonus _elem149;
-									_elem149 = new VipBonus();
-									_elem149.Read(iprot);
-									Bonuses.Add(_elem149);
+									VipBonus _elem153;
+									_elem153 = new VipBonus();
+									_elem153.Read(iprot);
+									Bonuses.Add(_elem153);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list150 = iprot.ReadListBegin();
-								for( int _i150 = 0; _i150 < _list150.Count; ++_i150)
+								TList _list154 = iprot.ReadListBegin();
+								for( int _i154 = 0; _i154 < _list154.Count; ++_i154)
 								{
-									string _elem150;
-									_elem150 = iprot.ReadString();
-									ProductIds.Add(_elem150);
+									string _elem154;
+									_elem154 = iprot.ReadString();
+									ProductIds.Add(_elem154);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter151 in Bonuses)
+					foreach (VipBonus _iter155 in Bonuses)
 					{
-						_iter151.Write(oprot);
+						_iter155.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter152 in ProductIds)
+					foreach (string _iter156 in ProductIds)
 					{
-						oprot.WriteString(_iter152);
+						oprot.WriteString(_iter156);
 					}
 					oprot.WriteListEnd();
 				}

@@ -182,6 +182,15 @@ namespace EVTELIX
 				get { return Thrift.Details; }
 				set { Thrift.Details = value; }
 			}
+
+			/// <summary>
+			/// Whether the car takes an upgrade in this unit of the category (the upgrade config
+			/// describes the unit).
+			/// </summary>
+			public bool HasUpgrade(UpgradeCategory category, UpgradeUnit unit)
+			{
+				return Upgrades.GetUpgradeAssembly(category).GetUnit(unit) != null;
+			}
 		}
 
 		private readonly Dictionary<int, Car> cars = new Dictionary<int, Car>();

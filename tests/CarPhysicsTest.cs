@@ -15,7 +15,7 @@ public class CarPhysicsTest
 
     static int Fixed(float value) => EVTELIX.Upgrades.ToFixedFloat(value);
 
-    static CarDetails Car(short maxTorque)
+    internal static CarDetails Car(short maxTorque)
     {
         var details = new CarDetails
         {

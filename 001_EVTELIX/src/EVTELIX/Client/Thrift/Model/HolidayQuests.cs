@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map179 = iprot.ReadMapBegin();
-								for( int _i179 = 0; _i179 < _map179.Count; ++_i179)
+								TMap _map189 = iprot.ReadMapBegin();
+								for( int _i189 = 0; _i189 < _map189.Count; ++_i189)
 								{
-									SpecialAppearance _key179;
-									HolidayQuestNodes _val179;
-									_key179 = (SpecialAppearance)iprot.ReadI32();
-									_val179 = new HolidayQuestNodes();
-									_val179.Read(iprot);
-									Quest[_key179] = _val179;
+									SpecialAppearance _key189;
+									HolidayQuestNodes _val189;
+									_key189 = (SpecialAppearance)iprot.ReadI32();
+									_val189 = new HolidayQuestNodes();
+									_val189.Read(iprot);
+									Quest[_key189] = _val189;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map180 = iprot.ReadMapBegin();
-								for( int _i180 = 0; _i180 < _map180.Count; ++_i180)
+								TMap _map190 = iprot.ReadMapBegin();
+								for( int _i190 = 0; _i190 < _map190.Count; ++_i190)
 								{
-									SpecialAppearance _key180;
-									HolidayQuestNodes _val180;
-									_key180 = (SpecialAppearance)iprot.ReadI32();
-									_val180 = new HolidayQuestNodes();
-									_val180.Read(iprot);
-									Progress[_key180] = _val180;
+									SpecialAppearance _key190;
+									HolidayQuestNodes _val190;
+									_key190 = (SpecialAppearance)iprot.ReadI32();
+									_val190 = new HolidayQuestNodes();
+									_val190.Read(iprot);
+									Progress[_key190] = _val190;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter181 in Quest.Keys)
+					foreach (SpecialAppearance _iter191 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter181);
-						Quest[_iter181].Write(oprot);
+						oprot.WriteI32((int)_iter191);
+						Quest[_iter191].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter182 in Progress.Keys)
+					foreach (SpecialAppearance _iter192 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter182);
-						Progress[_iter182].Write(oprot);
+						oprot.WriteI32((int)_iter192);
+						Progress[_iter192].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

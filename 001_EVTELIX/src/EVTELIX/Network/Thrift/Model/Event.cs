@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list173 = iprot.ReadListBegin();
-								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
+								TList _list183 = iprot.ReadListBegin();
+								for( int _i183 = 0; _i183 < _list183.Count; ++_i183)
 								{
-									Prize _elem173;
-									_elem173 = new Prize();
-									_elem173.Read(iprot);
-									StagePrizes.Add(_elem173);
+									Prize _elem183;
+									_elem183 = new Prize();
+									_elem183.Read(iprot);
+									StagePrizes.Add(_elem183);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list174 = iprot.ReadListBegin();
-								for( int _i174 = 0; _i174 < _list174.Count; ++_i174)
+								TList _list184 = iprot.ReadListBegin();
+								for( int _i184 = 0; _i184 < _list184.Count; ++_i184)
 								{
-									CarClassTier _elem174;
-									_elem174 = new CarClassTier();
-									_elem174.Read(iprot);
-									CarClassTierRestrictions.Add(_elem174);
+									CarClassTier _elem184;
+									_elem184 = new CarClassTier();
+									_elem184.Read(iprot);
+									CarClassTierRestrictions.Add(_elem184);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter175 in StagePrizes)
+					foreach (Prize _iter185 in StagePrizes)
 					{
-						_iter175.Write(oprot);
+						_iter185.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter176 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter186 in CarClassTierRestrictions)
 					{
-						_iter176.Write(oprot);
+						_iter186.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

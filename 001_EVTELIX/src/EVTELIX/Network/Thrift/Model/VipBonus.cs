@@ -95,12 +95,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list145 = iprot.ReadListBegin();
-								for( int _i145 = 0; _i145 < _list145.Count; ++_i145)
+								TList _list155 = iprot.ReadListBegin();
+								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
 								{
-									string _elem145;
-									_elem145 = iprot.ReadString();
-									ProductIds.Add(_elem145);
+									string _elem155;
+									_elem155 = iprot.ReadString();
+									ProductIds.Add(_elem155);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter146 in ProductIds)
+					foreach (string _iter156 in ProductIds)
 					{
-						oprot.WriteString(_iter146);
+						oprot.WriteString(_iter156);
 					}
 					oprot.WriteListEnd();
 				}

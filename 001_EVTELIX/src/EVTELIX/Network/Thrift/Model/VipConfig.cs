@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list147 = iprot.ReadListBegin();
-								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
+								TList _list157 = iprot.ReadListBegin();
+								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
 								{
-									VipLevel _elem147;
-									_elem147 = new VipLevel();
-									_elem147.Read(iprot);
-									Levels.Add(_elem147);
+									VipLevel _elem157;
+									_elem157 = new VipLevel();
+									_elem157.Read(iprot);
+									Levels.Add(_elem157);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter148 in Levels)
+					foreach (VipLevel _iter158 in Levels)
 					{
-						_iter148.Write(oprot);
+						_iter158.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

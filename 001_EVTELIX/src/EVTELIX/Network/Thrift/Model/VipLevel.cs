@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list149 = iprot.ReadListBegin();
-								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
+								TList _list159 = iprot.ReadListBegin();
+								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
 								{
-									VipBonus _elem149;
-									_elem149 = new VipBonus();
-									_elem149.Read(iprot);
-									Bonuses.Add(_elem149);
+									VipBonus _elem159;
+									_elem159 = new VipBonus();
+									_elem159.Read(iprot);
+									Bonuses.Add(_elem159);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list150 = iprot.ReadListBegin();
-								for( int _i150 = 0; _i150 < _list150.Count; ++_i150)
+								TList _list160 = iprot.ReadListBegin();
+								for( int _i160 = 0; _i160 < _list160.Count; ++_i160)
 								{
-									string _elem150;
-									_elem150 = iprot.ReadString();
-									ProductIds.Add(_elem150);
+									string _elem160;
+									_elem160 = iprot.ReadString();
+									ProductIds.Add(_elem160);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter151 in Bonuses)
+					foreach (VipBonus _iter161 in Bonuses)
 					{
-						_iter151.Write(oprot);
+						_iter161.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter152 in ProductIds)
+					foreach (string _iter162 in ProductIds)
 					{
-						oprot.WriteString(_iter152);
+						oprot.WriteString(_iter162);
 					}
 					oprot.WriteListEnd();
 				}

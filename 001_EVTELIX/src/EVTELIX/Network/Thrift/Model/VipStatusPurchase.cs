@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list153 = iprot.ReadListBegin();
-								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
+								TList _list163 = iprot.ReadListBegin();
+								for( int _i163 = 0; _i163 < _list163.Count; ++_i163)
 								{
-									VipStatusPurchase _elem153;
-									_elem153 = new VipStatusPurchase();
-									_elem153.Read(iprot);
-									Purchases.Add(_elem153);
+									VipStatusPurchase _elem163;
+									_elem163 = new VipStatusPurchase();
+									_elem163.Read(iprot);
+									Purchases.Add(_elem163);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter154 in Purchases)
+					foreach (VipStatusPurchase _iter164 in Purchases)
 					{
-						_iter154.Write(oprot);
+						_iter164.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -185,7 +185,7 @@ public class GameEventModel
         Reward = new RewardsModel
         {
             RewardCash = gameEvent.IsRacePrepareResponseValid() ? gameEvent.RacePrepareResponse.FinalFundsAwardOnWin
-                : prizes != null ? prizes.Sum(p => p.Funds) : 0,
+                : prizes != null ? prizes.Sum(p => p.Amount) : 0,
             RewardGold = prizes != null ? prizes.Sum(p => p.PremiumFunds) : 0,
             RiskCash = gameEvent.RaceBet
         };

@@ -1,9 +1,10 @@
 using EZData;
+using VMCrewMember = NDataCrewMember;
 
 /// <summary>
 /// Bindable holder for the four crew roles; each setter raises change events so bound views update.
 /// </summary>
-public class VMCrewContext : Context
+public class NDataCrewContext : Context
 {
 	/// <summary>
 	/// All roles start unset until assigned.

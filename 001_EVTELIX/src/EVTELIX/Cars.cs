@@ -182,14 +182,6 @@ namespace EVTELIX
 				get { return Thrift.Details; }
 				set { Thrift.Details = value; }
 			}
-
-			/// <summary>
-			/// The figures the shop shows for the stock car: power, weight, grip and sprint times.
-			/// </summary>
-			public CarShopStats CarShopStats
-			{
-				get { return Thrift.CarShopStats; }
-			}
 		}
 
 		private readonly Dictionary<int, Car> cars = new Dictionary<int, Car>();

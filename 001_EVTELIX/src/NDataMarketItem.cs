@@ -5,11 +5,9 @@ using EZGUI.IconManagement;
 using EVTELIX;
 using Car = EVTELIX.Cars.Car;
 using EVTELIX.Network.Thrift.Model;
-using Network.Utilities;
 using UnityEngine;
 using Object = UnityEngine.Object;
 using Thrift.Protocol;
-using App = N2O.App;
 
 /// <summary>
 /// Class to display items from market

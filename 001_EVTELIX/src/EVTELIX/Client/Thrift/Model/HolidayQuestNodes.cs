@@ -52,12 +52,12 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Nodes = new THashSet<string>();
-								TSet _set179 = iprot.ReadSetBegin();
-								for( int _i179 = 0; _i179 < _set179.Count; ++_i179)
+								TSet _set181 = iprot.ReadSetBegin();
+								for( int _i181 = 0; _i181 < _set181.Count; ++_i181)
 								{
-									string _elem179;
-									_elem179 = iprot.ReadString();
-									Nodes.Add(_elem179);
+									string _elem181;
+									_elem181 = iprot.ReadString();
+									Nodes.Add(_elem181);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.String, Nodes.Count));
-					foreach (string _iter180 in Nodes)
+					foreach (string _iter182 in Nodes)
 					{
-						oprot.WriteString(_iter180);
+						oprot.WriteString(_iter182);
 					}
 					oprot.WriteSetEnd();
 				}

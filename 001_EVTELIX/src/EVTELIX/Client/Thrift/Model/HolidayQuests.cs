@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map181 = iprot.ReadMapBegin();
-								for( int _i181 = 0; _i181 < _map181.Count; ++_i181)
+								TMap _map183 = iprot.ReadMapBegin();
+								for( int _i183 = 0; _i183 < _map183.Count; ++_i183)
 								{
-									SpecialAppearance _key181;
-									HolidayQuestNodes _val181;
-									_key181 = (SpecialAppearance)iprot.ReadI32();
-									_val181 = new HolidayQuestNodes();
-									_val181.Read(iprot);
-									Quest[_key181] = _val181;
+									SpecialAppearance _key183;
+									HolidayQuestNodes _val183;
+									_key183 = (SpecialAppearance)iprot.ReadI32();
+									_val183 = new HolidayQuestNodes();
+									_val183.Read(iprot);
+									Quest[_key183] = _val183;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map182 = iprot.ReadMapBegin();
-								for( int _i182 = 0; _i182 < _map182.Count; ++_i182)
+								TMap _map184 = iprot.ReadMapBegin();
+								for( int _i184 = 0; _i184 < _map184.Count; ++_i184)
 								{
-									SpecialAppearance _key182;
-									HolidayQuestNodes _val182;
-									_key182 = (SpecialAppearance)iprot.ReadI32();
-									_val182 = new HolidayQuestNodes();
-									_val182.Read(iprot);
-									Progress[_key182] = _val182;
+									SpecialAppearance _key184;
+									HolidayQuestNodes _val184;
+									_key184 = (SpecialAppearance)iprot.ReadI32();
+									_val184 = new HolidayQuestNodes();
+									_val184.Read(iprot);
+									Progress[_key184] = _val184;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter183 in Quest.Keys)
+					foreach (SpecialAppearance _iter185 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter183);
-						Quest[_iter183].Write(oprot);
+						oprot.WriteI32((int)_iter185);
+						Quest[_iter185].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter184 in Progress.Keys)
+					foreach (SpecialAppearance _iter186 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter184);
-						Progress[_iter184].Write(oprot);
+						oprot.WriteI32((int)_iter186);
+						Progress[_iter186].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set169 = iprot.ReadSetBegin();
-								for( int _i169 = 0; _i169 < _set169.Count; ++_i169)
+								TSet _set171 = iprot.ReadSetBegin();
+								for( int _i171 = 0; _i171 < _set171.Count; ++_i171)
 								{
-									int _elem169;
-									_elem169 = iprot.ReadI32();
-									UnlockCars.Add(_elem169);
+									int _elem171;
+									_elem171 = iprot.ReadI32();
+									UnlockCars.Add(_elem171);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set170 = iprot.ReadSetBegin();
-								for( int _i170 = 0; _i170 < _set170.Count; ++_i170)
+								TSet _set172 = iprot.ReadSetBegin();
+								for( int _i172 = 0; _i172 < _set172.Count; ++_i172)
 								{
-									int _elem170;
-									_elem170 = iprot.ReadI32();
-									UnlockDecals.Add(_elem170);
+									int _elem172;
+									_elem172 = iprot.ReadI32();
+									UnlockDecals.Add(_elem172);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter171 in UnlockCars)
+					foreach (int _iter173 in UnlockCars)
 					{
-						oprot.WriteI32(_iter171);
+						oprot.WriteI32(_iter173);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter172 in UnlockDecals)
+					foreach (int _iter174 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter172);
+						oprot.WriteI32(_iter174);
 					}
 					oprot.WriteSetEnd();
 				}

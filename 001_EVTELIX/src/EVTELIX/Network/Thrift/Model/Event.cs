@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list175 = iprot.ReadListBegin();
-								for( int _i175 = 0; _i175 < _list175.Count; ++_i175)
+								TList _list177 = iprot.ReadListBegin();
+								for( int _i177 = 0; _i177 < _list177.Count; ++_i177)
 								{
-									Prize _elem175;
-									_elem175 = new Prize();
-									_elem175.Read(iprot);
-									StagePrizes.Add(_elem175);
+									Prize _elem177;
+									_elem177 = new Prize();
+									_elem177.Read(iprot);
+									StagePrizes.Add(_elem177);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list176 = iprot.ReadListBegin();
-								for( int _i176 = 0; _i176 < _list176.Count; ++_i176)
+								TList _list178 = iprot.ReadListBegin();
+								for( int _i178 = 0; _i178 < _list178.Count; ++_i178)
 								{
-									CarClassTier _elem176;
-									_elem176 = new CarClassTier();
-									_elem176.Read(iprot);
-									CarClassTierRestrictions.Add(_elem176);
+									CarClassTier _elem178;
+									_elem178 = new CarClassTier();
+									_elem178.Read(iprot);
+									CarClassTierRestrictions.Add(_elem178);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter177 in StagePrizes)
+					foreach (Prize _iter179 in StagePrizes)
 					{
-						_iter177.Write(oprot);
+						_iter179.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter178 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter180 in CarClassTierRestrictions)
 					{
-						_iter178.Write(oprot);
+						_iter180.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -102,13 +102,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ClassAndTiers = new List<CarClassTierKey>();
-								TList _list157 = iprot.ReadListBegin();
-								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
+								TList _list159 = iprot.ReadListBegin();
+								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
 								{
-									CarClassTierKey _elem157;
-									_elem157 = new CarClassTierKey();
-									_elem157.Read(iprot);
-									ClassAndTiers.Add(_elem157);
+									CarClassTierKey _elem159;
+									_elem159 = new CarClassTierKey();
+									_elem159.Read(iprot);
+									ClassAndTiers.Add(_elem159);
 								}
 								iprot.ReadListEnd();
 							}
@@ -158,9 +158,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, ClassAndTiers.Count));
-					foreach (CarClassTierKey _iter158 in ClassAndTiers)
+					foreach (CarClassTierKey _iter160 in ClassAndTiers)
 					{
-						_iter158.Write(oprot);
+						_iter160.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

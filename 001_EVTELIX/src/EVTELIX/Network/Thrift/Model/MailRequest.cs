@@ -131,12 +131,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ExistingMails = new List<long>();
-								TList _list159 = iprot.ReadListBegin();
-								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
+								TList _list161 = iprot.ReadListBegin();
+								for( int _i161 = 0; _i161 < _list161.Count; ++_i161)
 								{
-									long _elem159;
-									_elem159 = iprot.ReadI64();
-									ExistingMails.Add(_elem159);
+									long _elem161;
+									_elem161 = iprot.ReadI64();
+									ExistingMails.Add(_elem161);
 								}
 								iprot.ReadListEnd();
 							}
@@ -148,12 +148,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								DeletedMails = new List<long>();
-								TList _list160 = iprot.ReadListBegin();
-								for( int _i160 = 0; _i160 < _list160.Count; ++_i160)
+								TList _list162 = iprot.ReadListBegin();
+								for( int _i162 = 0; _i162 < _list162.Count; ++_i162)
 								{
-									long _elem160;
-									_elem160 = iprot.ReadI64();
-									DeletedMails.Add(_elem160);
+									long _elem162;
+									_elem162 = iprot.ReadI64();
+									DeletedMails.Add(_elem162);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, ExistingMails.Count));
-					foreach (long _iter161 in ExistingMails)
+					foreach (long _iter163 in ExistingMails)
 					{
-						oprot.WriteI64(_iter161);
+						oprot.WriteI64(_iter163);
 					}
 					oprot.WriteListEnd();
 				}
@@ -220,9 +220,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, DeletedMails.Count));
-					foreach (long _iter162 in DeletedMails)
+					foreach (long _iter164 in DeletedMails)
 					{
-						oprot.WriteI64(_iter162);
+						oprot.WriteI64(_iter164);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list163 = iprot.ReadListBegin();
-								for( int _i163 = 0; _i163 < _list163.Count; ++_i163)
+								TList _list165 = iprot.ReadListBegin();
+								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
 								{
-									MarketItem _elem163;
-									_elem163 = new MarketItem();
-									_elem163.Read(iprot);
-									MarketItems.Add(_elem163);
+									MarketItem _elem165;
+									_elem165 = new MarketItem();
+									_elem165.Read(iprot);
+									MarketItems.Add(_elem165);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter164 in MarketItems)
+					foreach (MarketItem _iter166 in MarketItems)
 					{
-						_iter164.Write(oprot);
+						_iter166.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

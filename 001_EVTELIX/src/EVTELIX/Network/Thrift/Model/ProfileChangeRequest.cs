@@ -416,15 +416,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map165 = iprot.ReadMapBegin();
-								for( int _i165 = 0; _i165 < _map165.Count; ++_i165)
+								TMap _map167 = iprot.ReadMapBegin();
+								for( int _i167 = 0; _i167 < _map167.Count; ++_i167)
 								{
-									GearboxTuningPreset _key165;
-									GearboxTuning _val165;
-									_key165 = (GearboxTuningPreset)iprot.ReadI32();
-									_val165 = new GearboxTuning();
-									_val165.Read(iprot);
-									TuningPresets[_key165] = _val165;
+									GearboxTuningPreset _key167;
+									GearboxTuning _val167;
+									_key167 = (GearboxTuningPreset)iprot.ReadI32();
+									_val167 = new GearboxTuning();
+									_val167.Read(iprot);
+									TuningPresets[_key167] = _val167;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -486,12 +486,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItemIds = new List<int>();
-								TList _list166 = iprot.ReadListBegin();
-								for( int _i166 = 0; _i166 < _list166.Count; ++_i166)
+								TList _list168 = iprot.ReadListBegin();
+								for( int _i168 = 0; _i168 < _list168.Count; ++_i168)
 								{
-									int _elem166;
-									_elem166 = iprot.ReadI32();
-									InventoryItemIds.Add(_elem166);
+									int _elem168;
+									_elem168 = iprot.ReadI32();
+									InventoryItemIds.Add(_elem168);
 								}
 								iprot.ReadListEnd();
 							}
@@ -613,10 +613,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter167 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter169 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter167);
-						TuningPresets[_iter167].Write(oprot);
+						oprot.WriteI32((int)_iter169);
+						TuningPresets[_iter169].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -685,9 +685,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, InventoryItemIds.Count));
-					foreach (int _iter168 in InventoryItemIds)
+					foreach (int _iter170 in InventoryItemIds)
 					{
-						oprot.WriteI32(_iter168);
+						oprot.WriteI32(_iter170);
 					}
 					oprot.WriteListEnd();
 				}

@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list173 = iprot.ReadListBegin();
-								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
+								TList _list175 = iprot.ReadListBegin();
+								for( int _i175 = 0; _i175 < _list175.Count; ++_i175)
 								{
-									PlacePrize _elem173;
-									_elem173 = new PlacePrize();
-									_elem173.Read(iprot);
-									PlacePrizes.Add(_elem173);
+									PlacePrize _elem175;
+									_elem175 = new PlacePrize();
+									_elem175.Read(iprot);
+									PlacePrizes.Add(_elem175);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter174 in PlacePrizes)
+					foreach (PlacePrize _iter176 in PlacePrizes)
 					{
-						_iter174.Write(oprot);
+						_iter176.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list185 = iprot.ReadListBegin();
-								for( int _i185 = 0; _i185 < _list185.Count; ++_i185)
+								TList _list187 = iprot.ReadListBegin();
+								for( int _i187 = 0; _i187 < _list187.Count; ++_i187)
 								{
-									TeamEventLeaderboardEntry _elem185;
-									_elem185 = new TeamEventLeaderboardEntry();
-									_elem185.Read(iprot);
-									Teams.Add(_elem185);
+									TeamEventLeaderboardEntry _elem187;
+									_elem187 = new TeamEventLeaderboardEntry();
+									_elem187.Read(iprot);
+									Teams.Add(_elem187);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter186 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter188 in Teams)
 					{
-						_iter186.Write(oprot);
+						_iter188.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

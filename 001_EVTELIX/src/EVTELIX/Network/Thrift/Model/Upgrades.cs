@@ -18,6 +18,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private UpgradeAssembly _tires;
 		private UpgradeAssembly _weight;
 		private Potential _potential;
+		private Dictionary<UpgradeBlueprintImproverType, Price> _improverSalePrice;
 
 		public UpgradeAssembly Engine
 		{
@@ -123,6 +124,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public Dictionary<UpgradeBlueprintImproverType, Price> ImproverSalePrice
+		{
+			get
+			{
+				return _improverSalePrice;
+			}
+			set
+			{
+				__isset.improverSalePrice = true;
+				this._improverSalePrice = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -134,6 +148,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool tires;
 			public bool weight;
 			public bool potential;
+			public bool improverSalePrice;
 		}
 
 		public Upgrades() {
@@ -215,6 +230,26 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 9:
+						if (field.Type == TType.Map) {
+							{
+								ImproverSalePrice = new Dictionary<UpgradeBlueprintImproverType, Price>();
+								TMap _map145 = iprot.ReadMapBegin();
+								for( int _i145 = 0; _i145 < _map145.Count; ++_i145)
+								{
+									UpgradeBlueprintImproverType _key145;
+									Price _val145;
+									_key145 = (UpgradeBlueprintImproverType)iprot.ReadI32();
+									_val145 = new Price();
+									_val145.Read(iprot);
+									ImproverSalePrice[_key145] = _val145;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -292,6 +327,22 @@ namespace EVTELIX.Network.Thrift.Model
 				Potential.Write(oprot);
 				oprot.WriteFieldEnd();
 			}
+			if (ImproverSalePrice != null && __isset.improverSalePrice) {
+				field.Name = "improverSalePrice";
+				field.Type = TType.Map;
+				field.ID = 9;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, ImproverSalePrice.Count));
+					foreach (UpgradeBlueprintImproverType _iter146 in ImproverSalePrice.Keys)
+					{
+						oprot.WriteI32((int)_iter146);
+						ImproverSalePrice[_iter146].Write(oprot);
+					}
+					oprot.WriteMapEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -307,7 +358,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.nitro == other.__isset.nitro) && ((!__isset.nitro) || (System.Object.Equals(Nitro, other.Nitro))))
 				&& ((__isset.tires == other.__isset.tires) && ((!__isset.tires) || (System.Object.Equals(Tires, other.Tires))))
 				&& ((__isset.weight == other.__isset.weight) && ((!__isset.weight) || (System.Object.Equals(Weight, other.Weight))))
-				&& ((__isset.potential == other.__isset.potential) && ((!__isset.potential) || (System.Object.Equals(Potential, other.Potential))));
+				&& ((__isset.potential == other.__isset.potential) && ((!__isset.potential) || (System.Object.Equals(Potential, other.Potential))))
+				&& ((__isset.improverSalePrice == other.__isset.improverSalePrice) && ((!__isset.improverSalePrice) || (TCollections.Equals(ImproverSalePrice, other.ImproverSalePrice))));
 		}
 
 		public override int GetHashCode() {
@@ -321,6 +373,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.tires) ? 0 : (Tires == null ? 0 : Tires.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.weight) ? 0 : (Weight == null ? 0 : Weight.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.potential) ? 0 : (Potential == null ? 0 : Potential.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.improverSalePrice) ? 0 : TCollections.GetHashCode(ImproverSalePrice));
 			}
 			return hashcode;
 		}
@@ -375,6 +428,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Potential: ");
 				__sb.Append(Potential);
+			}
+			if (ImproverSalePrice != null && __isset.improverSalePrice) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("ImproverSalePrice: ");
+				__sb.Append(ImproverSalePrice);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list149 = iprot.ReadListBegin();
-								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
+								TList _list151 = iprot.ReadListBegin();
+								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
 								{
-									VipLevel _elem149;
-									_elem149 = new VipLevel();
-									_elem149.Read(iprot);
-									Levels.Add(_elem149);
+									VipLevel _elem151;
+									_elem151 = new VipLevel();
+									_elem151.Read(iprot);
+									Levels.Add(_elem151);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter150 in Levels)
+					foreach (VipLevel _iter152 in Levels)
 					{
-						_iter150.Write(oprot);
+						_iter152.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

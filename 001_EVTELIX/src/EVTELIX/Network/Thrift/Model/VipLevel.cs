@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list151 = iprot.ReadListBegin();
-								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
+								TList _list153 = iprot.ReadListBegin();
+								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
 								{
-									VipBonus _elem151;
-									_elem151 = new VipBonus();
-									_elem151.Read(iprot);
-									Bonuses.Add(_elem151);
+									VipBonus _elem153;
+									_elem153 = new VipBonus();
+									_elem153.Read(iprot);
+									Bonuses.Add(_elem153);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list152 = iprot.ReadListBegin();
-								for( int _i152 = 0; _i152 < _list152.Count; ++_i152)
+								TList _list154 = iprot.ReadListBegin();
+								for( int _i154 = 0; _i154 < _list154.Count; ++_i154)
 								{
-									string _elem152;
-									_elem152 = iprot.ReadString();
-									ProductIds.Add(_elem152);
+									string _elem154;
+									_elem154 = iprot.ReadString();
+									ProductIds.Add(_elem154);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter153 in Bonuses)
+					foreach (VipBonus _iter155 in Bonuses)
 					{
-						_iter153.Write(oprot);
+						_iter155.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter154 in ProductIds)
+					foreach (string _iter156 in ProductIds)
 					{
-						oprot.WriteString(_iter154);
+						oprot.WriteString(_iter156);
 					}
 					oprot.WriteListEnd();
 				}

@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list155 = iprot.ReadListBegin();
-								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
+								TList _list157 = iprot.ReadListBegin();
+								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
 								{
-									VipStatusPurchase _elem155;
-									_elem155 = new VipStatusPurchase();
-									_elem155.Read(iprot);
-									Purchases.Add(_elem155);
+									VipStatusPurchase _elem157;
+									_elem157 = new VipStatusPurchase();
+									_elem157.Read(iprot);
+									Purchases.Add(_elem157);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter156 in Purchases)
+					foreach (VipStatusPurchase _iter158 in Purchases)
 					{
-						_iter156.Write(oprot);
+						_iter158.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set171 = iprot.ReadSetBegin();
-								for( int _i171 = 0; _i171 < _set171.Count; ++_i171)
+								TSet _set177 = iprot.ReadSetBegin();
+								for( int _i177 = 0; _i177 < _set177.Count; ++_i177)
 								{
-									int _elem171;
-									_elem171 = iprot.ReadI32();
-									UnlockCars.Add(_elem171);
+									int _elem177;
+									_elem177 = iprot.ReadI32();
+									UnlockCars.Add(_elem177);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set172 = iprot.ReadSetBegin();
-								for( int _i172 = 0; _i172 < _set172.Count; ++_i172)
+								TSet _set178 = iprot.ReadSetBegin();
+								for( int _i178 = 0; _i178 < _set178.Count; ++_i178)
 								{
-									int _elem172;
-									_elem172 = iprot.ReadI32();
-									UnlockDecals.Add(_elem172);
+									int _elem178;
+									_elem178 = iprot.ReadI32();
+									UnlockDecals.Add(_elem178);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter173 in UnlockCars)
+					foreach (int _iter179 in UnlockCars)
 					{
-						oprot.WriteI32(_iter173);
+						oprot.WriteI32(_iter179);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter174 in UnlockDecals)
+					foreach (int _iter180 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter174);
+						oprot.WriteI32(_iter180);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list175 = iprot.ReadListBegin();
-								for( int _i175 = 0; _i175 < _list175.Count; ++_i175)
+								TList _list181 = iprot.ReadListBegin();
+								for( int _i181 = 0; _i181 < _list181.Count; ++_i181)
 								{
-									PlacePrize _elem175;
-									_elem175 = new PlacePrize();
-									_elem175.Read(iprot);
-									PlacePrizes.Add(_elem175);
+									PlacePrize _elem181;
+									_elem181 = new PlacePrize();
+									_elem181.Read(iprot);
+									PlacePrizes.Add(_elem181);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter176 in PlacePrizes)
+					foreach (PlacePrize _iter182 in PlacePrizes)
 					{
-						_iter176.Write(oprot);
+						_iter182.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Entries = new List<RumbleLeaderboardEntry>();
-								TList _list117 = iprot.ReadListBegin();
-								for( int _i117 = 0; _i117 < _list117.Count; ++_i117)
+								TList _list121 = iprot.ReadListBegin();
+								for( int _i121 = 0; _i121 < _list121.Count; ++_i121)
 								{
-									RumbleLeaderboardEntry _elem117;
-									_elem117 = new RumbleLeaderboardEntry();
-									_elem117.Read(iprot);
-									Entries.Add(_elem117);
+									RumbleLeaderboardEntry _elem121;
+									_elem121 = new RumbleLeaderboardEntry();
+									_elem121.Read(iprot);
+									Entries.Add(_elem121);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,9 +137,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Entries.Count));
-					foreach (RumbleLeaderboardEntry _iter118 in Entries)
+					foreach (RumbleLeaderboardEntry _iter122 in Entries)
 					{
-						_iter118.Write(oprot);
+						_iter122.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

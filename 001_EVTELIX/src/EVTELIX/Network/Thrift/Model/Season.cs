@@ -140,13 +140,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list119 = iprot.ReadListBegin();
-								for( int _i119 = 0; _i119 < _list119.Count; ++_i119)
+								TList _list123 = iprot.ReadListBegin();
+								for( int _i123 = 0; _i123 < _list123.Count; ++_i123)
 								{
-									PlacePrize _elem119;
-									_elem119 = new PlacePrize();
-									_elem119.Read(iprot);
-									PlacePrizes.Add(_elem119);
+									PlacePrize _elem123;
+									_elem123 = new PlacePrize();
+									_elem123.Read(iprot);
+									PlacePrizes.Add(_elem123);
 								}
 								iprot.ReadListEnd();
 							}
@@ -211,9 +211,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter120 in PlacePrizes)
+					foreach (PlacePrize _iter124 in PlacePrizes)
 					{
-						_iter120.Write(oprot);
+						_iter124.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

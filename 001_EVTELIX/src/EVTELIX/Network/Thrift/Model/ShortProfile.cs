@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map125 = iprot.ReadMapBegin();
-								for( int _i125 = 0; _i125 < _map125.Count; ++_i125)
+								TMap _map129 = iprot.ReadMapBegin();
+								for( int _i129 = 0; _i129 < _map129.Count; ++_i129)
 								{
-									long _key125;
-									int _val125;
-									_key125 = iprot.ReadI64();
-									_val125 = iprot.ReadI32();
-									PlayerCarLikes[_key125] = _val125;
+									long _key129;
+									int _val129;
+									_key129 = iprot.ReadI64();
+									_val129 = iprot.ReadI32();
+									PlayerCarLikes[_key129] = _val129;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map126 = iprot.ReadMapBegin();
-								for( int _i126 = 0; _i126 < _map126.Count; ++_i126)
+								TMap _map130 = iprot.ReadMapBegin();
+								for( int _i130 = 0; _i130 < _map130.Count; ++_i130)
 								{
-									long _key126;
-									WinRatio _val126;
-									_key126 = iprot.ReadI64();
-									_val126 = new WinRatio();
-									_val126.Read(iprot);
-									PlayerCarWinRatios[_key126] = _val126;
+									long _key130;
+									WinRatio _val130;
+									_key130 = iprot.ReadI64();
+									_val130 = new WinRatio();
+									_val130.Read(iprot);
+									PlayerCarWinRatios[_key130] = _val130;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter127 in PlayerCarLikes.Keys)
+					foreach (long _iter131 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter127);
-						oprot.WriteI32(PlayerCarLikes[_iter127]);
+						oprot.WriteI64(_iter131);
+						oprot.WriteI32(PlayerCarLikes[_iter131]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter128 in PlayerCarWinRatios.Keys)
+					foreach (long _iter132 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter128);
-						PlayerCarWinRatios[_iter128].Write(oprot);
+						oprot.WriteI64(_iter132);
+						PlayerCarWinRatios[_iter132].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list187 = iprot.ReadListBegin();
-								for( int _i187 = 0; _i187 < _list187.Count; ++_i187)
+								TList _list193 = iprot.ReadListBegin();
+								for( int _i193 = 0; _i193 < _list193.Count; ++_i193)
 								{
-									TeamEventLeaderboardEntry _elem187;
-									_elem187 = new TeamEventLeaderboardEntry();
-									_elem187.Read(iprot);
-									Teams.Add(_elem187);
+									TeamEventLeaderboardEntry _elem193;
+									_elem193 = new TeamEventLeaderboardEntry();
+									_elem193.Read(iprot);
+									Teams.Add(_elem193);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter188 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter194 in Teams)
 					{
-						_iter188.Write(oprot);
+						_iter194.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

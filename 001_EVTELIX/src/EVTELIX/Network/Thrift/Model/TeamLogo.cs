@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Layers = new List<DecalLayer>();
-								TList _list141 = iprot.ReadListBegin();
-								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
+								TList _list145 = iprot.ReadListBegin();
+								for( int _i145 = 0; _i145 < _list145.Count; ++_i145)
 								{
-									DecalLayer _elem141;
-									_elem141 = new DecalLayer();
-									_elem141.Read(iprot);
-									Layers.Add(_elem141);
+									DecalLayer _elem145;
+									_elem145 = new DecalLayer();
+									_elem145.Read(iprot);
+									Layers.Add(_elem145);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Layers.Count));
-					foreach (DecalLayer _iter142 in Layers)
+					foreach (DecalLayer _iter146 in Layers)
 					{
-						_iter142.Write(oprot);
+						_iter146.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -31,13 +31,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TickerParameter = new List<TickerParameter>();
-								TList _list145 = iprot.ReadListBegin();
-								for( int _i145 = 0; _i145 < _list145.Count; ++_i145)
+								TList _list149 = iprot.ReadListBegin();
+								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
 								{
-									TickerParameter _elem145;
-									_elem145 = new TickerParameter();
-									_elem145.Read(iprot);
-									TickerParameter.Add(_elem145);
+									TickerParameter _elem149;
+									_elem149 = new TickerParameter();
+									_elem149.Read(iprot);
+									TickerParameter.Add(_elem149);
 								}
 								iprot.ReadListEnd();
 							}
@@ -65,9 +65,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TickerParameter.Count));
-					foreach (TickerParameter _iter146 in TickerParameter)
+					foreach (TickerParameter _iter150 in TickerParameter)
 					{
-						_iter146.Write(oprot);
+						_iter150.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

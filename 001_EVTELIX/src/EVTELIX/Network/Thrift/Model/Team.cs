@@ -303,13 +303,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								EventMembers = new List<TeamEventFullInfo>();
-								TList _list189 = iprot.ReadListBegin();
-								for( int _i189 = 0; _i189 < _list189.Count; ++_i189)
+								TList _list195 = iprot.ReadListBegin();
+								for( int _i195 = 0; _i195 < _list195.Count; ++_i195)
 								{
-									TeamEventFullInfo _elem189;
-									_elem189 = new TeamEventFullInfo();
-									_elem189.Read(iprot);
-									EventMembers.Add(_elem189);
+									TeamEventFullInfo _elem195;
+									_elem195 = new TeamEventFullInfo();
+									_elem195.Read(iprot);
+									EventMembers.Add(_elem195);
 								}
 								iprot.ReadListEnd();
 							}
@@ -321,13 +321,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamMember>();
-								TList _list190 = iprot.ReadListBegin();
-								for( int _i190 = 0; _i190 < _list190.Count; ++_i190)
+								TList _list196 = iprot.ReadListBegin();
+								for( int _i196 = 0; _i196 < _list196.Count; ++_i196)
 								{
-									TeamMember _elem190;
-									_elem190 = new TeamMember();
-									_elem190.Read(iprot);
-									Members.Add(_elem190);
+									TeamMember _elem196;
+									_elem196 = new TeamMember();
+									_elem196.Read(iprot);
+									Members.Add(_elem196);
 								}
 								iprot.ReadListEnd();
 							}
@@ -339,13 +339,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list191 = iprot.ReadListBegin();
-								for( int _i191 = 0; _i191 < _list191.Count; ++_i191)
+								TList _list197 = iprot.ReadListBegin();
+								for( int _i197 = 0; _i197 < _list197.Count; ++_i197)
 								{
-									TeamBonus _elem191;
-									_elem191 = new TeamBonus();
-									_elem191.Read(iprot);
-									Bonuses.Add(_elem191);
+									TeamBonus _elem197;
+									_elem197 = new TeamBonus();
+									_elem197.Read(iprot);
+									Bonuses.Add(_elem197);
 								}
 								iprot.ReadListEnd();
 							}
@@ -453,9 +453,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, EventMembers.Count));
-					foreach (TeamEventFullInfo _iter192 in EventMembers)
+					foreach (TeamEventFullInfo _iter198 in EventMembers)
 					{
-						_iter192.Write(oprot);
+						_iter198.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -468,9 +468,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamMember _iter193 in Members)
+					foreach (TeamMember _iter199 in Members)
 					{
-						_iter193.Write(oprot);
+						_iter199.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -483,9 +483,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter194 in Bonuses)
+					foreach (TeamBonus _iter200 in Bonuses)
 					{
-						_iter194.Write(oprot);
+						_iter200.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

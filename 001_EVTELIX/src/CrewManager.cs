@@ -8,7 +8,7 @@ using EVTELIX.Network;
 using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 
-public class CrewManager {
+public partial class CrewManager {
 
 	[Inject]
 	protected Settings settings;

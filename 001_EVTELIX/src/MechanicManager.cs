@@ -46,7 +46,7 @@ public class MechanicManager
 	/// </summary>
 	public CrewMechanicWorkType GetCrewMechanicRequestType(UpgradeBlueprintImproverType improverType)
 	{
-		return improverType >= UpgradeBlueprintImproverType.UPGRADE_1 ? CrewMechanicWorkType.BLUEPRINT_UPGRADE : CrewMechanicWorkType.BLUEPRINT_MODIFY;
+		return improverType == UpgradeBlueprintImproverType.UPGRADE_1 || improverType == UpgradeBlueprintImproverType.UPGRADE_2 ? CrewMechanicWorkType.BLUEPRINT_UPGRADE : CrewMechanicWorkType.BLUEPRINT_MODIFY;
 	}
 
 	/// <summary>
@@ -177,7 +177,7 @@ public class MechanicManager
 	/// Keeps the mechanic's job just given, so the screens shown once its time is up tell the
 	/// player it is done.
 	/// </summary>
-	protected void CacheMechanic()
+	public void CacheMechanic()
 	{
 		CrewMember mechanic = null;
 		if (settings.Profile.Crew != null)

@@ -5,7 +5,7 @@ using EVTELIX.Network.Thrift.Model;
 
 /// <summary>
 /// OfflineClient's answers to the requests added after its first form: likes of other racers'
-/// cars and prize boxes.
+/// cars, prize boxes and seen tickers.
 /// </summary>
 public partial class OfflineClient
 {
@@ -40,5 +40,18 @@ public partial class OfflineClient
 		var prize = new Prize { Blueprints = new List<UpgradeBlueprint> { item.UpgradeBlueprint } };
 		UpdateProfile(profile, profile.Thrift, null, null);
 		onSuccess(new PrizeBoxOpenResponse { AwardResult = new PrizeAwardResult { CollectedPrize = prize, FullPrize = prize } });
+	}
+
+	/// <summary>
+	/// The seen tickers leave the profile's list, which is the server's copy here.
+	/// </summary>
+	public override void SuppressTickers(List<EVTELIX.Network.Thrift.Model.Ticker> tickers, Action onSuccess, Action<Exception> onFailure)
+	{
+		var kept = settings_.Profile.Thrift.Tickers;
+		if (kept != null)
+		{
+			kept.RemoveAll(ticker => tickers.Exists(seen => seen.Key == ticker.Key));
+		}
+		onSuccess.Fire();
 	}
 }

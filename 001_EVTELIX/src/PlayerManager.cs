@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
 using N2O.Util;
@@ -106,5 +107,13 @@ public class PlayerManager
 	public void PasswordRecovery(string usernameOrEmail, Action<bool> onSuccess)
 	{
 		client.PasswordRecovery(usernameOrEmail, onSuccess, e => errorHandler.Handle(e, () => PasswordRecovery(usernameOrEmail, onSuccess)));
+	}
+
+	/// <summary>
+	/// Tells the server the tickers the player has seen; onSuccess then drops them here.
+	/// </summary>
+	public void SuppressTickers(List<EVTELIX.Network.Thrift.Model.Ticker> shownTickers, Action onSuccess)
+	{
+		client.SuppressTickers(shownTickers, onSuccess, e => errorHandler.Handle(e));
 	}
 }

@@ -326,6 +326,24 @@ namespace EVTELIX
 		}
 
 		/// <summary>
+		/// The owned car with this id, or null.
+		/// </summary>
+		public PlayerCar GetCarById(long id)
+		{
+			return items.FirstOrDefault(c => c.Id == id);
+		}
+
+		/// <summary>
+		/// Takes the owned car with this id off the list, and its record off the server's list.
+		/// </summary>
+		public void RemoveCar(long id)
+		{
+			items.RemoveAll(c => c.Id == id);
+			if (Thrift.Items != null)
+				Thrift.Items.RemoveAll(c => c.Id == id);
+		}
+
+		/// <summary>
 		/// The selected car, or the first one when none is selected.
 		/// </summary>
 		public PlayerCar CurrentCar

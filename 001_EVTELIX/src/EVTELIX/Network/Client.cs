@@ -447,6 +447,14 @@ namespace EVTELIX.Network
 		}
 
 		/// <summary>
+		/// Tells the server which tickers the player has seen, so it sends them no more.
+		/// </summary>
+		public virtual void SuppressTickers(List<Thrift.Model.Ticker> tickers, Action onSuccess, Action<Exception> onFailure)
+		{
+			Send<SuppressTickersRequest, SuppressTickersResponse>(Operation.SUPPRESS_TICKERS, new SuppressTickersRequest { Tickers = tickers }, r => onSuccess.Fire(), onFailure);
+		}
+
+		/// <summary>
 		/// Likes another racer's car; onSuccess gets the car's new like count.
 		/// </summary>
 		public virtual void LikePlayerCar(long playerCarId, long userId, Action<int> onSuccess, Action<Exception> onFailure)

@@ -18,9 +18,9 @@ public static class Scenes
             start.AddComponent<ServiceBindings>();
             start.AddComponent<RuntimeTestExecutor>();
         };
-        Engine.Scenes["Garage"] = () => Holder("Garage", "GarageSceneInitializer", "GarageAmbience");
-        Engine.Scenes["Shop"] = () => Holder("Shop", "ShopSceneInitializer");
-        Engine.Scenes["Customization"] = () => Holder("Customization", "CustomizationSceneInitializer");
+        Engine.Scenes["Garage"] = () => Holder("Garage", "GarageSceneInitializer", "GarageAmbience", "GarageEnvironment");
+        Engine.Scenes["Shop"] = () => Holder("Shop", "ShopSceneInitializer", "ShopEnvironment");
+        Engine.Scenes["Customization"] = () => Holder("Customization", "CustomizationSceneInitializer", "CustomizationEnvironment");
     }
 
     /// <summary>

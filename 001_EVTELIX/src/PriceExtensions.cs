@@ -41,6 +41,23 @@ public static class PriceExtensions
 	}
 
 	/// <summary>
+	/// When the profile lacks cash for the price, turns the missing cash into gold at the rate the
+	/// car is sold at (its gold price for its cash price), so that the price asks only for the cash
+	/// the profile has and the gold for the rest. A car priced in one currency only leaves the price
+	/// as it is. Changes the price and returns it.
+	/// </summary>
+	public static Price SubtractMissingToPremiumIfRequired(this Price price, EVTELIX.Settings settings, EVTELIX.Profile profile, EVTELIX.Cars.Car car)
+	{
+		int missing = price.Amount - profile.Funds;
+		Price carPrice = car != null ? car.PurchasePrice : null;
+		if (missing <= 0 || carPrice == null || carPrice.Amount <= 0 || carPrice.PremiumAmount <= 0)
+			return price;
+		price.Amount -= missing;
+		price.PremiumAmount += (int)System.Math.Ceiling((double)missing * carPrice.PremiumAmount / carPrice.Amount);
+		return price;
+	}
+
+	/// <summary>
 	/// A copy to change (discounts, subtractions) without touching the price list's entry.
 	/// </summary>
 	public static Price Clone(this Price price)

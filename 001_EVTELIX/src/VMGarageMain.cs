@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using EVTELIX;
 using Debug = UnityEngine.Debug;
 using Profile = EVTELIX.Profile;
+using NDataProfileShort = NDataProfileShortContext;
+using VMProfileShort = ProfileShortController;
 using Car = EVTELIX.Cars.Car;
 using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;

@@ -93,6 +93,15 @@ namespace EVTELIX
 			set { Thrift.InventoryItems = value; }
 		}
 
+		/// <summary>
+		/// Items won or bought that wait in the bank until the player takes them into storage.
+		/// </summary>
+		public List<InventoryItem> PendingInventoryItems
+		{
+			get { return Thrift.PendingInventoryItems; }
+			set { Thrift.PendingInventoryItems = value; }
+		}
+
 		public int License
 		{
 			get { return Thrift.License; }

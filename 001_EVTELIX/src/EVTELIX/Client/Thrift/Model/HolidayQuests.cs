@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map189 = iprot.ReadMapBegin();
-								for( int _i189 = 0; _i189 < _map189.Count; ++_i189)
+								TMap _map191 = iprot.ReadMapBegin();
+								for( int _i191 = 0; _i191 < _map191.Count; ++_i191)
 								{
-									SpecialAppearance _key189;
-									HolidayQuestNodes _val189;
-									_key189 = (SpecialAppearance)iprot.ReadI32();
-									_val189 = new HolidayQuestNodes();
-									_val189.Read(iprot);
-									Quest[_key189] = _val189;
+									SpecialAppearance _key191;
+									HolidayQuestNodes _val191;
+									_key191 = (SpecialAppearance)iprot.ReadI32();
+									_val191 = new HolidayQuestNodes();
+									_val191.Read(iprot);
+									Quest[_key191] = _val191;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map190 = iprot.ReadMapBegin();
-								for( int _i190 = 0; _i190 < _map190.Count; ++_i190)
+								TMap _map192 = iprot.ReadMapBegin();
+								for( int _i192 = 0; _i192 < _map192.Count; ++_i192)
 								{
-									SpecialAppearance _key190;
-									HolidayQuestNodes _val190;
-									_key190 = (SpecialAppearance)iprot.ReadI32();
-									_val190 = new HolidayQuestNodes();
-									_val190.Read(iprot);
-									Progress[_key190] = _val190;
+									SpecialAppearance _key192;
+									HolidayQuestNodes _val192;
+									_key192 = (SpecialAppearance)iprot.ReadI32();
+									_val192 = new HolidayQuestNodes();
+									_val192.Read(iprot);
+									Progress[_key192] = _val192;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter191 in Quest.Keys)
+					foreach (SpecialAppearance _iter193 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter191);
-						Quest[_iter191].Write(oprot);
+						oprot.WriteI32((int)_iter193);
+						Quest[_iter193].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter192 in Progress.Keys)
+					foreach (SpecialAppearance _iter194 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter192);
-						Progress[_iter192].Write(oprot);
+						oprot.WriteI32((int)_iter194);
+						Progress[_iter194].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set177 = iprot.ReadSetBegin();
-								for( int _i177 = 0; _i177 < _set177.Count; ++_i177)
+								TSet _set179 = iprot.ReadSetBegin();
+								for( int _i179 = 0; _i179 < _set179.Count; ++_i179)
 								{
-									int _elem177;
-									_elem177 = iprot.ReadI32();
-									UnlockCars.Add(_elem177);
+									int _elem179;
+									_elem179 = iprot.ReadI32();
+									UnlockCars.Add(_elem179);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set178 = iprot.ReadSetBegin();
-								for( int _i178 = 0; _i178 < _set178.Count; ++_i178)
+								TSet _set180 = iprot.ReadSetBegin();
+								for( int _i180 = 0; _i180 < _set180.Count; ++_i180)
 								{
-									int _elem178;
-									_elem178 = iprot.ReadI32();
-									UnlockDecals.Add(_elem178);
+									int _elem180;
+									_elem180 = iprot.ReadI32();
+									UnlockDecals.Add(_elem180);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter179 in UnlockCars)
+					foreach (int _iter181 in UnlockCars)
 					{
-						oprot.WriteI32(_iter179);
+						oprot.WriteI32(_iter181);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter180 in UnlockDecals)
+					foreach (int _iter182 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter180);
+						oprot.WriteI32(_iter182);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list183 = iprot.ReadListBegin();
-								for( int _i183 = 0; _i183 < _list183.Count; ++_i183)
+								TList _list185 = iprot.ReadListBegin();
+								for( int _i185 = 0; _i185 < _list185.Count; ++_i185)
 								{
-									Prize _elem183;
-									_elem183 = new Prize();
-									_elem183.Read(iprot);
-									StagePrizes.Add(_elem183);
+									Prize _elem185;
+									_elem185 = new Prize();
+									_elem185.Read(iprot);
+									StagePrizes.Add(_elem185);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list184 = iprot.ReadListBegin();
-								for( int _i184 = 0; _i184 < _list184.Count; ++_i184)
+								TList _list186 = iprot.ReadListBegin();
+								for( int _i186 = 0; _i186 < _list186.Count; ++_i186)
 								{
-									CarClassTier _elem184;
-									_elem184 = new CarClassTier();
-									_elem184.Read(iprot);
-									CarClassTierRestrictions.Add(_elem184);
+									CarClassTier _elem186;
+									_elem186 = new CarClassTier();
+									_elem186.Read(iprot);
+									CarClassTierRestrictions.Add(_elem186);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter185 in StagePrizes)
+					foreach (Prize _iter187 in StagePrizes)
 					{
-						_iter185.Write(oprot);
+						_iter187.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter186 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter188 in CarClassTierRestrictions)
 					{
-						_iter186.Write(oprot);
+						_iter188.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -102,13 +102,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ClassAndTiers = new List<CarClassTierKey>();
-								TList _list165 = iprot.ReadListBegin();
-								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
+								TList _list167 = iprot.ReadListBegin();
+								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
 								{
-									CarClassTierKey _elem165;
-									_elem165 = new CarClassTierKey();
-									_elem165.Read(iprot);
-									ClassAndTiers.Add(_elem165);
+									CarClassTierKey _elem167;
+									_elem167 = new CarClassTierKey();
+									_elem167.Read(iprot);
+									ClassAndTiers.Add(_elem167);
 								}
 								iprot.ReadListEnd();
 							}
@@ -158,9 +158,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, ClassAndTiers.Count));
-					foreach (CarClassTierKey _iter166 in ClassAndTiers)
+					foreach (CarClassTierKey _iter168 in ClassAndTiers)
 					{
-						_iter166.Write(oprot);
+						_iter168.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

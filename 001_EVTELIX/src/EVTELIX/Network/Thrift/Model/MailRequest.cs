@@ -131,12 +131,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ExistingMails = new List<long>();
-								TList _list167 = iprot.ReadListBegin();
-								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
+								TList _list169 = iprot.ReadListBegin();
+								for( int _i169 = 0; _i169 < _list169.Count; ++_i169)
 								{
-									long _elem167;
-									_elem167 = iprot.ReadI64();
-									ExistingMails.Add(_elem167);
+									long _elem169;
+									_elem169 = iprot.ReadI64();
+									ExistingMails.Add(_elem169);
 								}
 								iprot.ReadListEnd();
 							}
@@ -148,12 +148,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								DeletedMails = new List<long>();
-								TList _list168 = iprot.ReadListBegin();
-								for( int _i168 = 0; _i168 < _list168.Count; ++_i168)
+								TList _list170 = iprot.ReadListBegin();
+								for( int _i170 = 0; _i170 < _list170.Count; ++_i170)
 								{
-									long _elem168;
-									_elem168 = iprot.ReadI64();
-									DeletedMails.Add(_elem168);
+									long _elem170;
+									_elem170 = iprot.ReadI64();
+									DeletedMails.Add(_elem170);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, ExistingMails.Count));
-					foreach (long _iter169 in ExistingMails)
+					foreach (long _iter171 in ExistingMails)
 					{
-						oprot.WriteI64(_iter169);
+						oprot.WriteI64(_iter171);
 					}
 					oprot.WriteListEnd();
 				}
@@ -220,9 +220,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, DeletedMails.Count));
-					foreach (long _iter170 in DeletedMails)
+					foreach (long _iter172 in DeletedMails)
 					{
-						oprot.WriteI64(_iter170);
+						oprot.WriteI64(_iter172);
 					}
 					oprot.WriteListEnd();
 				}

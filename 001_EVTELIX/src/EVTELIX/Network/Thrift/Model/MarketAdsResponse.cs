@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list171 = iprot.ReadListBegin();
-								for( int _i171 = 0; _i171 < _list171.Count; ++_i171)
+								TList _list173 = iprot.ReadListBegin();
+								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
 								{
-									MarketItem _elem171;
-									_elem171 = new MarketItem();
-									_elem171.Read(iprot);
-									MarketItems.Add(_elem171);
+									MarketItem _elem173;
+									_elem173 = new MarketItem();
+									_elem173.Read(iprot);
+									MarketItems.Add(_elem173);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter172 in MarketItems)
+					foreach (MarketItem _iter174 in MarketItems)
 					{
-						_iter172.Write(oprot);
+						_iter174.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -58,6 +58,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private bool _connectedToGameCenter;
 		private List<Subscription> _subscriptions;
 		private Dictionary<CarBooster, int> _carBoosters;
+		private List<InventoryItem> _pendingInventoryItems;
 		private ShortTermLeaderboardStats _shortTermStats;
 		private LeagueLeaderboardStats _leagueLeaderboardStats;
 		private bool _hidden;
@@ -686,6 +687,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public List<InventoryItem> PendingInventoryItems
+		{
+			get
+			{
+				return _pendingInventoryItems;
+			}
+			set
+			{
+				__isset.pendingInventoryItems = true;
+				this._pendingInventoryItems = value;
+			}
+		}
+
 		public ShortTermLeaderboardStats ShortTermStats
 		{
 			get
@@ -776,6 +790,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool connectedToGameCenter;
 			public bool subscriptions;
 			public bool carBoosters;
+			public bool pendingInventoryItems;
 			public bool shortTermStats;
 			public bool leagueLeaderboardStats;
 			public bool hidden;
@@ -1319,6 +1334,24 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 49:
+						if (field.Type == TType.List) {
+							{
+								PendingInventoryItems = new List<InventoryItem>();
+								TList _list93 = iprot.ReadListBegin();
+								for( int _i93 = 0; _i93 < _list93.Count; ++_i93)
+								{
+									InventoryItem _elem93;
+									_elem93 = new InventoryItem();
+									_elem93.Read(iprot);
+									PendingInventoryItems.Add(_elem93);
+								}
+								iprot.ReadListEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					case 60:
 						if (field.Type == TType.Struct) {
 							ShortTermStats = new ShortTermLeaderboardStats();
@@ -1362,9 +1395,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, InventoryItems.Count));
-					foreach (InventoryItem _iter93 in InventoryItems)
+					foreach (InventoryItem _iter94 in InventoryItems)
 					{
-						_iter93.Write(oprot);
+						_iter94.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1409,9 +1442,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter94 in MarketItems)
+					foreach (MarketItem _iter95 in MarketItems)
 					{
-						_iter94.Write(oprot);
+						_iter95.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1424,10 +1457,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter95 in PlayerCarLikes.Keys)
+					foreach (long _iter96 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter95);
-						oprot.WriteI32(PlayerCarLikes[_iter95]);
+						oprot.WriteI64(_iter96);
+						oprot.WriteI32(PlayerCarLikes[_iter96]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1440,9 +1473,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, Achievements.Count));
-					foreach (Achievement _iter96 in Achievements)
+					foreach (Achievement _iter97 in Achievements)
 					{
-						_iter96.Write(oprot);
+						_iter97.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1471,9 +1504,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter97 in Tickers)
+					foreach (Ticker _iter98 in Tickers)
 					{
-						_iter97.Write(oprot);
+						_iter98.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1502,10 +1535,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, RacerRating.Count));
-					foreach (CarClassLevel _iter98 in RacerRating.Keys)
+					foreach (CarClassLevel _iter99 in RacerRating.Keys)
 					{
-						oprot.WriteI32((int)_iter98);
-						oprot.WriteI32(RacerRating[_iter98]);
+						oprot.WriteI32((int)_iter99);
+						oprot.WriteI32(RacerRating[_iter99]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1542,9 +1575,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, SpecialOffers.Count));
-					foreach (SpecialOffer _iter99 in SpecialOffers)
+					foreach (SpecialOffer _iter100 in SpecialOffers)
 					{
-						_iter99.Write(oprot);
+						_iter100.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1581,10 +1614,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter100 in Coupons.Keys)
+					foreach (Coupon _iter101 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter100);
-						oprot.WriteI32(Coupons[_iter100]);
+						oprot.WriteI32((int)_iter101);
+						oprot.WriteI32(Coupons[_iter101]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1637,10 +1670,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Crew.Count));
-					foreach (CrewSpeciality _iter101 in Crew.Keys)
+					foreach (CrewSpeciality _iter102 in Crew.Keys)
 					{
-						oprot.WriteI32((int)_iter101);
-						Crew[_iter101].Write(oprot);
+						oprot.WriteI32((int)_iter102);
+						Crew[_iter102].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1685,9 +1718,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCards.Count));
-					foreach (PrizeCard _iter102 in PrizeCards)
+					foreach (PrizeCard _iter103 in PrizeCards)
 					{
-						_iter102.Write(oprot);
+						_iter103.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1708,9 +1741,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UpgradesUnlocks.Count));
-					foreach (UnlockableContent _iter103 in UpgradesUnlocks)
+					foreach (UnlockableContent _iter104 in UpgradesUnlocks)
 					{
-						oprot.WriteI32((int)_iter103);
+						oprot.WriteI32((int)_iter104);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1763,10 +1796,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter104 in Consumables.Keys)
+					foreach (Consumable _iter105 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter104);
-						oprot.WriteI32(Consumables[_iter104]);
+						oprot.WriteI32((int)_iter105);
+						oprot.WriteI32(Consumables[_iter105]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1787,9 +1820,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeBoxes.Count));
-					foreach (PrizeBox _iter105 in PrizeBoxes)
+					foreach (PrizeBox _iter106 in PrizeBoxes)
 					{
-						_iter105.Write(oprot);
+						_iter106.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1810,10 +1843,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Gifts.Count));
-					foreach (GiftType _iter106 in Gifts.Keys)
+					foreach (GiftType _iter107 in Gifts.Keys)
 					{
-						oprot.WriteI32((int)_iter106);
-						Gifts[_iter106].Write(oprot);
+						oprot.WriteI32((int)_iter107);
+						Gifts[_iter107].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1834,9 +1867,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Subscriptions.Count));
-					foreach (Subscription _iter107 in Subscriptions)
+					foreach (Subscription _iter108 in Subscriptions)
 					{
-						_iter107.Write(oprot);
+						_iter108.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1849,12 +1882,27 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, CarBoosters.Count));
-					foreach (CarBooster _iter108 in CarBoosters.Keys)
+					foreach (CarBooster _iter109 in CarBoosters.Keys)
 					{
-						oprot.WriteI32((int)_iter108);
-						oprot.WriteI32(CarBoosters[_iter108]);
+						oprot.WriteI32((int)_iter109);
+						oprot.WriteI32(CarBoosters[_iter109]);
 					}
 					oprot.WriteMapEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (PendingInventoryItems != null && __isset.pendingInventoryItems) {
+				field.Name = "pendingInventoryItems";
+				field.Type = TType.List;
+				field.ID = 49;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new TList(TType.Struct, PendingInventoryItems.Count));
+					foreach (InventoryItem _iter110 in PendingInventoryItems)
+					{
+						_iter110.Write(oprot);
+					}
+					oprot.WriteListEnd();
 				}
 				oprot.WriteFieldEnd();
 			}
@@ -1938,6 +1986,7 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.connectedToGameCenter == other.__isset.connectedToGameCenter) && ((!__isset.connectedToGameCenter) || (System.Object.Equals(ConnectedToGameCenter, other.ConnectedToGameCenter))))
 				&& ((__isset.subscriptions == other.__isset.subscriptions) && ((!__isset.subscriptions) || (TCollections.Equals(Subscriptions, other.Subscriptions))))
 				&& ((__isset.carBoosters == other.__isset.carBoosters) && ((!__isset.carBoosters) || (TCollections.Equals(CarBoosters, other.CarBoosters))))
+				&& ((__isset.pendingInventoryItems == other.__isset.pendingInventoryItems) && ((!__isset.pendingInventoryItems) || (TCollections.Equals(PendingInventoryItems, other.PendingInventoryItems))))
 				&& ((__isset.shortTermStats == other.__isset.shortTermStats) && ((!__isset.shortTermStats) || (System.Object.Equals(ShortTermStats, other.ShortTermStats))))
 				&& ((__isset.leagueLeaderboardStats == other.__isset.leagueLeaderboardStats) && ((!__isset.leagueLeaderboardStats) || (System.Object.Equals(LeagueLeaderboardStats, other.LeagueLeaderboardStats))))
 				&& ((__isset.hidden == other.__isset.hidden) && ((!__isset.hidden) || (System.Object.Equals(Hidden, other.Hidden))));
@@ -1994,6 +2043,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.connectedToGameCenter) ? 0 : ConnectedToGameCenter.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.subscriptions) ? 0 : TCollections.GetHashCode(Subscriptions));
 				hashcode = (hashcode * 397) ^ ((!__isset.carBoosters) ? 0 : TCollections.GetHashCode(CarBoosters));
+				hashcode = (hashcode * 397) ^ ((!__isset.pendingInventoryItems) ? 0 : TCollections.GetHashCode(PendingInventoryItems));
 				hashcode = (hashcode * 397) ^ ((!__isset.shortTermStats) ? 0 : (ShortTermStats == null ? 0 : ShortTermStats.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.leagueLeaderboardStats) ? 0 : (LeagueLeaderboardStats == null ? 0 : LeagueLeaderboardStats.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.hidden) ? 0 : Hidden.GetHashCode());
@@ -2291,6 +2341,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("CarBoosters: ");
 				__sb.Append(CarBoosters);
+			}
+			if (PendingInventoryItems != null && __isset.pendingInventoryItems) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PendingInventoryItems: ");
+				__sb.Append(PendingInventoryItems);
 			}
 			if (ShortTermStats != null && __isset.shortTermStats) {
 				if(!__first) { __sb.Append(", "); }

@@ -416,15 +416,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map173 = iprot.ReadMapBegin();
-								for( int _i173 = 0; _i173 < _map173.Count; ++_i173)
+								TMap _map175 = iprot.ReadMapBegin();
+								for( int _i175 = 0; _i175 < _map175.Count; ++_i175)
 								{
-									GearboxTuningPreset _key173;
-									GearboxTuning _val173;
-									_key173 = (GearboxTuningPreset)iprot.ReadI32();
-									_val173 = new GearboxTuning();
-									_val173.Read(iprot);
-									TuningPresets[_key173] = _val173;
+									GearboxTuningPreset _key175;
+									GearboxTuning _val175;
+									_key175 = (GearboxTuningPreset)iprot.ReadI32();
+									_val175 = new GearboxTuning();
+									_val175.Read(iprot);
+									TuningPresets[_key175] = _val175;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -486,12 +486,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItemIds = new List<int>();
-								TList _list174 = iprot.ReadListBegin();
-								for( int _i174 = 0; _i174 < _list174.Count; ++_i174)
+								TList _list176 = iprot.ReadListBegin();
+								for( int _i176 = 0; _i176 < _list176.Count; ++_i176)
 								{
-									int _elem174;
-									_elem174 = iprot.ReadI32();
-									InventoryItemIds.Add(_elem174);
+									int _elem176;
+									_elem176 = iprot.ReadI32();
+									InventoryItemIds.Add(_elem176);
 								}
 								iprot.ReadListEnd();
 							}
@@ -613,10 +613,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter175 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter177 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter175);
-						TuningPresets[_iter175].Write(oprot);
+						oprot.WriteI32((int)_iter177);
+						TuningPresets[_iter177].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -685,9 +685,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, InventoryItemIds.Count));
-					foreach (int _iter176 in InventoryItemIds)
+					foreach (int _iter178 in InventoryItemIds)
 					{
-						oprot.WriteI32(_iter176);
+						oprot.WriteI32(_iter178);
 					}
 					oprot.WriteListEnd();
 				}

@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Products = new List<PurchaseProduct>();
-								TList _list109 = iprot.ReadListBegin();
-								for( int _i109 = 0; _i109 < _list109.Count; ++_i109)
+								TList _list111 = iprot.ReadListBegin();
+								for( int _i111 = 0; _i111 < _list111.Count; ++_i111)
 								{
-									PurchaseProduct _elem109;
-									_elem109 = new PurchaseProduct();
-									_elem109.Read(iprot);
-									Products.Add(_elem109);
+									PurchaseProduct _elem111;
+									_elem111 = new PurchaseProduct();
+									_elem111.Read(iprot);
+									Products.Add(_elem111);
 								}
 								iprot.ReadListEnd();
 							}
@@ -106,9 +106,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Products.Count));
-					foreach (PurchaseProduct _iter110 in Products)
+					foreach (PurchaseProduct _iter112 in Products)
 					{
-						_iter110.Write(oprot);
+						_iter112.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

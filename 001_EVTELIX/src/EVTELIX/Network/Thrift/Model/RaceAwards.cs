@@ -140,14 +140,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map111 = iprot.ReadMapBegin();
-								for( int _i111 = 0; _i111 < _map111.Count; ++_i111)
+								TMap _map113 = iprot.ReadMapBegin();
+								for( int _i113 = 0; _i113 < _map113.Count; ++_i113)
 								{
-									Consumable _key111;
-									int _val111;
-									_key111 = (Consumable)iprot.ReadI32();
-									_val111 = iprot.ReadI32();
-									Consumables[_key111] = _val111;
+									Consumable _key113;
+									int _val113;
+									_key113 = (Consumable)iprot.ReadI32();
+									_val113 = iprot.ReadI32();
+									Consumables[_key113] = _val113;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -159,13 +159,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CollectedInventoryItems = new List<InventoryItem>();
-								TList _list112 = iprot.ReadListBegin();
-								for( int _i112 = 0; _i112 < _list112.Count; ++_i112)
+								TList _list114 = iprot.ReadListBegin();
+								for( int _i114 = 0; _i114 < _list114.Count; ++_i114)
 								{
-									InventoryItem _elem112;
-									_elem112 = new InventoryItem();
-									_elem112.Read(iprot);
-									CollectedInventoryItems.Add(_elem112);
+									InventoryItem _elem114;
+									_elem114 = new InventoryItem();
+									_elem114.Read(iprot);
+									CollectedInventoryItems.Add(_elem114);
 								}
 								iprot.ReadListEnd();
 							}
@@ -230,10 +230,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter113 in Consumables.Keys)
+					foreach (Consumable _iter115 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter113);
-						oprot.WriteI32(Consumables[_iter113]);
+						oprot.WriteI32((int)_iter115);
+						oprot.WriteI32(Consumables[_iter115]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -246,9 +246,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CollectedInventoryItems.Count));
-					foreach (InventoryItem _iter114 in CollectedInventoryItems)
+					foreach (InventoryItem _iter116 in CollectedInventoryItems)
 					{
-						_iter114.Write(oprot);
+						_iter116.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -102,12 +102,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Restrictions = new List<int>();
-								TList _list115 = iprot.ReadListBegin();
-								for( int _i115 = 0; _i115 < _list115.Count; ++_i115)
+								TList _list117 = iprot.ReadListBegin();
+								for( int _i117 = 0; _i117 < _list117.Count; ++_i117)
 								{
-									int _elem115;
-									_elem115 = iprot.ReadI32();
-									Restrictions.Add(_elem115);
+									int _elem117;
+									_elem117 = iprot.ReadI32();
+									Restrictions.Add(_elem117);
 								}
 								iprot.ReadListEnd();
 							}
@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list116 = iprot.ReadListBegin();
-								for( int _i116 = 0; _i116 < _list116.Count; ++_i116)
+								TList _list118 = iprot.ReadListBegin();
+								for( int _i118 = 0; _i118 < _list118.Count; ++_i118)
 								{
-									CarClassTier _elem116;
-									_elem116 = new CarClassTier();
-									_elem116.Read(iprot);
-									CarClassTierRestrictions.Add(_elem116);
+									CarClassTier _elem118;
+									_elem118 = new CarClassTier();
+									_elem118.Read(iprot);
+									CarClassTierRestrictions.Add(_elem118);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,12 +137,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								RestrictedDistances = new List<Distance>();
-								TList _list117 = iprot.ReadListBegin();
-								for( int _i117 = 0; _i117 < _list117.Count; ++_i117)
+								TList _list119 = iprot.ReadListBegin();
+								for( int _i119 = 0; _i119 < _list119.Count; ++_i119)
 								{
-									Distance _elem117;
-									_elem117 = (Distance)iprot.ReadI32();
-									RestrictedDistances.Add(_elem117);
+									Distance _elem119;
+									_elem119 = (Distance)iprot.ReadI32();
+									RestrictedDistances.Add(_elem119);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Restrictions.Count));
-					foreach (int _iter118 in Restrictions)
+					foreach (int _iter120 in Restrictions)
 					{
-						oprot.WriteI32(_iter118);
+						oprot.WriteI32(_iter120);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter119 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter121 in CarClassTierRestrictions)
 					{
-						_iter119.Write(oprot);
+						_iter121.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -208,9 +208,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, RestrictedDistances.Count));
-					foreach (Distance _iter120 in RestrictedDistances)
+					foreach (Distance _iter122 in RestrictedDistances)
 					{
-						oprot.WriteI32((int)_iter120);
+						oprot.WriteI32((int)_iter122);
 					}
 					oprot.WriteListEnd();
 				}

@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list181 = iprot.ReadListBegin();
-								for( int _i181 = 0; _i181 < _list181.Count; ++_i181)
+								TList _list183 = iprot.ReadListBegin();
+								for( int _i183 = 0; _i183 < _list183.Count; ++_i183)
 								{
-									PlacePrize _elem181;
-									_elem181 = new PlacePrize();
-									_elem181.Read(iprot);
-									PlacePrizes.Add(_elem181);
+									PlacePrize _elem183;
+									_elem183 = new PlacePrize();
+									_elem183.Read(iprot);
+									PlacePrizes.Add(_elem183);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter182 in PlacePrizes)
+					foreach (PlacePrize _iter184 in PlacePrizes)
 					{
-						_iter182.Write(oprot);
+						_iter184.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

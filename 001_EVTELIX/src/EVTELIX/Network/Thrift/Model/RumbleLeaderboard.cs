@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Entries = new List<RumbleLeaderboardEntry>();
-								TList _list121 = iprot.ReadListBegin();
-								for( int _i121 = 0; _i121 < _list121.Count; ++_i121)
+								TList _list123 = iprot.ReadListBegin();
+								for( int _i123 = 0; _i123 < _list123.Count; ++_i123)
 								{
-									RumbleLeaderboardEntry _elem121;
-									_elem121 = new RumbleLeaderboardEntry();
-									_elem121.Read(iprot);
-									Entries.Add(_elem121);
+									RumbleLeaderboardEntry _elem123;
+									_elem123 = new RumbleLeaderboardEntry();
+									_elem123.Read(iprot);
+									Entries.Add(_elem123);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,9 +137,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Entries.Count));
-					foreach (RumbleLeaderboardEntry _iter122 in Entries)
+					foreach (RumbleLeaderboardEntry _iter124 in Entries)
 					{
-						_iter122.Write(oprot);
+						_iter124.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

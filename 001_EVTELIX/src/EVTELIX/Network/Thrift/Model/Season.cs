@@ -140,13 +140,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list123 = iprot.ReadListBegin();
-								for( int _i123 = 0; _i123 < _list123.Count; ++_i123)
+								TList _list125 = iprot.ReadListBegin();
+								for( int _i125 = 0; _i125 < _list125.Count; ++_i125)
 								{
-									PlacePrize _elem123;
-									_elem123 = new PlacePrize();
-									_elem123.Read(iprot);
-									PlacePrizes.Add(_elem123);
+									PlacePrize _elem125;
+									_elem125 = new PlacePrize();
+									_elem125.Read(iprot);
+									PlacePrizes.Add(_elem125);
 								}
 								iprot.ReadListEnd();
 							}
@@ -211,9 +211,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter124 in PlacePrizes)
+					foreach (PlacePrize _iter126 in PlacePrizes)
 					{
-						_iter124.Write(oprot);
+						_iter126.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list125 = iprot.ReadListBegin();
-								for( int _i125 = 0; _i125 < _list125.Count; ++_i125)
+								TList _list127 = iprot.ReadListBegin();
+								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
 								{
-									PlacePrize _elem125;
-									_elem125 = new PlacePrize();
-									_elem125.Read(iprot);
-									PlacePrizes.Add(_elem125);
+									PlacePrize _elem127;
+									_elem127 = new PlacePrize();
+									_elem127.Read(iprot);
+									PlacePrizes.Add(_elem127);
 								}
 								iprot.ReadListEnd();
 							}
@@ -145,9 +145,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter126 in PlacePrizes)
+					foreach (PlacePrize _iter128 in PlacePrizes)
 					{
-						_iter126.Write(oprot);
+						_iter128.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

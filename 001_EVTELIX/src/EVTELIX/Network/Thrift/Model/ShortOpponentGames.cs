@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Games = new List<ShortOpponentGame>();
-								TList _list127 = iprot.ReadListBegin();
-								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
+								TList _list129 = iprot.ReadListBegin();
+								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
 								{
-									ShortOpponentGame _elem127;
-									_elem127 = new ShortOpponentGame();
-									_elem127.Read(iprot);
-									Games.Add(_elem127);
+									ShortOpponentGame _elem129;
+									_elem129 = new ShortOpponentGame();
+									_elem129.Read(iprot);
+									Games.Add(_elem129);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Games.Count));
-					foreach (ShortOpponentGame _iter128 in Games)
+					foreach (ShortOpponentGame _iter130 in Games)
 					{
-						_iter128.Write(oprot);
+						_iter130.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

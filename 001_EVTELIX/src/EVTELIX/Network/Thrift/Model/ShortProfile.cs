@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map129 = iprot.ReadMapBegin();
-								for( int _i129 = 0; _i129 < _map129.Count; ++_i129)
+								TMap _map131 = iprot.ReadMapBegin();
+								for( int _i131 = 0; _i131 < _map131.Count; ++_i131)
 								{
-									long _key129;
-									int _val129;
-									_key129 = iprot.ReadI64();
-									_val129 = iprot.ReadI32();
-									PlayerCarLikes[_key129] = _val129;
+									long _key131;
+									int _val131;
+									_key131 = iprot.ReadI64();
+									_val131 = iprot.ReadI32();
+									PlayerCarLikes[_key131] = _val131;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map130 = iprot.ReadMapBegin();
-								for( int _i130 = 0; _i130 < _map130.Count; ++_i130)
+								TMap _map132 = iprot.ReadMapBegin();
+								for( int _i132 = 0; _i132 < _map132.Count; ++_i132)
 								{
-									long _key130;
-									WinRatio _val130;
-									_key130 = iprot.ReadI64();
-									_val130 = new WinRatio();
-									_val130.Read(iprot);
-									PlayerCarWinRatios[_key130] = _val130;
+									long _key132;
+									WinRatio _val132;
+									_key132 = iprot.ReadI64();
+									_val132 = new WinRatio();
+									_val132.Read(iprot);
+									PlayerCarWinRatios[_key132] = _val132;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter131 in PlayerCarLikes.Keys)
+					foreach (long _iter133 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter131);
-						oprot.WriteI32(PlayerCarLikes[_iter131]);
+						oprot.WriteI64(_iter133);
+						oprot.WriteI32(PlayerCarLikes[_iter133]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter132 in PlayerCarWinRatios.Keys)
+					foreach (long _iter134 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter132);
-						PlayerCarWinRatios[_iter132].Write(oprot);
+						oprot.WriteI64(_iter134);
+						PlayerCarWinRatios[_iter134].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

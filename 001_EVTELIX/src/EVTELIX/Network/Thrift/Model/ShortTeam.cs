@@ -139,13 +139,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list133 = iprot.ReadListBegin();
-								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
+								TList _list135 = iprot.ReadListBegin();
+								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
 								{
-									TeamBonus _elem133;
-									_elem133 = new TeamBonus();
-									_elem133.Read(iprot);
-									Bonuses.Add(_elem133);
+									TeamBonus _elem135;
+									_elem135 = new TeamBonus();
+									_elem135.Read(iprot);
+									Bonuses.Add(_elem135);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter134 in Bonuses)
+					foreach (TeamBonus _iter136 in Bonuses)
 					{
-						_iter134.Write(oprot);
+						_iter136.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -143,13 +143,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list135 = iprot.ReadListBegin();
-								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
+								TList _list137 = iprot.ReadListBegin();
+								for( int _i137 = 0; _i137 < _list137.Count; ++_i137)
 								{
-									PlacePrize _elem135;
-									_elem135 = new PlacePrize();
-									_elem135.Read(iprot);
-									PlacePrizes.Add(_elem135);
+									PlacePrize _elem137;
+									_elem137 = new PlacePrize();
+									_elem137.Read(iprot);
+									PlacePrizes.Add(_elem137);
 								}
 								iprot.ReadListEnd();
 							}
@@ -209,9 +209,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter136 in PlacePrizes)
+					foreach (PlacePrize _iter138 in PlacePrizes)
 					{
-						_iter136.Write(oprot);
+						_iter138.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								AddedMails = new List<Mail>();
-								TList _list137 = iprot.ReadListBegin();
-								for( int _i137 = 0; _i137 < _list137.Count; ++_i137)
+								TList _list139 = iprot.ReadListBegin();
+								for( int _i139 = 0; _i139 < _list139.Count; ++_i139)
 								{
-									Mail _elem137;
-									_elem137 = new Mail();
-									_elem137.Read(iprot);
-									AddedMails.Add(_elem137);
+									Mail _elem139;
+									_elem139 = new Mail();
+									_elem139.Read(iprot);
+									AddedMails.Add(_elem139);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, AddedMails.Count));
-					foreach (Mail _iter138 in AddedMails)
+					foreach (Mail _iter140 in AddedMails)
 					{
-						_iter138.Write(oprot);
+						_iter140.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamEventMemberFullInfo>();
-								TList _list139 = iprot.ReadListBegin();
-								for( int _i139 = 0; _i139 < _list139.Count; ++_i139)
+								TList _list141 = iprot.ReadListBegin();
+								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
 								{
-									TeamEventMemberFullInfo _elem139;
-									_elem139 = new TeamEventMemberFullInfo();
-									_elem139.Read(iprot);
-									Members.Add(_elem139);
+									TeamEventMemberFullInfo _elem141;
+									_elem141 = new TeamEventMemberFullInfo();
+									_elem141.Read(iprot);
+									Members.Add(_elem141);
 								}
 								iprot.ReadListEnd();
 							}
@@ -151,9 +151,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamEventMemberFullInfo _iter140 in Members)
+					foreach (TeamEventMemberFullInfo _iter142 in Members)
 					{
-						_iter140.Write(oprot);
+						_iter142.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list193 = iprot.ReadListBegin();
-								for( int _i193 = 0; _i193 < _list193.Count; ++_i193)
+								TList _list195 = iprot.ReadListBegin();
+								for( int _i195 = 0; _i195 < _list195.Count; ++_i195)
 								{
-									TeamEventLeaderboardEntry _elem193;
-									_elem193 = new TeamEventLeaderboardEntry();
-									_elem193.Read(iprot);
-									Teams.Add(_elem193);
+									TeamEventLeaderboardEntry _elem195;
+									_elem195 = new TeamEventLeaderboardEntry();
+									_elem195.Read(iprot);
+									Teams.Add(_elem195);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter194 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter196 in Teams)
 					{
-						_iter194.Write(oprot);
+						_iter196.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

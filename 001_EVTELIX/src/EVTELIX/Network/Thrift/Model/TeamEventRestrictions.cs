@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarClassTiers = new THashSet<CarClassTier>();
-								TSet _set141 = iprot.ReadSetBegin();
-								for( int _i141 = 0; _i141 < _set141.Count; ++_i141)
+								TSet _set143 = iprot.ReadSetBegin();
+								for( int _i143 = 0; _i143 < _set143.Count; ++_i143)
 								{
-									CarClassTier _elem141;
-									_elem141 = new CarClassTier();
-									_elem141.Read(iprot);
-									CarClassTiers.Add(_elem141);
+									CarClassTier _elem143;
+									_elem143 = new CarClassTier();
+									_elem143.Read(iprot);
+									CarClassTiers.Add(_elem143);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -105,13 +105,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierKeys = new List<CarClassTierKey>();
-								TList _list142 = iprot.ReadListBegin();
-								for( int _i142 = 0; _i142 < _list142.Count; ++_i142)
+								TList _list144 = iprot.ReadListBegin();
+								for( int _i144 = 0; _i144 < _list144.Count; ++_i144)
 								{
-									CarClassTierKey _elem142;
-									_elem142 = new CarClassTierKey();
-									_elem142.Read(iprot);
-									CarClassTierKeys.Add(_elem142);
+									CarClassTierKey _elem144;
+									_elem144 = new CarClassTierKey();
+									_elem144.Read(iprot);
+									CarClassTierKeys.Add(_elem144);
 								}
 								iprot.ReadListEnd();
 							}
@@ -147,9 +147,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, CarClassTiers.Count));
-					foreach (CarClassTier _iter143 in CarClassTiers)
+					foreach (CarClassTier _iter145 in CarClassTiers)
 					{
-						_iter143.Write(oprot);
+						_iter145.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -162,9 +162,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierKeys.Count));
-					foreach (CarClassTierKey _iter144 in CarClassTierKeys)
+					foreach (CarClassTierKey _iter146 in CarClassTierKeys)
 					{
-						_iter144.Write(oprot);
+						_iter146.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Layers = new List<DecalLayer>();
-								TList _list145 = iprot.ReadListBegin();
-								for( int _i145 = 0; _i145 < _list145.Count; ++_i145)
+								TList _list147 = iprot.ReadListBegin();
+								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
 								{
-									DecalLayer _elem145;
-									_elem145 = new DecalLayer();
-									_elem145.Read(iprot);
-									Layers.Add(_elem145);
+									DecalLayer _elem147;
+									_elem147 = new DecalLayer();
+									_elem147.Read(iprot);
+									Layers.Add(_elem147);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Layers.Count));
-					foreach (DecalLayer _iter146 in Layers)
+					foreach (DecalLayer _iter148 in Layers)
 					{
-						_iter146.Write(oprot);
+						_iter148.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<TickerParameter>();
-								TList _list147 = iprot.ReadListBegin();
-								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
+								TList _list149 = iprot.ReadListBegin();
+								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
 								{
-									TickerParameter _elem147;
-									_elem147 = new TickerParameter();
-									_elem147.Read(iprot);
-									Parameters.Add(_elem147);
+									TickerParameter _elem149;
+									_elem149 = new TickerParameter();
+									_elem149.Read(iprot);
+									Parameters.Add(_elem149);
 								}
 								iprot.ReadListEnd();
 							}
@@ -177,9 +177,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (TickerParameter _iter148 in Parameters)
+					foreach (TickerParameter _iter150 in Parameters)
 					{
-						_iter148.Write(oprot);
+						_iter150.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

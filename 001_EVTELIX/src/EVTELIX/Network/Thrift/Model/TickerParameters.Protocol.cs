@@ -31,13 +31,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TickerParameter = new List<TickerParameter>();
-								TList _list149 = iprot.ReadListBegin();
-								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
+								TList _list151 = iprot.ReadListBegin();
+								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
 								{
-									TickerParameter _elem149;
-									_elem149 = new TickerParameter();
-									_elem149.Read(iprot);
-									TickerParameter.Add(_elem149);
+									TickerParameter _elem151;
+									_elem151 = new TickerParameter();
+									_elem151.Read(iprot);
+									TickerParameter.Add(_elem151);
 								}
 								iprot.ReadListEnd();
 							}
@@ -65,9 +65,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TickerParameter.Count));
-					foreach (TickerParameter _iter150 in TickerParameter)
+					foreach (TickerParameter _iter152 in TickerParameter)
 					{
-						_iter150.Write(oprot);
+						_iter152.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

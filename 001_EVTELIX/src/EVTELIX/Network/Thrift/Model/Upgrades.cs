@@ -234,15 +234,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								ImproverSalePrice = new Dictionary<UpgradeBlueprintImproverType, Price>();
-								TMap _map151 = iprot.ReadMapBegin();
-								for( int _i151 = 0; _i151 < _map151.Count; ++_i151)
+								TMap _map153 = iprot.ReadMapBegin();
+								for( int _i153 = 0; _i153 < _map153.Count; ++_i153)
 								{
-									UpgradeBlueprintImproverType _key151;
-									Price _val151;
-									_key151 = (UpgradeBlueprintImproverType)iprot.ReadI32();
-									_val151 = new Price();
-									_val151.Read(iprot);
-									ImproverSalePrice[_key151] = _val151;
+									UpgradeBlueprintImproverType _key153;
+									Price _val153;
+									_key153 = (UpgradeBlueprintImproverType)iprot.ReadI32();
+									_val153 = new Price();
+									_val153.Read(iprot);
+									ImproverSalePrice[_key153] = _val153;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -334,10 +334,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, ImproverSalePrice.Count));
-					foreach (UpgradeBlueprintImproverType _iter152 in ImproverSalePrice.Keys)
+					foreach (UpgradeBlueprintImproverType _iter154 in ImproverSalePrice.Keys)
 					{
-						oprot.WriteI32((int)_iter152);
-						ImproverSalePrice[_iter152].Write(oprot);
+						oprot.WriteI32((int)_iter154);
+						ImproverSalePrice[_iter154].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -72,12 +72,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Value_string_list = new List<string>();
-								TList _list153 = iprot.ReadListBegin();
-								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
+								TList _list155 = iprot.ReadListBegin();
+								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
 								{
-									string _elem153;
-									_elem153 = iprot.ReadString();
-									Value_string_list.Add(_elem153);
+									string _elem155;
+									_elem155 = iprot.ReadString();
+									Value_string_list.Add(_elem155);
 								}
 								iprot.ReadListEnd();
 							}
@@ -113,9 +113,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, Value_string_list.Count));
-					foreach (string _iter154 in Value_string_list)
+					foreach (string _iter156 in Value_string_list)
 					{
-						oprot.WriteString(_iter154);
+						oprot.WriteString(_iter156);
 					}
 					oprot.WriteListEnd();
 				}

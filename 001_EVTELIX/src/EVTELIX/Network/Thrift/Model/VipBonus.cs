@@ -95,12 +95,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list155 = iprot.ReadListBegin();
-								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
+								TList _list157 = iprot.ReadListBegin();
+								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
 								{
-									string _elem155;
-									_elem155 = iprot.ReadString();
-									ProductIds.Add(_elem155);
+									string _elem157;
+									_elem157 = iprot.ReadString();
+									ProductIds.Add(_elem157);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter156 in ProductIds)
+					foreach (string _iter158 in ProductIds)
 					{
-						oprot.WriteString(_iter156);
+						oprot.WriteString(_iter158);
 					}
 					oprot.WriteListEnd();
 				}

@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list157 = iprot.ReadListBegin();
-								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
+								TList _list159 = iprot.ReadListBegin();
+								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
 								{
-									VipLevel _elem157;
-									_elem157 = new VipLevel();
-									_elem157.Read(iprot);
-									Levels.Add(_elem157);
+									VipLevel _elem159;
+									_elem159 = new VipLevel();
+									_elem159.Read(iprot);
+									Levels.Add(_elem159);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter158 in Levels)
+					foreach (VipLevel _iter160 in Levels)
 					{
-						_iter158.Write(oprot);
+						_iter160.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

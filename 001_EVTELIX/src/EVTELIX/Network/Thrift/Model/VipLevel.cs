@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list159 = iprot.ReadListBegin();
-								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
+								TList _list161 = iprot.ReadListBegin();
+								for( int _i161 = 0; _i161 < _list161.Count; ++_i161)
 								{
-									VipBonus _elem159;
-									_elem159 = new VipBonus();
-									_elem159.Read(iprot);
-									Bonuses.Add(_elem159);
+									VipBonus _elem161;
+									_elem161 = new VipBonus();
+									_elem161.Read(iprot);
+									Bonuses.Add(_elem161);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list160 = iprot.ReadListBegin();
-								for( int _i160 = 0; _i160 < _list160.Count; ++_i160)
+								TList _list162 = iprot.ReadListBegin();
+								for( int _i162 = 0; _i162 < _list162.Count; ++_i162)
 								{
-									string _elem160;
-									_elem160 = iprot.ReadString();
-									ProductIds.Add(_elem160);
+									string _elem162;
+									_elem162 = iprot.ReadString();
+									ProductIds.Add(_elem162);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter161 in Bonuses)
+					foreach (VipBonus _iter163 in Bonuses)
 					{
-						_iter161.Write(oprot);
+						_iter163.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter162 in ProductIds)
+					foreach (string _iter164 in ProductIds)
 					{
-						oprot.WriteString(_iter162);
+						oprot.WriteString(_iter164);
 					}
 					oprot.WriteListEnd();
 				}

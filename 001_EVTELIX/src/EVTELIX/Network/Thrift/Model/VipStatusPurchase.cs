@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list163 = iprot.ReadListBegin();
-								for( int _i163 = 0; _i163 < _list163.Count; ++_i163)
+								TList _list165 = iprot.ReadListBegin();
+								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
 								{
-									VipStatusPurchase _elem163;
-									_elem163 = new VipStatusPurchase();
-									_elem163.Read(iprot);
-									Purchases.Add(_elem163);
+									VipStatusPurchase _elem165;
+									_elem165 = new VipStatusPurchase();
+									_elem165.Read(iprot);
+									Purchases.Add(_elem165);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter164 in Purchases)
+					foreach (VipStatusPurchase _iter166 in Purchases)
 					{
-						_iter164.Write(oprot);
+						_iter166.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -146,6 +146,9 @@ namespace EVTELIX
 				set { Thrift.CustomBuiltCars = value; }
 			}
 
+			/// <summary>
+			/// The figures the shop shows for the stock car: power, weight, grip and sprint times.
+			/// </summary>
 			public CarShopStats CarShopStats
 			{
 				get { return Thrift.CarShopStats; }

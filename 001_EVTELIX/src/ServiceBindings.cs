@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using EVTELIX;
 using UnityEngine;
 
@@ -22,11 +24,18 @@ public class ServiceBindings : MonoBehaviour
 		DependencyInjector.ReplaceComponent<SystemTools>(new EditorSystemTools());
 		var loader = new SettingsLoader(SystemInfo.deviceUniqueIdentifier, string.Empty, Path.Combine(Application.persistentDataPath, SETTINGS_FILE));
 		Bind<Settings>(loader.Load());
+		// The server's part: the game's offline mode answers for it.
+		Bind<GameEventManager, OfflineGameEventManager>();
+		Bind<CustomizationManager, OfflineCustomizationManager>();
 		// Bound instances get their dependencies once all are bound, so each finds the others'
-		// offline forms.
+		// offline forms; then each starts as a resolved one does.
 		foreach (object service in bound)
 		{
 			DependencyInjector.Inject(service);
+		}
+		foreach (object service in bound)
+		{
+			PostConstruct(service);
 		}
 	}
 
@@ -34,5 +43,28 @@ public class ServiceBindings : MonoBehaviour
 	{
 		DependencyInjector.ReplaceComponent<T>(service);
 		bound.Add(service);
+	}
+
+	/// <summary>
+	/// One instance of the offline form serves both its own type and the abstract service.
+	/// </summary>
+	private void Bind<TService, TOffline>() where TOffline : TService
+	{
+		var service = (TOffline)Activator.CreateInstance(typeof(TOffline), true);
+		DependencyInjector.ReplaceComponent<TService>(service);
+		Bind<TOffline>(service);
+	}
+
+	private static void PostConstruct(object service)
+	{
+		for (Type type = service.GetType(); type != null; type = type.BaseType)
+		{
+			MethodInfo method = type.GetMethod("PostConstruct", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+			if (method != null)
+			{
+				method.Invoke(service, null);
+				return;
+			}
+		}
 	}
 }

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// The lobby's first screen, where a player lands after logging in: it greets the player by the
+/// profile's name, and its button goes to the garage.
+/// </summary>
+public class LobbyScreen : ScreenController
+{
+	[SerializeField]
+	private UILabel playerNameLabel;
+
+	protected override void OnStart()
+	{
+		playerNameLabel.text = Settings.Profile.Username;
+	}
+
+	/// <summary>
+	/// The screen's garage button.
+	/// </summary>
+	public void OnGaragePressed()
+	{
+		uiManager.LoadScene(SceneName.Garage);
+	}
+}

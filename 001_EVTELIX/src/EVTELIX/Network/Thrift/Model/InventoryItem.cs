@@ -165,11 +165,6 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
-		/// <summary>An improver card that upgrades a blueprint (UPGRADE_1, UPGRADE_2).</summary>
-		public bool IsUpgrader() { return UpgradeBlueprintImprover != null && (UpgradeBlueprintImprover.Type == UpgradeBlueprintImproverType.UPGRADE_1 || UpgradeBlueprintImprover.Type == UpgradeBlueprintImproverType.UPGRADE_2); }
-		/// <summary>An improver card that redraws (modifies) a blueprint (MODIFY_1 to MODIFY_4).</summary>
-		public bool IsRedrawer() { return UpgradeBlueprintImprover != null && !IsUpgrader(); }
-
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {

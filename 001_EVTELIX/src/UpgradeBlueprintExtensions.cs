@@ -44,4 +44,18 @@ public static class UpgradeBlueprintExtensions
 	{
 		return (UpgradeBlueprintImproverType)(blueprint.PlusPoints - 1);
 	}
+
+	/// <summary>
+	/// The logo of the brand that makes a coloured blueprint's part; null for a white (stock)
+	/// part, which shows the category's own maker.
+	/// </summary>
+	public static string GetBrandIcon(this UpgradeBrand brand, int plusPoints)
+	{
+		return plusPoints > (int)UpgradeBlueprintType.WHITE ? brand.ToString().ToLowerInvariant() : null;
+	}
+
+	public static string GetBrandIcon(this UpgradeBlueprint blueprint)
+	{
+		return blueprint.__isset.brand ? blueprint.Brand.GetBrandIcon(blueprint.PlusPoints) : null;
+	}
 }

@@ -283,6 +283,22 @@ namespace EVTELIX
 		}
 
 		/// <summary>
+		/// The owned car with this id, or null when the player has none.
+		/// </summary>
+		public PlayerCar this[long playerCarId]
+		{
+			get { return items.FirstOrDefault(c => c.Id == playerCarId); }
+		}
+
+		/// <summary>
+		/// The owned cars of this stock car.
+		/// </summary>
+		public List<PlayerCar> GetAllCarsByStockId(int stockCarId)
+		{
+			return items.Where(c => c.StockCar.Id == stockCarId).ToList();
+		}
+
+		/// <summary>
 		/// Takes the server's list of owned cars in place of the one held.
 		/// </summary>
 		public void Update(Network.Thrift.Model.PlayerCars thrift)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Network2Object;
 using UnityEngine;
 
 public static class MonoBehaviourExtensions

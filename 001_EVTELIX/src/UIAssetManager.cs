@@ -49,9 +49,9 @@ public class UIAssetManager
 	}
 
 	/// <summary>
-	/// A sprite of the named atlas (a sprite sheet in the resources).
+	/// A sprite of the named atlas (a sprite sheet in the resources); by default the main UI atlas.
 	/// </summary>
-	public Sprite LoadSpriteFromAtlas(string spriteName, string atlasName)
+	public Sprite LoadSpriteFromAtlas(string spriteName, string atlasName = "Main")
 	{
 		string key = "atlas:" + atlasName + "/" + spriteName;
 		Object asset;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
-using N2O.Model;
 using N2O.UI;
 using Car = EVTELIX.Cars.Car;
 

@@ -303,13 +303,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								EventMembers = new List<TeamEventFullInfo>();
-								TList _list195 = iprot.ReadListBegin();
-								for( int _i195 = 0; _i195 < _list195.Count; ++_i195)
+								TList _list197 = iprot.ReadListBegin();
+								for( int _i197 = 0; _i197 < _list197.Count; ++_i197)
 								{
-									TeamEventFullInfo _elem195;
-									_elem195 = new TeamEventFullInfo();
-									_elem195.Read(iprot);
-									EventMembers.Add(_elem195);
+									TeamEventFullInfo _elem197;
+									_elem197 = new TeamEventFullInfo();
+									_elem197.Read(iprot);
+									EventMembers.Add(_elem197);
 								}
 								iprot.ReadListEnd();
 							}
@@ -321,13 +321,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamMember>();
-								TList _list196 = iprot.ReadListBegin();
-								for( int _i196 = 0; _i196 < _list196.Count; ++_i196)
+								TList _list198 = iprot.ReadListBegin();
+								for( int _i198 = 0; _i198 < _list198.Count; ++_i198)
 								{
-									TeamMember _elem196;
-									_elem196 = new TeamMember();
-									_elem196.Read(iprot);
-									Members.Add(_elem196);
+									TeamMember _elem198;
+									_elem198 = new TeamMember();
+									_elem198.Read(iprot);
+									Members.Add(_elem198);
 								}
 								iprot.ReadListEnd();
 							}
@@ -339,13 +339,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list197 = iprot.ReadListBegin();
-								for( int _i197 = 0; _i197 < _list197.Count; ++_i197)
+								TList _list199 = iprot.ReadListBegin();
+								for( int _i199 = 0; _i199 < _list199.Count; ++_i199)
 								{
-									TeamBonus _elem197;
-									_elem197 = new TeamBonus();
-									_elem197.Read(iprot);
-									Bonuses.Add(_elem197);
+									TeamBonus _elem199;
+									_elem199 = new TeamBonus();
+									_elem199.Read(iprot);
+									Bonuses.Add(_elem199);
 								}
 								iprot.ReadListEnd();
 							}
@@ -453,9 +453,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, EventMembers.Count));
-					foreach (TeamEventFullInfo _iter198 in EventMembers)
+					foreach (TeamEventFullInfo _iter200 in EventMembers)
 					{
-						_iter198.Write(oprot);
+						_iter200.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -468,9 +468,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamMember _iter199 in Members)
+					foreach (TeamMember _iter201 in Members)
 					{
-						_iter199.Write(oprot);
+						_iter201.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -483,9 +483,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter200 in Bonuses)
+					foreach (TeamBonus _iter202 in Bonuses)
 					{
-						_iter200.Write(oprot);
+						_iter202.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Games = new List<ShortOpponentGame>();
-								TList _list121 = iprot.ReadListBegin();
-								for( int _i121 = 0; _i121 < _list121.Count; ++_i121)
+								TList _list129 = iprot.ReadListBegin();
+								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
 								{
-									ShortOpponentGame _elem121;
-									_elem121 = new ShortOpponentGame();
-									_elem121.Read(iprot);
-									Games.Add(_elem121);
+									ShortOpponentGame _elem129;
+									_elem129 = new ShortOpponentGame();
+									_elem129.Read(iprot);
+									Games.Add(_elem129);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Games.Count));
-					foreach (ShortOpponentGame _iter122 in Games)
+					foreach (ShortOpponentGame _iter130 in Games)
 					{
-						_iter122.Write(oprot);
+						_iter130.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

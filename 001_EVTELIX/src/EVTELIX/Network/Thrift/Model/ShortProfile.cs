@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map123 = iprot.ReadMapBegin();
-								for( int _i123 = 0; _i123 < _map123.Count; ++_i123)
+								TMap _map131 = iprot.ReadMapBegin();
+								for( int _i131 = 0; _i131 < _map131.Count; ++_i131)
 								{
-									long _key123;
-									int _val123;
-									_key123 = iprot.ReadI64();
-									_val123 = iprot.ReadI32();
-									PlayerCarLikes[_key123] = _val123;
+									long _key131;
+									int _val131;
+									_key131 = iprot.ReadI64();
+									_val131 = iprot.ReadI32();
+									PlayerCarLikes[_key131] = _val131;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map124 = iprot.ReadMapBegin();
-								for( int _i124 = 0; _i124 < _map124.Count; ++_i124)
+								TMap _map132 = iprot.ReadMapBegin();
+								for( int _i132 = 0; _i132 < _map132.Count; ++_i132)
 								{
-									long _key124;
-									WinRatio _val124;
-									_key124 = iprot.ReadI64();
-									_val124 = new WinRatio();
-									_val124.Read(iprot);
-									PlayerCarWinRatios[_key124] = _val124;
+									long _key132;
+									WinRatio _val132;
+									_key132 = iprot.ReadI64();
+									_val132 = new WinRatio();
+									_val132.Read(iprot);
+									PlayerCarWinRatios[_key132] = _val132;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter125 in PlayerCarLikes.Keys)
+					foreach (long _iter133 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter125);
-						oprot.WriteI32(PlayerCarLikes[_iter125]);
+						oprot.WriteI64(_iter133);
+						oprot.WriteI32(PlayerCarLikes[_iter133]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter126 in PlayerCarWinRatios.Keys)
+					foreach (long _iter134 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter126);
-						PlayerCarWinRatios[_iter126].Write(oprot);
+						oprot.WriteI64(_iter134);
+						PlayerCarWinRatios[_iter134].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

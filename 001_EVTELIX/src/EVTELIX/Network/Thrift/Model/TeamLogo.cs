@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Layers = new List<DecalLayer>();
-								TList _list139 = iprot.ReadListBegin();
-								for( int _i139 = 0; _i139 < _list139.Count; ++_i139)
+								TList _list147 = iprot.ReadListBegin();
+								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
 								{
-									DecalLayer _elem139;
-									_elem139 = new DecalLayer();
-									_elem139.Read(iprot);
-									Layers.Add(_elem139);
+									DecalLayer _elem147;
+									_elem147 = new DecalLayer();
+									_elem147.Read(iprot);
+									Layers.Add(_elem147);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Layers.Count));
-					foreach (DecalLayer _iter140 in Layers)
+					foreach (DecalLayer _iter148 in Layers)
 					{
-						_iter140.Write(oprot);
+						_iter148.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -69,6 +69,7 @@ namespace EVTELIX.Network.Thrift.Model
 
 		/// <summary>Parameter at the given position of Parameters.</summary>
 		public TickerParameter this[int index] { get { return Parameters[index]; } }
+		public TickerParameter GetTickerParameter(int index) { return Parameters[index]; }
 
 		public Isset __isset;
 		[Serializable]
@@ -119,13 +120,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<TickerParameter>();
-								TList _list141 = iprot.ReadListBegin();
-								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
+								TList _list149 = iprot.ReadListBegin();
+								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
 								{
-									TickerParameter _elem141;
-									_elem141 = new TickerParameter();
-									_elem141.Read(iprot);
-									Parameters.Add(_elem141);
+									TickerParameter _elem149;
+									_elem149 = new TickerParameter();
+									_elem149.Read(iprot);
+									Parameters.Add(_elem149);
 								}
 								iprot.ReadListEnd();
 							}
@@ -177,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (TickerParameter _iter142 in Parameters)
+					foreach (TickerParameter _iter150 in Parameters)
 					{
-						_iter142.Write(oprot);
+						_iter150.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

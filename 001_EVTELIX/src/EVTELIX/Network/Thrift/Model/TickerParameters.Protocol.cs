@@ -31,13 +31,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TickerParameter = new List<TickerParameter>();
-								TList _list143 = iprot.ReadListBegin();
-								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
+								TList _list151 = iprot.ReadListBegin();
+								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
 								{
-									TickerParameter _elem143;
-									_elem143 = new TickerParameter();
-									_elem143.Read(iprot);
-									TickerParameter.Add(_elem143);
+									TickerParameter _elem151;
+									_elem151 = new TickerParameter();
+									_elem151.Read(iprot);
+									TickerParameter.Add(_elem151);
 								}
 								iprot.ReadListEnd();
 							}
@@ -65,9 +65,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TickerParameter.Count));
-					foreach (TickerParameter _iter144 in TickerParameter)
+					foreach (TickerParameter _iter152 in TickerParameter)
 					{
-						_iter144.Write(oprot);
+						_iter152.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

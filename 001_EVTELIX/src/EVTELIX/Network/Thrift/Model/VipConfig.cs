@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list151 = iprot.ReadListBegin();
-								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
+								TList _list159 = iprot.ReadListBegin();
+								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
 								{
-									VipLevel _elem151;
-									_elem151 = new VipLevel();
-									_elem151.Read(iprot);
-									Levels.Add(_elem151);
+									VipLevel _elem159;
+									_elem159 = new VipLevel();
+									_elem159.Read(iprot);
+									Levels.Add(_elem159);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter152 in Levels)
+					foreach (VipLevel _iter160 in Levels)
 					{
-						_iter152.Write(oprot);
+						_iter160.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -47,7 +47,7 @@ public class InventoryItemModel
 
 	public bool IsBlueprint()
 	{
-		return InventoryItem.__isset.upgradeBlueprint && InventoryItem.UpgradeBlueprint != null;
+		return InventoryItem.IsBlueprint();
 	}
 
 	/// <summary>
@@ -73,7 +73,7 @@ public class InventoryItemModel
 
 	public bool IsWildCard()
 	{
-		return InventoryItem.__isset.wildCard && InventoryItem.WildCard != null;
+		return InventoryItem.IsWildCard();
 	}
 
 	public bool IsSuspensionUpgrade()

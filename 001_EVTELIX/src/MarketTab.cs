@@ -4,7 +4,7 @@ using System.Linq;
 using EVTELIX;
 using Car = EVTELIX.Cars.Car;
 using EVTELIX.Network.Thrift.Model;
-using DrarezoLib.EndlessList;
+using NDataProfileShort = NDataProfileShortContext;
 using UnityEngine;
 
 /// <summary>

@@ -16,6 +16,14 @@ public class CarAssetManager
 		return uiAssetManager.LoadTexture2D("Brands/" + brandName);
 	}
 
+	/// <summary>
+	/// The logo of the tuning atelier that built a car, beside the brands' logos.
+	/// </summary>
+	public Texture2D GetTuningAtelierLogo(EVTELIX.Network.Thrift.Model.TuningAtelier atelier)
+	{
+		return uiAssetManager.LoadTexture2D("Brands/TuningAtelier-" + atelier);
+	}
+
 	public Sprite GetBrandLogoFromAtlas(string brandName)
 	{
 		return uiAssetManager.LoadSpriteFromAtlas(brandName, "Brands");

@@ -6,7 +6,7 @@ using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 /// <summary>
 /// Finds the environment of the loaded scene (garage, shop, customization) and shows cars in it.
 /// </summary>
-public class EnvironmentManager
+public partial class EnvironmentManager
 {
 	/// <summary>
 	/// The scene's environment of the type; null when the scene has none.

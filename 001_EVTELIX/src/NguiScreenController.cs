@@ -4,6 +4,12 @@
 /// </summary>
 public abstract class NguiScreenController : ScreenController
 {
+	[Inject]
+	protected EVTELIX.Settings settings;
+
+	[Inject]
+	protected SystemTools system;
+
 	public virtual bool HasTopPanelCustomButton
 	{
 		get { return false; }

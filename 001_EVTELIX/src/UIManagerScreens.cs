@@ -323,6 +323,17 @@ public class UIManager : UIRootManager
 		return screen;
 	}
 
+	/// <summary>
+	/// As Open with onShown; with addToHistory the screen is also recorded in the window history,
+	/// so a later screen's back returns to it.
+	/// </summary>
+	public T Open<T>(Action onShown, bool addToHistory) where T : ScreenController
+	{
+		if (addToHistory)
+			WindowHistory.Push(typeof(T));
+		return Open<T>(onShown);
+	}
+
 	public T OpenViewModel<T>() where T : BaseScreenController
 	{
 		return Open<T>();

@@ -23,6 +23,15 @@ namespace EVTELIX
 		}
 
 		/// <summary>
+		/// The profile is linked to the player's Game Center account.
+		/// </summary>
+		public bool IsConnectedToGameCenter
+		{
+			get { return Thrift.ConnectedToGameCenter; }
+			set { Thrift.ConnectedToGameCenter = value; }
+		}
+
+		/// <summary>
 		/// The highest car class level the player's license allows.
 		/// </summary>
 		public CarClassLevel CarClassLevel

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using EZData;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
-using N2O.Race;
 using UnityEngine;
 
 /// <summary>

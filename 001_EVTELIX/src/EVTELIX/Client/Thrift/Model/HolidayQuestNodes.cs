@@ -52,12 +52,12 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Nodes = new THashSet<string>();
-								TSet _set181 = iprot.ReadSetBegin();
-								for( int _i181 = 0; _i181 < _set181.Count; ++_i181)
+								TSet _set183 = iprot.ReadSetBegin();
+								for( int _i183 = 0; _i183 < _set183.Count; ++_i183)
 								{
-									string _elem181;
-									_elem181 = iprot.ReadString();
-									Nodes.Add(_elem181);
+									string _elem183;
+									_elem183 = iprot.ReadString();
+									Nodes.Add(_elem183);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.String, Nodes.Count));
-					foreach (string _iter182 in Nodes)
+					foreach (string _iter184 in Nodes)
 					{
-						oprot.WriteString(_iter182);
+						oprot.WriteString(_iter184);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map183 = iprot.ReadMapBegin();
-								for( int _i183 = 0; _i183 < _map183.Count; ++_i183)
+								TMap _map185 = iprot.ReadMapBegin();
+								for( int _i185 = 0; _i185 < _map185.Count; ++_i185)
 								{
-									SpecialAppearance _key183;
-									HolidayQuestNodes _val183;
-									_key183 = (SpecialAppearance)iprot.ReadI32();
-									_val183 = new HolidayQuestNodes();
-									_val183.Read(iprot);
-									Quest[_key183] = _val183;
+									SpecialAppearance _key185;
+									HolidayQuestNodes _val185;
+									_key185 = (SpecialAppearance)iprot.ReadI32();
+									_val185 = new HolidayQuestNodes();
+									_val185.Read(iprot);
+									Quest[_key185] = _val185;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map184 = iprot.ReadMapBegin();
-								for( int _i184 = 0; _i184 < _map184.Count; ++_i184)
+								TMap _map186 = iprot.ReadMapBegin();
+								for( int _i186 = 0; _i186 < _map186.Count; ++_i186)
 								{
-									SpecialAppearance _key184;
-									HolidayQuestNodes _val184;
-									_key184 = (SpecialAppearance)iprot.ReadI32();
-									_val184 = new HolidayQuestNodes();
-									_val184.Read(iprot);
-									Progress[_key184] = _val184;
+									SpecialAppearance _key186;
+									HolidayQuestNodes _val186;
+									_key186 = (SpecialAppearance)iprot.ReadI32();
+									_val186 = new HolidayQuestNodes();
+									_val186.Read(iprot);
+									Progress[_key186] = _val186;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter185 in Quest.Keys)
+					foreach (SpecialAppearance _iter187 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter185);
-						Quest[_iter185].Write(oprot);
+						oprot.WriteI32((int)_iter187);
+						Quest[_iter187].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter186 in Progress.Keys)
+					foreach (SpecialAppearance _iter188 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter186);
-						Progress[_iter186].Write(oprot);
+						oprot.WriteI32((int)_iter188);
+						Progress[_iter188].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

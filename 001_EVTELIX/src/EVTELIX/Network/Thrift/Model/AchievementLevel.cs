@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set171 = iprot.ReadSetBegin();
-								for( int _i171 = 0; _i171 < _set171.Count; ++_i171)
+								TSet _set173 = iprot.ReadSetBegin();
+								for( int _i173 = 0; _i173 < _set173.Count; ++_i173)
 								{
-									int _elem171;
-									_elem171 = iprot.ReadI32();
-									UnlockCars.Add(_elem171);
+									int _elem173;
+									_elem173 = iprot.ReadI32();
+									UnlockCars.Add(_elem173);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set172 = iprot.ReadSetBegin();
-								for( int _i172 = 0; _i172 < _set172.Count; ++_i172)
+								TSet _set174 = iprot.ReadSetBegin();
+								for( int _i174 = 0; _i174 < _set174.Count; ++_i174)
 								{
-									int _elem172;
-									_elem172 = iprot.ReadI32();
-									UnlockDecals.Add(_elem172);
+									int _elem174;
+									_elem174 = iprot.ReadI32();
+									UnlockDecals.Add(_elem174);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter173 in UnlockCars)
+					foreach (int _iter175 in UnlockCars)
 					{
-						oprot.WriteI32(_iter173);
+						oprot.WriteI32(_iter175);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter174 in UnlockDecals)
+					foreach (int _iter176 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter174);
+						oprot.WriteI32(_iter176);
 					}
 					oprot.WriteSetEnd();
 				}

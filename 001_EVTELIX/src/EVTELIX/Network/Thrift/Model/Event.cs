@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list177 = iprot.ReadListBegin();
-								for( int _i177 = 0; _i177 < _list177.Count; ++_i177)
+								TList _list179 = iprot.ReadListBegin();
+								for( int _i179 = 0; _i179 < _list179.Count; ++_i179)
 								{
-									Prize _elem177;
-									_elem177 = new Prize();
-									_elem177.Read(iprot);
-									StagePrizes.Add(_elem177);
+									Prize _elem179;
+									_elem179 = new Prize();
+									_elem179.Read(iprot);
+									StagePrizes.Add(_elem179);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list178 = iprot.ReadListBegin();
-								for( int _i178 = 0; _i178 < _list178.Count; ++_i178)
+								TList _list180 = iprot.ReadListBegin();
+								for( int _i180 = 0; _i180 < _list180.Count; ++_i180)
 								{
-									CarClassTier _elem178;
-									_elem178 = new CarClassTier();
-									_elem178.Read(iprot);
-									CarClassTierRestrictions.Add(_elem178);
+									CarClassTier _elem180;
+									_elem180 = new CarClassTier();
+									_elem180.Read(iprot);
+									CarClassTierRestrictions.Add(_elem180);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter179 in StagePrizes)
+					foreach (Prize _iter181 in StagePrizes)
 					{
-						_iter179.Write(oprot);
+						_iter181.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter180 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter182 in CarClassTierRestrictions)
 					{
-						_iter180.Write(oprot);
+						_iter182.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

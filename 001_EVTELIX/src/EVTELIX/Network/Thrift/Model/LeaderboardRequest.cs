@@ -102,13 +102,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ClassAndTiers = new List<CarClassTierKey>();
-								TList _list159 = iprot.ReadListBegin();
-								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
+								TList _list161 = iprot.ReadListBegin();
+								for( int _i161 = 0; _i161 < _list161.Count; ++_i161)
 								{
-									CarClassTierKey _elem159;
-									_elem159 = new CarClassTierKey();
-									_elem159.Read(iprot);
-									ClassAndTiers.Add(_elem159);
+									CarClassTierKey _elem161;
+									_elem161 = new CarClassTierKey();
+									_elem161.Read(iprot);
+									ClassAndTiers.Add(_elem161);
 								}
 								iprot.ReadListEnd();
 							}
@@ -158,9 +158,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, ClassAndTiers.Count));
-					foreach (CarClassTierKey _iter160 in ClassAndTiers)
+					foreach (CarClassTierKey _iter162 in ClassAndTiers)
 					{
-						_iter160.Write(oprot);
+						_iter162.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

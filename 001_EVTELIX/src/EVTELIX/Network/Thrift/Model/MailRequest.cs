@@ -131,12 +131,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ExistingMails = new List<long>();
-								TList _list161 = iprot.ReadListBegin();
-								for( int _i161 = 0; _i161 < _list161.Count; ++_i161)
+								TList _list163 = iprot.ReadListBegin();
+								for( int _i163 = 0; _i163 < _list163.Count; ++_i163)
 								{
-									long _elem161;
-									_elem161 = iprot.ReadI64();
-									ExistingMails.Add(_elem161);
+									long _elem163;
+									_elem163 = iprot.ReadI64();
+									ExistingMails.Add(_elem163);
 								}
 								iprot.ReadListEnd();
 							}
@@ -148,12 +148,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								DeletedMails = new List<long>();
-								TList _list162 = iprot.ReadListBegin();
-								for( int _i162 = 0; _i162 < _list162.Count; ++_i162)
+								TList _list164 = iprot.ReadListBegin();
+								for( int _i164 = 0; _i164 < _list164.Count; ++_i164)
 								{
-									long _elem162;
-									_elem162 = iprot.ReadI64();
-									DeletedMails.Add(_elem162);
+									long _elem164;
+									_elem164 = iprot.ReadI64();
+									DeletedMails.Add(_elem164);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, ExistingMails.Count));
-					foreach (long _iter163 in ExistingMails)
+					foreach (long _iter165 in ExistingMails)
 					{
-						oprot.WriteI64(_iter163);
+						oprot.WriteI64(_iter165);
 					}
 					oprot.WriteListEnd();
 				}
@@ -220,9 +220,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, DeletedMails.Count));
-					foreach (long _iter164 in DeletedMails)
+					foreach (long _iter166 in DeletedMails)
 					{
-						oprot.WriteI64(_iter164);
+						oprot.WriteI64(_iter166);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list165 = iprot.ReadListBegin();
-								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
+								TList _list167 = iprot.ReadListBegin();
+								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
 								{
-									MarketItem _elem165;
-									_elem165 = new MarketItem();
-									_elem165.Read(iprot);
-									MarketItems.Add(_elem165);
+									MarketItem _elem167;
+									_elem167 = new MarketItem();
+									_elem167.Read(iprot);
+									MarketItems.Add(_elem167);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter166 in MarketItems)
+					foreach (MarketItem _iter168 in MarketItems)
 					{
-						_iter166.Write(oprot);
+						_iter168.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

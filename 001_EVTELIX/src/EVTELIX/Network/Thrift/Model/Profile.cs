@@ -60,6 +60,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private ShortTermLeaderboardStats _shortTermStats;
 		private LeagueLeaderboardStats _leagueLeaderboardStats;
 		private bool _hidden;
+		private Dictionary<long, int> _playerCarRatings;
 
 		public List<InventoryItem> InventoryItems
 		{
@@ -711,6 +712,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public Dictionary<long, int> PlayerCarRatings
+		{
+			get
+			{
+				return _playerCarRatings;
+			}
+			set
+			{
+				__isset.playerCarRatings = true;
+				this._playerCarRatings = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -764,6 +778,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool shortTermStats;
 			public bool leagueLeaderboardStats;
 			public bool hidden;
+			public bool playerCarRatings;
 		}
 
 		public Profile() {
@@ -1308,6 +1323,25 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 63:
+						if (field.Type == TType.Map) {
+							{
+								PlayerCarRatings = new Dictionary<long, int>();
+								TMap _map90 = iprot.ReadMapBegin();
+								for( int _i90 = 0; _i90 < _map90.Count; ++_i90)
+								{
+									long _key90;
+									int _val90;
+									_key90 = iprot.ReadI64();
+									_val90 = iprot.ReadI32();
+									PlayerCarRatings[_key90] = _val90;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -1328,9 +1362,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, InventoryItems.Count));
-					foreach (InventoryItem _iter90 in InventoryItems)
+					foreach (InventoryItem _iter91 in InventoryItems)
 					{
-						_iter90.Write(oprot);
+						_iter91.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1375,9 +1409,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter91 in MarketItems)
+					foreach (MarketItem _iter92 in MarketItems)
 					{
-						_iter91.Write(oprot);
+						_iter92.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1390,10 +1424,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter92 in PlayerCarLikes.Keys)
+					foreach (long _iter93 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter92);
-						oprot.WriteI32(PlayerCarLikes[_iter92]);
+						oprot.WriteI64(_iter93);
+						oprot.WriteI32(PlayerCarLikes[_iter93]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1406,9 +1440,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, Achievements.Count));
-					foreach (Achievement _iter93 in Achievements)
+					foreach (Achievement _iter94 in Achievements)
 					{
-						_iter93.Write(oprot);
+						_iter94.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1437,9 +1471,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter94 in Tickers)
+					foreach (Ticker _iter95 in Tickers)
 					{
-						_iter94.Write(oprot);
+						_iter95.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1468,10 +1502,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, RacerRating.Count));
-					foreach (CarClassLevel _iter95 in RacerRating.Keys)
+					foreach (CarClassLevel _iter96 in RacerRating.Keys)
 					{
-						oprot.WriteI32((int)_iter95);
-						oprot.WriteI32(RacerRating[_iter95]);
+						oprot.WriteI32((int)_iter96);
+						oprot.WriteI32(RacerRating[_iter96]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1508,9 +1542,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, SpecialOffers.Count));
-					foreach (SpecialOffer _iter96 in SpecialOffers)
+					foreach (SpecialOffer _iter97 in SpecialOffers)
 					{
-						_iter96.Write(oprot);
+						_iter97.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1547,10 +1581,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter97 in Coupons.Keys)
+					foreach (Coupon _iter98 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter97);
-						oprot.WriteI32(Coupons[_iter97]);
+						oprot.WriteI32((int)_iter98);
+						oprot.WriteI32(Coupons[_iter98]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1603,10 +1637,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Crew.Count));
-					foreach (CrewSpeciality _iter98 in Crew.Keys)
+					foreach (CrewSpeciality _iter99 in Crew.Keys)
 					{
-						oprot.WriteI32((int)_iter98);
-						Crew[_iter98].Write(oprot);
+						oprot.WriteI32((int)_iter99);
+						Crew[_iter99].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1651,9 +1685,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCards.Count));
-					foreach (PrizeCard _iter99 in PrizeCards)
+					foreach (PrizeCard _iter100 in PrizeCards)
 					{
-						_iter99.Write(oprot);
+						_iter100.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1674,9 +1708,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UpgradesUnlocks.Count));
-					foreach (UnlockableContent _iter100 in UpgradesUnlocks)
+					foreach (UnlockableContent _iter101 in UpgradesUnlocks)
 					{
-						oprot.WriteI32((int)_iter100);
+						oprot.WriteI32((int)_iter101);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1729,10 +1763,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter101 in Consumables.Keys)
+					foreach (Consumable _iter102 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter101);
-						oprot.WriteI32(Consumables[_iter101]);
+						oprot.WriteI32((int)_iter102);
+						oprot.WriteI32(Consumables[_iter102]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1753,9 +1787,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeBoxes.Count));
-					foreach (PrizeBox _iter102 in PrizeBoxes)
+					foreach (PrizeBox _iter103 in PrizeBoxes)
 					{
-						_iter102.Write(oprot);
+						_iter103.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1776,10 +1810,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Gifts.Count));
-					foreach (GiftType _iter103 in Gifts.Keys)
+					foreach (GiftType _iter104 in Gifts.Keys)
 					{
-						oprot.WriteI32((int)_iter103);
-						Gifts[_iter103].Write(oprot);
+						oprot.WriteI32((int)_iter104);
+						Gifts[_iter104].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1800,9 +1834,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Subscriptions.Count));
-					foreach (Subscription _iter104 in Subscriptions)
+					foreach (Subscription _iter105 in Subscriptions)
 					{
-						_iter104.Write(oprot);
+						_iter105.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1830,6 +1864,22 @@ namespace EVTELIX.Network.Thrift.Model
 				field.ID = 62;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteBool(Hidden);
+				oprot.WriteFieldEnd();
+			}
+			if (PlayerCarRatings != null && __isset.playerCarRatings) {
+				field.Name = "playerCarRatings";
+				field.Type = TType.Map;
+				field.ID = 63;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarRatings.Count));
+					foreach (long _iter106 in PlayerCarRatings.Keys)
+					{
+						oprot.WriteI64(_iter106);
+						oprot.WriteI32(PlayerCarRatings[_iter106]);
+					}
+					oprot.WriteMapEnd();
+				}
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();
@@ -1889,7 +1939,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.subscriptions == other.__isset.subscriptions) && ((!__isset.subscriptions) || (TCollections.Equals(Subscriptions, other.Subscriptions))))
 				&& ((__isset.shortTermStats == other.__isset.shortTermStats) && ((!__isset.shortTermStats) || (System.Object.Equals(ShortTermStats, other.ShortTermStats))))
 				&& ((__isset.leagueLeaderboardStats == other.__isset.leagueLeaderboardStats) && ((!__isset.leagueLeaderboardStats) || (System.Object.Equals(LeagueLeaderboardStats, other.LeagueLeaderboardStats))))
-				&& ((__isset.hidden == other.__isset.hidden) && ((!__isset.hidden) || (System.Object.Equals(Hidden, other.Hidden))));
+				&& ((__isset.hidden == other.__isset.hidden) && ((!__isset.hidden) || (System.Object.Equals(Hidden, other.Hidden))))
+				&& ((__isset.playerCarRatings == other.__isset.playerCarRatings) && ((!__isset.playerCarRatings) || (TCollections.Equals(PlayerCarRatings, other.PlayerCarRatings))));
 		}
 
 		public override int GetHashCode() {
@@ -1945,6 +1996,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.shortTermStats) ? 0 : (ShortTermStats == null ? 0 : ShortTermStats.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.leagueLeaderboardStats) ? 0 : (LeagueLeaderboardStats == null ? 0 : LeagueLeaderboardStats.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.hidden) ? 0 : Hidden.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.playerCarRatings) ? 0 : TCollections.GetHashCode(PlayerCarRatings));
 			}
 			return hashcode;
 		}
@@ -2251,6 +2303,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Hidden: ");
 				__sb.Append(Hidden);
+			}
+			if (PlayerCarRatings != null && __isset.playerCarRatings) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PlayerCarRatings: ");
+				__sb.Append(PlayerCarRatings);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -416,15 +416,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map167 = iprot.ReadMapBegin();
-								for( int _i167 = 0; _i167 < _map167.Count; ++_i167)
+								TMap _map169 = iprot.ReadMapBegin();
+								for( int _i169 = 0; _i169 < _map169.Count; ++_i169)
 								{
-									GearboxTuningPreset _key167;
-									GearboxTuning _val167;
-									_key167 = (GearboxTuningPreset)iprot.ReadI32();
-									_val167 = new GearboxTuning();
-									_val167.Read(iprot);
-									TuningPresets[_key167] = _val167;
+									GearboxTuningPreset _key169;
+									GearboxTuning _val169;
+									_key169 = (GearboxTuningPreset)iprot.ReadI32();
+									_val169 = new GearboxTuning();
+									_val169.Read(iprot);
+									TuningPresets[_key169] = _val169;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -486,12 +486,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItemIds = new List<int>();
-								TList _list168 = iprot.ReadListBegin();
-								for( int _i168 = 0; _i168 < _list168.Count; ++_i168)
+								TList _list170 = iprot.ReadListBegin();
+								for( int _i170 = 0; _i170 < _list170.Count; ++_i170)
 								{
-									int _elem168;
-									_elem168 = iprot.ReadI32();
-									InventoryItemIds.Add(_elem168);
+									int _elem170;
+									_elem170 = iprot.ReadI32();
+									InventoryItemIds.Add(_elem170);
 								}
 								iprot.ReadListEnd();
 							}
@@ -613,10 +613,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter169 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter171 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter169);
-						TuningPresets[_iter169].Write(oprot);
+						oprot.WriteI32((int)_iter171);
+						TuningPresets[_iter171].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -685,9 +685,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, InventoryItemIds.Count));
-					foreach (int _iter170 in InventoryItemIds)
+					foreach (int _iter172 in InventoryItemIds)
 					{
-						oprot.WriteI32(_iter170);
+						oprot.WriteI32(_iter172);
 					}
 					oprot.WriteListEnd();
 				}

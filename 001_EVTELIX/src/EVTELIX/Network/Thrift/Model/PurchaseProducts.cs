@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Products = new List<PurchaseProduct>();
-								TList _list105 = iprot.ReadListBegin();
-								for( int _i105 = 0; _i105 < _list105.Count; ++_i105)
+								TList _list107 = iprot.ReadListBegin();
+								for( int _i107 = 0; _i107 < _list107.Count; ++_i107)
 								{
-									PurchaseProduct _elem105;
-									_elem105 = new PurchaseProduct();
-									_elem105.Read(iprot);
-									Products.Add(_elem105);
+									PurchaseProduct _elem107;
+									_elem107 = new PurchaseProduct();
+									_elem107.Read(iprot);
+									Products.Add(_elem107);
 								}
 								iprot.ReadListEnd();
 							}
@@ -106,9 +106,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Products.Count));
-					foreach (PurchaseProduct _iter106 in Products)
+					foreach (PurchaseProduct _iter108 in Products)
 					{
-						_iter106.Write(oprot);
+						_iter108.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

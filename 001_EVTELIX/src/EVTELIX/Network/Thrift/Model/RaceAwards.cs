@@ -140,14 +140,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map107 = iprot.ReadMapBegin();
-								for( int _i107 = 0; _i107 < _map107.Count; ++_i107)
+								TMap _map109 = iprot.ReadMapBegin();
+								for( int _i109 = 0; _i109 < _map109.Count; ++_i109)
 								{
-									Consumable _key107;
-									int _val107;
-									_key107 = (Consumable)iprot.ReadI32();
-									_val107 = iprot.ReadI32();
-									Consumables[_key107] = _val107;
+									Consumable _key109;
+									int _val109;
+									_key109 = (Consumable)iprot.ReadI32();
+									_val109 = iprot.ReadI32();
+									Consumables[_key109] = _val109;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -159,13 +159,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CollectedInventoryItems = new List<InventoryItem>();
-								TList _list108 = iprot.ReadListBegin();
-								for( int _i108 = 0; _i108 < _list108.Count; ++_i108)
+								TList _list110 = iprot.ReadListBegin();
+								for( int _i110 = 0; _i110 < _list110.Count; ++_i110)
 								{
-									InventoryItem _elem108;
-									_elem108 = new InventoryItem();
-									_elem108.Read(iprot);
-									CollectedInventoryItems.Add(_elem108);
+									InventoryItem _elem110;
+									_elem110 = new InventoryItem();
+									_elem110.Read(iprot);
+									CollectedInventoryItems.Add(_elem110);
 								}
 								iprot.ReadListEnd();
 							}
@@ -230,10 +230,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter109 in Consumables.Keys)
+					foreach (Consumable _iter111 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter109);
-						oprot.WriteI32(Consumables[_iter109]);
+						oprot.WriteI32((int)_iter111);
+						oprot.WriteI32(Consumables[_iter111]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -246,9 +246,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CollectedInventoryItems.Count));
-					foreach (InventoryItem _iter110 in CollectedInventoryItems)
+					foreach (InventoryItem _iter112 in CollectedInventoryItems)
 					{
-						_iter110.Write(oprot);
+						_iter112.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

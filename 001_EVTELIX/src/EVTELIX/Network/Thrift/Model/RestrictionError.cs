@@ -102,12 +102,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Restrictions = new List<int>();
-								TList _list111 = iprot.ReadListBegin();
-								for( int _i111 = 0; _i111 < _list111.Count; ++_i111)
+								TList _list113 = iprot.ReadListBegin();
+								for( int _i113 = 0; _i113 < _list113.Count; ++_i113)
 								{
-									int _elem111;
-									_elem111 = iprot.ReadI32();
-									Restrictions.Add(_elem111);
+									int _elem113;
+									_elem113 = iprot.ReadI32();
+									Restrictions.Add(_elem113);
 								}
 								iprot.ReadListEnd();
 							}
@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list112 = iprot.ReadListBegin();
-								for( int _i112 = 0; _i112 < _list112.Count; ++_i112)
+								TList _list114 = iprot.ReadListBegin();
+								for( int _i114 = 0; _i114 < _list114.Count; ++_i114)
 								{
-									CarClassTier _elem112;
-									_elem112 = new CarClassTier();
-									_elem112.Read(iprot);
-									CarClassTierRestrictions.Add(_elem112);
+									CarClassTier _elem114;
+									_elem114 = new CarClassTier();
+									_elem114.Read(iprot);
+									CarClassTierRestrictions.Add(_elem114);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,12 +137,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								RestrictedDistances = new List<Distance>();
-								TList _list113 = iprot.ReadListBegin();
-								for( int _i113 = 0; _i113 < _list113.Count; ++_i113)
+								TList _list115 = iprot.ReadListBegin();
+								for( int _i115 = 0; _i115 < _list115.Count; ++_i115)
 								{
-									Distance _elem113;
-									_elem113 = (Distance)iprot.ReadI32();
-									RestrictedDistances.Add(_elem113);
+									Distance _elem115;
+									_elem115 = (Distance)iprot.ReadI32();
+									RestrictedDistances.Add(_elem115);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Restrictions.Count));
-					foreach (int _iter114 in Restrictions)
+					foreach (int _iter116 in Restrictions)
 					{
-						oprot.WriteI32(_iter114);
+						oprot.WriteI32(_iter116);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter115 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter117 in CarClassTierRestrictions)
 					{
-						_iter115.Write(oprot);
+						_iter117.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -208,9 +208,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, RestrictedDistances.Count));
-					foreach (Distance _iter116 in RestrictedDistances)
+					foreach (Distance _iter118 in RestrictedDistances)
 					{
-						oprot.WriteI32((int)_iter116);
+						oprot.WriteI32((int)_iter118);
 					}
 					oprot.WriteListEnd();
 				}

@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list175 = iprot.ReadListBegin();
-								for( int _i175 = 0; _i175 < _list175.Count; ++_i175)
+								TList _list177 = iprot.ReadListBegin();
+								for( int _i177 = 0; _i177 < _list177.Count; ++_i177)
 								{
-									PlacePrize _elem175;
-									_elem175 = new PlacePrize();
-									_elem175.Read(iprot);
-									PlacePrizes.Add(_elem175);
+									PlacePrize _elem177;
+									_elem177 = new PlacePrize();
+									_elem177.Read(iprot);
+									PlacePrizes.Add(_elem177);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter176 in PlacePrizes)
+					foreach (PlacePrize _iter178 in PlacePrizes)
 					{
-						_iter176.Write(oprot);
+						_iter178.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

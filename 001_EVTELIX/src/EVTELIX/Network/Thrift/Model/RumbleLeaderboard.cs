@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Entries = new List<RumbleLeaderboardEntry>();
-								TList _list117 = iprot.ReadListBegin();
-								for( int _i117 = 0; _i117 < _list117.Count; ++_i117)
+								TList _list119 = iprot.ReadListBegin();
+								for( int _i119 = 0; _i119 < _list119.Count; ++_i119)
 								{
-									RumbleLeaderboardEntry _elem117;
-									_elem117 = new RumbleLeaderboardEntry();
-									_elem117.Read(iprot);
-									Entries.Add(_elem117);
+									RumbleLeaderboardEntry _elem119;
+									_elem119 = new RumbleLeaderboardEntry();
+									_elem119.Read(iprot);
+									Entries.Add(_elem119);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,9 +137,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Entries.Count));
-					foreach (RumbleLeaderboardEntry _iter118 in Entries)
+					foreach (RumbleLeaderboardEntry _iter120 in Entries)
 					{
-						_iter118.Write(oprot);
+						_iter120.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

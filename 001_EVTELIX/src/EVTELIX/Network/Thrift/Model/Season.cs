@@ -140,13 +140,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list119 = iprot.ReadListBegin();
-								for( int _i119 = 0; _i119 < _list119.Count; ++_i119)
+								TList _list121 = iprot.ReadListBegin();
+								for( int _i121 = 0; _i121 < _list121.Count; ++_i121)
 								{
-									PlacePrize _elem119;
-									_elem119 = new PlacePrize();
-									_elem119.Read(iprot);
-									PlacePrizes.Add(_elem119);
+									PlacePrize _elem121;
+									_elem121 = new PlacePrize();
+									_elem121.Read(iprot);
+									PlacePrizes.Add(_elem121);
 								}
 								iprot.ReadListEnd();
 							}
@@ -211,9 +211,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter120 in PlacePrizes)
+					foreach (PlacePrize _iter122 in PlacePrizes)
 					{
-						_iter120.Write(oprot);
+						_iter122.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list121 = iprot.ReadListBegin();
-								for( int _i121 = 0; _i121 < _list121.Count; ++_i121)
+								TList _list123 = iprot.ReadListBegin();
+								for( int _i123 = 0; _i123 < _list123.Count; ++_i123)
 								{
-									PlacePrize _elem121;
-									_elem121 = new PlacePrize();
-									_elem121.Read(iprot);
-									PlacePrizes.Add(_elem121);
+									PlacePrize _elem123;
+									_elem123 = new PlacePrize();
+									_elem123.Read(iprot);
+									PlacePrizes.Add(_elem123);
 								}
 								iprot.ReadListEnd();
 							}
@@ -145,9 +145,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter122 in PlacePrizes)
+					foreach (PlacePrize _iter124 in PlacePrizes)
 					{
-						_iter122.Write(oprot);
+						_iter124.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Games = new List<ShortOpponentGame>();
-								TList _list123 = iprot.ReadListBegin();
-								for( int _i123 = 0; _i123 < _list123.Count; ++_i123)
+								TList _list125 = iprot.ReadListBegin();
+								for( int _i125 = 0; _i125 < _list125.Count; ++_i125)
 								{
-									ShortOpponentGame _elem123;
-									_elem123 = new ShortOpponentGame();
-									_elem123.Read(iprot);
-									Games.Add(_elem123);
+									ShortOpponentGame _elem125;
+									_elem125 = new ShortOpponentGame();
+									_elem125.Read(iprot);
+									Games.Add(_elem125);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Games.Count));
-					foreach (ShortOpponentGame _iter124 in Games)
+					foreach (ShortOpponentGame _iter126 in Games)
 					{
-						_iter124.Write(oprot);
+						_iter126.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

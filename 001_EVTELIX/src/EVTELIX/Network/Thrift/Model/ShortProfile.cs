@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map125 = iprot.ReadMapBegin();
-								for( int _i125 = 0; _i125 < _map125.Count; ++_i125)
+								TMap _map127 = iprot.ReadMapBegin();
+								for( int _i127 = 0; _i127 < _map127.Count; ++_i127)
 								{
-									long _key125;
-									int _val125;
-									_key125 = iprot.ReadI64();
-									_val125 = iprot.ReadI32();
-									PlayerCarLikes[_key125] = _val125;
+									long _key127;
+									int _val127;
+									_key127 = iprot.ReadI64();
+									_val127 = iprot.ReadI32();
+									PlayerCarLikes[_key127] = _val127;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map126 = iprot.ReadMapBegin();
-								for( int _i126 = 0; _i126 < _map126.Count; ++_i126)
+								TMap _map128 = iprot.ReadMapBegin();
+								for( int _i128 = 0; _i128 < _map128.Count; ++_i128)
 								{
-									long _key126;
-									WinRatio _val126;
-									_key126 = iprot.ReadI64();
-									_val126 = new WinRatio();
-									_val126.Read(iprot);
-									PlayerCarWinRatios[_key126] = _val126;
+									long _key128;
+									WinRatio _val128;
+									_key128 = iprot.ReadI64();
+									_val128 = new WinRatio();
+									_val128.Read(iprot);
+									PlayerCarWinRatios[_key128] = _val128;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter127 in PlayerCarLikes.Keys)
+					foreach (long _iter129 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter127);
-						oprot.WriteI32(PlayerCarLikes[_iter127]);
+						oprot.WriteI64(_iter129);
+						oprot.WriteI32(PlayerCarLikes[_iter129]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter128 in PlayerCarWinRatios.Keys)
+					foreach (long _iter130 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter128);
-						PlayerCarWinRatios[_iter128].Write(oprot);
+						oprot.WriteI64(_iter130);
+						PlayerCarWinRatios[_iter130].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -139,13 +139,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list129 = iprot.ReadListBegin();
-								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
+								TList _list131 = iprot.ReadListBegin();
+								for( int _i131 = 0; _i131 < _list131.Count; ++_i131)
 								{
-									TeamBonus _elem129;
-									_elem129 = new TeamBonus();
-									_elem129.Read(iprot);
-									Bonuses.Add(_elem129);
+									TeamBonus _elem131;
+									_elem131 = new TeamBonus();
+									_elem131.Read(iprot);
+									Bonuses.Add(_elem131);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter130 in Bonuses)
+					foreach (TeamBonus _iter132 in Bonuses)
 					{
-						_iter130.Write(oprot);
+						_iter132.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								AddedMails = new List<Mail>();
-								TList _list133 = iprot.ReadListBegin();
-								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
+								TList _list135 = iprot.ReadListBegin();
+								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
 								{
-									Mail _elem133;
-									_elem133 = new Mail();
-									_elem133.Read(iprot);
-									AddedMails.Add(_elem133);
+									Mail _elem135;
+									_elem135 = new Mail();
+									_elem135.Read(iprot);
+									AddedMails.Add(_elem135);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, AddedMails.Count));
-					foreach (Mail _iter134 in AddedMails)
+					foreach (Mail _iter136 in AddedMails)
 					{
-						_iter134.Write(oprot);
+						_iter136.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamEventMemberFullInfo>();
-								TList _list135 = iprot.ReadListBegin();
-								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
+								TList _list137 = iprot.ReadListBegin();
+								for( int _i137 = 0; _i137 < _list137.Count; ++_i137)
 								{
-									TeamEventMemberFullInfo _elem135;
-									_elem135 = new TeamEventMemberFullInfo();
-									_elem135.Read(iprot);
-									Members.Add(_elem135);
+									TeamEventMemberFullInfo _elem137;
+									_elem137 = new TeamEventMemberFullInfo();
+									_elem137.Read(iprot);
+									Members.Add(_elem137);
 								}
 								iprot.ReadListEnd();
 							}
@@ -151,9 +151,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamEventMemberFullInfo _iter136 in Members)
+					foreach (TeamEventMemberFullInfo _iter138 in Members)
 					{
-						_iter136.Write(oprot);
+						_iter138.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list187 = iprot.ReadListBegin();
-								for( int _i187 = 0; _i187 < _list187.Count; ++_i187)
+								TList _list189 = iprot.ReadListBegin();
+								for( int _i189 = 0; _i189 < _list189.Count; ++_i189)
 								{
-									TeamEventLeaderboardEntry _elem187;
-									_elem187 = new TeamEventLeaderboardEntry();
-									_elem187.Read(iprot);
-									Teams.Add(_elem187);
+									TeamEventLeaderboardEntry _elem189;
+									_elem189 = new TeamEventLeaderboardEntry();
+									_elem189.Read(iprot);
+									Teams.Add(_elem189);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter188 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter190 in Teams)
 					{
-						_iter188.Write(oprot);
+						_iter190.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarClassTiers = new THashSet<CarClassTier>();
-								TSet _set137 = iprot.ReadSetBegin();
-								for( int _i137 = 0; _i137 < _set137.Count; ++_i137)
+								TSet _set139 = iprot.ReadSetBegin();
+								for( int _i139 = 0; _i139 < _set139.Count; ++_i139)
 								{
-									CarClassTier _elem137;
-									_elem137 = new CarClassTier();
-									_elem137.Read(iprot);
-									CarClassTiers.Add(_elem137);
+									CarClassTier _elem139;
+									_elem139 = new CarClassTier();
+									_elem139.Read(iprot);
+									CarClassTiers.Add(_elem139);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -105,13 +105,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierKeys = new List<CarClassTierKey>();
-								TList _list138 = iprot.ReadListBegin();
-								for( int _i138 = 0; _i138 < _list138.Count; ++_i138)
+								TList _list140 = iprot.ReadListBegin();
+								for( int _i140 = 0; _i140 < _list140.Count; ++_i140)
 								{
-									CarClassTierKey _elem138;
-									_elem138 = new CarClassTierKey();
-									_elem138.Read(iprot);
-									CarClassTierKeys.Add(_elem138);
+									CarClassTierKey _elem140;
+									_elem140 = new CarClassTierKey();
+									_elem140.Read(iprot);
+									CarClassTierKeys.Add(_elem140);
 								}
 								iprot.ReadListEnd();
 							}
@@ -147,9 +147,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, CarClassTiers.Count));
-					foreach (CarClassTier _iter139 in CarClassTiers)
+					foreach (CarClassTier _iter141 in CarClassTiers)
 					{
-						_iter139.Write(oprot);
+						_iter141.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -162,9 +162,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierKeys.Count));
-					foreach (CarClassTierKey _iter140 in CarClassTierKeys)
+					foreach (CarClassTierKey _iter142 in CarClassTierKeys)
 					{
-						_iter140.Write(oprot);
+						_iter142.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

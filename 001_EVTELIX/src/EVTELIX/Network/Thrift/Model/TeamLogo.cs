@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Layers = new List<DecalLayer>();
-								TList _list141 = iprot.ReadListBegin();
-								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
+								TList _list143 = iprot.ReadListBegin();
+								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
 								{
-									DecalLayer _elem141;
-									_elem141 = new DecalLayer();
-									_elem141.Read(iprot);
-									Layers.Add(_elem141);
+									DecalLayer _elem143;
+									_elem143 = new DecalLayer();
+									_elem143.Read(iprot);
+									Layers.Add(_elem143);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Layers.Count));
-					foreach (DecalLayer _iter142 in Layers)
+					foreach (DecalLayer _iter144 in Layers)
 					{
-						_iter142.Write(oprot);
+						_iter144.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

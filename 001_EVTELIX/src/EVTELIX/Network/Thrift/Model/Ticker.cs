@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<TickerParameter>();
-								TList _list143 = iprot.ReadListBegin();
-								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
+								TList _list145 = iprot.ReadListBegin();
+								for( int _i145 = 0; _i145 < _list145.Count; ++_i145)
 								{
-									TickerParameter _elem143;
-									_elem143 = new TickerParameter();
-									_elem143.Read(iprot);
-									Parameters.Add(_elem143);
+									TickerParameter _elem145;
+									_elem145 = new TickerParameter();
+									_elem145.Read(iprot);
+									Parameters.Add(_elem145);
 								}
 								iprot.ReadListEnd();
 							}
@@ -177,9 +177,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (TickerParameter _iter144 in Parameters)
+					foreach (TickerParameter _iter146 in Parameters)
 					{
-						_iter144.Write(oprot);
+						_iter146.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -31,13 +31,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TickerParameter = new List<TickerParameter>();
-								TList _list145 = iprot.ReadListBegin();
-								for( int _i145 = 0; _i145 < _list145.Count; ++_i145)
+								TList _list147 = iprot.ReadListBegin();
+								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
 								{
-									TickerParameter _elem145;
-									_elem145 = new TickerParameter();
-									_elem145.Read(iprot);
-									TickerParameter.Add(_elem145);
+									TickerParameter _elem147;
+									_elem147 = new TickerParameter();
+									_elem147.Read(iprot);
+									TickerParameter.Add(_elem147);
 								}
 								iprot.ReadListEnd();
 							}
@@ -65,9 +65,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TickerParameter.Count));
-					foreach (TickerParameter _iter146 in TickerParameter)
+					foreach (TickerParameter _iter148 in TickerParameter)
 					{
-						_iter146.Write(oprot);
+						_iter148.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -72,12 +72,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Value_string_list = new List<string>();
-								TList _list147 = iprot.ReadListBegin();
-								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
+								TList _list149 = iprot.ReadListBegin();
+								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
 								{
-									string _elem147;
-									_elem147 = iprot.ReadString();
-									Value_string_list.Add(_elem147);
+									string _elem149;
+									_elem149 = iprot.ReadString();
+									Value_string_list.Add(_elem149);
 								}
 								iprot.ReadListEnd();
 							}
@@ -113,9 +113,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, Value_string_list.Count));
-					foreach (string _iter148 in Value_string_list)
+					foreach (string _iter150 in Value_string_list)
 					{
-						oprot.WriteString(_iter148);
+						oprot.WriteString(_iter150);
 					}
 					oprot.WriteListEnd();
 				}

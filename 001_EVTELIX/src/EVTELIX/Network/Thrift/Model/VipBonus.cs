@@ -95,12 +95,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list149 = iprot.ReadListBegin();
-								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
+								TList _list151 = iprot.ReadListBegin();
+								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
 								{
-									string _elem149;
-									_elem149 = iprot.ReadString();
-									ProductIds.Add(_elem149);
+									string _elem151;
+									_elem151 = iprot.ReadString();
+									ProductIds.Add(_elem151);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter150 in ProductIds)
+					foreach (string _iter152 in ProductIds)
 					{
-						oprot.WriteString(_iter150);
+						oprot.WriteString(_iter152);
 					}
 					oprot.WriteListEnd();
 				}

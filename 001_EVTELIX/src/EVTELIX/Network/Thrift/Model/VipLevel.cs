@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list153 = iprot.ReadListBegin();
-								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
+								TList _list155 = iprot.ReadListBegin();
+								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
 								{
-									VipBonus _elem153;
-									_elem153 = new VipBonus();
-									_elem153.Read(iprot);
-									Bonuses.Add(_elem153);
+									VipBonus _elem155;
+									_elem155 = new VipBonus();
+									_elem155.Read(iprot);
+									Bonuses.Add(_elem155);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list154 = iprot.ReadListBegin();
-								for( int _i154 = 0; _i154 < _list154.Count; ++_i154)
+								TList _list156 = iprot.ReadListBegin();
+								for( int _i156 = 0; _i156 < _list156.Count; ++_i156)
 								{
-									string _elem154;
-									_elem154 = iprot.ReadString();
-									ProductIds.Add(_elem154);
+									string _elem156;
+									_elem156 = iprot.ReadString();
+									ProductIds.Add(_elem156);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter155 in Bonuses)
+					foreach (VipBonus _iter157 in Bonuses)
 					{
-						_iter155.Write(oprot);
+						_iter157.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter156 in ProductIds)
+					foreach (string _iter158 in ProductIds)
 					{
-						oprot.WriteString(_iter156);
+						oprot.WriteString(_iter158);
 					}
 					oprot.WriteListEnd();
 				}

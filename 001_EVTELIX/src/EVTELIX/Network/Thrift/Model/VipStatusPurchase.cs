@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list157 = iprot.ReadListBegin();
-								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
+								TList _list159 = iprot.ReadListBegin();
+								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
 								{
-									VipStatusPurchase _elem157;
-									_elem157 = new VipStatusPurchase();
-									_elem157.Read(iprot);
-									Purchases.Add(_elem157);
+									VipStatusPurchase _elem159;
+									_elem159 = new VipStatusPurchase();
+									_elem159.Read(iprot);
+									Purchases.Add(_elem159);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter158 in Purchases)
+					foreach (VipStatusPurchase _iter160 in Purchases)
 					{
-						_iter158.Write(oprot);
+						_iter160.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list173 = iprot.ReadListBegin();
-								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
+								TList _list175 = iprot.ReadListBegin();
+								for( int _i175 = 0; _i175 < _list175.Count; ++_i175)
 								{
-									MarketItem _elem173;
-									_elem173 = new MarketItem();
-									_elem173.Read(iprot);
-									MarketItems.Add(_elem173);
+									MarketItem _elem175;
+									_elem175 = new MarketItem();
+									_elem175.Read(iprot);
+									MarketItems.Add(_elem175);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter174 in MarketItems)
+					foreach (MarketItem _iter176 in MarketItems)
 					{
-						_iter174.Write(oprot);
+						_iter176.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

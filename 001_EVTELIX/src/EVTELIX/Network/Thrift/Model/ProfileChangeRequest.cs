@@ -416,15 +416,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map175 = iprot.ReadMapBegin();
-								for( int _i175 = 0; _i175 < _map175.Count; ++_i175)
+								TMap _map177 = iprot.ReadMapBegin();
+								for( int _i177 = 0; _i177 < _map177.Count; ++_i177)
 								{
-									GearboxTuningPreset _key175;
-									GearboxTuning _val175;
-									_key175 = (GearboxTuningPreset)iprot.ReadI32();
-									_val175 = new GearboxTuning();
-									_val175.Read(iprot);
-									TuningPresets[_key175] = _val175;
+									GearboxTuningPreset _key177;
+									GearboxTuning _val177;
+									_key177 = (GearboxTuningPreset)iprot.ReadI32();
+									_val177 = new GearboxTuning();
+									_val177.Read(iprot);
+									TuningPresets[_key177] = _val177;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -486,12 +486,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItemIds = new List<int>();
-								TList _list176 = iprot.ReadListBegin();
-								for( int _i176 = 0; _i176 < _list176.Count; ++_i176)
+								TList _list178 = iprot.ReadListBegin();
+								for( int _i178 = 0; _i178 < _list178.Count; ++_i178)
 								{
-									int _elem176;
-									_elem176 = iprot.ReadI32();
-									InventoryItemIds.Add(_elem176);
+									int _elem178;
+									_elem178 = iprot.ReadI32();
+									InventoryItemIds.Add(_elem178);
 								}
 								iprot.ReadListEnd();
 							}
@@ -613,10 +613,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter177 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter179 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter177);
-						TuningPresets[_iter177].Write(oprot);
+						oprot.WriteI32((int)_iter179);
+						TuningPresets[_iter179].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -685,9 +685,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, InventoryItemIds.Count));
-					foreach (int _iter178 in InventoryItemIds)
+					foreach (int _iter180 in InventoryItemIds)
 					{
-						oprot.WriteI32(_iter178);
+						oprot.WriteI32(_iter180);
 					}
 					oprot.WriteListEnd();
 				}

@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list183 = iprot.ReadListBegin();
-								for( int _i183 = 0; _i183 < _list183.Count; ++_i183)
+								TList _list185 = iprot.ReadListBegin();
+								for( int _i185 = 0; _i185 < _list185.Count; ++_i185)
 								{
-									PlacePrize _elem183;
-									_elem183 = new PlacePrize();
-									_elem183.Read(iprot);
-									PlacePrizes.Add(_elem183);
+									PlacePrize _elem185;
+									_elem185 = new PlacePrize();
+									_elem185.Read(iprot);
+									PlacePrizes.Add(_elem185);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter184 in PlacePrizes)
+					foreach (PlacePrize _iter186 in PlacePrizes)
 					{
-						_iter184.Write(oprot);
+						_iter186.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

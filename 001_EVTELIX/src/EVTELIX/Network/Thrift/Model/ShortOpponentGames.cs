@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Games = new List<ShortOpponentGame>();
-								TList _list129 = iprot.ReadListBegin();
-								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
+								TList _list131 = iprot.ReadListBegin();
+								for( int _i131 = 0; _i131 < _list131.Count; ++_i131)
 								{
-									ShortOpponentGame _elem129;
-									_elem129 = new ShortOpponentGame();
-									_elem129.Read(iprot);
-									Games.Add(_elem129);
+									ShortOpponentGame _elem131;
+									_elem131 = new ShortOpponentGame();
+									_elem131.Read(iprot);
+									Games.Add(_elem131);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Games.Count));
-					foreach (ShortOpponentGame _iter130 in Games)
+					foreach (ShortOpponentGame _iter132 in Games)
 					{
-						_iter130.Write(oprot);
+						_iter132.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

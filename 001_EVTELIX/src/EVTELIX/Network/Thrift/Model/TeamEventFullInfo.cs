@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamEventMemberFullInfo>();
-								TList _list141 = iprot.ReadListBegin();
-								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
+								TList _list143 = iprot.ReadListBegin();
+								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
 								{
-									TeamEventMemberFullInfo _elem141;
-									_elem141 = new TeamEventMemberFullInfo();
-									_elem141.Read(iprot);
-									Members.Add(_elem141);
+									TeamEventMemberFullInfo _elem143;
+									_elem143 = new TeamEventMemberFullInfo();
+									_elem143.Read(iprot);
+									Members.Add(_elem143);
 								}
 								iprot.ReadListEnd();
 							}
@@ -151,9 +151,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamEventMemberFullInfo _iter142 in Members)
+					foreach (TeamEventMemberFullInfo _iter144 in Members)
 					{
-						_iter142.Write(oprot);
+						_iter144.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -101,6 +101,7 @@ namespace UnityEngine
             }
             foreach (var m in Live().ToArray()) if (m.enabled && !m.destroyed && m.started) Call(m, "FixedUpdate");
             Run(Phase.Fixed);
+            Triggers();
             foreach (var t in timers.ToArray())
             {
                 if (t.due > Time.time || !timers.Contains(t)) continue;
@@ -111,6 +112,7 @@ namespace UnityEngine
             foreach (var m in Live().ToArray()) if (m.enabled && !m.destroyed && m.started) Call(m, "Update");
             Run(Phase.Update);
             foreach (var m in Live().ToArray()) if (m.enabled && !m.destroyed && m.started) Call(m, "LateUpdate");
+            foreach (var m in Live().ToArray()) if (m.enabled && !m.destroyed && m.started) Call(m, "OnGUI");
             Run(Phase.EndOfFrame);
             foreach (var a in endOfFrame.ToArray()) { endOfFrame.Remove(a); a(); }
         }

@@ -146,6 +146,9 @@ namespace EVTELIX
 				set { Thrift.CustomBuiltCars = value; }
 			}
 
+			/// <summary>
+			/// The figures the shop shows for the stock car: power, weight, grip and sprint times.
+			/// </summary>
 			public CarShopStats CarShopStats
 			{
 				get { return Thrift.CarShopStats; }
@@ -181,6 +184,15 @@ namespace EVTELIX
 			{
 				get { return Thrift.Details; }
 				set { Thrift.Details = value; }
+			}
+
+			/// <summary>
+			/// Whether the car takes an upgrade in this unit of the category (the upgrade config
+			/// describes the unit).
+			/// </summary>
+			public bool HasUpgrade(UpgradeCategory category, UpgradeUnit unit)
+			{
+				return Upgrades.GetUpgradeAssembly(category).GetUnit(unit) != null;
 			}
 		}
 

@@ -31,6 +31,7 @@ namespace EVTELIX
 			Thrift.Locks = new Locks { UnlockedContent = new THashSet<UnlockableContent>() };
 			PlayerCars = new PlayerCars(settings != null ? settings.Cars : null);
 			CrossSessionData = new CrossSessionData();
+			Tickers = new TickersController();
 			NewUpgrades = new NewUpgradesData(Thrift);
 			NewStorageItems = new NewStorageItemsData(Thrift);
 		}
@@ -93,6 +94,15 @@ namespace EVTELIX
 			set { Thrift.InventoryItems = value; }
 		}
 
+		/// <summary>
+		/// Items won or bought that wait in the bank until the player takes them into storage.
+		/// </summary>
+		public List<InventoryItem> PendingInventoryItems
+		{
+			get { return Thrift.PendingInventoryItems; }
+			set { Thrift.PendingInventoryItems = value; }
+		}
+
 		public int License
 		{
 			get { return Thrift.License; }
@@ -129,11 +139,11 @@ namespace EVTELIX
 			set { Thrift.ClanRank = value; }
 		}
 
-		public List<Network.Thrift.Model.Ticker> Tickers
-		{
-			get { return Thrift.Tickers; }
-			set { Thrift.Tickers = value; }
-		}
+		/// <summary>
+		/// The server's tickers this client has shown, until the server is told to drop them.
+		/// </summary>
+		public TickersController Tickers { get; private set; }
+
 
 		public long TeamId
 		{
@@ -269,6 +279,58 @@ namespace EVTELIX
 			set { Thrift.Gifts = value; }
 		}
 
+		public Vip Vip
+		{
+			get { return Thrift.Vip; }
+			set { Thrift.Vip = value; }
+		}
+
+		/// <summary>
+		/// Whether the profile has reached an achievement level.
+		/// </summary>
+		public bool IsAchievementLevel
+		{
+			get { return AchievementLevel > 0; }
+		}
+
+		/// <summary>
+		/// Whether the profile belongs to a clan.
+		/// </summary>
+		public bool IsClanMember
+		{
+			get { return Clan > 0; }
+		}
+
+		/// <summary>
+		/// What the client keeps for the profile until the game quits.
+		/// </summary>
+		public ProfileSession Session { get; private set; } = new ProfileSession();
+
+		public HashSet<int> CancelledSaleItemIds
+		{
+			get { return Session.CancelledSaleItemIds; }
+		}
+
+		/// <summary>
+		/// How many boosters of this kind the profile holds.
+		/// </summary>
+		public int GetCarBooster(CarBooster booster)
+		{
+			int count;
+			return Thrift.CarBoosters != null && Thrift.CarBoosters.TryGetValue(booster, out count) ? count : 0;
+		}
+
+		/// <summary>
+		/// The profile's blueprints for this car's category and unit.
+		/// </summary>
+		public List<InventoryItem> GetBlueprints(int carId, UpgradeCategory category, UpgradeUnit unit)
+		{
+			if (InventoryItems == null)
+				return new List<InventoryItem>();
+			return InventoryItems.Where(i => i.UpgradeBlueprint != null && i.UpgradeBlueprint.CarId == carId
+				&& i.UpgradeBlueprint.Category == category && i.UpgradeBlueprint.Unit == unit).ToList();
+		}
+
 		public List<Subscription> Subscriptions
 		{
 			get { return Thrift.Subscriptions; }
@@ -335,9 +397,9 @@ namespace EVTELIX
 
 		/// <summary>
 		/// The achievements of the update that are completed and were not completed before. One that
-		/// the old set lacks altogether counts only with includeAbsent.
+		/// the old set lacks altogether counts only with checkEmptyProfile.
 		/// </summary>
-		public static List<Achievement> GetNewCompletedAchievements(THashSet<Achievement> achievements, THashSet<Achievement> update, bool includeAbsent = false)
+		public static List<Achievement> GetNewCompletedAchievements(THashSet<Achievement> achievements, THashSet<Achievement> update, bool checkEmptyProfile = false)
 		{
 			var result = new List<Achievement>();
 			if (update == null)
@@ -347,7 +409,7 @@ namespace EVTELIX
 				if (!IsCompleted(a))
 					continue;
 				Achievement old = achievements == null ? null : achievements.FirstOrDefault(o => SameAchievement(o, a));
-				if (old == null ? includeAbsent : !IsCompleted(old))
+				if (old == null ? checkEmptyProfile : !IsCompleted(old))
 					result.Add(a);
 			}
 			return result;

@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map183 = iprot.ReadMapBegin();
-								for( int _i183 = 0; _i183 < _map183.Count; ++_i183)
+								TMap _map191 = iprot.ReadMapBegin();
+								for( int _i191 = 0; _i191 < _map191.Count; ++_i191)
 								{
-									SpecialAppearance _key183;
-									HolidayQuestNodes _val183;
-									_key183 = (SpecialAppearance)iprot.ReadI32();
-									_val183 = new HolidayQuestNodes();
-									_val183.Read(iprot);
-									Quest[_key183] = _val183;
+									SpecialAppearance _key191;
+									HolidayQuestNodes _val191;
+									_key191 = (SpecialAppearance)iprot.ReadI32();
+									_val191 = new HolidayQuestNodes();
+									_val191.Read(iprot);
+									Quest[_key191] = _val191;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map184 = iprot.ReadMapBegin();
-								for( int _i184 = 0; _i184 < _map184.Count; ++_i184)
+								TMap _map192 = iprot.ReadMapBegin();
+								for( int _i192 = 0; _i192 < _map192.Count; ++_i192)
 								{
-									SpecialAppearance _key184;
-									HolidayQuestNodes _val184;
-									_key184 = (SpecialAppearance)iprot.ReadI32();
-									_val184 = new HolidayQuestNodes();
-									_val184.Read(iprot);
-									Progress[_key184] = _val184;
+									SpecialAppearance _key192;
+									HolidayQuestNodes _val192;
+									_key192 = (SpecialAppearance)iprot.ReadI32();
+									_val192 = new HolidayQuestNodes();
+									_val192.Read(iprot);
+									Progress[_key192] = _val192;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter185 in Quest.Keys)
+					foreach (SpecialAppearance _iter193 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter185);
-						Quest[_iter185].Write(oprot);
+						oprot.WriteI32((int)_iter193);
+						Quest[_iter193].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter186 in Progress.Keys)
+					foreach (SpecialAppearance _iter194 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter186);
-						Progress[_iter186].Write(oprot);
+						oprot.WriteI32((int)_iter194);
+						Progress[_iter194].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set171 = iprot.ReadSetBegin();
-								for( int _i171 = 0; _i171 < _set171.Count; ++_i171)
+								TSet _set179 = iprot.ReadSetBegin();
+								for( int _i179 = 0; _i179 < _set179.Count; ++_i179)
 								{
-									int _elem171;
-									_elem171 = iprot.ReadI32();
-									UnlockCars.Add(_elem171);
+									int _elem179;
+									_elem179 = iprot.ReadI32();
+									UnlockCars.Add(_elem179);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set172 = iprot.ReadSetBegin();
-								for( int _i172 = 0; _i172 < _set172.Count; ++_i172)
+								TSet _set180 = iprot.ReadSetBegin();
+								for( int _i180 = 0; _i180 < _set180.Count; ++_i180)
 								{
-									int _elem172;
-									_elem172 = iprot.ReadI32();
-									UnlockDecals.Add(_elem172);
+									int _elem180;
+									_elem180 = iprot.ReadI32();
+									UnlockDecals.Add(_elem180);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter173 in UnlockCars)
+					foreach (int _iter181 in UnlockCars)
 					{
-						oprot.WriteI32(_iter173);
+						oprot.WriteI32(_iter181);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter174 in UnlockDecals)
+					foreach (int _iter182 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter174);
+						oprot.WriteI32(_iter182);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list177 = iprot.ReadListBegin();
-								for( int _i177 = 0; _i177 < _list177.Count; ++_i177)
+								TList _list185 = iprot.ReadListBegin();
+								for( int _i185 = 0; _i185 < _list185.Count; ++_i185)
 								{
-									Prize _elem177;
-									_elem177 = new Prize();
-									_elem177.Read(iprot);
-									StagePrizes.Add(_elem177);
+									Prize _elem185;
+									_elem185 = new Prize();
+									_elem185.Read(iprot);
+									StagePrizes.Add(_elem185);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list178 = iprot.ReadListBegin();
-								for( int _i178 = 0; _i178 < _list178.Count; ++_i178)
+								TList _list186 = iprot.ReadListBegin();
+								for( int _i186 = 0; _i186 < _list186.Count; ++_i186)
 								{
-									CarClassTier _elem178;
-									_elem178 = new CarClassTier();
-									_elem178.Read(iprot);
-									CarClassTierRestrictions.Add(_elem178);
+									CarClassTier _elem186;
+									_elem186 = new CarClassTier();
+									_elem186.Read(iprot);
+									CarClassTierRestrictions.Add(_elem186);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter179 in StagePrizes)
+					foreach (Prize _iter187 in StagePrizes)
 					{
-						_iter179.Write(oprot);
+						_iter187.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter180 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter188 in CarClassTierRestrictions)
 					{
-						_iter180.Write(oprot);
+						_iter188.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -102,13 +102,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ClassAndTiers = new List<CarClassTierKey>();
-								TList _list159 = iprot.ReadListBegin();
-								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
+								TList _list167 = iprot.ReadListBegin();
+								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
 								{
-									CarClassTierKey _elem159;
-									_elem159 = new CarClassTierKey();
-									_elem159.Read(iprot);
-									ClassAndTiers.Add(_elem159);
+									CarClassTierKey _elem167;
+									_elem167 = new CarClassTierKey();
+									_elem167.Read(iprot);
+									ClassAndTiers.Add(_elem167);
 								}
 								iprot.ReadListEnd();
 							}
@@ -158,9 +158,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, ClassAndTiers.Count));
-					foreach (CarClassTierKey _iter160 in ClassAndTiers)
+					foreach (CarClassTierKey _iter168 in ClassAndTiers)
 					{
-						_iter160.Write(oprot);
+						_iter168.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

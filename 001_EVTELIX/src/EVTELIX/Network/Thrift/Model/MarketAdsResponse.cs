@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list165 = iprot.ReadListBegin();
-								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
+								TList _list173 = iprot.ReadListBegin();
+								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
 								{
-									MarketItem _elem165;
-									_elem165 = new MarketItem();
-									_elem165.Read(iprot);
-									MarketItems.Add(_elem165);
+									MarketItem _elem173;
+									_elem173 = new MarketItem();
+									_elem173.Read(iprot);
+									MarketItems.Add(_elem173);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter166 in MarketItems)
+					foreach (MarketItem _iter174 in MarketItems)
 					{
-						_iter166.Write(oprot);
+						_iter174.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -372,13 +372,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeBoxes = new List<PrizePrizeBox>();
-								TList _list55 = iprot.ReadListBegin();
-								for( int _i55 = 0; _i55 < _list55.Count; ++_i55)
+								TList _list57 = iprot.ReadListBegin();
+								for( int _i57 = 0; _i57 < _list57.Count; ++_i57)
 								{
-									PrizePrizeBox _elem55;
-									_elem55 = new PrizePrizeBox();
-									_elem55.Read(iprot);
-									PrizeBoxes.Add(_elem55);
+									PrizePrizeBox _elem57;
+									_elem57 = new PrizePrizeBox();
+									_elem57.Read(iprot);
+									PrizeBoxes.Add(_elem57);
 								}
 								iprot.ReadListEnd();
 							}
@@ -404,13 +404,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeCars = new List<PrizeCar>();
-								TList _list56 = iprot.ReadListBegin();
-								for( int _i56 = 0; _i56 < _list56.Count; ++_i56)
+								TList _list58 = iprot.ReadListBegin();
+								for( int _i58 = 0; _i58 < _list58.Count; ++_i58)
 								{
-									PrizeCar _elem56;
-									_elem56 = new PrizeCar();
-									_elem56.Read(iprot);
-									PrizeCars.Add(_elem56);
+									PrizeCar _elem58;
+									_elem58 = new PrizeCar();
+									_elem58.Read(iprot);
+									PrizeCars.Add(_elem58);
 								}
 								iprot.ReadListEnd();
 							}
@@ -422,13 +422,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								BlueprintImprovers = new List<UpgradeBlueprintImprover>();
-								TList _list57 = iprot.ReadListBegin();
-								for( int _i57 = 0; _i57 < _list57.Count; ++_i57)
+								TList _list59 = iprot.ReadListBegin();
+								for( int _i59 = 0; _i59 < _list59.Count; ++_i59)
 								{
-									UpgradeBlueprintImprover _elem57;
-									_elem57 = new UpgradeBlueprintImprover();
-									_elem57.Read(iprot);
-									BlueprintImprovers.Add(_elem57);
+									UpgradeBlueprintImprover _elem59;
+									_elem59 = new UpgradeBlueprintImprover();
+									_elem59.Read(iprot);
+									BlueprintImprovers.Add(_elem59);
 								}
 								iprot.ReadListEnd();
 							}
@@ -440,13 +440,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Blueprints = new List<UpgradeBlueprint>();
-								TList _list58 = iprot.ReadListBegin();
-								for( int _i58 = 0; _i58 < _list58.Count; ++_i58)
+								TList _list60 = iprot.ReadListBegin();
+								for( int _i60 = 0; _i60 < _list60.Count; ++_i60)
 								{
-									UpgradeBlueprint _elem58;
-									_elem58 = new UpgradeBlueprint();
-									_elem58.Read(iprot);
-									Blueprints.Add(_elem58);
+									UpgradeBlueprint _elem60;
+									_elem60 = new UpgradeBlueprint();
+									_elem60.Read(iprot);
+									Blueprints.Add(_elem60);
 								}
 								iprot.ReadListEnd();
 							}
@@ -458,13 +458,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarBoosters = new List<PrizeCarBooster>();
-								TList _list59 = iprot.ReadListBegin();
-								for( int _i59 = 0; _i59 < _list59.Count; ++_i59)
+								TList _list61 = iprot.ReadListBegin();
+								for( int _i61 = 0; _i61 < _list61.Count; ++_i61)
 								{
-									PrizeCarBooster _elem59;
-									_elem59 = new PrizeCarBooster();
-									_elem59.Read(iprot);
-									CarBoosters.Add(_elem59);
+									PrizeCarBooster _elem61;
+									_elem61 = new PrizeCarBooster();
+									_elem61.Read(iprot);
+									CarBoosters.Add(_elem61);
 								}
 								iprot.ReadListEnd();
 							}
@@ -476,13 +476,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Consumables = new List<PrizeConsumable>();
-								TList _list60 = iprot.ReadListBegin();
-								for( int _i60 = 0; _i60 < _list60.Count; ++_i60)
+								TList _list62 = iprot.ReadListBegin();
+								for( int _i62 = 0; _i62 < _list62.Count; ++_i62)
 								{
-									PrizeConsumable _elem60;
-									_elem60 = new PrizeConsumable();
-									_elem60.Read(iprot);
-									Consumables.Add(_elem60);
+									PrizeConsumable _elem62;
+									_elem62 = new PrizeConsumable();
+									_elem62.Read(iprot);
+									Consumables.Add(_elem62);
 								}
 								iprot.ReadListEnd();
 							}
@@ -494,13 +494,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Coupons = new List<PrizeCoupon>();
-								TList _list61 = iprot.ReadListBegin();
-								for( int _i61 = 0; _i61 < _list61.Count; ++_i61)
+								TList _list63 = iprot.ReadListBegin();
+								for( int _i63 = 0; _i63 < _list63.Count; ++_i63)
 								{
-									PrizeCoupon _elem61;
-									_elem61 = new PrizeCoupon();
-									_elem61.Read(iprot);
-									Coupons.Add(_elem61);
+									PrizeCoupon _elem63;
+									_elem63 = new PrizeCoupon();
+									_elem63.Read(iprot);
+									Coupons.Add(_elem63);
 								}
 								iprot.ReadListEnd();
 							}
@@ -512,13 +512,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								WildCards = new List<WildCard>();
-								TList _list62 = iprot.ReadListBegin();
-								for( int _i62 = 0; _i62 < _list62.Count; ++_i62)
+								TList _list64 = iprot.ReadListBegin();
+								for( int _i64 = 0; _i64 < _list64.Count; ++_i64)
 								{
-									WildCard _elem62;
-									_elem62 = new WildCard();
-									_elem62.Read(iprot);
-									WildCards.Add(_elem62);
+									WildCard _elem64;
+									_elem64 = new WildCard();
+									_elem64.Read(iprot);
+									WildCards.Add(_elem64);
 								}
 								iprot.ReadListEnd();
 							}
@@ -594,12 +594,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Cards = new List<PrizeCardType>();
-								TList _list63 = iprot.ReadListBegin();
-								for( int _i63 = 0; _i63 < _list63.Count; ++_i63)
+								TList _list65 = iprot.ReadListBegin();
+								for( int _i65 = 0; _i65 < _list65.Count; ++_i65)
 								{
-									PrizeCardType _elem63;
-									_elem63 = (PrizeCardType)iprot.ReadI32();
-									Cards.Add(_elem63);
+									PrizeCardType _elem65;
+									_elem65 = (PrizeCardType)iprot.ReadI32();
+									Cards.Add(_elem65);
 								}
 								iprot.ReadListEnd();
 							}
@@ -642,9 +642,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeBoxes.Count));
-					foreach (PrizePrizeBox _iter64 in PrizeBoxes)
+					foreach (PrizePrizeBox _iter66 in PrizeBoxes)
 					{
-						_iter64.Write(oprot);
+						_iter66.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -673,9 +673,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCars.Count));
-					foreach (PrizeCar _iter65 in PrizeCars)
+					foreach (PrizeCar _iter67 in PrizeCars)
 					{
-						_iter65.Write(oprot);
+						_iter67.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -688,9 +688,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, BlueprintImprovers.Count));
-					foreach (UpgradeBlueprintImprover _iter66 in BlueprintImprovers)
+					foreach (UpgradeBlueprintImprover _iter68 in BlueprintImprovers)
 					{
-						_iter66.Write(oprot);
+						_iter68.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -703,9 +703,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Blueprints.Count));
-					foreach (UpgradeBlueprint _iter67 in Blueprints)
+					foreach (UpgradeBlueprint _iter69 in Blueprints)
 					{
-						_iter67.Write(oprot);
+						_iter69.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -718,9 +718,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarBoosters.Count));
-					foreach (PrizeCarBooster _iter68 in CarBoosters)
+					foreach (PrizeCarBooster _iter70 in CarBoosters)
 					{
-						_iter68.Write(oprot);
+						_iter70.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -733,9 +733,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Consumables.Count));
-					foreach (PrizeConsumable _iter69 in Consumables)
+					foreach (PrizeConsumable _iter71 in Consumables)
 					{
-						_iter69.Write(oprot);
+						_iter71.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -748,9 +748,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Coupons.Count));
-					foreach (PrizeCoupon _iter70 in Coupons)
+					foreach (PrizeCoupon _iter72 in Coupons)
 					{
-						_iter70.Write(oprot);
+						_iter72.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -763,9 +763,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, WildCards.Count));
-					foreach (WildCard _iter71 in WildCards)
+					foreach (WildCard _iter73 in WildCards)
 					{
-						_iter71.Write(oprot);
+						_iter73.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -850,9 +850,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Cards.Count));
-					foreach (PrizeCardType _iter72 in Cards)
+					foreach (PrizeCardType _iter74 in Cards)
 					{
-						oprot.WriteI32((int)_iter72);
+						oprot.WriteI32((int)_iter74);
 					}
 					oprot.WriteListEnd();
 				}

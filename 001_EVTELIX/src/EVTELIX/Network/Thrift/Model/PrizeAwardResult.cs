@@ -88,13 +88,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PendingInventoryItems = new List<InventoryItem>();
-								TList _list73 = iprot.ReadListBegin();
-								for( int _i73 = 0; _i73 < _list73.Count; ++_i73)
+								TList _list75 = iprot.ReadListBegin();
+								for( int _i75 = 0; _i75 < _list75.Count; ++_i75)
 								{
-									InventoryItem _elem73;
-									_elem73 = new InventoryItem();
-									_elem73.Read(iprot);
-									PendingInventoryItems.Add(_elem73);
+									InventoryItem _elem75;
+									_elem75 = new InventoryItem();
+									_elem75.Read(iprot);
+									PendingInventoryItems.Add(_elem75);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PendingInventoryItems.Count));
-					foreach (InventoryItem _iter74 in PendingInventoryItems)
+					foreach (InventoryItem _iter76 in PendingInventoryItems)
 					{
-						_iter74.Write(oprot);
+						_iter76.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

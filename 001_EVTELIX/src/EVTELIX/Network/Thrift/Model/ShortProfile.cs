@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map125 = iprot.ReadMapBegin();
-								for( int _i125 = 0; _i125 < _map125.Count; ++_i125)
+								TMap _map131 = iprot.ReadMapBegin();
+								for( int _i131 = 0; _i131 < _map131.Count; ++_i131)
 								{
-									long _key125;
-									int _val125;
-									_key125 = iprot.ReadI64();
-									_val125 = iprot.ReadI32();
-									PlayerCarLikes[_key125] = _val125;
+									long _key131;
+									int _val131;
+									_key131 = iprot.ReadI64();
+									_val131 = iprot.ReadI32();
+									PlayerCarLikes[_key131] = _val131;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map126 = iprot.ReadMapBegin();
-								for( int _i126 = 0; _i126 < _map126.Count; ++_i126)
+								TMap _map132 = iprot.ReadMapBegin();
+								for( int _i132 = 0; _i132 < _map132.Count; ++_i132)
 								{
-									long _key126;
-									WinRatio _val126;
-									_key126 = iprot.ReadI64();
-									_val126 = new WinRatio();
-									_val126.Read(iprot);
-									PlayerCarWinRatios[_key126] = _val126;
+									long _key132;
+									WinRatio _val132;
+									_key132 = iprot.ReadI64();
+									_val132 = new WinRatio();
+									_val132.Read(iprot);
+									PlayerCarWinRatios[_key132] = _val132;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter127 in PlayerCarLikes.Keys)
+					foreach (long _iter133 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter127);
-						oprot.WriteI32(PlayerCarLikes[_iter127]);
+						oprot.WriteI64(_iter133);
+						oprot.WriteI32(PlayerCarLikes[_iter133]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter128 in PlayerCarWinRatios.Keys)
+					foreach (long _iter134 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter128);
-						PlayerCarWinRatios[_iter128].Write(oprot);
+						oprot.WriteI64(_iter134);
+						PlayerCarWinRatios[_iter134].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

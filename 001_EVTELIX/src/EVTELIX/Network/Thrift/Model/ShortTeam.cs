@@ -139,13 +139,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list129 = iprot.ReadListBegin();
-								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
+								TList _list135 = iprot.ReadListBegin();
+								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
 								{
-									TeamBonus _elem129;
-									_elem129 = new TeamBonus();
-									_elem129.Read(iprot);
-									Bonuses.Add(_elem129);
+									TeamBonus _elem135;
+									_elem135 = new TeamBonus();
+									_elem135.Read(iprot);
+									Bonuses.Add(_elem135);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter130 in Bonuses)
+					foreach (TeamBonus _iter136 in Bonuses)
 					{
-						_iter130.Write(oprot);
+						_iter136.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

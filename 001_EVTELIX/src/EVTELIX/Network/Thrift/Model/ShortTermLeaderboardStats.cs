@@ -143,13 +143,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list131 = iprot.ReadListBegin();
-								for( int _i131 = 0; _i131 < _list131.Count; ++_i131)
+								TList _list137 = iprot.ReadListBegin();
+								for( int _i137 = 0; _i137 < _list137.Count; ++_i137)
 								{
-									PlacePrize _elem131;
-									_elem131 = new PlacePrize();
-									_elem131.Read(iprot);
-									PlacePrizes.Add(_elem131);
+									PlacePrize _elem137;
+									_elem137 = new PlacePrize();
+									_elem137.Read(iprot);
+									PlacePrizes.Add(_elem137);
 								}
 								iprot.ReadListEnd();
 							}
@@ -209,9 +209,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter132 in PlacePrizes)
+					foreach (PlacePrize _iter138 in PlacePrizes)
 					{
-						_iter132.Write(oprot);
+						_iter138.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -69,6 +69,7 @@ namespace EVTELIX.Network.Thrift.Model
 
 		/// <summary>Parameter at the given position of Parameters.</summary>
 		public TickerParameter this[int index] { get { return Parameters[index]; } }
+		public TickerParameter GetTickerParameter(int index) { return Parameters[index]; }
 
 		public Isset __isset;
 		[Serializable]
@@ -119,13 +120,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<TickerParameter>();
-								TList _list143 = iprot.ReadListBegin();
-								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
+								TList _list149 = iprot.ReadListBegin();
+								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
 								{
-									TickerParameter _elem143;
-									_elem143 = new TickerParameter();
-									_elem143.Read(iprot);
-									Parameters.Add(_elem143);
+									TickerParameter _elem149;
+									_elem149 = new TickerParameter();
+									_elem149.Read(iprot);
+									Parameters.Add(_elem149);
 								}
 								iprot.ReadListEnd();
 							}
@@ -177,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (TickerParameter _iter144 in Parameters)
+					foreach (TickerParameter _iter150 in Parameters)
 					{
-						_iter144.Write(oprot);
+						_iter150.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,12 +95,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list149 = iprot.ReadListBegin();
-								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
+								TList _list157 = iprot.ReadListBegin();
+								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
 								{
-									string _elem149;
-									_elem149 = iprot.ReadString();
-									ProductIds.Add(_elem149);
+									string _elem157;
+									_elem157 = iprot.ReadString();
+									ProductIds.Add(_elem157);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter150 in ProductIds)
+					foreach (string _iter158 in ProductIds)
 					{
-						oprot.WriteString(_iter150);
+						oprot.WriteString(_iter158);
 					}
 					oprot.WriteListEnd();
 				}

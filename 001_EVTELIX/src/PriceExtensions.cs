@@ -58,6 +58,34 @@ public static class PriceExtensions
 	}
 
 	/// <summary>
+	/// Adds each part of the other price into this one (cash, gold, kits, coupons); a null other
+	/// adds nothing.
+	/// </summary>
+	public static void Add(this Price price, Price other)
+	{
+		if (other == null)
+			return;
+		price.Amount += other.Amount;
+		price.PremiumAmount += other.PremiumAmount;
+		if (other.Consumables != null)
+			price.Consumables = Sum(price.Consumables, other.Consumables);
+		if (other.Coupons != null)
+			price.Coupons = Sum(price.Coupons, other.Coupons);
+	}
+
+	private static Dictionary<T, int> Sum<T>(Dictionary<T, int> parts, Dictionary<T, int> more)
+	{
+		var sum = parts != null ? new Dictionary<T, int>(parts) : new Dictionary<T, int>();
+		foreach (var part in more)
+		{
+			int count;
+			sum.TryGetValue(part.Key, out count);
+			sum[part.Key] = count + part.Value;
+		}
+		return sum;
+	}
+
+	/// <summary>
 	/// A copy to change (discounts, subtractions) without touching the price list's entry.
 	/// </summary>
 	public static Price Clone(this Price price)

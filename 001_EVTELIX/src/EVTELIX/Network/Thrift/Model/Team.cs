@@ -303,13 +303,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								EventMembers = new List<TeamEventFullInfo>();
-								TList _list197 = iprot.ReadListBegin();
-								for( int _i197 = 0; _i197 < _list197.Count; ++_i197)
+								TList _list199 = iprot.ReadListBegin();
+								for( int _i199 = 0; _i199 < _list199.Count; ++_i199)
 								{
-									TeamEventFullInfo _elem197;
-									_elem197 = new TeamEventFullInfo();
-									_elem197.Read(iprot);
-									EventMembers.Add(_elem197);
+									TeamEventFullInfo _elem199;
+									_elem199 = new TeamEventFullInfo();
+									_elem199.Read(iprot);
+									EventMembers.Add(_elem199);
 								}
 								iprot.ReadListEnd();
 							}
@@ -321,13 +321,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamMember>();
-								TList _list198 = iprot.ReadListBegin();
-								for( int _i198 = 0; _i198 < _list198.Count; ++_i198)
+								TList _list200 = iprot.ReadListBegin();
+								for( int _i200 = 0; _i200 < _list200.Count; ++_i200)
 								{
-									TeamMember _elem198;
-									_elem198 = new TeamMember();
-									_elem198.Read(iprot);
-									Members.Add(_elem198);
+									TeamMember _elem200;
+									_elem200 = new TeamMember();
+									_elem200.Read(iprot);
+									Members.Add(_elem200);
 								}
 								iprot.ReadListEnd();
 							}
@@ -339,13 +339,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list199 = iprot.ReadListBegin();
-								for( int _i199 = 0; _i199 < _list199.Count; ++_i199)
+								TList _list201 = iprot.ReadListBegin();
+								for( int _i201 = 0; _i201 < _list201.Count; ++_i201)
 								{
-									TeamBonus _elem199;
-									_elem199 = new TeamBonus();
-									_elem199.Read(iprot);
-									Bonuses.Add(_elem199);
+									TeamBonus _elem201;
+									_elem201 = new TeamBonus();
+									_elem201.Read(iprot);
+									Bonuses.Add(_elem201);
 								}
 								iprot.ReadListEnd();
 							}
@@ -453,9 +453,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, EventMembers.Count));
-					foreach (TeamEventFullInfo _iter200 in EventMembers)
+					foreach (TeamEventFullInfo _iter202 in EventMembers)
 					{
-						_iter200.Write(oprot);
+						_iter202.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -468,9 +468,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamMember _iter201 in Members)
+					foreach (TeamMember _iter203 in Members)
 					{
-						_iter201.Write(oprot);
+						_iter203.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -483,9 +483,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter202 in Bonuses)
+					foreach (TeamBonus _iter204 in Bonuses)
 					{
-						_iter202.Write(oprot);
+						_iter204.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

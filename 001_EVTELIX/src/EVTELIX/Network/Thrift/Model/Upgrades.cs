@@ -234,15 +234,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								ImproverSalePrice = new Dictionary<UpgradeBlueprintImproverType, Price>();
-								TMap _map153 = iprot.ReadMapBegin();
-								for( int _i153 = 0; _i153 < _map153.Count; ++_i153)
+								TMap _map155 = iprot.ReadMapBegin();
+								for( int _i155 = 0; _i155 < _map155.Count; ++_i155)
 								{
-									UpgradeBlueprintImproverType _key153;
-									Price _val153;
-									_key153 = (UpgradeBlueprintImproverType)iprot.ReadI32();
-									_val153 = new Price();
-									_val153.Read(iprot);
-									ImproverSalePrice[_key153] = _val153;
+									UpgradeBlueprintImproverType _key155;
+									Price _val155;
+									_key155 = (UpgradeBlueprintImproverType)iprot.ReadI32();
+									_val155 = new Price();
+									_val155.Read(iprot);
+									ImproverSalePrice[_key155] = _val155;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -334,10 +334,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, ImproverSalePrice.Count));
-					foreach (UpgradeBlueprintImproverType _iter154 in ImproverSalePrice.Keys)
+					foreach (UpgradeBlueprintImproverType _iter156 in ImproverSalePrice.Keys)
 					{
-						oprot.WriteI32((int)_iter154);
-						ImproverSalePrice[_iter154].Write(oprot);
+						oprot.WriteI32((int)_iter156);
+						ImproverSalePrice[_iter156].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

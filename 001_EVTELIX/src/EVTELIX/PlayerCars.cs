@@ -326,6 +326,24 @@ namespace EVTELIX
 		}
 
 		/// <summary>
+		/// The owned car with this id, or null.
+		/// </summary>
+		public PlayerCar GetCarById(long id)
+		{
+			return items.FirstOrDefault(c => c.Id == id);
+		}
+
+		/// <summary>
+		/// Takes the owned car with this id off the list, and its record off the server's list.
+		/// </summary>
+		public void RemoveCar(long id)
+		{
+			items.RemoveAll(c => c.Id == id);
+			if (Thrift.Items != null)
+				Thrift.Items.RemoveAll(c => c.Id == id);
+		}
+
+		/// <summary>
 		/// The selected car, or the first one when none is selected.
 		/// </summary>
 		public PlayerCar CurrentCar
@@ -361,6 +379,22 @@ namespace EVTELIX
 				return;
 			int index = items.IndexOf(CurrentCar);
 			CurrentCar = items[(index + offset + items.Count) % items.Count];
+		}
+
+		/// <summary>
+		/// The owned car with this id, or null when the player has none.
+		/// </summary>
+		public PlayerCar this[long playerCarId]
+		{
+			get { return items.FirstOrDefault(c => c.Id == playerCarId); }
+		}
+
+		/// <summary>
+		/// The owned cars of this stock car.
+		/// </summary>
+		public List<PlayerCar> GetAllCarsByStockId(int stockCarId)
+		{
+			return items.Where(c => c.StockCar.Id == stockCarId).ToList();
 		}
 
 		/// <summary>

@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map191 = iprot.ReadMapBegin();
-								for( int _i191 = 0; _i191 < _map191.Count; ++_i191)
+								TMap _map193 = iprot.ReadMapBegin();
+								for( int _i193 = 0; _i193 < _map193.Count; ++_i193)
 								{
-									SpecialAppearance _key191;
-									HolidayQuestNodes _val191;
-									_key191 = (SpecialAppearance)iprot.ReadI32();
-									_val191 = new HolidayQuestNodes();
-									_val191.Read(iprot);
-									Quest[_key191] = _val191;
+									SpecialAppearance _key193;
+									HolidayQuestNodes _val193;
+									_key193 = (SpecialAppearance)iprot.ReadI32();
+									_val193 = new HolidayQuestNodes();
+									_val193.Read(iprot);
+									Quest[_key193] = _val193;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map192 = iprot.ReadMapBegin();
-								for( int _i192 = 0; _i192 < _map192.Count; ++_i192)
+								TMap _map194 = iprot.ReadMapBegin();
+								for( int _i194 = 0; _i194 < _map194.Count; ++_i194)
 								{
-									SpecialAppearance _key192;
-									HolidayQuestNodes _val192;
-									_key192 = (SpecialAppearance)iprot.ReadI32();
-									_val192 = new HolidayQuestNodes();
-									_val192.Read(iprot);
-									Progress[_key192] = _val192;
+									SpecialAppearance _key194;
+									HolidayQuestNodes _val194;
+									_key194 = (SpecialAppearance)iprot.ReadI32();
+									_val194 = new HolidayQuestNodes();
+									_val194.Read(iprot);
+									Progress[_key194] = _val194;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter193 in Quest.Keys)
+					foreach (SpecialAppearance _iter195 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter193);
-						Quest[_iter193].Write(oprot);
+						oprot.WriteI32((int)_iter195);
+						Quest[_iter195].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter194 in Progress.Keys)
+					foreach (SpecialAppearance _iter196 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter194);
-						Progress[_iter194].Write(oprot);
+						oprot.WriteI32((int)_iter196);
+						Progress[_iter196].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

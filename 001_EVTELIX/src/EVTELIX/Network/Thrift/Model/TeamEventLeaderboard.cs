@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list195 = iprot.ReadListBegin();
-								for( int _i195 = 0; _i195 < _list195.Count; ++_i195)
+								TList _list197 = iprot.ReadListBegin();
+								for( int _i197 = 0; _i197 < _list197.Count; ++_i197)
 								{
-									TeamEventLeaderboardEntry _elem195;
-									_elem195 = new TeamEventLeaderboardEntry();
-									_elem195.Read(iprot);
-									Teams.Add(_elem195);
+									TeamEventLeaderboardEntry _elem197;
+									_elem197 = new TeamEventLeaderboardEntry();
+									_elem197.Read(iprot);
+									Teams.Add(_elem197);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter196 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter198 in Teams)
 					{
-						_iter196.Write(oprot);
+						_iter198.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,12 +95,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list157 = iprot.ReadListBegin();
-								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
+								TList _list159 = iprot.ReadListBegin();
+								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
 								{
-									string _elem157;
-									_elem157 = iprot.ReadString();
-									ProductIds.Add(_elem157);
+									string _elem159;
+									_elem159 = iprot.ReadString();
+									ProductIds.Add(_elem159);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter158 in ProductIds)
+					foreach (string _iter160 in ProductIds)
 					{
-						oprot.WriteString(_iter158);
+						oprot.WriteString(_iter160);
 					}
 					oprot.WriteListEnd();
 				}

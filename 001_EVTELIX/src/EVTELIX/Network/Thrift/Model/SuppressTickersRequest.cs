@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Tickers = new List<Ticker>();
-								TList _list201 = iprot.ReadListBegin();
-								for( int _i201 = 0; _i201 < _list201.Count; ++_i201)
+								TList _list203 = iprot.ReadListBegin();
+								for( int _i203 = 0; _i203 < _list203.Count; ++_i203)
 								{
-									Ticker _elem201;
-									_elem201 = new Ticker();
-									_elem201.Read(iprot);
-									Tickers.Add(_elem201);
+									Ticker _elem203;
+									_elem203 = new Ticker();
+									_elem203.Read(iprot);
+									Tickers.Add(_elem203);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter202 in Tickers)
+					foreach (Ticker _iter204 in Tickers)
 					{
-						_iter202.Write(oprot);
+						_iter204.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

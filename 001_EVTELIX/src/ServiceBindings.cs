@@ -27,6 +27,7 @@ public class ServiceBindings : MonoBehaviour
 		// The server's part: the game's offline mode answers for it.
 		Bind<GameEventManager, OfflineGameEventManager>();
 		Bind<CustomizationManager, OfflineCustomizationManager>();
+		Bind<DriftManager, OfflineDriftManager>();
 		// Bound instances get their dependencies once all are bound, so each finds the others'
 		// offline forms; then each starts as a resolved one does.
 		foreach (object service in bound)

@@ -102,13 +102,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ClassAndTiers = new List<CarClassTierKey>();
-								TList _list167 = iprot.ReadListBegin();
-								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
+								TList _list169 = iprot.ReadListBegin();
+								for( int _i169 = 0; _i169 < _list169.Count; ++_i169)
 								{
-									CarClassTierKey _elem167;
-									_elem167 = new CarClassTierKey();
-									_elem167.Read(iprot);
-									ClassAndTiers.Add(_elem167);
+									CarClassTierKey _elem169;
+									_elem169 = new CarClassTierKey();
+									_elem169.Read(iprot);
+									ClassAndTiers.Add(_elem169);
 								}
 								iprot.ReadListEnd();
 							}
@@ -158,9 +158,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, ClassAndTiers.Count));
-					foreach (CarClassTierKey _iter168 in ClassAndTiers)
+					foreach (CarClassTierKey _iter170 in ClassAndTiers)
 					{
-						_iter168.Write(oprot);
+						_iter170.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

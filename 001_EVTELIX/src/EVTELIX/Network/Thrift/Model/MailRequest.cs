@@ -131,12 +131,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ExistingMails = new List<long>();
-								TList _list169 = iprot.ReadListBegin();
-								for( int _i169 = 0; _i169 < _list169.Count; ++_i169)
+								TList _list171 = iprot.ReadListBegin();
+								for( int _i171 = 0; _i171 < _list171.Count; ++_i171)
 								{
-									long _elem169;
-									_elem169 = iprot.ReadI64();
-									ExistingMails.Add(_elem169);
+									long _elem171;
+									_elem171 = iprot.ReadI64();
+									ExistingMails.Add(_elem171);
 								}
 								iprot.ReadListEnd();
 							}
@@ -148,12 +148,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								DeletedMails = new List<long>();
-								TList _list170 = iprot.ReadListBegin();
-								for( int _i170 = 0; _i170 < _list170.Count; ++_i170)
+								TList _list172 = iprot.ReadListBegin();
+								for( int _i172 = 0; _i172 < _list172.Count; ++_i172)
 								{
-									long _elem170;
-									_elem170 = iprot.ReadI64();
-									DeletedMails.Add(_elem170);
+									long _elem172;
+									_elem172 = iprot.ReadI64();
+									DeletedMails.Add(_elem172);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, ExistingMails.Count));
-					foreach (long _iter171 in ExistingMails)
+					foreach (long _iter173 in ExistingMails)
 					{
-						oprot.WriteI64(_iter171);
+						oprot.WriteI64(_iter173);
 					}
 					oprot.WriteListEnd();
 				}
@@ -220,9 +220,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, DeletedMails.Count));
-					foreach (long _iter172 in DeletedMails)
+					foreach (long _iter174 in DeletedMails)
 					{
-						oprot.WriteI64(_iter172);
+						oprot.WriteI64(_iter174);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list127 = iprot.ReadListBegin();
-								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
+								TList _list129 = iprot.ReadListBegin();
+								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
 								{
-									PlacePrize _elem127;
-									_elem127 = new PlacePrize();
-									_elem127.Read(iprot);
-									PlacePrizes.Add(_elem127);
+									PlacePrize _elem129;
+									_elem129 = new PlacePrize();
+									_elem129.Read(iprot);
+									PlacePrizes.Add(_elem129);
 								}
 								iprot.ReadListEnd();
 							}
@@ -145,9 +145,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter128 in PlacePrizes)
+					foreach (PlacePrize _iter130 in PlacePrizes)
 					{
-						_iter128.Write(oprot);
+						_iter130.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -31,13 +31,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TickerParameter = new List<TickerParameter>();
-								TList _list151 = iprot.ReadListBegin();
-								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
+								TList _list153 = iprot.ReadListBegin();
+								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
 								{
-									TickerParameter _elem151;
-									_elem151 = new TickerParameter();
-									_elem151.Read(iprot);
-									TickerParameter.Add(_elem151);
+									TickerParameter _elem153;
+									_elem153 = new TickerParameter();
+									_elem153.Read(iprot);
+									TickerParameter.Add(_elem153);
 								}
 								iprot.ReadListEnd();
 							}
@@ -65,9 +65,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TickerParameter.Count));
-					foreach (TickerParameter _iter152 in TickerParameter)
+					foreach (TickerParameter _iter154 in TickerParameter)
 					{
-						_iter152.Write(oprot);
+						_iter154.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -52,12 +52,12 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Nodes = new THashSet<string>();
-								TSet _set183 = iprot.ReadSetBegin();
-								for( int _i183 = 0; _i183 < _set183.Count; ++_i183)
+								TSet _set191 = iprot.ReadSetBegin();
+								for( int _i191 = 0; _i191 < _set191.Count; ++_i191)
 								{
-									string _elem183;
-									_elem183 = iprot.ReadString();
-									Nodes.Add(_elem183);
+									string _elem191;
+									_elem191 = iprot.ReadString();
+									Nodes.Add(_elem191);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.String, Nodes.Count));
-					foreach (string _iter184 in Nodes)
+					foreach (string _iter192 in Nodes)
 					{
-						oprot.WriteString(_iter184);
+						oprot.WriteString(_iter192);
 					}
 					oprot.WriteSetEnd();
 				}

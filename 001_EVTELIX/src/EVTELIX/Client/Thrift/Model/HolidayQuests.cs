@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map185 = iprot.ReadMapBegin();
-								for( int _i185 = 0; _i185 < _map185.Count; ++_i185)
+								TMap _map193 = iprot.ReadMapBegin();
+								for( int _i193 = 0; _i193 < _map193.Count; ++_i193)
 								{
-									SpecialAppearance _key185;
-									HolidayQuestNodes _val185;
-									_key185 = (SpecialAppearance)iprot.ReadI32();
-									_val185 = new HolidayQuestNodes();
-									_val185.Read(iprot);
-									Quest[_key185] = _val185;
+									SpecialAppearance _key193;
+									HolidayQuestNodes _val193;
+									_key193 = (SpecialAppearance)iprot.ReadI32();
+									_val193 = new HolidayQuestNodes();
+									_val193.Read(iprot);
+									Quest[_key193] = _val193;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map186 = iprot.ReadMapBegin();
-								for( int _i186 = 0; _i186 < _map186.Count; ++_i186)
+								TMap _map194 = iprot.ReadMapBegin();
+								for( int _i194 = 0; _i194 < _map194.Count; ++_i194)
 								{
-									SpecialAppearance _key186;
-									HolidayQuestNodes _val186;
-									_key186 = (SpecialAppearance)iprot.ReadI32();
-									_val186 = new HolidayQuestNodes();
-									_val186.Read(iprot);
-									Progress[_key186] = _val186;
+									SpecialAppearance _key194;
+									HolidayQuestNodes _val194;
+									_key194 = (SpecialAppearance)iprot.ReadI32();
+									_val194 = new HolidayQuestNodes();
+									_val194.Read(iprot);
+									Progress[_key194] = _val194;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter187 in Quest.Keys)
+					foreach (SpecialAppearance _iter195 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter187);
-						Quest[_iter187].Write(oprot);
+						oprot.WriteI32((int)_iter195);
+						Quest[_iter195].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter188 in Progress.Keys)
+					foreach (SpecialAppearance _iter196 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter188);
-						Progress[_iter188].Write(oprot);
+						oprot.WriteI32((int)_iter196);
+						Progress[_iter196].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list179 = iprot.ReadListBegin();
-								for( int _i179 = 0; _i179 < _list179.Count; ++_i179)
+								TList _list187 = iprot.ReadListBegin();
+								for( int _i187 = 0; _i187 < _list187.Count; ++_i187)
 								{
-									Prize _elem179;
-									_elem179 = new Prize();
-									_elem179.Read(iprot);
-									StagePrizes.Add(_elem179);
+									Prize _elem187;
+									_elem187 = new Prize();
+									_elem187.Read(iprot);
+									StagePrizes.Add(_elem187);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list180 = iprot.ReadListBegin();
-								for( int _i180 = 0; _i180 < _list180.Count; ++_i180)
+								TList _list188 = iprot.ReadListBegin();
+								for( int _i188 = 0; _i188 < _list188.Count; ++_i188)
 								{
-									CarClassTier _elem180;
-									_elem180 = new CarClassTier();
-									_elem180.Read(iprot);
-									CarClassTierRestrictions.Add(_elem180);
+									CarClassTier _elem188;
+									_elem188 = new CarClassTier();
+									_elem188.Read(iprot);
+									CarClassTierRestrictions.Add(_elem188);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter181 in StagePrizes)
+					foreach (Prize _iter189 in StagePrizes)
 					{
-						_iter181.Write(oprot);
+						_iter189.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter182 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter190 in CarClassTierRestrictions)
 					{
-						_iter182.Write(oprot);
+						_iter190.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

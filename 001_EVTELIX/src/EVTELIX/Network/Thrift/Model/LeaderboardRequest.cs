@@ -102,13 +102,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ClassAndTiers = new List<CarClassTierKey>();
-								TList _list161 = iprot.ReadListBegin();
-								for( int _i161 = 0; _i161 < _list161.Count; ++_i161)
+								TList _list169 = iprot.ReadListBegin();
+								for( int _i169 = 0; _i169 < _list169.Count; ++_i169)
 								{
-									CarClassTierKey _elem161;
-									_elem161 = new CarClassTierKey();
-									_elem161.Read(iprot);
-									ClassAndTiers.Add(_elem161);
+									CarClassTierKey _elem169;
+									_elem169 = new CarClassTierKey();
+									_elem169.Read(iprot);
+									ClassAndTiers.Add(_elem169);
 								}
 								iprot.ReadListEnd();
 							}
@@ -158,9 +158,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, ClassAndTiers.Count));
-					foreach (CarClassTierKey _iter162 in ClassAndTiers)
+					foreach (CarClassTierKey _iter170 in ClassAndTiers)
 					{
-						_iter162.Write(oprot);
+						_iter170.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

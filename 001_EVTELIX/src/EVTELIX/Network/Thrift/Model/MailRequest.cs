@@ -131,12 +131,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ExistingMails = new List<long>();
-								TList _list163 = iprot.ReadListBegin();
-								for( int _i163 = 0; _i163 < _list163.Count; ++_i163)
+								TList _list171 = iprot.ReadListBegin();
+								for( int _i171 = 0; _i171 < _list171.Count; ++_i171)
 								{
-									long _elem163;
-									_elem163 = iprot.ReadI64();
-									ExistingMails.Add(_elem163);
+									long _elem171;
+									_elem171 = iprot.ReadI64();
+									ExistingMails.Add(_elem171);
 								}
 								iprot.ReadListEnd();
 							}
@@ -148,12 +148,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								DeletedMails = new List<long>();
-								TList _list164 = iprot.ReadListBegin();
-								for( int _i164 = 0; _i164 < _list164.Count; ++_i164)
+								TList _list172 = iprot.ReadListBegin();
+								for( int _i172 = 0; _i172 < _list172.Count; ++_i172)
 								{
-									long _elem164;
-									_elem164 = iprot.ReadI64();
-									DeletedMails.Add(_elem164);
+									long _elem172;
+									_elem172 = iprot.ReadI64();
+									DeletedMails.Add(_elem172);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, ExistingMails.Count));
-					foreach (long _iter165 in ExistingMails)
+					foreach (long _iter173 in ExistingMails)
 					{
-						oprot.WriteI64(_iter165);
+						oprot.WriteI64(_iter173);
 					}
 					oprot.WriteListEnd();
 				}
@@ -220,9 +220,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, DeletedMails.Count));
-					foreach (long _iter166 in DeletedMails)
+					foreach (long _iter174 in DeletedMails)
 					{
-						oprot.WriteI64(_iter166);
+						oprot.WriteI64(_iter174);
 					}
 					oprot.WriteListEnd();
 				}

@@ -109,14 +109,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map51 = iprot.ReadMapBegin();
-								for( int _i51 = 0; _i51 < _map51.Count; ++_i51)
+								TMap _map53 = iprot.ReadMapBegin();
+								for( int _i53 = 0; _i53 < _map53.Count; ++_i53)
 								{
-									Consumable _key51;
-									int _val51;
-									_key51 = (Consumable)iprot.ReadI32();
-									_val51 = iprot.ReadI32();
-									Consumables[_key51] = _val51;
+									Consumable _key53;
+									int _val53;
+									_key53 = (Consumable)iprot.ReadI32();
+									_val53 = iprot.ReadI32();
+									Consumables[_key53] = _val53;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -128,14 +128,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Coupons = new Dictionary<Coupon, int>();
-								TMap _map52 = iprot.ReadMapBegin();
-								for( int _i52 = 0; _i52 < _map52.Count; ++_i52)
+								TMap _map54 = iprot.ReadMapBegin();
+								for( int _i54 = 0; _i54 < _map54.Count; ++_i54)
 								{
-									Coupon _key52;
-									int _val52;
-									_key52 = (Coupon)iprot.ReadI32();
-									_val52 = iprot.ReadI32();
-									Coupons[_key52] = _val52;
+									Coupon _key54;
+									int _val54;
+									_key54 = (Coupon)iprot.ReadI32();
+									_val54 = iprot.ReadI32();
+									Coupons[_key54] = _val54;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -179,10 +179,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter53 in Consumables.Keys)
+					foreach (Consumable _iter55 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter53);
-						oprot.WriteI32(Consumables[_iter53]);
+						oprot.WriteI32((int)_iter55);
+						oprot.WriteI32(Consumables[_iter55]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -195,10 +195,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter54 in Coupons.Keys)
+					foreach (Coupon _iter56 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter54);
-						oprot.WriteI32(Coupons[_iter54]);
+						oprot.WriteI32((int)_iter56);
+						oprot.WriteI32(Coupons[_iter56]);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -19,7 +19,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private List<UpgradeBlueprint> _blueprints;
 		private List<PrizeCarBooster> _carBoosters;
 		private List<PrizeConsumable> _consumables;
-		private Dictionary<Coupon, int> _coupons;
+		private List<PrizeCoupon> _coupons;
 		private List<WildCard> _wildCards;
 		private int _funds;
 		private int _seasonPoints;
@@ -31,6 +31,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private int _brandId;
 		private Price _purchasePrice;
 		private List<PrizeCardType> _cards;
+		private string _realPrize;
 
 		public int Amount
 		{
@@ -149,7 +150,7 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
-		public Dictionary<Coupon, int> Coupons
+		public List<PrizeCoupon> Coupons
 		{
 			get
 			{
@@ -305,6 +306,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public string RealPrize
+		{
+			get
+			{
+				return _realPrize;
+			}
+			set
+			{
+				__isset.realPrize = true;
+				this._realPrize = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -329,6 +343,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool brandId;
 			public bool purchasePrice;
 			public bool cards;
+			public bool realPrize;
 		}
 
 		public Prize() {
@@ -357,13 +372,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeBoxes = new List<PrizePrizeBox>();
-								TList _list55 = iprot.ReadListBegin();
-								for( int _i55 = 0; _i55 < _list55.Count; ++_i55)
+								TList _list57 = iprot.ReadListBegin();
+								for( int _i57 = 0; _i57 < _list57.Count; ++_i57)
 								{
-									PrizePrizeBox _elem55;
-									_elem55 = new PrizePrizeBox();
-									_elem55.Read(iprot);
-									PrizeBoxes.Add(_elem55);
+									PrizePrizeBox _elem57;
+									_elem57 = new PrizePrizeBox();
+									_elem57.Read(iprot);
+									PrizeBoxes.Add(_elem57);
 								}
 								iprot.ReadListEnd();
 							}
@@ -389,13 +404,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeCars = new List<PrizeCar>();
-								TList _list56 = iprot.ReadListBegin();
-								for( int _i56 = 0; _i56 < _list56.Count; ++_i56)
+								TList _list58 = iprot.ReadListBegin();
+								for( int _i58 = 0; _i58 < _list58.Count; ++_i58)
 								{
-									PrizeCar _elem56;
-									_elem56 = new PrizeCar();
-									_elem56.Read(iprot);
-									PrizeCars.Add(_elem56);
+									PrizeCar _elem58;
+									_elem58 = new PrizeCar();
+									_elem58.Read(iprot);
+									PrizeCars.Add(_elem58);
 								}
 								iprot.ReadListEnd();
 							}
@@ -407,13 +422,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								BlueprintImprovers = new List<UpgradeBlueprintImprover>();
-								TList _list57 = iprot.ReadListBegin();
-								for( int _i57 = 0; _i57 < _list57.Count; ++_i57)
+								TList _list59 = iprot.ReadListBegin();
+								for( int _i59 = 0; _i59 < _list59.Count; ++_i59)
 								{
-									UpgradeBlueprintImprover _elem57;
-									_elem57 = new UpgradeBlueprintImprover();
-									_elem57.Read(iprot);
-									BlueprintImprovers.Add(_elem57);
+									UpgradeBlueprintImprover _elem59;
+									_elem59 = new UpgradeBlueprintImprover();
+									_elem59.Read(iprot);
+									BlueprintImprovers.Add(_elem59);
 								}
 								iprot.ReadListEnd();
 							}
@@ -425,13 +440,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Blueprints = new List<UpgradeBlueprint>();
-								TList _list58 = iprot.ReadListBegin();
-								for( int _i58 = 0; _i58 < _list58.Count; ++_i58)
+								TList _list60 = iprot.ReadListBegin();
+								for( int _i60 = 0; _i60 < _list60.Count; ++_i60)
 								{
-									UpgradeBlueprint _elem58;
-									_elem58 = new UpgradeBlueprint();
-									_elem58.Read(iprot);
-									Blueprints.Add(_elem58);
+									UpgradeBlueprint _elem60;
+									_elem60 = new UpgradeBlueprint();
+									_elem60.Read(iprot);
+									Blueprints.Add(_elem60);
 								}
 								iprot.ReadListEnd();
 							}
@@ -443,13 +458,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarBoosters = new List<PrizeCarBooster>();
-								TList _list59 = iprot.ReadListBegin();
-								for( int _i59 = 0; _i59 < _list59.Count; ++_i59)
+								TList _list61 = iprot.ReadListBegin();
+								for( int _i61 = 0; _i61 < _list61.Count; ++_i61)
 								{
-									PrizeCarBooster _elem59;
-									_elem59 = new PrizeCarBooster();
-									_elem59.Read(iprot);
-									CarBoosters.Add(_elem59);
+									PrizeCarBooster _elem61;
+									_elem61 = new PrizeCarBooster();
+									_elem61.Read(iprot);
+									CarBoosters.Add(_elem61);
 								}
 								iprot.ReadListEnd();
 							}
@@ -461,13 +476,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Consumables = new List<PrizeConsumable>();
-								TList _list60 = iprot.ReadListBegin();
-								for( int _i60 = 0; _i60 < _list60.Count; ++_i60)
+								TList _list62 = iprot.ReadListBegin();
+								for( int _i62 = 0; _i62 < _list62.Count; ++_i62)
 								{
-									PrizeConsumable _elem60;
-									_elem60 = new PrizeConsumable();
-									_elem60.Read(iprot);
-									Consumables.Add(_elem60);
+									PrizeConsumable _elem62;
+									_elem62 = new PrizeConsumable();
+									_elem62.Read(iprot);
+									Consumables.Add(_elem62);
 								}
 								iprot.ReadListEnd();
 							}
@@ -476,19 +491,18 @@ namespace EVTELIX.Network.Thrift.Model
 						}
 						break;
 					case 10:
-						if (field.Type == TType.Map) {
+						if (field.Type == TType.List) {
 							{
-								Coupons = new Dictionary<Coupon, int>();
-								TMap _map61 = iprot.ReadMapBegin();
-								for( int _i61 = 0; _i61 < _map61.Count; ++_i61)
+								Coupons = new List<PrizeCoupon>();
+								TList _list63 = iprot.ReadListBegin();
+								for( int _i63 = 0; _i63 < _list63.Count; ++_i63)
 								{
-									Coupon _key61;
-									int _val61;
-									_key61 = (Coupon)iprot.ReadI32();
-									_val61 = iprot.ReadI32();
-									Coupons[_key61] = _val61;
+									PrizeCoupon _elem63;
+									_elem63 = new PrizeCoupon();
+									_elem63.Read(iprot);
+									Coupons.Add(_elem63);
 								}
-								iprot.ReadMapEnd();
+								iprot.ReadListEnd();
 							}
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
@@ -498,13 +512,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								WildCards = new List<WildCard>();
-								TList _list62 = iprot.ReadListBegin();
-								for( int _i62 = 0; _i62 < _list62.Count; ++_i62)
+								TList _list64 = iprot.ReadListBegin();
+								for( int _i64 = 0; _i64 < _list64.Count; ++_i64)
 								{
-									WildCard _elem62;
-									_elem62 = new WildCard();
-									_elem62.Read(iprot);
-									WildCards.Add(_elem62);
+									WildCard _elem64;
+									_elem64 = new WildCard();
+									_elem64.Read(iprot);
+									WildCards.Add(_elem64);
 								}
 								iprot.ReadListEnd();
 							}
@@ -580,15 +594,22 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Cards = new List<PrizeCardType>();
-								TList _list63 = iprot.ReadListBegin();
-								for( int _i63 = 0; _i63 < _list63.Count; ++_i63)
+								TList _list65 = iprot.ReadListBegin();
+								for( int _i65 = 0; _i65 < _list65.Count; ++_i65)
 								{
-									PrizeCardType _elem63;
-									_elem63 = (PrizeCardType)iprot.ReadI32();
-									Cards.Add(_elem63);
+									PrizeCardType _elem65;
+									_elem65 = (PrizeCardType)iprot.ReadI32();
+									Cards.Add(_elem65);
 								}
 								iprot.ReadListEnd();
 							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 22:
+						if (field.Type == TType.String) {
+							RealPrize = iprot.ReadString();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -621,9 +642,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeBoxes.Count));
-					foreach (PrizePrizeBox _iter64 in PrizeBoxes)
+					foreach (PrizePrizeBox _iter66 in PrizeBoxes)
 					{
-						_iter64.Write(oprot);
+						_iter66.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -652,9 +673,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCars.Count));
-					foreach (PrizeCar _iter65 in PrizeCars)
+					foreach (PrizeCar _iter67 in PrizeCars)
 					{
-						_iter65.Write(oprot);
+						_iter67.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -667,9 +688,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, BlueprintImprovers.Count));
-					foreach (UpgradeBlueprintImprover _iter66 in BlueprintImprovers)
+					foreach (UpgradeBlueprintImprover _iter68 in BlueprintImprovers)
 					{
-						_iter66.Write(oprot);
+						_iter68.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -682,9 +703,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Blueprints.Count));
-					foreach (UpgradeBlueprint _iter67 in Blueprints)
+					foreach (UpgradeBlueprint _iter69 in Blueprints)
 					{
-						_iter67.Write(oprot);
+						_iter69.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -697,9 +718,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarBoosters.Count));
-					foreach (PrizeCarBooster _iter68 in CarBoosters)
+					foreach (PrizeCarBooster _iter70 in CarBoosters)
 					{
-						_iter68.Write(oprot);
+						_iter70.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -712,9 +733,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Consumables.Count));
-					foreach (PrizeConsumable _iter69 in Consumables)
+					foreach (PrizeConsumable _iter71 in Consumables)
 					{
-						_iter69.Write(oprot);
+						_iter71.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -722,17 +743,16 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 			if (Coupons != null && __isset.coupons) {
 				field.Name = "coupons";
-				field.Type = TType.Map;
+				field.Type = TType.List;
 				field.ID = 10;
 				oprot.WriteFieldBegin(field);
 				{
-					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter70 in Coupons.Keys)
+					oprot.WriteListBegin(new TList(TType.Struct, Coupons.Count));
+					foreach (PrizeCoupon _iter72 in Coupons)
 					{
-						oprot.WriteI32((int)_iter70);
-						oprot.WriteI32(Coupons[_iter70]);
+						_iter72.Write(oprot);
 					}
-					oprot.WriteMapEnd();
+					oprot.WriteListEnd();
 				}
 				oprot.WriteFieldEnd();
 			}
@@ -743,9 +763,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, WildCards.Count));
-					foreach (WildCard _iter71 in WildCards)
+					foreach (WildCard _iter73 in WildCards)
 					{
-						_iter71.Write(oprot);
+						_iter73.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -830,12 +850,20 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Cards.Count));
-					foreach (PrizeCardType _iter72 in Cards)
+					foreach (PrizeCardType _iter74 in Cards)
 					{
-						oprot.WriteI32((int)_iter72);
+						oprot.WriteI32((int)_iter74);
 					}
 					oprot.WriteListEnd();
 				}
+				oprot.WriteFieldEnd();
+			}
+			if (RealPrize != null && __isset.realPrize) {
+				field.Name = "realPrize";
+				field.Type = TType.String;
+				field.ID = 22;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteString(RealPrize);
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();
@@ -866,7 +894,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.modelName == other.__isset.modelName) && ((!__isset.modelName) || (System.Object.Equals(ModelName, other.ModelName))))
 				&& ((__isset.brandId == other.__isset.brandId) && ((!__isset.brandId) || (System.Object.Equals(BrandId, other.BrandId))))
 				&& ((__isset.purchasePrice == other.__isset.purchasePrice) && ((!__isset.purchasePrice) || (System.Object.Equals(PurchasePrice, other.PurchasePrice))))
-				&& ((__isset.cards == other.__isset.cards) && ((!__isset.cards) || (TCollections.Equals(Cards, other.Cards))));
+				&& ((__isset.cards == other.__isset.cards) && ((!__isset.cards) || (TCollections.Equals(Cards, other.Cards))))
+				&& ((__isset.realPrize == other.__isset.realPrize) && ((!__isset.realPrize) || (System.Object.Equals(RealPrize, other.RealPrize))));
 		}
 
 		public override int GetHashCode() {
@@ -893,6 +922,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.brandId) ? 0 : BrandId.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.purchasePrice) ? 0 : (PurchasePrice == null ? 0 : PurchasePrice.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.cards) ? 0 : TCollections.GetHashCode(Cards));
+				hashcode = (hashcode * 397) ^ ((!__isset.realPrize) ? 0 : (RealPrize == null ? 0 : RealPrize.GetHashCode()));
 			}
 			return hashcode;
 		}
@@ -1025,6 +1055,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Cards: ");
 				__sb.Append(Cards);
+			}
+			if (RealPrize != null && __isset.realPrize) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("RealPrize: ");
+				__sb.Append(RealPrize);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -57,6 +57,8 @@ namespace EVTELIX.Network.Thrift.Model
 		private Dictionary<GiftType, Gift> _gifts;
 		private bool _connectedToGameCenter;
 		private List<Subscription> _subscriptions;
+		private Dictionary<CarBooster, int> _carBoosters;
+		private List<InventoryItem> _pendingInventoryItems;
 		private ShortTermLeaderboardStats _shortTermStats;
 		private LeagueLeaderboardStats _leagueLeaderboardStats;
 		private bool _hidden;
@@ -673,6 +675,32 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public Dictionary<CarBooster, int> CarBoosters
+		{
+			get
+			{
+				return _carBoosters;
+			}
+			set
+			{
+				__isset.carBoosters = true;
+				this._carBoosters = value;
+			}
+		}
+
+		public List<InventoryItem> PendingInventoryItems
+		{
+			get
+			{
+				return _pendingInventoryItems;
+			}
+			set
+			{
+				__isset.pendingInventoryItems = true;
+				this._pendingInventoryItems = value;
+			}
+		}
+
 		public ShortTermLeaderboardStats ShortTermStats
 		{
 			get
@@ -775,6 +803,8 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool gifts;
 			public bool connectedToGameCenter;
 			public bool subscriptions;
+			public bool carBoosters;
+			public bool pendingInventoryItems;
 			public bool shortTermStats;
 			public bool leagueLeaderboardStats;
 			public bool hidden;
@@ -800,13 +830,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItems = new List<InventoryItem>();
-								TList _list75 = iprot.ReadListBegin();
-								for( int _i75 = 0; _i75 < _list75.Count; ++_i75)
+								TList _list77 = iprot.ReadListBegin();
+								for( int _i77 = 0; _i77 < _list77.Count; ++_i77)
 								{
-									InventoryItem _elem75;
-									_elem75 = new InventoryItem();
-									_elem75.Read(iprot);
-									InventoryItems.Add(_elem75);
+									InventoryItem _elem77;
+									_elem77 = new InventoryItem();
+									_elem77.Read(iprot);
+									InventoryItems.Add(_elem77);
 								}
 								iprot.ReadListEnd();
 							}
@@ -846,13 +876,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list76 = iprot.ReadListBegin();
-								for( int _i76 = 0; _i76 < _list76.Count; ++_i76)
+								TList _list78 = iprot.ReadListBegin();
+								for( int _i78 = 0; _i78 < _list78.Count; ++_i78)
 								{
-									MarketItem _elem76;
-									_elem76 = new MarketItem();
-									_elem76.Read(iprot);
-									MarketItems.Add(_elem76);
+									MarketItem _elem78;
+									_elem78 = new MarketItem();
+									_elem78.Read(iprot);
+									MarketItems.Add(_elem78);
 								}
 								iprot.ReadListEnd();
 							}
@@ -864,14 +894,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map77 = iprot.ReadMapBegin();
-								for( int _i77 = 0; _i77 < _map77.Count; ++_i77)
+								TMap _map79 = iprot.ReadMapBegin();
+								for( int _i79 = 0; _i79 < _map79.Count; ++_i79)
 								{
-									long _key77;
-									int _val77;
-									_key77 = iprot.ReadI64();
-									_val77 = iprot.ReadI32();
-									PlayerCarLikes[_key77] = _val77;
+									long _key79;
+									int _val79;
+									_key79 = iprot.ReadI64();
+									_val79 = iprot.ReadI32();
+									PlayerCarLikes[_key79] = _val79;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -883,13 +913,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Achievements = new THashSet<Achievement>();
-								TSet _set78 = iprot.ReadSetBegin();
-								for( int _i78 = 0; _i78 < _set78.Count; ++_i78)
+								TSet _set80 = iprot.ReadSetBegin();
+								for( int _i80 = 0; _i80 < _set80.Count; ++_i80)
 								{
-									Achievement _elem78;
-									_elem78 = new Achievement();
-									_elem78.Read(iprot);
-									Achievements.Add(_elem78);
+									Achievement _elem80;
+									_elem80 = new Achievement();
+									_elem80.Read(iprot);
+									Achievements.Add(_elem80);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -915,13 +945,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Tickers = new List<Ticker>();
-								TList _list79 = iprot.ReadListBegin();
-								for( int _i79 = 0; _i79 < _list79.Count; ++_i79)
+								TList _list81 = iprot.ReadListBegin();
+								for( int _i81 = 0; _i81 < _list81.Count; ++_i81)
 								{
-									Ticker _elem79;
-									_elem79 = new Ticker();
-									_elem79.Read(iprot);
-									Tickers.Add(_elem79);
+									Ticker _elem81;
+									_elem81 = new Ticker();
+									_elem81.Read(iprot);
+									Tickers.Add(_elem81);
 								}
 								iprot.ReadListEnd();
 							}
@@ -947,14 +977,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								RacerRating = new Dictionary<CarClassLevel, int>();
-								TMap _map80 = iprot.ReadMapBegin();
-								for( int _i80 = 0; _i80 < _map80.Count; ++_i80)
+								TMap _map82 = iprot.ReadMapBegin();
+								for( int _i82 = 0; _i82 < _map82.Count; ++_i82)
 								{
-									CarClassLevel _key80;
-									int _val80;
-									_key80 = (CarClassLevel)iprot.ReadI32();
-									_val80 = iprot.ReadI32();
-									RacerRating[_key80] = _val80;
+									CarClassLevel _key82;
+									int _val82;
+									_key82 = (CarClassLevel)iprot.ReadI32();
+									_val82 = iprot.ReadI32();
+									RacerRating[_key82] = _val82;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -987,13 +1017,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								SpecialOffers = new List<SpecialOffer>();
-								TList _list81 = iprot.ReadListBegin();
-								for( int _i81 = 0; _i81 < _list81.Count; ++_i81)
+								TList _list83 = iprot.ReadListBegin();
+								for( int _i83 = 0; _i83 < _list83.Count; ++_i83)
 								{
-									SpecialOffer _elem81;
-									_elem81 = new SpecialOffer();
-									_elem81.Read(iprot);
-									SpecialOffers.Add(_elem81);
+									SpecialOffer _elem83;
+									_elem83 = new SpecialOffer();
+									_elem83.Read(iprot);
+									SpecialOffers.Add(_elem83);
 								}
 								iprot.ReadListEnd();
 							}
@@ -1026,14 +1056,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Coupons = new Dictionary<Coupon, int>();
-								TMap _map82 = iprot.ReadMapBegin();
-								for( int _i82 = 0; _i82 < _map82.Count; ++_i82)
+								TMap _map84 = iprot.ReadMapBegin();
+								for( int _i84 = 0; _i84 < _map84.Count; ++_i84)
 								{
-									Coupon _key82;
-									int _val82;
-									_key82 = (Coupon)iprot.ReadI32();
-									_val82 = iprot.ReadI32();
-									Coupons[_key82] = _val82;
+									Coupon _key84;
+									int _val84;
+									_key84 = (Coupon)iprot.ReadI32();
+									_val84 = iprot.ReadI32();
+									Coupons[_key84] = _val84;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -1080,15 +1110,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Crew = new Dictionary<CrewSpeciality, CrewMember>();
-								TMap _map83 = iprot.ReadMapBegin();
-								for( int _i83 = 0; _i83 < _map83.Count; ++_i83)
+								TMap _map85 = iprot.ReadMapBegin();
+								for( int _i85 = 0; _i85 < _map85.Count; ++_i85)
 								{
-									CrewSpeciality _key83;
-									CrewMember _val83;
-									_key83 = (CrewSpeciality)iprot.ReadI32();
-									_val83 = new CrewMember();
-									_val83.Read(iprot);
-									Crew[_key83] = _val83;
+									CrewSpeciality _key85;
+									CrewMember _val85;
+									_key85 = (CrewSpeciality)iprot.ReadI32();
+									_val85 = new CrewMember();
+									_val85.Read(iprot);
+									Crew[_key85] = _val85;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -1128,13 +1158,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeCards = new List<PrizeCard>();
-								TList _list84 = iprot.ReadListBegin();
-								for( int _i84 = 0; _i84 < _list84.Count; ++_i84)
+								TList _list86 = iprot.ReadListBegin();
+								for( int _i86 = 0; _i86 < _list86.Count; ++_i86)
 								{
-									PrizeCard _elem84;
-									_elem84 = new PrizeCard();
-									_elem84.Read(iprot);
-									PrizeCards.Add(_elem84);
+									PrizeCard _elem86;
+									_elem86 = new PrizeCard();
+									_elem86.Read(iprot);
+									PrizeCards.Add(_elem86);
 								}
 								iprot.ReadListEnd();
 							}
@@ -1153,12 +1183,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UpgradesUnlocks = new THashSet<UnlockableContent>();
-								TSet _set85 = iprot.ReadSetBegin();
-								for( int _i85 = 0; _i85 < _set85.Count; ++_i85)
+								TSet _set87 = iprot.ReadSetBegin();
+								for( int _i87 = 0; _i87 < _set87.Count; ++_i87)
 								{
-									UnlockableContent _elem85;
-									_elem85 = (UnlockableContent)iprot.ReadI32();
-									UpgradesUnlocks.Add(_elem85);
+									UnlockableContent _elem87;
+									_elem87 = (UnlockableContent)iprot.ReadI32();
+									UpgradesUnlocks.Add(_elem87);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -1206,14 +1236,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map86 = iprot.ReadMapBegin();
-								for( int _i86 = 0; _i86 < _map86.Count; ++_i86)
+								TMap _map88 = iprot.ReadMapBegin();
+								for( int _i88 = 0; _i88 < _map88.Count; ++_i88)
 								{
-									Consumable _key86;
-									int _val86;
-									_key86 = (Consumable)iprot.ReadI32();
-									_val86 = iprot.ReadI32();
-									Consumables[_key86] = _val86;
+									Consumable _key88;
+									int _val88;
+									_key88 = (Consumable)iprot.ReadI32();
+									_val88 = iprot.ReadI32();
+									Consumables[_key88] = _val88;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -1233,13 +1263,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PrizeBoxes = new List<PrizeBox>();
-								TList _list87 = iprot.ReadListBegin();
-								for( int _i87 = 0; _i87 < _list87.Count; ++_i87)
+								TList _list89 = iprot.ReadListBegin();
+								for( int _i89 = 0; _i89 < _list89.Count; ++_i89)
 								{
-									PrizeBox _elem87;
-									_elem87 = new PrizeBox();
-									_elem87.Read(iprot);
-									PrizeBoxes.Add(_elem87);
+									PrizeBox _elem89;
+									_elem89 = new PrizeBox();
+									_elem89.Read(iprot);
+									PrizeBoxes.Add(_elem89);
 								}
 								iprot.ReadListEnd();
 							}
@@ -1259,15 +1289,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Gifts = new Dictionary<GiftType, Gift>();
-								TMap _map88 = iprot.ReadMapBegin();
-								for( int _i88 = 0; _i88 < _map88.Count; ++_i88)
+								TMap _map90 = iprot.ReadMapBegin();
+								for( int _i90 = 0; _i90 < _map90.Count; ++_i90)
 								{
-									GiftType _key88;
-									Gift _val88;
-									_key88 = (GiftType)iprot.ReadI32();
-									_val88 = new Gift();
-									_val88.Read(iprot);
-									Gifts[_key88] = _val88;
+									GiftType _key90;
+									Gift _val90;
+									_key90 = (GiftType)iprot.ReadI32();
+									_val90 = new Gift();
+									_val90.Read(iprot);
+									Gifts[_key90] = _val90;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -1286,13 +1316,50 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Subscriptions = new List<Subscription>();
-								TList _list89 = iprot.ReadListBegin();
-								for( int _i89 = 0; _i89 < _list89.Count; ++_i89)
+								TList _list91 = iprot.ReadListBegin();
+								for( int _i91 = 0; _i91 < _list91.Count; ++_i91)
 								{
-									Subscription _elem89;
-									_elem89 = new Subscription();
-									_elem89.Read(iprot);
-									Subscriptions.Add(_elem89);
+									Subscription _elem91;
+									_elem91 = new Subscription();
+									_elem91.Read(iprot);
+									Subscriptions.Add(_elem91);
+								}
+								iprot.ReadListEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 48:
+						if (field.Type == TType.Map) {
+							{
+								CarBoosters = new Dictionary<CarBooster, int>();
+								TMap _map92 = iprot.ReadMapBegin();
+								for( int _i92 = 0; _i92 < _map92.Count; ++_i92)
+								{
+									CarBooster _key92;
+									int _val92;
+									_key92 = (CarBooster)iprot.ReadI32();
+									_val92 = iprot.ReadI32();
+									CarBoosters[_key92] = _val92;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 49:
+						if (field.Type == TType.List) {
+							{
+								PendingInventoryItems = new List<InventoryItem>();
+								TList _list93 = iprot.ReadListBegin();
+								for( int _i93 = 0; _i93 < _list93.Count; ++_i93)
+								{
+									InventoryItem _elem93;
+									_elem93 = new InventoryItem();
+									_elem93.Read(iprot);
+									PendingInventoryItems.Add(_elem93);
 								}
 								iprot.ReadListEnd();
 							}
@@ -1327,14 +1394,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarRatings = new Dictionary<long, int>();
-								TMap _map90 = iprot.ReadMapBegin();
-								for( int _i90 = 0; _i90 < _map90.Count; ++_i90)
+								TMap _map94 = iprot.ReadMapBegin();
+								for( int _i94 = 0; _i94 < _map94.Count; ++_i94)
 								{
-									long _key90;
-									int _val90;
-									_key90 = iprot.ReadI64();
-									_val90 = iprot.ReadI32();
-									PlayerCarRatings[_key90] = _val90;
+									long _key94;
+									int _val94;
+									_key94 = iprot.ReadI64();
+									_val94 = iprot.ReadI32();
+									PlayerCarRatings[_key94] = _val94;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -1362,9 +1429,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, InventoryItems.Count));
-					foreach (InventoryItem _iter91 in InventoryItems)
+					foreach (InventoryItem _iter95 in InventoryItems)
 					{
-						_iter91.Write(oprot);
+						_iter95.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1409,9 +1476,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter92 in MarketItems)
+					foreach (MarketItem _iter96 in MarketItems)
 					{
-						_iter92.Write(oprot);
+						_iter96.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1424,10 +1491,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter93 in PlayerCarLikes.Keys)
+					foreach (long _iter97 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter93);
-						oprot.WriteI32(PlayerCarLikes[_iter93]);
+						oprot.WriteI64(_iter97);
+						oprot.WriteI32(PlayerCarLikes[_iter97]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1440,9 +1507,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, Achievements.Count));
-					foreach (Achievement _iter94 in Achievements)
+					foreach (Achievement _iter98 in Achievements)
 					{
-						_iter94.Write(oprot);
+						_iter98.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1471,9 +1538,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter95 in Tickers)
+					foreach (Ticker _iter99 in Tickers)
 					{
-						_iter95.Write(oprot);
+						_iter99.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1502,10 +1569,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, RacerRating.Count));
-					foreach (CarClassLevel _iter96 in RacerRating.Keys)
+					foreach (CarClassLevel _iter100 in RacerRating.Keys)
 					{
-						oprot.WriteI32((int)_iter96);
-						oprot.WriteI32(RacerRating[_iter96]);
+						oprot.WriteI32((int)_iter100);
+						oprot.WriteI32(RacerRating[_iter100]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1542,9 +1609,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, SpecialOffers.Count));
-					foreach (SpecialOffer _iter97 in SpecialOffers)
+					foreach (SpecialOffer _iter101 in SpecialOffers)
 					{
-						_iter97.Write(oprot);
+						_iter101.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1581,10 +1648,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter98 in Coupons.Keys)
+					foreach (Coupon _iter102 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter98);
-						oprot.WriteI32(Coupons[_iter98]);
+						oprot.WriteI32((int)_iter102);
+						oprot.WriteI32(Coupons[_iter102]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1637,10 +1704,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Crew.Count));
-					foreach (CrewSpeciality _iter99 in Crew.Keys)
+					foreach (CrewSpeciality _iter103 in Crew.Keys)
 					{
-						oprot.WriteI32((int)_iter99);
-						Crew[_iter99].Write(oprot);
+						oprot.WriteI32((int)_iter103);
+						Crew[_iter103].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1685,9 +1752,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCards.Count));
-					foreach (PrizeCard _iter100 in PrizeCards)
+					foreach (PrizeCard _iter104 in PrizeCards)
 					{
-						_iter100.Write(oprot);
+						_iter104.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1708,9 +1775,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UpgradesUnlocks.Count));
-					foreach (UnlockableContent _iter101 in UpgradesUnlocks)
+					foreach (UnlockableContent _iter105 in UpgradesUnlocks)
 					{
-						oprot.WriteI32((int)_iter101);
+						oprot.WriteI32((int)_iter105);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1763,10 +1830,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter102 in Consumables.Keys)
+					foreach (Consumable _iter106 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter102);
-						oprot.WriteI32(Consumables[_iter102]);
+						oprot.WriteI32((int)_iter106);
+						oprot.WriteI32(Consumables[_iter106]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1787,9 +1854,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeBoxes.Count));
-					foreach (PrizeBox _iter103 in PrizeBoxes)
+					foreach (PrizeBox _iter107 in PrizeBoxes)
 					{
-						_iter103.Write(oprot);
+						_iter107.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1810,10 +1877,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Gifts.Count));
-					foreach (GiftType _iter104 in Gifts.Keys)
+					foreach (GiftType _iter108 in Gifts.Keys)
 					{
-						oprot.WriteI32((int)_iter104);
-						Gifts[_iter104].Write(oprot);
+						oprot.WriteI32((int)_iter108);
+						Gifts[_iter108].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1834,9 +1901,40 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Subscriptions.Count));
-					foreach (Subscription _iter105 in Subscriptions)
+					foreach (Subscription _iter109 in Subscriptions)
 					{
-						_iter105.Write(oprot);
+						_iter109.Write(oprot);
+					}
+					oprot.WriteListEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (CarBoosters != null && __isset.carBoosters) {
+				field.Name = "carBoosters";
+				field.Type = TType.Map;
+				field.ID = 48;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, CarBoosters.Count));
+					foreach (CarBooster _iter110 in CarBoosters.Keys)
+					{
+						oprot.WriteI32((int)_iter110);
+						oprot.WriteI32(CarBoosters[_iter110]);
+					}
+					oprot.WriteMapEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (PendingInventoryItems != null && __isset.pendingInventoryItems) {
+				field.Name = "pendingInventoryItems";
+				field.Type = TType.List;
+				field.ID = 49;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new TList(TType.Struct, PendingInventoryItems.Count));
+					foreach (InventoryItem _iter111 in PendingInventoryItems)
+					{
+						_iter111.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1873,10 +1971,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarRatings.Count));
-					foreach (long _iter106 in PlayerCarRatings.Keys)
+					foreach (long _iter112 in PlayerCarRatings.Keys)
 					{
-						oprot.WriteI64(_iter106);
-						oprot.WriteI32(PlayerCarRatings[_iter106]);
+						oprot.WriteI64(_iter112);
+						oprot.WriteI32(PlayerCarRatings[_iter112]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1937,6 +2035,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.gifts == other.__isset.gifts) && ((!__isset.gifts) || (TCollections.Equals(Gifts, other.Gifts))))
 				&& ((__isset.connectedToGameCenter == other.__isset.connectedToGameCenter) && ((!__isset.connectedToGameCenter) || (System.Object.Equals(ConnectedToGameCenter, other.ConnectedToGameCenter))))
 				&& ((__isset.subscriptions == other.__isset.subscriptions) && ((!__isset.subscriptions) || (TCollections.Equals(Subscriptions, other.Subscriptions))))
+				&& ((__isset.carBoosters == other.__isset.carBoosters) && ((!__isset.carBoosters) || (TCollections.Equals(CarBoosters, other.CarBoosters))))
+				&& ((__isset.pendingInventoryItems == other.__isset.pendingInventoryItems) && ((!__isset.pendingInventoryItems) || (TCollections.Equals(PendingInventoryItems, other.PendingInventoryItems))))
 				&& ((__isset.shortTermStats == other.__isset.shortTermStats) && ((!__isset.shortTermStats) || (System.Object.Equals(ShortTermStats, other.ShortTermStats))))
 				&& ((__isset.leagueLeaderboardStats == other.__isset.leagueLeaderboardStats) && ((!__isset.leagueLeaderboardStats) || (System.Object.Equals(LeagueLeaderboardStats, other.LeagueLeaderboardStats))))
 				&& ((__isset.hidden == other.__isset.hidden) && ((!__isset.hidden) || (System.Object.Equals(Hidden, other.Hidden))))
@@ -1993,6 +2093,8 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.gifts) ? 0 : TCollections.GetHashCode(Gifts));
 				hashcode = (hashcode * 397) ^ ((!__isset.connectedToGameCenter) ? 0 : ConnectedToGameCenter.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.subscriptions) ? 0 : TCollections.GetHashCode(Subscriptions));
+				hashcode = (hashcode * 397) ^ ((!__isset.carBoosters) ? 0 : TCollections.GetHashCode(CarBoosters));
+				hashcode = (hashcode * 397) ^ ((!__isset.pendingInventoryItems) ? 0 : TCollections.GetHashCode(PendingInventoryItems));
 				hashcode = (hashcode * 397) ^ ((!__isset.shortTermStats) ? 0 : (ShortTermStats == null ? 0 : ShortTermStats.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.leagueLeaderboardStats) ? 0 : (LeagueLeaderboardStats == null ? 0 : LeagueLeaderboardStats.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.hidden) ? 0 : Hidden.GetHashCode());
@@ -2285,6 +2387,18 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Subscriptions: ");
 				__sb.Append(Subscriptions);
+			}
+			if (CarBoosters != null && __isset.carBoosters) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("CarBoosters: ");
+				__sb.Append(CarBoosters);
+			}
+			if (PendingInventoryItems != null && __isset.pendingInventoryItems) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PendingInventoryItems: ");
+				__sb.Append(PendingInventoryItems);
 			}
 			if (ShortTermStats != null && __isset.shortTermStats) {
 				if(!__first) { __sb.Append(", "); }

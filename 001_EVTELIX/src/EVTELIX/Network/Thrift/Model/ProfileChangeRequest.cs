@@ -416,15 +416,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map169 = iprot.ReadMapBegin();
-								for( int _i169 = 0; _i169 < _map169.Count; ++_i169)
+								TMap _map177 = iprot.ReadMapBegin();
+								for( int _i177 = 0; _i177 < _map177.Count; ++_i177)
 								{
-									GearboxTuningPreset _key169;
-									GearboxTuning _val169;
-									_key169 = (GearboxTuningPreset)iprot.ReadI32();
-									_val169 = new GearboxTuning();
-									_val169.Read(iprot);
-									TuningPresets[_key169] = _val169;
+									GearboxTuningPreset _key177;
+									GearboxTuning _val177;
+									_key177 = (GearboxTuningPreset)iprot.ReadI32();
+									_val177 = new GearboxTuning();
+									_val177.Read(iprot);
+									TuningPresets[_key177] = _val177;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -486,12 +486,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItemIds = new List<int>();
-								TList _list170 = iprot.ReadListBegin();
-								for( int _i170 = 0; _i170 < _list170.Count; ++_i170)
+								TList _list178 = iprot.ReadListBegin();
+								for( int _i178 = 0; _i178 < _list178.Count; ++_i178)
 								{
-									int _elem170;
-									_elem170 = iprot.ReadI32();
-									InventoryItemIds.Add(_elem170);
+									int _elem178;
+									_elem178 = iprot.ReadI32();
+									InventoryItemIds.Add(_elem178);
 								}
 								iprot.ReadListEnd();
 							}
@@ -613,10 +613,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter171 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter179 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter171);
-						TuningPresets[_iter171].Write(oprot);
+						oprot.WriteI32((int)_iter179);
+						TuningPresets[_iter179].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -685,9 +685,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, InventoryItemIds.Count));
-					foreach (int _iter172 in InventoryItemIds)
+					foreach (int _iter180 in InventoryItemIds)
 					{
-						oprot.WriteI32(_iter172);
+						oprot.WriteI32(_iter180);
 					}
 					oprot.WriteListEnd();
 				}

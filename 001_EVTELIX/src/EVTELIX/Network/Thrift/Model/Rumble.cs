@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list177 = iprot.ReadListBegin();
-								for( int _i177 = 0; _i177 < _list177.Count; ++_i177)
+								TList _list185 = iprot.ReadListBegin();
+								for( int _i185 = 0; _i185 < _list185.Count; ++_i185)
 								{
-									PlacePrize _elem177;
-									_elem177 = new PlacePrize();
-									_elem177.Read(iprot);
-									PlacePrizes.Add(_elem177);
+									PlacePrize _elem185;
+									_elem185 = new PlacePrize();
+									_elem185.Read(iprot);
+									PlacePrizes.Add(_elem185);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter178 in PlacePrizes)
+					foreach (PlacePrize _iter186 in PlacePrizes)
 					{
-						_iter178.Write(oprot);
+						_iter186.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Entries = new List<RumbleLeaderboardEntry>();
-								TList _list119 = iprot.ReadListBegin();
-								for( int _i119 = 0; _i119 < _list119.Count; ++_i119)
+								TList _list125 = iprot.ReadListBegin();
+								for( int _i125 = 0; _i125 < _list125.Count; ++_i125)
 								{
-									RumbleLeaderboardEntry _elem119;
-									_elem119 = new RumbleLeaderboardEntry();
-									_elem119.Read(iprot);
-									Entries.Add(_elem119);
+									RumbleLeaderboardEntry _elem125;
+									_elem125 = new RumbleLeaderboardEntry();
+									_elem125.Read(iprot);
+									Entries.Add(_elem125);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,9 +137,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Entries.Count));
-					foreach (RumbleLeaderboardEntry _iter120 in Entries)
+					foreach (RumbleLeaderboardEntry _iter126 in Entries)
 					{
-						_iter120.Write(oprot);
+						_iter126.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

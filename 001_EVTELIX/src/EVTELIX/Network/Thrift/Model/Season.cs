@@ -140,13 +140,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list121 = iprot.ReadListBegin();
-								for( int _i121 = 0; _i121 < _list121.Count; ++_i121)
+								TList _list127 = iprot.ReadListBegin();
+								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
 								{
-									PlacePrize _elem121;
-									_elem121 = new PlacePrize();
-									_elem121.Read(iprot);
-									PlacePrizes.Add(_elem121);
+									PlacePrize _elem127;
+									_elem127 = new PlacePrize();
+									_elem127.Read(iprot);
+									PlacePrizes.Add(_elem127);
 								}
 								iprot.ReadListEnd();
 							}
@@ -211,9 +211,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter122 in PlacePrizes)
+					foreach (PlacePrize _iter128 in PlacePrizes)
 					{
-						_iter122.Write(oprot);
+						_iter128.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

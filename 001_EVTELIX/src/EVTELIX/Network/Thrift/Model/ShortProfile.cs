@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map127 = iprot.ReadMapBegin();
-								for( int _i127 = 0; _i127 < _map127.Count; ++_i127)
+								TMap _map133 = iprot.ReadMapBegin();
+								for( int _i133 = 0; _i133 < _map133.Count; ++_i133)
 								{
-									long _key127;
-									int _val127;
-									_key127 = iprot.ReadI64();
-									_val127 = iprot.ReadI32();
-									PlayerCarLikes[_key127] = _val127;
+									long _key133;
+									int _val133;
+									_key133 = iprot.ReadI64();
+									_val133 = iprot.ReadI32();
+									PlayerCarLikes[_key133] = _val133;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map128 = iprot.ReadMapBegin();
-								for( int _i128 = 0; _i128 < _map128.Count; ++_i128)
+								TMap _map134 = iprot.ReadMapBegin();
+								for( int _i134 = 0; _i134 < _map134.Count; ++_i134)
 								{
-									long _key128;
-									WinRatio _val128;
-									_key128 = iprot.ReadI64();
-									_val128 = new WinRatio();
-									_val128.Read(iprot);
-									PlayerCarWinRatios[_key128] = _val128;
+									long _key134;
+									WinRatio _val134;
+									_key134 = iprot.ReadI64();
+									_val134 = new WinRatio();
+									_val134.Read(iprot);
+									PlayerCarWinRatios[_key134] = _val134;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter129 in PlayerCarLikes.Keys)
+					foreach (long _iter135 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter129);
-						oprot.WriteI32(PlayerCarLikes[_iter129]);
+						oprot.WriteI64(_iter135);
+						oprot.WriteI32(PlayerCarLikes[_iter135]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter130 in PlayerCarWinRatios.Keys)
+					foreach (long _iter136 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter130);
-						PlayerCarWinRatios[_iter130].Write(oprot);
+						oprot.WriteI64(_iter136);
+						PlayerCarWinRatios[_iter136].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

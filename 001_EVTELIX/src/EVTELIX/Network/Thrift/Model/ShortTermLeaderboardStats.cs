@@ -143,13 +143,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list133 = iprot.ReadListBegin();
-								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
+								TList _list139 = iprot.ReadListBegin();
+								for( int _i139 = 0; _i139 < _list139.Count; ++_i139)
 								{
-									PlacePrize _elem133;
-									_elem133 = new PlacePrize();
-									_elem133.Read(iprot);
-									PlacePrizes.Add(_elem133);
+									PlacePrize _elem139;
+									_elem139 = new PlacePrize();
+									_elem139.Read(iprot);
+									PlacePrizes.Add(_elem139);
 								}
 								iprot.ReadListEnd();
 							}
@@ -209,9 +209,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter134 in PlacePrizes)
+					foreach (PlacePrize _iter140 in PlacePrizes)
 					{
-						_iter134.Write(oprot);
+						_iter140.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list189 = iprot.ReadListBegin();
-								for( int _i189 = 0; _i189 < _list189.Count; ++_i189)
+								TList _list197 = iprot.ReadListBegin();
+								for( int _i197 = 0; _i197 < _list197.Count; ++_i197)
 								{
-									TeamEventLeaderboardEntry _elem189;
-									_elem189 = new TeamEventLeaderboardEntry();
-									_elem189.Read(iprot);
-									Teams.Add(_elem189);
+									TeamEventLeaderboardEntry _elem197;
+									_elem197 = new TeamEventLeaderboardEntry();
+									_elem197.Read(iprot);
+									Teams.Add(_elem197);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter190 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter198 in Teams)
 					{
-						_iter190.Write(oprot);
+						_iter198.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Layers = new List<DecalLayer>();
-								TList _list143 = iprot.ReadListBegin();
-								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
+								TList _list149 = iprot.ReadListBegin();
+								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
 								{
-									DecalLayer _elem143;
-									_elem143 = new DecalLayer();
-									_elem143.Read(iprot);
-									Layers.Add(_elem143);
+									DecalLayer _elem149;
+									_elem149 = new DecalLayer();
+									_elem149.Read(iprot);
+									Layers.Add(_elem149);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Layers.Count));
-					foreach (DecalLayer _iter144 in Layers)
+					foreach (DecalLayer _iter150 in Layers)
 					{
-						_iter144.Write(oprot);
+						_iter150.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

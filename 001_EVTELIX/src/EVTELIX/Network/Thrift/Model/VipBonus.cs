@@ -95,12 +95,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list151 = iprot.ReadListBegin();
-								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
+								TList _list159 = iprot.ReadListBegin();
+								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
 								{
-									string _elem151;
-									_elem151 = iprot.ReadString();
-									ProductIds.Add(_elem151);
+									string _elem159;
+									_elem159 = iprot.ReadString();
+									ProductIds.Add(_elem159);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter152 in ProductIds)
+					foreach (string _iter160 in ProductIds)
 					{
-						oprot.WriteString(_iter152);
+						oprot.WriteString(_iter160);
 					}
 					oprot.WriteListEnd();
 				}

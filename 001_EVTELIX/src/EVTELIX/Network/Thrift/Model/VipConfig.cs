@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list153 = iprot.ReadListBegin();
-								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
+								TList _list161 = iprot.ReadListBegin();
+								for( int _i161 = 0; _i161 < _list161.Count; ++_i161)
 								{
-									VipLevel _elem153;
-									_elem153 = new VipLevel();
-									_elem153.Read(iprot);
-									Levels.Add(_elem153);
+									VipLevel _elem161;
+									_elem161 = new VipLevel();
+									_elem161.Read(iprot);
+									Levels.Add(_elem161);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter154 in Levels)
+					foreach (VipLevel _iter162 in Levels)
 					{
-						_iter154.Write(oprot);
+						_iter162.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

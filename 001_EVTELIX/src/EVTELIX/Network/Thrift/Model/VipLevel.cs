@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list155 = iprot.ReadListBegin();
-								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
+								TList _list163 = iprot.ReadListBegin();
+								for( int _i163 = 0; _i163 < _list163.Count; ++_i163)
 								{
-									VipBonus _elem155;
-									_elem155 = new VipBonus();
-									_elem155.Read(iprot);
-									Bonuses.Add(_elem155);
+									VipBonus _elem163;
+									_elem163 = new VipBonus();
+									_elem163.Read(iprot);
+									Bonuses.Add(_elem163);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list156 = iprot.ReadListBegin();
-								for( int _i156 = 0; _i156 < _list156.Count; ++_i156)
+								TList _list164 = iprot.ReadListBegin();
+								for( int _i164 = 0; _i164 < _list164.Count; ++_i164)
 								{
-									string _elem156;
-									_elem156 = iprot.ReadString();
-									ProductIds.Add(_elem156);
+									string _elem164;
+									_elem164 = iprot.ReadString();
+									ProductIds.Add(_elem164);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter157 in Bonuses)
+					foreach (VipBonus _iter165 in Bonuses)
 					{
-						_iter157.Write(oprot);
+						_iter165.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter158 in ProductIds)
+					foreach (string _iter166 in ProductIds)
 					{
-						oprot.WriteString(_iter158);
+						oprot.WriteString(_iter166);
 					}
 					oprot.WriteListEnd();
 				}

@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list159 = iprot.ReadListBegin();
-								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
+								TList _list167 = iprot.ReadListBegin();
+								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
 								{
-									VipStatusPurchase _elem159;
-									_elem159 = new VipStatusPurchase();
-									_elem159.Read(iprot);
-									Purchases.Add(_elem159);
+									VipStatusPurchase _elem167;
+									_elem167 = new VipStatusPurchase();
+									_elem167.Read(iprot);
+									Purchases.Add(_elem167);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter160 in Purchases)
+					foreach (VipStatusPurchase _iter168 in Purchases)
 					{
-						_iter160.Write(oprot);
+						_iter168.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

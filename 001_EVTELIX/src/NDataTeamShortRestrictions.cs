@@ -1,8 +1,6 @@
 using EZData;
 using EVTELIX;
-using EVTELIX.Network.Base.InstantData;
 using EVTELIX.Network.Thrift.Model;
-using N2OLocalization;
 
 public class NDataTeamShortRestrictions : Context
 {

@@ -24,6 +24,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private List<TeamEventFullInfo> _eventMembers;
 		private List<TeamMember> _members;
 		private List<TeamBonus> _bonuses;
+		private TeamStyle _style;
 
 		public long Id
 		{
@@ -194,6 +195,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public TeamStyle Style
+		{
+			get
+			{
+				return _style;
+			}
+			set
+			{
+				__isset.style = true;
+				this._style = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -210,6 +224,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool eventMembers;
 			public bool members;
 			public bool bonuses;
+			public bool style;
 		}
 
 		public Team() {
@@ -353,6 +368,13 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 14:
+						if (field.Type == TType.I32) {
+							Style = (TeamStyle)iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -491,6 +513,14 @@ namespace EVTELIX.Network.Thrift.Model
 				}
 				oprot.WriteFieldEnd();
 			}
+			if (__isset.style) {
+				field.Name = "style";
+				field.Type = TType.I32;
+				field.ID = 14;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32((int)Style);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -511,7 +541,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.memberRestriction == other.__isset.memberRestriction) && ((!__isset.memberRestriction) || (System.Object.Equals(MemberRestriction, other.MemberRestriction))))
 				&& ((__isset.eventMembers == other.__isset.eventMembers) && ((!__isset.eventMembers) || (TCollections.Equals(EventMembers, other.EventMembers))))
 				&& ((__isset.members == other.__isset.members) && ((!__isset.members) || (TCollections.Equals(Members, other.Members))))
-				&& ((__isset.bonuses == other.__isset.bonuses) && ((!__isset.bonuses) || (TCollections.Equals(Bonuses, other.Bonuses))));
+				&& ((__isset.bonuses == other.__isset.bonuses) && ((!__isset.bonuses) || (TCollections.Equals(Bonuses, other.Bonuses))))
+				&& ((__isset.style == other.__isset.style) && ((!__isset.style) || (System.Object.Equals(Style, other.Style))));
 		}
 
 		public override int GetHashCode() {
@@ -530,6 +561,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.eventMembers) ? 0 : TCollections.GetHashCode(EventMembers));
 				hashcode = (hashcode * 397) ^ ((!__isset.members) ? 0 : TCollections.GetHashCode(Members));
 				hashcode = (hashcode * 397) ^ ((!__isset.bonuses) ? 0 : TCollections.GetHashCode(Bonuses));
+				hashcode = (hashcode * 397) ^ ((!__isset.style) ? 0 : Style.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -614,6 +646,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Bonuses: ");
 				__sb.Append(Bonuses);
+			}
+			if (__isset.style) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Style: ");
+				__sb.Append(Style);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

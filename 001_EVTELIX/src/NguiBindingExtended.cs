@@ -6,7 +6,7 @@ using UnityEngine;
 /// NGUI binding with shortcuts for the game's bindings: finding properties, lists, sub-contexts and
 /// commands at a path in one call, and a cached transform.
 /// </summary>
-public class NguiBindingExtended : NguiBinding
+public partial class NguiBindingExtended : NguiBinding
 {
     private Transform cachedTransform;
     private UIWidget widget;

@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace NDataExtensions.StaticBinding
 {
-    public static class StaticCommandBinding
+    public static partial class StaticCommandBinding
     {
         /// <summary>Runs the context method at the path above the object; false when there is none (reported unless silent).</summary>
         public static bool FindAndExecuteCommand(GameObject gameObject, EZData.IBinding binding, string path, bool silent = false)

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// The screens a binding lies in.
+/// </summary>
+public partial class NguiBindingExtended
+{
+	/// <summary>
+	/// The nearest view model (DeprecatedViewModelAbstract) above the binding; null when none.
+	/// </summary>
+	protected DeprecatedViewModelAbstract ViewModel
+	{
+		get { return GetComponentInParent<DeprecatedViewModelAbstract>(); }
+	}
+
+	/// <summary>
+	/// The nearest screen controller above the binding; null when none.
+	/// </summary>
+	protected ScreenController ScreenController
+	{
+		get { return GetComponentInParent<ScreenController>(); }
+	}
+}

@@ -125,6 +125,15 @@ public static class GameObjectExtensions
 	/// A copy of the prefab placed under the parent, named like the prefab.
 	/// </summary>
 	/// <summary>
+	/// Destroys every child of the transform (at the end of the frame).
+	/// </summary>
+	public static void DestroyChildren(this Transform transform)
+	{
+		foreach (Transform child in transform)
+			Object.Destroy(child.gameObject);
+	}
+
+	/// <summary>
 	/// Destroys the object at the end of the frame.
 	/// </summary>
 	public static void Destroy(this GameObject go)

@@ -2,6 +2,7 @@ using EVTELIX;
 using NDataExtensions.StaticBinding;
 using EZData;
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 using System;
 using System.Collections.Generic;
 

@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using EVTELIX.Network.Thrift.Model;
+
 namespace EVTELIX
 {
 	/// <summary>
@@ -7,6 +11,7 @@ namespace EVTELIX
 	{
 		public OfflineSettings()
 		{
+			Config = CreateConfig();
 		}
 
 		/// <summary>
@@ -14,6 +19,7 @@ namespace EVTELIX
 		/// </summary>
 		public OfflineSettings(Settings settings)
 		{
+			Config = CreateConfig();
 			Loader = settings.Loader;
 			foreach (Profile p in settings.Profiles)
 				Store(p);
@@ -22,6 +28,35 @@ namespace EVTELIX
 			if (settings is OfflineSettings)
 				foreach (var entry in ((OfflineSettings)settings).prices)
 					prices[entry.Key] = entry.Value;
+		}
+
+		/// <summary>
+		/// The game config that the offline mode answers with in the server's place: how much of
+		/// each booster and kit a profile may hold, when the popups come, the crew's racer jobs
+		/// and the market's refresh.
+		/// </summary>
+		public static Config CreateConfig()
+		{
+			var config = new Config
+			{
+				CarBoosterLimits = new Dictionary<CarBooster, int>(),
+				ConsumableLimits = new Dictionary<Consumable, int>(),
+				RatePopupPerRaceCount = 10,
+				JoinTeamPopupPerRaceCount = 5,
+				FreeManagerRacesLimit = 10,
+				TeamTournamentWinsCountThreshold = 3,
+				MarketConfig = new MarketConfig { RefreshCooldownInSeconds = 3600 },
+				CrewRacerConfig = new CrewRacerConfig { WorksConfig = new Dictionary<CrewRacerWorkType, CrewRacerWorkConfig>() },
+				AchievementLevels = new List<AchievementLevel>(),
+				ClanRanks = new List<ClanRank>(),
+			};
+			foreach (CarBooster booster in Enum.GetValues(typeof(CarBooster)))
+				config.CarBoosterLimits[booster] = 10;
+			foreach (Consumable consumable in Enum.GetValues(typeof(Consumable)))
+				config.ConsumableLimits[consumable] = 99;
+			foreach (CrewRacerWorkType work in Enum.GetValues(typeof(CrewRacerWorkType)))
+				config.CrewRacerConfig.WorksConfig[work] = new CrewRacerWorkConfig { WorkTimeInSeconds = 3600, SpeedUpPriceId = 0, CooldownInSeconds = 600 };
+			return config;
 		}
 	}
 }

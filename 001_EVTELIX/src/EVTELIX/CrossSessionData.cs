@@ -40,6 +40,11 @@ namespace EVTELIX
 		public Distance LastDistance;
 		public Distance LastRatingLadderDistance;
 
+		/// <summary>
+		/// The type (EventType, as a number) of the event the player last went racing in.
+		/// </summary>
+		public int LastPlayedEventType;
+
 		public CrossSessionData()
 		{
 		}
@@ -63,6 +68,7 @@ namespace EVTELIX
 			ShortTermFinalStatsShownEventId = reader.ReadInt32();
 			LastDistance = (Distance)reader.ReadInt32();
 			LastRatingLadderDistance = (Distance)reader.ReadInt32();
+			LastPlayedEventType = reader.ReadInt32();
 		}
 
 		public void GetBinaryData(BinaryWriter writer)
@@ -86,6 +92,7 @@ namespace EVTELIX
 			writer.Write(ShortTermFinalStatsShownEventId);
 			writer.Write((int)LastDistance);
 			writer.Write((int)LastRatingLadderDistance);
+			writer.Write(LastPlayedEventType);
 		}
 
 		/// <summary>

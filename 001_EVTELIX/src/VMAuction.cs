@@ -5,6 +5,7 @@ using UnityEngine;
 
 using EVTELIX;
 using Car = EVTELIX.Cars.Car;
+using Upgrades = EVTELIX.Upgrades;
 using EVTELIX.Network;
 using EVTELIX.Network.Thrift;
 using EVTELIX.Network.Thrift.Model;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using EVTELIX;
 using Car = EVTELIX.Cars.Car;
+using Upgrades = EVTELIX.Upgrades;
 using EVTELIX.Network.Thrift.Model;
 
 /// <summary>

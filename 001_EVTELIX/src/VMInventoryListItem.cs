@@ -4,6 +4,7 @@ using System.Linq;
 using EZData;
 using EVTELIX;
 using Car = EVTELIX.Cars.Car;
+using Upgrades = EVTELIX.Upgrades;
 using EVTELIX.Network.Thrift.Model;
 
 /// <summary>

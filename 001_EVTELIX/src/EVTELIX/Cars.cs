@@ -155,6 +155,19 @@ namespace EVTELIX
 				set { Thrift.CarShopStats = value; }
 			}
 
+			/// <summary>
+			/// The stock car this one can be traded up to (see TransitionHelper), when it has one.
+			/// </summary>
+			public bool HasTransitiveTo
+			{
+				get { return Thrift.__isset.transitiveTo; }
+			}
+
+			public int TransitiveTo
+			{
+				get { return Thrift.TransitiveTo; }
+			}
+
 			public CarCustomizations Customizations
 			{
 				get { return Thrift.Customizations; }

@@ -278,6 +278,39 @@ namespace EVTELIX
 			set { Thrift.Gifts = value; }
 		}
 
+		public bool IsConnectedToGameCenter
+		{
+			get { return Thrift.ConnectedToGameCenter; }
+			set { Thrift.ConnectedToGameCenter = value; }
+		}
+
+		public int CountryId
+		{
+			get { return Thrift.CountryId; }
+			set { Thrift.CountryId = value; }
+		}
+
+		/// <summary>
+		/// Likes of each owned car, by player car id.
+		/// </summary>
+		public Dictionary<long, int> CarLikes
+		{
+			get { return Thrift.PlayerCarLikes; }
+			set { Thrift.PlayerCarLikes = value; }
+		}
+
+		/// <summary>
+		/// The career as the story screens last loaded it, and the server's time of its last change.
+		/// </summary>
+		public Career Career { get; set; }
+
+		public long LastCareerModified { get; set; }
+
+		/// <summary>
+		/// The money of the last underground challenge race, until its results screen has shown it.
+		/// </summary>
+		public int UCPrize { get; set; }
+
 		public Vip Vip
 		{
 			get { return Thrift.Vip; }

@@ -53,6 +53,16 @@ namespace EVTELIX
 		}
 
 		/// <summary>
+		/// The map's last chosen event type and rating-ladder distance, and how many players the
+		/// server last said were online.
+		/// </summary>
+		public EventType CurrentMapEventType { get; set; }
+
+		public Distance LastRatingLadderSelectedDistance { get; set; }
+
+		public int UsersOnline { get; set; }
+
+		/// <summary>
 		/// The products the store sells, as the server lists them.
 		/// </summary>
 		public PurchaseProducts PurchaseProducts { get; set; }

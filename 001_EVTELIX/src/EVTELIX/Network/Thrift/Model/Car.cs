@@ -31,6 +31,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private TuningAtelier _tuningAtelier;
 		private List<CarCustomBuild> _customBuiltCars;
 		private string _engineName;
+		private int _transitiveTo;
 
 		public string ModelName
 		{
@@ -305,6 +306,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public int TransitiveTo
+		{
+			get
+			{
+				return _transitiveTo;
+			}
+			set
+			{
+				__isset.transitiveTo = true;
+				this._transitiveTo = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -329,6 +343,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool tuningAtelier;
 			public bool customBuiltCars;
 			public bool engineName;
+			public bool transitiveTo;
 		}
 
 		public Car() {
@@ -506,6 +521,13 @@ namespace EVTELIX.Network.Thrift.Model
 					case 21:
 						if (field.Type == TType.String) {
 							EngineName = iprot.ReadString();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 22:
+						if (field.Type == TType.I32) {
+							TransitiveTo = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -698,6 +720,14 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteString(EngineName);
 				oprot.WriteFieldEnd();
 			}
+			if (__isset.transitiveTo) {
+				field.Name = "transitiveTo";
+				field.Type = TType.I32;
+				field.ID = 22;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(TransitiveTo);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -726,7 +756,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.customizations == other.__isset.customizations) && ((!__isset.customizations) || (System.Object.Equals(Customizations, other.Customizations))))
 				&& ((__isset.tuningAtelier == other.__isset.tuningAtelier) && ((!__isset.tuningAtelier) || (System.Object.Equals(TuningAtelier, other.TuningAtelier))))
 				&& ((__isset.customBuiltCars == other.__isset.customBuiltCars) && ((!__isset.customBuiltCars) || (TCollections.Equals(CustomBuiltCars, other.CustomBuiltCars))))
-				&& ((__isset.engineName == other.__isset.engineName) && ((!__isset.engineName) || (System.Object.Equals(EngineName, other.EngineName))));
+				&& ((__isset.engineName == other.__isset.engineName) && ((!__isset.engineName) || (System.Object.Equals(EngineName, other.EngineName))))
+				&& ((__isset.transitiveTo == other.__isset.transitiveTo) && ((!__isset.transitiveTo) || (System.Object.Equals(TransitiveTo, other.TransitiveTo))));
 		}
 
 		public override int GetHashCode() {
@@ -753,6 +784,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.tuningAtelier) ? 0 : TuningAtelier.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.customBuiltCars) ? 0 : TCollections.GetHashCode(CustomBuiltCars));
 				hashcode = (hashcode * 397) ^ ((!__isset.engineName) ? 0 : (EngineName == null ? 0 : EngineName.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.transitiveTo) ? 0 : TransitiveTo.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -885,6 +917,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("EngineName: ");
 				__sb.Append(EngineName);
+			}
+			if (__isset.transitiveTo) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("TransitiveTo: ");
+				__sb.Append(TransitiveTo);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

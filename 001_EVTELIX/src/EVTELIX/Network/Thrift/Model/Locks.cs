@@ -46,6 +46,8 @@ namespace EVTELIX.Network.Thrift.Model
 		/// <summary>Whether the crew member of this speciality may work: the promoter once unlocked, the others always.</summary>
 		public bool IsCrewMemberUnlocked(CrewSpeciality speciality) { return speciality != CrewSpeciality.PROMOTER || IsUnlocked(UnlockableContent.CREW_PROMOTER); }
 		public bool IsCrewMemberUnlocked(CrewMember member) { return IsCrewMemberUnlocked(member.Speciality); }
+		/// <summary>Whether upgrades of this category may be installed: engine upgrades once unlocked, the others always.</summary>
+		public bool IsUnlockedUpgrade(UpgradeCategory category) { return category != UpgradeCategory.ENGINE || IsUnlocked(UnlockableContent.UPGRADE_ENGINE); }
 
 		public Isset __isset;
 		[Serializable]

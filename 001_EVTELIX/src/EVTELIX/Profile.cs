@@ -31,6 +31,7 @@ namespace EVTELIX
 			Thrift.Locks = new Locks { UnlockedContent = new THashSet<UnlockableContent>() };
 			PlayerCars = new PlayerCars(settings != null ? settings.Cars : null);
 			CrossSessionData = new CrossSessionData();
+			Tickers = new TickersController();
 			NewUpgrades = new NewUpgradesData(Thrift);
 			NewStorageItems = new NewStorageItemsData(Thrift);
 		}
@@ -138,11 +139,11 @@ namespace EVTELIX
 			set { Thrift.ClanRank = value; }
 		}
 
-		public List<Network.Thrift.Model.Ticker> Tickers
-		{
-			get { return Thrift.Tickers; }
-			set { Thrift.Tickers = value; }
-		}
+		/// <summary>
+		/// The server's tickers this client has shown, until the server is told to drop them.
+		/// </summary>
+		public TickersController Tickers { get; private set; }
+
 
 		public long TeamId
 		{
@@ -429,9 +430,9 @@ namespace EVTELIX
 
 		/// <summary>
 		/// The achievements of the update that are completed and were not completed before. One that
-		/// the old set lacks altogether counts only with includeAbsent.
+		/// the old set lacks altogether counts only with checkEmptyProfile.
 		/// </summary>
-		public static List<Achievement> GetNewCompletedAchievements(THashSet<Achievement> achievements, THashSet<Achievement> update, bool includeAbsent = false)
+		public static List<Achievement> GetNewCompletedAchievements(THashSet<Achievement> achievements, THashSet<Achievement> update, bool checkEmptyProfile = false)
 		{
 			var result = new List<Achievement>();
 			if (update == null)
@@ -441,7 +442,7 @@ namespace EVTELIX
 				if (!IsCompleted(a))
 					continue;
 				Achievement old = achievements == null ? null : achievements.FirstOrDefault(o => SameAchievement(o, a));
-				if (old == null ? includeAbsent : !IsCompleted(old))
+				if (old == null ? checkEmptyProfile : !IsCompleted(old))
 					result.Add(a);
 			}
 			return result;

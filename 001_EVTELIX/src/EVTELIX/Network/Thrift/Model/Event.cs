@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list185 = iprot.ReadListBegin();
-								for( int _i185 = 0; _i185 < _list185.Count; ++_i185)
+								TList _list187 = iprot.ReadListBegin();
+								for( int _i187 = 0; _i187 < _list187.Count; ++_i187)
 								{
-									Prize _elem185;
-									_elem185 = new Prize();
-									_elem185.Read(iprot);
-									StagePrizes.Add(_elem185);
+									Prize _elem187;
+									_elem187 = new Prize();
+									_elem187.Read(iprot);
+									StagePrizes.Add(_elem187);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list186 = iprot.ReadListBegin();
-								for( int _i186 = 0; _i186 < _list186.Count; ++_i186)
+								TList _list188 = iprot.ReadListBegin();
+								for( int _i188 = 0; _i188 < _list188.Count; ++_i188)
 								{
-									CarClassTier _elem186;
-									_elem186 = new CarClassTier();
-									_elem186.Read(iprot);
-									CarClassTierRestrictions.Add(_elem186);
+									CarClassTier _elem188;
+									_elem188 = new CarClassTier();
+									_elem188.Read(iprot);
+									CarClassTierRestrictions.Add(_elem188);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter187 in StagePrizes)
+					foreach (Prize _iter189 in StagePrizes)
 					{
-						_iter187.Write(oprot);
+						_iter189.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter188 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter190 in CarClassTierRestrictions)
 					{
-						_iter188.Write(oprot);
+						_iter190.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -62,6 +62,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private ShortTermLeaderboardStats _shortTermStats;
 		private LeagueLeaderboardStats _leagueLeaderboardStats;
 		private bool _hidden;
+		private Dictionary<long, int> _playerCarRatings;
 
 		public List<InventoryItem> InventoryItems
 		{
@@ -739,6 +740,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public Dictionary<long, int> PlayerCarRatings
+		{
+			get
+			{
+				return _playerCarRatings;
+			}
+			set
+			{
+				__isset.playerCarRatings = true;
+				this._playerCarRatings = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -794,6 +808,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool shortTermStats;
 			public bool leagueLeaderboardStats;
 			public bool hidden;
+			public bool playerCarRatings;
 		}
 
 		public Profile() {
@@ -1375,6 +1390,25 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 63:
+						if (field.Type == TType.Map) {
+							{
+								PlayerCarRatings = new Dictionary<long, int>();
+								TMap _map94 = iprot.ReadMapBegin();
+								for( int _i94 = 0; _i94 < _map94.Count; ++_i94)
+								{
+									long _key94;
+									int _val94;
+									_key94 = iprot.ReadI64();
+									_val94 = iprot.ReadI32();
+									PlayerCarRatings[_key94] = _val94;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -1395,9 +1429,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, InventoryItems.Count));
-					foreach (InventoryItem _iter94 in InventoryItems)
+					foreach (InventoryItem _iter95 in InventoryItems)
 					{
-						_iter94.Write(oprot);
+						_iter95.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1442,9 +1476,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter95 in MarketItems)
+					foreach (MarketItem _iter96 in MarketItems)
 					{
-						_iter95.Write(oprot);
+						_iter96.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1457,10 +1491,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter96 in PlayerCarLikes.Keys)
+					foreach (long _iter97 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter96);
-						oprot.WriteI32(PlayerCarLikes[_iter96]);
+						oprot.WriteI64(_iter97);
+						oprot.WriteI32(PlayerCarLikes[_iter97]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1473,9 +1507,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, Achievements.Count));
-					foreach (Achievement _iter97 in Achievements)
+					foreach (Achievement _iter98 in Achievements)
 					{
-						_iter97.Write(oprot);
+						_iter98.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1504,9 +1538,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter98 in Tickers)
+					foreach (Ticker _iter99 in Tickers)
 					{
-						_iter98.Write(oprot);
+						_iter99.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1535,10 +1569,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, RacerRating.Count));
-					foreach (CarClassLevel _iter99 in RacerRating.Keys)
+					foreach (CarClassLevel _iter100 in RacerRating.Keys)
 					{
-						oprot.WriteI32((int)_iter99);
-						oprot.WriteI32(RacerRating[_iter99]);
+						oprot.WriteI32((int)_iter100);
+						oprot.WriteI32(RacerRating[_iter100]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1575,9 +1609,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, SpecialOffers.Count));
-					foreach (SpecialOffer _iter100 in SpecialOffers)
+					foreach (SpecialOffer _iter101 in SpecialOffers)
 					{
-						_iter100.Write(oprot);
+						_iter101.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1614,10 +1648,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter101 in Coupons.Keys)
+					foreach (Coupon _iter102 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter101);
-						oprot.WriteI32(Coupons[_iter101]);
+						oprot.WriteI32((int)_iter102);
+						oprot.WriteI32(Coupons[_iter102]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1670,10 +1704,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Crew.Count));
-					foreach (CrewSpeciality _iter102 in Crew.Keys)
+					foreach (CrewSpeciality _iter103 in Crew.Keys)
 					{
-						oprot.WriteI32((int)_iter102);
-						Crew[_iter102].Write(oprot);
+						oprot.WriteI32((int)_iter103);
+						Crew[_iter103].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1718,9 +1752,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCards.Count));
-					foreach (PrizeCard _iter103 in PrizeCards)
+					foreach (PrizeCard _iter104 in PrizeCards)
 					{
-						_iter103.Write(oprot);
+						_iter104.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1741,9 +1775,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UpgradesUnlocks.Count));
-					foreach (UnlockableContent _iter104 in UpgradesUnlocks)
+					foreach (UnlockableContent _iter105 in UpgradesUnlocks)
 					{
-						oprot.WriteI32((int)_iter104);
+						oprot.WriteI32((int)_iter105);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1796,10 +1830,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter105 in Consumables.Keys)
+					foreach (Consumable _iter106 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter105);
-						oprot.WriteI32(Consumables[_iter105]);
+						oprot.WriteI32((int)_iter106);
+						oprot.WriteI32(Consumables[_iter106]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1820,9 +1854,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeBoxes.Count));
-					foreach (PrizeBox _iter106 in PrizeBoxes)
+					foreach (PrizeBox _iter107 in PrizeBoxes)
 					{
-						_iter106.Write(oprot);
+						_iter107.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1843,10 +1877,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Gifts.Count));
-					foreach (GiftType _iter107 in Gifts.Keys)
+					foreach (GiftType _iter108 in Gifts.Keys)
 					{
-						oprot.WriteI32((int)_iter107);
-						Gifts[_iter107].Write(oprot);
+						oprot.WriteI32((int)_iter108);
+						Gifts[_iter108].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1867,9 +1901,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Subscriptions.Count));
-					foreach (Subscription _iter108 in Subscriptions)
+					foreach (Subscription _iter109 in Subscriptions)
 					{
-						_iter108.Write(oprot);
+						_iter109.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1882,10 +1916,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, CarBoosters.Count));
-					foreach (CarBooster _iter109 in CarBoosters.Keys)
+					foreach (CarBooster _iter110 in CarBoosters.Keys)
 					{
-						oprot.WriteI32((int)_iter109);
-						oprot.WriteI32(CarBoosters[_iter109]);
+						oprot.WriteI32((int)_iter110);
+						oprot.WriteI32(CarBoosters[_iter110]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1898,9 +1932,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PendingInventoryItems.Count));
-					foreach (InventoryItem _iter110 in PendingInventoryItems)
+					foreach (InventoryItem _iter111 in PendingInventoryItems)
 					{
-						_iter110.Write(oprot);
+						_iter111.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1928,6 +1962,22 @@ namespace EVTELIX.Network.Thrift.Model
 				field.ID = 62;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteBool(Hidden);
+				oprot.WriteFieldEnd();
+			}
+			if (PlayerCarRatings != null && __isset.playerCarRatings) {
+				field.Name = "playerCarRatings";
+				field.Type = TType.Map;
+				field.ID = 63;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarRatings.Count));
+					foreach (long _iter112 in PlayerCarRatings.Keys)
+					{
+						oprot.WriteI64(_iter112);
+						oprot.WriteI32(PlayerCarRatings[_iter112]);
+					}
+					oprot.WriteMapEnd();
+				}
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();
@@ -1989,7 +2039,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.pendingInventoryItems == other.__isset.pendingInventoryItems) && ((!__isset.pendingInventoryItems) || (TCollections.Equals(PendingInventoryItems, other.PendingInventoryItems))))
 				&& ((__isset.shortTermStats == other.__isset.shortTermStats) && ((!__isset.shortTermStats) || (System.Object.Equals(ShortTermStats, other.ShortTermStats))))
 				&& ((__isset.leagueLeaderboardStats == other.__isset.leagueLeaderboardStats) && ((!__isset.leagueLeaderboardStats) || (System.Object.Equals(LeagueLeaderboardStats, other.LeagueLeaderboardStats))))
-				&& ((__isset.hidden == other.__isset.hidden) && ((!__isset.hidden) || (System.Object.Equals(Hidden, other.Hidden))));
+				&& ((__isset.hidden == other.__isset.hidden) && ((!__isset.hidden) || (System.Object.Equals(Hidden, other.Hidden))))
+				&& ((__isset.playerCarRatings == other.__isset.playerCarRatings) && ((!__isset.playerCarRatings) || (TCollections.Equals(PlayerCarRatings, other.PlayerCarRatings))));
 		}
 
 		public override int GetHashCode() {
@@ -2047,6 +2098,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.shortTermStats) ? 0 : (ShortTermStats == null ? 0 : ShortTermStats.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.leagueLeaderboardStats) ? 0 : (LeagueLeaderboardStats == null ? 0 : LeagueLeaderboardStats.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.hidden) ? 0 : Hidden.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.playerCarRatings) ? 0 : TCollections.GetHashCode(PlayerCarRatings));
 			}
 			return hashcode;
 		}
@@ -2365,6 +2417,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Hidden: ");
 				__sb.Append(Hidden);
+			}
+			if (PlayerCarRatings != null && __isset.playerCarRatings) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PlayerCarRatings: ");
+				__sb.Append(PlayerCarRatings);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map131 = iprot.ReadMapBegin();
-								for( int _i131 = 0; _i131 < _map131.Count; ++_i131)
+								TMap _map133 = iprot.ReadMapBegin();
+								for( int _i133 = 0; _i133 < _map133.Count; ++_i133)
 								{
-									long _key131;
-									int _val131;
-									_key131 = iprot.ReadI64();
-									_val131 = iprot.ReadI32();
-									PlayerCarLikes[_key131] = _val131;
+									long _key133;
+									int _val133;
+									_key133 = iprot.ReadI64();
+									_val133 = iprot.ReadI32();
+									PlayerCarLikes[_key133] = _val133;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map132 = iprot.ReadMapBegin();
-								for( int _i132 = 0; _i132 < _map132.Count; ++_i132)
+								TMap _map134 = iprot.ReadMapBegin();
+								for( int _i134 = 0; _i134 < _map134.Count; ++_i134)
 								{
-									long _key132;
-									WinRatio _val132;
-									_key132 = iprot.ReadI64();
-									_val132 = new WinRatio();
-									_val132.Read(iprot);
-									PlayerCarWinRatios[_key132] = _val132;
+									long _key134;
+									WinRatio _val134;
+									_key134 = iprot.ReadI64();
+									_val134 = new WinRatio();
+									_val134.Read(iprot);
+									PlayerCarWinRatios[_key134] = _val134;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter133 in PlayerCarLikes.Keys)
+					foreach (long _iter135 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter133);
-						oprot.WriteI32(PlayerCarLikes[_iter133]);
+						oprot.WriteI64(_iter135);
+						oprot.WriteI32(PlayerCarLikes[_iter135]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter134 in PlayerCarWinRatios.Keys)
+					foreach (long _iter136 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter134);
-						PlayerCarWinRatios[_iter134].Write(oprot);
+						oprot.WriteI64(_iter136);
+						PlayerCarWinRatios[_iter136].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list159 = iprot.ReadListBegin();
-								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
+								TList _list161 = iprot.ReadListBegin();
+								for( int _i161 = 0; _i161 < _list161.Count; ++_i161)
 								{
-									VipLevel _elem159;
-									_elem159 = new VipLevel();
-									_elem159.Read(iprot);
-									Levels.Add(_elem159);
+									VipLevel _elem161;
+									_elem161 = new VipLevel();
+									_elem161.Read(iprot);
+									Levels.Add(_elem161);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter160 in Levels)
+					foreach (VipLevel _iter162 in Levels)
 					{
-						_iter160.Write(oprot);
+						_iter162.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -279,12 +279,6 @@ namespace EVTELIX
 			set { Thrift.Gifts = value; }
 		}
 
-		public bool IsConnectedToGameCenter
-		{
-			get { return Thrift.ConnectedToGameCenter; }
-			set { Thrift.ConnectedToGameCenter = value; }
-		}
-
 		public int CountryId
 		{
 			get { return Thrift.CountryId; }

@@ -7,6 +7,7 @@ using Thrift.Transport;
 
 namespace EVTELIX.Network.Thrift.Model
 {
+	/// <summary>One kind of racer job: how long it takes, the price (id) of finishing it at once, and the rest after it (seconds).</summary>
 	[Serializable]
 	public partial class CrewRacerWorkConfig : TBase
 	{

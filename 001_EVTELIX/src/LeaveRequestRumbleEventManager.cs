@@ -1,6 +1,4 @@
-using Foundation.Patterns;
 using System;
-using Foundation.Tasks;
 using EVTELIX.Network.Thrift.Model;
 
 

@@ -3,7 +3,6 @@ using EVTELIX;
 using N2O.Configs.Models;
 using EVTELIX.Network;
 using EVTELIX.PrizeViewWrappers;
-using N2O.Utils;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -30,5 +30,10 @@ namespace EVTELIX
 		public int CurrentCarSeriesSetIndex;
 		public int CurrentCarSeriesStageIndex;
 		public bool CarSeriesRaceCompleted;
+
+		/// <summary>
+		/// The rumble sets open to the player, as the rumble event manager last loaded them.
+		/// </summary>
+		public EVTELIX.Network.Thrift.Model.RumbleSets RumbleSets;
 	}
 }

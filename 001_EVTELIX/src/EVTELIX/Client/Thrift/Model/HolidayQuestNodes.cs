@@ -52,12 +52,12 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Nodes = new THashSet<string>();
-								TSet _set189 = iprot.ReadSetBegin();
-								for( int _i189 = 0; _i189 < _set189.Count; ++_i189)
+								TSet _set193 = iprot.ReadSetBegin();
+								for( int _i193 = 0; _i193 < _set193.Count; ++_i193)
 								{
-									string _elem189;
-									_elem189 = iprot.ReadString();
-									Nodes.Add(_elem189);
+									string _elem193;
+									_elem193 = iprot.ReadString();
+									Nodes.Add(_elem193);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.String, Nodes.Count));
-					foreach (string _iter190 in Nodes)
+					foreach (string _iter194 in Nodes)
 					{
-						oprot.WriteString(_iter190);
+						oprot.WriteString(_iter194);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map191 = iprot.ReadMapBegin();
-								for( int _i191 = 0; _i191 < _map191.Count; ++_i191)
+								TMap _map195 = iprot.ReadMapBegin();
+								for( int _i195 = 0; _i195 < _map195.Count; ++_i195)
 								{
-									SpecialAppearance _key191;
-									HolidayQuestNodes _val191;
-									_key191 = (SpecialAppearance)iprot.ReadI32();
-									_val191 = new HolidayQuestNodes();
-									_val191.Read(iprot);
-									Quest[_key191] = _val191;
+									SpecialAppearance _key195;
+									HolidayQuestNodes _val195;
+									_key195 = (SpecialAppearance)iprot.ReadI32();
+									_val195 = new HolidayQuestNodes();
+									_val195.Read(iprot);
+									Quest[_key195] = _val195;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map192 = iprot.ReadMapBegin();
-								for( int _i192 = 0; _i192 < _map192.Count; ++_i192)
+								TMap _map196 = iprot.ReadMapBegin();
+								for( int _i196 = 0; _i196 < _map196.Count; ++_i196)
 								{
-									SpecialAppearance _key192;
-									HolidayQuestNodes _val192;
-									_key192 = (SpecialAppearance)iprot.ReadI32();
-									_val192 = new HolidayQuestNodes();
-									_val192.Read(iprot);
-									Progress[_key192] = _val192;
+									SpecialAppearance _key196;
+									HolidayQuestNodes _val196;
+									_key196 = (SpecialAppearance)iprot.ReadI32();
+									_val196 = new HolidayQuestNodes();
+									_val196.Read(iprot);
+									Progress[_key196] = _val196;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter193 in Quest.Keys)
+					foreach (SpecialAppearance _iter197 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter193);
-						Quest[_iter193].Write(oprot);
+						oprot.WriteI32((int)_iter197);
+						Quest[_iter197].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter194 in Progress.Keys)
+					foreach (SpecialAppearance _iter198 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter194);
-						Progress[_iter194].Write(oprot);
+						oprot.WriteI32((int)_iter198);
+						Progress[_iter198].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set179 = iprot.ReadSetBegin();
-								for( int _i179 = 0; _i179 < _set179.Count; ++_i179)
+								TSet _set183 = iprot.ReadSetBegin();
+								for( int _i183 = 0; _i183 < _set183.Count; ++_i183)
 								{
-									int _elem179;
-									_elem179 = iprot.ReadI32();
-									UnlockCars.Add(_elem179);
+									int _elem183;
+									_elem183 = iprot.ReadI32();
+									UnlockCars.Add(_elem183);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set180 = iprot.ReadSetBegin();
-								for( int _i180 = 0; _i180 < _set180.Count; ++_i180)
+								TSet _set184 = iprot.ReadSetBegin();
+								for( int _i184 = 0; _i184 < _set184.Count; ++_i184)
 								{
-									int _elem180;
-									_elem180 = iprot.ReadI32();
-									UnlockDecals.Add(_elem180);
+									int _elem184;
+									_elem184 = iprot.ReadI32();
+									UnlockDecals.Add(_elem184);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter181 in UnlockCars)
+					foreach (int _iter185 in UnlockCars)
 					{
-						oprot.WriteI32(_iter181);
+						oprot.WriteI32(_iter185);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter182 in UnlockDecals)
+					foreach (int _iter186 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter182);
+						oprot.WriteI32(_iter186);
 					}
 					oprot.WriteSetEnd();
 				}

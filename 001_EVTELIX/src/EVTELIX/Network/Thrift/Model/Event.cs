@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list185 = iprot.ReadListBegin();
-								for( int _i185 = 0; _i185 < _list185.Count; ++_i185)
+								TList _list189 = iprot.ReadListBegin();
+								for( int _i189 = 0; _i189 < _list189.Count; ++_i189)
 								{
-									Prize _elem185;
-									_elem185 = new Prize();
-									_elem185.Read(iprot);
-									StagePrizes.Add(_elem185);
+									Prize _elem189;
+									_elem189 = new Prize();
+									_elem189.Read(iprot);
+									StagePrizes.Add(_elem189);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list186 = iprot.ReadListBegin();
-								for( int _i186 = 0; _i186 < _list186.Count; ++_i186)
+								TList _list190 = iprot.ReadListBegin();
+								for( int _i190 = 0; _i190 < _list190.Count; ++_i190)
 								{
-									CarClassTier _elem186;
-									_elem186 = new CarClassTier();
-									_elem186.Read(iprot);
-									CarClassTierRestrictions.Add(_elem186);
+									CarClassTier _elem190;
+									_elem190 = new CarClassTier();
+									_elem190.Read(iprot);
+									CarClassTierRestrictions.Add(_elem190);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter187 in StagePrizes)
+					foreach (Prize _iter191 in StagePrizes)
 					{
-						_iter187.Write(oprot);
+						_iter191.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter188 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter192 in CarClassTierRestrictions)
 					{
-						_iter188.Write(oprot);
+						_iter192.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

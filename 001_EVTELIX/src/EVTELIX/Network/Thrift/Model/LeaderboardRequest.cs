@@ -102,13 +102,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ClassAndTiers = new List<CarClassTierKey>();
-								TList _list167 = iprot.ReadListBegin();
-								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
+								TList _list171 = iprot.ReadListBegin();
+								for( int _i171 = 0; _i171 < _list171.Count; ++_i171)
 								{
-									CarClassTierKey _elem167;
-									_elem167 = new CarClassTierKey();
-									_elem167.Read(iprot);
-									ClassAndTiers.Add(_elem167);
+									CarClassTierKey _elem171;
+									_elem171 = new CarClassTierKey();
+									_elem171.Read(iprot);
+									ClassAndTiers.Add(_elem171);
 								}
 								iprot.ReadListEnd();
 							}
@@ -158,9 +158,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, ClassAndTiers.Count));
-					foreach (CarClassTierKey _iter168 in ClassAndTiers)
+					foreach (CarClassTierKey _iter172 in ClassAndTiers)
 					{
-						_iter168.Write(oprot);
+						_iter172.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -131,12 +131,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ExistingMails = new List<long>();
-								TList _list169 = iprot.ReadListBegin();
-								for( int _i169 = 0; _i169 < _list169.Count; ++_i169)
+								TList _list173 = iprot.ReadListBegin();
+								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
 								{
-									long _elem169;
-									_elem169 = iprot.ReadI64();
-									ExistingMails.Add(_elem169);
+									long _elem173;
+									_elem173 = iprot.ReadI64();
+									ExistingMails.Add(_elem173);
 								}
 								iprot.ReadListEnd();
 							}
@@ -148,12 +148,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								DeletedMails = new List<long>();
-								TList _list170 = iprot.ReadListBegin();
-								for( int _i170 = 0; _i170 < _list170.Count; ++_i170)
+								TList _list174 = iprot.ReadListBegin();
+								for( int _i174 = 0; _i174 < _list174.Count; ++_i174)
 								{
-									long _elem170;
-									_elem170 = iprot.ReadI64();
-									DeletedMails.Add(_elem170);
+									long _elem174;
+									_elem174 = iprot.ReadI64();
+									DeletedMails.Add(_elem174);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, ExistingMails.Count));
-					foreach (long _iter171 in ExistingMails)
+					foreach (long _iter175 in ExistingMails)
 					{
-						oprot.WriteI64(_iter171);
+						oprot.WriteI64(_iter175);
 					}
 					oprot.WriteListEnd();
 				}
@@ -220,9 +220,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, DeletedMails.Count));
-					foreach (long _iter172 in DeletedMails)
+					foreach (long _iter176 in DeletedMails)
 					{
-						oprot.WriteI64(_iter172);
+						oprot.WriteI64(_iter176);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list173 = iprot.ReadListBegin();
-								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
+								TList _list177 = iprot.ReadListBegin();
+								for( int _i177 = 0; _i177 < _list177.Count; ++_i177)
 								{
-									MarketItem _elem173;
-									_elem173 = new MarketItem();
-									_elem173.Read(iprot);
-									MarketItems.Add(_elem173);
+									MarketItem _elem177;
+									_elem177 = new MarketItem();
+									_elem177.Read(iprot);
+									MarketItems.Add(_elem177);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter174 in MarketItems)
+					foreach (MarketItem _iter178 in MarketItems)
 					{
-						_iter174.Write(oprot);
+						_iter178.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -416,15 +416,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map175 = iprot.ReadMapBegin();
-								for( int _i175 = 0; _i175 < _map175.Count; ++_i175)
+								TMap _map179 = iprot.ReadMapBegin();
+								for( int _i179 = 0; _i179 < _map179.Count; ++_i179)
 								{
-									GearboxTuningPreset _key175;
-									GearboxTuning _val175;
-									_key175 = (GearboxTuningPreset)iprot.ReadI32();
-									_val175 = new GearboxTuning();
-									_val175.Read(iprot);
-									TuningPresets[_key175] = _val175;
+									GearboxTuningPreset _key179;
+									GearboxTuning _val179;
+									_key179 = (GearboxTuningPreset)iprot.ReadI32();
+									_val179 = new GearboxTuning();
+									_val179.Read(iprot);
+									TuningPresets[_key179] = _val179;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -486,12 +486,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItemIds = new List<int>();
-								TList _list176 = iprot.ReadListBegin();
-								for( int _i176 = 0; _i176 < _list176.Count; ++_i176)
+								TList _list180 = iprot.ReadListBegin();
+								for( int _i180 = 0; _i180 < _list180.Count; ++_i180)
 								{
-									int _elem176;
-									_elem176 = iprot.ReadI32();
-									InventoryItemIds.Add(_elem176);
+									int _elem180;
+									_elem180 = iprot.ReadI32();
+									InventoryItemIds.Add(_elem180);
 								}
 								iprot.ReadListEnd();
 							}
@@ -613,10 +613,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter177 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter181 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter177);
-						TuningPresets[_iter177].Write(oprot);
+						oprot.WriteI32((int)_iter181);
+						TuningPresets[_iter181].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -685,9 +685,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, InventoryItemIds.Count));
-					foreach (int _iter178 in InventoryItemIds)
+					foreach (int _iter182 in InventoryItemIds)
 					{
-						oprot.WriteI32(_iter178);
+						oprot.WriteI32(_iter182);
 					}
 					oprot.WriteListEnd();
 				}

@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list183 = iprot.ReadListBegin();
-								for( int _i183 = 0; _i183 < _list183.Count; ++_i183)
+								TList _list187 = iprot.ReadListBegin();
+								for( int _i187 = 0; _i187 < _list187.Count; ++_i187)
 								{
-									PlacePrize _elem183;
-									_elem183 = new PlacePrize();
-									_elem183.Read(iprot);
-									PlacePrizes.Add(_elem183);
+									PlacePrize _elem187;
+									_elem187 = new PlacePrize();
+									_elem187.Read(iprot);
+									PlacePrizes.Add(_elem187);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter184 in PlacePrizes)
+					foreach (PlacePrize _iter188 in PlacePrizes)
 					{
-						_iter184.Write(oprot);
+						_iter188.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

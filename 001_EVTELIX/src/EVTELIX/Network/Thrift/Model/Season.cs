@@ -140,13 +140,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list125 = iprot.ReadListBegin();
-								for( int _i125 = 0; _i125 < _list125.Count; ++_i125)
+								TList _list129 = iprot.ReadListBegin();
+								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
 								{
-									PlacePrize _elem125;
-									_elem125 = new PlacePrize();
-									_elem125.Read(iprot);
-									PlacePrizes.Add(_elem125);
+									PlacePrize _elem129;
+									_elem129 = new PlacePrize();
+									_elem129.Read(iprot);
+									PlacePrizes.Add(_elem129);
 								}
 								iprot.ReadListEnd();
 							}
@@ -211,9 +211,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter126 in PlacePrizes)
+					foreach (PlacePrize _iter130 in PlacePrizes)
 					{
-						_iter126.Write(oprot);
+						_iter130.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list127 = iprot.ReadListBegin();
-								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
+								TList _list131 = iprot.ReadListBegin();
+								for( int _i131 = 0; _i131 < _list131.Count; ++_i131)
 								{
-									PlacePrize _elem127;
-									_elem127 = new PlacePrize();
-									_elem127.Read(iprot);
-									PlacePrizes.Add(_elem127);
+									PlacePrize _elem131;
+									_elem131 = new PlacePrize();
+									_elem131.Read(iprot);
+									PlacePrizes.Add(_elem131);
 								}
 								iprot.ReadListEnd();
 							}
@@ -145,9 +145,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter128 in PlacePrizes)
+					foreach (PlacePrize _iter132 in PlacePrizes)
 					{
-						_iter128.Write(oprot);
+						_iter132.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Games = new List<ShortOpponentGame>();
-								TList _list129 = iprot.ReadListBegin();
-								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
+								TList _list133 = iprot.ReadListBegin();
+								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
 								{
-									ShortOpponentGame _elem129;
-									_elem129 = new ShortOpponentGame();
-									_elem129.Read(iprot);
-									Games.Add(_elem129);
+									ShortOpponentGame _elem133;
+									_elem133 = new ShortOpponentGame();
+									_elem133.Read(iprot);
+									Games.Add(_elem133);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Games.Count));
-					foreach (ShortOpponentGame _iter130 in Games)
+					foreach (ShortOpponentGame _iter134 in Games)
 					{
-						_iter130.Write(oprot);
+						_iter134.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

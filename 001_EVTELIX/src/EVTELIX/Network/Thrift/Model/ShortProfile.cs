@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map131 = iprot.ReadMapBegin();
-								for( int _i131 = 0; _i131 < _map131.Count; ++_i131)
+								TMap _map135 = iprot.ReadMapBegin();
+								for( int _i135 = 0; _i135 < _map135.Count; ++_i135)
 								{
-									long _key131;
-									int _val131;
-									_key131 = iprot.ReadI64();
-									_val131 = iprot.ReadI32();
-									PlayerCarLikes[_key131] = _val131;
+									long _key135;
+									int _val135;
+									_key135 = iprot.ReadI64();
+									_val135 = iprot.ReadI32();
+									PlayerCarLikes[_key135] = _val135;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map132 = iprot.ReadMapBegin();
-								for( int _i132 = 0; _i132 < _map132.Count; ++_i132)
+								TMap _map136 = iprot.ReadMapBegin();
+								for( int _i136 = 0; _i136 < _map136.Count; ++_i136)
 								{
-									long _key132;
-									WinRatio _val132;
-									_key132 = iprot.ReadI64();
-									_val132 = new WinRatio();
-									_val132.Read(iprot);
-									PlayerCarWinRatios[_key132] = _val132;
+									long _key136;
+									WinRatio _val136;
+									_key136 = iprot.ReadI64();
+									_val136 = new WinRatio();
+									_val136.Read(iprot);
+									PlayerCarWinRatios[_key136] = _val136;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter133 in PlayerCarLikes.Keys)
+					foreach (long _iter137 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter133);
-						oprot.WriteI32(PlayerCarLikes[_iter133]);
+						oprot.WriteI64(_iter137);
+						oprot.WriteI32(PlayerCarLikes[_iter137]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter134 in PlayerCarWinRatios.Keys)
+					foreach (long _iter138 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter134);
-						PlayerCarWinRatios[_iter134].Write(oprot);
+						oprot.WriteI64(_iter138);
+						PlayerCarWinRatios[_iter138].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

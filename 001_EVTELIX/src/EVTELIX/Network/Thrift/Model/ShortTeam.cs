@@ -139,13 +139,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list135 = iprot.ReadListBegin();
-								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
+								TList _list139 = iprot.ReadListBegin();
+								for( int _i139 = 0; _i139 < _list139.Count; ++_i139)
 								{
-									TeamBonus _elem135;
-									_elem135 = new TeamBonus();
-									_elem135.Read(iprot);
-									Bonuses.Add(_elem135);
+									TeamBonus _elem139;
+									_elem139 = new TeamBonus();
+									_elem139.Read(iprot);
+									Bonuses.Add(_elem139);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter136 in Bonuses)
+					foreach (TeamBonus _iter140 in Bonuses)
 					{
-						_iter136.Write(oprot);
+						_iter140.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -143,13 +143,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list137 = iprot.ReadListBegin();
-								for( int _i137 = 0; _i137 < _list137.Count; ++_i137)
+								TList _list141 = iprot.ReadListBegin();
+								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
 								{
-									PlacePrize _elem137;
-									_elem137 = new PlacePrize();
-									_elem137.Read(iprot);
-									PlacePrizes.Add(_elem137);
+									PlacePrize _elem141;
+									_elem141 = new PlacePrize();
+									_elem141.Read(iprot);
+									PlacePrizes.Add(_elem141);
 								}
 								iprot.ReadListEnd();
 							}
@@ -209,9 +209,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter138 in PlacePrizes)
+					foreach (PlacePrize _iter142 in PlacePrizes)
 					{
-						_iter138.Write(oprot);
+						_iter142.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Tickers = new List<Ticker>();
-								TList _list203 = iprot.ReadListBegin();
-								for( int _i203 = 0; _i203 < _list203.Count; ++_i203)
+								TList _list207 = iprot.ReadListBegin();
+								for( int _i207 = 0; _i207 < _list207.Count; ++_i207)
 								{
-									Ticker _elem203;
-									_elem203 = new Ticker();
-									_elem203.Read(iprot);
-									Tickers.Add(_elem203);
+									Ticker _elem207;
+									_elem207 = new Ticker();
+									_elem207.Read(iprot);
+									Tickers.Add(_elem207);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter204 in Tickers)
+					foreach (Ticker _iter208 in Tickers)
 					{
-						_iter204.Write(oprot);
+						_iter208.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

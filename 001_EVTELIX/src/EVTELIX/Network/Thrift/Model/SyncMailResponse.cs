@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								AddedMails = new List<Mail>();
-								TList _list139 = iprot.ReadListBegin();
-								for( int _i139 = 0; _i139 < _list139.Count; ++_i139)
+								TList _list143 = iprot.ReadListBegin();
+								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
 								{
-									Mail _elem139;
-									_elem139 = new Mail();
-									_elem139.Read(iprot);
-									AddedMails.Add(_elem139);
+									Mail _elem143;
+									_elem143 = new Mail();
+									_elem143.Read(iprot);
+									AddedMails.Add(_elem143);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, AddedMails.Count));
-					foreach (Mail _iter140 in AddedMails)
+					foreach (Mail _iter144 in AddedMails)
 					{
-						_iter140.Write(oprot);
+						_iter144.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -318,13 +318,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								EventMembers = new List<TeamEventFullInfo>();
-								TList _list197 = iprot.ReadListBegin();
-								for( int _i197 = 0; _i197 < _list197.Count; ++_i197)
+								TList _list201 = iprot.ReadListBegin();
+								for( int _i201 = 0; _i201 < _list201.Count; ++_i201)
 								{
-									TeamEventFullInfo _elem197;
-									_elem197 = new TeamEventFullInfo();
-									_elem197.Read(iprot);
-									EventMembers.Add(_elem197);
+									TeamEventFullInfo _elem201;
+									_elem201 = new TeamEventFullInfo();
+									_elem201.Read(iprot);
+									EventMembers.Add(_elem201);
 								}
 								iprot.ReadListEnd();
 							}
@@ -336,13 +336,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamMember>();
-								TList _list198 = iprot.ReadListBegin();
-								for( int _i198 = 0; _i198 < _list198.Count; ++_i198)
+								TList _list202 = iprot.ReadListBegin();
+								for( int _i202 = 0; _i202 < _list202.Count; ++_i202)
 								{
-									TeamMember _elem198;
-									_elem198 = new TeamMember();
-									_elem198.Read(iprot);
-									Members.Add(_elem198);
+									TeamMember _elem202;
+									_elem202 = new TeamMember();
+									_elem202.Read(iprot);
+									Members.Add(_elem202);
 								}
 								iprot.ReadListEnd();
 							}
@@ -354,13 +354,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list199 = iprot.ReadListBegin();
-								for( int _i199 = 0; _i199 < _list199.Count; ++_i199)
+								TList _list203 = iprot.ReadListBegin();
+								for( int _i203 = 0; _i203 < _list203.Count; ++_i203)
 								{
-									TeamBonus _elem199;
-									_elem199 = new TeamBonus();
-									_elem199.Read(iprot);
-									Bonuses.Add(_elem199);
+									TeamBonus _elem203;
+									_elem203 = new TeamBonus();
+									_elem203.Read(iprot);
+									Bonuses.Add(_elem203);
 								}
 								iprot.ReadListEnd();
 							}
@@ -475,9 +475,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, EventMembers.Count));
-					foreach (TeamEventFullInfo _iter200 in EventMembers)
+					foreach (TeamEventFullInfo _iter204 in EventMembers)
 					{
-						_iter200.Write(oprot);
+						_iter204.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -490,9 +490,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamMember _iter201 in Members)
+					foreach (TeamMember _iter205 in Members)
 					{
-						_iter201.Write(oprot);
+						_iter205.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -505,9 +505,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter202 in Bonuses)
+					foreach (TeamBonus _iter206 in Bonuses)
 					{
-						_iter202.Write(oprot);
+						_iter206.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamEventMemberFullInfo>();
-								TList _list141 = iprot.ReadListBegin();
-								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
+								TList _list145 = iprot.ReadListBegin();
+								for( int _i145 = 0; _i145 < _list145.Count; ++_i145)
 								{
-									TeamEventMemberFullInfo _elem141;
-									_elem141 = new TeamEventMemberFullInfo();
-									_elem141.Read(iprot);
-									Members.Add(_elem141);
+									TeamEventMemberFullInfo _elem145;
+									_elem145 = new TeamEventMemberFullInfo();
+									_elem145.Read(iprot);
+									Members.Add(_elem145);
 								}
 								iprot.ReadListEnd();
 							}
@@ -151,9 +151,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamEventMemberFullInfo _iter142 in Members)
+					foreach (TeamEventMemberFullInfo _iter146 in Members)
 					{
-						_iter142.Write(oprot);
+						_iter146.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list195 = iprot.ReadListBegin();
-								for( int _i195 = 0; _i195 < _list195.Count; ++_i195)
+								TList _list199 = iprot.ReadListBegin();
+								for( int _i199 = 0; _i199 < _list199.Count; ++_i199)
 								{
-									TeamEventLeaderboardEntry _elem195;
-									_elem195 = new TeamEventLeaderboardEntry();
-									_elem195.Read(iprot);
-									Teams.Add(_elem195);
+									TeamEventLeaderboardEntry _elem199;
+									_elem199 = new TeamEventLeaderboardEntry();
+									_elem199.Read(iprot);
+									Teams.Add(_elem199);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter196 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter200 in Teams)
 					{
-						_iter196.Write(oprot);
+						_iter200.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

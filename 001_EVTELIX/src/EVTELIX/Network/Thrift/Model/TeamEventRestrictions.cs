@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarClassTiers = new THashSet<CarClassTier>();
-								TSet _set143 = iprot.ReadSetBegin();
-								for( int _i143 = 0; _i143 < _set143.Count; ++_i143)
+								TSet _set147 = iprot.ReadSetBegin();
+								for( int _i147 = 0; _i147 < _set147.Count; ++_i147)
 								{
-									CarClassTier _elem143;
-									_elem143 = new CarClassTier();
-									_elem143.Read(iprot);
-									CarClassTiers.Add(_elem143);
+									CarClassTier _elem147;
+									_elem147 = new CarClassTier();
+									_elem147.Read(iprot);
+									CarClassTiers.Add(_elem147);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -105,13 +105,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierKeys = new List<CarClassTierKey>();
-								TList _list144 = iprot.ReadListBegin();
-								for( int _i144 = 0; _i144 < _list144.Count; ++_i144)
+								TList _list148 = iprot.ReadListBegin();
+								for( int _i148 = 0; _i148 < _list148.Count; ++_i148)
 								{
-									CarClassTierKey _elem144;
-									_elem144 = new CarClassTierKey();
-									_elem144.Read(iprot);
-									CarClassTierKeys.Add(_elem144);
+									CarClassTierKey _elem148;
+									_elem148 = new CarClassTierKey();
+									_elem148.Read(iprot);
+									CarClassTierKeys.Add(_elem148);
 								}
 								iprot.ReadListEnd();
 							}
@@ -147,9 +147,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, CarClassTiers.Count));
-					foreach (CarClassTier _iter145 in CarClassTiers)
+					foreach (CarClassTier _iter149 in CarClassTiers)
 					{
-						_iter145.Write(oprot);
+						_iter149.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -162,9 +162,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierKeys.Count));
-					foreach (CarClassTierKey _iter146 in CarClassTierKeys)
+					foreach (CarClassTierKey _iter150 in CarClassTierKeys)
 					{
-						_iter146.Write(oprot);
+						_iter150.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Layers = new List<DecalLayer>();
-								TList _list147 = iprot.ReadListBegin();
-								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
+								TList _list151 = iprot.ReadListBegin();
+								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
 								{
-									DecalLayer _elem147;
-									_elem147 = new DecalLayer();
-									_elem147.Read(iprot);
-									Layers.Add(_elem147);
+									DecalLayer _elem151;
+									_elem151 = new DecalLayer();
+									_elem151.Read(iprot);
+									Layers.Add(_elem151);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Layers.Count));
-					foreach (DecalLayer _iter148 in Layers)
+					foreach (DecalLayer _iter152 in Layers)
 					{
-						_iter148.Write(oprot);
+						_iter152.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -120,13 +120,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<TickerParameter>();
-								TList _list149 = iprot.ReadListBegin();
-								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
+								TList _list153 = iprot.ReadListBegin();
+								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
 								{
-									TickerParameter _elem149;
-									_elem149 = new TickerParameter();
-									_elem149.Read(iprot);
-									Parameters.Add(_elem149);
+									TickerParameter _elem153;
+									_elem153 = new TickerParameter();
+									_elem153.Read(iprot);
+									Parameters.Add(_elem153);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (TickerParameter _iter150 in Parameters)
+					foreach (TickerParameter _iter154 in Parameters)
 					{
-						_iter150.Write(oprot);
+						_iter154.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -31,13 +31,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TickerParameter = new List<TickerParameter>();
-								TList _list151 = iprot.ReadListBegin();
-								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
+								TList _list155 = iprot.ReadListBegin();
+								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
 								{
-									TickerParameter _elem151;
-									_elem151 = new TickerParameter();
-									_elem151.Read(iprot);
-									TickerParameter.Add(_elem151);
+									TickerParameter _elem155;
+									_elem155 = new TickerParameter();
+									_elem155.Read(iprot);
+									TickerParameter.Add(_elem155);
 								}
 								iprot.ReadListEnd();
 							}
@@ -65,9 +65,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TickerParameter.Count));
-					foreach (TickerParameter _iter152 in TickerParameter)
+					foreach (TickerParameter _iter156 in TickerParameter)
 					{
-						_iter152.Write(oprot);
+						_iter156.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

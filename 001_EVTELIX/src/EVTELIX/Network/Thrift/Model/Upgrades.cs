@@ -234,15 +234,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								ImproverSalePrice = new Dictionary<UpgradeBlueprintImproverType, Price>();
-								TMap _map153 = iprot.ReadMapBegin();
-								for( int _i153 = 0; _i153 < _map153.Count; ++_i153)
+								TMap _map157 = iprot.ReadMapBegin();
+								for( int _i157 = 0; _i157 < _map157.Count; ++_i157)
 								{
-									UpgradeBlueprintImproverType _key153;
-									Price _val153;
-									_key153 = (UpgradeBlueprintImproverType)iprot.ReadI32();
-									_val153 = new Price();
-									_val153.Read(iprot);
-									ImproverSalePrice[_key153] = _val153;
+									UpgradeBlueprintImproverType _key157;
+									Price _val157;
+									_key157 = (UpgradeBlueprintImproverType)iprot.ReadI32();
+									_val157 = new Price();
+									_val157.Read(iprot);
+									ImproverSalePrice[_key157] = _val157;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -334,10 +334,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, ImproverSalePrice.Count));
-					foreach (UpgradeBlueprintImproverType _iter154 in ImproverSalePrice.Keys)
+					foreach (UpgradeBlueprintImproverType _iter158 in ImproverSalePrice.Keys)
 					{
-						oprot.WriteI32((int)_iter154);
-						ImproverSalePrice[_iter154].Write(oprot);
+						oprot.WriteI32((int)_iter158);
+						ImproverSalePrice[_iter158].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -72,12 +72,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Value_string_list = new List<string>();
-								TList _list155 = iprot.ReadListBegin();
-								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
+								TList _list159 = iprot.ReadListBegin();
+								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
 								{
-									string _elem155;
-									_elem155 = iprot.ReadString();
-									Value_string_list.Add(_elem155);
+									string _elem159;
+									_elem159 = iprot.ReadString();
+									Value_string_list.Add(_elem159);
 								}
 								iprot.ReadListEnd();
 							}
@@ -113,9 +113,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, Value_string_list.Count));
-					foreach (string _iter156 in Value_string_list)
+					foreach (string _iter160 in Value_string_list)
 					{
-						oprot.WriteString(_iter156);
+						oprot.WriteString(_iter160);
 					}
 					oprot.WriteListEnd();
 				}

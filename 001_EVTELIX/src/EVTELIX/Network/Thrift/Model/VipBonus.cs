@@ -95,12 +95,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list157 = iprot.ReadListBegin();
-								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
+								TList _list161 = iprot.ReadListBegin();
+								for( int _i161 = 0; _i161 < _list161.Count; ++_i161)
 								{
-									string _elem157;
-									_elem157 = iprot.ReadString();
-									ProductIds.Add(_elem157);
+									string _elem161;
+									_elem161 = iprot.ReadString();
+									ProductIds.Add(_elem161);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter158 in ProductIds)
+					foreach (string _iter162 in ProductIds)
 					{
-						oprot.WriteString(_iter158);
+						oprot.WriteString(_iter162);
 					}
 					oprot.WriteListEnd();
 				}

@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list159 = iprot.ReadListBegin();
-								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
+								TList _list163 = iprot.ReadListBegin();
+								for( int _i163 = 0; _i163 < _list163.Count; ++_i163)
 								{
-									VipLevel _elem159;
-									_elem159 = new VipLevel();
-									_elem159.Read(iprot);
-									Levels.Add(_elem159);
+									VipLevel _elem163;
+									_elem163 = new VipLevel();
+									_elem163.Read(iprot);
+									Levels.Add(_elem163);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter160 in Levels)
+					foreach (VipLevel _iter164 in Levels)
 					{
-						_iter160.Write(oprot);
+						_iter164.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

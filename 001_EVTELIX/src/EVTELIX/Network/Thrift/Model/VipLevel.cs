@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list161 = iprot.ReadListBegin();
-								for( int _i161 = 0; _i161 < _list161.Count; ++_i161)
+								TList _list165 = iprot.ReadListBegin();
+								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
 								{
-									VipBonus _elem161;
-									_elem161 = new VipBonus();
-									_elem161.Read(iprot);
-									Bonuses.Add(_elem161);
+									VipBonus _elem165;
+									_elem165 = new VipBonus();
+									_elem165.Read(iprot);
+									Bonuses.Add(_elem165);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list162 = iprot.ReadListBegin();
-								for( int _i162 = 0; _i162 < _list162.Count; ++_i162)
+								TList _list166 = iprot.ReadListBegin();
+								for( int _i166 = 0; _i166 < _list166.Count; ++_i166)
 								{
-									string _elem162;
-									_elem162 = iprot.ReadString();
-									ProductIds.Add(_elem162);
+									string _elem166;
+									_elem166 = iprot.ReadString();
+									ProductIds.Add(_elem166);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter163 in Bonuses)
+					foreach (VipBonus _iter167 in Bonuses)
 					{
-						_iter163.Write(oprot);
+						_iter167.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter164 in ProductIds)
+					foreach (string _iter168 in ProductIds)
 					{
-						oprot.WriteString(_iter164);
+						oprot.WriteString(_iter168);
 					}
 					oprot.WriteListEnd();
 				}

@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list165 = iprot.ReadListBegin();
-								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
+								TList _list169 = iprot.ReadListBegin();
+								for( int _i169 = 0; _i169 < _list169.Count; ++_i169)
 								{
-									VipStatusPurchase _elem165;
-									_elem165 = new VipStatusPurchase();
-									_elem165.Read(iprot);
-									Purchases.Add(_elem165);
+									VipStatusPurchase _elem169;
+									_elem169 = new VipStatusPurchase();
+									_elem169.Read(iprot);
+									Purchases.Add(_elem169);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter166 in Purchases)
+					foreach (VipStatusPurchase _iter170 in Purchases)
 					{
-						_iter166.Write(oprot);
+						_iter170.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

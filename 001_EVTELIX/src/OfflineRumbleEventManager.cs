@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using EVTELIX.Network.Thrift.Model;
+
+/// <summary>
+/// The rumble server's part in offline mode: entries are paid and given back from the profile's
+/// funds, and the group's status is the one set last (a group filling up by default). The Set*
+/// members let the game's UI tests steer what the server answers.
+/// </summary>
+public class OfflineRumbleEventManager : RumbleEventManager
+{
+	private const int DefaultPreparationSeconds = 30;
+	private const int DefaultMaxParticipants = 10;
+	private const int CommissionPercent = 10;
+
+	private int nextRumbleId = 1;
+	private RumbleState state = RumbleState.PREPARATION;
+	private int countdownInSeconds = DefaultPreparationSeconds;
+	private RumbleLeaderboard leaderboard;
+	private bool questCompleted;
+	private bool enterWithQuest;
+	private int questProgress;
+	private int questMaxProgress;
+	private ResponseError? responseError;
+
+	public OfflineRumbleEventManager()
+	{
+		RumbleConfig = new RumbleConfig { StatusRefreshIntervalInMillis = 1000 };
+	}
+
+	/// <summary>
+	/// One set: a rumble for gold the player can pay, and one for more credits than a player has.
+	/// </summary>
+	public RumbleSets CreateRumblerSet()
+	{
+		var set = new RumbleSet
+		{
+			Rumbles = new List<Rumble>
+			{
+				CreateRumble(new Price { PremiumAmount = 10 }, DefaultMaxParticipants),
+				CreateRumble(new Price { Amount = 1000000 }, DefaultMaxParticipants)
+			}
+		};
+		return new RumbleSets { Sets = new List<RumbleSet> { set } };
+	}
+
+	/// <summary>
+	/// The first three places share the bank 50, 30 and 20 percent.
+	/// </summary>
+	public Rumble CreateRumble(Price participationCost, int maxParticipants)
+	{
+		int id = nextRumbleId++;
+		return new Rumble
+		{
+			Id = id,
+			LocalizedName = new Variant { Value_string = "labelRumbleGroup" + id },
+			MinParticipants = Math.Min(2, maxParticipants),
+			MaxParticipants = maxParticipants,
+			ParticipationCost = participationCost,
+			CommissionPercent = CommissionPercent,
+			PlacePrizes = new List<PlacePrize>
+			{
+				new PlacePrize { Place = 1, BankDistributionPercent = 50 },
+				new PlacePrize { Place = 2, BankDistributionPercent = 30 },
+				new PlacePrize { Place = 3, BankDistributionPercent = 20 }
+			}
+		};
+	}
+
+	/// <summary>
+	/// The player in first place and other racers after; the player's entry gets the bank share
+	/// when one is given.
+	/// </summary>
+	public RumbleLeaderboard CreateRumblerLeaderboard(int entriesCount, Price bankShare = null)
+	{
+		var entries = new List<RumbleLeaderboardEntry>();
+		for (int i = 0; i < entriesCount; i++)
+		{
+			var entry = new RumbleLeaderboardEntry
+			{
+				Entry = new LeaderboardEntry
+				{
+					UserId = i == 0 ? settings.Profile.Id : -(i + 1),
+					Rank = i + 1,
+					Name = i == 0 ? settings.Profile.Username : "Racer " + (i + 1),
+					CarId = settings.Profile.PlayerCars.CurrentCar != null ? settings.Profile.PlayerCars.CurrentCar.CarId : 0
+				}
+			};
+			if (i == 0 && bankShare != null)
+				entry.BankShare = bankShare;
+			entries.Add(entry);
+		}
+		return new RumbleLeaderboard { TotalEntries = entriesCount, Entries = entries, Player = entries.FirstOrDefault() };
+	}
+
+	public void SetRumbleStatusResponse(RumbleState rumbleState, int? countdown = null, RumbleLeaderboard rumbleLeaderboard = null, bool isQuestCompleted = false)
+	{
+		state = rumbleState;
+		countdownInSeconds = countdown ?? DefaultPreparationSeconds;
+		leaderboard = rumbleLeaderboard;
+		questCompleted = isQuestCompleted;
+	}
+
+	public void SetEnterRumblerResponse(bool withQuest, int currentProgress = 0, int maxProgress = 0)
+	{
+		enterWithQuest = withQuest;
+		questProgress = currentProgress;
+		questMaxProgress = maxProgress;
+	}
+
+	public void SetResponseError(ResponseError error)
+	{
+		responseError = error;
+	}
+
+	public void ClearResponseError()
+	{
+		responseError = null;
+	}
+
+	protected override void RequestEnter(Rumble rumble, Action<RumbleEnterResponse> onSuccess, Action<Exception> onFailure)
+	{
+		Price cost = rumble.ParticipationCost;
+		if (settings.Profile.Funds < cost.Amount || settings.Profile.PremiumFunds < cost.PremiumAmount)
+		{
+			onFailure.Fire(new ClientServerException(ResponseError.CLIENT_MISBEHAVE_ERROR));
+			return;
+		}
+		settings.Profile.Funds -= cost.Amount;
+		settings.Profile.PremiumFunds -= cost.PremiumAmount;
+		state = RumbleState.PREPARATION;
+		var response = new RumbleEnterResponse
+		{
+			PreparationTimeInSeconds = countdownInSeconds,
+			Status = Status(0)
+		};
+		if (enterWithQuest)
+			response.Quest = Quest();
+		onSuccess.Fire(response);
+	}
+
+	public override void SendRumbleLeaveRequest(Action<RumbleLeaveResponse> onSuccess, Action onFailure)
+	{
+		var response = new RumbleLeaveResponse { Status = Status(0) };
+		if (state != RumbleState.PREPARATION)
+		{
+			response.Error = ResponseError.INVALID_EVENT_STATE;
+		}
+		else if (CurrentRumbleInfo != null)
+		{
+			settings.Profile.Funds += CurrentRumbleInfo.Rumble.ParticipationCost.Amount;
+			settings.Profile.PremiumFunds += CurrentRumbleInfo.Rumble.ParticipationCost.PremiumAmount;
+			CurrentRumbleInfo = null;
+		}
+		onSuccess.Fire(response);
+	}
+
+	protected override void RequestStatus(int emoticonId, Action<RumbleStatusResponse> onSuccess, Action<Exception> onFailure)
+	{
+		var response = new RumbleStatusResponse();
+		if (responseError.HasValue)
+			response.Error = responseError.Value;
+		else
+			response.Status = Status(emoticonId);
+		if (!responseError.HasValue && CurrentRumbleInfo != null && CurrentRumbleInfo.IsQuestActive)
+		{
+			response.Quest = Quest();
+			if (questCompleted)
+				response.Quest.CurrentProgress = response.Quest.MaxProgress;
+		}
+		onSuccess.Fire(response);
+	}
+
+	protected override void RequestRaceEnd(RaceDetails raceDetails, Action<RumbleRaceEndResponse> onSuccess, Action<Exception> onFailure)
+	{
+		if (responseError.HasValue)
+		{
+			onFailure.Fire(new ClientServerException(responseError.Value));
+			return;
+		}
+		onSuccess.Fire(new RumbleRaceEndResponse());
+	}
+
+	private RumbleStatus Status(int emoticonId)
+	{
+		RumbleLeaderboard board = leaderboard ?? CreateRumblerLeaderboard(1);
+		if (board.Player != null)
+			board.Player.EmoticonId = emoticonId;
+		return new RumbleStatus { State = state, CountdownInSeconds = countdownInSeconds, Leaderboard = board };
+	}
+
+	private RumbleQuest Quest()
+	{
+		return new RumbleQuest
+		{
+			StartProgress = questProgress,
+			CurrentProgress = questProgress,
+			MaxProgress = questMaxProgress,
+			Prize = new Prize { Funds = 1000 }
+		};
+	}
+}

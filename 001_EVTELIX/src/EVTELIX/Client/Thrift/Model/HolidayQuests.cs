@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map193 = iprot.ReadMapBegin();
-								for( int _i193 = 0; _i193 < _map193.Count; ++_i193)
+								TMap _map197 = iprot.ReadMapBegin();
+								for( int _i197 = 0; _i197 < _map197.Count; ++_i197)
 								{
-									SpecialAppearance _key193;
-									HolidayQuestNodes _val193;
-									_key193 = (SpecialAppearance)iprot.ReadI32();
-									_val193 = new HolidayQuestNodes();
-									_val193.Read(iprot);
-									Quest[_key193] = _val193;
+									SpecialAppearance _key197;
+									HolidayQuestNodes _val197;
+									_key197 = (SpecialAppearance)iprot.ReadI32();
+									_val197 = new HolidayQuestNodes();
+									_val197.Read(iprot);
+									Quest[_key197] = _val197;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map194 = iprot.ReadMapBegin();
-								for( int _i194 = 0; _i194 < _map194.Count; ++_i194)
+								TMap _map198 = iprot.ReadMapBegin();
+								for( int _i198 = 0; _i198 < _map198.Count; ++_i198)
 								{
-									SpecialAppearance _key194;
-									HolidayQuestNodes _val194;
-									_key194 = (SpecialAppearance)iprot.ReadI32();
-									_val194 = new HolidayQuestNodes();
-									_val194.Read(iprot);
-									Progress[_key194] = _val194;
+									SpecialAppearance _key198;
+									HolidayQuestNodes _val198;
+									_key198 = (SpecialAppearance)iprot.ReadI32();
+									_val198 = new HolidayQuestNodes();
+									_val198.Read(iprot);
+									Progress[_key198] = _val198;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter195 in Quest.Keys)
+					foreach (SpecialAppearance _iter199 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter195);
-						Quest[_iter195].Write(oprot);
+						oprot.WriteI32((int)_iter199);
+						Quest[_iter199].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter196 in Progress.Keys)
+					foreach (SpecialAppearance _iter200 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter196);
-						Progress[_iter196].Write(oprot);
+						oprot.WriteI32((int)_iter200);
+						Progress[_iter200].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list187 = iprot.ReadListBegin();
-								for( int _i187 = 0; _i187 < _list187.Count; ++_i187)
+								TList _list191 = iprot.ReadListBegin();
+								for( int _i191 = 0; _i191 < _list191.Count; ++_i191)
 								{
-									Prize _elem187;
-									_elem187 = new Prize();
-									_elem187.Read(iprot);
-									StagePrizes.Add(_elem187);
+									Prize _elem191;
+									_elem191 = new Prize();
+									_elem191.Read(iprot);
+									StagePrizes.Add(_elem191);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list188 = iprot.ReadListBegin();
-								for( int _i188 = 0; _i188 < _list188.Count; ++_i188)
+								TList _list192 = iprot.ReadListBegin();
+								for( int _i192 = 0; _i192 < _list192.Count; ++_i192)
 								{
-									CarClassTier _elem188;
-									_elem188 = new CarClassTier();
-									_elem188.Read(iprot);
-									CarClassTierRestrictions.Add(_elem188);
+									CarClassTier _elem192;
+									_elem192 = new CarClassTier();
+									_elem192.Read(iprot);
+									CarClassTierRestrictions.Add(_elem192);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter189 in StagePrizes)
+					foreach (Prize _iter193 in StagePrizes)
 					{
-						_iter189.Write(oprot);
+						_iter193.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter190 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter194 in CarClassTierRestrictions)
 					{
-						_iter190.Write(oprot);
+						_iter194.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list185 = iprot.ReadListBegin();
-								for( int _i185 = 0; _i185 < _list185.Count; ++_i185)
+								TList _list189 = iprot.ReadListBegin();
+								for( int _i189 = 0; _i189 < _list189.Count; ++_i189)
 								{
-									PlacePrize _elem185;
-									_elem185 = new PlacePrize();
-									_elem185.Read(iprot);
-									PlacePrizes.Add(_elem185);
+									PlacePrize _elem189;
+									_elem189 = new PlacePrize();
+									_elem189.Read(iprot);
+									PlacePrizes.Add(_elem189);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter186 in PlacePrizes)
+					foreach (PlacePrize _iter190 in PlacePrizes)
 					{
-						_iter186.Write(oprot);
+						_iter190.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

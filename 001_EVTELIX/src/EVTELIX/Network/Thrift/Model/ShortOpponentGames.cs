@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Games = new List<ShortOpponentGame>();
-								TList _list131 = iprot.ReadListBegin();
-								for( int _i131 = 0; _i131 < _list131.Count; ++_i131)
+								TList _list135 = iprot.ReadListBegin();
+								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
 								{
-									ShortOpponentGame _elem131;
-									_elem131 = new ShortOpponentGame();
-									_elem131.Read(iprot);
-									Games.Add(_elem131);
+									ShortOpponentGame _elem135;
+									_elem135 = new ShortOpponentGame();
+									_elem135.Read(iprot);
+									Games.Add(_elem135);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Games.Count));
-					foreach (ShortOpponentGame _iter132 in Games)
+					foreach (ShortOpponentGame _iter136 in Games)
 					{
-						_iter132.Write(oprot);
+						_iter136.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

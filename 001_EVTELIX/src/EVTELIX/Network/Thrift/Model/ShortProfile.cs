@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map133 = iprot.ReadMapBegin();
-								for( int _i133 = 0; _i133 < _map133.Count; ++_i133)
+								TMap _map137 = iprot.ReadMapBegin();
+								for( int _i137 = 0; _i137 < _map137.Count; ++_i137)
 								{
-									long _key133;
-									int _val133;
-									_key133 = iprot.ReadI64();
-									_val133 = iprot.ReadI32();
-									PlayerCarLikes[_key133] = _val133;
+									long _key137;
+									int _val137;
+									_key137 = iprot.ReadI64();
+									_val137 = iprot.ReadI32();
+									PlayerCarLikes[_key137] = _val137;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map134 = iprot.ReadMapBegin();
-								for( int _i134 = 0; _i134 < _map134.Count; ++_i134)
+								TMap _map138 = iprot.ReadMapBegin();
+								for( int _i138 = 0; _i138 < _map138.Count; ++_i138)
 								{
-									long _key134;
-									WinRatio _val134;
-									_key134 = iprot.ReadI64();
-									_val134 = new WinRatio();
-									_val134.Read(iprot);
-									PlayerCarWinRatios[_key134] = _val134;
+									long _key138;
+									WinRatio _val138;
+									_key138 = iprot.ReadI64();
+									_val138 = new WinRatio();
+									_val138.Read(iprot);
+									PlayerCarWinRatios[_key138] = _val138;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter135 in PlayerCarLikes.Keys)
+					foreach (long _iter139 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter135);
-						oprot.WriteI32(PlayerCarLikes[_iter135]);
+						oprot.WriteI64(_iter139);
+						oprot.WriteI32(PlayerCarLikes[_iter139]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter136 in PlayerCarWinRatios.Keys)
+					foreach (long _iter140 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter136);
-						PlayerCarWinRatios[_iter136].Write(oprot);
+						oprot.WriteI64(_iter140);
+						PlayerCarWinRatios[_iter140].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -143,13 +143,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list139 = iprot.ReadListBegin();
-								for( int _i139 = 0; _i139 < _list139.Count; ++_i139)
+								TList _list143 = iprot.ReadListBegin();
+								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
 								{
-									PlacePrize _elem139;
-									_elem139 = new PlacePrize();
-									_elem139.Read(iprot);
-									PlacePrizes.Add(_elem139);
+									PlacePrize _elem143;
+									_elem143 = new PlacePrize();
+									_elem143.Read(iprot);
+									PlacePrizes.Add(_elem143);
 								}
 								iprot.ReadListEnd();
 							}
@@ -209,9 +209,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter140 in PlacePrizes)
+					foreach (PlacePrize _iter144 in PlacePrizes)
 					{
-						_iter140.Write(oprot);
+						_iter144.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

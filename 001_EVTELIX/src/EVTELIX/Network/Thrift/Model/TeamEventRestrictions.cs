@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarClassTiers = new THashSet<CarClassTier>();
-								TSet _set145 = iprot.ReadSetBegin();
-								for( int _i145 = 0; _i145 < _set145.Count; ++_i145)
+								TSet _set149 = iprot.ReadSetBegin();
+								for( int _i149 = 0; _i149 < _set149.Count; ++_i149)
 								{
-									CarClassTier _elem145;
-									_elem145 = new CarClassTier();
-									_elem145.Read(iprot);
-									CarClassTiers.Add(_elem145);
+									CarClassTier _elem149;
+									_elem149 = new CarClassTier();
+									_elem149.Read(iprot);
+									CarClassTiers.Add(_elem149);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -105,13 +105,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierKeys = new List<CarClassTierKey>();
-								TList _list146 = iprot.ReadListBegin();
-								for( int _i146 = 0; _i146 < _list146.Count; ++_i146)
+								TList _list150 = iprot.ReadListBegin();
+								for( int _i150 = 0; _i150 < _list150.Count; ++_i150)
 								{
-									CarClassTierKey _elem146;
-									_elem146 = new CarClassTierKey();
-									_elem146.Read(iprot);
-									CarClassTierKeys.Add(_elem146);
+									CarClassTierKey _elem150;
+									_elem150 = new CarClassTierKey();
+									_elem150.Read(iprot);
+									CarClassTierKeys.Add(_elem150);
 								}
 								iprot.ReadListEnd();
 							}
@@ -147,9 +147,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, CarClassTiers.Count));
-					foreach (CarClassTier _iter147 in CarClassTiers)
+					foreach (CarClassTier _iter151 in CarClassTiers)
 					{
-						_iter147.Write(oprot);
+						_iter151.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -162,9 +162,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierKeys.Count));
-					foreach (CarClassTierKey _iter148 in CarClassTierKeys)
+					foreach (CarClassTierKey _iter152 in CarClassTierKeys)
 					{
-						_iter148.Write(oprot);
+						_iter152.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -31,13 +31,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TickerParameter = new List<TickerParameter>();
-								TList _list153 = iprot.ReadListBegin();
-								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
+								TList _list157 = iprot.ReadListBegin();
+								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
 								{
-									TickerParameter _elem153;
-									_elem153 = new TickerParameter();
-									_elem153.Read(iprot);
-									TickerParameter.Add(_elem153);
+									TickerParameter _elem157;
+									_elem157 = new TickerParameter();
+									_elem157.Read(iprot);
+									TickerParameter.Add(_elem157);
 								}
 								iprot.ReadListEnd();
 							}
@@ -65,9 +65,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TickerParameter.Count));
-					foreach (TickerParameter _iter154 in TickerParameter)
+					foreach (TickerParameter _iter158 in TickerParameter)
 					{
-						_iter154.Write(oprot);
+						_iter158.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

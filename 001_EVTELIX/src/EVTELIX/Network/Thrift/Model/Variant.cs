@@ -72,12 +72,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Value_string_list = new List<string>();
-								TList _list157 = iprot.ReadListBegin();
-								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
+								TList _list161 = iprot.ReadListBegin();
+								for( int _i161 = 0; _i161 < _list161.Count; ++_i161)
 								{
-									string _elem157;
-									_elem157 = iprot.ReadString();
-									Value_string_list.Add(_elem157);
+									string _elem161;
+									_elem161 = iprot.ReadString();
+									Value_string_list.Add(_elem161);
 								}
 								iprot.ReadListEnd();
 							}
@@ -113,9 +113,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, Value_string_list.Count));
-					foreach (string _iter158 in Value_string_list)
+					foreach (string _iter162 in Value_string_list)
 					{
-						oprot.WriteString(_iter158);
+						oprot.WriteString(_iter162);
 					}
 					oprot.WriteListEnd();
 				}

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using EZData;
 using EVTELIX;
 using Car = EVTELIX.Cars.Car;
-using N2O.Data;
-using N2O.Data.Parameters;
-using N2O.Data.Parameters.Model;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 

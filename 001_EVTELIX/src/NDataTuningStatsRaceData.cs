@@ -1,5 +1,6 @@
 using EZData;
 using EVTELIX;
+using EVTELIX.BinarySerialized;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 using UnityEngine.UI;

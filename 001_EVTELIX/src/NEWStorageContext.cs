@@ -4,7 +4,6 @@ using Thrift.Protocol;
 using Thrift.Transport;
 
 using EZData;
-using GameLogic.Shop.Core;
 
 /// <summary>
 /// Binding state for the storage and shop screen. Each value is held in an EZData Property, and the

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using EVTELIX.Network.Client;
+using EVTELIX.Network;
 using EVTELIX.Network.Thrift.Model;
 using System.Collections.Generic;
 

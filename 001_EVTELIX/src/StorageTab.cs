@@ -6,8 +6,7 @@ using EZData;
 using EVTELIX.Network.Thrift.Model;
 using static EVTELIX.Upgrades;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
-using EVTELIX.Network.Client;
-using ServiceLocator;
+using EVTELIX.Network;
 using Car = EVTELIX.Cars.Car;
 
 

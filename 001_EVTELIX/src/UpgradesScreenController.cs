@@ -1,4 +1,3 @@
-using N2O.Common;
 using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using System;

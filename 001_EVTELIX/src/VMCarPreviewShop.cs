@@ -1,11 +1,6 @@
 using System.Collections;
 using EVTELIX.Network.Thrift.Model;
-using E2.Player;
-using E2.DataLoader;
-using Valdavio;
-using GameLogic.Shop.Core;
 using Hashtable = ExitGames.Client.Exit_Games.GProtocol.Hashtable;
-using Engine.Utility;
 
     public class VMCarPreviewShop : ViewModelAbstract
 	{

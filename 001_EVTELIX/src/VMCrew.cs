@@ -1,6 +1,5 @@
 using EVTELIX.Network.Thrift.Model;
 using System;
-using UI;
 using UnityEngine;
 
 /// <summary>

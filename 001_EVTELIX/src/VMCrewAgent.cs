@@ -1,6 +1,4 @@
-using EVTELIX.Network.Thrift.MessagingProtocol;
 using EVTELIX.Network.Thrift.Model;
-using UI;
 using EZData;
 using System;
 using UnityEngine;

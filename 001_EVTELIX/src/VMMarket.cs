@@ -4,7 +4,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using UnityStandardAssets.ImageEffects;
 using EVTELIX;
-using N2O.UI.SimpleEvent;
 
 /// <summary>
 /// Blueprint market ViewModel.

@@ -1,7 +1,6 @@
 using EVTELIX;
 using UnityEngine;
 using EVTELIX.Network;
-using EVTELIX.Network.Thrift.Service;
 using EVTELIX.Network.Thrift.Model;
 using Thrift.Protocol;
 using System.Linq;

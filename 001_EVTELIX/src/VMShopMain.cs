@@ -4,8 +4,6 @@ using System.Linq;
 using UnityEngine;
 using EVTELIX;
 using Car = EVTELIX.Cars.Car;
-using N2O.Parts;
-using N2O.Tuning;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using EVTELIX.Network.Thrift.Model;
 

@@ -4,15 +4,11 @@ using EZGUI.NotificationSystem;
 using EVTELIX;
 using Car = EVTELIX.Cars.Car;
 using Upgrades = EVTELIX.Upgrades;
-using N2O.Garage;
-using N2O.Multiplayer;
 using EVTELIX.Network.Thrift.Model;
-using N2O.UserIntegration;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using N2O.Multiplayer.Notifications;
 using Upgrade = EVTELIX.Upgrade;
 
 public class VMStorageListItem  : Context

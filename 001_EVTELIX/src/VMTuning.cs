@@ -2,11 +2,8 @@ using System;
 using EVTELIX;
 using Car = EVTELIX.Cars.Car;
 using EVTELIX.Network.Thrift.Model;
-using EVTELIX.Network.Thrift.Service;
 using UnityEngine;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
-using N2O.Tuning;
-using N2O.Tutorial;
 
 public class VMTuning : VMHistoryAware
 {

@@ -1,9 +1,6 @@
-using N2O.Navigation;
 using UnityEngine;
 using EVTELIX.Network.Thrift.Model;
-using N2O.Defines;
 using Car = EVTELIX.Cars.Car;
-using N2O.VMUtils;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using System.Collections.Generic;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using EVTELIX;
 using UnityEngine;
 using Model = EVTELIX.Network.Thrift.Model;
+using Grade = EVTELIX.Network.Thrift.Model.Grade;
 
 /// <summary>
 /// Tuning-run result screen. It fills the shared NDataResults context with times, distance marks

@@ -1,5 +1,6 @@
 using UnityEngine;
 using EVTELIX;
+using Grade = EVTELIX.Network.Thrift.Model.Grade;
 
 /// <summary>
 /// Results panel after a solo tuning run. Only the player's column carries data; every opponent

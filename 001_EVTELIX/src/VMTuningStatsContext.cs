@@ -27,7 +27,7 @@ public class VMTuningStatsContext : EZData.Context
     /// Rows for every distance are kept in one list. Each distance restarts its numbering at 1, so
     /// the view is expected to filter rows by distance.
     /// </summary>
-    public void FillData( EVTELIX.CarTuningTestRaces races)
+    public void FillData( EVTELIX.BinarySerialized.CarTuningTestRaces races)
     {
         DataList.Clear();
 

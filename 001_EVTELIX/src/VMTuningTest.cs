@@ -1,4 +1,3 @@
-using N2O.Navigation;
 using EVTELIX.BinarySerialized;
 using System;
 using EVTELIX.Network.Thrift.Model;

@@ -1,5 +1,4 @@
 using System;
-using Assets.Scripts.UI.Common.Loading;
 using EVTELIX.Network;
 using EVTELIX.Network.Thrift.Model;
 

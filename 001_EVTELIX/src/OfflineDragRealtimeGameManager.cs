@@ -1,6 +1,5 @@
 using System;
 using EVTELIX.Network.Thrift.Model;
-using EVTELIX.Network.Thrift.Model.Request;
 
 /// <summary>
 /// Offline drag race that returns fixed opponent, bet, result and prize responses without a

@@ -52,12 +52,12 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Nodes = new THashSet<string>();
-								TSet _set187 = iprot.ReadSetBegin();
-								for( int _i187 = 0; _i187 < _set187.Count; ++_i187)
+								TSet _set191 = iprot.ReadSetBegin();
+								for( int _i191 = 0; _i191 < _set191.Count; ++_i191)
 								{
-									string _elem187;
-									_elem187 = iprot.ReadString();
-									Nodes.Add(_elem187);
+									string _elem191;
+									_elem191 = iprot.ReadString();
+									Nodes.Add(_elem191);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.String, Nodes.Count));
-					foreach (string _iter188 in Nodes)
+					foreach (string _iter192 in Nodes)
 					{
-						oprot.WriteString(_iter188);
+						oprot.WriteString(_iter192);
 					}
 					oprot.WriteSetEnd();
 				}

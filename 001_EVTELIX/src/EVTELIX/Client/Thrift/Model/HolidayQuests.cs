@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map189 = iprot.ReadMapBegin();
-								for( int _i189 = 0; _i189 < _map189.Count; ++_i189)
+								TMap _map193 = iprot.ReadMapBegin();
+								for( int _i193 = 0; _i193 < _map193.Count; ++_i193)
 								{
-									SpecialAppearance _key189;
-									HolidayQuestNodes _val189;
-									_key189 = (SpecialAppearance)iprot.ReadI32();
-									_val189 = new HolidayQuestNodes();
-									_val189.Read(iprot);
-									Quest[_key189] = _val189;
+									SpecialAppearance _key193;
+									HolidayQuestNodes _val193;
+									_key193 = (SpecialAppearance)iprot.ReadI32();
+									_val193 = new HolidayQuestNodes();
+									_val193.Read(iprot);
+									Quest[_key193] = _val193;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map190 = iprot.ReadMapBegin();
-								for( int _i190 = 0; _i190 < _map190.Count; ++_i190)
+								TMap _map194 = iprot.ReadMapBegin();
+								for( int _i194 = 0; _i194 < _map194.Count; ++_i194)
 								{
-									SpecialAppearance _key190;
-									HolidayQuestNodes _val190;
-									_key190 = (SpecialAppearance)iprot.ReadI32();
-									_val190 = new HolidayQuestNodes();
-									_val190.Read(iprot);
-									Progress[_key190] = _val190;
+									SpecialAppearance _key194;
+									HolidayQuestNodes _val194;
+									_key194 = (SpecialAppearance)iprot.ReadI32();
+									_val194 = new HolidayQuestNodes();
+									_val194.Read(iprot);
+									Progress[_key194] = _val194;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter191 in Quest.Keys)
+					foreach (SpecialAppearance _iter195 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter191);
-						Quest[_iter191].Write(oprot);
+						oprot.WriteI32((int)_iter195);
+						Quest[_iter195].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter192 in Progress.Keys)
+					foreach (SpecialAppearance _iter196 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter192);
-						Progress[_iter192].Write(oprot);
+						oprot.WriteI32((int)_iter196);
+						Progress[_iter196].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set177 = iprot.ReadSetBegin();
-								for( int _i177 = 0; _i177 < _set177.Count; ++_i177)
+								TSet _set181 = iprot.ReadSetBegin();
+								for( int _i181 = 0; _i181 < _set181.Count; ++_i181)
 								{
-									int _elem177;
-									_elem177 = iprot.ReadI32();
-									UnlockCars.Add(_elem177);
+									int _elem181;
+									_elem181 = iprot.ReadI32();
+									UnlockCars.Add(_elem181);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set178 = iprot.ReadSetBegin();
-								for( int _i178 = 0; _i178 < _set178.Count; ++_i178)
+								TSet _set182 = iprot.ReadSetBegin();
+								for( int _i182 = 0; _i182 < _set182.Count; ++_i182)
 								{
-									int _elem178;
-									_elem178 = iprot.ReadI32();
-									UnlockDecals.Add(_elem178);
+									int _elem182;
+									_elem182 = iprot.ReadI32();
+									UnlockDecals.Add(_elem182);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter179 in UnlockCars)
+					foreach (int _iter183 in UnlockCars)
 					{
-						oprot.WriteI32(_iter179);
+						oprot.WriteI32(_iter183);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter180 in UnlockDecals)
+					foreach (int _iter184 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter180);
+						oprot.WriteI32(_iter184);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list183 = iprot.ReadListBegin();
-								for( int _i183 = 0; _i183 < _list183.Count; ++_i183)
+								TList _list187 = iprot.ReadListBegin();
+								for( int _i187 = 0; _i187 < _list187.Count; ++_i187)
 								{
-									Prize _elem183;
-									_elem183 = new Prize();
-									_elem183.Read(iprot);
-									StagePrizes.Add(_elem183);
+									Prize _elem187;
+									_elem187 = new Prize();
+									_elem187.Read(iprot);
+									StagePrizes.Add(_elem187);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list184 = iprot.ReadListBegin();
-								for( int _i184 = 0; _i184 < _list184.Count; ++_i184)
+								TList _list188 = iprot.ReadListBegin();
+								for( int _i188 = 0; _i188 < _list188.Count; ++_i188)
 								{
-									CarClassTier _elem184;
-									_elem184 = new CarClassTier();
-									_elem184.Read(iprot);
-									CarClassTierRestrictions.Add(_elem184);
+									CarClassTier _elem188;
+									_elem188 = new CarClassTier();
+									_elem188.Read(iprot);
+									CarClassTierRestrictions.Add(_elem188);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter185 in StagePrizes)
+					foreach (Prize _iter189 in StagePrizes)
 					{
-						_iter185.Write(oprot);
+						_iter189.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter186 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter190 in CarClassTierRestrictions)
 					{
-						_iter186.Write(oprot);
+						_iter190.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

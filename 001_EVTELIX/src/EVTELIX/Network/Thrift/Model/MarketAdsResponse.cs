@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list171 = iprot.ReadListBegin();
-								for( int _i171 = 0; _i171 < _list171.Count; ++_i171)
+								TList _list175 = iprot.ReadListBegin();
+								for( int _i175 = 0; _i175 < _list175.Count; ++_i175)
 								{
-									MarketItem _elem171;
-									_elem171 = new MarketItem();
-									_elem171.Read(iprot);
-									MarketItems.Add(_elem171);
+									MarketItem _elem175;
+									_elem175 = new MarketItem();
+									_elem175.Read(iprot);
+									MarketItems.Add(_elem175);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter172 in MarketItems)
+					foreach (MarketItem _iter176 in MarketItems)
 					{
-						_iter172.Write(oprot);
+						_iter176.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

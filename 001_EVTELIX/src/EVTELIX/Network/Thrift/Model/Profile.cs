@@ -58,9 +58,11 @@ namespace EVTELIX.Network.Thrift.Model
 		private bool _connectedToGameCenter;
 		private List<Subscription> _subscriptions;
 		private Dictionary<CarBooster, int> _carBoosters;
+		private List<InventoryItem> _pendingInventoryItems;
 		private ShortTermLeaderboardStats _shortTermStats;
 		private LeagueLeaderboardStats _leagueLeaderboardStats;
 		private bool _hidden;
+		private Dictionary<long, int> _playerCarRatings;
 
 		public List<InventoryItem> InventoryItems
 		{
@@ -686,6 +688,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public List<InventoryItem> PendingInventoryItems
+		{
+			get
+			{
+				return _pendingInventoryItems;
+			}
+			set
+			{
+				__isset.pendingInventoryItems = true;
+				this._pendingInventoryItems = value;
+			}
+		}
+
 		public ShortTermLeaderboardStats ShortTermStats
 		{
 			get
@@ -722,6 +737,19 @@ namespace EVTELIX.Network.Thrift.Model
 			{
 				__isset.hidden = true;
 				this._hidden = value;
+			}
+		}
+
+		public Dictionary<long, int> PlayerCarRatings
+		{
+			get
+			{
+				return _playerCarRatings;
+			}
+			set
+			{
+				__isset.playerCarRatings = true;
+				this._playerCarRatings = value;
 			}
 		}
 
@@ -776,9 +804,11 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool connectedToGameCenter;
 			public bool subscriptions;
 			public bool carBoosters;
+			public bool pendingInventoryItems;
 			public bool shortTermStats;
 			public bool leagueLeaderboardStats;
 			public bool hidden;
+			public bool playerCarRatings;
 		}
 
 		public Profile() {
@@ -1319,6 +1349,24 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 49:
+						if (field.Type == TType.List) {
+							{
+								PendingInventoryItems = new List<InventoryItem>();
+								TList _list93 = iprot.ReadListBegin();
+								for( int _i93 = 0; _i93 < _list93.Count; ++_i93)
+								{
+									InventoryItem _elem93;
+									_elem93 = new InventoryItem();
+									_elem93.Read(iprot);
+									PendingInventoryItems.Add(_elem93);
+								}
+								iprot.ReadListEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					case 60:
 						if (field.Type == TType.Struct) {
 							ShortTermStats = new ShortTermLeaderboardStats();
@@ -1338,6 +1386,25 @@ namespace EVTELIX.Network.Thrift.Model
 					case 62:
 						if (field.Type == TType.Bool) {
 							Hidden = iprot.ReadBool();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 63:
+						if (field.Type == TType.Map) {
+							{
+								PlayerCarRatings = new Dictionary<long, int>();
+								TMap _map94 = iprot.ReadMapBegin();
+								for( int _i94 = 0; _i94 < _map94.Count; ++_i94)
+								{
+									long _key94;
+									int _val94;
+									_key94 = iprot.ReadI64();
+									_val94 = iprot.ReadI32();
+									PlayerCarRatings[_key94] = _val94;
+								}
+								iprot.ReadMapEnd();
+							}
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -1362,9 +1429,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, InventoryItems.Count));
-					foreach (InventoryItem _iter93 in InventoryItems)
+					foreach (InventoryItem _iter95 in InventoryItems)
 					{
-						_iter93.Write(oprot);
+						_iter95.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1409,9 +1476,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter94 in MarketItems)
+					foreach (MarketItem _iter96 in MarketItems)
 					{
-						_iter94.Write(oprot);
+						_iter96.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1424,10 +1491,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter95 in PlayerCarLikes.Keys)
+					foreach (long _iter97 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter95);
-						oprot.WriteI32(PlayerCarLikes[_iter95]);
+						oprot.WriteI64(_iter97);
+						oprot.WriteI32(PlayerCarLikes[_iter97]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1440,9 +1507,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, Achievements.Count));
-					foreach (Achievement _iter96 in Achievements)
+					foreach (Achievement _iter98 in Achievements)
 					{
-						_iter96.Write(oprot);
+						_iter98.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1471,9 +1538,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter97 in Tickers)
+					foreach (Ticker _iter99 in Tickers)
 					{
-						_iter97.Write(oprot);
+						_iter99.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1502,10 +1569,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, RacerRating.Count));
-					foreach (CarClassLevel _iter98 in RacerRating.Keys)
+					foreach (CarClassLevel _iter100 in RacerRating.Keys)
 					{
-						oprot.WriteI32((int)_iter98);
-						oprot.WriteI32(RacerRating[_iter98]);
+						oprot.WriteI32((int)_iter100);
+						oprot.WriteI32(RacerRating[_iter100]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1542,9 +1609,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, SpecialOffers.Count));
-					foreach (SpecialOffer _iter99 in SpecialOffers)
+					foreach (SpecialOffer _iter101 in SpecialOffers)
 					{
-						_iter99.Write(oprot);
+						_iter101.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1581,10 +1648,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter100 in Coupons.Keys)
+					foreach (Coupon _iter102 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter100);
-						oprot.WriteI32(Coupons[_iter100]);
+						oprot.WriteI32((int)_iter102);
+						oprot.WriteI32(Coupons[_iter102]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1637,10 +1704,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Crew.Count));
-					foreach (CrewSpeciality _iter101 in Crew.Keys)
+					foreach (CrewSpeciality _iter103 in Crew.Keys)
 					{
-						oprot.WriteI32((int)_iter101);
-						Crew[_iter101].Write(oprot);
+						oprot.WriteI32((int)_iter103);
+						Crew[_iter103].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1685,9 +1752,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCards.Count));
-					foreach (PrizeCard _iter102 in PrizeCards)
+					foreach (PrizeCard _iter104 in PrizeCards)
 					{
-						_iter102.Write(oprot);
+						_iter104.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1708,9 +1775,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UpgradesUnlocks.Count));
-					foreach (UnlockableContent _iter103 in UpgradesUnlocks)
+					foreach (UnlockableContent _iter105 in UpgradesUnlocks)
 					{
-						oprot.WriteI32((int)_iter103);
+						oprot.WriteI32((int)_iter105);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1763,10 +1830,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter104 in Consumables.Keys)
+					foreach (Consumable _iter106 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter104);
-						oprot.WriteI32(Consumables[_iter104]);
+						oprot.WriteI32((int)_iter106);
+						oprot.WriteI32(Consumables[_iter106]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1787,9 +1854,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeBoxes.Count));
-					foreach (PrizeBox _iter105 in PrizeBoxes)
+					foreach (PrizeBox _iter107 in PrizeBoxes)
 					{
-						_iter105.Write(oprot);
+						_iter107.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1810,10 +1877,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Gifts.Count));
-					foreach (GiftType _iter106 in Gifts.Keys)
+					foreach (GiftType _iter108 in Gifts.Keys)
 					{
-						oprot.WriteI32((int)_iter106);
-						Gifts[_iter106].Write(oprot);
+						oprot.WriteI32((int)_iter108);
+						Gifts[_iter108].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1834,9 +1901,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Subscriptions.Count));
-					foreach (Subscription _iter107 in Subscriptions)
+					foreach (Subscription _iter109 in Subscriptions)
 					{
-						_iter107.Write(oprot);
+						_iter109.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1849,12 +1916,27 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, CarBoosters.Count));
-					foreach (CarBooster _iter108 in CarBoosters.Keys)
+					foreach (CarBooster _iter110 in CarBoosters.Keys)
 					{
-						oprot.WriteI32((int)_iter108);
-						oprot.WriteI32(CarBoosters[_iter108]);
+						oprot.WriteI32((int)_iter110);
+						oprot.WriteI32(CarBoosters[_iter110]);
 					}
 					oprot.WriteMapEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (PendingInventoryItems != null && __isset.pendingInventoryItems) {
+				field.Name = "pendingInventoryItems";
+				field.Type = TType.List;
+				field.ID = 49;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new TList(TType.Struct, PendingInventoryItems.Count));
+					foreach (InventoryItem _iter111 in PendingInventoryItems)
+					{
+						_iter111.Write(oprot);
+					}
+					oprot.WriteListEnd();
 				}
 				oprot.WriteFieldEnd();
 			}
@@ -1880,6 +1962,22 @@ namespace EVTELIX.Network.Thrift.Model
 				field.ID = 62;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteBool(Hidden);
+				oprot.WriteFieldEnd();
+			}
+			if (PlayerCarRatings != null && __isset.playerCarRatings) {
+				field.Name = "playerCarRatings";
+				field.Type = TType.Map;
+				field.ID = 63;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarRatings.Count));
+					foreach (long _iter112 in PlayerCarRatings.Keys)
+					{
+						oprot.WriteI64(_iter112);
+						oprot.WriteI32(PlayerCarRatings[_iter112]);
+					}
+					oprot.WriteMapEnd();
+				}
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();
@@ -1938,9 +2036,11 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.connectedToGameCenter == other.__isset.connectedToGameCenter) && ((!__isset.connectedToGameCenter) || (System.Object.Equals(ConnectedToGameCenter, other.ConnectedToGameCenter))))
 				&& ((__isset.subscriptions == other.__isset.subscriptions) && ((!__isset.subscriptions) || (TCollections.Equals(Subscriptions, other.Subscriptions))))
 				&& ((__isset.carBoosters == other.__isset.carBoosters) && ((!__isset.carBoosters) || (TCollections.Equals(CarBoosters, other.CarBoosters))))
+				&& ((__isset.pendingInventoryItems == other.__isset.pendingInventoryItems) && ((!__isset.pendingInventoryItems) || (TCollections.Equals(PendingInventoryItems, other.PendingInventoryItems))))
 				&& ((__isset.shortTermStats == other.__isset.shortTermStats) && ((!__isset.shortTermStats) || (System.Object.Equals(ShortTermStats, other.ShortTermStats))))
 				&& ((__isset.leagueLeaderboardStats == other.__isset.leagueLeaderboardStats) && ((!__isset.leagueLeaderboardStats) || (System.Object.Equals(LeagueLeaderboardStats, other.LeagueLeaderboardStats))))
-				&& ((__isset.hidden == other.__isset.hidden) && ((!__isset.hidden) || (System.Object.Equals(Hidden, other.Hidden))));
+				&& ((__isset.hidden == other.__isset.hidden) && ((!__isset.hidden) || (System.Object.Equals(Hidden, other.Hidden))))
+				&& ((__isset.playerCarRatings == other.__isset.playerCarRatings) && ((!__isset.playerCarRatings) || (TCollections.Equals(PlayerCarRatings, other.PlayerCarRatings))));
 		}
 
 		public override int GetHashCode() {
@@ -1994,9 +2094,11 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.connectedToGameCenter) ? 0 : ConnectedToGameCenter.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.subscriptions) ? 0 : TCollections.GetHashCode(Subscriptions));
 				hashcode = (hashcode * 397) ^ ((!__isset.carBoosters) ? 0 : TCollections.GetHashCode(CarBoosters));
+				hashcode = (hashcode * 397) ^ ((!__isset.pendingInventoryItems) ? 0 : TCollections.GetHashCode(PendingInventoryItems));
 				hashcode = (hashcode * 397) ^ ((!__isset.shortTermStats) ? 0 : (ShortTermStats == null ? 0 : ShortTermStats.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.leagueLeaderboardStats) ? 0 : (LeagueLeaderboardStats == null ? 0 : LeagueLeaderboardStats.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.hidden) ? 0 : Hidden.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.playerCarRatings) ? 0 : TCollections.GetHashCode(PlayerCarRatings));
 			}
 			return hashcode;
 		}
@@ -2292,6 +2394,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__sb.Append("CarBoosters: ");
 				__sb.Append(CarBoosters);
 			}
+			if (PendingInventoryItems != null && __isset.pendingInventoryItems) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PendingInventoryItems: ");
+				__sb.Append(PendingInventoryItems);
+			}
 			if (ShortTermStats != null && __isset.shortTermStats) {
 				if(!__first) { __sb.Append(", "); }
 				__first = false;
@@ -2309,6 +2417,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Hidden: ");
 				__sb.Append(Hidden);
+			}
+			if (PlayerCarRatings != null && __isset.playerCarRatings) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PlayerCarRatings: ");
+				__sb.Append(PlayerCarRatings);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

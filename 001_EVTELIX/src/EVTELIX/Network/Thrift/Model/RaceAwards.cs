@@ -140,14 +140,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map111 = iprot.ReadMapBegin();
-								for( int _i111 = 0; _i111 < _map111.Count; ++_i111)
+								TMap _map115 = iprot.ReadMapBegin();
+								for( int _i115 = 0; _i115 < _map115.Count; ++_i115)
 								{
-									Consumable _key111;
-									int _val111;
-									_key111 = (Consumable)iprot.ReadI32();
-									_val111 = iprot.ReadI32();
-									Consumables[_key111] = _val111;
+									Consumable _key115;
+									int _val115;
+									_key115 = (Consumable)iprot.ReadI32();
+									_val115 = iprot.ReadI32();
+									Consumables[_key115] = _val115;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -159,13 +159,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CollectedInventoryItems = new List<InventoryItem>();
-								TList _list112 = iprot.ReadListBegin();
-								for( int _i112 = 0; _i112 < _list112.Count; ++_i112)
+								TList _list116 = iprot.ReadListBegin();
+								for( int _i116 = 0; _i116 < _list116.Count; ++_i116)
 								{
-									InventoryItem _elem112;
-									_elem112 = new InventoryItem();
-									_elem112.Read(iprot);
-									CollectedInventoryItems.Add(_elem112);
+									InventoryItem _elem116;
+									_elem116 = new InventoryItem();
+									_elem116.Read(iprot);
+									CollectedInventoryItems.Add(_elem116);
 								}
 								iprot.ReadListEnd();
 							}
@@ -230,10 +230,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter113 in Consumables.Keys)
+					foreach (Consumable _iter117 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter113);
-						oprot.WriteI32(Consumables[_iter113]);
+						oprot.WriteI32((int)_iter117);
+						oprot.WriteI32(Consumables[_iter117]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -246,9 +246,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CollectedInventoryItems.Count));
-					foreach (InventoryItem _iter114 in CollectedInventoryItems)
+					foreach (InventoryItem _iter118 in CollectedInventoryItems)
 					{
-						_iter114.Write(oprot);
+						_iter118.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

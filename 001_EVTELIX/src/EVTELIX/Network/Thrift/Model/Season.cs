@@ -140,13 +140,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list123 = iprot.ReadListBegin();
-								for( int _i123 = 0; _i123 < _list123.Count; ++_i123)
+								TList _list127 = iprot.ReadListBegin();
+								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
 								{
-									PlacePrize _elem123;
-									_elem123 = new PlacePrize();
-									_elem123.Read(iprot);
-									PlacePrizes.Add(_elem123);
+									PlacePrize _elem127;
+									_elem127 = new PlacePrize();
+									_elem127.Read(iprot);
+									PlacePrizes.Add(_elem127);
 								}
 								iprot.ReadListEnd();
 							}
@@ -211,9 +211,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter124 in PlacePrizes)
+					foreach (PlacePrize _iter128 in PlacePrizes)
 					{
-						_iter124.Write(oprot);
+						_iter128.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Games = new List<ShortOpponentGame>();
-								TList _list127 = iprot.ReadListBegin();
-								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
+								TList _list131 = iprot.ReadListBegin();
+								for( int _i131 = 0; _i131 < _list131.Count; ++_i131)
 								{
-									ShortOpponentGame _elem127;
-									_elem127 = new ShortOpponentGame();
-									_elem127.Read(iprot);
-									Games.Add(_elem127);
+									ShortOpponentGame _elem131;
+									_elem131 = new ShortOpponentGame();
+									_elem131.Read(iprot);
+									Games.Add(_elem131);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Games.Count));
-					foreach (ShortOpponentGame _iter128 in Games)
+					foreach (ShortOpponentGame _iter132 in Games)
 					{
-						_iter128.Write(oprot);
+						_iter132.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map129 = iprot.ReadMapBegin();
-								for( int _i129 = 0; _i129 < _map129.Count; ++_i129)
+								TMap _map133 = iprot.ReadMapBegin();
+								for( int _i133 = 0; _i133 < _map133.Count; ++_i133)
 								{
-									long _key129;
-									int _val129;
-									_key129 = iprot.ReadI64();
-									_val129 = iprot.ReadI32();
-									PlayerCarLikes[_key129] = _val129;
+									long _key133;
+									int _val133;
+									_key133 = iprot.ReadI64();
+									_val133 = iprot.ReadI32();
+									PlayerCarLikes[_key133] = _val133;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map130 = iprot.ReadMapBegin();
-								for( int _i130 = 0; _i130 < _map130.Count; ++_i130)
+								TMap _map134 = iprot.ReadMapBegin();
+								for( int _i134 = 0; _i134 < _map134.Count; ++_i134)
 								{
-									long _key130;
-									WinRatio _val130;
-									_key130 = iprot.ReadI64();
-									_val130 = new WinRatio();
-									_val130.Read(iprot);
-									PlayerCarWinRatios[_key130] = _val130;
+									long _key134;
+									WinRatio _val134;
+									_key134 = iprot.ReadI64();
+									_val134 = new WinRatio();
+									_val134.Read(iprot);
+									PlayerCarWinRatios[_key134] = _val134;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter131 in PlayerCarLikes.Keys)
+					foreach (long _iter135 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter131);
-						oprot.WriteI32(PlayerCarLikes[_iter131]);
+						oprot.WriteI64(_iter135);
+						oprot.WriteI32(PlayerCarLikes[_iter135]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter132 in PlayerCarWinRatios.Keys)
+					foreach (long _iter136 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter132);
-						PlayerCarWinRatios[_iter132].Write(oprot);
+						oprot.WriteI64(_iter136);
+						PlayerCarWinRatios[_iter136].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

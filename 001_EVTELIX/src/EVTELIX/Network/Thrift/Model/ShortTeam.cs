@@ -139,13 +139,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list133 = iprot.ReadListBegin();
-								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
+								TList _list137 = iprot.ReadListBegin();
+								for( int _i137 = 0; _i137 < _list137.Count; ++_i137)
 								{
-									TeamBonus _elem133;
-									_elem133 = new TeamBonus();
-									_elem133.Read(iprot);
-									Bonuses.Add(_elem133);
+									TeamBonus _elem137;
+									_elem137 = new TeamBonus();
+									_elem137.Read(iprot);
+									Bonuses.Add(_elem137);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter134 in Bonuses)
+					foreach (TeamBonus _iter138 in Bonuses)
 					{
-						_iter134.Write(oprot);
+						_iter138.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								AddedMails = new List<Mail>();
-								TList _list137 = iprot.ReadListBegin();
-								for( int _i137 = 0; _i137 < _list137.Count; ++_i137)
+								TList _list141 = iprot.ReadListBegin();
+								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
 								{
-									Mail _elem137;
-									_elem137 = new Mail();
-									_elem137.Read(iprot);
-									AddedMails.Add(_elem137);
+									Mail _elem141;
+									_elem141 = new Mail();
+									_elem141.Read(iprot);
+									AddedMails.Add(_elem141);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, AddedMails.Count));
-					foreach (Mail _iter138 in AddedMails)
+					foreach (Mail _iter142 in AddedMails)
 					{
-						_iter138.Write(oprot);
+						_iter142.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

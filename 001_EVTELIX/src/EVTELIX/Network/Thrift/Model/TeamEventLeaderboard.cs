@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list193 = iprot.ReadListBegin();
-								for( int _i193 = 0; _i193 < _list193.Count; ++_i193)
+								TList _list197 = iprot.ReadListBegin();
+								for( int _i197 = 0; _i197 < _list197.Count; ++_i197)
 								{
-									TeamEventLeaderboardEntry _elem193;
-									_elem193 = new TeamEventLeaderboardEntry();
-									_elem193.Read(iprot);
-									Teams.Add(_elem193);
+									TeamEventLeaderboardEntry _elem197;
+									_elem197 = new TeamEventLeaderboardEntry();
+									_elem197.Read(iprot);
+									Teams.Add(_elem197);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter194 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter198 in Teams)
 					{
-						_iter194.Write(oprot);
+						_iter198.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

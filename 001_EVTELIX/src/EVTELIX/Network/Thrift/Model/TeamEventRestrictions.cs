@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarClassTiers = new THashSet<CarClassTier>();
-								TSet _set141 = iprot.ReadSetBegin();
-								for( int _i141 = 0; _i141 < _set141.Count; ++_i141)
+								TSet _set145 = iprot.ReadSetBegin();
+								for( int _i145 = 0; _i145 < _set145.Count; ++_i145)
 								{
-									CarClassTier _elem141;
-									_elem141 = new CarClassTier();
-									_elem141.Read(iprot);
-									CarClassTiers.Add(_elem141);
+									CarClassTier _elem145;
+									_elem145 = new CarClassTier();
+									_elem145.Read(iprot);
+									CarClassTiers.Add(_elem145);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -105,13 +105,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierKeys = new List<CarClassTierKey>();
-								TList _list142 = iprot.ReadListBegin();
-								for( int _i142 = 0; _i142 < _list142.Count; ++_i142)
+								TList _list146 = iprot.ReadListBegin();
+								for( int _i146 = 0; _i146 < _list146.Count; ++_i146)
 								{
-									CarClassTierKey _elem142;
-									_elem142 = new CarClassTierKey();
-									_elem142.Read(iprot);
-									CarClassTierKeys.Add(_elem142);
+									CarClassTierKey _elem146;
+									_elem146 = new CarClassTierKey();
+									_elem146.Read(iprot);
+									CarClassTierKeys.Add(_elem146);
 								}
 								iprot.ReadListEnd();
 							}
@@ -147,9 +147,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, CarClassTiers.Count));
-					foreach (CarClassTier _iter143 in CarClassTiers)
+					foreach (CarClassTier _iter147 in CarClassTiers)
 					{
-						_iter143.Write(oprot);
+						_iter147.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -162,9 +162,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierKeys.Count));
-					foreach (CarClassTierKey _iter144 in CarClassTierKeys)
+					foreach (CarClassTierKey _iter148 in CarClassTierKeys)
 					{
-						_iter144.Write(oprot);
+						_iter148.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Layers = new List<DecalLayer>();
-								TList _list145 = iprot.ReadListBegin();
-								for( int _i145 = 0; _i145 < _list145.Count; ++_i145)
+								TList _list149 = iprot.ReadListBegin();
+								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
 								{
-									DecalLayer _elem145;
-									_elem145 = new DecalLayer();
-									_elem145.Read(iprot);
-									Layers.Add(_elem145);
+									DecalLayer _elem149;
+									_elem149 = new DecalLayer();
+									_elem149.Read(iprot);
+									Layers.Add(_elem149);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Layers.Count));
-					foreach (DecalLayer _iter146 in Layers)
+					foreach (DecalLayer _iter150 in Layers)
 					{
-						_iter146.Write(oprot);
+						_iter150.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

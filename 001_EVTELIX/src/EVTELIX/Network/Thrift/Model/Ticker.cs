@@ -120,13 +120,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<TickerParameter>();
-								TList _list147 = iprot.ReadListBegin();
-								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
+								TList _list151 = iprot.ReadListBegin();
+								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
 								{
-									TickerParameter _elem147;
-									_elem147 = new TickerParameter();
-									_elem147.Read(iprot);
-									Parameters.Add(_elem147);
+									TickerParameter _elem151;
+									_elem151 = new TickerParameter();
+									_elem151.Read(iprot);
+									Parameters.Add(_elem151);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (TickerParameter _iter148 in Parameters)
+					foreach (TickerParameter _iter152 in Parameters)
 					{
-						_iter148.Write(oprot);
+						_iter152.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -234,15 +234,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								ImproverSalePrice = new Dictionary<UpgradeBlueprintImproverType, Price>();
-								TMap _map151 = iprot.ReadMapBegin();
-								for( int _i151 = 0; _i151 < _map151.Count; ++_i151)
+								TMap _map155 = iprot.ReadMapBegin();
+								for( int _i155 = 0; _i155 < _map155.Count; ++_i155)
 								{
-									UpgradeBlueprintImproverType _key151;
-									Price _val151;
-									_key151 = (UpgradeBlueprintImproverType)iprot.ReadI32();
-									_val151 = new Price();
-									_val151.Read(iprot);
-									ImproverSalePrice[_key151] = _val151;
+									UpgradeBlueprintImproverType _key155;
+									Price _val155;
+									_key155 = (UpgradeBlueprintImproverType)iprot.ReadI32();
+									_val155 = new Price();
+									_val155.Read(iprot);
+									ImproverSalePrice[_key155] = _val155;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -334,10 +334,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, ImproverSalePrice.Count));
-					foreach (UpgradeBlueprintImproverType _iter152 in ImproverSalePrice.Keys)
+					foreach (UpgradeBlueprintImproverType _iter156 in ImproverSalePrice.Keys)
 					{
-						oprot.WriteI32((int)_iter152);
-						ImproverSalePrice[_iter152].Write(oprot);
+						oprot.WriteI32((int)_iter156);
+						ImproverSalePrice[_iter156].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

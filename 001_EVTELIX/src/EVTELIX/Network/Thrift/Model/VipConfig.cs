@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list157 = iprot.ReadListBegin();
-								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
+								TList _list161 = iprot.ReadListBegin();
+								for( int _i161 = 0; _i161 < _list161.Count; ++_i161)
 								{
-									VipLevel _elem157;
-									_elem157 = new VipLevel();
-									_elem157.Read(iprot);
-									Levels.Add(_elem157);
+									VipLevel _elem161;
+									_elem161 = new VipLevel();
+									_elem161.Read(iprot);
+									Levels.Add(_elem161);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter158 in Levels)
+					foreach (VipLevel _iter162 in Levels)
 					{
-						_iter158.Write(oprot);
+						_iter162.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list163 = iprot.ReadListBegin();
-								for( int _i163 = 0; _i163 < _list163.Count; ++_i163)
+								TList _list167 = iprot.ReadListBegin();
+								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
 								{
-									VipStatusPurchase _elem163;
-									_elem163 = new VipStatusPurchase();
-									_elem163.Read(iprot);
-									Purchases.Add(_elem163);
+									VipStatusPurchase _elem167;
+									_elem167 = new VipStatusPurchase();
+									_elem167.Read(iprot);
+									Purchases.Add(_elem167);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter164 in Purchases)
+					foreach (VipStatusPurchase _iter168 in Purchases)
 					{
-						_iter164.Write(oprot);
+						_iter168.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -6,7 +6,7 @@ using UnityEngine;
 /// Bindable state for one crew member. Each value lives in a Property object so that bound widgets
 /// can follow changes; the plain properties only forward to those objects.
 /// </summary>
-public class NDataCrewMember : EZData.Context
+public partial class NDataCrewMember : EZData.Context
 {
     public NDataCrewMember()
     {

@@ -1,5 +1,4 @@
 using EVTELIX;
-using N2O.Configs.Models;
 using EVTELIX.Network;
 using TMPro;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using System;
 using EVTELIX;
-using N2O.Configs.Models;
 using EVTELIX.Network;
 using EVTELIX.PrizeViewWrappers;
 using TMPro;

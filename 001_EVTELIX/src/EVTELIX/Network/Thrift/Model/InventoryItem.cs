@@ -169,10 +169,6 @@ namespace EVTELIX.Network.Thrift.Model
 		public bool IsUpgrader() { return UpgradeBlueprintImprover != null && (UpgradeBlueprintImprover.Type == UpgradeBlueprintImproverType.UPGRADE_1 || UpgradeBlueprintImprover.Type == UpgradeBlueprintImproverType.UPGRADE_2); }
 		/// <summary>An improver card that redraws (modifies) a blueprint (MODIFY_1 to MODIFY_4).</summary>
 		public bool IsRedrawer() { return UpgradeBlueprintImprover != null && !IsUpgrader(); }
-		/// <summary>The item is a blueprint.</summary>
-		public bool IsBlueprint() { return UpgradeBlueprint != null; }
-		/// <summary>The item is a wild card.</summary>
-		public bool IsWildCard() { return WildCard != null; }
 
 		public Isset __isset;
 		[Serializable]

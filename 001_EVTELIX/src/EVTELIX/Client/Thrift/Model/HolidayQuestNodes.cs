@@ -52,12 +52,12 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Nodes = new THashSet<string>();
-								TSet _set193 = iprot.ReadSetBegin();
-								for( int _i193 = 0; _i193 < _set193.Count; ++_i193)
+								TSet _set195 = iprot.ReadSetBegin();
+								for( int _i195 = 0; _i195 < _set195.Count; ++_i195)
 								{
-									string _elem193;
-									_elem193 = iprot.ReadString();
-									Nodes.Add(_elem193);
+									string _elem195;
+									_elem195 = iprot.ReadString();
+									Nodes.Add(_elem195);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.String, Nodes.Count));
-					foreach (string _iter194 in Nodes)
+					foreach (string _iter196 in Nodes)
 					{
-						oprot.WriteString(_iter194);
+						oprot.WriteString(_iter196);
 					}
 					oprot.WriteSetEnd();
 				}

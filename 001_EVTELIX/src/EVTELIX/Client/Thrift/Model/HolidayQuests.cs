@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map195 = iprot.ReadMapBegin();
-								for( int _i195 = 0; _i195 < _map195.Count; ++_i195)
+								TMap _map197 = iprot.ReadMapBegin();
+								for( int _i197 = 0; _i197 < _map197.Count; ++_i197)
 								{
-									SpecialAppearance _key195;
-									HolidayQuestNodes _val195;
-									_key195 = (SpecialAppearance)iprot.ReadI32();
-									_val195 = new HolidayQuestNodes();
-									_val195.Read(iprot);
-									Quest[_key195] = _val195;
+									SpecialAppearance _key197;
+									HolidayQuestNodes _val197;
+									_key197 = (SpecialAppearance)iprot.ReadI32();
+									_val197 = new HolidayQuestNodes();
+									_val197.Read(iprot);
+									Quest[_key197] = _val197;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map196 = iprot.ReadMapBegin();
-								for( int _i196 = 0; _i196 < _map196.Count; ++_i196)
+								TMap _map198 = iprot.ReadMapBegin();
+								for( int _i198 = 0; _i198 < _map198.Count; ++_i198)
 								{
-									SpecialAppearance _key196;
-									HolidayQuestNodes _val196;
-									_key196 = (SpecialAppearance)iprot.ReadI32();
-									_val196 = new HolidayQuestNodes();
-									_val196.Read(iprot);
-									Progress[_key196] = _val196;
+									SpecialAppearance _key198;
+									HolidayQuestNodes _val198;
+									_key198 = (SpecialAppearance)iprot.ReadI32();
+									_val198 = new HolidayQuestNodes();
+									_val198.Read(iprot);
+									Progress[_key198] = _val198;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter197 in Quest.Keys)
+					foreach (SpecialAppearance _iter199 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter197);
-						Quest[_iter197].Write(oprot);
+						oprot.WriteI32((int)_iter199);
+						Quest[_iter199].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter198 in Progress.Keys)
+					foreach (SpecialAppearance _iter200 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter198);
-						Progress[_iter198].Write(oprot);
+						oprot.WriteI32((int)_iter200);
+						Progress[_iter200].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set183 = iprot.ReadSetBegin();
-								for( int _i183 = 0; _i183 < _set183.Count; ++_i183)
+								TSet _set185 = iprot.ReadSetBegin();
+								for( int _i185 = 0; _i185 < _set185.Count; ++_i185)
 								{
-									int _elem183;
-									_elem183 = iprot.ReadI32();
-									UnlockCars.Add(_elem183);
+									int _elem185;
+									_elem185 = iprot.ReadI32();
+									UnlockCars.Add(_elem185);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set184 = iprot.ReadSetBegin();
-								for( int _i184 = 0; _i184 < _set184.Count; ++_i184)
+								TSet _set186 = iprot.ReadSetBegin();
+								for( int _i186 = 0; _i186 < _set186.Count; ++_i186)
 								{
-									int _elem184;
-									_elem184 = iprot.ReadI32();
-									UnlockDecals.Add(_elem184);
+									int _elem186;
+									_elem186 = iprot.ReadI32();
+									UnlockDecals.Add(_elem186);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter185 in UnlockCars)
+					foreach (int _iter187 in UnlockCars)
 					{
-						oprot.WriteI32(_iter185);
+						oprot.WriteI32(_iter187);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter186 in UnlockDecals)
+					foreach (int _iter188 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter186);
+						oprot.WriteI32(_iter188);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list189 = iprot.ReadListBegin();
-								for( int _i189 = 0; _i189 < _list189.Count; ++_i189)
+								TList _list191 = iprot.ReadListBegin();
+								for( int _i191 = 0; _i191 < _list191.Count; ++_i191)
 								{
-									Prize _elem189;
-									_elem189 = new Prize();
-									_elem189.Read(iprot);
-									StagePrizes.Add(_elem189);
+									Prize _elem191;
+									_elem191 = new Prize();
+									_elem191.Read(iprot);
+									StagePrizes.Add(_elem191);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list190 = iprot.ReadListBegin();
-								for( int _i190 = 0; _i190 < _list190.Count; ++_i190)
+								TList _list192 = iprot.ReadListBegin();
+								for( int _i192 = 0; _i192 < _list192.Count; ++_i192)
 								{
-									CarClassTier _elem190;
-									_elem190 = new CarClassTier();
-									_elem190.Read(iprot);
-									CarClassTierRestrictions.Add(_elem190);
+									CarClassTier _elem192;
+									_elem192 = new CarClassTier();
+									_elem192.Read(iprot);
+									CarClassTierRestrictions.Add(_elem192);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter191 in StagePrizes)
+					foreach (Prize _iter193 in StagePrizes)
 					{
-						_iter191.Write(oprot);
+						_iter193.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter192 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter194 in CarClassTierRestrictions)
 					{
-						_iter192.Write(oprot);
+						_iter194.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -102,13 +102,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ClassAndTiers = new List<CarClassTierKey>();
-								TList _list171 = iprot.ReadListBegin();
-								for( int _i171 = 0; _i171 < _list171.Count; ++_i171)
+								TList _list173 = iprot.ReadListBegin();
+								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
 								{
-									CarClassTierKey _elem171;
-									_elem171 = new CarClassTierKey();
-									_elem171.Read(iprot);
-									ClassAndTiers.Add(_elem171);
+									CarClassTierKey _elem173;
+									_elem173 = new CarClassTierKey();
+									_elem173.Read(iprot);
+									ClassAndTiers.Add(_elem173);
 								}
 								iprot.ReadListEnd();
 							}
@@ -158,9 +158,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, ClassAndTiers.Count));
-					foreach (CarClassTierKey _iter172 in ClassAndTiers)
+					foreach (CarClassTierKey _iter174 in ClassAndTiers)
 					{
-						_iter172.Write(oprot);
+						_iter174.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

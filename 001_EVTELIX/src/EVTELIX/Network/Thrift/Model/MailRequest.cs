@@ -131,12 +131,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ExistingMails = new List<long>();
-								TList _list173 = iprot.ReadListBegin();
-								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
+								TList _list175 = iprot.ReadListBegin();
+								for( int _i175 = 0; _i175 < _list175.Count; ++_i175)
 								{
-									long _elem173;
-									_elem173 = iprot.ReadI64();
-									ExistingMails.Add(_elem173);
+									long _elem175;
+									_elem175 = iprot.ReadI64();
+									ExistingMails.Add(_elem175);
 								}
 								iprot.ReadListEnd();
 							}
@@ -148,12 +148,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								DeletedMails = new List<long>();
-								TList _list174 = iprot.ReadListBegin();
-								for( int _i174 = 0; _i174 < _list174.Count; ++_i174)
+								TList _list176 = iprot.ReadListBegin();
+								for( int _i176 = 0; _i176 < _list176.Count; ++_i176)
 								{
-									long _elem174;
-									_elem174 = iprot.ReadI64();
-									DeletedMails.Add(_elem174);
+									long _elem176;
+									_elem176 = iprot.ReadI64();
+									DeletedMails.Add(_elem176);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, ExistingMails.Count));
-					foreach (long _iter175 in ExistingMails)
+					foreach (long _iter177 in ExistingMails)
 					{
-						oprot.WriteI64(_iter175);
+						oprot.WriteI64(_iter177);
 					}
 					oprot.WriteListEnd();
 				}
@@ -220,9 +220,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, DeletedMails.Count));
-					foreach (long _iter176 in DeletedMails)
+					foreach (long _iter178 in DeletedMails)
 					{
-						oprot.WriteI64(_iter176);
+						oprot.WriteI64(_iter178);
 					}
 					oprot.WriteListEnd();
 				}

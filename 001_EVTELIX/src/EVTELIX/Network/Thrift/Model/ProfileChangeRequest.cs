@@ -416,15 +416,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map179 = iprot.ReadMapBegin();
-								for( int _i179 = 0; _i179 < _map179.Count; ++_i179)
+								TMap _map181 = iprot.ReadMapBegin();
+								for( int _i181 = 0; _i181 < _map181.Count; ++_i181)
 								{
-									GearboxTuningPreset _key179;
-									GearboxTuning _val179;
-									_key179 = (GearboxTuningPreset)iprot.ReadI32();
-									_val179 = new GearboxTuning();
-									_val179.Read(iprot);
-									TuningPresets[_key179] = _val179;
+									GearboxTuningPreset _key181;
+									GearboxTuning _val181;
+									_key181 = (GearboxTuningPreset)iprot.ReadI32();
+									_val181 = new GearboxTuning();
+									_val181.Read(iprot);
+									TuningPresets[_key181] = _val181;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -486,12 +486,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItemIds = new List<int>();
-								TList _list180 = iprot.ReadListBegin();
-								for( int _i180 = 0; _i180 < _list180.Count; ++_i180)
+								TList _list182 = iprot.ReadListBegin();
+								for( int _i182 = 0; _i182 < _list182.Count; ++_i182)
 								{
-									int _elem180;
-									_elem180 = iprot.ReadI32();
-									InventoryItemIds.Add(_elem180);
+									int _elem182;
+									_elem182 = iprot.ReadI32();
+									InventoryItemIds.Add(_elem182);
 								}
 								iprot.ReadListEnd();
 							}
@@ -613,10 +613,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter181 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter183 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter181);
-						TuningPresets[_iter181].Write(oprot);
+						oprot.WriteI32((int)_iter183);
+						TuningPresets[_iter183].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -685,9 +685,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, InventoryItemIds.Count));
-					foreach (int _iter182 in InventoryItemIds)
+					foreach (int _iter184 in InventoryItemIds)
 					{
-						oprot.WriteI32(_iter182);
+						oprot.WriteI32(_iter184);
 					}
 					oprot.WriteListEnd();
 				}

@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Products = new List<PurchaseProduct>();
-								TList _list111 = iprot.ReadListBegin();
-								for( int _i111 = 0; _i111 < _list111.Count; ++_i111)
+								TList _list113 = iprot.ReadListBegin();
+								for( int _i113 = 0; _i113 < _list113.Count; ++_i113)
 								{
-									PurchaseProduct _elem111;
-									_elem111 = new PurchaseProduct();
-									_elem111.Read(iprot);
-									Products.Add(_elem111);
+									PurchaseProduct _elem113;
+									_elem113 = new PurchaseProduct();
+									_elem113.Read(iprot);
+									Products.Add(_elem113);
 								}
 								iprot.ReadListEnd();
 							}
@@ -106,9 +106,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Products.Count));
-					foreach (PurchaseProduct _iter112 in Products)
+					foreach (PurchaseProduct _iter114 in Products)
 					{
-						_iter112.Write(oprot);
+						_iter114.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

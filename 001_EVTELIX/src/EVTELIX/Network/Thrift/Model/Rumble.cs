@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list187 = iprot.ReadListBegin();
-								for( int _i187 = 0; _i187 < _list187.Count; ++_i187)
+								TList _list189 = iprot.ReadListBegin();
+								for( int _i189 = 0; _i189 < _list189.Count; ++_i189)
 								{
-									PlacePrize _elem187;
-									_elem187 = new PlacePrize();
-									_elem187.Read(iprot);
-									PlacePrizes.Add(_elem187);
+									PlacePrize _elem189;
+									_elem189 = new PlacePrize();
+									_elem189.Read(iprot);
+									PlacePrizes.Add(_elem189);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter188 in PlacePrizes)
+					foreach (PlacePrize _iter190 in PlacePrizes)
 					{
-						_iter188.Write(oprot);
+						_iter190.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

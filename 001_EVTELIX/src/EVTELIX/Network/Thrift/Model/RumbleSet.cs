@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Rumbles = new List<Rumble>();
-								TList _list125 = iprot.ReadListBegin();
-								for( int _i125 = 0; _i125 < _list125.Count; ++_i125)
+								TList _list127 = iprot.ReadListBegin();
+								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
 								{
-									Rumble _elem125;
-									_elem125 = new Rumble();
-									_elem125.Read(iprot);
-									Rumbles.Add(_elem125);
+									Rumble _elem127;
+									_elem127 = new Rumble();
+									_elem127.Read(iprot);
+									Rumbles.Add(_elem127);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Rumbles.Count));
-					foreach (Rumble _iter126 in Rumbles)
+					foreach (Rumble _iter128 in Rumbles)
 					{
-						_iter126.Write(oprot);
+						_iter128.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Sets = new List<RumbleSet>();
-								TList _list127 = iprot.ReadListBegin();
-								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
+								TList _list129 = iprot.ReadListBegin();
+								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
 								{
-									RumbleSet _elem127;
-									_elem127 = new RumbleSet();
-									_elem127.Read(iprot);
-									Sets.Add(_elem127);
+									RumbleSet _elem129;
+									_elem129 = new RumbleSet();
+									_elem129.Read(iprot);
+									Sets.Add(_elem129);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Sets.Count));
-					foreach (RumbleSet _iter128 in Sets)
+					foreach (RumbleSet _iter130 in Sets)
 					{
-						_iter128.Write(oprot);
+						_iter130.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map135 = iprot.ReadMapBegin();
-								for( int _i135 = 0; _i135 < _map135.Count; ++_i135)
+								TMap _map137 = iprot.ReadMapBegin();
+								for( int _i137 = 0; _i137 < _map137.Count; ++_i137)
 								{
-									long _key135;
-									int _val135;
-									_key135 = iprot.ReadI64();
-									_val135 = iprot.ReadI32();
-									PlayerCarLikes[_key135] = _val135;
+									long _key137;
+									int _val137;
+									_key137 = iprot.ReadI64();
+									_val137 = iprot.ReadI32();
+									PlayerCarLikes[_key137] = _val137;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map136 = iprot.ReadMapBegin();
-								for( int _i136 = 0; _i136 < _map136.Count; ++_i136)
+								TMap _map138 = iprot.ReadMapBegin();
+								for( int _i138 = 0; _i138 < _map138.Count; ++_i138)
 								{
-									long _key136;
-									WinRatio _val136;
-									_key136 = iprot.ReadI64();
-									_val136 = new WinRatio();
-									_val136.Read(iprot);
-									PlayerCarWinRatios[_key136] = _val136;
+									long _key138;
+									WinRatio _val138;
+									_key138 = iprot.ReadI64();
+									_val138 = new WinRatio();
+									_val138.Read(iprot);
+									PlayerCarWinRatios[_key138] = _val138;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter137 in PlayerCarLikes.Keys)
+					foreach (long _iter139 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter137);
-						oprot.WriteI32(PlayerCarLikes[_iter137]);
+						oprot.WriteI64(_iter139);
+						oprot.WriteI32(PlayerCarLikes[_iter139]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter138 in PlayerCarWinRatios.Keys)
+					foreach (long _iter140 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter138);
-						PlayerCarWinRatios[_iter138].Write(oprot);
+						oprot.WriteI64(_iter140);
+						PlayerCarWinRatios[_iter140].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								AddedMails = new List<Mail>();
-								TList _list143 = iprot.ReadListBegin();
-								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
+								TList _list145 = iprot.ReadListBegin();
+								for( int _i145 = 0; _i145 < _list145.Count; ++_i145)
 								{
-									Mail _elem143;
-									_elem143 = new Mail();
-									_elem143.Read(iprot);
-									AddedMails.Add(_elem143);
+									Mail _elem145;
+									_elem145 = new Mail();
+									_elem145.Read(iprot);
+									AddedMails.Add(_elem145);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, AddedMails.Count));
-					foreach (Mail _iter144 in AddedMails)
+					foreach (Mail _iter146 in AddedMails)
 					{
-						_iter144.Write(oprot);
+						_iter146.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -318,13 +318,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								EventMembers = new List<TeamEventFullInfo>();
-								TList _list201 = iprot.ReadListBegin();
-								for( int _i201 = 0; _i201 < _list201.Count; ++_i201)
+								TList _list203 = iprot.ReadListBegin();
+								for( int _i203 = 0; _i203 < _list203.Count; ++_i203)
 								{
-									TeamEventFullInfo _elem201;
-									_elem201 = new TeamEventFullInfo();
-									_elem201.Read(iprot);
-									EventMembers.Add(_elem201);
+									TeamEventFullInfo _elem203;
+									_elem203 = new TeamEventFullInfo();
+									_elem203.Read(iprot);
+									EventMembers.Add(_elem203);
 								}
 								iprot.ReadListEnd();
 							}
@@ -336,13 +336,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamMember>();
-								TList _list202 = iprot.ReadListBegin();
-								for( int _i202 = 0; _i202 < _list202.Count; ++_i202)
+								TList _list204 = iprot.ReadListBegin();
+								for( int _i204 = 0; _i204 < _list204.Count; ++_i204)
 								{
-									TeamMember _elem202;
-									_elem202 = new TeamMember();
-									_elem202.Read(iprot);
-									Members.Add(_elem202);
+									TeamMember _elem204;
+									_elem204 = new TeamMember();
+									_elem204.Read(iprot);
+									Members.Add(_elem204);
 								}
 								iprot.ReadListEnd();
 							}
@@ -354,13 +354,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list203 = iprot.ReadListBegin();
-								for( int _i203 = 0; _i203 < _list203.Count; ++_i203)
+								TList _list205 = iprot.ReadListBegin();
+								for( int _i205 = 0; _i205 < _list205.Count; ++_i205)
 								{
-									TeamBonus _elem203;
-									_elem203 = new TeamBonus();
-									_elem203.Read(iprot);
-									Bonuses.Add(_elem203);
+									TeamBonus _elem205;
+									_elem205 = new TeamBonus();
+									_elem205.Read(iprot);
+									Bonuses.Add(_elem205);
 								}
 								iprot.ReadListEnd();
 							}
@@ -475,9 +475,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, EventMembers.Count));
-					foreach (TeamEventFullInfo _iter204 in EventMembers)
+					foreach (TeamEventFullInfo _iter206 in EventMembers)
 					{
-						_iter204.Write(oprot);
+						_iter206.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -490,9 +490,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamMember _iter205 in Members)
+					foreach (TeamMember _iter207 in Members)
 					{
-						_iter205.Write(oprot);
+						_iter207.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -505,9 +505,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter206 in Bonuses)
+					foreach (TeamBonus _iter208 in Bonuses)
 					{
-						_iter206.Write(oprot);
+						_iter208.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

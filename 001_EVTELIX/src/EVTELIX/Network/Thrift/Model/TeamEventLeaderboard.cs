@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list199 = iprot.ReadListBegin();
-								for( int _i199 = 0; _i199 < _list199.Count; ++_i199)
+								TList _list201 = iprot.ReadListBegin();
+								for( int _i201 = 0; _i201 < _list201.Count; ++_i201)
 								{
-									TeamEventLeaderboardEntry _elem199;
-									_elem199 = new TeamEventLeaderboardEntry();
-									_elem199.Read(iprot);
-									Teams.Add(_elem199);
+									TeamEventLeaderboardEntry _elem201;
+									_elem201 = new TeamEventLeaderboardEntry();
+									_elem201.Read(iprot);
+									Teams.Add(_elem201);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter200 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter202 in Teams)
 					{
-						_iter200.Write(oprot);
+						_iter202.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarClassTiers = new THashSet<CarClassTier>();
-								TSet _set147 = iprot.ReadSetBegin();
-								for( int _i147 = 0; _i147 < _set147.Count; ++_i147)
+								TSet _set149 = iprot.ReadSetBegin();
+								for( int _i149 = 0; _i149 < _set149.Count; ++_i149)
 								{
-									CarClassTier _elem147;
-									_elem147 = new CarClassTier();
-									_elem147.Read(iprot);
-									CarClassTiers.Add(_elem147);
+									CarClassTier _elem149;
+									_elem149 = new CarClassTier();
+									_elem149.Read(iprot);
+									CarClassTiers.Add(_elem149);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -105,13 +105,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierKeys = new List<CarClassTierKey>();
-								TList _list148 = iprot.ReadListBegin();
-								for( int _i148 = 0; _i148 < _list148.Count; ++_i148)
+								TList _list150 = iprot.ReadListBegin();
+								for( int _i150 = 0; _i150 < _list150.Count; ++_i150)
 								{
-									CarClassTierKey _elem148;
-									_elem148 = new CarClassTierKey();
-									_elem148.Read(iprot);
-									CarClassTierKeys.Add(_elem148);
+									CarClassTierKey _elem150;
+									_elem150 = new CarClassTierKey();
+									_elem150.Read(iprot);
+									CarClassTierKeys.Add(_elem150);
 								}
 								iprot.ReadListEnd();
 							}
@@ -147,9 +147,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, CarClassTiers.Count));
-					foreach (CarClassTier _iter149 in CarClassTiers)
+					foreach (CarClassTier _iter151 in CarClassTiers)
 					{
-						_iter149.Write(oprot);
+						_iter151.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -162,9 +162,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierKeys.Count));
-					foreach (CarClassTierKey _iter150 in CarClassTierKeys)
+					foreach (CarClassTierKey _iter152 in CarClassTierKeys)
 					{
-						_iter150.Write(oprot);
+						_iter152.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -234,15 +234,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								ImproverSalePrice = new Dictionary<UpgradeBlueprintImproverType, Price>();
-								TMap _map157 = iprot.ReadMapBegin();
-								for( int _i157 = 0; _i157 < _map157.Count; ++_i157)
+								TMap _map159 = iprot.ReadMapBegin();
+								for( int _i159 = 0; _i159 < _map159.Count; ++_i159)
 								{
-									UpgradeBlueprintImproverType _key157;
-									Price _val157;
-									_key157 = (UpgradeBlueprintImproverType)iprot.ReadI32();
-									_val157 = new Price();
-									_val157.Read(iprot);
-									ImproverSalePrice[_key157] = _val157;
+									UpgradeBlueprintImproverType _key159;
+									Price _val159;
+									_key159 = (UpgradeBlueprintImproverType)iprot.ReadI32();
+									_val159 = new Price();
+									_val159.Read(iprot);
+									ImproverSalePrice[_key159] = _val159;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -334,10 +334,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, ImproverSalePrice.Count));
-					foreach (UpgradeBlueprintImproverType _iter158 in ImproverSalePrice.Keys)
+					foreach (UpgradeBlueprintImproverType _iter160 in ImproverSalePrice.Keys)
 					{
-						oprot.WriteI32((int)_iter158);
-						ImproverSalePrice[_iter158].Write(oprot);
+						oprot.WriteI32((int)_iter160);
+						ImproverSalePrice[_iter160].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list163 = iprot.ReadListBegin();
-								for( int _i163 = 0; _i163 < _list163.Count; ++_i163)
+								TList _list165 = iprot.ReadListBegin();
+								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
 								{
-									VipLevel _elem163;
-									_elem163 = new VipLevel();
-									_elem163.Read(iprot);
-									Levels.Add(_elem163);
+									VipLevel _elem165;
+									_elem165 = new VipLevel();
+									_elem165.Read(iprot);
+									Levels.Add(_elem165);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter164 in Levels)
+					foreach (VipLevel _iter166 in Levels)
 					{
-						_iter164.Write(oprot);
+						_iter166.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

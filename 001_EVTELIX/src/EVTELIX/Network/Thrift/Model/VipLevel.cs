@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list165 = iprot.ReadListBegin();
-								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
+								TList _list167 = iprot.ReadListBegin();
+								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
 								{
-									VipBonus _elem165;
-									_elem165 = new VipBonus();
-									_elem165.Read(iprot);
-									Bonuses.Add(_elem165);
+									VipBonus _elem167;
+									_elem167 = new VipBonus();
+									_elem167.Read(iprot);
+									Bonuses.Add(_elem167);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list166 = iprot.ReadListBegin();
-								for( int _i166 = 0; _i166 < _list166.Count; ++_i166)
+								TList _list168 = iprot.ReadListBegin();
+								for( int _i168 = 0; _i168 < _list168.Count; ++_i168)
 								{
-									string _elem166;
-									_elem166 = iprot.ReadString();
-									ProductIds.Add(_elem166);
+									string _elem168;
+									_elem168 = iprot.ReadString();
+									ProductIds.Add(_elem168);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter167 in Bonuses)
+					foreach (VipBonus _iter169 in Bonuses)
 					{
-						_iter167.Write(oprot);
+						_iter169.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter168 in ProductIds)
+					foreach (string _iter170 in ProductIds)
 					{
-						oprot.WriteString(_iter168);
+						oprot.WriteString(_iter170);
 					}
 					oprot.WriteListEnd();
 				}

@@ -26,6 +26,13 @@ public abstract class StartedGame
 	protected void Start()
 	{
 		Environment.SetEnvironmentVariable("GAME_DATA_DIR", data);
+		// A start is a new process: what the last one kept across scenes (the UI root, loading
+		// screens still waiting to load a scene) goes with it.
+		foreach (Transform kept in UnityEngine.Object.FindObjectsOfType<Transform>())
+		{
+			if (kept != null && kept.parent == null)
+				UnityEngine.Object.DestroyImmediate(kept.gameObject);
+		}
 		DependencyInjector.components.Clear();
 		SceneManager.BuildScenes.Clear();
 		Scenes.Register();

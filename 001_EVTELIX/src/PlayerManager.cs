@@ -66,13 +66,26 @@ public class PlayerManager
 	}
 
 	/// <summary>
-	/// Changes the fields set in the request and saves them.
+	/// Changes the fields set in the request and saves them. The response's profile carries only
+	/// the changed fields, so only those are taken.
 	/// </summary>
 	public void UpdateProfile(UpdateProfileRequest request, Action onSuccess, Action<Exception> onFailure)
 	{
 		client.UpdateProfile(request, response =>
 		{
-			settings.Profile.Update(response.Profile);
+			var changed = response.Profile;
+			if (changed.__isset.username)
+			{
+				settings.Profile.Username = changed.Username;
+			}
+			if (changed.__isset.email)
+			{
+				settings.Profile.Email = changed.Email;
+			}
+			if (changed.__isset.clan)
+			{
+				settings.Profile.Clan = changed.Clan;
+			}
 			settings.Persist();
 			onSuccess.Fire();
 		}, e =>

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list129 = iprot.ReadListBegin();
-								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
+								TList _list133 = iprot.ReadListBegin();
+								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
 								{
-									PlacePrize _elem129;
-									_elem129 = new PlacePrize();
-									_elem129.Read(iprot);
-									PlacePrizes.Add(_elem129);
+									PlacePrize _elem133;
+									_elem133 = new PlacePrize();
+									_elem133.Read(iprot);
+									PlacePrizes.Add(_elem133);
 								}
 								iprot.ReadListEnd();
 							}
@@ -145,9 +145,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter130 in PlacePrizes)
+					foreach (PlacePrize _iter134 in PlacePrizes)
 					{
-						_iter130.Write(oprot);
+						_iter134.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -234,15 +234,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								ImproverSalePrice = new Dictionary<UpgradeBlueprintImproverType, Price>();
-								TMap _map155 = iprot.ReadMapBegin();
-								for( int _i155 = 0; _i155 < _map155.Count; ++_i155)
+								TMap _map159 = iprot.ReadMapBegin();
+								for( int _i159 = 0; _i159 < _map159.Count; ++_i159)
 								{
-									UpgradeBlueprintImproverType _key155;
-									Price _val155;
-									_key155 = (UpgradeBlueprintImproverType)iprot.ReadI32();
-									_val155 = new Price();
-									_val155.Read(iprot);
-									ImproverSalePrice[_key155] = _val155;
+									UpgradeBlueprintImproverType _key159;
+									Price _val159;
+									_key159 = (UpgradeBlueprintImproverType)iprot.ReadI32();
+									_val159 = new Price();
+									_val159.Read(iprot);
+									ImproverSalePrice[_key159] = _val159;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -334,10 +334,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, ImproverSalePrice.Count));
-					foreach (UpgradeBlueprintImproverType _iter156 in ImproverSalePrice.Keys)
+					foreach (UpgradeBlueprintImproverType _iter160 in ImproverSalePrice.Keys)
 					{
-						oprot.WriteI32((int)_iter156);
-						ImproverSalePrice[_iter156].Write(oprot);
+						oprot.WriteI32((int)_iter160);
+						ImproverSalePrice[_iter160].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

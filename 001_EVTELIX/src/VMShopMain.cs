@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using VMScreenshotRoot = ScreenshotRoot;
 using UnityEngine;
 using EVTELIX;
 using Car = EVTELIX.Cars.Car;

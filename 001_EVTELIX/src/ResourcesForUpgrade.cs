@@ -23,7 +23,7 @@ public class ResourcesForUpgrade : MonoBehaviour
 
 	public void UpdateRequired(Price price)
 	{
-		Profile profile = settings.Profile;
+		EVTELIX.Profile profile = settings.Profile;
 		Show(cashLabel, price != null ? price.Amount : 0, profile.Funds);
 		Show(premiumLabel, price != null ? price.PremiumAmount : 0, profile.PremiumFunds);
 	}

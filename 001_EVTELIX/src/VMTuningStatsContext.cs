@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using EZData;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
+using TuningTestRaceData = EVTELIX.BinarySerialized.TuningTestRaceData;
 using System;
 using UnityEngine.UI;
 

@@ -52,12 +52,12 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Nodes = new THashSet<string>();
-								TSet _set191 = iprot.ReadSetBegin();
-								for( int _i191 = 0; _i191 < _set191.Count; ++_i191)
+								TSet _set195 = iprot.ReadSetBegin();
+								for( int _i195 = 0; _i195 < _set195.Count; ++_i195)
 								{
-									string _elem191;
-									_elem191 = iprot.ReadString();
-									Nodes.Add(_elem191);
+									string _elem195;
+									_elem195 = iprot.ReadString();
+									Nodes.Add(_elem195);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.String, Nodes.Count));
-					foreach (string _iter192 in Nodes)
+					foreach (string _iter196 in Nodes)
 					{
-						oprot.WriteString(_iter192);
+						oprot.WriteString(_iter196);
 					}
 					oprot.WriteSetEnd();
 				}

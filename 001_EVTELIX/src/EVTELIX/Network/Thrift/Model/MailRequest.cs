@@ -131,12 +131,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ExistingMails = new List<long>();
-								TList _list171 = iprot.ReadListBegin();
-								for( int _i171 = 0; _i171 < _list171.Count; ++_i171)
+								TList _list175 = iprot.ReadListBegin();
+								for( int _i175 = 0; _i175 < _list175.Count; ++_i175)
 								{
-									long _elem171;
-									_elem171 = iprot.ReadI64();
-									ExistingMails.Add(_elem171);
+									long _elem175;
+									_elem175 = iprot.ReadI64();
+									ExistingMails.Add(_elem175);
 								}
 								iprot.ReadListEnd();
 							}
@@ -148,12 +148,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								DeletedMails = new List<long>();
-								TList _list172 = iprot.ReadListBegin();
-								for( int _i172 = 0; _i172 < _list172.Count; ++_i172)
+								TList _list176 = iprot.ReadListBegin();
+								for( int _i176 = 0; _i176 < _list176.Count; ++_i176)
 								{
-									long _elem172;
-									_elem172 = iprot.ReadI64();
-									DeletedMails.Add(_elem172);
+									long _elem176;
+									_elem176 = iprot.ReadI64();
+									DeletedMails.Add(_elem176);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, ExistingMails.Count));
-					foreach (long _iter173 in ExistingMails)
+					foreach (long _iter177 in ExistingMails)
 					{
-						oprot.WriteI64(_iter173);
+						oprot.WriteI64(_iter177);
 					}
 					oprot.WriteListEnd();
 				}
@@ -220,9 +220,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, DeletedMails.Count));
-					foreach (long _iter174 in DeletedMails)
+					foreach (long _iter178 in DeletedMails)
 					{
-						oprot.WriteI64(_iter174);
+						oprot.WriteI64(_iter178);
 					}
 					oprot.WriteListEnd();
 				}

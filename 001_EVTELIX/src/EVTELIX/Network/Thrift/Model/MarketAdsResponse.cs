@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list175 = iprot.ReadListBegin();
-								for( int _i175 = 0; _i175 < _list175.Count; ++_i175)
+								TList _list179 = iprot.ReadListBegin();
+								for( int _i179 = 0; _i179 < _list179.Count; ++_i179)
 								{
-									MarketItem _elem175;
-									_elem175 = new MarketItem();
-									_elem175.Read(iprot);
-									MarketItems.Add(_elem175);
+									MarketItem _elem179;
+									_elem179 = new MarketItem();
+									_elem179.Read(iprot);
+									MarketItems.Add(_elem179);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter176 in MarketItems)
+					foreach (MarketItem _iter180 in MarketItems)
 					{
-						_iter176.Write(oprot);
+						_iter180.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -139,13 +139,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list137 = iprot.ReadListBegin();
-								for( int _i137 = 0; _i137 < _list137.Count; ++_i137)
+								TList _list141 = iprot.ReadListBegin();
+								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
 								{
-									TeamBonus _elem137;
-									_elem137 = new TeamBonus();
-									_elem137.Read(iprot);
-									Bonuses.Add(_elem137);
+									TeamBonus _elem141;
+									_elem141 = new TeamBonus();
+									_elem141.Read(iprot);
+									Bonuses.Add(_elem141);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter138 in Bonuses)
+					foreach (TeamBonus _iter142 in Bonuses)
 					{
-						_iter138.Write(oprot);
+						_iter142.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

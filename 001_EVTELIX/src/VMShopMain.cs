@@ -1,11 +1,10 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using VMScreenshotRoot = ScreenshotRoot;
 using UnityEngine;
 using EVTELIX;
 using Car = EVTELIX.Cars.Car;
-using N2O.Parts;
-using N2O.Tuning;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using EVTELIX.Network.Thrift.Model;
 

@@ -10,6 +10,7 @@ using EVTELIX;
 using Debug = UnityEngine.Debug;
 using System.Text.RegularExpressions;
 using EVTELIX.Network.Thrift.Model;
+using MeasurementUnitExtensions;
 using System.Linq;
 
 /// <summary>

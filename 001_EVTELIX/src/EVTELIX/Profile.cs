@@ -103,6 +103,23 @@ namespace EVTELIX
 			set { Thrift.PendingInventoryItems = value; }
 		}
 
+		/// <summary>
+		/// Storage slots the profile has free: the default ones and those bought, less the items
+		/// stored. Items on sale take slots as well; the callers count them off.
+		/// </summary>
+		public int InventorySlotsAvailable
+		{
+			get { return network_profileConstants.DEFAULT_INVENTORY_SLOTS + Thrift.InventoryPurchasedSlots - (InventoryItems != null ? InventoryItems.Count : 0); }
+		}
+
+		/// <summary>
+		/// Free slots once the items on sale have taken theirs, never below 0.
+		/// </summary>
+		public int FreeStorageSlotsCount
+		{
+			get { return System.Math.Max(0, InventorySlotsAvailable - (MarketItemsOnSale != null ? MarketItemsOnSale.Count : 0)); }
+		}
+
 		public int License
 		{
 			get { return Thrift.License; }

@@ -10,5 +10,6 @@ namespace EVTELIX.Network.Thrift.Model
     public static int GEARBOX_TUNING_FINAL_DRIVE_MAX_VALUE = 6000;
     public static int OVER_REV_LIMITER_MIN_VALUE = -10;
     public static int OVER_REV_LIMITER_MAX_VALUE = 10;
+    public static int DEFAULT_INVENTORY_SLOTS = 20;
   }
 }

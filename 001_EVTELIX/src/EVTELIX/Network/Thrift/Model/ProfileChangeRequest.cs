@@ -416,15 +416,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map177 = iprot.ReadMapBegin();
-								for( int _i177 = 0; _i177 < _map177.Count; ++_i177)
+								TMap _map181 = iprot.ReadMapBegin();
+								for( int _i181 = 0; _i181 < _map181.Count; ++_i181)
 								{
-									GearboxTuningPreset _key177;
-									GearboxTuning _val177;
-									_key177 = (GearboxTuningPreset)iprot.ReadI32();
-									_val177 = new GearboxTuning();
-									_val177.Read(iprot);
-									TuningPresets[_key177] = _val177;
+									GearboxTuningPreset _key181;
+									GearboxTuning _val181;
+									_key181 = (GearboxTuningPreset)iprot.ReadI32();
+									_val181 = new GearboxTuning();
+									_val181.Read(iprot);
+									TuningPresets[_key181] = _val181;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -486,12 +486,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItemIds = new List<int>();
-								TList _list178 = iprot.ReadListBegin();
-								for( int _i178 = 0; _i178 < _list178.Count; ++_i178)
+								TList _list182 = iprot.ReadListBegin();
+								for( int _i182 = 0; _i182 < _list182.Count; ++_i182)
 								{
-									int _elem178;
-									_elem178 = iprot.ReadI32();
-									InventoryItemIds.Add(_elem178);
+									int _elem182;
+									_elem182 = iprot.ReadI32();
+									InventoryItemIds.Add(_elem182);
 								}
 								iprot.ReadListEnd();
 							}
@@ -613,10 +613,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter179 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter183 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter179);
-						TuningPresets[_iter179].Write(oprot);
+						oprot.WriteI32((int)_iter183);
+						TuningPresets[_iter183].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -685,9 +685,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, InventoryItemIds.Count));
-					foreach (int _iter180 in InventoryItemIds)
+					foreach (int _iter184 in InventoryItemIds)
 					{
-						oprot.WriteI32(_iter180);
+						oprot.WriteI32(_iter184);
 					}
 					oprot.WriteListEnd();
 				}

@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Tickers = new List<Ticker>();
-								TList _list205 = iprot.ReadListBegin();
-								for( int _i205 = 0; _i205 < _list205.Count; ++_i205)
+								TList _list209 = iprot.ReadListBegin();
+								for( int _i209 = 0; _i209 < _list209.Count; ++_i209)
 								{
-									Ticker _elem205;
-									_elem205 = new Ticker();
-									_elem205.Read(iprot);
-									Tickers.Add(_elem205);
+									Ticker _elem209;
+									_elem209 = new Ticker();
+									_elem209.Read(iprot);
+									Tickers.Add(_elem209);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter206 in Tickers)
+					foreach (Ticker _iter210 in Tickers)
 					{
-						_iter206.Write(oprot);
+						_iter210.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -24,6 +24,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private List<TeamEventFullInfo> _eventMembers;
 		private List<TeamMember> _members;
 		private List<TeamBonus> _bonuses;
+		private TeamStyle _style;
 
 		public long Id
 		{
@@ -194,6 +195,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public TeamStyle Style
+		{
+			get
+			{
+				return _style;
+			}
+			set
+			{
+				__isset.style = true;
+				this._style = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -210,6 +224,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool eventMembers;
 			public bool members;
 			public bool bonuses;
+			public bool style;
 		}
 
 		public Team() {
@@ -303,13 +318,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								EventMembers = new List<TeamEventFullInfo>();
-								TList _list199 = iprot.ReadListBegin();
-								for( int _i199 = 0; _i199 < _list199.Count; ++_i199)
+								TList _list203 = iprot.ReadListBegin();
+								for( int _i203 = 0; _i203 < _list203.Count; ++_i203)
 								{
-									TeamEventFullInfo _elem199;
-									_elem199 = new TeamEventFullInfo();
-									_elem199.Read(iprot);
-									EventMembers.Add(_elem199);
+									TeamEventFullInfo _elem203;
+									_elem203 = new TeamEventFullInfo();
+									_elem203.Read(iprot);
+									EventMembers.Add(_elem203);
 								}
 								iprot.ReadListEnd();
 							}
@@ -321,13 +336,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamMember>();
-								TList _list200 = iprot.ReadListBegin();
-								for( int _i200 = 0; _i200 < _list200.Count; ++_i200)
+								TList _list204 = iprot.ReadListBegin();
+								for( int _i204 = 0; _i204 < _list204.Count; ++_i204)
 								{
-									TeamMember _elem200;
-									_elem200 = new TeamMember();
-									_elem200.Read(iprot);
-									Members.Add(_elem200);
+									TeamMember _elem204;
+									_elem204 = new TeamMember();
+									_elem204.Read(iprot);
+									Members.Add(_elem204);
 								}
 								iprot.ReadListEnd();
 							}
@@ -339,16 +354,23 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list201 = iprot.ReadListBegin();
-								for( int _i201 = 0; _i201 < _list201.Count; ++_i201)
+								TList _list205 = iprot.ReadListBegin();
+								for( int _i205 = 0; _i205 < _list205.Count; ++_i205)
 								{
-									TeamBonus _elem201;
-									_elem201 = new TeamBonus();
-									_elem201.Read(iprot);
-									Bonuses.Add(_elem201);
+									TeamBonus _elem205;
+									_elem205 = new TeamBonus();
+									_elem205.Read(iprot);
+									Bonuses.Add(_elem205);
 								}
 								iprot.ReadListEnd();
 							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 14:
+						if (field.Type == TType.I32) {
+							Style = (TeamStyle)iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -453,9 +475,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, EventMembers.Count));
-					foreach (TeamEventFullInfo _iter202 in EventMembers)
+					foreach (TeamEventFullInfo _iter206 in EventMembers)
 					{
-						_iter202.Write(oprot);
+						_iter206.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -468,9 +490,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamMember _iter203 in Members)
+					foreach (TeamMember _iter207 in Members)
 					{
-						_iter203.Write(oprot);
+						_iter207.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -483,12 +505,20 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter204 in Bonuses)
+					foreach (TeamBonus _iter208 in Bonuses)
 					{
-						_iter204.Write(oprot);
+						_iter208.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.style) {
+				field.Name = "style";
+				field.Type = TType.I32;
+				field.ID = 14;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32((int)Style);
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();
@@ -511,7 +541,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.memberRestriction == other.__isset.memberRestriction) && ((!__isset.memberRestriction) || (System.Object.Equals(MemberRestriction, other.MemberRestriction))))
 				&& ((__isset.eventMembers == other.__isset.eventMembers) && ((!__isset.eventMembers) || (TCollections.Equals(EventMembers, other.EventMembers))))
 				&& ((__isset.members == other.__isset.members) && ((!__isset.members) || (TCollections.Equals(Members, other.Members))))
-				&& ((__isset.bonuses == other.__isset.bonuses) && ((!__isset.bonuses) || (TCollections.Equals(Bonuses, other.Bonuses))));
+				&& ((__isset.bonuses == other.__isset.bonuses) && ((!__isset.bonuses) || (TCollections.Equals(Bonuses, other.Bonuses))))
+				&& ((__isset.style == other.__isset.style) && ((!__isset.style) || (System.Object.Equals(Style, other.Style))));
 		}
 
 		public override int GetHashCode() {
@@ -530,6 +561,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.eventMembers) ? 0 : TCollections.GetHashCode(EventMembers));
 				hashcode = (hashcode * 397) ^ ((!__isset.members) ? 0 : TCollections.GetHashCode(Members));
 				hashcode = (hashcode * 397) ^ ((!__isset.bonuses) ? 0 : TCollections.GetHashCode(Bonuses));
+				hashcode = (hashcode * 397) ^ ((!__isset.style) ? 0 : Style.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -614,6 +646,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Bonuses: ");
 				__sb.Append(Bonuses);
+			}
+			if (__isset.style) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Style: ");
+				__sb.Append(Style);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list167 = iprot.ReadListBegin();
-								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
+								TList _list171 = iprot.ReadListBegin();
+								for( int _i171 = 0; _i171 < _list171.Count; ++_i171)
 								{
-									VipStatusPurchase _elem167;
-									_elem167 = new VipStatusPurchase();
-									_elem167.Read(iprot);
-									Purchases.Add(_elem167);
+									VipStatusPurchase _elem171;
+									_elem171 = new VipStatusPurchase();
+									_elem171.Read(iprot);
+									Purchases.Add(_elem171);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter168 in Purchases)
+					foreach (VipStatusPurchase _iter172 in Purchases)
 					{
-						_iter168.Write(oprot);
+						_iter172.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

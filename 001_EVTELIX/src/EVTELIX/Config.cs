@@ -38,6 +38,11 @@ namespace EVTELIX
 		public List<ClanRank> ClanRanks { get; set; }
 
 		/// <summary>
+		/// The racer leagues: the racer rating each level of each league starts at (Ranks).
+		/// </summary>
+		public Dictionary<PlayerLeague, Dictionary<PlayerLeagueLevel, int>> PlayerLeagues { get; set; }
+
+		/// <summary>
 		/// How many boosters and consumables of each kind a profile may hold.
 		/// </summary>
 		public Dictionary<CarBooster, int> CarBoosterLimits { get; set; }

@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list197 = iprot.ReadListBegin();
-								for( int _i197 = 0; _i197 < _list197.Count; ++_i197)
+								TList _list201 = iprot.ReadListBegin();
+								for( int _i201 = 0; _i201 < _list201.Count; ++_i201)
 								{
-									TeamEventLeaderboardEntry _elem197;
-									_elem197 = new TeamEventLeaderboardEntry();
-									_elem197.Read(iprot);
-									Teams.Add(_elem197);
+									TeamEventLeaderboardEntry _elem201;
+									_elem201 = new TeamEventLeaderboardEntry();
+									_elem201.Read(iprot);
+									Teams.Add(_elem201);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter198 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter202 in Teams)
 					{
-						_iter198.Write(oprot);
+						_iter202.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Layers = new List<DecalLayer>();
-								TList _list149 = iprot.ReadListBegin();
-								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
+								TList _list153 = iprot.ReadListBegin();
+								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
 								{
-									DecalLayer _elem149;
-									_elem149 = new DecalLayer();
-									_elem149.Read(iprot);
-									Layers.Add(_elem149);
+									DecalLayer _elem153;
+									_elem153 = new DecalLayer();
+									_elem153.Read(iprot);
+									Layers.Add(_elem153);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Layers.Count));
-					foreach (DecalLayer _iter150 in Layers)
+					foreach (DecalLayer _iter154 in Layers)
 					{
-						_iter150.Write(oprot);
+						_iter154.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,12 +95,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list159 = iprot.ReadListBegin();
-								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
+								TList _list163 = iprot.ReadListBegin();
+								for( int _i163 = 0; _i163 < _list163.Count; ++_i163)
 								{
-									string _elem159;
-									_elem159 = iprot.ReadString();
-									ProductIds.Add(_elem159);
+									string _elem163;
+									_elem163 = iprot.ReadString();
+									ProductIds.Add(_elem163);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter160 in ProductIds)
+					foreach (string _iter164 in ProductIds)
 					{
-						oprot.WriteString(_iter160);
+						oprot.WriteString(_iter164);
 					}
 					oprot.WriteListEnd();
 				}

@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list161 = iprot.ReadListBegin();
-								for( int _i161 = 0; _i161 < _list161.Count; ++_i161)
+								TList _list165 = iprot.ReadListBegin();
+								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
 								{
-									VipLevel _elem161;
-									_elem161 = new VipLevel();
-									_elem161.Read(iprot);
-									Levels.Add(_elem161);
+									VipLevel _elem165;
+									_elem165 = new VipLevel();
+									_elem165.Read(iprot);
+									Levels.Add(_elem165);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter162 in Levels)
+					foreach (VipLevel _iter166 in Levels)
 					{
-						_iter162.Write(oprot);
+						_iter166.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

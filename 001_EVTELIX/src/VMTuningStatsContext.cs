@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using EZData;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
+using TuningTestRaceData = EVTELIX.BinarySerialized.TuningTestRaceData;
 using System;
 using UnityEngine.UI;
 
@@ -27,7 +28,7 @@ public class VMTuningStatsContext : EZData.Context
     /// Rows for every distance are kept in one list. Each distance restarts its numbering at 1, so
     /// the view is expected to filter rows by distance.
     /// </summary>
-    public void FillData( EVTELIX.CarTuningTestRaces races)
+    public void FillData( EVTELIX.BinarySerialized.CarTuningTestRaces races)
     {
         DataList.Clear();
 

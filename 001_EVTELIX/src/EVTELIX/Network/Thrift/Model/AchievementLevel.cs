@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set181 = iprot.ReadSetBegin();
-								for( int _i181 = 0; _i181 < _set181.Count; ++_i181)
+								TSet _set185 = iprot.ReadSetBegin();
+								for( int _i185 = 0; _i185 < _set185.Count; ++_i185)
 								{
-									int _elem181;
-									_elem181 = iprot.ReadI32();
-									UnlockCars.Add(_elem181);
+									int _elem185;
+									_elem185 = iprot.ReadI32();
+									UnlockCars.Add(_elem185);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set182 = iprot.ReadSetBegin();
-								for( int _i182 = 0; _i182 < _set182.Count; ++_i182)
+								TSet _set186 = iprot.ReadSetBegin();
+								for( int _i186 = 0; _i186 < _set186.Count; ++_i186)
 								{
-									int _elem182;
-									_elem182 = iprot.ReadI32();
-									UnlockDecals.Add(_elem182);
+									int _elem186;
+									_elem186 = iprot.ReadI32();
+									UnlockDecals.Add(_elem186);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter183 in UnlockCars)
+					foreach (int _iter187 in UnlockCars)
 					{
-						oprot.WriteI32(_iter183);
+						oprot.WriteI32(_iter187);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter184 in UnlockDecals)
+					foreach (int _iter188 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter184);
+						oprot.WriteI32(_iter188);
 					}
 					oprot.WriteSetEnd();
 				}

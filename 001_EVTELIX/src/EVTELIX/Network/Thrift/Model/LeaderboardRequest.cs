@@ -102,13 +102,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ClassAndTiers = new List<CarClassTierKey>();
-								TList _list169 = iprot.ReadListBegin();
-								for( int _i169 = 0; _i169 < _list169.Count; ++_i169)
+								TList _list173 = iprot.ReadListBegin();
+								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
 								{
-									CarClassTierKey _elem169;
-									_elem169 = new CarClassTierKey();
-									_elem169.Read(iprot);
-									ClassAndTiers.Add(_elem169);
+									CarClassTierKey _elem173;
+									_elem173 = new CarClassTierKey();
+									_elem173.Read(iprot);
+									ClassAndTiers.Add(_elem173);
 								}
 								iprot.ReadListEnd();
 							}
@@ -158,9 +158,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, ClassAndTiers.Count));
-					foreach (CarClassTierKey _iter170 in ClassAndTiers)
+					foreach (CarClassTierKey _iter174 in ClassAndTiers)
 					{
-						_iter170.Write(oprot);
+						_iter174.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

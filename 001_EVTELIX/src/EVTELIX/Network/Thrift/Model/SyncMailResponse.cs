@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								AddedMails = new List<Mail>();
-								TList _list141 = iprot.ReadListBegin();
-								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
+								TList _list145 = iprot.ReadListBegin();
+								for( int _i145 = 0; _i145 < _list145.Count; ++_i145)
 								{
-									Mail _elem141;
-									_elem141 = new Mail();
-									_elem141.Read(iprot);
-									AddedMails.Add(_elem141);
+									Mail _elem145;
+									_elem145 = new Mail();
+									_elem145.Read(iprot);
+									AddedMails.Add(_elem145);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, AddedMails.Count));
-					foreach (Mail _iter142 in AddedMails)
+					foreach (Mail _iter146 in AddedMails)
 					{
-						_iter142.Write(oprot);
+						_iter146.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

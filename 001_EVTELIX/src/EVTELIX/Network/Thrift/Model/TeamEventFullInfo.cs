@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamEventMemberFullInfo>();
-								TList _list143 = iprot.ReadListBegin();
-								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
+								TList _list147 = iprot.ReadListBegin();
+								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
 								{
-									TeamEventMemberFullInfo _elem143;
-									_elem143 = new TeamEventMemberFullInfo();
-									_elem143.Read(iprot);
-									Members.Add(_elem143);
+									TeamEventMemberFullInfo _elem147;
+									_elem147 = new TeamEventMemberFullInfo();
+									_elem147.Read(iprot);
+									Members.Add(_elem147);
 								}
 								iprot.ReadListEnd();
 							}
@@ -151,9 +151,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamEventMemberFullInfo _iter144 in Members)
+					foreach (TeamEventMemberFullInfo _iter148 in Members)
 					{
-						_iter144.Write(oprot);
+						_iter148.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list163 = iprot.ReadListBegin();
-								for( int _i163 = 0; _i163 < _list163.Count; ++_i163)
+								TList _list167 = iprot.ReadListBegin();
+								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
 								{
-									VipBonus _elem163;
-									_elem163 = new VipBonus();
-									_elem163.Read(iprot);
-									Bonuses.Add(_elem163);
+									VipBonus _elem167;
+									_elem167 = new VipBonus();
+									_elem167.Read(iprot);
+									Bonuses.Add(_elem167);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list164 = iprot.ReadListBegin();
-								for( int _i164 = 0; _i164 < _list164.Count; ++_i164)
+								TList _list168 = iprot.ReadListBegin();
+								for( int _i168 = 0; _i168 < _list168.Count; ++_i168)
 								{
-									string _elem164;
-									_elem164 = iprot.ReadString();
-									ProductIds.Add(_elem164);
+									string _elem168;
+									_elem168 = iprot.ReadString();
+									ProductIds.Add(_elem168);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter165 in Bonuses)
+					foreach (VipBonus _iter169 in Bonuses)
 					{
-						_iter165.Write(oprot);
+						_iter169.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter166 in ProductIds)
+					foreach (string _iter170 in ProductIds)
 					{
-						oprot.WriteString(_iter166);
+						oprot.WriteString(_iter170);
 					}
 					oprot.WriteListEnd();
 				}

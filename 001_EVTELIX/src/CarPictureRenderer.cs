@@ -2,7 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Renders the pictures of the shop's custom-built cars, and tells the shop when one is ready.
+/// The renderer of the shop's custom-built car pictures, which the shop listens to for a new
+/// picture. Nothing in the game renders those pictures yet, so OnCarRendered is not raised.
 /// </summary>
 public class CarPictureRenderer : MonoBehaviour
 {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using EZData;
 using EVTELIX;
-using N2O.Components;
 using UnityEngine;
 using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;

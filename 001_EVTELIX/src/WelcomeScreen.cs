@@ -7,7 +7,6 @@ using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using Loading = N2O.ULF.Runtime.Loading;
 
 /// <summary>
 /// Opening screen. It sets the garage camera, shows each sign-in button only where that platform is

@@ -1,5 +1,3 @@
-using N2O.ULF.Components;
-using N2O.ULF.Runtime;
 using UnityEngine;
 
 public class WildCardHelpController : NguiScreenController

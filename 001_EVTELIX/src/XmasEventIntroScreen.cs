@@ -1,4 +1,3 @@
-using N2O.ULF.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -19,6 +19,28 @@ public static class TransformExtensions
 		transform.localPosition = position;
 	}
 
+	public static void SetLocalZPos(this Transform transform, float z)
+	{
+		var position = transform.localPosition;
+		position.z = z;
+		transform.localPosition = position;
+	}
+
+	public static void SetWorldXPos(this Transform transform, float x)
+	{
+		var position = transform.position;
+		position.x = x;
+		transform.position = position;
+	}
+
+	public static void SetWorldXYPos(this Transform transform, float x, float y)
+	{
+		var position = transform.position;
+		position.x = x;
+		position.y = y;
+		transform.position = position;
+	}
+
 	/// <summary>
 	/// Moves the transform along its local x axis by the given amount.
 	/// </summary>

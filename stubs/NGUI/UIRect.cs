@@ -137,6 +137,12 @@ public abstract class UIRect : MonoBehaviour
         UpdateAnchors();
     }
 
+    /// <summary>Anchors the edges to the object, given in the order left, top, right, bottom: relative place and pixel offset each.</summary>
+    public void SetAnchors(GameObject go, float left, int leftOffset, float top, int topOffset, float right, int rightOffset, float bottom, int bottomOffset)
+    {
+        SetAnchor(go, left, leftOffset, bottom, bottomOffset, right, rightOffset, top, topOffset);
+    }
+
     /// <summary>Forgets the cached parent and anchor rects, so they are looked up again.</summary>
     public void ResetAnchors()
     {

@@ -207,6 +207,16 @@ namespace EVTELIX
 			{
 				return Upgrades.GetUpgradeAssembly(category).GetUnit(unit) != null;
 			}
+
+			/// <summary>
+			/// The schema of the stock part of this unit of the category; null when the car takes no
+			/// upgrade there.
+			/// </summary>
+			public short? GetDefaultUpgradeSchema(UpgradeCategory category, UpgradeUnit unit)
+			{
+				UpgradeAttributes attributes = Upgrades.GetUpgradeAssembly(category).GetUnit(unit);
+				return attributes == null ? null : (short?)attributes.DefaultSchema;
+			}
 		}
 
 		private readonly Dictionary<int, Car> cars = new Dictionary<int, Car>();

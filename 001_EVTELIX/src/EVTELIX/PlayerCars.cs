@@ -171,6 +171,40 @@ namespace EVTELIX
 				return count;
 			}
 
+			/// <summary>
+			/// How many units of this category have an upgrade installed.
+			/// </summary>
+			public int GetTotalInstalledUpgradesCount(UpgradeCategory category)
+			{
+				int count = 0;
+				foreach (UpgradeUnit unit in System.Enum.GetValues(typeof(UpgradeUnit)))
+					if (HaveActiveUpgrade(category, unit))
+						count++;
+				return count;
+			}
+
+			/// <summary>
+			/// The upgrades the car has bought for this slot, by id; empty when none.
+			/// </summary>
+			public Dictionary<int, PlayerCarUpgrade> GetPurchasedUpgrades(UpgradeCategory category, UpgradeUnit unit)
+			{
+				Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>> units;
+				Dictionary<int, PlayerCarUpgrade> upgrades;
+				return PurchasedUpgrades != null && PurchasedUpgrades.TryGetValue(category, out units) && units != null
+				       && units.TryGetValue(unit, out upgrades) && upgrades != null ? upgrades : new Dictionary<int, PlayerCarUpgrade>();
+			}
+
+			/// <summary>
+			/// The id of the first upgrade of this schema the car has bought for this slot, or null.
+			/// </summary>
+			public int? GetPurchasedUpgradeId(UpgradeCategory category, UpgradeUnit unit, short schema)
+			{
+				foreach (KeyValuePair<int, PlayerCarUpgrade> upgrade in GetPurchasedUpgrades(category, unit))
+					if (upgrade.Value.Schema == schema)
+						return upgrade.Key;
+				return null;
+			}
+
 			public int GetTotalUpgradesCount()
 			{
 				int count = 0;

@@ -14,6 +14,9 @@ public class CarUpgradesManager
 	[Inject]
 	private Client client;
 
+	[Inject]
+	private ErrorHandler errorHandler;
+
 	public void SaveActiveTuning(PlayerCar playerCar, GearboxTuning activeTuning, Action onSuccess, Action<Exception> onFailure)
 	{
 		client.SaveActiveTuning(playerCar, activeTuning, onSuccess, onFailure);
@@ -28,28 +31,34 @@ public class CarUpgradesManager
 	/// Installs what the upgrade list's item stands for on the unit: its blueprint (an inventory
 	/// item), an upgrade the car has bought (PlayerCarUpgradeId; 0 takes the unit's upgrade off),
 	/// or else the stock part of DefaultUpgradeSchema, paying price. A null unit takes every
-	/// upgrade of the category off, one unit after the other.
+	/// upgrade of the category off, one unit after the other. A failure goes to the error handler
+	/// after onFailure.
 	/// </summary>
-	public void Upgrade(PlayerCar playerCar, UpgradeCategory category, UpgradeUnit? unit, Price price, UpgradeItemDataModel model, Action onSuccess, Action<Exception> onFailure)
+	public void Upgrade(PlayerCar playerCar, UpgradeCategory category, UpgradeUnit? unit, Price price, UpgradeItemDataModel model, Action onSuccess, Action onFailure)
 	{
+		Action<Exception> onError = exception =>
+		{
+			onFailure.Fire();
+			errorHandler.Handle(exception);
+		};
 		if (!unit.HasValue)
 		{
 			var units = new Queue<UpgradeUnit>(playerCar.ActiveUpgrades != null && playerCar.ActiveUpgrades.ContainsKey(category)
 				? playerCar.ActiveUpgrades[category].Keys.ToList() : new List<UpgradeUnit>());
-			RemoveNext(playerCar, category, units, price, onSuccess, onFailure);
+			RemoveNext(playerCar, category, units, price, onSuccess, onError);
 			return;
 		}
 		if (model.InventoryItem != null)
 		{
-			client.Upgrade(playerCar, category, unit.Value, null, model.InventoryItem.Id, price, r => onSuccess.Fire(), onFailure);
+			client.Upgrade(playerCar, category, unit.Value, null, model.InventoryItem.Id, price, r => onSuccess.Fire(), onError);
 		}
 		else if (model.PlayerCarUpgradeId >= 0)
 		{
-			client.Upgrade(playerCar, category, unit.Value, model.PlayerCarUpgradeId, null, price, r => onSuccess.Fire(), onFailure);
+			client.Upgrade(playerCar, category, unit.Value, model.PlayerCarUpgradeId, null, price, r => onSuccess.Fire(), onError);
 		}
 		else
 		{
-			client.Upgrade(playerCar, category, unit.Value, model.DefaultUpgradeSchema, price, r => onSuccess.Fire(), onFailure);
+			client.Upgrade(playerCar, category, unit.Value, model.DefaultUpgradeSchema, price, r => onSuccess.Fire(), onError);
 		}
 	}
 

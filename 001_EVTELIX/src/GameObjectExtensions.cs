@@ -134,6 +134,14 @@ public static class GameObjectExtensions
 	}
 
 	/// <summary>
+	/// Destroys every child of the component's object (at the end of the frame).
+	/// </summary>
+	public static void DestroyChildren(this Component component)
+	{
+		component.transform.DestroyChildren();
+	}
+
+	/// <summary>
 	/// Destroys the object at the end of the frame.
 	/// </summary>
 	public static void Destroy(this GameObject go)

@@ -348,4 +348,27 @@ public abstract partial class MarketManager
 		}
 		return text.Length > 0 ? Localization.Get(text) : text;
 	}
+
+	/// <summary>
+	/// Whether the player can pay to install something on an empty unit of the car: the unit's
+	/// stock part, or one of the player's unlocked blueprints for it.
+	/// </summary>
+	public bool IsAnyUpgradeToInstall(EVTELIX.PlayerCars.PlayerCar playerCar)
+	{
+		EVTELIX.Cars.Car car = playerCar.StockCar;
+		foreach (UpgradeCategory category in Enum.GetValues(typeof(UpgradeCategory)))
+		{
+			foreach (UpgradeUnit unit in Enum.GetValues(typeof(UpgradeUnit)))
+			{
+				if (!car.HasUpgrade(category, unit) || playerCar.HaveActiveUpgrade(category, unit))
+					continue;
+				if (Upgrade.GetUpgradePrice(car, category, unit, 0).IsEnough(settings.Profile))
+					return true;
+				if (settings.Profile.GetBlueprints(car.Id, category, unit).Any(item => !item.Locked
+					&& Upgrade.GetUpgradePrice(car, category, unit, item.UpgradeBlueprint.PlusPoints).IsEnough(settings.Profile)))
+					return true;
+			}
+		}
+		return false;
+	}
 }

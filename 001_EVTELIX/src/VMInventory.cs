@@ -27,6 +27,17 @@ public class VMInventory : NguiScreenController
 	/// </summary>
 	public int LastBuyedInventoryItemId { get; private set; }
 
+	private bool openedFromUpgrades;
+
+	/// <summary>
+	/// Opened over the upgrades screen, which waits for this one to close: back only closes it.
+	/// Otherwise back returns to the garage.
+	/// </summary>
+	public void SetOpeningFromUpgrades()
+	{
+		openedFromUpgrades = true;
+	}
+
 	protected override void OnStart()
 	{
 		var inputLock = uiManager.LockInput();
@@ -80,6 +91,13 @@ public class VMInventory : NguiScreenController
 
 	public override void OnBackPressed()
 	{
-		CloseScreen();
+		if (openedFromUpgrades)
+		{
+			CloseScreen();
+		}
+		else
+		{
+			CloseScreen(() => uiManager.Open<VMGarageMain>());
+		}
 	}
 }

@@ -124,7 +124,7 @@ public class MapMainScreenController : ScreenController, IControlMessageReceiver
 		UpdateTeamChatNewMessagesCount();
 	}
 	
-	protected override void OnLayerShown() {
+	public override void OnLayerShown() {
 		if (this.IsInvalid()) {
 			return;
 		}

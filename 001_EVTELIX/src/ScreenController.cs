@@ -110,7 +110,7 @@ public abstract class ScreenController : BaseScreenController
 	protected virtual void OnShow() {}
 	protected virtual void OnHide() {}
 	protected virtual void OnClose() {}
-	protected virtual void OnLayerShown() {}
+	public virtual void OnLayerShown() {}
 	protected virtual void OnLayerHidden() {}
 
 	/// <summary>

@@ -92,7 +92,7 @@ public class VMCarsList : ViewModelWithContextAbstract
 		N2ORootContext.GetContext<NDataTopCarInfo>().EnableDisassembleBoble = false;
 	}
 
-	protected override void OnLayerShown()
+	public override void OnLayerShown()
 	{
 		if (this.IsInvalid())
 		{

@@ -152,7 +152,7 @@ public class VMGarageMain : VMHistoryAware, IControlMessageReceiver, IControlPau
 	}
 	
 	
-	protected override void OnLayerShown()
+	public override void OnLayerShown()
 	{
 		if (this.IsInvalid())
 		{

@@ -97,6 +97,12 @@ namespace UnityEngine.SocialPlatforms
         string id { get; }
         void Authenticate(Action<bool> callback);
     }
+
+    public interface IAchievement
+    {
+        string id { get; }
+        bool completed { get; }
+    }
 }
 
 namespace UnityEngine
@@ -111,6 +117,11 @@ namespace UnityEngine
             public void Authenticate(Action<bool> callback) { callback(false); }
         }
         public static SocialPlatforms.ILocalUser localUser { get; } = new LocalUser();
+
+        // Nobody is signed in: the platform lists no achievements, takes no reports and shows no UI.
+        public static void LoadAchievements(Action<SocialPlatforms.IAchievement[]> callback) { callback(new SocialPlatforms.IAchievement[0]); }
+        public static void ReportProgress(string achievementID, double progress, Action<bool> callback) { callback(false); }
+        public static void ShowAchievementsUI() { }
     }
 
     public static class Handheld

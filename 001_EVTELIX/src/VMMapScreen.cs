@@ -158,7 +158,7 @@ public class VMMapScreen : VMHistoryAware
             }
         }
 
-        public override void OnLayerShown()
+        protected override void OnLayerShown()
         {
             if (this.IsInvalid()) return;
             WindowHistory.Push(this.name);

@@ -1,18 +1,10 @@
-using N2O.ImmutableCollections;
 using System;
 using System.Collections.Generic;
-using N2O.Highscore.Thrift;
 using UnityEngine;
 
 using EVTELIX;
 
-using DATA = N2O.GameData.Thrift.Model;
 using CAR = EVTELIX.Network.Thrift.Model.Car;
-using MODE_GAMBLING = N2O.GameData.Thrift.Model.PlayerCarModes.Gambling;
-using MODE_REALTIME = N2O.GameData.Thrift.Model.PlayerCarModes.RealTime;
-using MODE_SPEEDLIMIT = N2O.GameData.Thrift.Model.PlayerCarModes.SpeedLimit;
-using MODE_STANDARD = N2O.GameData.Thrift.Model.PlayerCarModes.Standard;
-using MODE_ADVCLUBS = N2O.GameData.Thrift.Model.PlayerCarModes.AdvancedClubs;
 
 
 public class MapPinView : MonoBehaviour

@@ -5,6 +5,7 @@ using Car = EVTELIX.Cars.Car;
 using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using UnityEngine;
+using ShortOpponentCar = EVTELIX.Network.Thrift.Model.OpponentCar;
 using EventType = EVTELIX.Network.Thrift.Model.EventType;
 
 /// <summary>

@@ -13,7 +13,7 @@ public static class MathfUtils
 		return Mathf.Abs(a - b);
 	}
 
-	public static int Delta(int a, int b)
+	public static int Delta(this int a, int b)
 	{
 		return Mathf.Abs(a - b);
 	}
@@ -99,6 +99,14 @@ public static class MathfUtils
 	public static float FromServerValue(this int value)
 	{
 		return value / SERVER_VALUE_SCALE;
+	}
+
+	/// <summary>
+	/// The vector's angle from the x axis, in degrees (-180, 180]: (0, 1) gives 90.
+	/// </summary>
+	public static float AngleX(this Vector2 value)
+	{
+		return Mathf.Atan2(value.y, value.x) * Mathf.Rad2Deg;
 	}
 
 	/// <summary>

@@ -7,6 +7,8 @@ using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using static EVTELIX.Upgrades;
 using UnityEngine;
+using Debug = UnityEngine.Debug;
+using ShortOpponentCar = EVTELIX.Network.Thrift.Model.OpponentCar;
 using EventType = EVTELIX.Network.Thrift.Model.EventType;
 
 public class VMMapScreen : VMHistoryAware
@@ -835,14 +837,14 @@ public class VMMapScreen : VMHistoryAware
             if (firstEventsSpawn)
             {
                 var isCareerRace = false;
-                if (!Settings.Profile.MapShowed)
+                if (!Settings.Profile.MapShown)
                 {
                     var careerEvent = gameEventManager.GameEventsList.GetGameEventData(EventType.CAREER);
                     isCareerRace = Settings.Profile.UserCareerStage == 1 && careerEvent != null && 
                         careerEvent.CurrentRace == 0;
                     // MapShowed is set whatever the career check gives, so the welcome popup can
                     // appear at most once per profile.
-                    Settings.Profile.MapShowed = true;
+                    Settings.Profile.MapShown = true;
                 }
                 if (isCareerRace)
                 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using EVTELIX;
+using Debug = UnityEngine.Debug;
 
 using CAR = EVTELIX.Network.Thrift.Model.Car;
 

@@ -37,6 +37,14 @@ namespace EVTELIX
 			public DateTime? LastEventsSync { get; set; }
 
 			/// <summary>
+			/// The final standings of the car's last clan tournament (team and own), until the map
+			/// has shown them.
+			/// </summary>
+			public ClanRaceStats FinalClanRaceStats { get; set; }
+
+			public ClanMemberStats FinalClanMemberStats { get; set; }
+
+			/// <summary>
 			/// The event type last picked on the map for this car.
 			/// </summary>
 			public EventType? MapSelectedEventType { get; set; }

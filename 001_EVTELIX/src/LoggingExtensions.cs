@@ -8,7 +8,6 @@ using Facebook.Unity;
 using EVTELIX;
 using EVTELIX.Network.Thrift;
 using EVTELIX.Network.Thrift.Model;
-using N2O.AntiCheat;
 using Tapjoy;
 using Debug = UnityEngine.Debug;
 

@@ -16,6 +16,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private bool _win;
 		private Distance _distance;
 		private bool _underground;
+		private bool _withTrafficLight;
 
 		public Opponent Opponent
 		{
@@ -95,6 +96,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public bool WithTrafficLight
+		{
+			get
+			{
+				return _withTrafficLight;
+			}
+			set
+			{
+				__isset.withTrafficLight = true;
+				this._withTrafficLight = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -104,6 +118,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool win;
 			public bool distance;
 			public bool underground;
+			public bool withTrafficLight;
 		}
 
 		public ShortOpponentGame() {
@@ -161,6 +176,13 @@ namespace EVTELIX.Network.Thrift.Model
 					case 6:
 						if (field.Type == TType.Bool) {
 							Underground = iprot.ReadBool();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 7:
+						if (field.Type == TType.Bool) {
+							WithTrafficLight = iprot.ReadBool();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -226,6 +248,14 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteBool(Underground);
 				oprot.WriteFieldEnd();
 			}
+			if (__isset.withTrafficLight) {
+				field.Name = "withTrafficLight";
+				field.Type = TType.Bool;
+				field.ID = 7;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(WithTrafficLight);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -239,7 +269,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.used == other.__isset.used) && ((!__isset.used) || (System.Object.Equals(Used, other.Used))))
 				&& ((__isset.win == other.__isset.win) && ((!__isset.win) || (System.Object.Equals(Win, other.Win))))
 				&& ((__isset.distance == other.__isset.distance) && ((!__isset.distance) || (System.Object.Equals(Distance, other.Distance))))
-				&& ((__isset.underground == other.__isset.underground) && ((!__isset.underground) || (System.Object.Equals(Underground, other.Underground))));
+				&& ((__isset.underground == other.__isset.underground) && ((!__isset.underground) || (System.Object.Equals(Underground, other.Underground))))
+				&& ((__isset.withTrafficLight == other.__isset.withTrafficLight) && ((!__isset.withTrafficLight) || (System.Object.Equals(WithTrafficLight, other.WithTrafficLight))));
 		}
 
 		public override int GetHashCode() {
@@ -251,6 +282,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.win) ? 0 : Win.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.distance) ? 0 : Distance.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.underground) ? 0 : Underground.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.withTrafficLight) ? 0 : WithTrafficLight.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -293,6 +325,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Underground: ");
 				__sb.Append(Underground);
+			}
+			if (__isset.withTrafficLight) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("WithTrafficLight: ");
+				__sb.Append(WithTrafficLight);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

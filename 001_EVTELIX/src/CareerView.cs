@@ -1,5 +1,4 @@
 using EVTELIX;
-using N2O.Garage;
 using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using UnityEngine;

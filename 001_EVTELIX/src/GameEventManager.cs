@@ -184,9 +184,25 @@ public abstract class GameEventManager
 
     #region Models
 
+    /// <summary>
+    /// Team tournaments and short-term leaderboards have models of their own (their briefings
+    /// read them).
+    /// </summary>
     public GameEventModel CreateGameEventModel(GameEvent gameEvent)
     {
-        var model = new GameEventModel();
+        GameEventModel model;
+        switch (gameEvent.Type)
+        {
+            case EventType.TEAM_TOURNAMENT:
+                model = new GameTeamEventModel();
+                break;
+            case EventType.SHORT_TERM_LEADERBOARD:
+                model = new GameShortTermEventModel();
+                break;
+            default:
+                model = new GameEventModel();
+                break;
+        }
         model.UpdateData(gameEvent);
         return model;
     }
@@ -204,9 +220,12 @@ public abstract class GameEventManager
         return new GameEventModel(EventType.TRAINING, false);
     }
 
+    /// <summary>
+    /// The entry of a short-term leaderboard that has ended, from the profile's final stats.
+    /// </summary>
     public GameEventModel CreateFakeShortTermLeaderboardEvent(ShortTermLeaderboardStats stats)
     {
-        return new GameEventModel(EventType.SHORT_TERM_LEADERBOARD, false);
+        return new GameShortTermEventModel(stats);
     }
 
     public GameEventModel CreateFakeLeagueLeaderboardEvent(LeagueLeaderboardStats stats)
@@ -219,7 +238,7 @@ public abstract class GameEventManager
     /// </summary>
     public GameEventModel CreateFakeTeamEvent(TeamEventRegisterResponse registration)
     {
-        return new GameEventModel(EventType.TEAM_TOURNAMENT, false);
+        return new GameTeamEventModel(registration);
     }
 
     #endregion

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Multiplayer.Configuration;
 using EVTELIX;
 using Car = EVTELIX.Cars.Car;
-using N2O.Events;
 using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using UnityEngine;

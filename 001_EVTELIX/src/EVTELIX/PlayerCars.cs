@@ -398,6 +398,33 @@ namespace EVTELIX
 		}
 
 		/// <summary>
+		/// The owned cars of one of these classes and tiers (the ones an event admits); all owned
+		/// cars when the event names none (null).
+		/// </summary>
+		public List<PlayerCar> GetCarsMatchedClassTiers(IEnumerable<CarClassTier> classTiers)
+		{
+			return items.Where(c => classTiers == null || classTiers.Contains(c.CarClassTier)).ToList();
+		}
+
+		public bool ContainsCarOfAnyClassAndTier(IEnumerable<CarClassTier> classTiers)
+		{
+			return GetCarsMatchedClassTiers(classTiers).Count > 0;
+		}
+
+		/// <summary>
+		/// Makes the owned car with this id current; false (and the current car kept) when the
+		/// player has none.
+		/// </summary>
+		public bool TrySelectCarById(long playerCarId)
+		{
+			PlayerCar car = this[playerCarId];
+			if (car == null)
+				return false;
+			CurrentCar = car;
+			return true;
+		}
+
+		/// <summary>
 		/// Takes the server's list of owned cars in place of the one held.
 		/// </summary>
 		public void Update(Network.Thrift.Model.PlayerCars thrift)

@@ -75,6 +75,12 @@ public class FullPlayerStatistics : FullStatistics
 		}
 	}
 
+	/// <summary>Every item the race won: collected and waiting for a slot.</summary>
+	public List<InventoryItem> GetAllRewards()
+	{
+		return collected.Concat(pending).ToList();
+	}
+
 	public bool WonWildCards => collected.Any(i => i.__isset.wildCard);
 
 	public bool WonSomethingExceptWildCards => collected.Any(i => IsBlueprint(i) && !i.__isset.wildCard) || pending.Count > 0 || CollectedCarBoosters.Count > 0;

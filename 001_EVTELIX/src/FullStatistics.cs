@@ -67,6 +67,11 @@ public class FullStatistics : MonoBehaviour
 
 	public bool DNF { get; set; }
 
+	/// <summary>The opponent's car wears a holiday look (its recorded game says which).</summary>
+	public bool HasSpecialAppearance => OpponentGame != null && OpponentGame.OpponentCar != null && OpponentGame.OpponentCar.__isset.specialAppearance;
+
+	public SpecialAppearance SpecialAppearance => OpponentGame.OpponentCar.SpecialAppearance;
+
 	public void InitOpponent(CarRace car, PlayerCar playerCar, string name, OpponentGame opponentGame)
 	{
 		Car = car;

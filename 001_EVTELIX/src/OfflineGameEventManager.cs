@@ -10,7 +10,7 @@ using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 /// the opponents it would offer, from the stock cars in settings. A car keeps its events between
 /// loads, as the server keeps its record of them.
 /// </summary>
-public class OfflineGameEventManager : GameEventManager
+public partial class OfflineGameEventManager : GameEventManager
 {
     /// <summary>
     /// The events every car is offered offline, with how many races each set has.

@@ -23,6 +23,14 @@ namespace EVTELIX
 				ThriftPlayerCar = thrift;
 			}
 
+			/// <summary>
+			/// An opponent's car in a race: its stock car as it stands, at the rank it races at.
+			/// </summary>
+			public PlayerCar(Cars cars, OpponentCar opponent)
+				: this(cars, new Network.Thrift.Model.PlayerCar { CarId = opponent.CarId, CarRank = opponent.PotentialRank, Details = cars[opponent.CarId].Details })
+			{
+			}
+
 			public Network.Thrift.Model.PlayerCar ThriftPlayerCar { get; private set; }
 
 			public long Id

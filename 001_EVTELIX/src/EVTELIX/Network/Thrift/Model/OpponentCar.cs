@@ -13,6 +13,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private int _carId;
 		private int _potentialRank;
 		private THashSet<CarBooster> _carBoosters;
+		private SpecialAppearance _specialAppearance;
 
 		public int CarId
 		{
@@ -53,12 +54,26 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public SpecialAppearance SpecialAppearance
+		{
+			get
+			{
+				return _specialAppearance;
+			}
+			set
+			{
+				__isset.specialAppearance = true;
+				this._specialAppearance = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
 			public bool carId;
 			public bool potentialRank;
 			public bool carBoosters;
+			public bool specialAppearance;
 		}
 
 		public OpponentCar() {
@@ -107,6 +122,13 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 4:
+						if (field.Type == TType.I32) {
+							SpecialAppearance = (SpecialAppearance)iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -151,6 +173,14 @@ namespace EVTELIX.Network.Thrift.Model
 				}
 				oprot.WriteFieldEnd();
 			}
+			if (__isset.specialAppearance) {
+				field.Name = "specialAppearance";
+				field.Type = TType.I32;
+				field.ID = 4;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32((int)SpecialAppearance);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -161,7 +191,8 @@ namespace EVTELIX.Network.Thrift.Model
 			if (ReferenceEquals(this, other)) return true;
 			return ((__isset.carId == other.__isset.carId) && ((!__isset.carId) || (System.Object.Equals(CarId, other.CarId))))
 				&& ((__isset.potentialRank == other.__isset.potentialRank) && ((!__isset.potentialRank) || (System.Object.Equals(PotentialRank, other.PotentialRank))))
-				&& ((__isset.carBoosters == other.__isset.carBoosters) && ((!__isset.carBoosters) || (TCollections.Equals(CarBoosters, other.CarBoosters))));
+				&& ((__isset.carBoosters == other.__isset.carBoosters) && ((!__isset.carBoosters) || (TCollections.Equals(CarBoosters, other.CarBoosters))))
+				&& ((__isset.specialAppearance == other.__isset.specialAppearance) && ((!__isset.specialAppearance) || (System.Object.Equals(SpecialAppearance, other.SpecialAppearance))));
 		}
 
 		public override int GetHashCode() {
@@ -170,6 +201,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.carId) ? 0 : CarId.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.potentialRank) ? 0 : PotentialRank.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.carBoosters) ? 0 : TCollections.GetHashCode(CarBoosters));
+				hashcode = (hashcode * 397) ^ ((!__isset.specialAppearance) ? 0 : SpecialAppearance.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -194,6 +226,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("CarBoosters: ");
 				__sb.Append(CarBoosters);
+			}
+			if (__isset.specialAppearance) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("SpecialAppearance: ");
+				__sb.Append(SpecialAppearance);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -50,7 +50,7 @@ public abstract class AchievementsManager
 	{
 		if (Authenticated && settings.Profile != null && settings.Profile.AllAchievements != null)
 		{
-			foreach (Achievement achievement in Profile.GetNewCompletedAchievements(null, settings.Profile.AllAchievements, true))
+			foreach (Achievement achievement in EVTELIX.Profile.GetNewCompletedAchievements(null, settings.Profile.AllAchievements, true))
 			{
 				string id = achievement.Prefix();
 				if (!platformCompleted.Contains(id))

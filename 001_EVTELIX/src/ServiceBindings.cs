@@ -28,6 +28,8 @@ public class ServiceBindings : MonoBehaviour
 		Bind<GameEventManager, OfflineGameEventManager>();
 		Bind<CustomizationManager, OfflineCustomizationManager>();
 		Bind<DriftManager, OfflineDriftManager>();
+		// The platform's achievements: Google Play Games.
+		Bind<AchievementsManager, GoogleAchievements>();
 		// Bound instances get their dependencies once all are bound, so each finds the others'
 		// offline forms; then each starts as a resolved one does.
 		foreach (object service in bound)

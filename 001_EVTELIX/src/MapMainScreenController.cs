@@ -125,7 +125,7 @@ public class MapMainScreenController : ScreenController, IControlMessageReceiver
 		UpdateTeamChatNewMessagesCount();
 	}
 	
-	protected override void OnLayerShown() {
+	public override void OnLayerShown() {
 		if (this.IsInvalid()) {
 			return;
 		}

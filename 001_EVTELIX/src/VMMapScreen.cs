@@ -1,5 +1,4 @@
 using System;
-using Assets.GameScripts.Views.MapWindow;
 using GPGSUtils;
 using EVTELIX;
 using Car = EVTELIX.Cars.Car;
@@ -160,7 +159,7 @@ public class VMMapScreen : VMHistoryAware
             }
         }
 
-        protected override void OnLayerShown()
+        public override void OnLayerShown()
         {
             if (this.IsInvalid()) return;
             WindowHistory.Push(this.name);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using EVTELIX;
 using EVTELIX.Network;
 using EVTELIX.Network.Thrift.Model;
+using Profile = EVTELIX.Profile;
 
 /// <summary>
 /// The teams the player has looked at, fetched from the server and kept until a screen asks for
@@ -30,13 +31,13 @@ public class TeamsManager
 			onSuccess.Fire(team);
 			return;
 		}
-		client.Send<TeamRequest, TeamResponse>(Operation.GET_TEAM, new TeamRequest { TeamId = teamId }, response =>
+		client.GetTeam(teamId, loaded =>
 		{
-			if (response.Team != null)
+			if (loaded != null)
 			{
-				cache[teamId] = response.Team;
+				cache[teamId] = loaded;
 			}
-			onSuccess.Fire(response.Team);
+			onSuccess.Fire(loaded);
 		}, onFailure);
 	}
 
@@ -61,5 +62,76 @@ public class TeamsManager
 		}
 		RemoveFromCache(settings.Profile.TeamId);
 		GetTeam(settings.Profile.TeamId, team => onDone.Fire());
+	}
+
+	/// <summary>
+	/// Joins an open team, or asks to join a closed one (the player then stands as its candidate);
+	/// a price is paid when the join cooldown is bought off. onSuccess gets the team as it is now.
+	/// </summary>
+	public void TeamJoin(Profile profile, long teamId, Price price, Action<Team> onSuccess, Func<Exception, bool> onFailure)
+	{
+		client.TeamJoin(teamId, price, team => OnTeamChanged(profile, team, onSuccess), onFailure);
+	}
+
+	/// <summary>
+	/// Leaves the team, or takes back the request to join it.
+	/// </summary>
+	public void TeamLeave(Profile profile, long teamId, Action onDone)
+	{
+		client.TeamLeave(teamId, team => OnTeamChanged(profile, team, t => onDone.Fire()), null);
+	}
+
+	/// <summary>
+	/// The leader's new description, type, style and member restriction for the player's team.
+	/// </summary>
+	public void TeamSaveSettings(Profile profile, string description, TeamType type, TeamStyle style, TeamMemberRestriction restriction, Action<Team> onSuccess, Action<Exception> onFailure)
+	{
+		client.TeamSaveSettings(profile.TeamId, description, type, style, restriction, team => OnTeamChanged(profile, team, onSuccess), e =>
+		{
+			onFailure.Fire(e);
+			return onFailure != null;
+		});
+	}
+
+	/// <summary>
+	/// The leader expels a member from the player's team.
+	/// </summary>
+	public void TeamAbandonUser(Profile profile, long userId, Action<Team> onSuccess)
+	{
+		client.TeamAbandonUser(profile.TeamId, userId, team => OnTeamChanged(profile, team, onSuccess), null);
+	}
+
+	/// <summary>
+	/// The leader hands the lead of the player's team to a member and becomes a member.
+	/// </summary>
+	public void TeamPromoteUserAsLeader(Profile profile, long userId, Action<Team> onSuccess)
+	{
+		client.TeamPromoteUser(profile.TeamId, userId, team => OnTeamChanged(profile, team, onSuccess), null);
+	}
+
+	/// <summary>
+	/// The chat of the team's entries newer than since; a message that is not empty is posted
+	/// first.
+	/// </summary>
+	public void TeamChat(long teamId, int since, string message, Action<TeamChatResponse> onSuccess, Func<Exception, bool> onFailure = null)
+	{
+		client.TeamChat(teamId, since, message, onSuccess, onFailure);
+	}
+
+	/// <summary>
+	/// The team the server sent back replaces the cached one; a player who is no longer in a team
+	/// keeps no chat of the old one.
+	/// </summary>
+	private void OnTeamChanged(Profile profile, Team team, Action<Team> onSuccess)
+	{
+		if (team != null)
+		{
+			cache[team.Id] = team;
+		}
+		if (profile.IsTeamFree)
+		{
+			profile.TeamChat.Clear();
+		}
+		onSuccess.Fire(team);
 	}
 }

@@ -16,7 +16,7 @@ namespace EVTELIX.Network
 	/// to Host:Port, and applies what comes back to settings_.Profile. OfflineClient overrides the
 	/// requests to answer them on the device.
 	/// </summary>
-	public class Client
+	public partial class Client
 	{
 		[Inject]
 		protected Settings settings_;

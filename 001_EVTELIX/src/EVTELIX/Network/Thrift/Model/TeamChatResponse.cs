@@ -7,13 +7,44 @@ using Thrift.Transport;
 
 namespace EVTELIX.Network.Thrift.Model
 {
+	/// <summary>Team chat entries newer than the request's since: player messages and team notices.</summary>
 	[Serializable]
 	public partial class TeamChatResponse : TBase
 	{
+		private List<TeamChatMessage> _messages;
+		private List<Ticker> _tickers;
+
+		public List<TeamChatMessage> Messages
+		{
+			get
+			{
+				return _messages;
+			}
+			set
+			{
+				__isset.messages = true;
+				this._messages = value;
+			}
+		}
+
+		public List<Ticker> Tickers
+		{
+			get
+			{
+				return _tickers;
+			}
+			set
+			{
+				__isset.tickers = true;
+				this._tickers = value;
+			}
+		}
 
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
+			public bool messages;
+			public bool tickers;
 		}
 
 		public TeamChatResponse() {
@@ -31,6 +62,42 @@ namespace EVTELIX.Network.Thrift.Model
 				}
 				switch (field.ID)
 				{
+					case 1:
+						if (field.Type == TType.List) {
+							{
+								Messages = new List<TeamChatMessage>();
+								TList _list211 = iprot.ReadListBegin();
+								for( int _i211 = 0; _i211 < _list211.Count; ++_i211)
+								{
+									TeamChatMessage _elem211;
+									_elem211 = new TeamChatMessage();
+									_elem211.Read(iprot);
+									Messages.Add(_elem211);
+								}
+								iprot.ReadListEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 2:
+						if (field.Type == TType.List) {
+							{
+								Tickers = new List<Ticker>();
+								TList _list212 = iprot.ReadListBegin();
+								for( int _i212 = 0; _i212 < _list212.Count; ++_i212)
+								{
+									Ticker _elem212;
+									_elem212 = new Ticker();
+									_elem212.Read(iprot);
+									Tickers.Add(_elem212);
+								}
+								iprot.ReadListEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -44,6 +111,36 @@ namespace EVTELIX.Network.Thrift.Model
 			TStruct struc = new TStruct("TeamChatResponse");
 			oprot.WriteStructBegin(struc);
 			TField field = new TField();
+			if (Messages != null && __isset.messages) {
+				field.Name = "messages";
+				field.Type = TType.List;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new TList(TType.Struct, Messages.Count));
+					foreach (TeamChatMessage _iter213 in Messages)
+					{
+						_iter213.Write(oprot);
+					}
+					oprot.WriteListEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (Tickers != null && __isset.tickers) {
+				field.Name = "tickers";
+				field.Type = TType.List;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
+					foreach (Ticker _iter214 in Tickers)
+					{
+						_iter214.Write(oprot);
+					}
+					oprot.WriteListEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -52,12 +149,15 @@ namespace EVTELIX.Network.Thrift.Model
 			var other = that as TeamChatResponse;
 			if (other == null) return false;
 			if (ReferenceEquals(this, other)) return true;
-			return true;
+			return ((__isset.messages == other.__isset.messages) && ((!__isset.messages) || (TCollections.Equals(Messages, other.Messages))))
+				&& ((__isset.tickers == other.__isset.tickers) && ((!__isset.tickers) || (TCollections.Equals(Tickers, other.Tickers))));
 		}
 
 		public override int GetHashCode() {
 			int hashcode = 0;
 			unchecked {
+				hashcode = (hashcode * 397) ^ ((!__isset.messages) ? 0 : TCollections.GetHashCode(Messages));
+				hashcode = (hashcode * 397) ^ ((!__isset.tickers) ? 0 : TCollections.GetHashCode(Tickers));
 			}
 			return hashcode;
 		}
@@ -65,6 +165,18 @@ namespace EVTELIX.Network.Thrift.Model
 		public override string ToString() {
 			var __sb = new TStringBuilder("TeamChatResponse(");
 			bool __first = true;
+			if (Messages != null && __isset.messages) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Messages: ");
+				__sb.Append(Messages);
+			}
+			if (Tickers != null && __isset.tickers) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Tickers: ");
+				__sb.Append(Tickers);
+			}
 			__sb.Append(")");
 			return __sb.ToString();
 		}

@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Generic;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+namespace EVTELIX.Network.Thrift.Model
+{
+	/// <summary>The team after the operation, and the player's changed profile.</summary>
+	[Serializable]
+	public partial class TeamChangeResponse : TBase
+	{
+		private Profile _profile;
+		private Team _team;
+
+		public Profile Profile
+		{
+			get
+			{
+				return _profile;
+			}
+			set
+			{
+				__isset.profile = true;
+				this._profile = value;
+			}
+		}
+
+		public Team Team
+		{
+			get
+			{
+				return _team;
+			}
+			set
+			{
+				__isset.team = true;
+				this._team = value;
+			}
+		}
+
+		public Isset __isset;
+		[Serializable]
+		public struct Isset {
+			public bool profile;
+			public bool team;
+		}
+
+		public TeamChangeResponse() {
+		}
+
+		public void Read (TProtocol iprot)
+		{
+			TField field;
+			iprot.ReadStructBegin();
+			while (true)
+			{
+				field = iprot.ReadFieldBegin();
+				if (field.Type == TType.Stop) { 
+					break;
+				}
+				switch (field.ID)
+				{
+					case 1:
+						if (field.Type == TType.Struct) {
+							Profile = new Profile();
+							Profile.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 2:
+						if (field.Type == TType.Struct) {
+							Team = new Team();
+							Team.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					default: 
+						TProtocolUtil.Skip(iprot, field.Type);
+						break;
+				}
+				iprot.ReadFieldEnd();
+			}
+			iprot.ReadStructEnd();
+		}
+
+		public void Write(TProtocol oprot) {
+			TStruct struc = new TStruct("TeamChangeResponse");
+			oprot.WriteStructBegin(struc);
+			TField field = new TField();
+			if (Profile != null && __isset.profile) {
+				field.Name = "profile";
+				field.Type = TType.Struct;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				Profile.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (Team != null && __isset.team) {
+				field.Name = "team";
+				field.Type = TType.Struct;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				Team.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			oprot.WriteFieldStop();
+			oprot.WriteStructEnd();
+		}
+
+		public override bool Equals(object that) {
+			var other = that as TeamChangeResponse;
+			if (other == null) return false;
+			if (ReferenceEquals(this, other)) return true;
+			return ((__isset.profile == other.__isset.profile) && ((!__isset.profile) || (System.Object.Equals(Profile, other.Profile))))
+				&& ((__isset.team == other.__isset.team) && ((!__isset.team) || (System.Object.Equals(Team, other.Team))));
+		}
+
+		public override int GetHashCode() {
+			int hashcode = 0;
+			unchecked {
+				hashcode = (hashcode * 397) ^ ((!__isset.profile) ? 0 : (Profile == null ? 0 : Profile.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.team) ? 0 : (Team == null ? 0 : Team.GetHashCode()));
+			}
+			return hashcode;
+		}
+
+		public override string ToString() {
+			var __sb = new TStringBuilder("TeamChangeResponse(");
+			bool __first = true;
+			if (Profile != null && __isset.profile) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Profile: ");
+				__sb.Append(Profile);
+			}
+			if (Team != null && __isset.team) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Team: ");
+				__sb.Append(Team);
+			}
+			__sb.Append(")");
+			return __sb.ToString();
+		}
+
+	}
+}

@@ -1,0 +1,199 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using EVTELIX;
+using EVTELIX.Network.Thrift.Model;
+using Profile = EVTELIX.Profile;
+
+/// <summary>
+/// OfflineClient's answers to the team requests. The teams and their chats live here, as the
+/// server keeps them; a team asked for the first time is made up then, led by another racer, as
+/// the market's other racers are.
+/// </summary>
+public partial class OfflineClient
+{
+	private readonly Dictionary<long, Team> teams = new Dictionary<long, Team>();
+
+	private readonly Dictionary<long, List<TeamChatMessage>> teamChats = new Dictionary<long, List<TeamChatMessage>>();
+
+	public override void GetTeam(long teamId, Action<Team> onSuccess, Func<Exception, bool> onFailure)
+	{
+		Team team = FindTeam(teamId, onFailure);
+		if (team != null)
+		{
+			onSuccess(team);
+		}
+	}
+
+	/// <summary>
+	/// An open team takes the player in at once; a closed one counts the player's request and
+	/// holds the player as its candidate. A price, when given, is paid.
+	/// </summary>
+	public override void TeamJoin(long teamId, Price price, Action<Team> onSuccess, Func<Exception, bool> onFailure)
+	{
+		Team team = FindTeam(teamId, onFailure);
+		if (team == null)
+		{
+			return;
+		}
+		Profile profile = settings_.Profile;
+		if (price != null)
+		{
+			profile.Funds -= price.Amount;
+			profile.PremiumFunds -= price.PremiumAmount;
+		}
+		profile.TeamId = teamId;
+		if (team.Type == TeamType.CLOSED)
+		{
+			profile.TeamPosition = TeamPosition.CANDIDATE;
+			team.JoinPetitionsCount++;
+		}
+		else
+		{
+			profile.TeamPosition = TeamPosition.MEMBER;
+			team.Members.Add(new TeamMember { UserId = profile.Id, Username = profile.Username, HiddenProfile = profile.IsHidden, TeamPosition = TeamPosition.MEMBER });
+		}
+		OnTeamChanged(team, onSuccess);
+	}
+
+	/// <summary>
+	/// A member leaves, a candidate takes the request back. A leader who leaves hands the lead to
+	/// the first member left.
+	/// </summary>
+	public override void TeamLeave(long teamId, Action<Team> onSuccess, Func<Exception, bool> onFailure)
+	{
+		Team team = FindTeam(teamId, onFailure);
+		if (team == null)
+		{
+			return;
+		}
+		Profile profile = settings_.Profile;
+		if (profile.IsTeamCandidate)
+		{
+			team.JoinPetitionsCount--;
+		}
+		team.Members.RemoveAll(m => m.UserId == profile.Id);
+		if (profile.IsTeamLeader && team.Members.Count > 0)
+		{
+			team.Members[0].TeamPosition = TeamPosition.LEADER;
+		}
+		profile.TeamId = 0;
+		profile.TeamPosition = TeamPosition.MEMBER;
+		OnTeamChanged(team, onSuccess);
+	}
+
+	public override void TeamSaveSettings(long teamId, string description, TeamType type, TeamStyle style, TeamMemberRestriction restriction, Action<Team> onSuccess, Func<Exception, bool> onFailure)
+	{
+		Team team = FindTeam(teamId, onFailure);
+		if (team == null)
+		{
+			return;
+		}
+		team.Description = description;
+		team.Type = type;
+		team.Style = style;
+		team.MemberRestriction = restriction;
+		OnTeamChanged(team, onSuccess);
+	}
+
+	public override void TeamAbandonUser(long teamId, long userId, Action<Team> onSuccess, Func<Exception, bool> onFailure)
+	{
+		Team team = FindTeam(teamId, onFailure);
+		if (team == null)
+		{
+			return;
+		}
+		team.Members.RemoveAll(m => m.UserId == userId);
+		OnTeamChanged(team, onSuccess);
+	}
+
+	/// <summary>
+	/// The member becomes the leader, and the player, who led, a member.
+	/// </summary>
+	public override void TeamPromoteUser(long teamId, long userId, Action<Team> onSuccess, Func<Exception, bool> onFailure)
+	{
+		Team team = FindTeam(teamId, onFailure);
+		if (team == null)
+		{
+			return;
+		}
+		foreach (TeamMember member in team.Members)
+		{
+			if (member.UserId == userId)
+			{
+				member.TeamPosition = TeamPosition.LEADER;
+			}
+			else if (member.TeamPosition == TeamPosition.LEADER)
+			{
+				member.TeamPosition = TeamPosition.MEMBER;
+			}
+		}
+		settings_.Profile.TeamPosition = TeamPosition.MEMBER;
+		OnTeamChanged(team, onSuccess);
+	}
+
+	/// <summary>
+	/// The message, when there is one, is posted under the player's name now; the answer holds the
+	/// messages from since on.
+	/// </summary>
+	public override void TeamChat(long teamId, int since, string message, Action<TeamChatResponse> onSuccess, Func<Exception, bool> onFailure)
+	{
+		List<TeamChatMessage> chat;
+		if (!teamChats.TryGetValue(teamId, out chat))
+		{
+			teamChats[teamId] = chat = new List<TeamChatMessage>();
+		}
+		if (!string.IsNullOrEmpty(message))
+		{
+			Profile profile = settings_.Profile;
+			chat.Add(new TeamChatMessage { UserId = profile.Id, Username = profile.Username, HiddenProfile = profile.IsHidden, Timestamp = settings_.CurrentServerTimestamp, Message = message });
+		}
+		onSuccess(new TeamChatResponse { Messages = chat.Where(m => m.Timestamp >= since).ToList(), Tickers = new List<EVTELIX.Network.Thrift.Model.Ticker>() });
+	}
+
+	/// <summary>
+	/// The team with this id, made up when it is asked for the first time. An id no team can have
+	/// fails as Client.Send fails: what onFailure leaves goes to the ErrorHandler.
+	/// </summary>
+	private Team FindTeam(long teamId, Func<Exception, bool> onFailure)
+	{
+		Team team;
+		if (teams.TryGetValue(teamId, out team))
+		{
+			return team;
+		}
+		if (teamId <= 0)
+		{
+			var error = new ClientServerException(ResponseError.TEAM_NOT_FOUND);
+			if (onFailure == null || !onFailure(error))
+			{
+				DependencyInjector.Resolve<ErrorHandler>().Handle(error, null);
+			}
+			return null;
+		}
+		team = new Team
+		{
+			Id = teamId,
+			Name = "Team " + teamId,
+			Description = string.Empty,
+			Logo = new TeamLogo { Layers = new List<DecalLayer>() },
+			Type = TeamType.OPEN,
+			Style = TeamStyle.GENERAL,
+			CreateTime = settings_.CurrentServerTimestamp,
+			MemberRestriction = new TeamMemberRestriction(),
+			Members = new List<TeamMember> { new TeamMember { UserId = -teamId, Username = "Leader " + teamId, TeamPosition = TeamPosition.LEADER } },
+			EventMembers = new List<TeamEventFullInfo>(),
+			Bonuses = new List<TeamBonus>()
+		};
+		teams[teamId] = team;
+		return team;
+	}
+
+	private void OnTeamChanged(Team team, Action<Team> onSuccess)
+	{
+		Profile profile = settings_.Profile;
+		profile.Version++;
+		UpdateProfile(profile, profile.Thrift, null, null);
+		onSuccess(team);
+	}
+}

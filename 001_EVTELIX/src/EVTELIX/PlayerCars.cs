@@ -171,6 +171,40 @@ namespace EVTELIX
 				return count;
 			}
 
+			/// <summary>
+			/// How many units of this category have an upgrade installed.
+			/// </summary>
+			public int GetTotalInstalledUpgradesCount(UpgradeCategory category)
+			{
+				int count = 0;
+				foreach (UpgradeUnit unit in System.Enum.GetValues(typeof(UpgradeUnit)))
+					if (HaveActiveUpgrade(category, unit))
+						count++;
+				return count;
+			}
+
+			/// <summary>
+			/// The upgrades the car has bought for this slot, by id; empty when none.
+			/// </summary>
+			public Dictionary<int, PlayerCarUpgrade> GetPurchasedUpgrades(UpgradeCategory category, UpgradeUnit unit)
+			{
+				Dictionary<UpgradeUnit, Dictionary<int, PlayerCarUpgrade>> units;
+				Dictionary<int, PlayerCarUpgrade> upgrades;
+				return PurchasedUpgrades != null && PurchasedUpgrades.TryGetValue(category, out units) && units != null
+				       && units.TryGetValue(unit, out upgrades) && upgrades != null ? upgrades : new Dictionary<int, PlayerCarUpgrade>();
+			}
+
+			/// <summary>
+			/// The id of the first upgrade of this schema the car has bought for this slot, or null.
+			/// </summary>
+			public int? GetPurchasedUpgradeId(UpgradeCategory category, UpgradeUnit unit, short schema)
+			{
+				foreach (KeyValuePair<int, PlayerCarUpgrade> upgrade in GetPurchasedUpgrades(category, unit))
+					if (upgrade.Value.Schema == schema)
+						return upgrade.Key;
+				return null;
+			}
+
 			public int GetTotalUpgradesCount()
 			{
 				int count = 0;
@@ -395,6 +429,33 @@ namespace EVTELIX
 		public List<PlayerCar> GetAllCarsByStockId(int stockCarId)
 		{
 			return items.Where(c => c.StockCar.Id == stockCarId).ToList();
+		}
+
+		/// <summary>
+		/// The owned cars of one of these classes and tiers (the ones an event admits); all owned
+		/// cars when the event names none (null).
+		/// </summary>
+		public List<PlayerCar> GetCarsMatchedClassTiers(IEnumerable<CarClassTier> classTiers)
+		{
+			return items.Where(c => classTiers == null || classTiers.Contains(c.CarClassTier)).ToList();
+		}
+
+		public bool ContainsCarOfAnyClassAndTier(IEnumerable<CarClassTier> classTiers)
+		{
+			return GetCarsMatchedClassTiers(classTiers).Count > 0;
+		}
+
+		/// <summary>
+		/// Makes the owned car with this id current; false (and the current car kept) when the
+		/// player has none.
+		/// </summary>
+		public bool TrySelectCarById(long playerCarId)
+		{
+			PlayerCar car = this[playerCarId];
+			if (car == null)
+				return false;
+			CurrentCar = car;
+			return true;
 		}
 
 		/// <summary>

@@ -152,6 +152,26 @@ public partial class OfflineClient
 	}
 
 	/// <summary>
+	/// One board for each tournament event the team is in, holding the team with the points its
+	/// members collected there.
+	/// </summary>
+	public override void GetTeamTournamentLeaderboard(long teamId, Action<List<TeamEventLeaderboard>> onSuccess, Func<Exception, bool> onFailure)
+	{
+		Team team = FindTeam(teamId, onFailure);
+		if (team == null)
+		{
+			return;
+		}
+		var shortTeam = new ShortTeam { Id = team.Id, Name = team.Name, Logo = team.Logo };
+		onSuccess(team.EventMembers.Select(e => new TeamEventLeaderboard
+		{
+			Restrictions = e.Restrictions,
+			GroupId = e.GroupId,
+			Teams = new List<TeamEventLeaderboardEntry> { new TeamEventLeaderboardEntry { Team = shortTeam, Points = e.Members != null ? e.Members.Sum(m => m.Points) : 0 } }
+		}).ToList());
+	}
+
+	/// <summary>
 	/// The team with this id, made up when it is asked for the first time. An id no team can have
 	/// fails as Client.Send fails: what onFailure leaves goes to the ErrorHandler.
 	/// </summary>

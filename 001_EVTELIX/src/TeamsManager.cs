@@ -119,6 +119,41 @@ public class TeamsManager
 	}
 
 	/// <summary>
+	/// The leaderboards of the tournament events the player's team is in; none for a player in
+	/// no team. A failure goes to onFailure alone.
+	/// </summary>
+	public void CheckTeamTournamentLeaderboard(Action<List<TeamEventLeaderboard>> onSuccess, Action onFailure)
+	{
+		if (!settings.Profile.IsInTeam)
+		{
+			onSuccess.Fire(new List<TeamEventLeaderboard>());
+			return;
+		}
+		client.GetTeamTournamentLeaderboard(settings.Profile.TeamId, onSuccess, e =>
+		{
+			onFailure.Fire();
+			return true;
+		});
+	}
+
+	/// <summary>
+	/// The logo of a team already loaded, or null.
+	/// </summary>
+	public TeamLogo GetTeamLogo(long teamId)
+	{
+		Team team;
+		return cache.TryGetValue(teamId, out team) ? team.Logo : null;
+	}
+
+	/// <summary>
+	/// The state of the player's team tournament day: the wins it still needs.
+	/// </summary>
+	public static string GetTeamEventStateMessage(Settings settings, GameEvent gameEvent)
+	{
+		return "labelTeamEventRestRaces".Localize(gameEvent.GetRestWinsCount(settings));
+	}
+
+	/// <summary>
 	/// The team the server sent back replaces the cached one; a player who is no longer in a team
 	/// keeps no chat of the old one.
 	/// </summary>

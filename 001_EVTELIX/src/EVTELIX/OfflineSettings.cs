@@ -32,8 +32,8 @@ namespace EVTELIX
 
 		/// <summary>
 		/// The game config that the offline mode answers with in the server's place: how much of
-		/// each booster and kit a profile may hold, when the popups come, the crew's racer jobs
-		/// and the market's refresh.
+		/// each booster and kit a profile may hold, when the popups come, the crew's racer jobs,
+		/// the market's refresh and how often the team chat refreshes.
 		/// </summary>
 		public static Config CreateConfig()
 		{
@@ -46,6 +46,7 @@ namespace EVTELIX
 				FreeManagerRacesLimit = 10,
 				TeamTournamentWinsCountThreshold = 3,
 				MarketConfig = new MarketConfig { RefreshCooldownInSeconds = 3600 },
+				TeamConfig = new TeamConfig { ChatRefreshIntervalInSeconds = 5, ChatRefreshIntervalInSecondsWhileOnMap = 30, ChatMessageLimit = 50 },
 				CrewRacerConfig = new CrewRacerConfig { WorksConfig = new Dictionary<CrewRacerWorkType, CrewRacerWorkConfig>() },
 				AchievementLevels = new List<AchievementLevel>(),
 				ClanRanks = new List<ClanRank>(),

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using EVTELIX.Network.Thrift.Model;
 
 namespace EVTELIX.Network
@@ -57,6 +58,11 @@ namespace EVTELIX.Network
 				request.Message = message;
 			}
 			Send(Operation.TEAM_CHAT, request, onSuccess, onFailure);
+		}
+
+		public virtual void GetTeamTournamentLeaderboard(long teamId, Action<List<TeamEventLeaderboard>> onSuccess, Func<Exception, bool> onFailure)
+		{
+			Send<TeamRequest, TeamTournamentLeaderboardResponse>(Operation.GET_TEAM_TOURNAMENT_LEADERBOARD, new TeamRequest { TeamId = teamId }, r => onSuccess.Fire(r.Leaderboards), onFailure);
 		}
 
 		private void SendTeamChange(Operation operation, TeamChangeRequest request, Action<Team> onSuccess, Func<Exception, bool> onFailure)

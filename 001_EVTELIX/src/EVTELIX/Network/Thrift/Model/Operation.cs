@@ -70,5 +70,6 @@ namespace EVTELIX.Network.Thrift.Model {
     TEAM_ABANDON_USER = 67,
     TEAM_PROMOTE_USER = 68,
     TEAM_CHAT = 69,
+    GET_TEAM_TOURNAMENT_LEADERBOARD = 70,
   }
 }

@@ -39,7 +39,7 @@ public class CarUpgradesManager
 		Action<Exception> onError = exception =>
 		{
 			onFailure.Fire();
-			errorHandler.Handle(exception);
+			errorHandler.Handle(exception, null);
 		};
 		if (!unit.HasValue)
 		{

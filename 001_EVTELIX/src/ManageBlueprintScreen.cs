@@ -52,7 +52,7 @@ public class ManageBlueprintScreen : NguiScreenController
         }, exception =>
         {
             inputLock.Unlock();
-            errorHandler.Handle(exception);
+            errorHandler.Handle(exception, null);
         });
     }
 

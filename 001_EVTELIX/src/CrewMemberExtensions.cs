@@ -17,6 +17,14 @@ public static class CrewMemberExtensions
 	}
 
 	/// <summary>
+	/// Seconds of rest left until the member wakes; zero or less once it is awake.
+	/// </summary>
+	public static int SleepTimeInSeconds(this CrewMember member, DateTime now)
+	{
+		return (int)Math.Ceiling(member.CooldownInSeconds - member.GetTimeSinceLastUsage(now).TotalSeconds);
+	}
+
+	/// <summary>
 	/// Seconds until the member wakes, or null when it is awake.
 	/// </summary>
 	public static int? TimeToWakeUp(this CrewMember member, DateTime now)

@@ -44,17 +44,21 @@ public static class PriceExtensions
 	/// When the profile lacks cash for the price, turns the missing cash into gold at the rate the
 	/// car is sold at (its gold price for its cash price), so that the price asks only for the cash
 	/// the profile has and the gold for the rest. A car priced in one currency only leaves the price
-	/// as it is. Changes the price and returns it.
+	/// as it is. Changes the price in place and returns the part turned into gold: the missing cash
+	/// (Amount) and the gold that pays for it (PremiumAmount); zero when nothing was turned.
 	/// </summary>
 	public static Price SubtractMissingToPremiumIfRequired(this Price price, EVTELIX.Settings settings, EVTELIX.Profile profile, EVTELIX.Cars.Car car)
 	{
+		var turned = new Price();
 		int missing = price.Amount - profile.Funds;
 		Price carPrice = car != null ? car.PurchasePrice : null;
 		if (missing <= 0 || carPrice == null || carPrice.Amount <= 0 || carPrice.PremiumAmount <= 0)
-			return price;
-		price.Amount -= missing;
-		price.PremiumAmount += (int)System.Math.Ceiling((double)missing * carPrice.PremiumAmount / carPrice.Amount);
-		return price;
+			return turned;
+		turned.Amount = missing;
+		turned.PremiumAmount = (int)System.Math.Ceiling((double)missing * carPrice.PremiumAmount / carPrice.Amount);
+		price.Amount -= turned.Amount;
+		price.PremiumAmount += turned.PremiumAmount;
+		return turned;
 	}
 
 	/// <summary>

@@ -1,6 +1,7 @@
 using EVTELIX.Network.Thrift.Model;
 using System;
 using UnityEngine;
+using VMTestDriver = CrewRacerScreen;
 
 /// <summary>
 /// Crew screen: binds one property per crew speciality and drives the four mechanic blocks from
@@ -216,7 +217,7 @@ public class VMCrew : DeprecatedViewModelAbstract
 		}
 		else 
 		{
-			var cooldownTime = crewManager.CooldownTime(mechanic);
+			var cooldownTime = crewManager.GetCooldownTime(mechanic);
 			// Busy needs both details and positive cooldown. Details with zero cooldown mean
 			// Complete, and no details mean Unlocked.
 			mechanicWorkInProgress = mechanic.MechanicDetails != null && cooldownTime.TotalSeconds > 0;
@@ -250,7 +251,7 @@ public class VMCrew : DeprecatedViewModelAbstract
 		if(mechanicWorkInProgress)
 		{
 			mechanic = Settings.Profile.GetCrewMember(CrewSpeciality.MECHANIC);
-			var cooldownTime = crewManager.CooldownTime(mechanic);
+			var cooldownTime = crewManager.GetCooldownTime(mechanic);
 			mechanicWorkInProgressTimeLabel.text = DateUtils.FormatHMS (time: cooldownTime);
 			// When the cooldown reaches zero, polling stops and one full refresh switches the
 			// blocks to Complete.

@@ -23,8 +23,9 @@ public class VMNotEnoughFunds : ViewModelAbstract
 	}
 
 	/// <summary>
-	/// price is what the item costs; priceToFund is that price with the missing cash turned into
-	/// the gold that pays for it, which OK (onConfirm) spends.
+	/// price is what the item costs, its missing cash already turned into gold; priceToFund is the
+	/// part turned (Price.SubtractMissingToPremiumIfRequired): the missing cash and the gold that
+	/// pays for it, which OK (onConfirm) spends.
 	/// </summary>
 	public void InitNotEnoughFundsContext(Price priceToFund, Price price, Action onConfirm = null, Action onCancel = null)
 	{
@@ -33,7 +34,7 @@ public class VMNotEnoughFunds : ViewModelAbstract
 		premiumMissing = false;
 		onOk = onConfirm;
 		this.onCancel = onCancel;
-		context.NeededMoney = Math.Max(0, price.Amount - Settings.Profile.Funds).ToString("0");
+		context.NeededMoney = priceToFund.Amount.ToString("0");
 		context.Premium = priceToFund.PremiumAmount;
 	}
 

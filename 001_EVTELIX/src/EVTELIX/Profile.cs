@@ -88,6 +88,15 @@ namespace EVTELIX
 			get { return Thrift.Locks; }
 		}
 
+		/// <summary>
+		/// The mechanic's last finished job, kept after its results were claimed; null when the
+		/// mechanic has never worked.
+		/// </summary>
+		public CrewMechanicDetails LastMechanicDetails
+		{
+			get { return Thrift.LastMechanicDetails; }
+		}
+
 		public List<InventoryItem> InventoryItems
 		{
 			get { return Thrift.InventoryItems; }

@@ -63,6 +63,12 @@ namespace EVTELIX
 		public int UsersOnline { get; set; }
 
 		/// <summary>
+		/// Set once the crew screen has shown the mechanic's completed work; later visits open the
+		/// mechanic's main screen at once.
+		/// </summary>
+		public bool MechanicCompleteWasShown { get; set; }
+
+		/// <summary>
 		/// The products the store sells, as the server lists them.
 		/// </summary>
 		public PurchaseProducts PurchaseProducts { get; set; }

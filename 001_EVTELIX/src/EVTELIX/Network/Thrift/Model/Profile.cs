@@ -63,6 +63,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private LeagueLeaderboardStats _leagueLeaderboardStats;
 		private bool _hidden;
 		private Dictionary<long, int> _playerCarRatings;
+		private CrewMechanicDetails _lastMechanicDetails;
 
 		public List<InventoryItem> InventoryItems
 		{
@@ -753,6 +754,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public CrewMechanicDetails LastMechanicDetails
+		{
+			get
+			{
+				return _lastMechanicDetails;
+			}
+			set
+			{
+				__isset.lastMechanicDetails = true;
+				this._lastMechanicDetails = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -809,6 +823,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool leagueLeaderboardStats;
 			public bool hidden;
 			public bool playerCarRatings;
+			public bool lastMechanicDetails;
 		}
 
 		public Profile() {
@@ -1409,6 +1424,14 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 64:
+						if (field.Type == TType.Struct) {
+							LastMechanicDetails = new CrewMechanicDetails();
+							LastMechanicDetails.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -1980,6 +2003,14 @@ namespace EVTELIX.Network.Thrift.Model
 				}
 				oprot.WriteFieldEnd();
 			}
+			if (LastMechanicDetails != null && __isset.lastMechanicDetails) {
+				field.Name = "lastMechanicDetails";
+				field.Type = TType.Struct;
+				field.ID = 64;
+				oprot.WriteFieldBegin(field);
+				LastMechanicDetails.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -2040,7 +2071,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.shortTermStats == other.__isset.shortTermStats) && ((!__isset.shortTermStats) || (System.Object.Equals(ShortTermStats, other.ShortTermStats))))
 				&& ((__isset.leagueLeaderboardStats == other.__isset.leagueLeaderboardStats) && ((!__isset.leagueLeaderboardStats) || (System.Object.Equals(LeagueLeaderboardStats, other.LeagueLeaderboardStats))))
 				&& ((__isset.hidden == other.__isset.hidden) && ((!__isset.hidden) || (System.Object.Equals(Hidden, other.Hidden))))
-				&& ((__isset.playerCarRatings == other.__isset.playerCarRatings) && ((!__isset.playerCarRatings) || (TCollections.Equals(PlayerCarRatings, other.PlayerCarRatings))));
+				&& ((__isset.playerCarRatings == other.__isset.playerCarRatings) && ((!__isset.playerCarRatings) || (TCollections.Equals(PlayerCarRatings, other.PlayerCarRatings))))
+				&& ((__isset.lastMechanicDetails == other.__isset.lastMechanicDetails) && ((!__isset.lastMechanicDetails) || (System.Object.Equals(LastMechanicDetails, other.LastMechanicDetails))));
 		}
 
 		public override int GetHashCode() {
@@ -2099,6 +2131,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.leagueLeaderboardStats) ? 0 : (LeagueLeaderboardStats == null ? 0 : LeagueLeaderboardStats.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.hidden) ? 0 : Hidden.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.playerCarRatings) ? 0 : TCollections.GetHashCode(PlayerCarRatings));
+				hashcode = (hashcode * 397) ^ ((!__isset.lastMechanicDetails) ? 0 : (LastMechanicDetails == null ? 0 : LastMechanicDetails.GetHashCode()));
 			}
 			return hashcode;
 		}
@@ -2423,6 +2456,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("PlayerCarRatings: ");
 				__sb.Append(PlayerCarRatings);
+			}
+			if (LastMechanicDetails != null && __isset.lastMechanicDetails) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("LastMechanicDetails: ");
+				__sb.Append(LastMechanicDetails);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
@@ -43,14 +44,14 @@ public abstract class AchievementsManager
 	}
 
 	/// <summary>
-	/// Reports each completed achievement of the profile that the cached platform list lacks;
-	/// onSynced runs once all are sent.
+	/// Reports each achievement of the profile that the platform takes (CanReport) and the cached
+	/// platform list lacks; onSynced runs once all are sent.
 	/// </summary>
 	public void SyncAchievs(Action onSynced)
 	{
 		if (Authenticated && settings.Profile != null && settings.Profile.AllAchievements != null)
 		{
-			foreach (Achievement achievement in EVTELIX.Profile.GetNewCompletedAchievements(null, settings.Profile.AllAchievements, true))
+			foreach (Achievement achievement in settings.Profile.AllAchievements.Where(SocialAchievementsHelper.CanReport))
 			{
 				string id = achievement.Prefix();
 				if (!platformCompleted.Contains(id))

@@ -12,7 +12,7 @@ using SpecialOfferType = EVTELIX.Network.Thrift.Model.OfferType;
 /// This is the data context bound by the top bar. Call Cleanup when it is discarded, so the
 /// dispatcher no longer holds it.
 /// </summary>
-public class NDataTopCarInfo : Context, ICleanable
+public partial class NDataTopCarInfo : Context, ICleanable
 {
     [Inject] private Settings settings;
 	[Inject] private CarAssetManager carAssetManager;

@@ -5,10 +5,13 @@
 public abstract class NguiScreenController : ScreenController
 {
 	[Inject]
-	protected EVTELIX.Settings settings;
-
-	[Inject]
 	protected SystemTools system;
+
+	/// <summary>
+	/// The same system tools, under the name some screens read.
+	/// </summary>
+	[Inject]
+	protected SystemTools systemTools;
 
 	public virtual bool HasTopPanelCustomButton
 	{

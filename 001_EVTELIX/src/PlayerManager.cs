@@ -123,10 +123,15 @@ public class PlayerManager
 	}
 
 	/// <summary>
-	/// Tells the server the tickers the player has seen; onSuccess then drops them here.
+	/// Tells the server the tickers the player has seen; onSuccess then drops them here. On an
+	/// error, onFailure runs after the error handler.
 	/// </summary>
-	public void SuppressTickers(List<EVTELIX.Network.Thrift.Model.Ticker> shownTickers, Action onSuccess)
+	public void SuppressTickers(List<EVTELIX.Network.Thrift.Model.Ticker> shownTickers, Action onSuccess, Action onFailure = null)
 	{
-		client.SuppressTickers(shownTickers, onSuccess, e => errorHandler.Handle(e));
+		client.SuppressTickers(shownTickers, onSuccess, e =>
+		{
+			errorHandler.Handle(e);
+			onFailure.FireEvent();
+		});
 	}
 }

@@ -50,6 +50,12 @@ public abstract class ScreenController : BaseScreenController
 	[Inject]
 	protected Settings Settings;
 
+	/// <summary>
+	/// The same settings, under the name most screens read.
+	/// </summary>
+	[Inject]
+	protected Settings settings;
+
 	[SerializeField]
 	private UIManager.RootLayer layer = UIManager.RootLayer.Main;
 

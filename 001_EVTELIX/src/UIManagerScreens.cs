@@ -313,13 +313,17 @@ public class UIManager : UIRootManager
 	/// <summary>
 	/// As Open, and onShown runs once the screen is shown.
 	/// </summary>
-	public T Open<T>(Action onShown) where T : ScreenController
+	public T Open<T>(Action onShown) where T : BaseScreenController
 	{
 		T screen = Open<T>();
-		if (screen.Shown)
+		var controller = screen as ScreenController;
+		var older = screen as DeprecatedScreenController;
+		if (screen.IsShown)
 			onShown.FireEvent();
-		else
-			screen.Events.OnShown.Add(onShown);
+		else if (controller != null)
+			controller.Events.OnShown.Add(onShown);
+		else if (older != null && older.View != null && onShown != null)
+			older.View.OnShownCallback += vm => onShown();
 		return screen;
 	}
 
@@ -327,7 +331,7 @@ public class UIManager : UIRootManager
 	/// As Open with onShown; with addToHistory the screen is also recorded in the window history,
 	/// so a later screen's back returns to it.
 	/// </summary>
-	public T Open<T>(Action onShown, bool addToHistory) where T : ScreenController
+	public T Open<T>(Action onShown, bool addToHistory) where T : BaseScreenController
 	{
 		if (addToHistory)
 			WindowHistory.Push(typeof(T));
@@ -345,6 +349,16 @@ public class UIManager : UIRootManager
 	public T InstantiateScreen<T>() where T : BaseScreenController
 	{
 		return Create<T>(GetPrefabName(typeof(T)));
+	}
+
+	/// <summary>
+	/// Opens a screen made earlier with InstantiateScreen and put aside (deactivated) by its
+	/// caller.
+	/// </summary>
+	public BaseScreenController Open(BaseScreenController screen)
+	{
+		screen.gameObject.SetActive(true);
+		return screen;
 	}
 
 	/// <summary>
@@ -575,6 +589,14 @@ public class UIManager : UIRootManager
 	{
 		RaceType = typeof(T);
 		LoadScene(SceneExtensions.GetRaceSceneName(track));
+	}
+
+	/// <summary>
+	/// A race with no event behind it (the tuning test runs), on the first track.
+	/// </summary>
+	public void LoadRace<T>()
+	{
+		LoadRace<T>(default(RaceTrack));
 	}
 
 	/// <summary>

@@ -252,12 +252,15 @@ public partial class UIRootManager
 		return view;
 	}
 	
-	public static T OpenView<T> (ViewModelCallback onInited = null, ViewModelCallback onShown = null, ViewModelCallback onHidden = null) where T : ViewModelAbstract
+	public static T OpenView<T> (ViewModelCallback onInited = null, ViewModelCallback onShown = null, ViewModelCallback onHidden = null) where T : BaseScreenController
 	{
+		// View models moved onto ScreenController open through the UI manager.
+		if (!typeof(ViewModelAbstract).IsAssignableFrom(typeof(T)))
+			return DependencyInjector.Resolve<UIManager>().Open<T>();
 		return OpenView(GetViewModelPrefab<T>(), onInited, onShown, onHidden).GetComponent<T>();
 	}
 	
-	public static string GetViewModelPrefab<T>() where T : ViewModelAbstract
+	public static string GetViewModelPrefab<T>() where T : BaseScreenController
 	{
 		// The prefab name comes from the type name minus its first two characters.
 		// VMSimpleMessagePopup maps to "View-SimpleMessagePopup", so view model classes must keep
@@ -710,7 +713,9 @@ public partial class UIRootManager
 		return false;
 	}
 
-	public static T GetView<T>() where T : ViewModelAbstract {
+	public static T GetView<T>() where T : BaseScreenController {
+		if (!typeof(ViewModelAbstract).IsAssignableFrom(typeof(T)))
+			return DependencyInjector.Resolve<UIManager>().GetScreen<T>();
 		UIView view = GetView(GetViewModelPrefab<T>());
 		return view != null ? view.GetComponent<T>() : null;
 	}

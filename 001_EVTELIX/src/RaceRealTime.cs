@@ -1,0 +1,83 @@
+using System.Collections;
+using EVTELIX.Network.Thrift.Model;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
+
+/// <summary>
+/// The realtime drag race (REALTIME_BET) against the opponent the search found: a bot replays
+/// its recorded game. The race is started and ended through DragRealtimeGameManager with the
+/// matched race's token.
+/// </summary>
+public class RaceRealTime : TwoCarRace
+{
+	[Inject]
+	private DragRealtimeGameManager realtimeGameManager;
+
+	private RealtimeRace race;
+
+	protected override Distance GetDistance()
+	{
+		return race.Distance;
+	}
+
+	protected override void InitRace()
+	{
+		base.InitRace();
+		race = realtimeGameManager.SearchResponse.Race;
+		PlayerCar = settings.Profile.PlayerCars.CurrentCar;
+		PlayerCarGearboxTuning = PlayerCar.ActiveTuning;
+		OpponentGame = race.Opponent;
+		OpponentCar = new PlayerCar(settings.Cars, OpponentGame.OpponentCar);
+		Token = race.Token;
+		realtimeGameManager.SendStartRequest(response => StartRace(), LoadLobby);
+	}
+
+	protected override void ReportFinish(CarBase finishCar, float time)
+	{
+		base.ReportFinish(finishCar, time);
+		ReportFinishWithEvent(finishCar, time);
+	}
+
+	protected override IEnumerator WaitAndReportRaceEnd(float time)
+	{
+		yield return base.WaitAndReportRaceEnd(time);
+		if (!RaceInterrupted)
+		{
+			FinishRace(time);
+		}
+	}
+
+	/// <summary>
+	/// The server's result decides the winner when it says; else the faster finish wins.
+	/// </summary>
+	protected override void SendEndRace()
+	{
+		bool finished = RaceDetails != null && !RaceDetails.Dnf;
+		if (OpponentStatistics.Time > 0f)
+		{
+			OpponentGame.RaceDetails.RaceTime = (int)(OpponentStatistics.Time * 1000f);
+		}
+		bool faster = finished && (OpponentGame.RaceDetails.RaceTime <= 0 || RaceDetails.RaceTime < OpponentGame.RaceDetails.RaceTime);
+		realtimeGameManager.SendRaceEndRequest(RaceDetails, false, response =>
+		{
+			SimpleRealtimeResult result = response.Result;
+			PlayerStatistics.Winner = result.__isset.win ? result.Win : faster;
+			PlayerStatistics.Awards = result.Awards;
+			OnRaceEndSuccess(EventType.REALTIME_BET, PlayerStatistics.Winner, null);
+		}, exception => LoadLobby());
+	}
+
+	protected override void OpenResultView()
+	{
+		ShowResultScreen((int)EventType.REALTIME_BET);
+		SetAvatarsForRaceResult();
+	}
+
+	/// <summary>
+	/// Leaves the realtime race: the manager stops, the scene is cleared, then onCleaned.
+	/// </summary>
+	public void FullClean(System.Action onCleaned)
+	{
+		realtimeGameManager.Stop();
+		ClearRaceScene(onCleaned);
+	}
+}

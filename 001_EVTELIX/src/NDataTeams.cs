@@ -21,6 +21,16 @@ public class NDataTeams : Context
 		set { MemberTeamProperty.Value = value; }
 	}
 
+	private readonly Collection<NDataTeamJoinRequest> privateJoinRequests = new Collection<NDataTeamJoinRequest>(false);
+
+	/// <summary>
+	/// The requests to join the player's team, as the leader's requests screen lists them.
+	/// </summary>
+	public Collection<NDataTeamJoinRequest> JoinRequests
+	{
+		get { return privateJoinRequests; }
+	}
+
 	public VariableContext<NDataTeamFullInfo> ViewTeamProperty
 	{
 		get { return privateViewTeamProperty; }

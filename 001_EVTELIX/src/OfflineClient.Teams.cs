@@ -14,6 +14,8 @@ public partial class OfflineClient
 {
 	private readonly Dictionary<long, Team> teams = new Dictionary<long, Team>();
 
+	private readonly Dictionary<long, List<TeamJoinPetition>> teamPetitions = new Dictionary<long, List<TeamJoinPetition>>();
+
 	private readonly Dictionary<long, List<TeamChatMessage>> teamChats = new Dictionary<long, List<TeamChatMessage>>();
 
 	public override void GetTeam(long teamId, Action<Team> onSuccess, Func<Exception, bool> onFailure)
@@ -46,6 +48,7 @@ public partial class OfflineClient
 		if (team.Type == TeamType.CLOSED)
 		{
 			profile.TeamPosition = TeamPosition.CANDIDATE;
+			Petitions(teamId).Add(new TeamJoinPetition { UserId = (int)profile.Id, Username = profile.Username, PetitionTime = settings_.CurrentServerTimestamp });
 			team.JoinPetitionsCount++;
 		}
 		else
@@ -70,6 +73,7 @@ public partial class OfflineClient
 		Profile profile = settings_.Profile;
 		if (profile.IsTeamCandidate)
 		{
+			Petitions(teamId).RemoveAll(p => p.UserId == profile.Id);
 			team.JoinPetitionsCount--;
 		}
 		team.Members.RemoveAll(m => m.UserId == profile.Id);
@@ -104,6 +108,33 @@ public partial class OfflineClient
 			return;
 		}
 		team.Members.RemoveAll(m => m.UserId == userId);
+		OnTeamChanged(team, onSuccess);
+	}
+
+	public override void GetTeamJoinPetitions(long teamId, Action<List<TeamJoinPetition>> onSuccess, Func<Exception, bool> onFailure)
+	{
+		onSuccess(Petitions(teamId));
+	}
+
+	/// <summary>
+	/// The request leaves the list; an accepted user becomes a member.
+	/// </summary>
+	public override void TeamAnswerJoinPetition(long teamId, long userId, bool accept, Action<Team> onSuccess, Func<Exception, bool> onFailure)
+	{
+		Team team = FindTeam(teamId, onFailure);
+		if (team == null)
+		{
+			return;
+		}
+		foreach (TeamJoinPetition petition in Petitions(teamId).Where(p => p.UserId == userId).ToList())
+		{
+			Petitions(teamId).Remove(petition);
+			team.JoinPetitionsCount--;
+			if (accept)
+			{
+				team.Members.Add(new TeamMember { UserId = userId, Username = petition.Username, Level = petition.Level, TeamPosition = TeamPosition.MEMBER });
+			}
+		}
 		OnTeamChanged(team, onSuccess);
 	}
 
@@ -207,6 +238,16 @@ public partial class OfflineClient
 		};
 		teams[teamId] = team;
 		return team;
+	}
+
+	private List<TeamJoinPetition> Petitions(long teamId)
+	{
+		List<TeamJoinPetition> petitions;
+		if (!teamPetitions.TryGetValue(teamId, out petitions))
+		{
+			teamPetitions[teamId] = petitions = new List<TeamJoinPetition>();
+		}
+		return petitions;
 	}
 
 	private void OnTeamChanged(Team team, Action<Team> onSuccess)

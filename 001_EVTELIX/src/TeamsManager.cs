@@ -110,6 +110,22 @@ public class TeamsManager
 	}
 
 	/// <summary>
+	/// The requests to join the player's team that wait for its leader.
+	/// </summary>
+	public void GetTeamJoinPetitions(Profile profile, Action<List<TeamJoinPetition>> onSuccess)
+	{
+		client.GetTeamJoinPetitions(profile.TeamId, onSuccess, null);
+	}
+
+	/// <summary>
+	/// The leader takes the user who asked to join in, or turns the request down.
+	/// </summary>
+	public void TeamAnswerJoinPetition(Profile profile, long userId, bool accept, Action<Team> onSuccess)
+	{
+		client.TeamAnswerJoinPetition(profile.TeamId, userId, accept, team => OnTeamChanged(profile, team, onSuccess), null);
+	}
+
+	/// <summary>
 	/// The chat of the team's entries newer than since; a message that is not empty is posted
 	/// first.
 	/// </summary>

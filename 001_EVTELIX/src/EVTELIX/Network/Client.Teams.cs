@@ -60,6 +60,16 @@ namespace EVTELIX.Network
 			Send(Operation.TEAM_CHAT, request, onSuccess, onFailure);
 		}
 
+		public virtual void GetTeamJoinPetitions(long teamId, Action<List<TeamJoinPetition>> onSuccess, Func<Exception, bool> onFailure)
+		{
+			Send<TeamRequest, TeamJoinPetitionsResponse>(Operation.GET_TEAM_JOIN_PETITIONS, new TeamRequest { TeamId = teamId }, r => onSuccess.Fire(r.Petitions), onFailure);
+		}
+
+		public virtual void TeamAnswerJoinPetition(long teamId, long userId, bool accept, Action<Team> onSuccess, Func<Exception, bool> onFailure)
+		{
+			SendTeamChange(Operation.TEAM_ANSWER_JOIN_PETITION, new TeamChangeRequest { TeamId = teamId, UserId = userId, Accept = accept }, onSuccess, onFailure);
+		}
+
 		public virtual void GetTeamTournamentLeaderboard(long teamId, Action<List<TeamEventLeaderboard>> onSuccess, Func<Exception, bool> onFailure)
 		{
 			Send<TeamRequest, TeamTournamentLeaderboardResponse>(Operation.GET_TEAM_TOURNAMENT_LEADERBOARD, new TeamRequest { TeamId = teamId }, r => onSuccess.Fire(r.Leaderboards), onFailure);

@@ -7,7 +7,7 @@ using Thrift.Transport;
 
 namespace EVTELIX.Network.Thrift.Model
 {
-	/// <summary>A team operation: join (with its price), leave, expel or promote a user, or the leader's new settings.</summary>
+	/// <summary>A team operation: join (with its price), leave, expel or promote a user, take a user's request to join in or not (accept), or the leader's new settings.</summary>
 	[Serializable]
 	public partial class TeamChangeRequest : TBase
 	{
@@ -18,6 +18,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private TeamType _type;
 		private TeamStyle _style;
 		private TeamMemberRestriction _memberRestriction;
+		private bool _accept;
 
 		public long TeamId
 		{
@@ -110,6 +111,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public bool Accept
+		{
+			get
+			{
+				return _accept;
+			}
+			set
+			{
+				__isset.accept = true;
+				this._accept = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -120,6 +134,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool type;
 			public bool style;
 			public bool memberRestriction;
+			public bool accept;
 		}
 
 		public TeamChangeRequest() {
@@ -184,6 +199,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Struct) {
 							MemberRestriction = new TeamMemberRestriction();
 							MemberRestriction.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 8:
+						if (field.Type == TType.Bool) {
+							Accept = iprot.ReadBool();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -257,6 +279,14 @@ namespace EVTELIX.Network.Thrift.Model
 				MemberRestriction.Write(oprot);
 				oprot.WriteFieldEnd();
 			}
+			if (__isset.accept) {
+				field.Name = "accept";
+				field.Type = TType.Bool;
+				field.ID = 8;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(Accept);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -271,7 +301,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.description == other.__isset.description) && ((!__isset.description) || (System.Object.Equals(Description, other.Description))))
 				&& ((__isset.type == other.__isset.type) && ((!__isset.type) || (System.Object.Equals(Type, other.Type))))
 				&& ((__isset.style == other.__isset.style) && ((!__isset.style) || (System.Object.Equals(Style, other.Style))))
-				&& ((__isset.memberRestriction == other.__isset.memberRestriction) && ((!__isset.memberRestriction) || (System.Object.Equals(MemberRestriction, other.MemberRestriction))));
+				&& ((__isset.memberRestriction == other.__isset.memberRestriction) && ((!__isset.memberRestriction) || (System.Object.Equals(MemberRestriction, other.MemberRestriction))))
+				&& ((__isset.accept == other.__isset.accept) && ((!__isset.accept) || (System.Object.Equals(Accept, other.Accept))));
 		}
 
 		public override int GetHashCode() {
@@ -284,6 +315,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.type) ? 0 : Type.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.style) ? 0 : Style.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.memberRestriction) ? 0 : (MemberRestriction == null ? 0 : MemberRestriction.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.accept) ? 0 : Accept.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -332,6 +364,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("MemberRestriction: ");
 				__sb.Append(MemberRestriction);
+			}
+			if (__isset.accept) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Accept: ");
+				__sb.Append(Accept);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -151,7 +151,7 @@ public abstract class N2OUINavigation : MonoBehaviour {
             output.Clear();
         }
         BaseScreenController baseScreenController = go.GetComponent<BaseScreenController>();
-        if (baseScreenController != null && baseScreenController.Shown) {
+        if (baseScreenController != null && baseScreenController.IsShown) {
             N2OUINavigationItem[] navigationItems = go.GetComponentsInChildren<N2OUINavigationItem>();
             output.AddRange(navigationItems);
         }

@@ -23,7 +23,7 @@ public class N2OUINavigationHighlightSetter : MonoBehaviour {
     void OnEnable() {
         DependencyInjector.Inject(this);
         // ScreenController must exist, so a BaseScreenController parent is required.
-        if (systemTools.IsGamepadPresent() && ScreenController.Shown) {
+        if (systemTools.IsGamepadPresent() && ScreenController.IsShown) {
             N2OUINavigationRoot n2oUINavigationRoot = GameObject.FindObjectOfType<N2OUINavigationRoot>();
             if (n2oUINavigationRoot != null) {
                 n2oUINavigationRoot.Highlight(GetComponent<N2OUINavigationItem>());

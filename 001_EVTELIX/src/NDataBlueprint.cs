@@ -1,3 +1,4 @@
+using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 using Cars = EVTELIX.Cars;
 
@@ -35,5 +36,20 @@ public class NDataBlueprint : EZData.Context
 	{
 		get { return SlotPremiunPriceProperty.GetValue(); }
 		set { SlotPremiunPriceProperty.SetValue(value); }
+	}
+
+	/// <summary>
+	/// Shows the blueprint or improver item: the car it is for and the premium price of one more
+	/// slot to keep it in. An item without a car (a wild card) keeps the car shown.
+	/// </summary>
+	public void SetBlueprint(EVTELIX.Settings settings, InventoryItem item)
+	{
+		int carId = item.UpgradeBlueprint != null ? item.UpgradeBlueprint.CarId
+			: item.UpgradeBlueprintImprover != null ? item.UpgradeBlueprintImprover.CarId : 0;
+		if (carId != 0)
+		{
+			Car = settings.Cars[carId];
+		}
+		SlotPremiunPrice = settings.GetPrice(network_commonConstants.INVENTORY_ADDITIONAL_SLOT_PRICE_ID).PremiumAmount;
 	}
 }

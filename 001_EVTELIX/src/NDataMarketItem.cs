@@ -12,7 +12,7 @@ using Thrift.Protocol;
 /// <summary>
 /// Class to display items from market
 /// </summary>
-public class NDataMarketItem : Context
+public partial class NDataMarketItem : Context
 {
     /// <summary>
     /// Filled by DependencyInjector.InjectObject and null until a constructor that calls it has

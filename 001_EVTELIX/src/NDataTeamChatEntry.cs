@@ -1,6 +1,7 @@
 using System;
 
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 
 using EZData;
 
@@ -129,11 +130,11 @@ public class NDataTeamChatEntry : Context
                     {
                         // The stage label key is built from the stage number, e.g. stage 2 becomes
                         // "labelStage2".
-                        Message = ObjectExtensions.Localize("sysmsgTeamEventDayEndedZero").Replace("%eventname%", evtName).Replace("%eventday%", ObjectExtensions.Localize("labelStage" + entry.Ticker[1].Value_i32));
+                        Message = LocalizationExtensions.Localize("sysmsgTeamEventDayEndedZero").Replace("%eventname%", evtName).Replace("%eventday%", LocalizationExtensions.Localize("labelStage" + entry.Ticker[1].Value_i32));
                     }
                     else
                     {
-                        Message = ObjectExtensions.Localize("sysmsgTeamEventDayEnded").Replace("%eventname%", evtName).Replace("%eventday%", ObjectExtensions.Localize("labelStage" + entry.Ticker[1].Value_i32)).Replace("%numstarted%", entry.Ticker[2].Value_i32.ToString()).Replace("%numplayers%", entry.Ticker[3].Value_i32.ToString());
+                        Message = LocalizationExtensions.Localize("sysmsgTeamEventDayEnded").Replace("%eventname%", evtName).Replace("%eventday%", LocalizationExtensions.Localize("labelStage" + entry.Ticker[1].Value_i32)).Replace("%numstarted%", entry.Ticker[2].Value_i32.ToString()).Replace("%numplayers%", entry.Ticker[3].Value_i32.ToString());
                     }
                     break;
                 }

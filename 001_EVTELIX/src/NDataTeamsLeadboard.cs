@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using EZData;
-using N2O.Common;
-using EVTELIX.Network.Base.InstantData;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 

@@ -6,6 +6,7 @@ using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 
 public class NDataTicker : Context, ICleanable
 {

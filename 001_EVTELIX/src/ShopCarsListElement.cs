@@ -1,5 +1,7 @@
 using System.Linq;
 using UnityEngine;
+using NGUINavigationItem = N2OUINavigationItem;
+using NGUINavigationRoot = N2OUINavigationRoot;
 
 public class ShopCarsListElement : MonoBehaviour
 {

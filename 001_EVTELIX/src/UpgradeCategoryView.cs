@@ -2,6 +2,8 @@ using UnityEngine;
 using System.Collections;
 using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
+using NGUINavigationItem = N2OUINavigationItem;
+using NGUINavigationRoot = N2OUINavigationRoot;
 
 /// <summary>
 /// One upgrade-category panel in the garage. It rotates in, points a circle at the car part and

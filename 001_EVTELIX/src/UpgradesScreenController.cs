@@ -6,6 +6,9 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Events;
+using NGUINavigationItem = N2OUINavigationItem;
+using NGUINavigationRoot = N2OUINavigationRoot;
+using NGUINavigationClickable = N2OUINavigationClickable;
 
 public class UpgradesScreenController : NguiScreenController
 {

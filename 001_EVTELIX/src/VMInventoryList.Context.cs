@@ -14,7 +14,7 @@ public class VMInventoryListContext : EZData.Context
     /// The collection does not own its items, so clearing it does not dispose the view models it
     /// held.
     /// </summary>
-    protected readonly EZData.Collection<VMInventoryListItem> privateMarketItemListProperty = new EZData.Collection<VMInventoryListItem>(ownsItems: false);
+    protected readonly EZData.Collection<VMInventoryListItem> privateMarketItemListProperty = new EZData.Collection<VMInventoryListItem>(false);
     public VMInventoryListContext()
     {
         DependencyInjector.InjectObject(this);

@@ -5,6 +5,8 @@ using UnityEngine;
 
 namespace EVTELIX
 {
+  using Ticker = EVTELIX.Network.Thrift.Model.Ticker;
+
   /// <summary>
   /// Wraps either a player chat message or a system notice (Ticker) so both can share one
   /// time-ordered list. When both are set, the message takes precedence for user, name and text.

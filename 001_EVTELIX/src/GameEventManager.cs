@@ -94,7 +94,7 @@ public abstract partial class GameEventManager
     /// <summary>
     /// Loads the car's events; on success they replace the ones the car held.
     /// </summary>
-    public virtual void LoadEvents(PlayerCar playerCar, Action onSuccess, Action onFailure)
+    public virtual void LoadEvents(PlayerCar playerCar, Action onSuccess, Action onFailure = null)
     {
         IsEventsListLoading = true;
         RequestEvents(playerCar, (events, lockedEvents) =>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EVTELIX.Network.Thrift.Model;
+using UnityEngine;
 
 /// <summary>
 /// What the map and its briefings show of one event: filled from a GameEvent by UpdateData, or
@@ -77,6 +78,16 @@ public class GameEventModel
     public string UndergroundPrize { get; protected set; }
 
     public CarClassTier[] CareerEventCarClassLevelRestriction { get; protected set; }
+
+    /// <summary>
+    /// The current car as the underground challenge's briefing shows it: its picture, its brand's
+    /// logo and its name (the player's, else the model's).
+    /// </summary>
+    public Texture2D CarImage { get; protected set; }
+
+    public Texture2D BrandImage { get; protected set; }
+
+    public string CarName { get; protected set; }
 
     /// <summary>
     /// The player with the current car.
@@ -174,6 +185,19 @@ public class GameEventModel
 
         UpdateRacers(gameEvent);
         UpdateReward(gameEvent);
+        if (EventType == EventType.UNDERGROUND_CHALLENGE)
+            UpdateUndergroundCar();
+    }
+
+    private void UpdateUndergroundCar()
+    {
+        var car = DependencyInjector.Resolve<EVTELIX.Settings>().Profile.PlayerCars.CurrentCar;
+        if (car == null)
+            return;
+        var carAssetManager = DependencyInjector.Resolve<CarAssetManager>();
+        CarName = car.VisualName;
+        BrandImage = carAssetManager.GetBrandLogo(car.BrandName);
+        CarImage = carAssetManager.LoadLargeThumbnail(car);
     }
 
     /// <summary>

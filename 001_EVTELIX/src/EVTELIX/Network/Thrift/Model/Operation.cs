@@ -71,5 +71,6 @@ namespace EVTELIX.Network.Thrift.Model {
     TEAM_PROMOTE_USER = 68,
     TEAM_CHAT = 69,
     GET_TEAM_TOURNAMENT_LEADERBOARD = 70,
+    VIDEO_OFFER_ACTIVATE = 71,
   }
 }

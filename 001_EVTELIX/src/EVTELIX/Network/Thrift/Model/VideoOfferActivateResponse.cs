@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Generic;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+namespace EVTELIX.Network.Thrift.Model
+{
+	/// <summary>The changed profile and cars; no cars when the offer was not granted.</summary>
+	[Serializable]
+	public partial class VideoOfferActivateResponse : TBase
+	{
+		private Profile _profile;
+		private PlayerCars _playerCars;
+
+		public Profile Profile
+		{
+			get
+			{
+				return _profile;
+			}
+			set
+			{
+				__isset.profile = true;
+				this._profile = value;
+			}
+		}
+
+		public PlayerCars PlayerCars
+		{
+			get
+			{
+				return _playerCars;
+			}
+			set
+			{
+				__isset.playerCars = true;
+				this._playerCars = value;
+			}
+		}
+
+		public Isset __isset;
+		[Serializable]
+		public struct Isset {
+			public bool profile;
+			public bool playerCars;
+		}
+
+		public VideoOfferActivateResponse() {
+		}
+
+		public void Read (TProtocol iprot)
+		{
+			TField field;
+			iprot.ReadStructBegin();
+			while (true)
+			{
+				field = iprot.ReadFieldBegin();
+				if (field.Type == TType.Stop) { 
+					break;
+				}
+				switch (field.ID)
+				{
+					case 1:
+						if (field.Type == TType.Struct) {
+							Profile = new Profile();
+							Profile.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 2:
+						if (field.Type == TType.Struct) {
+							PlayerCars = new PlayerCars();
+							PlayerCars.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					default: 
+						TProtocolUtil.Skip(iprot, field.Type);
+						break;
+				}
+				iprot.ReadFieldEnd();
+			}
+			iprot.ReadStructEnd();
+		}
+
+		public void Write(TProtocol oprot) {
+			TStruct struc = new TStruct("VideoOfferActivateResponse");
+			oprot.WriteStructBegin(struc);
+			TField field = new TField();
+			if (Profile != null && __isset.profile) {
+				field.Name = "profile";
+				field.Type = TType.Struct;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				Profile.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (PlayerCars != null && __isset.playerCars) {
+				field.Name = "playerCars";
+				field.Type = TType.Struct;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				PlayerCars.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			oprot.WriteFieldStop();
+			oprot.WriteStructEnd();
+		}
+
+		public override bool Equals(object that) {
+			var other = that as VideoOfferActivateResponse;
+			if (other == null) return false;
+			if (ReferenceEquals(this, other)) return true;
+			return ((__isset.profile == other.__isset.profile) && ((!__isset.profile) || (System.Object.Equals(Profile, other.Profile))))
+				&& ((__isset.playerCars == other.__isset.playerCars) && ((!__isset.playerCars) || (System.Object.Equals(PlayerCars, other.PlayerCars))));
+		}
+
+		public override int GetHashCode() {
+			int hashcode = 0;
+			unchecked {
+				hashcode = (hashcode * 397) ^ ((!__isset.profile) ? 0 : (Profile == null ? 0 : Profile.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.playerCars) ? 0 : (PlayerCars == null ? 0 : PlayerCars.GetHashCode()));
+			}
+			return hashcode;
+		}
+
+		public override string ToString() {
+			var __sb = new TStringBuilder("VideoOfferActivateResponse(");
+			bool __first = true;
+			if (Profile != null && __isset.profile) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Profile: ");
+				__sb.Append(Profile);
+			}
+			if (PlayerCars != null && __isset.playerCars) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PlayerCars: ");
+				__sb.Append(PlayerCars);
+			}
+			__sb.Append(")");
+			return __sb.ToString();
+		}
+
+	}
+}

@@ -227,7 +227,7 @@ public partial class CrewManager {
 		return prop;
 	}
 
-	public void UseCrewMember( CrewSpeciality speciality, Action<Price> callback, Action cooldownDecline ) {
+	public void UseCrewMember( CrewSpeciality speciality, Action<Price> callback, Action cooldownDecline = null ) {
 		var member = settings.Profile.GetCrewMember( speciality );
 		// A sleeping member needs the cooldown dialog; an awake one is used for an empty price.
 		if( member.IsSleeping( settings.CurrentServerTime ) ) {

@@ -149,7 +149,7 @@ public class SelectLuxuryTileScreen : PlanimatedScreen
                 }
                 else if (vipManager.IsVipStatusPurchaseActive())
                 {
-                    var vipPurchasesFromConfig = settings.VipConfig.VipStatusPurchase.Purchases.OrderBy(p => p.Days);
+                    var vipPurchasesFromConfig = Settings.VipConfig.VipStatusPurchase.Purchases.OrderBy(p => p.Days);
                     foreach (var vipPurchase in vipPurchasesFromConfig)
                     {
                         MakeVipPurchaseProduct(vipPurchase);

@@ -32,6 +32,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private SubscriptionSubType _subscriptionSubType;
 		private int _subscriptionTerm;
 		private int _totalAmount;
+		private string _bonusTitle;
 
 		public string ProductId
 		{
@@ -319,6 +320,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public string BonusTitle
+		{
+			get
+			{
+				return _bonusTitle;
+			}
+			set
+			{
+				__isset.bonusTitle = true;
+				this._bonusTitle = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -344,6 +358,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool subscriptionSubType;
 			public bool subscriptionTerm;
 			public bool totalAmount;
+			public bool bonusTitle;
 		}
 
 		public PurchaseProduct() {
@@ -513,6 +528,13 @@ namespace EVTELIX.Network.Thrift.Model
 					case 22:
 						if (field.Type == TType.I32) {
 							TotalAmount = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 23:
+						if (field.Type == TType.String) {
+							BonusTitle = iprot.ReadString();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -706,6 +728,14 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteI32(TotalAmount);
 				oprot.WriteFieldEnd();
 			}
+			if (BonusTitle != null && __isset.bonusTitle) {
+				field.Name = "bonusTitle";
+				field.Type = TType.String;
+				field.ID = 23;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteString(BonusTitle);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -735,7 +765,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.vipPoints == other.__isset.vipPoints) && ((!__isset.vipPoints) || (System.Object.Equals(VipPoints, other.VipPoints))))
 				&& ((__isset.subscriptionSubType == other.__isset.subscriptionSubType) && ((!__isset.subscriptionSubType) || (System.Object.Equals(SubscriptionSubType, other.SubscriptionSubType))))
 				&& ((__isset.subscriptionTerm == other.__isset.subscriptionTerm) && ((!__isset.subscriptionTerm) || (System.Object.Equals(SubscriptionTerm, other.SubscriptionTerm))))
-				&& ((__isset.totalAmount == other.__isset.totalAmount) && ((!__isset.totalAmount) || (System.Object.Equals(TotalAmount, other.TotalAmount))));
+				&& ((__isset.totalAmount == other.__isset.totalAmount) && ((!__isset.totalAmount) || (System.Object.Equals(TotalAmount, other.TotalAmount))))
+				&& ((__isset.bonusTitle == other.__isset.bonusTitle) && ((!__isset.bonusTitle) || (System.Object.Equals(BonusTitle, other.BonusTitle))));
 		}
 
 		public override int GetHashCode() {
@@ -763,6 +794,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.subscriptionSubType) ? 0 : SubscriptionSubType.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.subscriptionTerm) ? 0 : SubscriptionTerm.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.totalAmount) ? 0 : TotalAmount.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.bonusTitle) ? 0 : (BonusTitle == null ? 0 : BonusTitle.GetHashCode()));
 			}
 			return hashcode;
 		}
@@ -901,6 +933,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("TotalAmount: ");
 				__sb.Append(TotalAmount);
+			}
+			if (BonusTitle != null && __isset.bonusTitle) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("BonusTitle: ");
+				__sb.Append(BonusTitle);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -2,8 +2,8 @@ using System;
 using EVTELIX.Network.Thrift.Model;
 
 /// <summary>
-/// The crew screen's use of the mechanic: a request about the current car, such as claiming the
-/// results of finished work.
+/// The crew screens' forms of the crew requests: the mechanic's request about the current car
+/// (such as claiming finished work) and the manager's race packs.
 /// </summary>
 public partial class CrewManager {
 
@@ -14,5 +14,12 @@ public partial class CrewManager {
 	public void UseCrewMechanic( CrewMechanicRequestType type, int blueprintId, int blueprintImproverId, Price price, Action<CrewMechanicResponse> onSuccess ) {
 		var car = settings.Profile.PlayerCars.CurrentCar;
 		client.CrewMechanicUse( type, blueprintId, blueprintImproverId, car.Id, car.Version, price, onSuccess, null );
+	}
+
+	/// <summary>
+	/// The manager screen's form of UseCrewManager: buys the pack of manager races for the price.
+	/// </summary>
+	public void UseCrewAgent( EVTELIX.Profile profile, Price price, int? itemPriceId, Action onSuccess ) {
+		UseCrewManager( price, itemPriceId, onSuccess );
 	}
 }

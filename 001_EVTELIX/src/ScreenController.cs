@@ -50,6 +50,12 @@ public abstract class ScreenController : BaseScreenController
 	[Inject]
 	protected Settings Settings;
 
+	/// <summary>
+	/// The same settings, under the name most screens read.
+	/// </summary>
+	[Inject]
+	protected Settings settings;
+
 	[SerializeField]
 	private UIManager.RootLayer layer = UIManager.RootLayer.Main;
 
@@ -110,7 +116,7 @@ public abstract class ScreenController : BaseScreenController
 	protected virtual void OnShow() {}
 	protected virtual void OnHide() {}
 	protected virtual void OnClose() {}
-	protected virtual void OnLayerShown() {}
+	public virtual void OnLayerShown() {}
 	protected virtual void OnLayerHidden() {}
 
 	/// <summary>

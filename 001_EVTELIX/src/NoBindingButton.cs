@@ -5,10 +5,11 @@ using UnityEngine;
 /// A button wired by hand rather than through a data binding: a press runs onPressDelegates and
 /// the release after it runs onAfterAnimationClick. While disabled (SetEnabled(false)) or while
 /// the component itself is disabled, presses do nothing and its widgets show at a quarter of their
-/// alpha, as UIButtonN2O's do.
+/// alpha, as UIButtonN2O's do; a press on a button disabled with a reason shows the reason
+/// (OnDisabledPress).
 /// </summary>
 [RequireComponent(typeof(UIWidget), typeof(BoxCollider))]
-public class NoBindingButton : MonoBehaviour
+public partial class NoBindingButton : MonoBehaviour
 {
 	public List<EventDelegate> onPressDelegates = new List<EventDelegate>();
 	public List<EventDelegate> onAfterAnimationClick = new List<EventDelegate>();
@@ -40,6 +41,10 @@ public class NoBindingButton : MonoBehaviour
 	{
 		if (!enabled || !buttonEnabled)
 		{
+			if (enabled && isPressed)
+			{
+				OnDisabledPress();
+			}
 			return;
 		}
 		if (isPressed)
@@ -54,6 +59,11 @@ public class NoBindingButton : MonoBehaviour
 			EventDelegate.Execute(onAfterAnimationClick);
 		}
 	}
+
+	/// <summary>
+	/// A press while disabled: NoBindingButton.LockMessage.cs shows the reason given to SetEnabled.
+	/// </summary>
+	partial void OnDisabledPress();
 
 	/// <summary>
 	/// Presses or releases the button as a touch would.

@@ -102,7 +102,7 @@ namespace EVTELIX
             // A missing restrictions value is only logged. The text is still built with it.
             if (restrictions1 == null)
             {
-              Debug.LogWarning("TeamChat: restrictions is NULL for ticker:\n" + Ticker.ToString().FormatRequestOrResponse());
+              UnityEngine.Debug.LogWarning("TeamChat: restrictions is NULL for ticker:\n" + Ticker.ToString().FormatRequestOrResponse());
             }
 
             var teamEventName = gameEventManager.GetTeamEventName(restrictions1) + " (" + gameEventManager.GetCarClasses(restrictions1) + ")";
@@ -117,7 +117,7 @@ namespace EVTELIX
 
             if (restrictions2 == null)
             {
-              Debug.LogWarning("TeamChat: restrictions is NULL for ticker:\n" + Ticker.ToString().FormatRequestOrResponse());
+              UnityEngine.Debug.LogWarning("TeamChat: restrictions is NULL for ticker:\n" + Ticker.ToString().FormatRequestOrResponse());
             }
 
             var teamEventNameWithCars = gameEventManager.GetTeamEventName(restrictions2) + " (" + gameEventManager.GetCarClasses(restrictions2) + ")";
@@ -146,7 +146,7 @@ namespace EVTELIX
 
             if (restrictions3 == null)
             {
-              Debug.LogWarning("TeamChat: restrictions is NULL for ticker:\n" + Ticker.ToString().FormatRequestOrResponse());
+              UnityEngine.Debug.LogWarning("TeamChat: restrictions is NULL for ticker:\n" + Ticker.ToString().FormatRequestOrResponse());
             }
 
             var teamEventNameWithCars2 = gameEventManager.GetTeamEventName(restrictions3) + " (" + gameEventManager.GetCarClasses(restrictions3) + ")";

@@ -49,6 +49,7 @@ namespace EVTELIX
 				CrewRacerConfig = new CrewRacerConfig { WorksConfig = new Dictionary<CrewRacerWorkType, CrewRacerWorkConfig>() },
 				AchievementLevels = new List<AchievementLevel>(),
 				ClanRanks = new List<ClanRank>(),
+				SuspensionTuningConfig = new SuspensionTuningConfig { Parameters = new Dictionary<SuspensionTuningParameter, SuspensionTuningParameterConfig>(), Levels = new Dictionary<SuspensionTuningLevel, int>() },
 			};
 			foreach (CarBooster booster in Enum.GetValues(typeof(CarBooster)))
 				config.CarBoosterLimits[booster] = 10;

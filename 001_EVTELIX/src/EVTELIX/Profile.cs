@@ -290,6 +290,22 @@ namespace EVTELIX
 			get { return Thrift.Achievements; }
 		}
 
+		/// <summary>
+		/// The quest of each holiday this profile has met, and the quest points it has collected.
+		/// </summary>
+		public Client.Thrift.Model.HolidayQuests HolidayQuests
+		{
+			get { return Thrift.HolidayQuests; }
+		}
+
+		/// <summary>
+		/// The award of each holiday quest this profile has finished; null before the first.
+		/// </summary>
+		public Dictionary<SpecialAppearance, Price> SpecialEventsAwards
+		{
+			get { return Thrift.SpecialEventsAwards; }
+		}
+
 		public Dictionary<GiftType, Gift> Gifts
 		{
 			get { return Thrift.Gifts; }

@@ -52,12 +52,12 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Nodes = new THashSet<string>();
-								TSet _set195 = iprot.ReadSetBegin();
-								for( int _i195 = 0; _i195 < _set195.Count; ++_i195)
+								TSet _set197 = iprot.ReadSetBegin();
+								for( int _i197 = 0; _i197 < _set197.Count; ++_i197)
 								{
-									string _elem195;
-									_elem195 = iprot.ReadString();
-									Nodes.Add(_elem195);
+									string _elem197;
+									_elem197 = iprot.ReadString();
+									Nodes.Add(_elem197);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.String, Nodes.Count));
-					foreach (string _iter196 in Nodes)
+					foreach (string _iter198 in Nodes)
 					{
-						oprot.WriteString(_iter196);
+						oprot.WriteString(_iter198);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map197 = iprot.ReadMapBegin();
-								for( int _i197 = 0; _i197 < _map197.Count; ++_i197)
+								TMap _map199 = iprot.ReadMapBegin();
+								for( int _i199 = 0; _i199 < _map199.Count; ++_i199)
 								{
-									SpecialAppearance _key197;
-									HolidayQuestNodes _val197;
-									_key197 = (SpecialAppearance)iprot.ReadI32();
-									_val197 = new HolidayQuestNodes();
-									_val197.Read(iprot);
-									Quest[_key197] = _val197;
+									SpecialAppearance _key199;
+									HolidayQuestNodes _val199;
+									_key199 = (SpecialAppearance)iprot.ReadI32();
+									_val199 = new HolidayQuestNodes();
+									_val199.Read(iprot);
+									Quest[_key199] = _val199;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map198 = iprot.ReadMapBegin();
-								for( int _i198 = 0; _i198 < _map198.Count; ++_i198)
+								TMap _map200 = iprot.ReadMapBegin();
+								for( int _i200 = 0; _i200 < _map200.Count; ++_i200)
 								{
-									SpecialAppearance _key198;
-									HolidayQuestNodes _val198;
-									_key198 = (SpecialAppearance)iprot.ReadI32();
-									_val198 = new HolidayQuestNodes();
-									_val198.Read(iprot);
-									Progress[_key198] = _val198;
+									SpecialAppearance _key200;
+									HolidayQuestNodes _val200;
+									_key200 = (SpecialAppearance)iprot.ReadI32();
+									_val200 = new HolidayQuestNodes();
+									_val200.Read(iprot);
+									Progress[_key200] = _val200;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter199 in Quest.Keys)
+					foreach (SpecialAppearance _iter201 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter199);
-						Quest[_iter199].Write(oprot);
+						oprot.WriteI32((int)_iter201);
+						Quest[_iter201].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter200 in Progress.Keys)
+					foreach (SpecialAppearance _iter202 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter200);
-						Progress[_iter200].Write(oprot);
+						oprot.WriteI32((int)_iter202);
+						Progress[_iter202].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

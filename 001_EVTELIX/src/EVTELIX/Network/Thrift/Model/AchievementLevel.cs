@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set185 = iprot.ReadSetBegin();
-								for( int _i185 = 0; _i185 < _set185.Count; ++_i185)
+								TSet _set187 = iprot.ReadSetBegin();
+								for( int _i187 = 0; _i187 < _set187.Count; ++_i187)
 								{
-									int _elem185;
-									_elem185 = iprot.ReadI32();
-									UnlockCars.Add(_elem185);
+									int _elem187;
+									_elem187 = iprot.ReadI32();
+									UnlockCars.Add(_elem187);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set186 = iprot.ReadSetBegin();
-								for( int _i186 = 0; _i186 < _set186.Count; ++_i186)
+								TSet _set188 = iprot.ReadSetBegin();
+								for( int _i188 = 0; _i188 < _set188.Count; ++_i188)
 								{
-									int _elem186;
-									_elem186 = iprot.ReadI32();
-									UnlockDecals.Add(_elem186);
+									int _elem188;
+									_elem188 = iprot.ReadI32();
+									UnlockDecals.Add(_elem188);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter187 in UnlockCars)
+					foreach (int _iter189 in UnlockCars)
 					{
-						oprot.WriteI32(_iter187);
+						oprot.WriteI32(_iter189);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter188 in UnlockDecals)
+					foreach (int _iter190 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter188);
+						oprot.WriteI32(_iter190);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list191 = iprot.ReadListBegin();
-								for( int _i191 = 0; _i191 < _list191.Count; ++_i191)
+								TList _list193 = iprot.ReadListBegin();
+								for( int _i193 = 0; _i193 < _list193.Count; ++_i193)
 								{
-									Prize _elem191;
-									_elem191 = new Prize();
-									_elem191.Read(iprot);
-									StagePrizes.Add(_elem191);
+									Prize _elem193;
+									_elem193 = new Prize();
+									_elem193.Read(iprot);
+									StagePrizes.Add(_elem193);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list192 = iprot.ReadListBegin();
-								for( int _i192 = 0; _i192 < _list192.Count; ++_i192)
+								TList _list194 = iprot.ReadListBegin();
+								for( int _i194 = 0; _i194 < _list194.Count; ++_i194)
 								{
-									CarClassTier _elem192;
-									_elem192 = new CarClassTier();
-									_elem192.Read(iprot);
-									CarClassTierRestrictions.Add(_elem192);
+									CarClassTier _elem194;
+									_elem194 = new CarClassTier();
+									_elem194.Read(iprot);
+									CarClassTierRestrictions.Add(_elem194);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter193 in StagePrizes)
+					foreach (Prize _iter195 in StagePrizes)
 					{
-						_iter193.Write(oprot);
+						_iter195.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter194 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter196 in CarClassTierRestrictions)
 					{
-						_iter194.Write(oprot);
+						_iter196.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

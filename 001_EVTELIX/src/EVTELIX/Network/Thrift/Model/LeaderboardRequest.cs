@@ -102,13 +102,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ClassAndTiers = new List<CarClassTierKey>();
-								TList _list173 = iprot.ReadListBegin();
-								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
+								TList _list175 = iprot.ReadListBegin();
+								for( int _i175 = 0; _i175 < _list175.Count; ++_i175)
 								{
-									CarClassTierKey _elem173;
-									_elem173 = new CarClassTierKey();
-									_elem173.Read(iprot);
-									ClassAndTiers.Add(_elem173);
+									CarClassTierKey _elem175;
+									_elem175 = new CarClassTierKey();
+									_elem175.Read(iprot);
+									ClassAndTiers.Add(_elem175);
 								}
 								iprot.ReadListEnd();
 							}
@@ -158,9 +158,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, ClassAndTiers.Count));
-					foreach (CarClassTierKey _iter174 in ClassAndTiers)
+					foreach (CarClassTierKey _iter176 in ClassAndTiers)
 					{
-						_iter174.Write(oprot);
+						_iter176.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

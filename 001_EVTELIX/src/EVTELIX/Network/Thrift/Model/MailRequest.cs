@@ -131,12 +131,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ExistingMails = new List<long>();
-								TList _list175 = iprot.ReadListBegin();
-								for( int _i175 = 0; _i175 < _list175.Count; ++_i175)
+								TList _list177 = iprot.ReadListBegin();
+								for( int _i177 = 0; _i177 < _list177.Count; ++_i177)
 								{
-									long _elem175;
-									_elem175 = iprot.ReadI64();
-									ExistingMails.Add(_elem175);
+									long _elem177;
+									_elem177 = iprot.ReadI64();
+									ExistingMails.Add(_elem177);
 								}
 								iprot.ReadListEnd();
 							}
@@ -148,12 +148,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								DeletedMails = new List<long>();
-								TList _list176 = iprot.ReadListBegin();
-								for( int _i176 = 0; _i176 < _list176.Count; ++_i176)
+								TList _list178 = iprot.ReadListBegin();
+								for( int _i178 = 0; _i178 < _list178.Count; ++_i178)
 								{
-									long _elem176;
-									_elem176 = iprot.ReadI64();
-									DeletedMails.Add(_elem176);
+									long _elem178;
+									_elem178 = iprot.ReadI64();
+									DeletedMails.Add(_elem178);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, ExistingMails.Count));
-					foreach (long _iter177 in ExistingMails)
+					foreach (long _iter179 in ExistingMails)
 					{
-						oprot.WriteI64(_iter177);
+						oprot.WriteI64(_iter179);
 					}
 					oprot.WriteListEnd();
 				}
@@ -220,9 +220,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, DeletedMails.Count));
-					foreach (long _iter178 in DeletedMails)
+					foreach (long _iter180 in DeletedMails)
 					{
-						oprot.WriteI64(_iter178);
+						oprot.WriteI64(_iter180);
 					}
 					oprot.WriteListEnd();
 				}

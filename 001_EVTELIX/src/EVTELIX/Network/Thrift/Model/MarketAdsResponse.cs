@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list179 = iprot.ReadListBegin();
-								for( int _i179 = 0; _i179 < _list179.Count; ++_i179)
+								TList _list181 = iprot.ReadListBegin();
+								for( int _i181 = 0; _i181 < _list181.Count; ++_i181)
 								{
-									MarketItem _elem179;
-									_elem179 = new MarketItem();
-									_elem179.Read(iprot);
-									MarketItems.Add(_elem179);
+									MarketItem _elem181;
+									_elem181 = new MarketItem();
+									_elem181.Read(iprot);
+									MarketItems.Add(_elem181);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter180 in MarketItems)
+					foreach (MarketItem _iter182 in MarketItems)
 					{
-						_iter180.Write(oprot);
+						_iter182.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -59,6 +59,8 @@ namespace EVTELIX.Network.Thrift.Model
 		private List<Subscription> _subscriptions;
 		private Dictionary<CarBooster, int> _carBoosters;
 		private List<InventoryItem> _pendingInventoryItems;
+		private EVTELIX.Client.Thrift.Model.HolidayQuests _holidayQuests;
+		private Dictionary<SpecialAppearance, Price> _specialEventsAwards;
 		private ShortTermLeaderboardStats _shortTermStats;
 		private LeagueLeaderboardStats _leagueLeaderboardStats;
 		private bool _hidden;
@@ -701,6 +703,32 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public EVTELIX.Client.Thrift.Model.HolidayQuests HolidayQuests
+		{
+			get
+			{
+				return _holidayQuests;
+			}
+			set
+			{
+				__isset.holidayQuests = true;
+				this._holidayQuests = value;
+			}
+		}
+
+		public Dictionary<SpecialAppearance, Price> SpecialEventsAwards
+		{
+			get
+			{
+				return _specialEventsAwards;
+			}
+			set
+			{
+				__isset.specialEventsAwards = true;
+				this._specialEventsAwards = value;
+			}
+		}
+
 		public ShortTermLeaderboardStats ShortTermStats
 		{
 			get
@@ -805,6 +833,8 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool subscriptions;
 			public bool carBoosters;
 			public bool pendingInventoryItems;
+			public bool holidayQuests;
+			public bool specialEventsAwards;
 			public bool shortTermStats;
 			public bool leagueLeaderboardStats;
 			public bool hidden;
@@ -1367,6 +1397,34 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 50:
+						if (field.Type == TType.Struct) {
+							HolidayQuests = new EVTELIX.Client.Thrift.Model.HolidayQuests();
+							HolidayQuests.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 51:
+						if (field.Type == TType.Map) {
+							{
+								SpecialEventsAwards = new Dictionary<SpecialAppearance, Price>();
+								TMap _map94 = iprot.ReadMapBegin();
+								for( int _i94 = 0; _i94 < _map94.Count; ++_i94)
+								{
+									SpecialAppearance _key94;
+									Price _val94;
+									_key94 = (SpecialAppearance)iprot.ReadI32();
+									_val94 = new Price();
+									_val94.Read(iprot);
+									SpecialEventsAwards[_key94] = _val94;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					case 60:
 						if (field.Type == TType.Struct) {
 							ShortTermStats = new ShortTermLeaderboardStats();
@@ -1394,14 +1452,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarRatings = new Dictionary<long, int>();
-								TMap _map94 = iprot.ReadMapBegin();
-								for( int _i94 = 0; _i94 < _map94.Count; ++_i94)
+								TMap _map95 = iprot.ReadMapBegin();
+								for( int _i95 = 0; _i95 < _map95.Count; ++_i95)
 								{
-									long _key94;
-									int _val94;
-									_key94 = iprot.ReadI64();
-									_val94 = iprot.ReadI32();
-									PlayerCarRatings[_key94] = _val94;
+									long _key95;
+									int _val95;
+									_key95 = iprot.ReadI64();
+									_val95 = iprot.ReadI32();
+									PlayerCarRatings[_key95] = _val95;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -1429,9 +1487,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, InventoryItems.Count));
-					foreach (InventoryItem _iter95 in InventoryItems)
+					foreach (InventoryItem _iter96 in InventoryItems)
 					{
-						_iter95.Write(oprot);
+						_iter96.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1476,9 +1534,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter96 in MarketItems)
+					foreach (MarketItem _iter97 in MarketItems)
 					{
-						_iter96.Write(oprot);
+						_iter97.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1491,10 +1549,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter97 in PlayerCarLikes.Keys)
+					foreach (long _iter98 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter97);
-						oprot.WriteI32(PlayerCarLikes[_iter97]);
+						oprot.WriteI64(_iter98);
+						oprot.WriteI32(PlayerCarLikes[_iter98]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1507,9 +1565,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, Achievements.Count));
-					foreach (Achievement _iter98 in Achievements)
+					foreach (Achievement _iter99 in Achievements)
 					{
-						_iter98.Write(oprot);
+						_iter99.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1538,9 +1596,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter99 in Tickers)
+					foreach (Ticker _iter100 in Tickers)
 					{
-						_iter99.Write(oprot);
+						_iter100.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1569,10 +1627,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, RacerRating.Count));
-					foreach (CarClassLevel _iter100 in RacerRating.Keys)
+					foreach (CarClassLevel _iter101 in RacerRating.Keys)
 					{
-						oprot.WriteI32((int)_iter100);
-						oprot.WriteI32(RacerRating[_iter100]);
+						oprot.WriteI32((int)_iter101);
+						oprot.WriteI32(RacerRating[_iter101]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1609,9 +1667,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, SpecialOffers.Count));
-					foreach (SpecialOffer _iter101 in SpecialOffers)
+					foreach (SpecialOffer _iter102 in SpecialOffers)
 					{
-						_iter101.Write(oprot);
+						_iter102.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1648,10 +1706,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Coupons.Count));
-					foreach (Coupon _iter102 in Coupons.Keys)
+					foreach (Coupon _iter103 in Coupons.Keys)
 					{
-						oprot.WriteI32((int)_iter102);
-						oprot.WriteI32(Coupons[_iter102]);
+						oprot.WriteI32((int)_iter103);
+						oprot.WriteI32(Coupons[_iter103]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1704,10 +1762,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Crew.Count));
-					foreach (CrewSpeciality _iter103 in Crew.Keys)
+					foreach (CrewSpeciality _iter104 in Crew.Keys)
 					{
-						oprot.WriteI32((int)_iter103);
-						Crew[_iter103].Write(oprot);
+						oprot.WriteI32((int)_iter104);
+						Crew[_iter104].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1752,9 +1810,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeCards.Count));
-					foreach (PrizeCard _iter104 in PrizeCards)
+					foreach (PrizeCard _iter105 in PrizeCards)
 					{
-						_iter104.Write(oprot);
+						_iter105.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1775,9 +1833,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UpgradesUnlocks.Count));
-					foreach (UnlockableContent _iter105 in UpgradesUnlocks)
+					foreach (UnlockableContent _iter106 in UpgradesUnlocks)
 					{
-						oprot.WriteI32((int)_iter105);
+						oprot.WriteI32((int)_iter106);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -1830,10 +1888,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter106 in Consumables.Keys)
+					foreach (Consumable _iter107 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter106);
-						oprot.WriteI32(Consumables[_iter106]);
+						oprot.WriteI32((int)_iter107);
+						oprot.WriteI32(Consumables[_iter107]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1854,9 +1912,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PrizeBoxes.Count));
-					foreach (PrizeBox _iter107 in PrizeBoxes)
+					foreach (PrizeBox _iter108 in PrizeBoxes)
 					{
-						_iter107.Write(oprot);
+						_iter108.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1877,10 +1935,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Gifts.Count));
-					foreach (GiftType _iter108 in Gifts.Keys)
+					foreach (GiftType _iter109 in Gifts.Keys)
 					{
-						oprot.WriteI32((int)_iter108);
-						Gifts[_iter108].Write(oprot);
+						oprot.WriteI32((int)_iter109);
+						Gifts[_iter109].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1901,9 +1959,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Subscriptions.Count));
-					foreach (Subscription _iter109 in Subscriptions)
+					foreach (Subscription _iter110 in Subscriptions)
 					{
-						_iter109.Write(oprot);
+						_iter110.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -1916,10 +1974,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, CarBoosters.Count));
-					foreach (CarBooster _iter110 in CarBoosters.Keys)
+					foreach (CarBooster _iter111 in CarBoosters.Keys)
 					{
-						oprot.WriteI32((int)_iter110);
-						oprot.WriteI32(CarBoosters[_iter110]);
+						oprot.WriteI32((int)_iter111);
+						oprot.WriteI32(CarBoosters[_iter111]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -1932,11 +1990,35 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PendingInventoryItems.Count));
-					foreach (InventoryItem _iter111 in PendingInventoryItems)
+					foreach (InventoryItem _iter112 in PendingInventoryItems)
 					{
-						_iter111.Write(oprot);
+						_iter112.Write(oprot);
 					}
 					oprot.WriteListEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (HolidayQuests != null && __isset.holidayQuests) {
+				field.Name = "holidayQuests";
+				field.Type = TType.Struct;
+				field.ID = 50;
+				oprot.WriteFieldBegin(field);
+				HolidayQuests.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (SpecialEventsAwards != null && __isset.specialEventsAwards) {
+				field.Name = "specialEventsAwards";
+				field.Type = TType.Map;
+				field.ID = 51;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, SpecialEventsAwards.Count));
+					foreach (SpecialAppearance _iter113 in SpecialEventsAwards.Keys)
+					{
+						oprot.WriteI32((int)_iter113);
+						SpecialEventsAwards[_iter113].Write(oprot);
+					}
+					oprot.WriteMapEnd();
 				}
 				oprot.WriteFieldEnd();
 			}
@@ -1971,10 +2053,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarRatings.Count));
-					foreach (long _iter112 in PlayerCarRatings.Keys)
+					foreach (long _iter114 in PlayerCarRatings.Keys)
 					{
-						oprot.WriteI64(_iter112);
-						oprot.WriteI32(PlayerCarRatings[_iter112]);
+						oprot.WriteI64(_iter114);
+						oprot.WriteI32(PlayerCarRatings[_iter114]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -2037,6 +2119,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.subscriptions == other.__isset.subscriptions) && ((!__isset.subscriptions) || (TCollections.Equals(Subscriptions, other.Subscriptions))))
 				&& ((__isset.carBoosters == other.__isset.carBoosters) && ((!__isset.carBoosters) || (TCollections.Equals(CarBoosters, other.CarBoosters))))
 				&& ((__isset.pendingInventoryItems == other.__isset.pendingInventoryItems) && ((!__isset.pendingInventoryItems) || (TCollections.Equals(PendingInventoryItems, other.PendingInventoryItems))))
+				&& ((__isset.holidayQuests == other.__isset.holidayQuests) && ((!__isset.holidayQuests) || (System.Object.Equals(HolidayQuests, other.HolidayQuests))))
+				&& ((__isset.specialEventsAwards == other.__isset.specialEventsAwards) && ((!__isset.specialEventsAwards) || (TCollections.Equals(SpecialEventsAwards, other.SpecialEventsAwards))))
 				&& ((__isset.shortTermStats == other.__isset.shortTermStats) && ((!__isset.shortTermStats) || (System.Object.Equals(ShortTermStats, other.ShortTermStats))))
 				&& ((__isset.leagueLeaderboardStats == other.__isset.leagueLeaderboardStats) && ((!__isset.leagueLeaderboardStats) || (System.Object.Equals(LeagueLeaderboardStats, other.LeagueLeaderboardStats))))
 				&& ((__isset.hidden == other.__isset.hidden) && ((!__isset.hidden) || (System.Object.Equals(Hidden, other.Hidden))))
@@ -2095,6 +2179,8 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.subscriptions) ? 0 : TCollections.GetHashCode(Subscriptions));
 				hashcode = (hashcode * 397) ^ ((!__isset.carBoosters) ? 0 : TCollections.GetHashCode(CarBoosters));
 				hashcode = (hashcode * 397) ^ ((!__isset.pendingInventoryItems) ? 0 : TCollections.GetHashCode(PendingInventoryItems));
+				hashcode = (hashcode * 397) ^ ((!__isset.holidayQuests) ? 0 : (HolidayQuests == null ? 0 : HolidayQuests.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.specialEventsAwards) ? 0 : TCollections.GetHashCode(SpecialEventsAwards));
 				hashcode = (hashcode * 397) ^ ((!__isset.shortTermStats) ? 0 : (ShortTermStats == null ? 0 : ShortTermStats.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.leagueLeaderboardStats) ? 0 : (LeagueLeaderboardStats == null ? 0 : LeagueLeaderboardStats.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.hidden) ? 0 : Hidden.GetHashCode());
@@ -2399,6 +2485,18 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("PendingInventoryItems: ");
 				__sb.Append(PendingInventoryItems);
+			}
+			if (HolidayQuests != null && __isset.holidayQuests) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("HolidayQuests: ");
+				__sb.Append(HolidayQuests);
+			}
+			if (SpecialEventsAwards != null && __isset.specialEventsAwards) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("SpecialEventsAwards: ");
+				__sb.Append(SpecialEventsAwards);
 			}
 			if (ShortTermStats != null && __isset.shortTermStats) {
 				if(!__first) { __sb.Append(", "); }

@@ -416,15 +416,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map181 = iprot.ReadMapBegin();
-								for( int _i181 = 0; _i181 < _map181.Count; ++_i181)
+								TMap _map183 = iprot.ReadMapBegin();
+								for( int _i183 = 0; _i183 < _map183.Count; ++_i183)
 								{
-									GearboxTuningPreset _key181;
-									GearboxTuning _val181;
-									_key181 = (GearboxTuningPreset)iprot.ReadI32();
-									_val181 = new GearboxTuning();
-									_val181.Read(iprot);
-									TuningPresets[_key181] = _val181;
+									GearboxTuningPreset _key183;
+									GearboxTuning _val183;
+									_key183 = (GearboxTuningPreset)iprot.ReadI32();
+									_val183 = new GearboxTuning();
+									_val183.Read(iprot);
+									TuningPresets[_key183] = _val183;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -486,12 +486,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItemIds = new List<int>();
-								TList _list182 = iprot.ReadListBegin();
-								for( int _i182 = 0; _i182 < _list182.Count; ++_i182)
+								TList _list184 = iprot.ReadListBegin();
+								for( int _i184 = 0; _i184 < _list184.Count; ++_i184)
 								{
-									int _elem182;
-									_elem182 = iprot.ReadI32();
-									InventoryItemIds.Add(_elem182);
+									int _elem184;
+									_elem184 = iprot.ReadI32();
+									InventoryItemIds.Add(_elem184);
 								}
 								iprot.ReadListEnd();
 							}
@@ -613,10 +613,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter183 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter185 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter183);
-						TuningPresets[_iter183].Write(oprot);
+						oprot.WriteI32((int)_iter185);
+						TuningPresets[_iter185].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -685,9 +685,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, InventoryItemIds.Count));
-					foreach (int _iter184 in InventoryItemIds)
+					foreach (int _iter186 in InventoryItemIds)
 					{
-						oprot.WriteI32(_iter184);
+						oprot.WriteI32(_iter186);
 					}
 					oprot.WriteListEnd();
 				}

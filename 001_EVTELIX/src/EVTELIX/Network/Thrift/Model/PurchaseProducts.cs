@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Products = new List<PurchaseProduct>();
-								TList _list113 = iprot.ReadListBegin();
-								for( int _i113 = 0; _i113 < _list113.Count; ++_i113)
+								TList _list115 = iprot.ReadListBegin();
+								for( int _i115 = 0; _i115 < _list115.Count; ++_i115)
 								{
-									PurchaseProduct _elem113;
-									_elem113 = new PurchaseProduct();
-									_elem113.Read(iprot);
-									Products.Add(_elem113);
+									PurchaseProduct _elem115;
+									_elem115 = new PurchaseProduct();
+									_elem115.Read(iprot);
+									Products.Add(_elem115);
 								}
 								iprot.ReadListEnd();
 							}
@@ -106,9 +106,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Products.Count));
-					foreach (PurchaseProduct _iter114 in Products)
+					foreach (PurchaseProduct _iter116 in Products)
 					{
-						_iter114.Write(oprot);
+						_iter116.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -140,14 +140,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map115 = iprot.ReadMapBegin();
-								for( int _i115 = 0; _i115 < _map115.Count; ++_i115)
+								TMap _map117 = iprot.ReadMapBegin();
+								for( int _i117 = 0; _i117 < _map117.Count; ++_i117)
 								{
-									Consumable _key115;
-									int _val115;
-									_key115 = (Consumable)iprot.ReadI32();
-									_val115 = iprot.ReadI32();
-									Consumables[_key115] = _val115;
+									Consumable _key117;
+									int _val117;
+									_key117 = (Consumable)iprot.ReadI32();
+									_val117 = iprot.ReadI32();
+									Consumables[_key117] = _val117;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -159,13 +159,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CollectedInventoryItems = new List<InventoryItem>();
-								TList _list116 = iprot.ReadListBegin();
-								for( int _i116 = 0; _i116 < _list116.Count; ++_i116)
+								TList _list118 = iprot.ReadListBegin();
+								for( int _i118 = 0; _i118 < _list118.Count; ++_i118)
 								{
-									InventoryItem _elem116;
-									_elem116 = new InventoryItem();
-									_elem116.Read(iprot);
-									CollectedInventoryItems.Add(_elem116);
+									InventoryItem _elem118;
+									_elem118 = new InventoryItem();
+									_elem118.Read(iprot);
+									CollectedInventoryItems.Add(_elem118);
 								}
 								iprot.ReadListEnd();
 							}
@@ -230,10 +230,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter117 in Consumables.Keys)
+					foreach (Consumable _iter119 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter117);
-						oprot.WriteI32(Consumables[_iter117]);
+						oprot.WriteI32((int)_iter119);
+						oprot.WriteI32(Consumables[_iter119]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -246,9 +246,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CollectedInventoryItems.Count));
-					foreach (InventoryItem _iter118 in CollectedInventoryItems)
+					foreach (InventoryItem _iter120 in CollectedInventoryItems)
 					{
-						_iter118.Write(oprot);
+						_iter120.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -102,12 +102,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Restrictions = new List<int>();
-								TList _list119 = iprot.ReadListBegin();
-								for( int _i119 = 0; _i119 < _list119.Count; ++_i119)
+								TList _list121 = iprot.ReadListBegin();
+								for( int _i121 = 0; _i121 < _list121.Count; ++_i121)
 								{
-									int _elem119;
-									_elem119 = iprot.ReadI32();
-									Restrictions.Add(_elem119);
+									int _elem121;
+									_elem121 = iprot.ReadI32();
+									Restrictions.Add(_elem121);
 								}
 								iprot.ReadListEnd();
 							}
@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list120 = iprot.ReadListBegin();
-								for( int _i120 = 0; _i120 < _list120.Count; ++_i120)
+								TList _list122 = iprot.ReadListBegin();
+								for( int _i122 = 0; _i122 < _list122.Count; ++_i122)
 								{
-									CarClassTier _elem120;
-									_elem120 = new CarClassTier();
-									_elem120.Read(iprot);
-									CarClassTierRestrictions.Add(_elem120);
+									CarClassTier _elem122;
+									_elem122 = new CarClassTier();
+									_elem122.Read(iprot);
+									CarClassTierRestrictions.Add(_elem122);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,12 +137,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								RestrictedDistances = new List<Distance>();
-								TList _list121 = iprot.ReadListBegin();
-								for( int _i121 = 0; _i121 < _list121.Count; ++_i121)
+								TList _list123 = iprot.ReadListBegin();
+								for( int _i123 = 0; _i123 < _list123.Count; ++_i123)
 								{
-									Distance _elem121;
-									_elem121 = (Distance)iprot.ReadI32();
-									RestrictedDistances.Add(_elem121);
+									Distance _elem123;
+									_elem123 = (Distance)iprot.ReadI32();
+									RestrictedDistances.Add(_elem123);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Restrictions.Count));
-					foreach (int _iter122 in Restrictions)
+					foreach (int _iter124 in Restrictions)
 					{
-						oprot.WriteI32(_iter122);
+						oprot.WriteI32(_iter124);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter123 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter125 in CarClassTierRestrictions)
 					{
-						_iter123.Write(oprot);
+						_iter125.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -208,9 +208,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, RestrictedDistances.Count));
-					foreach (Distance _iter124 in RestrictedDistances)
+					foreach (Distance _iter126 in RestrictedDistances)
 					{
-						oprot.WriteI32((int)_iter124);
+						oprot.WriteI32((int)_iter126);
 					}
 					oprot.WriteListEnd();
 				}

@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list189 = iprot.ReadListBegin();
-								for( int _i189 = 0; _i189 < _list189.Count; ++_i189)
+								TList _list191 = iprot.ReadListBegin();
+								for( int _i191 = 0; _i191 < _list191.Count; ++_i191)
 								{
-									PlacePrize _elem189;
-									_elem189 = new PlacePrize();
-									_elem189.Read(iprot);
-									PlacePrizes.Add(_elem189);
+									PlacePrize _elem191;
+									_elem191 = new PlacePrize();
+									_elem191.Read(iprot);
+									PlacePrizes.Add(_elem191);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter190 in PlacePrizes)
+					foreach (PlacePrize _iter192 in PlacePrizes)
 					{
-						_iter190.Write(oprot);
+						_iter192.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

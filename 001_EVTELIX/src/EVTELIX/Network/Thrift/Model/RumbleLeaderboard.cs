@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Entries = new List<RumbleLeaderboardEntry>();
-								TList _list125 = iprot.ReadListBegin();
-								for( int _i125 = 0; _i125 < _list125.Count; ++_i125)
+								TList _list127 = iprot.ReadListBegin();
+								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
 								{
-									RumbleLeaderboardEntry _elem125;
-									_elem125 = new RumbleLeaderboardEntry();
-									_elem125.Read(iprot);
-									Entries.Add(_elem125);
+									RumbleLeaderboardEntry _elem127;
+									_elem127 = new RumbleLeaderboardEntry();
+									_elem127.Read(iprot);
+									Entries.Add(_elem127);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,9 +137,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Entries.Count));
-					foreach (RumbleLeaderboardEntry _iter126 in Entries)
+					foreach (RumbleLeaderboardEntry _iter128 in Entries)
 					{
-						_iter126.Write(oprot);
+						_iter128.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

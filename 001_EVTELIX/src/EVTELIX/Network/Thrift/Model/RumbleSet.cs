@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Rumbles = new List<Rumble>();
-								TList _list127 = iprot.ReadListBegin();
-								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
+								TList _list129 = iprot.ReadListBegin();
+								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
 								{
-									Rumble _elem127;
-									_elem127 = new Rumble();
-									_elem127.Read(iprot);
-									Rumbles.Add(_elem127);
+									Rumble _elem129;
+									_elem129 = new Rumble();
+									_elem129.Read(iprot);
+									Rumbles.Add(_elem129);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Rumbles.Count));
-					foreach (Rumble _iter128 in Rumbles)
+					foreach (Rumble _iter130 in Rumbles)
 					{
-						_iter128.Write(oprot);
+						_iter130.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Sets = new List<RumbleSet>();
-								TList _list129 = iprot.ReadListBegin();
-								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
+								TList _list131 = iprot.ReadListBegin();
+								for( int _i131 = 0; _i131 < _list131.Count; ++_i131)
 								{
-									RumbleSet _elem129;
-									_elem129 = new RumbleSet();
-									_elem129.Read(iprot);
-									Sets.Add(_elem129);
+									RumbleSet _elem131;
+									_elem131 = new RumbleSet();
+									_elem131.Read(iprot);
+									Sets.Add(_elem131);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Sets.Count));
-					foreach (RumbleSet _iter130 in Sets)
+					foreach (RumbleSet _iter132 in Sets)
 					{
-						_iter130.Write(oprot);
+						_iter132.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -140,13 +140,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list131 = iprot.ReadListBegin();
-								for( int _i131 = 0; _i131 < _list131.Count; ++_i131)
+								TList _list133 = iprot.ReadListBegin();
+								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
 								{
-									PlacePrize _elem131;
-									_elem131 = new PlacePrize();
-									_elem131.Read(iprot);
-									PlacePrizes.Add(_elem131);
+									PlacePrize _elem133;
+									_elem133 = new PlacePrize();
+									_elem133.Read(iprot);
+									PlacePrizes.Add(_elem133);
 								}
 								iprot.ReadListEnd();
 							}
@@ -211,9 +211,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter132 in PlacePrizes)
+					foreach (PlacePrize _iter134 in PlacePrizes)
 					{
-						_iter132.Write(oprot);
+						_iter134.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list133 = iprot.ReadListBegin();
-								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
+								TList _list135 = iprot.ReadListBegin();
+								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
 								{
-									PlacePrize _elem133;
-									_elem133 = new PlacePrize();
-									_elem133.Read(iprot);
-									PlacePrizes.Add(_elem133);
+									PlacePrize _elem135;
+									_elem135 = new PlacePrize();
+									_elem135.Read(iprot);
+									PlacePrizes.Add(_elem135);
 								}
 								iprot.ReadListEnd();
 							}
@@ -145,9 +145,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter134 in PlacePrizes)
+					foreach (PlacePrize _iter136 in PlacePrizes)
 					{
-						_iter134.Write(oprot);
+						_iter136.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

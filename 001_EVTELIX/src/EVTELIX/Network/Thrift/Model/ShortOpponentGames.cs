@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Games = new List<ShortOpponentGame>();
-								TList _list135 = iprot.ReadListBegin();
-								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
+								TList _list137 = iprot.ReadListBegin();
+								for( int _i137 = 0; _i137 < _list137.Count; ++_i137)
 								{
-									ShortOpponentGame _elem135;
-									_elem135 = new ShortOpponentGame();
-									_elem135.Read(iprot);
-									Games.Add(_elem135);
+									ShortOpponentGame _elem137;
+									_elem137 = new ShortOpponentGame();
+									_elem137.Read(iprot);
+									Games.Add(_elem137);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Games.Count));
-					foreach (ShortOpponentGame _iter136 in Games)
+					foreach (ShortOpponentGame _iter138 in Games)
 					{
-						_iter136.Write(oprot);
+						_iter138.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

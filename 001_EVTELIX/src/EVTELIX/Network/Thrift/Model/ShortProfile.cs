@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map137 = iprot.ReadMapBegin();
-								for( int _i137 = 0; _i137 < _map137.Count; ++_i137)
+								TMap _map139 = iprot.ReadMapBegin();
+								for( int _i139 = 0; _i139 < _map139.Count; ++_i139)
 								{
-									long _key137;
-									int _val137;
-									_key137 = iprot.ReadI64();
-									_val137 = iprot.ReadI32();
-									PlayerCarLikes[_key137] = _val137;
+									long _key139;
+									int _val139;
+									_key139 = iprot.ReadI64();
+									_val139 = iprot.ReadI32();
+									PlayerCarLikes[_key139] = _val139;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map138 = iprot.ReadMapBegin();
-								for( int _i138 = 0; _i138 < _map138.Count; ++_i138)
+								TMap _map140 = iprot.ReadMapBegin();
+								for( int _i140 = 0; _i140 < _map140.Count; ++_i140)
 								{
-									long _key138;
-									WinRatio _val138;
-									_key138 = iprot.ReadI64();
-									_val138 = new WinRatio();
-									_val138.Read(iprot);
-									PlayerCarWinRatios[_key138] = _val138;
+									long _key140;
+									WinRatio _val140;
+									_key140 = iprot.ReadI64();
+									_val140 = new WinRatio();
+									_val140.Read(iprot);
+									PlayerCarWinRatios[_key140] = _val140;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter139 in PlayerCarLikes.Keys)
+					foreach (long _iter141 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter139);
-						oprot.WriteI32(PlayerCarLikes[_iter139]);
+						oprot.WriteI64(_iter141);
+						oprot.WriteI32(PlayerCarLikes[_iter141]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter140 in PlayerCarWinRatios.Keys)
+					foreach (long _iter142 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter140);
-						PlayerCarWinRatios[_iter140].Write(oprot);
+						oprot.WriteI64(_iter142);
+						PlayerCarWinRatios[_iter142].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

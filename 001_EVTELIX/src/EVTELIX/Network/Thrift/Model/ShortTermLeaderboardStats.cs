@@ -143,13 +143,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list143 = iprot.ReadListBegin();
-								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
+								TList _list145 = iprot.ReadListBegin();
+								for( int _i145 = 0; _i145 < _list145.Count; ++_i145)
 								{
-									PlacePrize _elem143;
-									_elem143 = new PlacePrize();
-									_elem143.Read(iprot);
-									PlacePrizes.Add(_elem143);
+									PlacePrize _elem145;
+									_elem145 = new PlacePrize();
+									_elem145.Read(iprot);
+									PlacePrizes.Add(_elem145);
 								}
 								iprot.ReadListEnd();
 							}
@@ -209,9 +209,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter144 in PlacePrizes)
+					foreach (PlacePrize _iter146 in PlacePrizes)
 					{
-						_iter144.Write(oprot);
+						_iter146.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

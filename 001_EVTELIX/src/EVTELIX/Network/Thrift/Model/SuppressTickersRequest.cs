@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Tickers = new List<Ticker>();
-								TList _list209 = iprot.ReadListBegin();
-								for( int _i209 = 0; _i209 < _list209.Count; ++_i209)
+								TList _list211 = iprot.ReadListBegin();
+								for( int _i211 = 0; _i211 < _list211.Count; ++_i211)
 								{
-									Ticker _elem209;
-									_elem209 = new Ticker();
-									_elem209.Read(iprot);
-									Tickers.Add(_elem209);
+									Ticker _elem211;
+									_elem211 = new Ticker();
+									_elem211.Read(iprot);
+									Tickers.Add(_elem211);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter210 in Tickers)
+					foreach (Ticker _iter212 in Tickers)
 					{
-						_iter210.Write(oprot);
+						_iter212.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

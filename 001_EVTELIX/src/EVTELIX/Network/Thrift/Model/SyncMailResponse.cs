@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								AddedMails = new List<Mail>();
-								TList _list145 = iprot.ReadListBegin();
-								for( int _i145 = 0; _i145 < _list145.Count; ++_i145)
+								TList _list147 = iprot.ReadListBegin();
+								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
 								{
-									Mail _elem145;
-									_elem145 = new Mail();
-									_elem145.Read(iprot);
-									AddedMails.Add(_elem145);
+									Mail _elem147;
+									_elem147 = new Mail();
+									_elem147.Read(iprot);
+									AddedMails.Add(_elem147);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, AddedMails.Count));
-					foreach (Mail _iter146 in AddedMails)
+					foreach (Mail _iter148 in AddedMails)
 					{
-						_iter146.Write(oprot);
+						_iter148.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

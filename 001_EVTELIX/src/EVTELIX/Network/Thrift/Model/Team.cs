@@ -318,13 +318,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								EventMembers = new List<TeamEventFullInfo>();
-								TList _list203 = iprot.ReadListBegin();
-								for( int _i203 = 0; _i203 < _list203.Count; ++_i203)
+								TList _list205 = iprot.ReadListBegin();
+								for( int _i205 = 0; _i205 < _list205.Count; ++_i205)
 								{
-									TeamEventFullInfo _elem203;
-									_elem203 = new TeamEventFullInfo();
-									_elem203.Read(iprot);
-									EventMembers.Add(_elem203);
+									TeamEventFullInfo _elem205;
+									_elem205 = new TeamEventFullInfo();
+									_elem205.Read(iprot);
+									EventMembers.Add(_elem205);
 								}
 								iprot.ReadListEnd();
 							}
@@ -336,13 +336,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamMember>();
-								TList _list204 = iprot.ReadListBegin();
-								for( int _i204 = 0; _i204 < _list204.Count; ++_i204)
+								TList _list206 = iprot.ReadListBegin();
+								for( int _i206 = 0; _i206 < _list206.Count; ++_i206)
 								{
-									TeamMember _elem204;
-									_elem204 = new TeamMember();
-									_elem204.Read(iprot);
-									Members.Add(_elem204);
+									TeamMember _elem206;
+									_elem206 = new TeamMember();
+									_elem206.Read(iprot);
+									Members.Add(_elem206);
 								}
 								iprot.ReadListEnd();
 							}
@@ -354,13 +354,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list205 = iprot.ReadListBegin();
-								for( int _i205 = 0; _i205 < _list205.Count; ++_i205)
+								TList _list207 = iprot.ReadListBegin();
+								for( int _i207 = 0; _i207 < _list207.Count; ++_i207)
 								{
-									TeamBonus _elem205;
-									_elem205 = new TeamBonus();
-									_elem205.Read(iprot);
-									Bonuses.Add(_elem205);
+									TeamBonus _elem207;
+									_elem207 = new TeamBonus();
+									_elem207.Read(iprot);
+									Bonuses.Add(_elem207);
 								}
 								iprot.ReadListEnd();
 							}
@@ -475,9 +475,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, EventMembers.Count));
-					foreach (TeamEventFullInfo _iter206 in EventMembers)
+					foreach (TeamEventFullInfo _iter208 in EventMembers)
 					{
-						_iter206.Write(oprot);
+						_iter208.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -490,9 +490,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamMember _iter207 in Members)
+					foreach (TeamMember _iter209 in Members)
 					{
-						_iter207.Write(oprot);
+						_iter209.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -505,9 +505,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter208 in Bonuses)
+					foreach (TeamBonus _iter210 in Bonuses)
 					{
-						_iter208.Write(oprot);
+						_iter210.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamEventMemberFullInfo>();
-								TList _list147 = iprot.ReadListBegin();
-								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
+								TList _list149 = iprot.ReadListBegin();
+								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
 								{
-									TeamEventMemberFullInfo _elem147;
-									_elem147 = new TeamEventMemberFullInfo();
-									_elem147.Read(iprot);
-									Members.Add(_elem147);
+									TeamEventMemberFullInfo _elem149;
+									_elem149 = new TeamEventMemberFullInfo();
+									_elem149.Read(iprot);
+									Members.Add(_elem149);
 								}
 								iprot.ReadListEnd();
 							}
@@ -151,9 +151,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamEventMemberFullInfo _iter148 in Members)
+					foreach (TeamEventMemberFullInfo _iter150 in Members)
 					{
-						_iter148.Write(oprot);
+						_iter150.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

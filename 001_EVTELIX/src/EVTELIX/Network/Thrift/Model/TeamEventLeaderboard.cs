@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list201 = iprot.ReadListBegin();
-								for( int _i201 = 0; _i201 < _list201.Count; ++_i201)
+								TList _list203 = iprot.ReadListBegin();
+								for( int _i203 = 0; _i203 < _list203.Count; ++_i203)
 								{
-									TeamEventLeaderboardEntry _elem201;
-									_elem201 = new TeamEventLeaderboardEntry();
-									_elem201.Read(iprot);
-									Teams.Add(_elem201);
+									TeamEventLeaderboardEntry _elem203;
+									_elem203 = new TeamEventLeaderboardEntry();
+									_elem203.Read(iprot);
+									Teams.Add(_elem203);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter202 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter204 in Teams)
 					{
-						_iter202.Write(oprot);
+						_iter204.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarClassTiers = new THashSet<CarClassTier>();
-								TSet _set149 = iprot.ReadSetBegin();
-								for( int _i149 = 0; _i149 < _set149.Count; ++_i149)
+								TSet _set151 = iprot.ReadSetBegin();
+								for( int _i151 = 0; _i151 < _set151.Count; ++_i151)
 								{
-									CarClassTier _elem149;
-									_elem149 = new CarClassTier();
-									_elem149.Read(iprot);
-									CarClassTiers.Add(_elem149);
+									CarClassTier _elem151;
+									_elem151 = new CarClassTier();
+									_elem151.Read(iprot);
+									CarClassTiers.Add(_elem151);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -105,13 +105,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierKeys = new List<CarClassTierKey>();
-								TList _list150 = iprot.ReadListBegin();
-								for( int _i150 = 0; _i150 < _list150.Count; ++_i150)
+								TList _list152 = iprot.ReadListBegin();
+								for( int _i152 = 0; _i152 < _list152.Count; ++_i152)
 								{
-									CarClassTierKey _elem150;
-									_elem150 = new CarClassTierKey();
-									_elem150.Read(iprot);
-									CarClassTierKeys.Add(_elem150);
+									CarClassTierKey _elem152;
+									_elem152 = new CarClassTierKey();
+									_elem152.Read(iprot);
+									CarClassTierKeys.Add(_elem152);
 								}
 								iprot.ReadListEnd();
 							}
@@ -147,9 +147,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, CarClassTiers.Count));
-					foreach (CarClassTier _iter151 in CarClassTiers)
+					foreach (CarClassTier _iter153 in CarClassTiers)
 					{
-						_iter151.Write(oprot);
+						_iter153.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -162,9 +162,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierKeys.Count));
-					foreach (CarClassTierKey _iter152 in CarClassTierKeys)
+					foreach (CarClassTierKey _iter154 in CarClassTierKeys)
 					{
-						_iter152.Write(oprot);
+						_iter154.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Layers = new List<DecalLayer>();
-								TList _list153 = iprot.ReadListBegin();
-								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
+								TList _list155 = iprot.ReadListBegin();
+								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
 								{
-									DecalLayer _elem153;
-									_elem153 = new DecalLayer();
-									_elem153.Read(iprot);
-									Layers.Add(_elem153);
+									DecalLayer _elem155;
+									_elem155 = new DecalLayer();
+									_elem155.Read(iprot);
+									Layers.Add(_elem155);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Layers.Count));
-					foreach (DecalLayer _iter154 in Layers)
+					foreach (DecalLayer _iter156 in Layers)
 					{
-						_iter154.Write(oprot);
+						_iter156.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

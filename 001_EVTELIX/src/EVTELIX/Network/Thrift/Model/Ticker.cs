@@ -120,13 +120,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<TickerParameter>();
-								TList _list155 = iprot.ReadListBegin();
-								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
+								TList _list157 = iprot.ReadListBegin();
+								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
 								{
-									TickerParameter _elem155;
-									_elem155 = new TickerParameter();
-									_elem155.Read(iprot);
-									Parameters.Add(_elem155);
+									TickerParameter _elem157;
+									_elem157 = new TickerParameter();
+									_elem157.Read(iprot);
+									Parameters.Add(_elem157);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (TickerParameter _iter156 in Parameters)
+					foreach (TickerParameter _iter158 in Parameters)
 					{
-						_iter156.Write(oprot);
+						_iter158.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -31,13 +31,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TickerParameter = new List<TickerParameter>();
-								TList _list157 = iprot.ReadListBegin();
-								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
+								TList _list159 = iprot.ReadListBegin();
+								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
 								{
-									TickerParameter _elem157;
-									_elem157 = new TickerParameter();
-									_elem157.Read(iprot);
-									TickerParameter.Add(_elem157);
+									TickerParameter _elem159;
+									_elem159 = new TickerParameter();
+									_elem159.Read(iprot);
+									TickerParameter.Add(_elem159);
 								}
 								iprot.ReadListEnd();
 							}
@@ -65,9 +65,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TickerParameter.Count));
-					foreach (TickerParameter _iter158 in TickerParameter)
+					foreach (TickerParameter _iter160 in TickerParameter)
 					{
-						_iter158.Write(oprot);
+						_iter160.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

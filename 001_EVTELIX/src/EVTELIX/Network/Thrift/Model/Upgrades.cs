@@ -234,15 +234,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								ImproverSalePrice = new Dictionary<UpgradeBlueprintImproverType, Price>();
-								TMap _map159 = iprot.ReadMapBegin();
-								for( int _i159 = 0; _i159 < _map159.Count; ++_i159)
+								TMap _map161 = iprot.ReadMapBegin();
+								for( int _i161 = 0; _i161 < _map161.Count; ++_i161)
 								{
-									UpgradeBlueprintImproverType _key159;
-									Price _val159;
-									_key159 = (UpgradeBlueprintImproverType)iprot.ReadI32();
-									_val159 = new Price();
-									_val159.Read(iprot);
-									ImproverSalePrice[_key159] = _val159;
+									UpgradeBlueprintImproverType _key161;
+									Price _val161;
+									_key161 = (UpgradeBlueprintImproverType)iprot.ReadI32();
+									_val161 = new Price();
+									_val161.Read(iprot);
+									ImproverSalePrice[_key161] = _val161;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -334,10 +334,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, ImproverSalePrice.Count));
-					foreach (UpgradeBlueprintImproverType _iter160 in ImproverSalePrice.Keys)
+					foreach (UpgradeBlueprintImproverType _iter162 in ImproverSalePrice.Keys)
 					{
-						oprot.WriteI32((int)_iter160);
-						ImproverSalePrice[_iter160].Write(oprot);
+						oprot.WriteI32((int)_iter162);
+						ImproverSalePrice[_iter162].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

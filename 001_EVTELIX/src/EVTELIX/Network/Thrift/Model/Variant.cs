@@ -72,12 +72,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Value_string_list = new List<string>();
-								TList _list161 = iprot.ReadListBegin();
-								for( int _i161 = 0; _i161 < _list161.Count; ++_i161)
+								TList _list163 = iprot.ReadListBegin();
+								for( int _i163 = 0; _i163 < _list163.Count; ++_i163)
 								{
-									string _elem161;
-									_elem161 = iprot.ReadString();
-									Value_string_list.Add(_elem161);
+									string _elem163;
+									_elem163 = iprot.ReadString();
+									Value_string_list.Add(_elem163);
 								}
 								iprot.ReadListEnd();
 							}
@@ -113,9 +113,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, Value_string_list.Count));
-					foreach (string _iter162 in Value_string_list)
+					foreach (string _iter164 in Value_string_list)
 					{
-						oprot.WriteString(_iter162);
+						oprot.WriteString(_iter164);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,12 +95,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list163 = iprot.ReadListBegin();
-								for( int _i163 = 0; _i163 < _list163.Count; ++_i163)
+								TList _list165 = iprot.ReadListBegin();
+								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
 								{
-									string _elem163;
-									_elem163 = iprot.ReadString();
-									ProductIds.Add(_elem163);
+									string _elem165;
+									_elem165 = iprot.ReadString();
+									ProductIds.Add(_elem165);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter164 in ProductIds)
+					foreach (string _iter166 in ProductIds)
 					{
-						oprot.WriteString(_iter164);
+						oprot.WriteString(_iter166);
 					}
 					oprot.WriteListEnd();
 				}

@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list165 = iprot.ReadListBegin();
-								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
+								TList _list167 = iprot.ReadListBegin();
+								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
 								{
-									VipLevel _elem165;
-									_elem165 = new VipLevel();
-									_elem165.Read(iprot);
-									Levels.Add(_elem165);
+									VipLevel _elem167;
+									_elem167 = new VipLevel();
+									_elem167.Read(iprot);
+									Levels.Add(_elem167);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter166 in Levels)
+					foreach (VipLevel _iter168 in Levels)
 					{
-						_iter166.Write(oprot);
+						_iter168.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

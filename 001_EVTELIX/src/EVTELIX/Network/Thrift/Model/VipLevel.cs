@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list167 = iprot.ReadListBegin();
-								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
+								TList _list169 = iprot.ReadListBegin();
+								for( int _i169 = 0; _i169 < _list169.Count; ++_i169)
 								{
-									VipBonus _elem167;
-									_elem167 = new VipBonus();
-									_elem167.Read(iprot);
-									Bonuses.Add(_elem167);
+									VipBonus _elem169;
+									_elem169 = new VipBonus();
+									_elem169.Read(iprot);
+									Bonuses.Add(_elem169);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list168 = iprot.ReadListBegin();
-								for( int _i168 = 0; _i168 < _list168.Count; ++_i168)
+								TList _list170 = iprot.ReadListBegin();
+								for( int _i170 = 0; _i170 < _list170.Count; ++_i170)
 								{
-									string _elem168;
-									_elem168 = iprot.ReadString();
-									ProductIds.Add(_elem168);
+									string _elem170;
+									_elem170 = iprot.ReadString();
+									ProductIds.Add(_elem170);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter169 in Bonuses)
+					foreach (VipBonus _iter171 in Bonuses)
 					{
-						_iter169.Write(oprot);
+						_iter171.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter170 in ProductIds)
+					foreach (string _iter172 in ProductIds)
 					{
-						oprot.WriteString(_iter170);
+						oprot.WriteString(_iter172);
 					}
 					oprot.WriteListEnd();
 				}

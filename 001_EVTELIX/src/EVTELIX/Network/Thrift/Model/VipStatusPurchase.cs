@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list171 = iprot.ReadListBegin();
-								for( int _i171 = 0; _i171 < _list171.Count; ++_i171)
+								TList _list173 = iprot.ReadListBegin();
+								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
 								{
-									VipStatusPurchase _elem171;
-									_elem171 = new VipStatusPurchase();
-									_elem171.Read(iprot);
-									Purchases.Add(_elem171);
+									VipStatusPurchase _elem173;
+									_elem173 = new VipStatusPurchase();
+									_elem173.Read(iprot);
+									Purchases.Add(_elem173);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter172 in Purchases)
+					foreach (VipStatusPurchase _iter174 in Purchases)
 					{
-						_iter172.Write(oprot);
+						_iter174.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

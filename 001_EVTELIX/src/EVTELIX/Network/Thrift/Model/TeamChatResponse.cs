@@ -66,13 +66,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Messages = new List<TeamChatMessage>();
-								TList _list211 = iprot.ReadListBegin();
-								for( int _i211 = 0; _i211 < _list211.Count; ++_i211)
+								TList _list213 = iprot.ReadListBegin();
+								for( int _i213 = 0; _i213 < _list213.Count; ++_i213)
 								{
-									TeamChatMessage _elem211;
-									_elem211 = new TeamChatMessage();
-									_elem211.Read(iprot);
-									Messages.Add(_elem211);
+									TeamChatMessage _elem213;
+									_elem213 = new TeamChatMessage();
+									_elem213.Read(iprot);
+									Messages.Add(_elem213);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,13 +84,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Tickers = new List<Ticker>();
-								TList _list212 = iprot.ReadListBegin();
-								for( int _i212 = 0; _i212 < _list212.Count; ++_i212)
+								TList _list214 = iprot.ReadListBegin();
+								for( int _i214 = 0; _i214 < _list214.Count; ++_i214)
 								{
-									Ticker _elem212;
-									_elem212 = new Ticker();
-									_elem212.Read(iprot);
-									Tickers.Add(_elem212);
+									Ticker _elem214;
+									_elem214 = new Ticker();
+									_elem214.Read(iprot);
+									Tickers.Add(_elem214);
 								}
 								iprot.ReadListEnd();
 							}
@@ -118,9 +118,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Messages.Count));
-					foreach (TeamChatMessage _iter213 in Messages)
+					foreach (TeamChatMessage _iter215 in Messages)
 					{
-						_iter213.Write(oprot);
+						_iter215.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -133,9 +133,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter214 in Tickers)
+					foreach (Ticker _iter216 in Tickers)
 					{
-						_iter214.Write(oprot);
+						_iter216.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Petitions = new List<TeamJoinPetition>();
-								TList _list217 = iprot.ReadListBegin();
-								for( int _i217 = 0; _i217 < _list217.Count; ++_i217)
+								TList _list219 = iprot.ReadListBegin();
+								for( int _i219 = 0; _i219 < _list219.Count; ++_i219)
 								{
-									TeamJoinPetition _elem217;
-									_elem217 = new TeamJoinPetition();
-									_elem217.Read(iprot);
-									Petitions.Add(_elem217);
+									TeamJoinPetition _elem219;
+									_elem219 = new TeamJoinPetition();
+									_elem219.Read(iprot);
+									Petitions.Add(_elem219);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Petitions.Count));
-					foreach (TeamJoinPetition _iter218 in Petitions)
+					foreach (TeamJoinPetition _iter220 in Petitions)
 					{
-						_iter218.Write(oprot);
+						_iter220.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

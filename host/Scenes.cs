@@ -21,12 +21,32 @@ public static class Scenes
         Engine.Scenes["Garage"] = () => Holder("Garage", "GarageSceneInitializer", "GarageAmbience", "GarageEnvironment");
         Engine.Scenes["Shop"] = () => Holder("Shop", "ShopSceneInitializer", "ShopEnvironment");
         Engine.Scenes["Customization"] = () => Holder("Customization", "CustomizationSceneInitializer", "CustomizationEnvironment");
+        // The drag strips: the race environment (camera, the player's controls and HUD, a start
+        // point a lane) starts the race LoadRace asked for.
+        foreach (string track in Enum.GetNames(typeof(EVTELIX.Network.Thrift.Model.RaceTrack)))
+        {
+            string scene = "Race" + track;
+            SceneManager.BuildScenes.Add(scene);
+            Engine.Scenes[scene] = () => DragStrip(scene);
+        }
+    }
+
+    /// <summary>
+    /// The drag strip: the lanes run along x, the opponent's four metres beside the player's.
+    /// </summary>
+    static void DragStrip(string name)
+    {
+        GameObject root = Holder(name, "DragRaceEnvironment");
+        Component environment = root.GetComponent(typeof(ServiceBindings).Assembly.GetType("DragRaceEnvironment") ?? typeof(Transform));
+        var opponentLane = environment.GetType().GetField("startPointOpponent")?.GetValue(environment) as Transform;
+        if (opponentLane != null)
+            opponentLane.position = new Vector3(0f, 0f, 4f);
     }
 
     /// <summary>
     /// The scene's root object with the named game components that the build has.
     /// </summary>
-    static void Holder(string name, params string[] components)
+    static GameObject Holder(string name, params string[] components)
     {
         var root = new GameObject(name);
         foreach (string component in components)
@@ -37,5 +57,6 @@ public static class Scenes
             else
                 Debug.LogWarning("Scene " + name + ": " + component + " is not built yet");
         }
+        return root;
     }
 }

@@ -7,6 +7,7 @@ using System;
 public abstract class DeprecatedViewModelAbstract : ScreenController
 {
 	private DeprecatedUIView view;
+	private N2ORootContext rootContext;
 
 	public DeprecatedUIView View
 	{
@@ -15,6 +16,19 @@ public abstract class DeprecatedViewModelAbstract : ScreenController
 			if (view == null)
 				view = GetComponent<DeprecatedUIView>();
 			return view;
+		}
+	}
+
+	/// <summary>
+	/// The scene's root data context, as ViewModelAbstract finds it.
+	/// </summary>
+	protected N2ORootContext RootContext
+	{
+		get
+		{
+			if (rootContext == null)
+				rootContext = (N2ORootContext)FindObjectOfType(typeof(N2ORootContext));
+			return rootContext;
 		}
 	}
 

@@ -1,10 +1,15 @@
 using System;
 
 /// <summary>
-/// A screen that shows itself by playing its Planimator's "Show" state, when it has one.
+/// A screen that shows itself by playing its Planimator's show state ("Show"), when it has one.
 /// </summary>
 public abstract class PlanimatedScreen : ScreenController
 {
+	/// <summary>
+	/// The Planimator state that shows the screen.
+	/// </summary>
+	protected string showAnimation = "Show";
+
 	private Planimator planimator;
 
 	protected Planimator Planimator
@@ -32,8 +37,8 @@ public abstract class PlanimatedScreen : ScreenController
 
 	protected virtual void AnimateShow(Action callback)
 	{
-		if (Planimator != null && Planimator.ContainsState("Show"))
-			Planimator.Play("Show", callback);
+		if (Planimator != null && Planimator.ContainsState(showAnimation))
+			Planimator.Play(showAnimation, callback);
 		else
 			base.ShowView(callback);
 	}

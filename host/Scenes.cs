@@ -18,6 +18,7 @@ public static class Scenes
             start.AddComponent<ServiceBindings>();
             start.AddComponent<RuntimeTestExecutor>();
         };
+        Engine.Scenes["Lobby"] = () => Holder("Lobby", "LobbySceneInitializer");
         Engine.Scenes["Garage"] = () => Holder("Garage", "GarageSceneInitializer", "GarageAmbience", "GarageEnvironment");
         Engine.Scenes["Shop"] = () => Holder("Shop", "ShopSceneInitializer", "ShopEnvironment");
         Engine.Scenes["Customization"] = () => Holder("Customization", "CustomizationSceneInitializer", "CustomizationEnvironment");

@@ -1,0 +1,15 @@
+/// <summary>
+/// Opens the lobby's first screen: the one the loader asked for, or the lobby screen.
+/// </summary>
+public class LobbySceneInitializer : SceneInitializer
+{
+	protected override System.Type GetDefaultSceneFirstScreenType()
+	{
+		return typeof(LobbyScreen);
+	}
+
+	protected override void SceneInitialized()
+	{
+		OpenFirstScreen();
+	}
+}

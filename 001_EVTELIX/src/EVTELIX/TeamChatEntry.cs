@@ -5,6 +5,8 @@ using UnityEngine;
 
 namespace EVTELIX
 {
+  using Ticker = EVTELIX.Network.Thrift.Model.Ticker;
+
   /// <summary>
   /// Wraps either a player chat message or a system notice (Ticker) so both can share one
   /// time-ordered list. When both are set, the message takes precedence for user, name and text.
@@ -100,7 +102,7 @@ namespace EVTELIX
             // A missing restrictions value is only logged. The text is still built with it.
             if (restrictions1 == null)
             {
-              Debug.LogWarning("TeamChat: restrictions is NULL for ticker:\n" + Ticker.ToString().FormatRequestOrResponse());
+              UnityEngine.Debug.LogWarning("TeamChat: restrictions is NULL for ticker:\n" + Ticker.ToString().FormatRequestOrResponse());
             }
 
             var teamEventName = gameEventManager.GetTeamEventName(restrictions1) + " (" + gameEventManager.GetCarClasses(restrictions1) + ")";
@@ -115,7 +117,7 @@ namespace EVTELIX
 
             if (restrictions2 == null)
             {
-              Debug.LogWarning("TeamChat: restrictions is NULL for ticker:\n" + Ticker.ToString().FormatRequestOrResponse());
+              UnityEngine.Debug.LogWarning("TeamChat: restrictions is NULL for ticker:\n" + Ticker.ToString().FormatRequestOrResponse());
             }
 
             var teamEventNameWithCars = gameEventManager.GetTeamEventName(restrictions2) + " (" + gameEventManager.GetCarClasses(restrictions2) + ")";
@@ -144,7 +146,7 @@ namespace EVTELIX
 
             if (restrictions3 == null)
             {
-              Debug.LogWarning("TeamChat: restrictions is NULL for ticker:\n" + Ticker.ToString().FormatRequestOrResponse());
+              UnityEngine.Debug.LogWarning("TeamChat: restrictions is NULL for ticker:\n" + Ticker.ToString().FormatRequestOrResponse());
             }
 
             var teamEventNameWithCars2 = gameEventManager.GetTeamEventName(restrictions3) + " (" + gameEventManager.GetCarClasses(restrictions3) + ")";

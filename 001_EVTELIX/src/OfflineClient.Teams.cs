@@ -8,10 +8,12 @@ using Profile = EVTELIX.Profile;
 /// <summary>
 /// OfflineClient's answers to the team requests. The teams and their chats live here, as the
 /// server keeps them; a team asked for the first time is made up then, led by another racer, as
-/// the market's other racers are.
+/// the market's other racers are, and the first few ids stand for the teams a search finds.
 /// </summary>
 public partial class OfflineClient
 {
+	private const int SearchableTeams = 5;
+
 	private readonly Dictionary<long, Team> teams = new Dictionary<long, Team>();
 
 	private readonly Dictionary<long, List<TeamJoinPetition>> teamPetitions = new Dictionary<long, List<TeamJoinPetition>>();
@@ -180,6 +182,21 @@ public partial class OfflineClient
 			chat.Add(new TeamChatMessage { UserId = profile.Id, Username = profile.Username, HiddenProfile = profile.IsHidden, Timestamp = settings_.CurrentServerTimestamp, Message = message });
 		}
 		onSuccess(new TeamChatResponse { Messages = chat.Where(m => m.Timestamp >= since).ToList(), Tickers = new List<EVTELIX.Network.Thrift.Model.Ticker>() });
+	}
+
+	/// <summary>
+	/// The teams known so far and the searchable ones whose name holds the text, whatever its case.
+	/// </summary>
+	public override void SearchTeams(string name, Action<List<ShortTeam>> onSuccess, Func<Exception, bool> onFailure)
+	{
+		for (long id = 1; id <= SearchableTeams; id++)
+		{
+			FindTeam(id, onFailure);
+		}
+		onSuccess(teams.Values
+			.Where(t => string.IsNullOrEmpty(name) || t.Name.IndexOf(name, StringComparison.OrdinalIgnoreCase) >= 0)
+			.Select(t => new ShortTeam { Id = t.Id, Name = t.Name, Logo = t.Logo, Rating = t.Rating })
+			.ToList());
 	}
 
 	/// <summary>

@@ -126,6 +126,14 @@ public class TeamsManager
 	}
 
 	/// <summary>
+	/// The teams whose name holds the text.
+	/// </summary>
+	public void SearchTeams(string name, Action<List<ShortTeam>> onSuccess)
+	{
+		client.SearchTeams(name, onSuccess, null);
+	}
+
+	/// <summary>
 	/// The chat of the team's entries newer than since; a message that is not empty is posted
 	/// first.
 	/// </summary>

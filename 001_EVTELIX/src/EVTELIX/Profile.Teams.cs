@@ -65,6 +65,12 @@ namespace EVTELIX
 		}
 
 		/// <summary>
+		/// Races won in no team since the popup that invites the player to join one last came;
+		/// kept while the game runs.
+		/// </summary>
+		public int RacesWinForTeamPopup { get; set; }
+
+		/// <summary>
 		/// The card is hidden from other players.
 		/// </summary>
 		public bool IsHidden

@@ -70,6 +70,11 @@ namespace EVTELIX.Network
 			SendTeamChange(Operation.TEAM_ANSWER_JOIN_PETITION, new TeamChangeRequest { TeamId = teamId, UserId = userId, Accept = accept }, onSuccess, onFailure);
 		}
 
+		public virtual void SearchTeams(string name, Action<List<ShortTeam>> onSuccess, Func<Exception, bool> onFailure)
+		{
+			Send<TeamSearchRequest, TeamSearchResponse>(Operation.SEARCH_TEAMS, new TeamSearchRequest { Name = name }, r => onSuccess.Fire(r.Teams), onFailure);
+		}
+
 		public virtual void GetTeamTournamentLeaderboard(long teamId, Action<List<TeamEventLeaderboard>> onSuccess, Func<Exception, bool> onFailure)
 		{
 			Send<TeamRequest, TeamTournamentLeaderboardResponse>(Operation.GET_TEAM_TOURNAMENT_LEADERBOARD, new TeamRequest { TeamId = teamId }, r => onSuccess.Fire(r.Leaderboards), onFailure);

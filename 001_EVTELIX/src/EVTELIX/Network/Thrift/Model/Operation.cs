@@ -74,5 +74,6 @@ namespace EVTELIX.Network.Thrift.Model {
     GET_TEAM_JOIN_PETITIONS = 71,
     TEAM_ANSWER_JOIN_PETITION = 72,
     VIDEO_OFFER_ACTIVATE = 73,
+    SEARCH_TEAMS = 74,
   }
 }

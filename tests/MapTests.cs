@@ -1,0 +1,47 @@
+using EVTELIX.Network.Thrift.Model;
+using NUnit.Framework;
+using UnityEngine;
+
+/// <summary>
+/// Job 25 through the start's own wiring: from the garage hub the map opens on the current car's
+/// events, one pin each (the team tournament's locked for a player outside a team), and pressing a
+/// pin selects its event.
+/// </summary>
+public class MapTests : StartedGame
+{
+	[Test]
+	public void MapShowsAPinPerEventAndAPressedPinSelectsItsEvent()
+	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		Engine.Run(2f);
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		Engine.Run(2f);
+		uiManager.GetScreen<VMGarageMain>().Map();
+		Engine.Run(6f);
+
+		Assert.IsNotNull(uiManager.GetScreen<MapMainScreenController>());
+		var panel = uiManager.GetScreen<VMMapPanel>();
+		var car = Settings.Profile.PlayerCars.CurrentCar;
+		Assert.IsNotEmpty(car.Events);
+		foreach (var gameEvent in car.Events)
+			Assert.IsTrue(Pin(panel, gameEvent.Type).activeSelf, gameEvent.Type.ToString());
+		Assert.IsTrue(Pin(panel, EventType.TEAM_TOURNAMENT).GetComponent<MapPinView>().IsLocked);
+
+		var events = DependencyInjector.Resolve<GameEventManager>().GameEventsList;
+		panel.OnPinClick(EventType.TOURNAMENT);
+		Engine.Run(1f);
+		Assert.AreEqual(EventType.TOURNAMENT, events.SelectedEventType);
+		// Outside a team the team tournament is not selected.
+		panel.OnPinClick(EventType.TEAM_TOURNAMENT);
+		Engine.Run(1f);
+		Assert.AreEqual(EventType.TOURNAMENT, events.SelectedEventType);
+	}
+
+	private static GameObject Pin(VMMapPanel panel, EventType eventType)
+	{
+		Transform pin = panel.transform.Find("Map/Pins/Pin-" + eventType);
+		Assert.IsNotNull(pin, eventType.ToString());
+		return pin.gameObject;
+	}
+}

@@ -11,6 +11,7 @@ public abstract class QuickGettersMonoBehaviour : MonoBehaviour
 	private UILabel label;
 	private UISprite sprite;
 	private UIPanel panel;
+	private UIScrollView selfScrollView;
 	private NguiItemDataContext itemDataContext;
 	private BoxCollider boxCollider;
 	private UIViewAnimatorAbstract viewAnimator;
@@ -39,6 +40,14 @@ public abstract class QuickGettersMonoBehaviour : MonoBehaviour
 	public UIPanel Panel
 	{
 		get { return panel != null ? panel : (panel = GetComponent<UIPanel>()); }
+	}
+
+	/// <summary>
+	/// The scroll view on this object itself (a list that scrolls its own panel).
+	/// </summary>
+	public UIScrollView SelfScrollView
+	{
+		get { return selfScrollView != null ? selfScrollView : (selfScrollView = GetComponent<UIScrollView>()); }
 	}
 
 	public BoxCollider BoxCollider

@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using EVTELIX;
+using EVTELIX.Extensions;
 using UnityEngine;
 
 /// <summary>

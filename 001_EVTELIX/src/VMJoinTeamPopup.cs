@@ -1,6 +1,7 @@
 using System;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
+using Profile = EVTELIX.Profile;
 
 /// <summary>
 /// The popup that asks a player in no team to look for one, after enough won races. Searching

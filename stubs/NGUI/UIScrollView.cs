@@ -138,6 +138,13 @@ public class UIScrollView : MonoBehaviour
         MoveRelative(offset);
     }
 
+    /// <summary>Stops the view and puts the content at the given local position (the modified NGUI's form).</summary>
+    public void Reset(Vector2 position)
+    {
+        currentMomentum = Vector3.zero;
+        MoveRelative(new Vector3(position.x, position.y, transform.localPosition.z) - transform.localPosition);
+    }
+
     /// <summary>The scroll bars show how far the view has moved along the content.</summary>
     public void UpdateScrollbars()
     {

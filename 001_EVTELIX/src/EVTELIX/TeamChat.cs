@@ -159,7 +159,7 @@ namespace EVTELIX
 			}
 			if (response.Tickers != null)
 			{
-				foreach (Ticker ticker in response.Tickers)
+				foreach (var ticker in response.Tickers)
 				{
 					changed |= entries.Add(new TeamChatEntry(ticker));
 				}

@@ -62,8 +62,8 @@ public partial class OfflineClient
 	}
 
 	/// <summary>
-	/// A member leaves, a candidate takes the request back. A leader who leaves hands the lead to
-	/// the first member left.
+	/// A member leaves, a candidate takes the request back; the join cooldown starts. A leader who
+	/// leaves hands the lead to the member with the lowest user id, as the team screen tells.
 	/// </summary>
 	public override void TeamLeave(long teamId, Action<Team> onSuccess, Func<Exception, bool> onFailure)
 	{
@@ -81,8 +81,9 @@ public partial class OfflineClient
 		team.Members.RemoveAll(m => m.UserId == profile.Id);
 		if (profile.IsTeamLeader && team.Members.Count > 0)
 		{
-			team.Members[0].TeamPosition = TeamPosition.LEADER;
+			team.Members.OrderBy(m => m.UserId).First().TeamPosition = TeamPosition.LEADER;
 		}
+		profile.LastTeamAction = settings_.CurrentServerTimestamp;
 		profile.TeamId = 0;
 		profile.TeamPosition = TeamPosition.MEMBER;
 		OnTeamChanged(team, onSuccess);

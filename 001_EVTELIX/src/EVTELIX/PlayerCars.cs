@@ -304,6 +304,14 @@ namespace EVTELIX
 			}
 
 			/// <summary>
+			/// The car class level of the car's class and tier.
+			/// </summary>
+			public CarClassLevel CarClassLevel
+			{
+				get { return CarClassLevelExtensions.GetCarClassLevel(CarClassTier.Tier, CarClassTier.CarClass); }
+			}
+
+			/// <summary>
 			/// The car's best time and top speed over the distance; null when it has not raced it.
 			/// </summary>
 			public PlayerCarRecords GetRecord(Distance distance)

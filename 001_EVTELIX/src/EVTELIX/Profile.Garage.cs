@@ -40,6 +40,14 @@ namespace EVTELIX
 		}
 
 		/// <summary>
+		/// The class and tier of the highest car class level the license allows (CarClassLevel).
+		/// </summary>
+		public CarClassTier HighestUnlockedCarClass
+		{
+			get { return CarClassLevel.ToClassTierKeysList().LastOrDefault(); }
+		}
+
+		/// <summary>
 		/// The car list's tooltip on the test drive has been shown; kept for the session.
 		/// </summary>
 		public bool TestDriveIntroduced { get; set; }

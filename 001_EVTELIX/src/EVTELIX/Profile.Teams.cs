@@ -65,6 +65,47 @@ namespace EVTELIX
 		}
 
 		/// <summary>
+		/// When the player last left a team (server seconds); the join cooldown runs from it.
+		/// </summary>
+		public int LastTeamAction
+		{
+			get { return Thrift.LastTeamAction; }
+			set { Thrift.LastTeamAction = value; }
+		}
+
+		/// <summary>
+		/// Seconds left of the team join cooldown (TeamConfig.TeamJoinCooldownInSeconds after
+		/// LastTeamAction); 0 when it has run out.
+		/// </summary>
+		public int CheckTeamCooldown()
+		{
+			var settings = DependencyInjector.Resolve<Settings>();
+			TeamConfig config = settings.Config.TeamConfig;
+			int end = LastTeamAction + (config != null ? config.TeamJoinCooldownInSeconds : 0);
+			return System.Math.Max(0, end - settings.CurrentServerTimestamp);
+		}
+
+		/// <summary>
+		/// When the team join cooldown ends (server seconds); 0 when it has run out.
+		/// </summary>
+		public int TeamCooldownTimestamp()
+		{
+			int left = CheckTeamCooldown();
+			return left > 0 ? DependencyInjector.Resolve<Settings>().CurrentServerTimestamp + left : 0;
+		}
+
+		/// <summary>
+		/// The requests to join the player's team waiting for its leader, which the lobby's team
+		/// tile marks; kept while the game runs.
+		/// </summary>
+		public int LobbyTeamTileMark { get; private set; }
+
+		public void UpdateLobbyTeamTileMark(int joinPetitionsCount)
+		{
+			LobbyTeamTileMark = joinPetitionsCount;
+		}
+
+		/// <summary>
 		/// Races won in no team since the popup that invites the player to join one last came;
 		/// kept while the game runs.
 		/// </summary>

@@ -23,6 +23,14 @@ namespace EVTELIX.Network.Thrift.Model
 		}
 
 		/// <summary>
+		/// The class level of a class in a tier (network_commonConstants.CAR_CLASS_LEVELS).
+		/// </summary>
+		public static CarClassLevel GetCarClassLevel(Tier tier, CarClass carClass)
+		{
+			return network_commonConstants.CAR_CLASS_LEVELS[tier][carClass];
+		}
+
+		/// <summary>
 		/// The tier whose classes include this class level (network_commonConstants.CAR_CLASS_LEVELS).
 		/// </summary>
 		public static Tier GetTier(this CarClassLevel level)

@@ -64,6 +64,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private bool _hidden;
 		private Dictionary<long, int> _playerCarRatings;
 		private CrewMechanicDetails _lastMechanicDetails;
+		private int _lastTeamAction;
 
 		public List<InventoryItem> InventoryItems
 		{
@@ -767,6 +768,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public int LastTeamAction
+		{
+			get
+			{
+				return _lastTeamAction;
+			}
+			set
+			{
+				__isset.lastTeamAction = true;
+				this._lastTeamAction = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -824,6 +838,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool hidden;
 			public bool playerCarRatings;
 			public bool lastMechanicDetails;
+			public bool lastTeamAction;
 		}
 
 		public Profile() {
@@ -1432,6 +1447,13 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 65:
+						if (field.Type == TType.I32) {
+							LastTeamAction = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -2011,6 +2033,14 @@ namespace EVTELIX.Network.Thrift.Model
 				LastMechanicDetails.Write(oprot);
 				oprot.WriteFieldEnd();
 			}
+			if (__isset.lastTeamAction) {
+				field.Name = "lastTeamAction";
+				field.Type = TType.I32;
+				field.ID = 65;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(LastTeamAction);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -2072,7 +2102,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.leagueLeaderboardStats == other.__isset.leagueLeaderboardStats) && ((!__isset.leagueLeaderboardStats) || (System.Object.Equals(LeagueLeaderboardStats, other.LeagueLeaderboardStats))))
 				&& ((__isset.hidden == other.__isset.hidden) && ((!__isset.hidden) || (System.Object.Equals(Hidden, other.Hidden))))
 				&& ((__isset.playerCarRatings == other.__isset.playerCarRatings) && ((!__isset.playerCarRatings) || (TCollections.Equals(PlayerCarRatings, other.PlayerCarRatings))))
-				&& ((__isset.lastMechanicDetails == other.__isset.lastMechanicDetails) && ((!__isset.lastMechanicDetails) || (System.Object.Equals(LastMechanicDetails, other.LastMechanicDetails))));
+				&& ((__isset.lastMechanicDetails == other.__isset.lastMechanicDetails) && ((!__isset.lastMechanicDetails) || (System.Object.Equals(LastMechanicDetails, other.LastMechanicDetails))))
+				&& ((__isset.lastTeamAction == other.__isset.lastTeamAction) && ((!__isset.lastTeamAction) || (System.Object.Equals(LastTeamAction, other.LastTeamAction))));
 		}
 
 		public override int GetHashCode() {
@@ -2132,6 +2163,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.hidden) ? 0 : Hidden.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.playerCarRatings) ? 0 : TCollections.GetHashCode(PlayerCarRatings));
 				hashcode = (hashcode * 397) ^ ((!__isset.lastMechanicDetails) ? 0 : (LastMechanicDetails == null ? 0 : LastMechanicDetails.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.lastTeamAction) ? 0 : LastTeamAction.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -2462,6 +2494,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("LastMechanicDetails: ");
 				__sb.Append(LastMechanicDetails);
+			}
+			if (__isset.lastTeamAction) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("LastTeamAction: ");
+				__sb.Append(LastTeamAction);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

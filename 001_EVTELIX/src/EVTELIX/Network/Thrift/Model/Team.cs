@@ -208,6 +208,24 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		/// <summary>The team's members, its leader among them (candidates are not members).</summary>
+		public int GetMembersCount() { return Members != null ? Members.Count : 0; }
+		public bool CheckUserIsTeamLeader(EVTELIX.Profile profile) { return profile.TeamId == Id && profile.IsTeamLeader; }
+		/// <summary>A member or the leader of this team.</summary>
+		public bool CheckUserIsTeamMember(EVTELIX.Profile profile) { return profile.TeamId == Id && profile.IsInTeam; }
+		/// <summary>Has asked to join this team and waits for its leader.</summary>
+		public bool CheckUserIsTeamCandidate(EVTELIX.Profile profile) { return profile.TeamId == Id && profile.IsTeamCandidate; }
+		/// <summary>Not in this team (in no team, in another, or asking to join one).</summary>
+		public bool CheckUserIsGuest(EVTELIX.Profile profile) { return !CheckUserIsTeamMember(profile); }
+		/// <summary>In no team and asking to join none.</summary>
+		public bool CheckUserIsFreeGuest(EVTELIX.Profile profile) { return profile.IsTeamFree; }
+		/// <summary>Asking to join another team than this one.</summary>
+		public bool CheckUserIsOtherTeamCandidate(EVTELIX.Profile profile) { return profile.IsTeamCandidate && profile.TeamId != Id; }
+		/// <summary>The members by team event (EventMembers); a team in no event has all its members in one group.</summary>
+		public List<TeamEventFullInfo> GetMembersGroups() { return EventMembers != null && EventMembers.Count > 0 ? EventMembers : new List<TeamEventFullInfo> { new TeamEventFullInfo { Members = (Members ?? new List<TeamMember>()).ConvertAll(m => new TeamEventMemberFullInfo { Member = m }) } }; }
+		/// <summary>The team's boosters by type.</summary>
+		public Dictionary<TeamBonusType, TeamBonus> GetBoosters() { var boosters = new Dictionary<TeamBonusType, TeamBonus>(); if (Bonuses != null) foreach (TeamBonus bonus in Bonuses) boosters[bonus.Type] = bonus; return boosters; }
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {

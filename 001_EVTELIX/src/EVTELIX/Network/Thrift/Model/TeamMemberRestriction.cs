@@ -67,6 +67,9 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		/// <summary>A minimum player league and level is set.</summary>
+		public bool HasUserRank { get { return __isset.minPlayerLeague && __isset.minPlayerLeagueLevel; } }
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {

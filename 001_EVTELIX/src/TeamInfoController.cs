@@ -107,7 +107,7 @@ public class TeamInfoController : NguiScreenController
 
     public void OnTeamChatPressed()
     {
-        uiManager.Open<TeamChatScreen>().OnClosed += () =>
+        uiManager.Open<VMTeamChat>().OnClosed += () =>
         {
             // Closes this screen after chat if the viewer is no longer a member when chat closes.
             if (!team.CheckUserIsTeamMember(settings.Profile))
@@ -314,7 +314,7 @@ public class TeamInfoController : NguiScreenController
             {
                 CloseScreen(() =>
                 {
-                    uiManager.Open<SearchTeamController>();
+                    uiManager.Open<VMSearchTeam>();
                 });
                 return true;
             });

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<ShortTeam>();
-								TList _list219 = iprot.ReadListBegin();
-								for( int _i219 = 0; _i219 < _list219.Count; ++_i219)
+								TList _list221 = iprot.ReadListBegin();
+								for( int _i221 = 0; _i221 < _list221.Count; ++_i221)
 								{
-									ShortTeam _elem219;
-									_elem219 = new ShortTeam();
-									_elem219.Read(iprot);
-									Teams.Add(_elem219);
+									ShortTeam _elem221;
+									_elem221 = new ShortTeam();
+									_elem221.Read(iprot);
+									Teams.Add(_elem221);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (ShortTeam _iter220 in Teams)
+					foreach (ShortTeam _iter222 in Teams)
 					{
-						_iter220.Write(oprot);
+						_iter222.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

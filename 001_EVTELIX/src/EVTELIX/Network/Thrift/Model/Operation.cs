@@ -74,5 +74,6 @@ namespace EVTELIX.Network.Thrift.Model {
     VIDEO_OFFER_ACTIVATE = 71,
     GET_TEAM_JOIN_PETITIONS = 72,
     TEAM_ANSWER_JOIN_PETITION = 73,
+    SEARCH_TEAMS = 74,
   }
 }

@@ -6,6 +6,8 @@ using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using UnityEngine;
 using ShortOpponentCar = EVTELIX.Network.Thrift.Model.OpponentCar;
+using GameEventCharcter = CharacterType;
+using VMTeamEventStats = TeamEventStatsController;
 using EventType = EVTELIX.Network.Thrift.Model.EventType;
 
 /// <summary>
@@ -544,7 +546,7 @@ public class MapMainScreenController : ScreenController, IControlMessageReceiver
 
 				if (entries != null && entries.Count > 0) {
 					VMTeamEventStats screen = uiManager.Open<VMTeamEventStats>();
-					screen.SetLeaderboardEntries(entries);
+					screen.Init(entries);
 				}
 			}, delegate {
 				InputLocked = false;

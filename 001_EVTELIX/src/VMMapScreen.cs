@@ -8,6 +8,8 @@ using static EVTELIX.Upgrades;
 using UnityEngine;
 using Debug = UnityEngine.Debug;
 using ShortOpponentCar = EVTELIX.Network.Thrift.Model.OpponentCar;
+using GameEventCharcter = CharacterType;
+using VMTeamEventStats = TeamEventStatsController;
 using EventType = EVTELIX.Network.Thrift.Model.EventType;
 
 public class VMMapScreen : VMHistoryAware
@@ -466,7 +468,7 @@ public class VMMapScreen : VMHistoryAware
                     if (entries.Count > 0)
                     {
                         var viewModel = uiManager.Open<VMTeamEventStats>();
-                        viewModel.SetLeaderboardEntries(entries);
+                        viewModel.Init(entries);
                         viewModel.View.onHiddenCallback += () => InputLocked = false;
                     }
                     else
@@ -804,7 +806,7 @@ public class VMMapScreen : VMHistoryAware
                                 var viewModel = uiManager.Open<VMTeamEventStats>();
                                 viewModel.View.onHiddenCallback += () => InputLocked = false;
 
-                                viewModel.SetLeaderboardEntries(entries);
+                                viewModel.Init(entries);
                             }
                             else
                             {

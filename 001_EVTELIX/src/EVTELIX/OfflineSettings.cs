@@ -12,6 +12,8 @@ namespace EVTELIX
 		public OfflineSettings()
 		{
 			Config = CreateConfig();
+			PurchaseProducts = CreatePurchaseProducts();
+			SetCrewPrices();
 		}
 
 		/// <summary>
@@ -28,6 +30,37 @@ namespace EVTELIX
 			if (settings is OfflineSettings)
 				foreach (var entry in ((OfflineSettings)settings).prices)
 					prices[entry.Key] = entry.Value;
+			PurchaseProducts = CreatePurchaseProducts();
+			SetCrewPrices();
+		}
+
+		/// <summary>
+		/// What the currency shop offers offline: two packs of gold and two of cash (the store
+		/// stand-in takes no payment for them).
+		/// </summary>
+		public static PurchaseProducts CreatePurchaseProducts()
+		{
+			return new PurchaseProducts
+			{
+				Products = new List<PurchaseProduct>
+				{
+					new PurchaseProduct { Id = "gold1", ProductId = "gold_pack_1", CurrencyType = PurchaseProductType.GOLD, BaseAmount = 100 },
+					new PurchaseProduct { Id = "gold2", ProductId = "gold_pack_2", CurrencyType = PurchaseProductType.GOLD, BaseAmount = 550, BonusAmount = 50, Badge = PurchaseProductBadge.BEST_VALUE },
+					new PurchaseProduct { Id = "cash1", ProductId = "cash_pack_1", CurrencyType = PurchaseProductType.CASH, BaseAmount = 10000 },
+					new PurchaseProduct { Id = "cash2", ProductId = "cash_pack_2", CurrencyType = PurchaseProductType.CASH, BaseAmount = 60000, BonusAmount = 5000 }
+				}
+			};
+		}
+
+		/// <summary>
+		/// The crew's prices in gold: the racer's speed-up for each hour left (its work config's
+		/// SpeedUpPriceId) and waking a resting crew member.
+		/// </summary>
+		private void SetCrewPrices()
+		{
+			prices[0] = new Price { PremiumAmount = 5 };
+			foreach (int priceId in network_crewConstants.CREW_AWAKE_PRICELIST.Values)
+				prices[priceId] = new Price { PremiumAmount = 10 };
 		}
 
 		/// <summary>

@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+using EVTELIX.Network.Thrift.Model;
+using NUnit.Framework;
+
+/// <summary>
+/// Jobs 30 and 36 through the start's own wiring: a new player short of gold goes to the currency
+/// shop, whose store stand-in takes no payment; the crew racer races a car and his prize is paid.
+/// </summary>
+public class ShopTests : StartedGame
+{
+	private UIManager uiManager;
+
+	[SetUp]
+	public void LogIn()
+	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		Engine.Run(2f);
+		uiManager = DependencyInjector.Resolve<UIManager>();
+	}
+
+	[Test]
+	public void NotEnoughGoldOpensTheShopWhoseStoreTakesNoPayment()
+	{
+		uiManager.Open<NotEnoughPremiumController>().OnShopPressed();
+		Engine.Run(2f);
+
+		var shop = uiManager.GetScreen<PremiumScreen>();
+		Assert.IsNotNull(shop);
+		var goldPage = shop.GetComponentInChildren<PremiumShopPageGold>(true);
+		Assert.IsTrue(goldPage.gameObject.activeSelf);
+		Assert.IsFalse(shop.GetComponentInChildren<PremiumShopPageCash>(true).gameObject.activeSelf);
+		var tiles = goldPage.GetComponentsInChildren<OfferTileGold>(true);
+		Assert.AreEqual(2, tiles.Length);
+
+		int gold = Settings.Profile.PremiumFunds;
+		tiles[0].GetComponent<LobbyPremiumOfferTile>().OnClick();
+		Engine.Run(2f);
+		Assert.AreEqual(gold, Settings.Profile.PremiumFunds);
+		Assert.IsFalse(shop.SomethingPurchased);
+	}
+
+	[Test]
+	public void CrewRacerRacesTheCarAndHisPrizeIsPaid()
+	{
+		Settings.Profile.Crew = new Dictionary<CrewSpeciality, CrewMember>
+		{
+			{ CrewSpeciality.RACER, new CrewMember { Speciality = CrewSpeciality.RACER, RacerDetails = new CrewRacer { Works = new Dictionary<CrewRacerWorkType, CrewRacerWork> { { CrewRacerWorkType.RACE_ONE, new CrewRacerWork { WorkTimeInSeconds = 3600 } } } } } }
+		};
+		Settings.Profile.PremiumFunds = 100;
+		int funds = Settings.Profile.Funds;
+		var racer = uiManager.Open<CrewRacerScreen>();
+		Engine.Run(1f);
+
+		racer.OnStartPressed();
+		Engine.Run(1f);
+		var crewManager = DependencyInjector.Resolve<CrewManager>();
+		Assert.AreEqual(Settings.Profile.PlayerCars.CurrentCar.Id, crewManager.CrewRacerActiveCarId);
+		Assert.IsFalse(crewManager.HasRacerReward());
+
+		racer.OnSpeedUpPressed();
+		Engine.Run(2f);
+		Assert.AreEqual(95, Settings.Profile.PremiumFunds);
+		Assert.AreEqual(funds + 1000, Settings.Profile.Funds);
+		Assert.IsNotNull(uiManager.GetScreen<RewardPopupScreen>());
+		Assert.IsNull(crewManager.GetCrewRacerActiveWork());
+	}
+}

@@ -1,3 +1,4 @@
+using System;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 using EventType = EVTELIX.Network.Thrift.Model.EventType;
@@ -35,9 +36,15 @@ public class PromoterController : NguiScreenController
 
 	private int selectedEvent = -1;
 
+	/// <summary>
+	/// Runs once the screen has started, when a tab and an event may be chosen.
+	/// </summary>
+	public event Action onStartedCallback;
+
 	protected override void OnStart()
 	{
 		UpdateEvents();
+		onStartedCallback.Fire();
 	}
 
 	public void OpenEventsTab()

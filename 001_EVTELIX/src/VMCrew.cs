@@ -47,7 +47,7 @@ public class VMCrew : DeprecatedViewModelAbstract
 
 	protected override void OnAwake()
 	{
-		NDataTopCarInfo.SetButtonsJustBack(null); 
+		NDataTopCarInfo.SetButtonsJustBack(disabled: null); 
 		context = new NDataCrewContext();
 		context.Driver = crewManager.CreateCrewMemberProperty(CrewSpeciality.RACER);
 		context.Mechanic = crewManager.CreateCrewMemberProperty(CrewSpeciality.MECHANIC);

@@ -40,7 +40,7 @@ public class VMCrewAgent : DeprecatedViewModelAbstract
 
 	protected override void OnStart()
 	{
-		NDataTopCarInfo.SetButtonsJustBack(null); 
+		NDataTopCarInfo.SetButtonsJustBack(disabled: null); 
 		// Prices and races left are read once when the screen starts.
 		context = new NDataAgentContext
 		{

@@ -8,7 +8,8 @@ using UnityEngine;
 /// <summary>
 /// The upgrades screen's head: the category's name, a node per unit (installed look and new
 /// blueprint count) of which one may be selected, the selected unit's name and the car's rank.
-/// unitNodes and unitNewCountLabels are indexed by unit, UNIT_1 first.
+/// unitNodes and unitNewCountLabels are indexed by unit, UNIT_1 first; a unit past their end has
+/// no node.
 /// </summary>
 public class UpgradesCategoryInfoSubcontroller : MonoBehaviour
 {
@@ -54,9 +55,11 @@ public class UpgradesCategoryInfoSubcontroller : MonoBehaviour
 
         foreach (UpgradeUnit unit in Enum.GetValues(typeof(UpgradeUnit)))
         {
+            CategoryNodeElement node = Node(unit);
+            if (node == null) continue;
             bool hasUnit = PlayerCar.StockCar.HasUpgrade(category, unit);
-            Node(unit).gameObject.SetActive(hasUnit);
-            if (hasUnit) Node(unit).Init(PlayerCar, category, unit);
+            node.gameObject.SetActive(hasUnit);
+            if (hasUnit) node.Init(PlayerCar, category, unit);
         }
 
         UpdateUnitsNewCount();
@@ -98,7 +101,7 @@ public class UpgradesCategoryInfoSubcontroller : MonoBehaviour
         SelectedUnit = unit;
 
         selectionMark.gameObject.SetActive(unit.HasValue);
-        if (unit.HasValue) selectionMark.position = Node(unit.Value).transform.position;
+        if (unit.HasValue && Node(unit.Value) != null) selectionMark.position = Node(unit.Value).transform.position;
     }
 
     public void UpdateUnitName(UpgradeUnit? unit)
@@ -113,6 +116,7 @@ public class UpgradesCategoryInfoSubcontroller : MonoBehaviour
     {
         foreach (UpgradeUnit unit in Enum.GetValues(typeof(UpgradeUnit)))
         {
+            if ((int)unit > unitNewCountLabels.Length) continue;
             int count = settings.Profile.NewUpgrades.NewBlueprintsCount(PlayerCar.StockCar.Id, category, unit);
             UILabel label = unitNewCountLabels[(int)unit - 1];
             label.text = count.ToString();
@@ -131,7 +135,7 @@ public class UpgradesCategoryInfoSubcontroller : MonoBehaviour
     /// </summary>
     public IEnumerator AnimateCarRankChange(UpgradeUnit unit, int change)
     {
-        Node(unit).Init(PlayerCar, category, unit);
+        if (Node(unit) != null) Node(unit).Init(PlayerCar, category, unit);
 
         carRankLabel.text = PlayerCar.CarRank.ToString();
         carRankChangeLabel.text = (change > 0 ? "+" : string.Empty) + change;
@@ -144,6 +148,6 @@ public class UpgradesCategoryInfoSubcontroller : MonoBehaviour
 
     private CategoryNodeElement Node(UpgradeUnit unit)
     {
-        return unitNodes[(int)unit - 1];
+        return (int)unit <= unitNodes.Length ? unitNodes[(int)unit - 1] : null;
     }
 }

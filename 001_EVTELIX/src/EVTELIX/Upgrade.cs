@@ -298,6 +298,14 @@ namespace EVTELIX
 				get { return !IsZero(false, true); }
 			}
 
+			/// <summary>
+			/// Whether less of the attribute is better (weight, shift time), so a fall is good.
+			/// </summary>
+			public bool Inverted
+			{
+				get { return IsLowerBetter(Attribute); }
+			}
+
 			public float ActiveDifference
 			{
 				get { return ResultValue - ActiveValue; }

@@ -50,15 +50,15 @@ public class CarUpgradesManager
 		}
 		if (model.InventoryItem != null)
 		{
-			client.Upgrade(playerCar, category, unit.Value, null, model.InventoryItem.Id, price, r => onSuccess.Fire(), onError);
+			client.Upgrade(playerCar, category, unit.Value, null, model.InventoryItem.Id, price, (UpgradeResponse r) => onSuccess.Fire(), onError);
 		}
 		else if (model.PlayerCarUpgradeId >= 0)
 		{
-			client.Upgrade(playerCar, category, unit.Value, model.PlayerCarUpgradeId, null, price, r => onSuccess.Fire(), onError);
+			client.Upgrade(playerCar, category, unit.Value, model.PlayerCarUpgradeId, null, price, (UpgradeResponse r) => onSuccess.Fire(), onError);
 		}
 		else
 		{
-			client.Upgrade(playerCar, category, unit.Value, model.DefaultUpgradeSchema, price, r => onSuccess.Fire(), onError);
+			client.Upgrade(playerCar, category, unit.Value, model.DefaultUpgradeSchema, price, (UpgradeResponse r) => onSuccess.Fire(), onError);
 		}
 	}
 
@@ -69,6 +69,6 @@ public class CarUpgradesManager
 			onSuccess.Fire();
 			return;
 		}
-		client.Upgrade(playerCar, category, units.Dequeue(), 0, null, price, r => RemoveNext(playerCar, category, units, price, onSuccess, onFailure), onFailure);
+		client.Upgrade(playerCar, category, units.Dequeue(), 0, null, price, (UpgradeResponse r) => RemoveNext(playerCar, category, units, price, onSuccess, onFailure), onFailure);
 	}
 }

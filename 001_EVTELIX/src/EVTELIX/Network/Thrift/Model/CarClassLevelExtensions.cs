@@ -21,5 +21,13 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 			return result;
 		}
+
+		/// <summary>
+		/// The class level of a class in a tier (network_commonConstants.CAR_CLASS_LEVELS).
+		/// </summary>
+		public static CarClassLevel GetCarClassLevel(Tier tier, CarClass carClass)
+		{
+			return network_commonConstants.CAR_CLASS_LEVELS[tier][carClass];
+		}
 	}
 }

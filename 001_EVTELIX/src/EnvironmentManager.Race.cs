@@ -10,4 +10,12 @@ public partial class EnvironmentManager
 	{
 		return GetEnvironment<DragRaceEnvironment>();
 	}
+
+	/// <summary>
+	/// The race scene's environment (the drag strip's); null outside a race.
+	/// </summary>
+	public DragRaceEnvironment GetRaceEnvironment()
+	{
+		return GetDragRaceEnvironment();
+	}
 }

@@ -280,7 +280,7 @@ public static class PrizeExtention {
 		return prizes;
 	}
 
-	public static int GetBoostersOrConsumablesAmount(RewardPrize prize)
+	public static int GetBoostersOrConsumablesAmount(this RewardPrize prize)
 	{
 		if (prize.PrizeItem is EVTELIX.Network.Thrift.Model.PrizeCarBooster)
 		{

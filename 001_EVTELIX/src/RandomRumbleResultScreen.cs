@@ -10,7 +10,6 @@ using static MonoBehaviourExtensions;
 using static TransformExtensions;
 using static UIExtensions;
 using static PrizeExtention;
-using static RewardNamesHandler;
 
 /// <summary>
 /// Shown after the race. It polls standings until the rumble completes, then plays quest progress,

@@ -30,14 +30,21 @@ public static class Scenes
             SceneManager.BuildScenes.Add(scene);
             Engine.Scenes[scene] = () => DragStrip(scene);
         }
+        // The map's event race: the strip with its race in the scene (with the semaphore or without).
+        foreach (string scene in new[] { "Race", "RaceReaction" })
+        {
+            string name = scene;
+            SceneManager.BuildScenes.Add(name);
+            Engine.Scenes[name] = () => DragStrip(name, "GameEventRace");
+        }
     }
 
     /// <summary>
     /// The drag strip: the lanes run along x, the opponent's four metres beside the player's.
     /// </summary>
-    static void DragStrip(string name)
+    static void DragStrip(string name, string race = null)
     {
-        GameObject root = Holder(name, "DragRaceEnvironment");
+        GameObject root = race != null ? Holder(name, "DragRaceEnvironment", race) : Holder(name, "DragRaceEnvironment");
         Component environment = root.GetComponent(typeof(ServiceBindings).Assembly.GetType("DragRaceEnvironment") ?? typeof(Transform));
         var opponentLane = environment.GetType().GetField("startPointOpponent")?.GetValue(environment) as Transform;
         if (opponentLane != null)

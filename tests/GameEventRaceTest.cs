@@ -29,6 +29,7 @@ public class GameEventRaceTest : StartedGame
 		events.PrepareRace(training, () => prepared = true, () => Assert.Fail("sync lost"));
 		Assert.IsTrue(prepared);
 		Settings.Profile.CrossSessionData.LastPlayedEventType = (int)EventType.TRAINING;
+		Settings.Profile.PlayerCars.CurrentCar.MapSelectedEventType = EventType.TRAINING;
 
 		uiManager.LoadRace<GameEventRace>(training.RaceTrack);
 		Engine.Run(2f);

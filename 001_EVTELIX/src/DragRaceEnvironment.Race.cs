@@ -14,10 +14,13 @@ public partial class DragRaceEnvironment
 		DependencyInjector.Inject(this);
 	}
 
+	/// <summary>
+	/// A scene that holds its race already (the map's "Race" and "RaceReaction") keeps it.
+	/// </summary>
 	private void Start()
 	{
 		Type raceType = uiManager.RaceType;
-		if (raceType != null && typeof(DragRace).IsAssignableFrom(raceType))
+		if (raceType != null && typeof(DragRace).IsAssignableFrom(raceType) && FindObjectOfType<DragRace>() == null)
 			gameObject.AddComponent(raceType);
 	}
 }

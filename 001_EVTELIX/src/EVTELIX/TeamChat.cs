@@ -17,6 +17,11 @@ namespace EVTELIX
 
 		private readonly SortedSet<TeamChatEntry> entries = new SortedSet<TeamChatEntry>();
 
+		/// <summary>
+		/// Entries added since GetAndClearNewEntries last took them.
+		/// </summary>
+		private readonly List<TeamChatEntry> newEntries = new List<TeamChatEntry>();
+
 		private int lastRefreshTime;
 
 		private int lastReadTimestamp;
@@ -62,6 +67,40 @@ namespace EVTELIX
 		}
 
 		/// <summary>
+		/// The entries held, oldest first.
+		/// </summary>
+		public ICollection<TeamChatEntry> Entries
+		{
+			get { return entries; }
+		}
+
+		/// <summary>
+		/// NewMessagesCount, as the chat's binding context reads it.
+		/// </summary>
+		public int NewEntriesCount
+		{
+			get { return NewMessagesCount; }
+		}
+
+		/// <summary>
+		/// The entries added since the last call, oldest first.
+		/// </summary>
+		public List<TeamChatEntry> GetAndClearNewEntries()
+		{
+			List<TeamChatEntry> taken = newEntries.OrderBy(e => e).ToList();
+			newEntries.Clear();
+			return taken;
+		}
+
+		/// <summary>
+		/// Takes in a chat response fetched elsewhere; whether any entry was new.
+		/// </summary>
+		public bool Update(TeamChatResponse response)
+		{
+			return Add(response);
+		}
+
+		/// <summary>
 		/// On the chat screen: its refresh interval has passed since the last refresh.
 		/// </summary>
 		public bool ShouldRefresh()
@@ -78,16 +117,18 @@ namespace EVTELIX
 		}
 
 		/// <summary>
-		/// Loads the player's team afresh; the chat of another team than the one held is dropped.
+		/// Loads the player's team afresh; the chat of another team than the one loaded before is
+		/// dropped.
 		/// </summary>
 		public void TryRefreshTeam(Profile profile, TeamsManager teamsManager, Action onLoaded)
 		{
 			teamsManager.RemoveFromCache(profile.TeamId);
 			teamsManager.GetTeam(profile.TeamId, team =>
 			{
-				if (Team == null || team == null || Team.Id != team.Id)
+				if (Team != null && (team == null || Team.Id != team.Id))
 				{
 					entries.Clear();
+					newEntries.Clear();
 				}
 				Team = team;
 				onLoaded.Fire();
@@ -134,6 +175,7 @@ namespace EVTELIX
 		{
 			Team = null;
 			entries.Clear();
+			newEntries.Clear();
 			lastReadTimestamp = 0;
 		}
 
@@ -154,22 +196,33 @@ namespace EVTELIX
 			{
 				foreach (TeamChatMessage chatMessage in response.Messages)
 				{
-					changed |= entries.Add(new TeamChatEntry(chatMessage));
+					changed |= Add(new TeamChatEntry(chatMessage));
 				}
 			}
 			if (response.Tickers != null)
 			{
 				foreach (var ticker in response.Tickers)
 				{
-					changed |= entries.Add(new TeamChatEntry(ticker));
+					changed |= Add(new TeamChatEntry(ticker));
 				}
 			}
 			int limit = TeamConfig.ChatMessageLimit;
 			while (limit > 0 && entries.Count > limit)
 			{
+				newEntries.Remove(entries.Min);
 				entries.Remove(entries.Min);
 			}
 			return changed;
+		}
+
+		private bool Add(TeamChatEntry entry)
+		{
+			if (!entries.Add(entry))
+			{
+				return false;
+			}
+			newEntries.Add(entry);
+			return true;
 		}
 	}
 }

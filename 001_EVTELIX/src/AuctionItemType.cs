@@ -1,4 +1,4 @@
 /// <summary>
 /// Auction-side counterpart of the storage slot kinds.
 /// </summary>
-public enum AuctionItemType { SaleItem, EmptySlotItem, LockedItem };
+public enum AuctionItemType { SaleItem, EmptySlotItem, LockedItem, CommonItem };

@@ -17,6 +17,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private int _totalFunds;
 		private RealtimeBet _bet;
 		private RealtimeBet _betBankFee;
+		private int _teamPoints;
 
 		public Dictionary<Consumable, int> Consumables
 		{
@@ -109,6 +110,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public int TeamPoints
+		{
+			get
+			{
+				return _teamPoints;
+			}
+			set
+			{
+				__isset.teamPoints = true;
+				this._teamPoints = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -119,6 +133,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool totalFunds;
 			public bool bet;
 			public bool betBankFee;
+			public bool teamPoints;
 		}
 
 		public RaceAwards() {
@@ -210,6 +225,13 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 8:
+						if (field.Type == TType.I32) {
+							TeamPoints = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -294,6 +316,14 @@ namespace EVTELIX.Network.Thrift.Model
 				BetBankFee.Write(oprot);
 				oprot.WriteFieldEnd();
 			}
+			if (__isset.teamPoints) {
+				field.Name = "teamPoints";
+				field.Type = TType.I32;
+				field.ID = 8;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(TeamPoints);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -308,7 +338,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.originalFunds == other.__isset.originalFunds) && ((!__isset.originalFunds) || (System.Object.Equals(OriginalFunds, other.OriginalFunds))))
 				&& ((__isset.totalFunds == other.__isset.totalFunds) && ((!__isset.totalFunds) || (System.Object.Equals(TotalFunds, other.TotalFunds))))
 				&& ((__isset.bet == other.__isset.bet) && ((!__isset.bet) || (System.Object.Equals(Bet, other.Bet))))
-				&& ((__isset.betBankFee == other.__isset.betBankFee) && ((!__isset.betBankFee) || (System.Object.Equals(BetBankFee, other.BetBankFee))));
+				&& ((__isset.betBankFee == other.__isset.betBankFee) && ((!__isset.betBankFee) || (System.Object.Equals(BetBankFee, other.BetBankFee))))
+				&& ((__isset.teamPoints == other.__isset.teamPoints) && ((!__isset.teamPoints) || (System.Object.Equals(TeamPoints, other.TeamPoints))));
 		}
 
 		public override int GetHashCode() {
@@ -321,6 +352,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.totalFunds) ? 0 : TotalFunds.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.bet) ? 0 : (Bet == null ? 0 : Bet.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.betBankFee) ? 0 : (BetBankFee == null ? 0 : BetBankFee.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.teamPoints) ? 0 : TeamPoints.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -369,6 +401,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("BetBankFee: ");
 				__sb.Append(BetBankFee);
+			}
+			if (__isset.teamPoints) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("TeamPoints: ");
+				__sb.Append(TeamPoints);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -109,6 +109,9 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		/// <summary>Marks the race against this opponent as won or lost.</summary>
+		public void SetWin(bool win) { Win = win; }
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {

@@ -24,6 +24,15 @@ public static class GameObjectExtensions
 		return component == null || component.gameObject == null;
 	}
 
+	/// <summary>
+	/// True for a missing game object (GameObject.Find finds no inactive one) and for one the
+	/// engine has destroyed.
+	/// </summary>
+	public static bool IsInvalid(this GameObject go)
+	{
+		return go == null;
+	}
+
 	public static bool HasComponent<T>(this GameObject go) where T : Component
 	{
 		return go.GetComponent<T>() != null;

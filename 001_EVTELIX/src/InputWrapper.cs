@@ -5,13 +5,21 @@ using UnityEngine;
 /// </summary>
 public static class InputWrapper
 {
+	private static bool fakedInput;
+
 	/// <summary>
 	/// A key or button went down, the left mouse button was pressed, or a touch began this frame.
+	/// A UI test sets it to stand for a touch: the next read then reports input once.
 	/// </summary>
 	public static bool anyInput
 	{
 		get
 		{
+			if (fakedInput)
+			{
+				fakedInput = false;
+				return true;
+			}
 			if (Input.anyKeyDown || Input.GetMouseButtonDown(0))
 			{
 				return true;
@@ -24,6 +32,10 @@ public static class InputWrapper
 				}
 			}
 			return false;
+		}
+		set
+		{
+			fakedInput = value;
 		}
 	}
 

@@ -1,5 +1,4 @@
 using System.Collections;
-using Tests.UnitTests;
 using EVTELIX;
 
 /// <summary>

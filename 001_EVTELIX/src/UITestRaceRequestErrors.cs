@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Tests.UnitTests;
 using EVTELIX;
 using EVTELIX.Network.Thrift;
 using EVTELIX.Network.Thrift.Model;

@@ -7,7 +7,6 @@ using N2O.Guid;
 using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using N2O.Server.ServerLogic.Battle;
-using Tests.Unit.Common.Races;
 using UnityEngine;
 using UnityEngine.UI;
 using Random = UnityEngine.Random;

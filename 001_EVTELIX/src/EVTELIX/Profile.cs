@@ -54,23 +54,6 @@ namespace EVTELIX
 
 		public NewStorageItemsData NewStorageItems { get; set; }
 
-		private readonly Dictionary<long, CarTuningTestRaces> tuningTestRaces = new Dictionary<long, CarTuningTestRaces>();
-
-		/// <summary>
-		/// The tuning test runs of the player's car, by distance, kept while the game runs; a car
-		/// with none gets empty lists to add to.
-		/// </summary>
-		public CarTuningTestRaces GetTuningTestRaces(long playerCarId)
-		{
-			CarTuningTestRaces races;
-			if (!tuningTestRaces.TryGetValue(playerCarId, out races))
-			{
-				races = new CarTuningTestRaces(new List<TuningTestRaceData>(), new List<TuningTestRaceData>(), new List<TuningTestRaceData>(), new List<TuningTestRaceData>());
-				tuningTestRaces[playerCarId] = races;
-			}
-			return races;
-		}
-
 		public Network.Thrift.Model.Profile Thrift { get; private set; }
 
 		public PlayerCars PlayerCars { get; set; }

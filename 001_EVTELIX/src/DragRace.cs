@@ -300,7 +300,29 @@ public abstract class DragRace : MonoBehaviour
 	public void OnCarFinished(CarBase car, float time)
 	{
 		photoFinishTracker.CarFinished(time);
+		if (car != RaceCar)
+		{
+			OpponentFinishTime = time;
+			OpponentFinishedFirst = !Env.PlayerController.PlayerFinished;
+		}
 		ReportFinish(car, time);
+	}
+
+	/// <summary>The time the opponent crossed the line here; null while it has not.</summary>
+	protected float? OpponentFinishTime { get; private set; }
+
+	/// <summary>The opponent crossed the line before the player.</summary>
+	protected bool OpponentFinishedFirst { get; private set; }
+
+	/// <summary>
+	/// The opponent's time as the race ran here, into its game (ms); a game whose car has not
+	/// finished keeps its recorded time. The player wins with a clean finish before it.
+	/// </summary>
+	protected bool SettleOpponentGame(OpponentGame opponentGame)
+	{
+		if (OpponentFinishTime.HasValue)
+			opponentGame.RaceDetails.RaceTime = Mathf.RoundToInt(OpponentFinishTime.Value * 1000f);
+		return RaceDetails != null && !RaceDetails.Dnf && !OpponentFinishedFirst;
 	}
 
 	protected bool IsPlayerFinishedCorrectly(CarBase finishCar)

@@ -58,16 +58,11 @@ public class GameEventRace : TwoCarRace
 
 	/// <summary>
 	/// The opponent's time is the one it made here (its recorded one when it has not finished);
-	/// the player wins with a finish before it.
+	/// the player wins with a clean finish before it.
 	/// </summary>
 	protected override void SendEndRace()
 	{
-		bool finished = RaceDetails != null && !RaceDetails.Dnf;
-		if (OpponentStatistics.Time > 0f)
-		{
-			OpponentGame.RaceDetails.RaceTime = (int)(OpponentStatistics.Time * 1000f);
-		}
-		bool win = finished && (OpponentGame.RaceDetails.RaceTime <= 0 || RaceDetails.RaceTime < OpponentGame.RaceDetails.RaceTime);
+		bool win = SettleOpponentGame(OpponentGame);
 		bool cheatWin = Env.PlayerController.CheatWin.HasValue && Env.PlayerController.CheatWin.Value;
 		gameEventManager.EndRace(gameEvent, RaceDetails, () =>
 		{

@@ -47,20 +47,16 @@ public class RaceRealTime : TwoCarRace
 	}
 
 	/// <summary>
-	/// The server's result decides the winner when it says; else the faster finish wins.
+	/// The server's result decides the winner when it says; else the player wins with a clean
+	/// finish before the opponent.
 	/// </summary>
 	protected override void SendEndRace()
 	{
-		bool finished = RaceDetails != null && !RaceDetails.Dnf;
-		if (OpponentStatistics.Time > 0f)
-		{
-			OpponentGame.RaceDetails.RaceTime = (int)(OpponentStatistics.Time * 1000f);
-		}
-		bool faster = finished && (OpponentGame.RaceDetails.RaceTime <= 0 || RaceDetails.RaceTime < OpponentGame.RaceDetails.RaceTime);
+		bool win = SettleOpponentGame(OpponentGame);
 		realtimeGameManager.SendRaceEndRequest(RaceDetails, false, response =>
 		{
 			SimpleRealtimeResult result = response.Result;
-			PlayerStatistics.Winner = result.__isset.win ? result.Win : faster;
+			PlayerStatistics.Winner = result.__isset.win ? result.Win : win;
 			PlayerStatistics.Awards = result.Awards;
 			OnRaceEndSuccess(EventType.REALTIME_BET, PlayerStatistics.Winner, null);
 		}, exception => LoadLobby());

@@ -70,13 +70,12 @@ public class RaceTuning : TwoCarRace
 	}
 
 	/// <summary>
-	/// A test run ends here: the faster car wins, and the result shows at once.
+	/// A test run ends here: the player wins with a clean finish before the recorded run, and
+	/// the result shows at once.
 	/// </summary>
 	protected override void SendEndRace()
 	{
-		if (OpponentStatistics.Time > 0f)
-			OpponentGame.RaceDetails.RaceTime = (int)(OpponentStatistics.Time * 1000f);
-		PlayerStatistics.Winner = RaceDetails != null && !RaceDetails.Dnf && (OpponentGame.RaceDetails.RaceTime <= 0 || RaceDetails.RaceTime < OpponentGame.RaceDetails.RaceTime);
+		PlayerStatistics.Winner = SettleOpponentGame(OpponentGame);
 		OnRaceEndSuccess(EventType.TRAINING, PlayerStatistics.Winner, null);
 	}
 

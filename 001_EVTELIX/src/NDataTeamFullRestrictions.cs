@@ -1,5 +1,4 @@
 using EVTELIX.Extensions;
-using EVTELIX.Network.Thrift.Model;
 
 /// <summary>
 /// Editable entry requirements for a team. Int selections are indexes into the maps below or into

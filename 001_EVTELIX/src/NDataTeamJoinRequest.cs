@@ -1,5 +1,4 @@
 using System;
-using EVTELIX.Network.Thrift.Model;
 
 /// <summary>
 /// One pending join request row. Both buttons report the requesting user's id to the owner through

@@ -3,13 +3,16 @@ using UnityEngine;
 
 /// <summary>
 /// Binding that builds child objects from its data; once they change, the layout around it follows:
-/// the NGUI grid or table and the layouts on its own object reposition, and (unless
+/// the NGUI grid or table and (unless UpdateSelfLayout is off) the layouts on its own object
+/// reposition, the nearest layout above it too when UpdateParentLayout is on, and (unless
 /// AllowUpdateCenterers is off) the child centerers and fillers on its object and above it execute,
 /// innermost first.
 /// </summary>
 public class NguiBindingWithCenterers : NguiBindingExtended
 {
     protected bool AllowUpdateCenterers = true;
+    protected bool UpdateSelfLayout = true;
+    protected bool UpdateParentLayout;
 
     protected void UpdateEnvironment()
     {
@@ -23,9 +26,20 @@ public class NguiBindingWithCenterers : NguiBindingExtended
         {
             table.Reposition();
         }
-        foreach (var layout in GetComponents<NguiLayout>())
+        if (UpdateSelfLayout)
         {
-            layout.Execute();
+            foreach (var layout in GetComponents<NguiLayout>())
+            {
+                layout.Execute();
+            }
+        }
+        if (UpdateParentLayout && CachedTransform.parent != null)
+        {
+            var parentLayout = CachedTransform.parent.gameObject.SlowlyGetFirstParentByType<NguiLayout>(false);
+            if (parentLayout != null)
+            {
+                parentLayout.Execute();
+            }
         }
 
         if (!AllowUpdateCenterers)

@@ -855,8 +855,8 @@ public class VMMapScreen : VMHistoryAware
                         message = "labelWelcomepopupText".Localize(), 
                         image = "Promoter-welcome", 
                         character = GameEventCharcter.Girl, 
-                        action = "labelWelcomepopupButton".Localize(), 
-                        greenButton = true
+                        mainButtonText = "labelWelcomepopupButton".Localize(), 
+                        greenAdditionalButton = true
                     });
                 }
                 else
@@ -928,8 +928,8 @@ public class VMMapScreen : VMHistoryAware
                         message = "labelCrewPromoterUnllockPresent".Localize(), 
                         image = "Promoter-welcome", 
                         character = GameEventCharcter.Promoter, 
-                        action = "labelCrewTryServ".Localize(), 
-                        greenButton = true
+                        mainButtonText = "labelCrewTryServ".Localize(), 
+                        greenAdditionalButton = true
                     }, 
                     () => OnShowPromoterRefreshPopup(selectedRefreshEventType));
                     

@@ -191,7 +191,7 @@ public class MechanicManager
 	/// Tells the player, once, that the mechanic's job is done, when its time is up. Screens call
 	/// it as they are shown; the popup opens on the popup layer above them.
 	/// </summary>
-	public void ShowWorkCompletePopup(UIView shownView = null)
+	public void ShowWorkCompletePopup(UnityEngine.MonoBehaviour shownView = null)
 	{
 		if (workInProgress == null || DateUtils.ToUnixTimestamp(DateTime.Now) < workInProgress.LastUseTime + workInProgress.CooldownInSeconds)
 		{

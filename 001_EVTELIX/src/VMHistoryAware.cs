@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 /// <summary>
 /// A view model that records itself in the window history when its layer is shown, so a later
@@ -12,14 +13,46 @@ public abstract class VMHistoryAware : DeprecatedViewModelAbstract
 	/// </summary>
 	public sealed class History
 	{
+		/// <summary>
+		/// A screen of the history, read as its type or, as the older screens keep it, as the
+		/// name of its prefab.
+		/// </summary>
+		public struct Entry
+		{
+			private readonly Type screenType;
+
+			public Entry(Type screenType)
+			{
+				this.screenType = screenType;
+			}
+
+			public static implicit operator Type(Entry entry)
+			{
+				return entry.screenType;
+			}
+
+			public static implicit operator string(Entry entry)
+			{
+				return entry.screenType != null ? UIManager.GetPrefabName(entry.screenType) : null;
+			}
+		}
+
 		public void Push(Type screenType)
 		{
 			global::WindowHistory.Push(screenType);
 		}
 
-		public Type PopFromHistory(int depth = 1)
+		/// <summary>
+		/// The older screens push their object's name, which is their prefab's.
+		/// </summary>
+		public void Push(string screenName)
 		{
-			return global::WindowHistory.PopFromHistory(depth);
+			Push(typeof(BaseScreenController).Assembly.GetTypes().First(t => typeof(BaseScreenController).IsAssignableFrom(t) && UIManager.GetPrefabName(t) == screenName));
+		}
+
+		public Entry PopFromHistory(int depth = 1)
+		{
+			return new Entry(global::WindowHistory.PopFromHistory(depth));
 		}
 
 		public bool PeekEquals(Type screenType)
@@ -28,7 +61,7 @@ public abstract class VMHistoryAware : DeprecatedViewModelAbstract
 		}
 	}
 
-	private static readonly History history = new History();
+	protected static readonly History history = new History();
 
 	protected History WindowHistory
 	{
@@ -41,21 +74,6 @@ public abstract class VMHistoryAware : DeprecatedViewModelAbstract
 	}
 
 	#region The older screens' hooks
-
-	private N2ORootContext rootContext;
-
-	/// <summary>
-	/// The UI root's data context, found once.
-	/// </summary>
-	protected N2ORootContext RootContext
-	{
-		get
-		{
-			if (rootContext == null)
-				rootContext = (N2ORootContext)FindObjectOfType(typeof(N2ORootContext));
-			return rootContext;
-		}
-	}
 
 	/// <summary>
 	/// Context init, start, init and after-start run in that order when the screen starts.

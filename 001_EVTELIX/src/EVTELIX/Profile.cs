@@ -89,6 +89,15 @@ namespace EVTELIX
 		}
 
 		/// <summary>
+		/// The shop's products as the server offers them to this player, with whether the special
+		/// tab shows.
+		/// </summary>
+		public PurchaseProducts PurchaseProducts
+		{
+			get { return Thrift.PurchaseProducts; }
+		}
+
+		/// <summary>
 		/// The mechanic's last finished job, kept after its results were claimed; null when the
 		/// mechanic has never worked.
 		/// </summary>

@@ -11,7 +11,6 @@ using static LocalizationExtensions;
 using static TransformExtensions;
 using static UIExtensions;
 using static SceneExtensions;
-using static ClientConstants.Rumble;
 
 /// <summary>
 /// Lobby shown after entering a rumble. It polls status until the race starts or the rumble ends,

@@ -132,7 +132,7 @@ public abstract class DragRace : MonoBehaviour
 	protected void CreateFinishPoint(Distance distance)
 	{
 		var finish = new GameObject("FinishPoint");
-		finish.transform.position = Env.startPoint.position + Vector3.right * distance.ToMeters();
+		finish.transform.position = Env.startPoint.position + Vector3.right * distance.Meters();
 		FinishChecker = finish.AddComponent<FinishCheckerOnTick>();
 	}
 

@@ -111,7 +111,7 @@ public class FullStatistics : MonoBehaviour
 		lastGear = gear;
 		foreach (Distance mark in Enum.GetValues(typeof(Distance)))
 		{
-			var meters = mark.ToMeters();
+			var meters = mark.Meters();
 			if (meters > 0f && meters < TrackLength && trackPosition >= meters && !DistanceData.ContainsKey(mark))
 				DistanceData[mark] = NewSwitch(SwitchType.GEAR, shiftGrade, time, meters);
 		}

@@ -9,7 +9,7 @@ public static class RaceDistances
 
 	public const float METERS_PER_MILE = 1609.344f;
 
-	public static float ToMeters(this Distance distance)
+	public static float Meters(this Distance distance)
 	{
 		switch (distance)
 		{

@@ -17,6 +17,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private int _totalFunds;
 		private RealtimeBet _bet;
 		private RealtimeBet _betBankFee;
+		private int _teamPoints;
 
 		public Dictionary<Consumable, int> Consumables
 		{
@@ -109,6 +110,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public int TeamPoints
+		{
+			get
+			{
+				return _teamPoints;
+			}
+			set
+			{
+				__isset.teamPoints = true;
+				this._teamPoints = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -119,6 +133,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool totalFunds;
 			public bool bet;
 			public bool betBankFee;
+			public bool teamPoints;
 		}
 
 		public RaceAwards() {
@@ -140,14 +155,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Consumables = new Dictionary<Consumable, int>();
-								TMap _map115 = iprot.ReadMapBegin();
-								for( int _i115 = 0; _i115 < _map115.Count; ++_i115)
+								TMap _map117 = iprot.ReadMapBegin();
+								for( int _i117 = 0; _i117 < _map117.Count; ++_i117)
 								{
-									Consumable _key115;
-									int _val115;
-									_key115 = (Consumable)iprot.ReadI32();
-									_val115 = iprot.ReadI32();
-									Consumables[_key115] = _val115;
+									Consumable _key117;
+									int _val117;
+									_key117 = (Consumable)iprot.ReadI32();
+									_val117 = iprot.ReadI32();
+									Consumables[_key117] = _val117;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -159,13 +174,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CollectedInventoryItems = new List<InventoryItem>();
-								TList _list116 = iprot.ReadListBegin();
-								for( int _i116 = 0; _i116 < _list116.Count; ++_i116)
+								TList _list118 = iprot.ReadListBegin();
+								for( int _i118 = 0; _i118 < _list118.Count; ++_i118)
 								{
-									InventoryItem _elem116;
-									_elem116 = new InventoryItem();
-									_elem116.Read(iprot);
-									CollectedInventoryItems.Add(_elem116);
+									InventoryItem _elem118;
+									_elem118 = new InventoryItem();
+									_elem118.Read(iprot);
+									CollectedInventoryItems.Add(_elem118);
 								}
 								iprot.ReadListEnd();
 							}
@@ -210,6 +225,13 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 8:
+						if (field.Type == TType.I32) {
+							TeamPoints = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -230,10 +252,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter117 in Consumables.Keys)
+					foreach (Consumable _iter119 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter117);
-						oprot.WriteI32(Consumables[_iter117]);
+						oprot.WriteI32((int)_iter119);
+						oprot.WriteI32(Consumables[_iter119]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -246,9 +268,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CollectedInventoryItems.Count));
-					foreach (InventoryItem _iter118 in CollectedInventoryItems)
+					foreach (InventoryItem _iter120 in CollectedInventoryItems)
 					{
-						_iter118.Write(oprot);
+						_iter120.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -294,6 +316,14 @@ namespace EVTELIX.Network.Thrift.Model
 				BetBankFee.Write(oprot);
 				oprot.WriteFieldEnd();
 			}
+			if (__isset.teamPoints) {
+				field.Name = "teamPoints";
+				field.Type = TType.I32;
+				field.ID = 8;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(TeamPoints);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -308,7 +338,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.originalFunds == other.__isset.originalFunds) && ((!__isset.originalFunds) || (System.Object.Equals(OriginalFunds, other.OriginalFunds))))
 				&& ((__isset.totalFunds == other.__isset.totalFunds) && ((!__isset.totalFunds) || (System.Object.Equals(TotalFunds, other.TotalFunds))))
 				&& ((__isset.bet == other.__isset.bet) && ((!__isset.bet) || (System.Object.Equals(Bet, other.Bet))))
-				&& ((__isset.betBankFee == other.__isset.betBankFee) && ((!__isset.betBankFee) || (System.Object.Equals(BetBankFee, other.BetBankFee))));
+				&& ((__isset.betBankFee == other.__isset.betBankFee) && ((!__isset.betBankFee) || (System.Object.Equals(BetBankFee, other.BetBankFee))))
+				&& ((__isset.teamPoints == other.__isset.teamPoints) && ((!__isset.teamPoints) || (System.Object.Equals(TeamPoints, other.TeamPoints))));
 		}
 
 		public override int GetHashCode() {
@@ -321,6 +352,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.totalFunds) ? 0 : TotalFunds.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.bet) ? 0 : (Bet == null ? 0 : Bet.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.betBankFee) ? 0 : (BetBankFee == null ? 0 : BetBankFee.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.teamPoints) ? 0 : TeamPoints.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -369,6 +401,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("BetBankFee: ");
 				__sb.Append(BetBankFee);
+			}
+			if (__isset.teamPoints) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("TeamPoints: ");
+				__sb.Append(TeamPoints);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -3,10 +3,21 @@ using System.Collections.Generic;
 namespace EVTELIX.Extensions
 {
     /// <summary>
-    /// Lookups in arrays and dictionaries that the screens use as maps from a selection index.
+    /// Lookups in arrays and dictionaries that the screens use as maps from a selection index, and
+    /// copies of a part of an array.
     /// </summary>
     public static class ArrayExtensions
     {
+        /// <summary>
+        /// A copy of length items of the array from index on.
+        /// </summary>
+        public static T[] SubArray<T>(this T[] array, int index, int length)
+        {
+            var result = new T[length];
+            System.Array.Copy(array, index, result, 0, length);
+            return result;
+        }
+
         /// <summary>
         /// The index of the item in the array, or -1.
         /// </summary>

@@ -157,7 +157,7 @@ public class TeamInfoController : NguiScreenController
 
     public void OnMemberEventsPressed()
     {
-        uiManager.Open<TeamEventsController>();
+        uiManager.Open<VMTeamEvents>();
     }
 
     public void OnMemberBoostersPressed()
@@ -184,7 +184,7 @@ public class TeamInfoController : NguiScreenController
 
     public void OnLeaderEventsPressed()
     {
-        uiManager.Open<TeamEventsController>();
+        uiManager.Open<VMTeamEvents>();
     }
 
     public void OnLeaderSettingsPressed()

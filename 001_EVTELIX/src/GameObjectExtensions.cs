@@ -33,6 +33,14 @@ public static class GameObjectExtensions
 		return go == null;
 	}
 
+	/// <summary>
+	/// True while the behaviour is enabled and its game object is active in the hierarchy.
+	/// </summary>
+	public static bool IsActive(this Behaviour behaviour)
+	{
+		return behaviour != null && behaviour.isActiveAndEnabled;
+	}
+
 	public static bool HasComponent<T>(this GameObject go) where T : Component
 	{
 		return go.GetComponent<T>() != null;

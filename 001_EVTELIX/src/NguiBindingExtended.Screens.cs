@@ -14,6 +14,15 @@ public partial class NguiBindingExtended
 	}
 
 	/// <summary>
+	/// The nearest view (DeprecatedUIView, beside its view model) above the binding; null when
+	/// none.
+	/// </summary>
+	protected DeprecatedUIView View
+	{
+		get { return GetComponentInParent<DeprecatedUIView>(); }
+	}
+
+	/// <summary>
 	/// The nearest screen controller above the binding; null when none.
 	/// </summary>
 	protected ScreenController ScreenController

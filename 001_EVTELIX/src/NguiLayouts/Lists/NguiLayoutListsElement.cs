@@ -5,7 +5,7 @@ namespace NguiLayouts.Lists
 	/// <summary>
 	/// One element of a NguiLayoutList: it stands for the item at Index.
 	/// </summary>
-	public class NguiLayoutListsElement : MonoBehaviour
+	public partial class NguiLayoutListsElement : MonoBehaviour
 	{
 		private NguiItemDataContext itemDataContext;
 

@@ -158,6 +158,17 @@ public abstract class UIRect : MonoBehaviour
         if (isAnchored) OnAnchor();
     }
 
+    int mUpdateFrame = -1;
+
+    /// <summary>Brings the rect up to date with its transform, once a frame: the anchors are resolved again and a widget is redrawn.</summary>
+    public void UpdateTransform(int frame)
+    {
+        if (mUpdateFrame == frame) return;
+        mUpdateFrame = frame;
+        UpdateAnchors();
+        Invalidate(false);
+    }
+
     protected abstract void OnAnchor();
     protected virtual void OnStart() { }
     protected virtual void OnUpdate() { }

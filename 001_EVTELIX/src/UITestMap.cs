@@ -1,10 +1,6 @@
 using EVTELIX;
-using N2O.Data;
-using N2O.Needs;
 using EVTELIX.Network.Thrift.Model;
-using EVTELIX.Network.Thrift.Response;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
-using N2O.Tournament;
 
 using NUnit.Framework;
 

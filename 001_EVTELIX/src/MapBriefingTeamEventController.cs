@@ -31,7 +31,7 @@ public class MapBriefingTeamEventController : AbstractMapBriefingController {
 			delegate(List<TeamEventLeaderboard> entries) {
 				InputLocked = false;
 				if (entries.Count > 0) {
-					uiManager.Open<VMTeamEventStats>(null).SetLeaderboardEntries(entries);
+					uiManager.Open<TeamEventStatsController>(null).Init(entries);
 				}
 			},
 			delegate {

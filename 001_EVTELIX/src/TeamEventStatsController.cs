@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using EVTELIX.Network.Thrift.Api;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 using Zenject;

@@ -1,4 +1,5 @@
 using EVTELIX.Network.Thrift.Model;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -71,7 +72,7 @@ public class TeamEventStatsTabApplier : MonoBehaviour
         else if (restrictions.__isset.carClassTiers)
         {
             // Only the first tier decides which label is shown.
-            CarClassTier carClassTier = restrictions.CarClassTiers.GeFirst();
+            CarClassTier carClassTier = restrictions.CarClassTiers.First();
             switch (carClassTier.ToCarClassLevel())
             {
                 case CarClassLevel.D:

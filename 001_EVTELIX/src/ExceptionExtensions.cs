@@ -14,4 +14,12 @@ public static class ExceptionExtensions
 		var cse = exception as ClientServerException;
 		return cse != null && cse.Error == error;
 	}
+
+	/// <summary>
+	/// The connection failed, as ErrorHandler tells network errors from the server's answers.
+	/// </summary>
+	public static bool IsNetworkError(this Exception exception)
+	{
+		return ErrorHandler.IsNetworkError(exception);
+	}
 }

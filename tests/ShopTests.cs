@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using EVTELIX.Network.Thrift.Model;
 using NUnit.Framework;
 
@@ -42,10 +41,7 @@ public class ShopTests : StartedGame
 	[Test]
 	public void CrewRacerRacesTheCarAndHisPrizeIsPaid()
 	{
-		Settings.Profile.Crew = new Dictionary<CrewSpeciality, CrewMember>
-		{
-			{ CrewSpeciality.RACER, new CrewMember { Speciality = CrewSpeciality.RACER, RacerDetails = new CrewRacer { Works = new Dictionary<CrewRacerWorkType, CrewRacerWork> { { CrewRacerWorkType.RACE_ONE, new CrewRacerWork { WorkTimeInSeconds = 3600 } } } } } }
-		};
+		DependencyInjector.Resolve<OfflineModeManager>().InitCrewMemberRacer();
 		Settings.Profile.PremiumFunds = 100;
 		int funds = Settings.Profile.Funds;
 		var racer = uiManager.Open<CrewRacerScreen>();

@@ -66,6 +66,20 @@ public class OfflineModeManager
 	}
 
 	/// <summary>
+	/// Gives the current profile the crew racer, free for each racer job of the config, as the
+	/// server does once the player has unlocked him.
+	/// </summary>
+	public void InitCrewMemberRacer()
+	{
+		var works = new Dictionary<CrewRacerWorkType, CrewRacerWork>();
+		foreach (var work in settings.Config.CrewRacerConfig.WorksConfig)
+			works[work.Key] = new CrewRacerWork { WorkTimeInSeconds = work.Value.WorkTimeInSeconds };
+		if (settings.Profile.Crew == null)
+			settings.Profile.Crew = new Dictionary<CrewSpeciality, CrewMember>();
+		settings.Profile.Crew[CrewSpeciality.RACER] = new CrewMember { Speciality = CrewSpeciality.RACER, RacerDetails = new CrewRacer { Works = works } };
+	}
+
+	/// <summary>
 	/// The stock car with this asset name. Offline no server sends the stock cars, so one not
 	/// held yet is made and kept in settings.
 	/// </summary>

@@ -185,8 +185,8 @@ public abstract partial class GameEventManager
     #region Models
 
     /// <summary>
-    /// Team tournaments and short-term leaderboards have models of their own (their briefings
-    /// read them).
+    /// Team tournaments, short-term leaderboards and car introductions have models of their own
+    /// (their briefings and the result screen read them).
     /// </summary>
     public GameEventModel CreateGameEventModel(GameEvent gameEvent)
     {
@@ -198,6 +198,9 @@ public abstract partial class GameEventManager
                 break;
             case EventType.SHORT_TERM_LEADERBOARD:
                 model = new GameShortTermEventModel();
+                break;
+            case EventType.CAR_INTRODUCTION:
+                model = new GameCarIntroEventModel();
                 break;
             default:
                 model = new GameEventModel();

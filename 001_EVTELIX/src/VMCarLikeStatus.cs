@@ -1,4 +1,5 @@
 using UnityEngine;
+using VMProfileShort = ProfileShortController;
 
 /// <summary>
 /// A car-like status ticker that closes itself as soon as a screen that would cover it opens.

@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Base for pop-up tickers: shows, holds for about five seconds, hides, then closes its view.
 /// </summary>
-public abstract class VMTicker : DeprecatedViewModelAbstract
+public abstract partial class VMTicker : DeprecatedViewModelAbstract
 {
 	private NDataTicker tickerData;
 	private bool waitForShown;

@@ -17,11 +17,6 @@ namespace EVTELIX
 
 		private readonly SortedSet<TeamChatEntry> entries = new SortedSet<TeamChatEntry>();
 
-		/// <summary>
-		/// Entries added since GetAndClearNewEntries last took them.
-		/// </summary>
-		private readonly List<TeamChatEntry> newEntries = new List<TeamChatEntry>();
-
 		private int lastRefreshTime;
 
 		private int lastReadTimestamp;
@@ -67,40 +62,6 @@ namespace EVTELIX
 		}
 
 		/// <summary>
-		/// The entries held, oldest first.
-		/// </summary>
-		public ICollection<TeamChatEntry> Entries
-		{
-			get { return entries; }
-		}
-
-		/// <summary>
-		/// NewMessagesCount, as the chat's binding context reads it.
-		/// </summary>
-		public int NewEntriesCount
-		{
-			get { return NewMessagesCount; }
-		}
-
-		/// <summary>
-		/// The entries added since the last call, oldest first.
-		/// </summary>
-		public List<TeamChatEntry> GetAndClearNewEntries()
-		{
-			List<TeamChatEntry> taken = newEntries.OrderBy(e => e).ToList();
-			newEntries.Clear();
-			return taken;
-		}
-
-		/// <summary>
-		/// Takes in a chat response fetched elsewhere; whether any entry was new.
-		/// </summary>
-		public bool Update(TeamChatResponse response)
-		{
-			return Add(response);
-		}
-
-		/// <summary>
 		/// On the chat screen: its refresh interval has passed since the last refresh.
 		/// </summary>
 		public bool ShouldRefresh()
@@ -128,7 +89,6 @@ namespace EVTELIX
 				if (Team != null && (team == null || Team.Id != team.Id))
 				{
 					entries.Clear();
-					newEntries.Clear();
 				}
 				Team = team;
 				onLoaded.Fire();
@@ -175,7 +135,6 @@ namespace EVTELIX
 		{
 			Team = null;
 			entries.Clear();
-			newEntries.Clear();
 			lastReadTimestamp = 0;
 		}
 
@@ -196,33 +155,22 @@ namespace EVTELIX
 			{
 				foreach (TeamChatMessage chatMessage in response.Messages)
 				{
-					changed |= Add(new TeamChatEntry(chatMessage));
+					changed |= entries.Add(new TeamChatEntry(chatMessage));
 				}
 			}
 			if (response.Tickers != null)
 			{
 				foreach (var ticker in response.Tickers)
 				{
-					changed |= Add(new TeamChatEntry(ticker));
+					changed |= entries.Add(new TeamChatEntry(ticker));
 				}
 			}
 			int limit = TeamConfig.ChatMessageLimit;
 			while (limit > 0 && entries.Count > limit)
 			{
-				newEntries.Remove(entries.Min);
 				entries.Remove(entries.Min);
 			}
 			return changed;
-		}
-
-		private bool Add(TeamChatEntry entry)
-		{
-			if (!entries.Add(entry))
-			{
-				return false;
-			}
-			newEntries.Add(entry);
-			return true;
 		}
 	}
 }

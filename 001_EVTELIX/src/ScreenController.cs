@@ -81,6 +81,27 @@ public abstract class ScreenController : BaseScreenController
 
 	public bool Shown { get; private set; }
 
+	/// <summary>
+	/// Opened and on its way to shown (starting or playing its show animation), not closing.
+	/// </summary>
+	public bool Showing
+	{
+		get { return !Shown && !closing; }
+	}
+
+	/// <summary>
+	/// Closing and not gone yet (the hide animation plays).
+	/// </summary>
+	public bool Hiding
+	{
+		get { return closing && !closed; }
+	}
+
+	public bool Closed
+	{
+		get { return closed; }
+	}
+
 	public TopPanel.TopPanelType TopPanelType
 	{
 		get { return topPanelType; }

@@ -268,7 +268,7 @@ public class VMUndergroundReadyRoom : ViewModelWithContextAbstract {
 
 		// OpponentIndex is written only after every check has passed.
 		gameEvent.OpponentIndex 						= ContextReadyRoom.Selected;
-		settings.Profile.CrossSessionData.LastPlayedEventType 	= EventType.UNDERGROUND_CHALLENGE;
+		settings.Profile.CrossSessionData.LastPlayedEventType 	= (int)EventType.UNDERGROUND_CHALLENGE;
 		CloseScreen(() => uiManager.Open<VMUndergroundBoosters>());
 	}
 }

@@ -4,95 +4,64 @@ using UnityEngine;
 namespace NorriRio
 {
 	/// <summary>
-	/// The four rival slots of the underground ready room. PlayReplace sets up the next play: the
-	/// replaced slots fade out (a beaten rival's with its beaten mark when the player won), the
-	/// callback puts the new rivals in, and the slots fade in again. A play with nothing to
-	/// replace finishes at once.
+	/// The underground ready room's four rival slots. On a return visit the slots first show the
+	/// rivals of the last visit; played, the slots whose rival changed are swapped for the new ones
+	/// (onReplaced fills them).
 	/// </summary>
 	public class N2OAnimationUCReadyRoomOpponents : N2OAnimationAbstract
 	{
 		[SerializeField]
-		private UIWidget[] opponents;
+		private GameObject[] opponentSlots;
 
 		[SerializeField]
-		private GameObject[] beatenMarks;
+		private GameObject playerWinnerGO;
 
 		private bool[] replaced;
 		private Action onReplaced;
-		private TweenAlpha tween;
 
-		public void PlayReplace(bool[] replaced, bool playerWinner, Action onReplaced)
+		/// <summary>
+		/// The next play swaps these slots; playerWinner marks that the player beat the rival that
+		/// went.
+		/// </summary>
+		public void PlayReplace(bool[] replacedOpponents, bool playerWinner, Action onReplaced)
 		{
-			this.replaced = replaced;
+			replaced = replacedOpponents;
 			this.onReplaced = onReplaced;
-			for (int i = 0; i < beatenMarks.Length; i++)
-			{
-				beatenMarks[i].SetActive(playerWinner && i < replaced.Length && replaced[i]);
-			}
+			playerWinnerGO.SetActive(playerWinner);
 		}
 
 		/// <summary>
-		/// Every slot shown, as before a play.
+		/// Every slot shown, as before any swap.
 		/// </summary>
 		public void ResetToStart()
 		{
-			foreach (UIWidget opponent in opponents)
+			foreach (GameObject slot in opponentSlots)
 			{
-				opponent.alpha = 1;
+				slot.SetActive(true);
 			}
 		}
 
 		protected override void DoPlay(bool forward = true)
 		{
-			Playing = true;
-			if (replaced == null)
+			Action fill = onReplaced;
+			onReplaced = null;
+			if (fill != null)
 			{
-				Finish();
-				return;
+				fill();
 			}
-			bool[] slots = replaced;
+			for (int i = 0; i < opponentSlots.Length; i++)
+			{
+				opponentSlots[i].SetActive(true);
+			}
 			replaced = null;
-			FadeReplaced(slots, 0, () =>
-			{
-				foreach (GameObject mark in beatenMarks)
-				{
-					mark.SetActive(false);
-				}
-				Action callback = onReplaced;
-				onReplaced = null;
-				callback.Fire();
-				FadeReplaced(slots, 1, Finish);
-			});
-		}
-
-		private void FadeReplaced(bool[] slots, float alpha, Action onDone)
-		{
-			tween = null;
-			for (int i = 0; i < opponents.Length && i < slots.Length; i++)
-			{
-				if (slots[i])
-				{
-					tween = TweenAlpha.Begin(opponents[i].gameObject, 0.33f, alpha);
-				}
-			}
-			if (tween == null)
-			{
-				onDone();
-				return;
-			}
-			tween.SetOnFinished(() => onDone());
-		}
-
-		private void Finish()
-		{
-			Playing = false;
+			playerWinnerGO.SetActive(false);
 			InvokeOnFinished();
 		}
 
 		protected override void DoStop()
 		{
-			if (tween != null) tween.enabled = false;
-			Playing = false;
+			onReplaced = null;
+			replaced = null;
 		}
 	}
 }

@@ -55,8 +55,8 @@ public class UpgradesChartSubcontroller : MonoBehaviour
         changed = CarCalculator.ConvertTorqueCurveForView(changed);
 
         IEnumerable<TorqueCurveSample> all = changed != null ? current.Concat(changed) : current;
-        float maxRpm = Mathf.Max(1f, all.Max(s => (float)s.Rpm));
-        float maxTorque = Mathf.Max(1f, all.Max(s => (float)s.Torque));
+        float maxRpm = Mathf.Max(1f, all.Select(s => (float)s.Rpm).DefaultIfEmpty().Max());
+        float maxTorque = Mathf.Max(1f, all.Select(s => (float)s.Torque).DefaultIfEmpty().Max());
 
         Draw(currentPoints, current, maxRpm, maxTorque, currentMaxLabel);
         Draw(changedPoints, changed, maxRpm, maxTorque, changedMaxLabel);

@@ -317,7 +317,7 @@ public class UpgradesListSubcontroller : MonoBehaviour
     {
         for (int i = 0; i < items.Count; i++)
         {
-            items[i].name = "Element-" + i.ToString("0000");
+            items[i].gameObject.name = "Element-" + i.ToString("0000");
             items[i].transform.SetAsLastSibling();
         }
         grid.Reposition();

@@ -469,7 +469,7 @@ public class VMMapScreen : VMHistoryAware
                     {
                         var viewModel = uiManager.Open<VMTeamEventStats>();
                         viewModel.Init(entries);
-                        viewModel.View.onHiddenCallback += () => InputLocked = false;
+                        viewModel.OnHidden += () => InputLocked = false;
                     }
                     else
                     {
@@ -804,7 +804,7 @@ public class VMMapScreen : VMHistoryAware
                             if (entries != null && entries.Count > 0)
                             {
                                 var viewModel = uiManager.Open<VMTeamEventStats>();
-                                viewModel.View.onHiddenCallback += () => InputLocked = false;
+                                viewModel.OnHidden += () => InputLocked = false;
 
                                 viewModel.Init(entries);
                             }

@@ -96,6 +96,14 @@ public class PlayerManager
 	}
 
 	/// <summary>
+	/// Joins the player to the clan on the server.
+	/// </summary>
+	public void SetClan(int clanId, Action onSuccess)
+	{
+		UpdateProfile(new UpdateProfileRequest { Clan = clanId }, onSuccess, null);
+	}
+
+	/// <summary>
 	/// Sets a new password. The profile keeps its hash rehashed with the profile id, which is how
 	/// a login by name and password checks it.
 	/// </summary>

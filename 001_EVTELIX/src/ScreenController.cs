@@ -81,6 +81,24 @@ public abstract class ScreenController : BaseScreenController
 
 	public bool Shown { get; private set; }
 
+	/// <summary>
+	/// Between the start of the show animation and its end.
+	/// </summary>
+	public bool Showing { get; private set; }
+
+	/// <summary>
+	/// Between the start of the close and its end.
+	/// </summary>
+	public bool Hiding
+	{
+		get { return closing && !closed; }
+	}
+
+	public bool Closed
+	{
+		get { return closed; }
+	}
+
 	public TopPanel.TopPanelType TopPanelType
 	{
 		get { return topPanelType; }
@@ -160,9 +178,10 @@ public abstract class ScreenController : BaseScreenController
 	/// </summary>
 	internal virtual void OnScreenAwake() {}
 
-	private void ShowScreen()
+	protected void ShowScreen()
 	{
 		gameObject.SetActive(true);
+		Showing = true;
 		ShowView(CallOnShown);
 	}
 
@@ -187,6 +206,7 @@ public abstract class ScreenController : BaseScreenController
 
 	private void CallOnShown()
 	{
+		Showing = false;
 		if (closing)
 			return;
 		Shown = true;

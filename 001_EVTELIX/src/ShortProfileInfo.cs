@@ -988,7 +988,7 @@ public class ShortProfileInfo : MonoBehaviour
 		// Each layer draws one depth step above the previous one, all above the widget, so the
 		// layers stack in list order.
 		uiTexture.depth = teamLogoWidget.depth + index + 1;
-		Color color = decalLayer.Color.ToColor();
+		Color color = decalLayer.Color.IntToColor();
 		// Layer colours are always drawn fully opaque, whatever alpha the decal colour has.
 		color.a = 1;
 		uiTexture.color = color;

@@ -315,7 +315,20 @@ public class UIManager : UIRootManager
 	/// </summary>
 	public T Open<T>(Action onShown) where T : BaseScreenController
 	{
-		T screen = Open<T>();
+		return WhenShown(Open<T>(), onShown);
+	}
+
+	/// <summary>
+	/// Opens the screen of the runtime type screenType, seen as its base T; onShown runs once it
+	/// is shown.
+	/// </summary>
+	public T Open<T>(Type screenType, Action onShown) where T : BaseScreenController
+	{
+		return WhenShown((T)OpenViewOrScreen(screenType), onShown);
+	}
+
+	private static T WhenShown<T>(T screen, Action onShown) where T : BaseScreenController
+	{
 		var controller = screen as ScreenController;
 		var older = screen as DeprecatedScreenController;
 		if (screen.IsShown)

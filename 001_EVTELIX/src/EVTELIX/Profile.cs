@@ -89,6 +89,15 @@ namespace EVTELIX
 		}
 
 		/// <summary>
+		/// Whether the player bought the unlock-all purchase, which holds the licence of every car
+		/// class level.
+		/// </summary>
+		public bool UnlockAllIAPPurchased
+		{
+			get { return Locks != null && Locks.UnlockedCarClassLevels != null && ((CarClassLevel[])System.Enum.GetValues(typeof(CarClassLevel))).All(Locks.UnlockedCarClassLevels.Contains); }
+		}
+
+		/// <summary>
 		/// The mechanic's last finished job, kept after its results were claimed; null when the
 		/// mechanic has never worked.
 		/// </summary>

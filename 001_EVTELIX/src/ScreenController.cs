@@ -82,12 +82,15 @@ public abstract class ScreenController : BaseScreenController
 	public bool Shown { get; private set; }
 
 	/// <summary>
-	/// Between the start of the show animation and its end.
+	/// Opened and on its way to shown (starting or playing its show animation), not closing.
 	/// </summary>
-	public bool Showing { get; private set; }
+	public bool Showing
+	{
+		get { return !Shown && !closing; }
+	}
 
 	/// <summary>
-	/// Between the start of the close and its end.
+	/// Closing and not gone yet (the hide animation plays).
 	/// </summary>
 	public bool Hiding
 	{
@@ -181,7 +184,6 @@ public abstract class ScreenController : BaseScreenController
 	protected void ShowScreen()
 	{
 		gameObject.SetActive(true);
-		Showing = true;
 		ShowView(CallOnShown);
 	}
 
@@ -206,7 +208,6 @@ public abstract class ScreenController : BaseScreenController
 
 	private void CallOnShown()
 	{
-		Showing = false;
 		if (closing)
 			return;
 		Shown = true;

@@ -78,14 +78,15 @@ namespace EVTELIX
 		}
 
 		/// <summary>
-		/// Loads the player's team afresh; the chat of another team than the one held is dropped.
+		/// Loads the player's team afresh; the chat of another team than the one loaded before is
+		/// dropped.
 		/// </summary>
 		public void TryRefreshTeam(Profile profile, TeamsManager teamsManager, Action onLoaded)
 		{
 			teamsManager.RemoveFromCache(profile.TeamId);
 			teamsManager.GetTeam(profile.TeamId, team =>
 			{
-				if (Team == null || team == null || Team.Id != team.Id)
+				if (Team != null && (team == null || Team.Id != team.Id))
 				{
 					entries.Clear();
 				}
@@ -159,7 +160,7 @@ namespace EVTELIX
 			}
 			if (response.Tickers != null)
 			{
-				foreach (Ticker ticker in response.Tickers)
+				foreach (var ticker in response.Tickers)
 				{
 					changed |= entries.Add(new TeamChatEntry(ticker));
 				}

@@ -181,7 +181,7 @@ public abstract class ScreenController : BaseScreenController
 	/// </summary>
 	internal virtual void OnScreenAwake() {}
 
-	private void ShowScreen()
+	protected void ShowScreen()
 	{
 		gameObject.SetActive(true);
 		ShowView(CallOnShown);

@@ -81,6 +81,9 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		/// <summary>The sprite of the team's rank badge (from its rating); empty for a team with no rank.</summary>
+		public static string GetTeamRankIconName(ShortTeam team, EVTELIX.Settings settings) { var rank = EVTELIX.Ranks.GetTeamRank(team.__isset.rating ? team.Rating : int.MinValue, settings); return rank != null ? rank.Icon : string.Empty; }
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {

@@ -5,8 +5,8 @@ using Car = EVTELIX.Cars.Car;
 
 /// <summary>
 /// The dealership's filter, kept while the player goes to the filter screen and back: a brand, a
-/// set of class and tier keys or a set of tuning ateliers. A filter the player picked is marked
-/// manual, so the career's automatic class filter leaves it alone.
+/// set of car models, a set of tuning ateliers (or brands) or a set of class and tier keys. A
+/// filter set is marked manual, so the career's automatic class filter leaves it alone.
 /// </summary>
 public class ShopFilter
 {
@@ -23,6 +23,8 @@ public class ShopFilter
 	/// Tuning ateliers are brands of their own, named by brand id.
 	/// </summary>
 	private int[] tuningAteliersFilter;
+
+	private int[] modelIdsFilter;
 
 	public void SetBrandFilter(int? brandId)
 	{
@@ -42,11 +44,37 @@ public class ShopFilter
 		manualFilterApplied = true;
 	}
 
+	/// <summary>
+	/// The classes and tiers an event lets in.
+	/// </summary>
+	public void SetClassTiersFilter(CarClassTier[] classTiers)
+	{
+		SetClassTierFilter(classTiers.Select(classTier => new CarClassTierKey { CarClass = classTier.CarClass, Tier = classTier.Tier }).ToArray());
+	}
+
+	/// <summary>
+	/// The car models (stock car ids) an event lets in.
+	/// </summary>
+	public void SetModelIdsFilter(int[] modelIds)
+	{
+		modelIdsFilter = modelIds;
+		manualFilterApplied = true;
+	}
+
+	/// <summary>
+	/// The brands an event lets in: filtered as the tuning ateliers are, by brand id.
+	/// </summary>
+	public void SetBrandsFilter(int[] brandIds)
+	{
+		SetTuningAteliersFilter(brandIds);
+	}
+
 	public void Reset()
 	{
 		brandFilter = null;
 		classTierFilter = null;
 		tuningAteliersFilter = null;
+		modelIdsFilter = null;
 		manualFilterApplied = false;
 	}
 
@@ -60,6 +88,10 @@ public class ShopFilter
 		if (brandFilter.HasValue)
 		{
 			cars = cars.Where(car => car.BrandId == brandFilter.Value);
+		}
+		else if (modelIdsFilter != null)
+		{
+			cars = cars.Where(car => modelIdsFilter.Contains(car.Id));
 		}
 		else if (tuningAteliersFilter != null)
 		{

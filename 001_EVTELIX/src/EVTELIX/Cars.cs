@@ -217,6 +217,20 @@ namespace EVTELIX
 				UpgradeAttributes attributes = Upgrades.GetUpgradeAssembly(category).GetUnit(unit);
 				return attributes == null ? null : (short?)attributes.DefaultSchema;
 			}
+
+			/// <summary>
+			/// The car's custom builds as the shop offers them; the premium-only ones only with
+			/// includePremiumOnly.
+			/// </summary>
+			public List<global::CustomCar> GetCustomBuilds(bool includePremiumOnly)
+			{
+				var builds = new List<global::CustomCar>();
+				if (CustomBuiltCars != null)
+					foreach (CarCustomBuild build in CustomBuiltCars)
+						if (includePremiumOnly || !build.PremiumOnly)
+							builds.Add(new global::CustomCar(this, build));
+				return builds;
+			}
 		}
 
 		private readonly Dictionary<int, Car> cars = new Dictionary<int, Car>();

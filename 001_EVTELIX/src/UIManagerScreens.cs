@@ -401,20 +401,6 @@ public class UIManager : UIRootManager
 	}
 
 	/// <summary>
-	/// Opens the screen of this type (T one of its bases), or returns it when it is open already;
-	/// onShown runs once it is shown.
-	/// </summary>
-	public T Open<T>(Type screenType, Action onShown) where T : ScreenController
-	{
-		var screen = (T)OpenViewOrScreen(screenType);
-		if (screen.Shown)
-			onShown.FireEvent();
-		else
-			screen.Events.OnShown.Add(onShown);
-		return screen;
-	}
-
-	/// <summary>
 	/// Opens the first screen of a scene; a callback left by LoadScene receives it.
 	/// </summary>
 	internal void OpenFirstScreen(string prefab)

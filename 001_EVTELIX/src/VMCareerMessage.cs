@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
+using VMProfileEdit = ProfileSelectController;
 
 public class VMCareerMessage : DeprecatedViewModelAbstract
 {

@@ -89,6 +89,15 @@ namespace EVTELIX
 		}
 
 		/// <summary>
+		/// Whether the player bought the unlock-all purchase, which holds the licence of every car
+		/// class level.
+		/// </summary>
+		public bool UnlockAllIAPPurchased
+		{
+			get { return Locks != null && Locks.UnlockedCarClassLevels != null && ((CarClassLevel[])System.Enum.GetValues(typeof(CarClassLevel))).All(Locks.UnlockedCarClassLevels.Contains); }
+		}
+
+		/// <summary>
 		/// The shop's products as the server offers them to this player, with whether the special
 		/// tab shows.
 		/// </summary>

@@ -1,0 +1,13 @@
+using EZData;
+
+/// <summary>
+/// The first screen of the Customization scene: the car's customization hub, where its paint,
+/// tint, rims and decal screens come back to. Back leaves the customization for the garage.
+/// </summary>
+public class VMCustomizationMain : VMCustomizationBase<Context>
+{
+	public override void OnBackPressed()
+	{
+		uiManager.LoadScene<VMGarageMain>("Garage");
+	}
+}

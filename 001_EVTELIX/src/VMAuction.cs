@@ -259,9 +259,9 @@ public class VMAuction: VMHistoryAware
                                 // Matches only when the exception's runtime type is
                                 // ClientServerException or a base of it, so subclasses of
                                 // ClientServerException go to onFailure below.
-                                if (exception.GetType().IsAssignableFrom(typeof(Client.ClientServerException)))
+                                if (exception.GetType().IsAssignableFrom(typeof(ClientServerException)))
                                 {
-                                    Client.ClientServerException clientServerException = (Client.ClientServerException)exception;
+                                    ClientServerException clientServerException = (ClientServerException)exception;
 
                                     // An item that sold before the recall reached the server is
                                     // shown as a ticker message, not an error; the reload below

@@ -64,4 +64,13 @@ public class ModelRulesTest
 		Assert.That(removal[0].GetPositiveness(), Is.False);
 		Assert.That(rank, Is.EqualTo(-10));
 	}
+
+	[Test]
+	public void ScalingAPriceFromTheListLeavesTheListAsItIs()
+	{
+		var settings = new OfflineSettings();
+		settings.SetPrice(7, new Price { PremiumAmount = 5 });
+		settings.GetPrice(7).PremiumAmount *= 3;
+		Assert.That(settings.GetPrice(7).PremiumAmount, Is.EqualTo(5));
+	}
 }

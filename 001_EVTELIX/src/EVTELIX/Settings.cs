@@ -153,12 +153,13 @@ namespace EVTELIX
 		}
 
 		/// <summary>
-		/// The price with this id from the price list, or null.
+		/// A copy of the price with this id from the price list, or null; callers scale and change
+		/// it in place, which leaves the list as it is.
 		/// </summary>
 		public virtual Price GetPrice(int id)
 		{
 			Price price;
-			return prices.TryGetValue(id, out price) ? price : null;
+			return prices.TryGetValue(id, out price) ? N2O.Util.Serialization.ReadCompactThrift<Price>(N2O.Util.Serialization.WriteCompactThrift(price)) : null;
 		}
 
 		public void SetPrice(int id, Price price)

@@ -23,16 +23,11 @@ namespace EVTELIX.Network.Thrift.Model
 		}
 
 		/// <summary>
-		/// The tier whose classes include this class level (network_commonConstants.CAR_CLASS_LEVELS).
+		/// The class level of a class in a tier (network_commonConstants.CAR_CLASS_LEVELS).
 		/// </summary>
-		public static Tier GetTier(this CarClassLevel level)
+		public static CarClassLevel GetCarClassLevel(Tier tier, CarClass carClass)
 		{
-			foreach (var tier in network_commonConstants.CAR_CLASS_LEVELS)
-			{
-				if (tier.Value.ContainsValue(level))
-					return tier.Key;
-			}
-			throw new System.ArgumentOutOfRangeException("level", level, "no tier holds this class level");
+			return network_commonConstants.CAR_CLASS_LEVELS[tier][carClass];
 		}
 	}
 }

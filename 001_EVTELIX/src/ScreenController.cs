@@ -225,6 +225,21 @@ public abstract class ScreenController : BaseScreenController
 			OnHardwareBackPressed();
 	}
 
+	/// <summary>
+	/// Moves the gamepad's selection to the first of the elements that can take it.
+	/// </summary>
+	public void UpdateGamepadSelected(params UnityEngine.UI.Selectable[] elements)
+	{
+		foreach (UnityEngine.UI.Selectable element in elements)
+		{
+			if (element != null && element.IsInteractable())
+			{
+				element.Select();
+				return;
+			}
+		}
+	}
+
 	public void CloseScreen()
 	{
 		CloseScreen(null);

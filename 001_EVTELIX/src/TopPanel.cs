@@ -7,6 +7,21 @@ using UnityEngine;
 /// </summary>
 public class TopPanel : MonoBehaviour
 {
+	[SerializeField]
+	private Color carNameColor = Color.white;
+
+	[SerializeField]
+	private Color customBuildNameColor = Color.yellow;
+
+	/// <summary>
+	/// The colour a car's name is written in: a custom build's in the custom-build colour, a stock
+	/// car's in the car-name colour.
+	/// </summary>
+	public Color GetCarNameColor(EVTELIX.Cars.Car car, EVTELIX.Network.Thrift.Model.CarCustomBuild customBuild)
+	{
+		return customBuild != null ? customBuildNameColor : carNameColor;
+	}
+
 	public enum TopPanelType
 	{
 		Full,

@@ -1,3 +1,4 @@
+using UnityEngine;
 using EVTELIX.Network.Thrift.Model;
 using NUnit.Framework;
 

@@ -25,9 +25,16 @@ public class ServiceBindings : MonoBehaviour
 		var loader = new SettingsLoader(SystemInfo.deviceUniqueIdentifier, string.Empty, Path.Combine(Application.persistentDataPath, SETTINGS_FILE));
 		Bind<Settings>(loader.Load());
 		// The server's part: the game's offline mode answers for it.
+		Bind<EVTELIX.Network.Client, OfflineClient>();
+		Bind<PlayerManager, OfflinePlayerManager>();
+		Bind<CrewManager, OfflineCrewManager>();
+		Bind<MechanicManager, OfflineMechanicManager>();
+		Bind<MarketManager, OfflineMarketManager>();
 		Bind<GameEventManager, OfflineGameEventManager>();
 		Bind<CustomizationManager, OfflineCustomizationManager>();
 		Bind<DriftManager, OfflineDriftManager>();
+		// The device's store: every purchase unpaid.
+		Bind<InAppPurchaseManager, StoreInAppPurchaseManager>();
 		// The platform's achievements: Google Play Games.
 		Bind<AchievementsManager, GoogleAchievements>();
 		// Bound instances get their dependencies once all are bound, so each finds the others'

@@ -27,7 +27,7 @@ public class GarageTests : StartedGame
 		Assert.IsNotNull(garage);
 		Assert.AreSame(starter, environment.CurrentPlayerCar);
 
-		var second = Settings.Cars.First(c => c.Id != starter.CarId);
+		var second = DependencyInjector.Resolve<OfflineModeManager>().getStockCar("bmw_m4");
 		DependencyInjector.Resolve<EVTELIX.Network.Client>().PurchaseCar(new Price(), second.Id, null, r => { }, e => Assert.Fail(e.ToString()));
 		garage.SwitchRight();
 		Engine.Run(2f);

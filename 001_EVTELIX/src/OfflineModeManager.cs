@@ -111,9 +111,34 @@ public class OfflineModeManager
 			Id = id & int.MaxValue,
 			AssetName = assetName,
 			ModelName = assetName,
-			Details = new CarDetails(),
+			Details = StockDetails(),
 			Upgrades = new Upgrades()
 		});
+	}
+
+	/// <summary>
+	/// The physics data the server would send with a stock car: a plain rear-driven coupe.
+	/// </summary>
+	private static CarDetails StockDetails()
+	{
+		return new CarDetails
+		{
+			GearType = GearType.GEAR_RWD,
+			Mass = 1300, MassFrontPercent = 53, Length = 4240, Height = 1290, Width = 1780,
+			FinalDrive = EVTELIX.Upgrades.ToFixedFloat(4.1f), GearUpRPM = 7000, GearDownRPM = 2500,
+			GearShiftingDelay = EVTELIX.Upgrades.ToFixedFloat(0.2f),
+			Gears = new List<int> { 3626, 2188, 1541, 1213, 1000, 767 },
+			MaxTorque = 205, MaxTorqueRPM = 6400, RevLimiter = 7400, IdleRpm = 800,
+			TorqueCurveSamples = new List<TorqueCurveSample>
+			{
+				new TorqueCurveSample { Rpm = 1000, Torque = 140 },
+				new TorqueCurveSample { Rpm = 6400, Torque = 205 },
+				new TorqueCurveSample { Rpm = 7400, Torque = 180 },
+			},
+			TyresFrontWidth = 215, TyresFrontProfile = 45, TyresFrontDiam = 17,
+			TyresRearWidth = 215, TyresRearProfile = 45, TyresRearDiam = 17,
+			AeroCx = EVTELIX.Upgrades.ToFixedFloat(0.27f), AeroSx = EVTELIX.Upgrades.ToFixedFloat(2.0f),
+		};
 	}
 
 	/// <summary>

@@ -98,6 +98,15 @@ namespace UnityEngine
         {
             if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
+            if (typeof(Component).IsAssignableFrom(type))
+            {
+                // A part's reference to the screen or panel it sits in points at that one.
+                for (var t = owner.transform; t != null; t = t.parent)
+                {
+                    var above = t.gameObject.components.FirstOrDefault(c => c != owner && type.IsInstanceOfType(c));
+                    if (above != null) return above;
+                }
+            }
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
             {
                 // Each sits in a blank holder of its own, as prefab parts sit in their panels, so

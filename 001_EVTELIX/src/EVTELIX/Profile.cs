@@ -25,7 +25,7 @@ namespace EVTELIX
 		public Profile(Settings settings, long id, byte[] passwordHash = null)
 		{
 			this.settings = settings;
-			Thrift = new Network.Thrift.Model.Profile { Id = id, SpecialOffers = new List<SpecialOffer>() };
+			Thrift = new Network.Thrift.Model.Profile { Id = id, SpecialOffers = new List<SpecialOffer>(), UpgradesUnlocks = new THashSet<UnlockableContent>() };
 			if (passwordHash != null)
 				Thrift.PasswordHash = passwordHash;
 			Thrift.Locks = new Locks { UnlockedContent = new THashSet<UnlockableContent>() };

@@ -10,6 +10,14 @@ public abstract class BaseGameEventView : MonoBehaviour
     [SerializeField]
     protected UIButtonN2O raceButton;
 
+    /// <summary>
+    /// Fills the panels' [Inject] fields.
+    /// </summary>
+    protected virtual void Awake()
+    {
+        DependencyInjector.Inject(this);
+    }
+
     public virtual void Init(GameEventModel gameEvent)
     {
         InitLogic(gameEvent);

@@ -11,7 +11,8 @@ namespace UnityEngine
         readonly int id = ++nextId;
         internal bool destroyed;
 
-        public string name { get; set; }
+        string ownName;
+        public virtual string name { get { return ownName; } set { ownName = value; } }
         public HideFlags hideFlags { get; set; }
 
         public int GetInstanceID() { return id; }

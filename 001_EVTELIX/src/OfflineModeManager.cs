@@ -165,6 +165,8 @@ public class OfflineModeManager
 			Id = NextId,
 			CarId = stockCar.Id,
 			Name = stockCar.Name,
+			// A new car drives as its stock car does.
+			Details = stockCar.Details != null ? stockCar.Details.Clone() : null,
 			Version = 0
 		};
 	}

@@ -98,7 +98,7 @@ namespace UnityEngine
         {
             if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
-            if (typeof(Component).IsAssignableFrom(type))
+            if (typeof(MonoBehaviour).IsAssignableFrom(type))
             {
                 // A part's reference to the screen or panel it sits in points at that one.
                 for (var t = owner.transform; t != null; t = t.parent)

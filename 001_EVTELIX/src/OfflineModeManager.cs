@@ -112,8 +112,37 @@ public class OfflineModeManager
 			AssetName = assetName,
 			ModelName = assetName,
 			Details = StockDetails(),
-			Upgrades = new Upgrades()
+			Upgrades = new Upgrades
+			{
+				Engine = StockAssembly(UpgradeAttribute.POWER),
+				Drivetrain = StockAssembly(UpgradeAttribute.SHIFT_TIME),
+				ForcedInduction = StockAssembly(UpgradeAttribute.TORQUE),
+				Intake = StockAssembly(UpgradeAttribute.POWER),
+				Nitro = StockAssembly(UpgradeAttribute.NITRO_TORQUE),
+				Tires = StockAssembly(UpgradeAttribute.GRIP),
+				Weight = StockAssembly(UpgradeAttribute.WEIGHT)
+			}
 		});
+	}
+
+	/// <summary>
+	/// A category's five units, each with its stock part (schema 1) and a cash install price.
+	/// </summary>
+	private static UpgradeAssembly StockAssembly(UpgradeAttribute primary)
+	{
+		var assembly = new UpgradeAssembly { Primary = primary };
+		var units = new UpgradeAttributes[5];
+		for (int i = 0; i < units.Length; i++)
+		{
+			units[i] = new UpgradeAttributes { DefaultSchema = 1 };
+			SetPrice(units[i], new Price { Amount = 1000 * (i + 1) }, UpgradeBlueprintType.WHITE);
+		}
+		assembly.Unit_1 = units[0];
+		assembly.Unit_2 = units[1];
+		assembly.Unit_3 = units[2];
+		assembly.Unit_4 = units[3];
+		assembly.Unit_5 = units[4];
+		return assembly;
 	}
 
 	/// <summary>

@@ -46,11 +46,13 @@ public class UINavigationTest : StartedGame
 	[Test]
 	public void DirectionsMoveTheHighlightAndSelectPressesIt()
 	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		Engine.Run(2f);
 		var uiManager = DependencyInjector.Resolve<UIManager>();
 		BaseScreenController screen = null;
 		foreach (var shown in uiManager.Camera.GetComponentsInChildren<BaseScreenController>())
 			if (shown.IsShown) screen = shown;
-		Assert.IsNotNull(screen, "a screen is shown after the start");
+		Assert.IsNotNull(screen, "a screen is shown after the login");
 		string clicked = null;
 		Item(screen.transform, "Left", -100f, () => clicked = "Left");
 		Item(screen.transform, "Right", 100f, () => clicked = "Right");

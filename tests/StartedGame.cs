@@ -34,6 +34,14 @@ public abstract class StartedGame
 				UnityEngine.Object.DestroyImmediate(kept.gameObject);
 		}
 		DependencyInjector.components.Clear();
+		// The UI root's caches are static, so a new process starts them empty.
+		foreach (var field in typeof(UIRootManager).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public))
+		{
+			if (field.GetValue(null) is System.Collections.IDictionary cache)
+				cache.Clear();
+			else if (!field.IsLiteral && !field.IsInitOnly)
+				field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+		}
 		SceneManager.BuildScenes.Clear();
 		Scenes.Register();
 		Prefabs.Register();

@@ -12,6 +12,17 @@ public static class BaseTypesExtensions
 		return new Color32((byte)(packed >> 24), (byte)(packed >> 16), (byte)(packed >> 8), (byte)packed);
 	}
 
+	/// <summary>
+	/// The packed colour; without withAlpha its alpha byte is dropped and the colour is opaque.
+	/// </summary>
+	public static Color ToColor(this int value, bool withAlpha)
+	{
+		Color color = value.IntToColor();
+		if (!withAlpha)
+			color.a = 1f;
+		return color;
+	}
+
 	public static int ColorToInt(this Color color)
 	{
 		Color32 c = color;

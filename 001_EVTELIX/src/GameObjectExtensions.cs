@@ -16,6 +16,14 @@ public static class GameObjectExtensions
 	}
 
 	/// <summary>
+	/// The same check for plain objects (data contexts), which only a null reference fails.
+	/// </summary>
+	public static bool IsNull(this object obj)
+	{
+		return obj == null;
+	}
+
+	/// <summary>
 	/// True when the component is gone or its game object is being destroyed, so a late callback
 	/// must not touch it.
 	/// </summary>

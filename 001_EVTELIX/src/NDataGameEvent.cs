@@ -8,6 +8,8 @@ using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 using EventType = EVTELIX.Network.Thrift.Model.EventType;
 using Object = UnityEngine.Object;
+using Debug = UnityEngine.Debug;
+using ShortOpponentCar = EVTELIX.Network.Thrift.Model.OpponentCar;
 
 // ReSharper disable InconsistentNaming
 
@@ -392,7 +394,7 @@ public class NDataGameEvent : Context
             opponent.ClanLogo = "logo" + gameShortOpponent.Opponent.Clan;
             opponent.CountryIcon = "country_" + gameShortOpponent.Opponent.CountryId;
 
-            var opponentRank = Ranks.GetUserRank(gameOpponentCar, gameOpponent.RacerRating);
+            var opponentRank = Ranks.GetUserRank(gameOpponentCar, gameOpponent.RacerRating != null ? gameOpponent.RacerRating.Rating : 0);
             opponent.RankIcon = opponentRank != null ? Ranks.GetUserRankIconName(opponentRank) : string.Empty;
 
             opponent.CarName = Ranks.GetCarName(gameOpponentCar);
@@ -536,10 +538,10 @@ public class NDataGameEvent : Context
     {
         if (EventType == EventType.TEAM_TOURNAMENT)
         {
-            TeamEventInfo.EventName = TeamEventIconBinding.GetTeamEventName(gameEvent.TeamEventRestrictions, settings) + "\n" + ("TeamEvent_" + gameEvent.TeamEventCurrentDay).Localize();
+            TeamEventInfo.EventName = GameEventManager.GetTeamEventName(gameEvent.TeamEventRestrictions, settings) + "\n" + ("TeamEvent_" + gameEvent.TeamEventCurrentDay).Localize();
             TeamEventInfo.IsTeamEventAssigned = true;
             TeamEventInfo.IsTeamEventStarted = true;
-            TeamEventInfo.RequireClasses = gameEvent.TeamEventRequireClasses;
+            TeamEventInfo.RequireClasses = gameEvent.TeamEventRequireClasses == null ? null : gameEvent.TeamEventRequireClasses.Select(t => new CarClassTierKey { CarClass = t.CarClass, Tier = t.Tier }).ToList();
             TeamEventInfo.RequireCarId = gameEvent.TeamEventRequireCarId;
             TeamEventInfo.StartTime = gameEvent.TeamEventStartTime;
             TeamEventInfo.CurrentDay = (int)gameEvent.TeamEventCurrentDay;
@@ -657,7 +659,7 @@ public class NDataGameEvent : Context
             {
                 if (eventInfo.IsRegistered)
                 {
-                    TeamEventInfo.EventName = TeamEventIconBinding.GetTeamEventName(eventInfo.Restrictions, settings);
+                    TeamEventInfo.EventName = GameEventManager.GetTeamEventName(eventInfo.Restrictions, settings);
                     TeamEventInfo.IsTeamEventAssigned = true;
                     TeamEventInfo.TeamsCount = eventInfo.Teams;
                     TeamEventInfo.ParticipantsCount = eventInfo.Users;

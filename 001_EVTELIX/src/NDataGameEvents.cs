@@ -331,6 +331,15 @@ public class NDataGameEvents : Context
         }
     }
 
+    /// <summary>
+    /// Races the current car's rating ladder at the given distance from now on.
+    /// </summary>
+    public void ChangeRatingLadderDistance(Distance distance)
+    {
+        var gameEvent = settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.RATING_LADDER);
+        ChangeRatingLadderDistance(gameEvent, distance, false);
+    }
+
     private void ChangeRatingLadderDistance(GameEvent gameEvent, Distance distance, bool skipPrepare)
     {
         // Only a raceable rating ladder with no restriction error accepts a distance change;
@@ -359,7 +368,7 @@ public class NDataGameEvents : Context
     {
         // The static flag makes the event manager reload events on its next check; the event lets
         // the view respond now.
-        GameEventManager.IsEventsShouldRefresh = true;
+        gameEventManager.IsEventsShouldRefresh = true;
         OnEventCooldownZero.FireEvent();
     }
 

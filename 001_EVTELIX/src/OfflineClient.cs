@@ -602,4 +602,12 @@ public partial class OfflineClient : Client
 	{
 		onSuccess();
 	}
+
+	/// <summary>
+	/// The offline game has no teams, so no team tournament takes registrations.
+	/// </summary>
+	public override void TeamEventsRegister(Profile profile, PlayerCar playerCar, int? eventId, Action<TeamEventRegisterResponse, bool> onSuccess, Action<Exception, bool> onFailure, Action<TeamEventRegisterResponse> onRestrictionError)
+	{
+		onSuccess.Fire(new TeamEventRegisterResponse { TeamEventsRegistrationInfo = new List<TeamEventRegistrationInfo>(), Registered = false }, false);
+	}
 }

@@ -16,6 +16,7 @@ public abstract class QuickGettersMonoBehaviour : MonoBehaviour
 	private BoxCollider boxCollider;
 	private UIViewAnimatorAbstract viewAnimator;
 	private NguiLayouts.Lists.NguiLayoutListAbstract parentListLayout;
+	private NGUIExtensions.UIPanelDraggable draggablePanel;
 
 	public Transform CachedTransform
 	{
@@ -71,5 +72,14 @@ public abstract class QuickGettersMonoBehaviour : MonoBehaviour
 	public NguiLayouts.Lists.NguiLayoutListAbstract ParentListLayout
 	{
 		get { return parentListLayout != null ? parentListLayout : (parentListLayout = gameObject.GetFirstParentByType<NguiLayouts.Lists.NguiLayoutListAbstract>(false)); }
+	}
+
+	/// <summary>
+	/// The draggable panel this object sits in (itself or the nearest one above), which its drags
+	/// move.
+	/// </summary>
+	public NGUIExtensions.UIPanelDraggable DraggablePanel
+	{
+		get { return draggablePanel != null ? draggablePanel : (draggablePanel = gameObject.GetFirstParentByType<NGUIExtensions.UIPanelDraggable>()); }
 	}
 }

@@ -36,7 +36,7 @@ public class RatingLadderDistanceSelector : MonoBehaviour
     {
         // Compared in lower case with the selected item's distance string, so both sides must come
         // from the same localization.
-        localizedDistance = ObjectExtensions.Localize(distance).ToLower();
+        localizedDistance = distance.Localize().ToLower();
     }
     private void Update()
     {

@@ -416,6 +416,30 @@ namespace EVTELIX.Network
 			}, onSyncLost, onFailure);
 		}
 
+		/// <summary>
+		/// Asks for the player's team tournament registrations and registers the car for eventId
+		/// when one is given. onSuccess learns whether the answer resynced the car's events; an answer
+		/// that carries a restriction error (the car may not enter) goes to onRestrictionError.
+		/// </summary>
+		public virtual void TeamEventsRegister(Profile profile, PlayerCar playerCar, int? eventId, Action<TeamEventRegisterResponse, bool> onSuccess, Action<Exception, bool> onFailure, Action<TeamEventRegisterResponse> onRestrictionError)
+		{
+			var request = new TeamEventRegisterRequest { ProfileVersion = profile.Version, PlayerCarId = playerCar.Id, PlayerCarVersion = playerCar.Version };
+			if (eventId != null)
+			{
+				request.EventId = eventId.Value;
+			}
+			Send<TeamEventRegisterRequest, TeamEventRegisterResponse>(Operation.TEAM_EVENT_REGISTER, request, response =>
+			{
+				UpdateProfile(profile, response.Profile, response.PlayerCars, null);
+				if (response.__isset.restrictionError)
+				{
+					onRestrictionError.Fire(response);
+					return;
+				}
+				onSuccess.Fire(response, response.__isset.playerCars);
+			}, e => onFailure.Fire(e, false));
+		}
+
 		public virtual void GetLeaderboard(Distance distance, List<CarClassTierKey> classAndTiers, int? carId, Action<LeaderboardResponse> onSuccess, Action<Exception> onFailure)
 		{
 			var request = new LeaderboardRequest { Distance = distance, ClassAndTiers = classAndTiers };

@@ -137,6 +137,11 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		/// <summary>The race record the server signed, decoded; null while none came with the response.</summary>
+		public RaceCache RaceCacheObject { get { return RaceCacheSigned != null ? RaceCacheSigned.RaceCacheObject : null; } }
+		/// <summary>The opponents offered for the race, in order; null while none came with the response.</summary>
+		public List<ShortOpponentGame> ShortOpponentGamesList { get { return ShortOpponentGames != null ? ShortOpponentGames.Games : null; } }
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {

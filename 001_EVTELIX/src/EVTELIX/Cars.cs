@@ -259,6 +259,21 @@ namespace EVTELIX
 			}
 		}
 
+		/// <summary>
+		/// The cars the shop offers now (the config's active ones).
+		/// </summary>
+		public IEnumerable<Car> Active
+		{
+			get
+			{
+				foreach (Car car in cars.Values)
+				{
+					if (car.Active)
+						yield return car;
+				}
+			}
+		}
+
 		public void AddCar(Car car)
 		{
 			cars[car.Id] = car;

@@ -13,7 +13,7 @@ namespace EVTELIX.Network.Thrift.Model {
     /// a partial match must pass all but power, weight and rank.
     /// </summary>
     [Serializable]
-public class EventRestrictions : TBase, TAbstractBase {
+public partial class EventRestrictions : TBase, TAbstractBase {
         // ReSharper disable once InconsistentNaming
         private THashSet<CarClassTier> _carClassTiers;
         // ReSharper disable once InconsistentNaming

@@ -266,7 +266,7 @@ public class NDataGameEvent : Context
         EventIcon = GetMapIconName(EventType);
         EventIconColor = GetMapIconColor(EventType);
 
-        DistanceString = gameEvent.Distance.Localize();
+        DistanceString = gameEvent.CurrentDistance.Localize();
 
         IsReactionRace = gameEvent.WithTrafficLight;
         // CareerRaceString shows a one-based race number, e.g. Race 0 is shown as race 1.
@@ -409,6 +409,7 @@ public class NDataGameEvent : Context
                 // The award list is read at index Race only when it holds more than Race entries,
                 // which keeps the lookup in range.
                 var isStageAwardsValid = gameEvent.IsRacePrepareResponseValid() 
+                    && gameEvent.RacePrepareResponse.RaceCacheObject != null
                     && gameEvent.RacePrepareResponse.RaceCacheObject.RaceAwards != null 
                     && gameEvent.RacePrepareResponse.RaceCacheObject.RaceAwards.Count > gameEvent.Race;
                 var raceAward = isStageAwardsValid ? gameEvent.RacePrepareResponse.RaceCacheObject.RaceAwards[gameEvent.Race] : null;
@@ -489,6 +490,7 @@ public class NDataGameEvent : Context
             if (gameEvent.State == EventState.STARTED || gameEvent.State == EventState.ASSIGNED)
             {
                 var isStageAwardsValid = gameEvent.IsRacePrepareResponseValid()
+                    && gameEvent.RacePrepareResponse.RaceCacheObject != null
                     && gameEvent.RacePrepareResponse.RaceCacheObject.RaceAwards != null
                     && gameEvent.RacePrepareResponse.RaceCacheObject.RaceAwards.Count > gameEvent.Race;
                 var raceAward = isStageAwardsValid ? gameEvent.RacePrepareResponse.RaceCacheObject.RaceAwards[gameEvent.Race] : null;

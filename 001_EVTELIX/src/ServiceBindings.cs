@@ -31,6 +31,7 @@ public class ServiceBindings : MonoBehaviour
 		Bind<MechanicManager, OfflineMechanicManager>();
 		Bind<MarketManager, OfflineMarketManager>();
 		Bind<GameEventManager, OfflineGameEventManager>();
+		Bind<HolidayManager, OfflineHolidayManager>();
 		Bind<CustomizationManager, OfflineCustomizationManager>();
 		Bind<DriftManager, OfflineDriftManager>();
 		// The device's store: every purchase unpaid.

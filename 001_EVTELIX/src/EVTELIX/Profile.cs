@@ -322,7 +322,15 @@ namespace EVTELIX
 		/// </summary>
 		public Client.Thrift.Model.HolidayQuests HolidayQuests
 		{
-			get { return Thrift.HolidayQuests; }
+			get
+			{
+				// A profile that has met no holiday yet starts with empty quests.
+				if (Thrift.HolidayQuests == null)
+				{
+					Thrift.HolidayQuests = new Client.Thrift.Model.HolidayQuests { Quest = new Dictionary<SpecialAppearance, Client.Thrift.Model.HolidayQuestNodes>(), Progress = new Dictionary<SpecialAppearance, Client.Thrift.Model.HolidayQuestNodes>() };
+				}
+				return Thrift.HolidayQuests;
+			}
 		}
 
 		/// <summary>

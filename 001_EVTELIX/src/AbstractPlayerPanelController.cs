@@ -1,3 +1,4 @@
+using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 

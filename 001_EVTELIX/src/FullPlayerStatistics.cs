@@ -26,8 +26,6 @@ public class FullPlayerStatistics : FullStatistics
 
 	public float BestTime { get; set; }
 
-	public bool IsTestDrive { get; set; }
-
 	public int PreviousRaceNum { get; set; }
 
 	public RaceAwards Awards
@@ -93,6 +91,7 @@ public class FullPlayerStatistics : FullStatistics
 		PlayerCar = playerCar;
 		PlayerId = profile.Id;
 		PlayerName = profile.Username;
+		Rating = profile.GetRating(playerCar);
 	}
 
 	/// <summary>

@@ -72,12 +72,29 @@ public class FullStatistics : MonoBehaviour
 
 	public SpecialAppearance SpecialAppearance => OpponentGame.OpponentCar.SpecialAppearance;
 
+	/// <summary>A test drive's statistics (shop test drive, the test driver's run).</summary>
+	public bool IsTestDrive { get; set; }
+
+	/// <summary>The opponent's team logo, as its recorded game names it; null for no team.</summary>
+	public TeamLogo TeamLogo => OpponentGame != null && OpponentGame.Opponent != null && OpponentGame.Opponent.__isset.teamLogo ? OpponentGame.Opponent.TeamLogo : null;
+
+	/// <summary>The opponent's clan, as its recorded game names it; -1 for none.</summary>
+	public int ClanID => OpponentGame != null && OpponentGame.Opponent != null && OpponentGame.Opponent.__isset.clan ? OpponentGame.Opponent.Clan : -1;
+
+	/// <summary>The racer's league rating as the result shows it.</summary>
+	public LeagueLevelRating Rating { get; set; } = LeagueLevelRating.Initial();
+
+	/// <summary>The rating before the race, when it changed with it; null when not known.</summary>
+	public LeagueLevelRating PreviousRating { get; set; }
+
 	public void InitOpponent(CarRace car, PlayerCar playerCar, string name, OpponentGame opponentGame)
 	{
 		Car = car;
 		PlayerCar = playerCar;
 		PlayerName = name;
 		OpponentGame = opponentGame;
+		if (opponentGame != null && opponentGame.Opponent != null && opponentGame.Opponent.__isset.racerRating)
+			Rating = opponentGame.Opponent.RacerRating;
 		if (opponentGame != null && opponentGame.RaceDetails != null)
 			RaceDistance = opponentGame.RaceDetails.Distance;
 	}

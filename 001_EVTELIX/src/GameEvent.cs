@@ -183,6 +183,42 @@ public class GameEvent
         return RacePrepareResponse != null && preparedDistance == CurrentDistance;
     }
 
+    /// <summary>
+    /// Drops a prepare response made for another distance than the one chosen now, so the next
+    /// race prepares again.
+    /// </summary>
+    public void CheckAndResetPrepare()
+    {
+        if (!IsRacePrepareResponseValid())
+            InvalidateRacePrepareResponse();
+    }
+
+    /// <summary>
+    /// The race being run is the event's last one.
+    /// </summary>
+    public bool IsLastRace()
+    {
+        return Race + 1 >= RaceCount;
+    }
+
+    /// <summary>
+    /// In a drivers battle both racers drive the same car, the opponent's.
+    /// </summary>
+    public bool UseOpponentCar { get { return Type == EventType.DRIVERS_BATTLE; } }
+
+    /// <summary>
+    /// The car boosters the player took into the race started last (as its signed race cache
+    /// holds them), none before a start.
+    /// </summary>
+    public Thrift.Collections.THashSet<CarBooster> UseCarBoosters
+    {
+        get
+        {
+            var cache = RaceStartResponse != null && RaceStartResponse.RaceCacheSigned != null ? RaceStartResponse.RaceCacheSigned.RaceCacheObject : null;
+            return cache != null && cache.__isset.useCarBoosters ? cache.UseCarBoosters : new Thrift.Collections.THashSet<CarBooster>();
+        }
+    }
+
     public string GetPrepareValidnessLogString()
     {
         if (RacePrepareResponse == null)

@@ -297,7 +297,8 @@ public static class LocalizationExtensions
 		return s + " " + "labelSEC".Localize();
 	}
 
-	public static string ToLocalizedSec(this float f, int digitsNum = 3, bool forceZeroes = false)
+	/// <summary>noSec leaves the unit out (a column headed by it).</summary>
+	public static string ToLocalizedSec(this float f, int digitsNum = 3, bool forceZeroes = false, bool noSec = false)
 	{
 		// The format is "0." plus digitsNum places. 3 gives "0.###", so 1.5 shows "1.5", or
 		// "0.000" with forceZeroes, giving "1.500". The decimal separator follows the current
@@ -308,10 +309,10 @@ public static class LocalizationExtensions
 			format += forceZeroes ? "0" : "#";
 		}
 
-		return f.ToString(format).ToLocalizedSec();
+		return noSec ? f.ToString(format) : f.ToString(format).ToLocalizedSec();
 	}
 
-	public static string ToLocalizedSpeed(this float f, int digitsNum = 3, bool forceZeroes = false)
+	public static string ToLocalizedSpeed(this float f, int digitsNum = 3, bool forceZeroes = false, bool noSec = false)
 	{
 		string format = "0.";
 		for (int i = 0; i < digitsNum; i++)
@@ -320,7 +321,7 @@ public static class LocalizationExtensions
 		}
 
 		// Only the unit label changes with Options.IsMetric; the number is shown as given.
-		return f.ToString(format) + " " + (Options.IsMetric ? "speed-metric".Localize() : "speed".Localize());
+		return noSec ? f.ToString(format) : f.ToString(format) + " " + (Options.IsMetric ? "speed-metric".Localize() : "speed".Localize());
 	}
 
 	public static string ToLocalizedRPM(this int i)

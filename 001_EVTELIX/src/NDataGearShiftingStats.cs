@@ -101,4 +101,17 @@ public class NDataGearShiftingStats : EZData.Context
 		get { return AnchorPositionProperty.GetValue(); }
 		set { AnchorPositionProperty.SetValue(value); }
 	}
+
+	/// <summary>The nitro bar's scale: its length along the race line.</summary>
+	private readonly EZData.Property<Vector3> privateNitroProperty = new EZData.Property<Vector3>(Vector3.one);
+	public EZData.Property<Vector3> NitroProperty
+	{
+		get { return privateNitroProperty; }
+	}
+
+	public Vector3 Nitro
+	{
+		get { return NitroProperty.GetValue(); }
+		set { NitroProperty.SetValue(value); }
+	}
 }

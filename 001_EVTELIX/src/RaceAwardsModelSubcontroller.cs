@@ -1,5 +1,4 @@
 using EVTELIX;
-using N2O.Controller;
 using EVTELIX.Network;
 using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;

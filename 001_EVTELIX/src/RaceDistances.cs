@@ -25,4 +25,19 @@ public static class RaceDistances
 			default: return 0f;
 		}
 	}
+
+	/// <summary>
+	/// The three split marks a race's result shows its times at, scaled to the race (as the
+	/// tuning result screen picks them): 1/8 mile and shorter get 60, 165 and 330 ft.
+	/// </summary>
+	public static Distance[] GetSubDistancesByDistance(this Distance distance)
+	{
+		switch (distance)
+		{
+			case Distance.DISTANCE_1: return new[] { Distance.DISTANCE_1_8, Distance.DISTANCE_1_4, Distance.DISTANCE_1_2 };
+			case Distance.DISTANCE_1_2: return new[] { Distance.DISTANCE_330FT, Distance.DISTANCE_1_8, Distance.DISTANCE_1_4 };
+			case Distance.DISTANCE_1_4: return new[] { Distance.DISTANCE_165FT, Distance.DISTANCE_330FT, Distance.DISTANCE_1_8 };
+			default: return new[] { Distance.DISTANCE_60FT, Distance.DISTANCE_165FT, Distance.DISTANCE_330FT };
+		}
+	}
 }

@@ -64,7 +64,7 @@ public class RaceResultShiftStats : MonoBehaviour
         }
     }
 
-    protected void SetUpStatistics(SimpleStatistics statistics, RaceStatsShiftInfo[] gears, RaceStatsShiftInfo nitro, int direction = 1)
+    protected void SetUpStatistics(FullStatistics statistics, RaceStatsShiftInfo[] gears, RaceStatsShiftInfo nitro, int direction = 1)
     {
         int gearIndex = 1;
         var orderedInfoViewsArr = new List<RaceStatsShiftInfo>(0);

@@ -2,6 +2,8 @@ using UnityEngine;
 
 public class RealPrizeScreen : ScreenController
 {
+    [Inject] private SystemTools systemTools;
+
     /// <summary>
     /// Claiming happens outside the game, on the support page.
     /// </summary>

@@ -1,7 +1,5 @@
 using System;
-using N2O.Modules.Purchase;
-using EVTELIX.Network.Command.Request;
-using EVTELIX.Network.Thrift.Client;
+using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 using EventType = EVTELIX.Network.Thrift.Model.EventType;

@@ -24,6 +24,17 @@ public class SuperBoxController : NguiScreenController
 		DependencyInjector.Resolve<UIManager>().Open<SuperBoxController>().Init(rewards, onDone);
 	}
 
+	/// <summary>
+	/// A box on won wild cards of one kind: the title, how many of what, a text; onDone once it
+	/// is closed.
+	/// </summary>
+	public static void ShowPopup(UIManager uiManager, string title, WildCardType type, int count, string text, Action onDone)
+	{
+		SuperBoxController box = uiManager.Open<SuperBoxController>();
+		box.onDone = onDone;
+		box.itemsLabel.text = title + "\n" + count + " x " + ("WildCard_" + type).Localize() + "\n" + text;
+	}
+
 	public void Init(List<InventoryItem> rewards, Action onDone)
 	{
 		this.onDone = onDone;

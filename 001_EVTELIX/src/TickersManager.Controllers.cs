@@ -9,6 +9,9 @@ public partial class TickersManager
 	public partial struct TickerData
 	{
 		public Action OnTickerHidden;
+
+		/// <summary>A league rank notice's stars: the rank's level, 0 for none.</summary>
+		public int StarsCount;
 	}
 
 	/// <summary>

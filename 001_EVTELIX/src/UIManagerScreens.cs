@@ -394,6 +394,14 @@ public class UIManager : UIRootManager
 		return open != null ? open : Create<BaseScreenController>(prefab);
 	}
 
+	/// <summary>
+	/// Opens the screen of the runtime type screenType (a sub-view chosen by state).
+	/// </summary>
+	public ScreenController Open(Type screenType)
+	{
+		return OpenViewOrScreen(screenType) as ScreenController;
+	}
+
 	public BaseScreenController OpenViewOrScreen(Type screenType)
 	{
 		BaseScreenController open = OpenScreens().FirstOrDefault(s => s.GetType() == screenType);

@@ -1,3 +1,4 @@
+using VMNotEnoughPremium = NotEnoughPremiumController;
 using System;
 using System.Collections.Generic;
 using System.Linq;

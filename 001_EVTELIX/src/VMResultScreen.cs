@@ -5,6 +5,8 @@ using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 using EventType = EVTELIX.Network.Thrift.Model.EventType;
+using Upgrades = EVTELIX.Upgrades;
+using VMProfileShortPopup = ProfileShortPopupController;
 
 /// <summary>
 /// Root of the results screen. It fills the NDataResults context, swaps result sub-views by
@@ -21,7 +23,7 @@ public class VMResultScreen : VMAbstractGameEventResultScreen
 
 	[SerializeField]
 	private VMPhotofinish photofinishScreenshotRootPrefab;
-	private BaseScreenController currentSubView;
+	private ScreenController currentSubView;
 	private NDataResults contextResults;
 	private ScreenController currentScreen;
 	private bool isRacePressed;
@@ -1096,7 +1098,7 @@ public class VMResultScreen : VMAbstractGameEventResultScreen
 
 	public void ExecuteLikeOpponentCar()
 	{
-		shortProfileManager.LikeOppponentCar(opponentStatistics.PlayerCar.PlayerCarId, 
+		shortProfileManager.LikeOppponentCar(opponentStatistics.PlayerCar.Id, 
 			opponentStatistics.PlayerId, (lc) =>
 			{
 				contextResults.OpponentData.AnimateLikeButton = true;
@@ -1397,7 +1399,7 @@ public class VMResultScreen : VMAbstractGameEventResultScreen
 						Priority = 1,
 						PlayerCarTexture = contextResults.PlayerData.PlayerCarThumbnail,
 						OpponentCarTexture = contextResults.OpponentData.PlayerCarThumbnail,
-						OpponentComplexity = gameEvent.OpponentComplexity
+						OpponentComplexity = GameEventOpponentModel.GetComplexity(contextResults.OpponentData.CarRank, contextResults.PlayerData.CarRank)
 					};
 					// A true result gives the market buy tip. Otherwise IsAnyUpgradeToInstall
 					// chooses between the upgrade tip and the earn tip, and the earn tip returns

@@ -16,7 +16,7 @@ public abstract class VMResultScreenStatsAbstract : DeprecatedViewModelAbstract
     /// stay empty. START always fills gears[0] and each GEAR takes the next slot from gears[1], so
     /// gears needs one more slot than there are GEAR entries.
     /// </summary>
-    protected void SetUpStatistics(SimpleStatistics statistics, RaceStatsShiftInfo[] gears, RaceStatsShiftInfo nitro, int direction = 1)
+    protected void SetUpStatistics(FullStatistics statistics, RaceStatsShiftInfo[] gears, RaceStatsShiftInfo nitro, int direction = 1)
     {
         for (int gearIndex = 0; gearIndex < gears.Length; gearIndex++)
         {

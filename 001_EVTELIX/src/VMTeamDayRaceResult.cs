@@ -28,7 +28,7 @@ public class VMTeamDayRaceResult : VMAbstractTeamResultScreen {
         ContextTeamDayResults.RequireClasses = gameEvent.TeamEventRequireClasses;
         ContextTeamDayResults.TeamEventName = gameEventManager.GetTeamEventName(gameEvent.TeamEventRestrictions);
         ContextTeamDayResults.WinsCount = gameEvent.WinsCount;
-        ContextTeamDayResults.LosesCount = gameEvent.LosesCount;
+        ContextTeamDayResults.LosesCount = gameEvent.Loss;
         ContextTeamDayResults.TotalTeamPoints = gameEvent.CollectedTeamPoints;
         // Key uses the stage's enum name and the outcome, e.g. "labelTeamEvent_DAY_1_Win".
         ContextTeamDayResults.MainText = "labelTeamEvent_" +
@@ -40,7 +40,7 @@ public class VMTeamDayRaceResult : VMAbstractTeamResultScreen {
         // The last stage needs zero remaining wins and no losses; earlier stages need only zero
         // remaining wins.
         if (gameEvent.TeamEventCurrentDay == TeamEventStage.DAY_3) {
-            return gameEvent.GetRestWinsCount(settings) == 0 && gameEvent.LosesCount == 0;
+            return gameEvent.GetRestWinsCount(settings) == 0 && gameEvent.Loss == 0;
         }
         return gameEvent.GetRestWinsCount(settings) == 0;
     }

@@ -12,7 +12,7 @@ using Grade = EVTELIX.Network.Thrift.Model.Grade;
 public class VMTuningResultScreen : VMAbstractResultScreen
 {
     private NDataResults contextResults;
-    private BaseScreenController currentSubView;
+    private ScreenController currentSubView;
     private bool nitroAlreadyInited;
     private readonly Color colorNA = new Color(100f / 255f, 100f / 255f, 100f / 255f, 1f);
     private readonly Color colorBad = new Color(255f / 255f, 0f / 255f, 0f / 255f, 1f);

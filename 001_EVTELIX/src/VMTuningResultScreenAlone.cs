@@ -33,7 +33,7 @@ public class VMTuningResultScreenAlone : VMAbstractResultScreenAlone
 	private readonly Color colorGood = new Color(115f / 255f, 245f / 255f, 70f / 255f);
 	private readonly Color colorPerfect = new Color(255f / 255f, 160f / 255f, 0);
 
-	private BaseScreenController currentSubView;
+	private ScreenController currentSubView;
 	private bool nitroAlreadyInited;
 
 	//
@@ -124,12 +124,12 @@ public class VMTuningResultScreenAlone : VMAbstractResultScreenAlone
 				// The new subview opens only once the old one has finished closing, so two are
 				// never shown at once.
 				currentSubView.CloseScreen(() => {
-					currentSubView = uiManager.Open(subscreenType, null);
+					currentSubView = uiManager.Open<ScreenController>(subscreenType, null);
 				});
 			}
 			else
 			{
-				currentSubView = uiManager.Open(subscreenType, null);
+				currentSubView = uiManager.Open<ScreenController>(subscreenType, null);
 			}
 		}
 	}

@@ -252,6 +252,11 @@ namespace EVTELIX
 			set { Thrift.ManagerRacesCount = value; }
 		}
 
+		/// <summary>
+		/// Races won since the popup asking for a rating last came; kept while the game runs.
+		/// </summary>
+		public int RacesBeforeRateUs { get; set; }
+
 		public int CareerStage
 		{
 			get { return Thrift.CareerStage; }

@@ -18,6 +18,12 @@ namespace EVTELIX.Network.Thrift.Model
 		private RealtimeBet _bet;
 		private RealtimeBet _betBankFee;
 		private int _teamPoints;
+		private Prize _prize;
+		private int _bonusFundsManagerInPercent;
+		private int _bonusFundsSkills;
+		private int _bonusFundsTeam;
+		private Dictionary<Consumable, int> _consumablesOverflow;
+		private Dictionary<CarBooster, int> _carBoostersOverflow;
 
 		public Dictionary<Consumable, int> Consumables
 		{
@@ -123,6 +129,84 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public Prize Prize
+		{
+			get
+			{
+				return _prize;
+			}
+			set
+			{
+				__isset.prize = true;
+				this._prize = value;
+			}
+		}
+
+		public int BonusFundsManagerInPercent
+		{
+			get
+			{
+				return _bonusFundsManagerInPercent;
+			}
+			set
+			{
+				__isset.bonusFundsManagerInPercent = true;
+				this._bonusFundsManagerInPercent = value;
+			}
+		}
+
+		public int BonusFundsSkills
+		{
+			get
+			{
+				return _bonusFundsSkills;
+			}
+			set
+			{
+				__isset.bonusFundsSkills = true;
+				this._bonusFundsSkills = value;
+			}
+		}
+
+		public int BonusFundsTeam
+		{
+			get
+			{
+				return _bonusFundsTeam;
+			}
+			set
+			{
+				__isset.bonusFundsTeam = true;
+				this._bonusFundsTeam = value;
+			}
+		}
+
+		public Dictionary<Consumable, int> ConsumablesOverflow
+		{
+			get
+			{
+				return _consumablesOverflow;
+			}
+			set
+			{
+				__isset.consumablesOverflow = true;
+				this._consumablesOverflow = value;
+			}
+		}
+
+		public Dictionary<CarBooster, int> CarBoostersOverflow
+		{
+			get
+			{
+				return _carBoostersOverflow;
+			}
+			set
+			{
+				__isset.carBoostersOverflow = true;
+				this._carBoostersOverflow = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -134,6 +218,12 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool bet;
 			public bool betBankFee;
 			public bool teamPoints;
+			public bool prize;
+			public bool bonusFundsManagerInPercent;
+			public bool bonusFundsSkills;
+			public bool bonusFundsTeam;
+			public bool consumablesOverflow;
+			public bool carBoostersOverflow;
 		}
 
 		public RaceAwards() {
@@ -232,6 +322,73 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 240:
+						if (field.Type == TType.Struct) {
+							Prize = new Prize();
+							Prize.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 241:
+						if (field.Type == TType.I32) {
+							BonusFundsManagerInPercent = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 242:
+						if (field.Type == TType.I32) {
+							BonusFundsSkills = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 243:
+						if (field.Type == TType.I32) {
+							BonusFundsTeam = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 244:
+						if (field.Type == TType.Map) {
+							{
+								ConsumablesOverflow = new Dictionary<Consumable, int>();
+								TMap _map119 = iprot.ReadMapBegin();
+								for( int _i119 = 0; _i119 < _map119.Count; ++_i119)
+								{
+									Consumable _key119;
+									int _val119;
+									_key119 = (Consumable)iprot.ReadI32();
+									_val119 = iprot.ReadI32();
+									ConsumablesOverflow[_key119] = _val119;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 245:
+						if (field.Type == TType.Map) {
+							{
+								CarBoostersOverflow = new Dictionary<CarBooster, int>();
+								TMap _map120 = iprot.ReadMapBegin();
+								for( int _i120 = 0; _i120 < _map120.Count; ++_i120)
+								{
+									CarBooster _key120;
+									int _val120;
+									_key120 = (CarBooster)iprot.ReadI32();
+									_val120 = iprot.ReadI32();
+									CarBoostersOverflow[_key120] = _val120;
+								}
+								iprot.ReadMapEnd();
+							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -252,10 +409,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, Consumables.Count));
-					foreach (Consumable _iter119 in Consumables.Keys)
+					foreach (Consumable _iter121 in Consumables.Keys)
 					{
-						oprot.WriteI32((int)_iter119);
-						oprot.WriteI32(Consumables[_iter119]);
+						oprot.WriteI32((int)_iter121);
+						oprot.WriteI32(Consumables[_iter121]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -268,9 +425,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CollectedInventoryItems.Count));
-					foreach (InventoryItem _iter120 in CollectedInventoryItems)
+					foreach (InventoryItem _iter122 in CollectedInventoryItems)
 					{
-						_iter120.Write(oprot);
+						_iter122.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -324,6 +481,70 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteI32(TeamPoints);
 				oprot.WriteFieldEnd();
 			}
+			if (Prize != null && __isset.prize) {
+				field.Name = "prize";
+				field.Type = TType.Struct;
+				field.ID = 240;
+				oprot.WriteFieldBegin(field);
+				Prize.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.bonusFundsManagerInPercent) {
+				field.Name = "bonusFundsManagerInPercent";
+				field.Type = TType.I32;
+				field.ID = 241;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(BonusFundsManagerInPercent);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.bonusFundsSkills) {
+				field.Name = "bonusFundsSkills";
+				field.Type = TType.I32;
+				field.ID = 242;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(BonusFundsSkills);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.bonusFundsTeam) {
+				field.Name = "bonusFundsTeam";
+				field.Type = TType.I32;
+				field.ID = 243;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(BonusFundsTeam);
+				oprot.WriteFieldEnd();
+			}
+			if (ConsumablesOverflow != null && __isset.consumablesOverflow) {
+				field.Name = "consumablesOverflow";
+				field.Type = TType.Map;
+				field.ID = 244;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, ConsumablesOverflow.Count));
+					foreach (Consumable _iter123 in ConsumablesOverflow.Keys)
+					{
+						oprot.WriteI32((int)_iter123);
+						oprot.WriteI32(ConsumablesOverflow[_iter123]);
+					}
+					oprot.WriteMapEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			if (CarBoostersOverflow != null && __isset.carBoostersOverflow) {
+				field.Name = "carBoostersOverflow";
+				field.Type = TType.Map;
+				field.ID = 245;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, CarBoostersOverflow.Count));
+					foreach (CarBooster _iter124 in CarBoostersOverflow.Keys)
+					{
+						oprot.WriteI32((int)_iter124);
+						oprot.WriteI32(CarBoostersOverflow[_iter124]);
+					}
+					oprot.WriteMapEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -339,7 +560,13 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.totalFunds == other.__isset.totalFunds) && ((!__isset.totalFunds) || (System.Object.Equals(TotalFunds, other.TotalFunds))))
 				&& ((__isset.bet == other.__isset.bet) && ((!__isset.bet) || (System.Object.Equals(Bet, other.Bet))))
 				&& ((__isset.betBankFee == other.__isset.betBankFee) && ((!__isset.betBankFee) || (System.Object.Equals(BetBankFee, other.BetBankFee))))
-				&& ((__isset.teamPoints == other.__isset.teamPoints) && ((!__isset.teamPoints) || (System.Object.Equals(TeamPoints, other.TeamPoints))));
+				&& ((__isset.teamPoints == other.__isset.teamPoints) && ((!__isset.teamPoints) || (System.Object.Equals(TeamPoints, other.TeamPoints))))
+				&& ((__isset.prize == other.__isset.prize) && ((!__isset.prize) || (System.Object.Equals(Prize, other.Prize))))
+				&& ((__isset.bonusFundsManagerInPercent == other.__isset.bonusFundsManagerInPercent) && ((!__isset.bonusFundsManagerInPercent) || (System.Object.Equals(BonusFundsManagerInPercent, other.BonusFundsManagerInPercent))))
+				&& ((__isset.bonusFundsSkills == other.__isset.bonusFundsSkills) && ((!__isset.bonusFundsSkills) || (System.Object.Equals(BonusFundsSkills, other.BonusFundsSkills))))
+				&& ((__isset.bonusFundsTeam == other.__isset.bonusFundsTeam) && ((!__isset.bonusFundsTeam) || (System.Object.Equals(BonusFundsTeam, other.BonusFundsTeam))))
+				&& ((__isset.consumablesOverflow == other.__isset.consumablesOverflow) && ((!__isset.consumablesOverflow) || (TCollections.Equals(ConsumablesOverflow, other.ConsumablesOverflow))))
+				&& ((__isset.carBoostersOverflow == other.__isset.carBoostersOverflow) && ((!__isset.carBoostersOverflow) || (TCollections.Equals(CarBoostersOverflow, other.CarBoostersOverflow))));
 		}
 
 		public override int GetHashCode() {
@@ -353,6 +580,12 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.bet) ? 0 : (Bet == null ? 0 : Bet.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.betBankFee) ? 0 : (BetBankFee == null ? 0 : BetBankFee.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.teamPoints) ? 0 : TeamPoints.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.prize) ? 0 : (Prize == null ? 0 : Prize.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.bonusFundsManagerInPercent) ? 0 : BonusFundsManagerInPercent.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.bonusFundsSkills) ? 0 : BonusFundsSkills.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.bonusFundsTeam) ? 0 : BonusFundsTeam.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.consumablesOverflow) ? 0 : TCollections.GetHashCode(ConsumablesOverflow));
+				hashcode = (hashcode * 397) ^ ((!__isset.carBoostersOverflow) ? 0 : TCollections.GetHashCode(CarBoostersOverflow));
 			}
 			return hashcode;
 		}
@@ -407,6 +640,42 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("TeamPoints: ");
 				__sb.Append(TeamPoints);
+			}
+			if (Prize != null && __isset.prize) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Prize: ");
+				__sb.Append(Prize);
+			}
+			if (__isset.bonusFundsManagerInPercent) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("BonusFundsManagerInPercent: ");
+				__sb.Append(BonusFundsManagerInPercent);
+			}
+			if (__isset.bonusFundsSkills) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("BonusFundsSkills: ");
+				__sb.Append(BonusFundsSkills);
+			}
+			if (__isset.bonusFundsTeam) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("BonusFundsTeam: ");
+				__sb.Append(BonusFundsTeam);
+			}
+			if (ConsumablesOverflow != null && __isset.consumablesOverflow) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("ConsumablesOverflow: ");
+				__sb.Append(ConsumablesOverflow);
+			}
+			if (CarBoostersOverflow != null && __isset.carBoostersOverflow) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("CarBoostersOverflow: ");
+				__sb.Append(CarBoostersOverflow);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

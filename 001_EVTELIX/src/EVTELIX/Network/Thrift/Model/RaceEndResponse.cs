@@ -14,6 +14,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private RaceAwards _awards;
 		private int _verifiedRaceTime;
 		private long _newRankAfterRace;
+		private PlayerCarModifications _playerCarModifications;
 
 		public Profile Profile
 		{
@@ -67,6 +68,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public PlayerCarModifications PlayerCarModifications
+		{
+			get
+			{
+				return _playerCarModifications;
+			}
+			set
+			{
+				__isset.playerCarModifications = true;
+				this._playerCarModifications = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -74,6 +88,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool awards;
 			public bool verifiedRaceTime;
 			public bool newRankAfterRace;
+			public bool playerCarModifications;
 		}
 
 		public RaceEndResponse() {
@@ -117,6 +132,14 @@ namespace EVTELIX.Network.Thrift.Model
 					case 4:
 						if (field.Type == TType.I64) {
 							NewRankAfterRace = iprot.ReadI64();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 240:
+						if (field.Type == TType.Struct) {
+							PlayerCarModifications = new PlayerCarModifications();
+							PlayerCarModifications.Read(iprot);
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -166,6 +189,14 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteI64(NewRankAfterRace);
 				oprot.WriteFieldEnd();
 			}
+			if (PlayerCarModifications != null && __isset.playerCarModifications) {
+				field.Name = "playerCarModifications";
+				field.Type = TType.Struct;
+				field.ID = 240;
+				oprot.WriteFieldBegin(field);
+				PlayerCarModifications.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -177,7 +208,8 @@ namespace EVTELIX.Network.Thrift.Model
 			return ((__isset.profile == other.__isset.profile) && ((!__isset.profile) || (System.Object.Equals(Profile, other.Profile))))
 				&& ((__isset.awards == other.__isset.awards) && ((!__isset.awards) || (System.Object.Equals(Awards, other.Awards))))
 				&& ((__isset.verifiedRaceTime == other.__isset.verifiedRaceTime) && ((!__isset.verifiedRaceTime) || (System.Object.Equals(VerifiedRaceTime, other.VerifiedRaceTime))))
-				&& ((__isset.newRankAfterRace == other.__isset.newRankAfterRace) && ((!__isset.newRankAfterRace) || (System.Object.Equals(NewRankAfterRace, other.NewRankAfterRace))));
+				&& ((__isset.newRankAfterRace == other.__isset.newRankAfterRace) && ((!__isset.newRankAfterRace) || (System.Object.Equals(NewRankAfterRace, other.NewRankAfterRace))))
+				&& ((__isset.playerCarModifications == other.__isset.playerCarModifications) && ((!__isset.playerCarModifications) || (System.Object.Equals(PlayerCarModifications, other.PlayerCarModifications))));
 		}
 
 		public override int GetHashCode() {
@@ -187,6 +219,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.awards) ? 0 : (Awards == null ? 0 : Awards.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.verifiedRaceTime) ? 0 : VerifiedRaceTime.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.newRankAfterRace) ? 0 : NewRankAfterRace.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.playerCarModifications) ? 0 : (PlayerCarModifications == null ? 0 : PlayerCarModifications.GetHashCode()));
 			}
 			return hashcode;
 		}
@@ -217,6 +250,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("NewRankAfterRace: ");
 				__sb.Append(NewRankAfterRace);
+			}
+			if (PlayerCarModifications != null && __isset.playerCarModifications) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("PlayerCarModifications: ");
+				__sb.Append(PlayerCarModifications);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

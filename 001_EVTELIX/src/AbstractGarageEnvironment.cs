@@ -23,6 +23,11 @@ public abstract class AbstractGarageEnvironment : MonoBehaviour
 	public float initialCarAngle;
 
 	/// <summary>
+	/// Moves the scene camera to the framing the open screen asks for.
+	/// </summary>
+	public GarageCameraMover cameraMover;
+
+	/// <summary>
 	/// Set while a screen wants the profile sync to wait; the garage's main screen clears it.
 	/// </summary>
 	[NonSerialized]

@@ -42,7 +42,7 @@ public class CarTileCareerOffer : MonoBehaviour {
 
 		carImage.texture = (Texture)carAssetManager.GetSmallCarThumbnail (car);
 		button.onClick.AddListener (() => {
-			uiManager.Open<CareerOfferScreen>(null, false);
+			uiManager.Open<PremiumScreen>(null, false);
 		});
 	}
 	

@@ -10,4 +10,21 @@ public class GarageEnvironment : AbstractGarageEnvironment
 	{
 		gameObject.SetActive(true);
 	}
+
+	/// <summary>
+	/// The share camera takes the screenshot in place of the scene camera.
+	/// </summary>
+	public void PrepareScreenshot()
+	{
+		if (shareCamera != null)
+			shareCamera.enabled = true;
+		EnableSceneCamera(false);
+	}
+
+	public void AfterScreenshot()
+	{
+		if (shareCamera != null)
+			shareCamera.enabled = false;
+		EnableSceneCamera(true);
+	}
 }

@@ -20,6 +20,22 @@ public class NDataCarInfo : Context
 
 	public Car StockCar { get; private set; }
 
+	/// <summary>
+	/// How far the car's assets are at hand.
+	/// </summary>
+	public class CarParameters
+	{
+		/// <summary>
+		/// The car's model does not ship with this build (it is not on the stock whitelist).
+		/// </summary>
+		public bool NotDownloaded;
+	}
+
+	public CarParameters Parameters
+	{
+		get { return new CarParameters { NotDownloaded = StockCar == null || !AssetsConfig.STOCK_CARS_WHITELIST.Contains(StockCar.AssetName) }; }
+	}
+
 	public PlayerCar PlayerCar { get; private set; }
 
 	/// <summary>

@@ -821,6 +821,26 @@ public partial class NDataTopCarInfo : Context, ICleanable
 	/// This fills every car-related field from playerCar. It needs settings.Profile to be non-null,
 	/// because the rank icon is read from it.
 	/// </summary>
+	/// <summary>
+	/// A stock car, as the shop shows it: its class, name, brand and drive, with no upgrades.
+	/// </summary>
+	public void SetCar(EVTELIX.Cars.Car car)
+	{
+		CarClassIcon = car.CarClassTier.GetIconName();
+		CarNameProperty.SetValue(car.ModelName);
+		CarCustomNameProperty.SetValue(car.ModelName);
+		var brandLogo = carAssetManager.GetBrandLogo(car.BrandName);
+		if (brandLogo != null)
+		{
+			BrandTextureProperty.SetValue(brandLogo);
+		}
+		CarUpgradesInstalledProperty.SetValue(Localization.Get("labelUpgradesInstalled") + ": 0/0");
+		CarGearsCountProperty.SetValue(car.Details.Gears.Count);
+		CarForwardDriveActiveProperty.SetValue(car.Details.GearType == GearType.GEAR_4WD || car.Details.GearType == GearType.GEAR_AWD || car.Details.GearType == GearType.GEAR_FWD);
+		CarBackwardDriveActiveProperty.SetValue(car.Details.GearType == GearType.GEAR_4WD || car.Details.GearType == GearType.GEAR_AWD || car.Details.GearType == GearType.GEAR_RWD);
+		QuickInfoCPRAvailable = false;
+	}
+
 	public void SetCar(PlayerCar playerCar)
 	{
 		CarClassIcon = playerCar.CarClassTier.GetIconName();

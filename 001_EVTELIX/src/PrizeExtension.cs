@@ -136,4 +136,41 @@ public static class PrizeExtension
         }
         return prizes;
     }
+
+    /// <summary>
+    /// One prize holding all of the given prizes: the amounts added up, the lists joined, a random
+    /// car if any has one. Null prizes are skipped; no prizes give an empty prize.
+    /// </summary>
+    public static Prize UniteToPrize(this IEnumerable<Prize> prizes)
+    {
+        Prize united = new Prize();
+        foreach (Prize prize in prizes)
+        {
+            if (prize == null)
+                continue;
+            if (prize.__isset.amount) united.Amount += prize.Amount;
+            if (prize.__isset.funds) united.Funds += prize.Funds;
+            if (prize.__isset.premiumFunds) united.PremiumFunds += prize.PremiumFunds;
+            if (prize.__isset.seasonPoints) united.SeasonPoints += prize.SeasonPoints;
+            if (prize.__isset.vipPoints) united.VipPoints += prize.VipPoints;
+            if (prize.__isset.randomCar && prize.RandomCar) united.RandomCar = true;
+            if (prize.__isset.prizeBoxes) united.PrizeBoxes = Join(united.__isset.prizeBoxes ? united.PrizeBoxes : null, prize.PrizeBoxes);
+            if (prize.__isset.prizeCars) united.PrizeCars = Join(united.__isset.prizeCars ? united.PrizeCars : null, prize.PrizeCars);
+            if (prize.__isset.blueprintImprovers) united.BlueprintImprovers = Join(united.__isset.blueprintImprovers ? united.BlueprintImprovers : null, prize.BlueprintImprovers);
+            if (prize.__isset.blueprints) united.Blueprints = Join(united.__isset.blueprints ? united.Blueprints : null, prize.Blueprints);
+            if (prize.__isset.carBoosters) united.CarBoosters = Join(united.__isset.carBoosters ? united.CarBoosters : null, prize.CarBoosters);
+            if (prize.__isset.consumables) united.Consumables = Join(united.__isset.consumables ? united.Consumables : null, prize.Consumables);
+            if (prize.__isset.coupons) united.Coupons = Join(united.__isset.coupons ? united.Coupons : null, prize.Coupons);
+            if (prize.__isset.wildCards) united.WildCards = Join(united.__isset.wildCards ? united.WildCards : null, prize.WildCards);
+        }
+        return united;
+    }
+
+    private static List<T> Join<T>(List<T> first, List<T> second)
+    {
+        var joined = first != null ? new List<T>(first) : new List<T>();
+        if (second != null)
+            joined.AddRange(second);
+        return joined;
+    }
 }

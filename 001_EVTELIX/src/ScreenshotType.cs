@@ -5,5 +5,7 @@ public enum ScreenshotType
 {
     None,
     Overview,
-    Detailed
+    Detailed,
+    Garage,
+    Customization
 }

@@ -14,7 +14,7 @@ public class ShopSceneInitializer : SceneInitializer
 	/// </summary>
 	protected override System.Type GetDefaultSceneFirstScreenType()
 	{
-		return typeof(VMShopZeroScreen);
+		return typeof(ShopMainController);
 	}
 	
 	protected override void SceneInitialized()

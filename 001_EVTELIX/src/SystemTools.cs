@@ -34,6 +34,14 @@ public abstract class SystemTools
 		return IsFBEnabled;
 	}
 
+	/// <summary>
+	/// The screen is about as wide as 4:3 (narrower than 3:2), as older tablets are.
+	/// </summary>
+	public bool Is43ScreenAspect
+	{
+		get { return Screen.height > 0 && (float)Screen.width / Screen.height < 1.45f; }
+	}
+
 	public bool IsGamepadPresent()
 	{
 		return Input.GetJoystickNames().Length > 0;

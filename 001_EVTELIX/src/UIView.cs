@@ -153,6 +153,14 @@ public class UIView : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Closes the view and, once it has hidden, loads the scene.
+	/// </summary>
+	public void CloseAndChangeScene (string sceneName)
+	{
+		Close(vm => UIRootManager.LoadScene(sceneName));
+	}
+
 	public void Hide (Action onHidden = null)
 	{
 		if(OnGamepadViewHiding != null)

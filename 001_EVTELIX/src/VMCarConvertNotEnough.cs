@@ -2,16 +2,8 @@ using UnityEngine;
 using System;
 
 using EVTELIX.Network.Thrift.Model;
-using N2O.N2OLib.Network;
-using E2.Sound;
-using E2.Player;
-using E2.DataLoader;
-using Valdavio;
 using Hashtable = ExitGames.Client.Exit_Games.GProtocol.Hashtable;
-using Engine.Utility;
 
-using Me2Core;
-using GameLogic.Shop.Core;
 
 /// <summary>
 /// Alert shown when a conversion lacks money or consumables. OK and cancel callbacks are optional.

@@ -1,17 +1,6 @@
 using System;
 
 using EVTELIX;
-using N2O.Ads;
-using N2O.Cars.View;
-using N2O.Data.Inventory;
-using N2O.Data.Shop;
-using N2O.Data.Translate;
-using N2O.Engine;
-using N2O.GameFlow.Statistics;
-using EVTELIX.Network.Requests.CarUpgrade;
-using EVTELIX.Network.Requests.Market;
-using N2O.Staging;
-using N2O.Sweet.Unity;
 
 using UnityEngine;
 

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using EVTELIX.Network.Thrift.Model;
 using NguiLayouts;
-using Settings = N2O.Settings;
+using Settings = EVTELIX.Settings;
 
 public class VMFollowUsScreen : VMHistoryAware
 {

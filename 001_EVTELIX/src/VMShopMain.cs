@@ -72,7 +72,7 @@ public class VMShopMain: VMHistoryAware
 	/// Static so the chosen filter survives leaving the screen for the filter screen and coming
 	/// back.
 	/// </summary>
-	private static ShopFilter shopFilter;
+	private static ShopFilter shopFilter { get { return DependencyInjector.Resolve<ShopFilter>(); } }
 
 	#region Filters
 
@@ -313,7 +313,7 @@ public class VMShopMain: VMHistoryAware
 		var carEvent = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.CAREER);
 		if (ShouldFilterByCurrentCarClass(carEvent))
 		{
-			shopFilter.classTierFilter = carEvent.CarClassTierRestrictions.ToArray();
+			shopFilter.classTierFilter = carEvent.CarClassTierRestrictions.Select(k => new CarClassTierKey { CarClass = k.CarClass, Tier = k.Tier }).ToArray();
 		}
 	}
 
@@ -541,13 +541,9 @@ public class VMShopMain: VMHistoryAware
 	{
 		var selectedCar = context.CarsList.SelectedItem.StockCar;
 
-		UIRootManager.OpenView<VMRenameCar>(vm => {
-			// The entered name and share choice go straight to Purchase; closing the dialog ends
-			// the buy flow.
-			vm.SetCarData(selectedCar.ModelName, (newName, share) => Purchase(price, newName, share), () => {
+		uiManager.Open<RenameCarController>().Init(selectedCar.ModelName, true, (newName, share) => Purchase(price, newName, share), () => {
 				buyingInProcess = false;
 			});
-		});
 	}
 
 	private void Purchase(Price carPrice, string newCarName, bool share)

@@ -1,5 +1,4 @@
 using EVTELIX;
-using PelvaRia;
 using EVTELIX.Network;
 using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;

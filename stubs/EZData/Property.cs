@@ -59,15 +59,15 @@ namespace EZData
         /// really changes; without it the value is stored silently. <paramref name="notify"/> is the
         /// name an older form of the plug-in gave the same flag: both must be set to tell.
         /// </summary>
-        public virtual void SetValue(T newValue, bool cacheOldValueAndDispatchEvents = true, bool notify = true)
+        public virtual void SetValue(T value, bool cacheOldValueAndDispatchEvents = true, bool notify = true)
         {
             if (!(cacheOldValueAndDispatchEvents && notify))
             {
-                value = newValue;
+                this.value = value;
                 return;
             }
-            if (EqualityComparer<T>.Default.Equals(value, newValue)) return;
-            value = newValue;
+            if (EqualityComparer<T>.Default.Equals(this.value, value)) return;
+            this.value = value;
             DispatchOnChange();
         }
 

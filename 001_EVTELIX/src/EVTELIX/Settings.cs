@@ -162,6 +162,29 @@ namespace EVTELIX
 			return prices.TryGetValue(id, out price) ? N2O.Util.Serialization.ReadCompactThrift<Price>(N2O.Util.Serialization.WriteCompactThrift(price)) : null;
 		}
 
+		/// <summary>
+		/// A copy of what the car costs the profile now: the discounted price of a running car
+		/// offer for it, else its shop price. Callers change the copy in place.
+		/// </summary>
+		public Price GetPurchasePrice(Cars.Car car)
+		{
+			int now = CurrentServerTimestamp;
+			if (Profile != null && Profile.SpecialOffers != null)
+			{
+				foreach (SpecialOffer offer in Profile.SpecialOffers)
+				{
+					if (offer.CarOffer == null || offer.CarOffer.Entries == null || offer.ActivationTime > now || now >= offer.ExpirationTime)
+						continue;
+					foreach (CarOfferEntry entry in offer.CarOffer.Entries)
+					{
+						if (entry.CarId == car.Id && entry.DiscountPrice != null)
+							return entry.DiscountPrice.Clone();
+					}
+				}
+			}
+			return car.PurchasePrice.Clone();
+		}
+
 		public void SetPrice(int id, Price price)
 		{
 			prices[id] = price;

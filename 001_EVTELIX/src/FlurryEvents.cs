@@ -1,5 +1,5 @@
 using UnityEngine;
-using EVTELIX.PlayerCars;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using EVTELIX.Network.Thrift.Model;
 
 
@@ -158,7 +158,7 @@ public class FlurryEvents : InjectTarget
 				{
 					// The event name depends on the localized class label, so changing the current
 					// language changes the name recorded for the same class.
-					FlurryAnalytics.Instance().LogEvent(Career_Passed_Class_N.Replace("{N}", Localization.Get("CarClass_" + playerCar.ClassId)),
+					FlurryAnalytics.Instance().LogEvent(Career_Passed_Class_N.Replace("{N}", Localization.Get("CarClass_" + playerCar.StockCar.ClassId)),
 															new string[]{
 																						"carAssetName:" + playerCar.AssetName,
 																						"carModelName:" + playerCar.ModelName

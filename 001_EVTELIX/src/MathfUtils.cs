@@ -91,6 +91,14 @@ public static class MathfUtils
 		return percent / 100f;
 	}
 
+	/// <summary>
+	/// A whole percentage (as the server's constants give them) as a fraction: 15 gives 0.15.
+	/// </summary>
+	public static float FromPercent100(this int percent)
+	{
+		return percent / 100f;
+	}
+
 	public static int ToServerValue(float value)
 	{
 		return Mathf.RoundToInt(value * SERVER_VALUE_SCALE);

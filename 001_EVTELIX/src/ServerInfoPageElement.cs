@@ -3,6 +3,7 @@ using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 using UnityEngine.UI;
+using Debug = UnityEngine.Debug;
 
 /// <summary>
 /// One page of the server info popup, filled from a single XML Page element.

@@ -37,6 +37,9 @@ public class ServiceBindings : MonoBehaviour
 		Bind<InAppPurchaseManager, StoreInAppPurchaseManager>();
 		// The platform's achievements: Google Play Games.
 		Bind<AchievementsManager, GoogleAchievements>();
+		// Local notifications: on an Android device set as its alarms while the game is suspended;
+		// elsewhere the editor's form logs them.
+		Bind<LocalNotificationService>(Application.platform == RuntimePlatform.Android ? (LocalNotificationService)new AndroidLocalNotificationService() : new EditorLocalNotificationService());
 		// Bound instances get their dependencies once all are bound, so each finds the others'
 		// offline forms; then each starts as a resolved one does.
 		foreach (object service in bound)
@@ -47,6 +50,9 @@ public class ServiceBindings : MonoBehaviour
 		{
 			PostConstruct(service);
 		}
+		DependencyInjector.Resolve<LocalNotificationService>().Init();
+		// The graphics quality for this device, unless the player chose one.
+		DependencyInjector.Resolve<GPUQualitySettings>().DetectQualitySettings(false);
 	}
 
 	private void Bind<T>(T service)

@@ -52,7 +52,7 @@ public class TuningPanel : MonoBehaviour
 	{
 		DependencyInjector.Inject(this);
 		this.footer = footer;
-		footer.OnBackToMenu += () => toggleGroup.TurnOffAllToggles();
+		footer.OnBackToMenu += () => toggleGroup.SetAllTogglesOff();
 
 		// Locked categories are destroyed. SpawnSliders only touches the engine and suspension
 		// roots under the same unlock flags, so it never reaches a destroyed root.

@@ -37,7 +37,7 @@ public static class UIRectVisibilityHelper
 	/// <summary>
 	/// A rect counts as shown while its own alpha is above zero; a null rect is not shown.
 	/// </summary>
-	public static bool GetVisibility(UIRect rect)
+	public static bool GetVisibility(this UIRect rect)
 	{
 		return rect != null && rect.alpha > 0f;
 	}

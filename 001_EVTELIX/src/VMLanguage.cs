@@ -10,8 +10,8 @@ public class VMLanguage : DeprecatedViewModelAbstract
 	{
 		// The language is the third '-'-separated part, so "a-b-English" gives "English". A name
 		// with fewer than three parts throws.
-		Options.Language = name.Split('-')[2];
-		Localization.language = Options.Language;
+		Options.Language = (EVTELIX.Network.Thrift.Model.Language)System.Enum.Parse(typeof(EVTELIX.Network.Thrift.Model.Language), name.Split('-')[2]);
+		Localization.Language = Options.Language;
 
 		Close();
 	}

@@ -133,12 +133,12 @@ public class VMSettings : NguiScreenController
 
     public void LegalPage()
     {
-        this.uiManager.Open<VMLegalPage>(null);
+        this.uiManager.Open<LegalPageController>(null);
     }
 
     public void Credits()
     {
-        this.uiManager.Open<VMCredits>(null);
+        this.uiManager.Open<CreditsController>(null);
     }
 
     public void PrivacyPolicy()
@@ -267,7 +267,7 @@ public class VMSettings : NguiScreenController
 	    Options.Language = (Language) Enum.Parse(typeof (Language), languageButtonName.Replace("Button-", string.Empty));
 
 		// Options and Localization are both set before the change event fires.
-		Localization.language = Options.Language;
+		Localization.Language = Options.Language;
 		this.applicationEventDispatcher.FireOnLanguageChange();
 
 		// The easiest way to update description information. 

@@ -69,7 +69,7 @@ public class VMTuning : VMHistoryAware
 	protected override void OnInitEvent ()
 	{
 		if( garageManager.GetEnvironment<GarageEnvironment>().CurrentPlayerCar == null )
-			garageManager.ShowPlayerCar (Settings.Profile.PlayerCars.CurrentCar);
+			garageManager.ShowPlayerCar (Settings.Profile.PlayerCars.CurrentCar, null);
 
 		VMTopCarInfo.Open();
 	}
@@ -92,7 +92,7 @@ public class VMTuning : VMHistoryAware
 		if( contextTuning.IsInputActive )
 			return;
 		
-		View.Close( delegate(ViewModelAbstract unused) 
+		View.Close( delegate 
 		           {
 			uiManager.OpenViewModel<VMTuningStats>();
 		});
@@ -111,7 +111,7 @@ public class VMTuning : VMHistoryAware
 		if( contextTuning.IsInputActive )
 			return;
 		
-		View.Close( delegate(ViewModelAbstract unused) 
+		View.Close( delegate 
 		           {
 			uiManager.OpenViewModel<VMTuningTest>();
 		});
@@ -122,7 +122,7 @@ public class VMTuning : VMHistoryAware
 		if( contextTuning.IsInputActive )
 			return;
 
-		View.Close( delegate(ViewModelAbstract unused) 
+		View.Close( delegate 
 		           {
 			uiManager.OpenViewModel<VMTuningPresets>();
 		});
@@ -147,7 +147,7 @@ public class VMTuning : VMHistoryAware
 
 		if(previousView != null)
 		{
-			View.Close(delegate(ViewModelAbstract vm)
+			View.Close(delegate
 	                {
 	                    uiManager.OpenViewOrScreen(previousView);
 	                    // The context is removed only when leaving to a non-tuning screen, and

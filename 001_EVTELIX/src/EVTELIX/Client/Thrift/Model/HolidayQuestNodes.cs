@@ -52,12 +52,12 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Nodes = new THashSet<string>();
-								TSet _set197 = iprot.ReadSetBegin();
-								for( int _i197 = 0; _i197 < _set197.Count; ++_i197)
+								TSet _set201 = iprot.ReadSetBegin();
+								for( int _i201 = 0; _i201 < _set201.Count; ++_i201)
 								{
-									string _elem197;
-									_elem197 = iprot.ReadString();
-									Nodes.Add(_elem197);
+									string _elem201;
+									_elem201 = iprot.ReadString();
+									Nodes.Add(_elem201);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.String, Nodes.Count));
-					foreach (string _iter198 in Nodes)
+					foreach (string _iter202 in Nodes)
 					{
-						oprot.WriteString(_iter198);
+						oprot.WriteString(_iter202);
 					}
 					oprot.WriteSetEnd();
 				}

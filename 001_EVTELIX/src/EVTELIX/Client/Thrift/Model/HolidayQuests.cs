@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map199 = iprot.ReadMapBegin();
-								for( int _i199 = 0; _i199 < _map199.Count; ++_i199)
+								TMap _map203 = iprot.ReadMapBegin();
+								for( int _i203 = 0; _i203 < _map203.Count; ++_i203)
 								{
-									SpecialAppearance _key199;
-									HolidayQuestNodes _val199;
-									_key199 = (SpecialAppearance)iprot.ReadI32();
-									_val199 = new HolidayQuestNodes();
-									_val199.Read(iprot);
-									Quest[_key199] = _val199;
+									SpecialAppearance _key203;
+									HolidayQuestNodes _val203;
+									_key203 = (SpecialAppearance)iprot.ReadI32();
+									_val203 = new HolidayQuestNodes();
+									_val203.Read(iprot);
+									Quest[_key203] = _val203;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map200 = iprot.ReadMapBegin();
-								for( int _i200 = 0; _i200 < _map200.Count; ++_i200)
+								TMap _map204 = iprot.ReadMapBegin();
+								for( int _i204 = 0; _i204 < _map204.Count; ++_i204)
 								{
-									SpecialAppearance _key200;
-									HolidayQuestNodes _val200;
-									_key200 = (SpecialAppearance)iprot.ReadI32();
-									_val200 = new HolidayQuestNodes();
-									_val200.Read(iprot);
-									Progress[_key200] = _val200;
+									SpecialAppearance _key204;
+									HolidayQuestNodes _val204;
+									_key204 = (SpecialAppearance)iprot.ReadI32();
+									_val204 = new HolidayQuestNodes();
+									_val204.Read(iprot);
+									Progress[_key204] = _val204;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter201 in Quest.Keys)
+					foreach (SpecialAppearance _iter205 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter201);
-						Quest[_iter201].Write(oprot);
+						oprot.WriteI32((int)_iter205);
+						Quest[_iter205].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter202 in Progress.Keys)
+					foreach (SpecialAppearance _iter206 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter202);
-						Progress[_iter202].Write(oprot);
+						oprot.WriteI32((int)_iter206);
+						Progress[_iter206].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set187 = iprot.ReadSetBegin();
-								for( int _i187 = 0; _i187 < _set187.Count; ++_i187)
+								TSet _set191 = iprot.ReadSetBegin();
+								for( int _i191 = 0; _i191 < _set191.Count; ++_i191)
 								{
-									int _elem187;
-									_elem187 = iprot.ReadI32();
-									UnlockCars.Add(_elem187);
+									int _elem191;
+									_elem191 = iprot.ReadI32();
+									UnlockCars.Add(_elem191);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set188 = iprot.ReadSetBegin();
-								for( int _i188 = 0; _i188 < _set188.Count; ++_i188)
+								TSet _set192 = iprot.ReadSetBegin();
+								for( int _i192 = 0; _i192 < _set192.Count; ++_i192)
 								{
-									int _elem188;
-									_elem188 = iprot.ReadI32();
-									UnlockDecals.Add(_elem188);
+									int _elem192;
+									_elem192 = iprot.ReadI32();
+									UnlockDecals.Add(_elem192);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter189 in UnlockCars)
+					foreach (int _iter193 in UnlockCars)
 					{
-						oprot.WriteI32(_iter189);
+						oprot.WriteI32(_iter193);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter190 in UnlockDecals)
+					foreach (int _iter194 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter190);
+						oprot.WriteI32(_iter194);
 					}
 					oprot.WriteSetEnd();
 				}

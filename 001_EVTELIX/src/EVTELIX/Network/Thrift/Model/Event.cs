@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list193 = iprot.ReadListBegin();
-								for( int _i193 = 0; _i193 < _list193.Count; ++_i193)
+								TList _list197 = iprot.ReadListBegin();
+								for( int _i197 = 0; _i197 < _list197.Count; ++_i197)
 								{
-									Prize _elem193;
-									_elem193 = new Prize();
-									_elem193.Read(iprot);
-									StagePrizes.Add(_elem193);
+									Prize _elem197;
+									_elem197 = new Prize();
+									_elem197.Read(iprot);
+									StagePrizes.Add(_elem197);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list194 = iprot.ReadListBegin();
-								for( int _i194 = 0; _i194 < _list194.Count; ++_i194)
+								TList _list198 = iprot.ReadListBegin();
+								for( int _i198 = 0; _i198 < _list198.Count; ++_i198)
 								{
-									CarClassTier _elem194;
-									_elem194 = new CarClassTier();
-									_elem194.Read(iprot);
-									CarClassTierRestrictions.Add(_elem194);
+									CarClassTier _elem198;
+									_elem198 = new CarClassTier();
+									_elem198.Read(iprot);
+									CarClassTierRestrictions.Add(_elem198);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter195 in StagePrizes)
+					foreach (Prize _iter199 in StagePrizes)
 					{
-						_iter195.Write(oprot);
+						_iter199.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter196 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter200 in CarClassTierRestrictions)
 					{
-						_iter196.Write(oprot);
+						_iter200.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -102,13 +102,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ClassAndTiers = new List<CarClassTierKey>();
-								TList _list175 = iprot.ReadListBegin();
-								for( int _i175 = 0; _i175 < _list175.Count; ++_i175)
+								TList _list179 = iprot.ReadListBegin();
+								for( int _i179 = 0; _i179 < _list179.Count; ++_i179)
 								{
-									CarClassTierKey _elem175;
-									_elem175 = new CarClassTierKey();
-									_elem175.Read(iprot);
-									ClassAndTiers.Add(_elem175);
+									CarClassTierKey _elem179;
+									_elem179 = new CarClassTierKey();
+									_elem179.Read(iprot);
+									ClassAndTiers.Add(_elem179);
 								}
 								iprot.ReadListEnd();
 							}
@@ -158,9 +158,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, ClassAndTiers.Count));
-					foreach (CarClassTierKey _iter176 in ClassAndTiers)
+					foreach (CarClassTierKey _iter180 in ClassAndTiers)
 					{
-						_iter176.Write(oprot);
+						_iter180.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -131,12 +131,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ExistingMails = new List<long>();
-								TList _list177 = iprot.ReadListBegin();
-								for( int _i177 = 0; _i177 < _list177.Count; ++_i177)
+								TList _list181 = iprot.ReadListBegin();
+								for( int _i181 = 0; _i181 < _list181.Count; ++_i181)
 								{
-									long _elem177;
-									_elem177 = iprot.ReadI64();
-									ExistingMails.Add(_elem177);
+									long _elem181;
+									_elem181 = iprot.ReadI64();
+									ExistingMails.Add(_elem181);
 								}
 								iprot.ReadListEnd();
 							}
@@ -148,12 +148,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								DeletedMails = new List<long>();
-								TList _list178 = iprot.ReadListBegin();
-								for( int _i178 = 0; _i178 < _list178.Count; ++_i178)
+								TList _list182 = iprot.ReadListBegin();
+								for( int _i182 = 0; _i182 < _list182.Count; ++_i182)
 								{
-									long _elem178;
-									_elem178 = iprot.ReadI64();
-									DeletedMails.Add(_elem178);
+									long _elem182;
+									_elem182 = iprot.ReadI64();
+									DeletedMails.Add(_elem182);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, ExistingMails.Count));
-					foreach (long _iter179 in ExistingMails)
+					foreach (long _iter183 in ExistingMails)
 					{
-						oprot.WriteI64(_iter179);
+						oprot.WriteI64(_iter183);
 					}
 					oprot.WriteListEnd();
 				}
@@ -220,9 +220,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, DeletedMails.Count));
-					foreach (long _iter180 in DeletedMails)
+					foreach (long _iter184 in DeletedMails)
 					{
-						oprot.WriteI64(_iter180);
+						oprot.WriteI64(_iter184);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list181 = iprot.ReadListBegin();
-								for( int _i181 = 0; _i181 < _list181.Count; ++_i181)
+								TList _list185 = iprot.ReadListBegin();
+								for( int _i185 = 0; _i185 < _list185.Count; ++_i185)
 								{
-									MarketItem _elem181;
-									_elem181 = new MarketItem();
-									_elem181.Read(iprot);
-									MarketItems.Add(_elem181);
+									MarketItem _elem185;
+									_elem185 = new MarketItem();
+									_elem185.Read(iprot);
+									MarketItems.Add(_elem185);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter182 in MarketItems)
+					foreach (MarketItem _iter186 in MarketItems)
 					{
-						_iter182.Write(oprot);
+						_iter186.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -416,15 +416,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map183 = iprot.ReadMapBegin();
-								for( int _i183 = 0; _i183 < _map183.Count; ++_i183)
+								TMap _map187 = iprot.ReadMapBegin();
+								for( int _i187 = 0; _i187 < _map187.Count; ++_i187)
 								{
-									GearboxTuningPreset _key183;
-									GearboxTuning _val183;
-									_key183 = (GearboxTuningPreset)iprot.ReadI32();
-									_val183 = new GearboxTuning();
-									_val183.Read(iprot);
-									TuningPresets[_key183] = _val183;
+									GearboxTuningPreset _key187;
+									GearboxTuning _val187;
+									_key187 = (GearboxTuningPreset)iprot.ReadI32();
+									_val187 = new GearboxTuning();
+									_val187.Read(iprot);
+									TuningPresets[_key187] = _val187;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -486,12 +486,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItemIds = new List<int>();
-								TList _list184 = iprot.ReadListBegin();
-								for( int _i184 = 0; _i184 < _list184.Count; ++_i184)
+								TList _list188 = iprot.ReadListBegin();
+								for( int _i188 = 0; _i188 < _list188.Count; ++_i188)
 								{
-									int _elem184;
-									_elem184 = iprot.ReadI32();
-									InventoryItemIds.Add(_elem184);
+									int _elem188;
+									_elem188 = iprot.ReadI32();
+									InventoryItemIds.Add(_elem188);
 								}
 								iprot.ReadListEnd();
 							}
@@ -613,10 +613,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter185 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter189 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter185);
-						TuningPresets[_iter185].Write(oprot);
+						oprot.WriteI32((int)_iter189);
+						TuningPresets[_iter189].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -685,9 +685,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, InventoryItemIds.Count));
-					foreach (int _iter186 in InventoryItemIds)
+					foreach (int _iter190 in InventoryItemIds)
 					{
-						oprot.WriteI32(_iter186);
+						oprot.WriteI32(_iter190);
 					}
 					oprot.WriteListEnd();
 				}

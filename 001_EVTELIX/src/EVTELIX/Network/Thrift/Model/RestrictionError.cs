@@ -102,12 +102,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Restrictions = new List<int>();
-								TList _list121 = iprot.ReadListBegin();
-								for( int _i121 = 0; _i121 < _list121.Count; ++_i121)
+								TList _list125 = iprot.ReadListBegin();
+								for( int _i125 = 0; _i125 < _list125.Count; ++_i125)
 								{
-									int _elem121;
-									_elem121 = iprot.ReadI32();
-									Restrictions.Add(_elem121);
+									int _elem125;
+									_elem125 = iprot.ReadI32();
+									Restrictions.Add(_elem125);
 								}
 								iprot.ReadListEnd();
 							}
@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list122 = iprot.ReadListBegin();
-								for( int _i122 = 0; _i122 < _list122.Count; ++_i122)
+								TList _list126 = iprot.ReadListBegin();
+								for( int _i126 = 0; _i126 < _list126.Count; ++_i126)
 								{
-									CarClassTier _elem122;
-									_elem122 = new CarClassTier();
-									_elem122.Read(iprot);
-									CarClassTierRestrictions.Add(_elem122);
+									CarClassTier _elem126;
+									_elem126 = new CarClassTier();
+									_elem126.Read(iprot);
+									CarClassTierRestrictions.Add(_elem126);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,12 +137,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								RestrictedDistances = new List<Distance>();
-								TList _list123 = iprot.ReadListBegin();
-								for( int _i123 = 0; _i123 < _list123.Count; ++_i123)
+								TList _list127 = iprot.ReadListBegin();
+								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
 								{
-									Distance _elem123;
-									_elem123 = (Distance)iprot.ReadI32();
-									RestrictedDistances.Add(_elem123);
+									Distance _elem127;
+									_elem127 = (Distance)iprot.ReadI32();
+									RestrictedDistances.Add(_elem127);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Restrictions.Count));
-					foreach (int _iter124 in Restrictions)
+					foreach (int _iter128 in Restrictions)
 					{
-						oprot.WriteI32(_iter124);
+						oprot.WriteI32(_iter128);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter125 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter129 in CarClassTierRestrictions)
 					{
-						_iter125.Write(oprot);
+						_iter129.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -208,9 +208,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, RestrictedDistances.Count));
-					foreach (Distance _iter126 in RestrictedDistances)
+					foreach (Distance _iter130 in RestrictedDistances)
 					{
-						oprot.WriteI32((int)_iter126);
+						oprot.WriteI32((int)_iter130);
 					}
 					oprot.WriteListEnd();
 				}

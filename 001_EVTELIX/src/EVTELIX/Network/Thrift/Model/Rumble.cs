@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list191 = iprot.ReadListBegin();
-								for( int _i191 = 0; _i191 < _list191.Count; ++_i191)
+								TList _list195 = iprot.ReadListBegin();
+								for( int _i195 = 0; _i195 < _list195.Count; ++_i195)
 								{
-									PlacePrize _elem191;
-									_elem191 = new PlacePrize();
-									_elem191.Read(iprot);
-									PlacePrizes.Add(_elem191);
+									PlacePrize _elem195;
+									_elem195 = new PlacePrize();
+									_elem195.Read(iprot);
+									PlacePrizes.Add(_elem195);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter192 in PlacePrizes)
+					foreach (PlacePrize _iter196 in PlacePrizes)
 					{
-						_iter192.Write(oprot);
+						_iter196.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

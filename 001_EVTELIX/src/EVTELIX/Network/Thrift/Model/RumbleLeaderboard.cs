@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Entries = new List<RumbleLeaderboardEntry>();
-								TList _list127 = iprot.ReadListBegin();
-								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
+								TList _list131 = iprot.ReadListBegin();
+								for( int _i131 = 0; _i131 < _list131.Count; ++_i131)
 								{
-									RumbleLeaderboardEntry _elem127;
-									_elem127 = new RumbleLeaderboardEntry();
-									_elem127.Read(iprot);
-									Entries.Add(_elem127);
+									RumbleLeaderboardEntry _elem131;
+									_elem131 = new RumbleLeaderboardEntry();
+									_elem131.Read(iprot);
+									Entries.Add(_elem131);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,9 +137,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Entries.Count));
-					foreach (RumbleLeaderboardEntry _iter128 in Entries)
+					foreach (RumbleLeaderboardEntry _iter132 in Entries)
 					{
-						_iter128.Write(oprot);
+						_iter132.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

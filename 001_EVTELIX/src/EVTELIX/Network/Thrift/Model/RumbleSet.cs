@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Rumbles = new List<Rumble>();
-								TList _list129 = iprot.ReadListBegin();
-								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
+								TList _list133 = iprot.ReadListBegin();
+								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
 								{
-									Rumble _elem129;
-									_elem129 = new Rumble();
-									_elem129.Read(iprot);
-									Rumbles.Add(_elem129);
+									Rumble _elem133;
+									_elem133 = new Rumble();
+									_elem133.Read(iprot);
+									Rumbles.Add(_elem133);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Rumbles.Count));
-					foreach (Rumble _iter130 in Rumbles)
+					foreach (Rumble _iter134 in Rumbles)
 					{
-						_iter130.Write(oprot);
+						_iter134.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

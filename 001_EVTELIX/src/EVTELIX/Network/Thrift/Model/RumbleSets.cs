@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Sets = new List<RumbleSet>();
-								TList _list131 = iprot.ReadListBegin();
-								for( int _i131 = 0; _i131 < _list131.Count; ++_i131)
+								TList _list135 = iprot.ReadListBegin();
+								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
 								{
-									RumbleSet _elem131;
-									_elem131 = new RumbleSet();
-									_elem131.Read(iprot);
-									Sets.Add(_elem131);
+									RumbleSet _elem135;
+									_elem135 = new RumbleSet();
+									_elem135.Read(iprot);
+									Sets.Add(_elem135);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Sets.Count));
-					foreach (RumbleSet _iter132 in Sets)
+					foreach (RumbleSet _iter136 in Sets)
 					{
-						_iter132.Write(oprot);
+						_iter136.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -140,13 +140,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list133 = iprot.ReadListBegin();
-								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
+								TList _list137 = iprot.ReadListBegin();
+								for( int _i137 = 0; _i137 < _list137.Count; ++_i137)
 								{
-									PlacePrize _elem133;
-									_elem133 = new PlacePrize();
-									_elem133.Read(iprot);
-									PlacePrizes.Add(_elem133);
+									PlacePrize _elem137;
+									_elem137 = new PlacePrize();
+									_elem137.Read(iprot);
+									PlacePrizes.Add(_elem137);
 								}
 								iprot.ReadListEnd();
 							}
@@ -211,9 +211,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter134 in PlacePrizes)
+					foreach (PlacePrize _iter138 in PlacePrizes)
 					{
-						_iter134.Write(oprot);
+						_iter138.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list135 = iprot.ReadListBegin();
-								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
+								TList _list139 = iprot.ReadListBegin();
+								for( int _i139 = 0; _i139 < _list139.Count; ++_i139)
 								{
-									PlacePrize _elem135;
-									_elem135 = new PlacePrize();
-									_elem135.Read(iprot);
-									PlacePrizes.Add(_elem135);
+									PlacePrize _elem139;
+									_elem139 = new PlacePrize();
+									_elem139.Read(iprot);
+									PlacePrizes.Add(_elem139);
 								}
 								iprot.ReadListEnd();
 							}
@@ -145,9 +145,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter136 in PlacePrizes)
+					foreach (PlacePrize _iter140 in PlacePrizes)
 					{
-						_iter136.Write(oprot);
+						_iter140.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

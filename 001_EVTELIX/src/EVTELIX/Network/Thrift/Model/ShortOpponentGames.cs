@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Games = new List<ShortOpponentGame>();
-								TList _list137 = iprot.ReadListBegin();
-								for( int _i137 = 0; _i137 < _list137.Count; ++_i137)
+								TList _list141 = iprot.ReadListBegin();
+								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
 								{
-									ShortOpponentGame _elem137;
-									_elem137 = new ShortOpponentGame();
-									_elem137.Read(iprot);
-									Games.Add(_elem137);
+									ShortOpponentGame _elem141;
+									_elem141 = new ShortOpponentGame();
+									_elem141.Read(iprot);
+									Games.Add(_elem141);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Games.Count));
-					foreach (ShortOpponentGame _iter138 in Games)
+					foreach (ShortOpponentGame _iter142 in Games)
 					{
-						_iter138.Write(oprot);
+						_iter142.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map139 = iprot.ReadMapBegin();
-								for( int _i139 = 0; _i139 < _map139.Count; ++_i139)
+								TMap _map143 = iprot.ReadMapBegin();
+								for( int _i143 = 0; _i143 < _map143.Count; ++_i143)
 								{
-									long _key139;
-									int _val139;
-									_key139 = iprot.ReadI64();
-									_val139 = iprot.ReadI32();
-									PlayerCarLikes[_key139] = _val139;
+									long _key143;
+									int _val143;
+									_key143 = iprot.ReadI64();
+									_val143 = iprot.ReadI32();
+									PlayerCarLikes[_key143] = _val143;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map140 = iprot.ReadMapBegin();
-								for( int _i140 = 0; _i140 < _map140.Count; ++_i140)
+								TMap _map144 = iprot.ReadMapBegin();
+								for( int _i144 = 0; _i144 < _map144.Count; ++_i144)
 								{
-									long _key140;
-									WinRatio _val140;
-									_key140 = iprot.ReadI64();
-									_val140 = new WinRatio();
-									_val140.Read(iprot);
-									PlayerCarWinRatios[_key140] = _val140;
+									long _key144;
+									WinRatio _val144;
+									_key144 = iprot.ReadI64();
+									_val144 = new WinRatio();
+									_val144.Read(iprot);
+									PlayerCarWinRatios[_key144] = _val144;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter141 in PlayerCarLikes.Keys)
+					foreach (long _iter145 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter141);
-						oprot.WriteI32(PlayerCarLikes[_iter141]);
+						oprot.WriteI64(_iter145);
+						oprot.WriteI32(PlayerCarLikes[_iter145]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter142 in PlayerCarWinRatios.Keys)
+					foreach (long _iter146 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter142);
-						PlayerCarWinRatios[_iter142].Write(oprot);
+						oprot.WriteI64(_iter146);
+						PlayerCarWinRatios[_iter146].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

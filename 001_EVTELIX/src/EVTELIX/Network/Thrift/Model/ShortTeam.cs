@@ -142,13 +142,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list143 = iprot.ReadListBegin();
-								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
+								TList _list147 = iprot.ReadListBegin();
+								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
 								{
-									TeamBonus _elem143;
-									_elem143 = new TeamBonus();
-									_elem143.Read(iprot);
-									Bonuses.Add(_elem143);
+									TeamBonus _elem147;
+									_elem147 = new TeamBonus();
+									_elem147.Read(iprot);
+									Bonuses.Add(_elem147);
 								}
 								iprot.ReadListEnd();
 							}
@@ -208,9 +208,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter144 in Bonuses)
+					foreach (TeamBonus _iter148 in Bonuses)
 					{
-						_iter144.Write(oprot);
+						_iter148.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

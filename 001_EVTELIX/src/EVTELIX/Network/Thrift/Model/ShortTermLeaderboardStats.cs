@@ -143,13 +143,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list145 = iprot.ReadListBegin();
-								for( int _i145 = 0; _i145 < _list145.Count; ++_i145)
+								TList _list149 = iprot.ReadListBegin();
+								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
 								{
-									PlacePrize _elem145;
-									_elem145 = new PlacePrize();
-									_elem145.Read(iprot);
-									PlacePrizes.Add(_elem145);
+									PlacePrize _elem149;
+									_elem149 = new PlacePrize();
+									_elem149.Read(iprot);
+									PlacePrizes.Add(_elem149);
 								}
 								iprot.ReadListEnd();
 							}
@@ -209,9 +209,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter146 in PlacePrizes)
+					foreach (PlacePrize _iter150 in PlacePrizes)
 					{
-						_iter146.Write(oprot);
+						_iter150.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

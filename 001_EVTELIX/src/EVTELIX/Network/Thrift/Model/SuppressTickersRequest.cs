@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Tickers = new List<Ticker>();
-								TList _list211 = iprot.ReadListBegin();
-								for( int _i211 = 0; _i211 < _list211.Count; ++_i211)
+								TList _list215 = iprot.ReadListBegin();
+								for( int _i215 = 0; _i215 < _list215.Count; ++_i215)
 								{
-									Ticker _elem211;
-									_elem211 = new Ticker();
-									_elem211.Read(iprot);
-									Tickers.Add(_elem211);
+									Ticker _elem215;
+									_elem215 = new Ticker();
+									_elem215.Read(iprot);
+									Tickers.Add(_elem215);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter212 in Tickers)
+					foreach (Ticker _iter216 in Tickers)
 					{
-						_iter212.Write(oprot);
+						_iter216.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

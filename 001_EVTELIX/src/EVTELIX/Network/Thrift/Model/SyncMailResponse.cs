@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								AddedMails = new List<Mail>();
-								TList _list147 = iprot.ReadListBegin();
-								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
+								TList _list151 = iprot.ReadListBegin();
+								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
 								{
-									Mail _elem147;
-									_elem147 = new Mail();
-									_elem147.Read(iprot);
-									AddedMails.Add(_elem147);
+									Mail _elem151;
+									_elem151 = new Mail();
+									_elem151.Read(iprot);
+									AddedMails.Add(_elem151);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, AddedMails.Count));
-					foreach (Mail _iter148 in AddedMails)
+					foreach (Mail _iter152 in AddedMails)
 					{
-						_iter148.Write(oprot);
+						_iter152.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

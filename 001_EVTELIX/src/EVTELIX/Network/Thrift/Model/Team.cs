@@ -336,13 +336,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								EventMembers = new List<TeamEventFullInfo>();
-								TList _list205 = iprot.ReadListBegin();
-								for( int _i205 = 0; _i205 < _list205.Count; ++_i205)
+								TList _list209 = iprot.ReadListBegin();
+								for( int _i209 = 0; _i209 < _list209.Count; ++_i209)
 								{
-									TeamEventFullInfo _elem205;
-									_elem205 = new TeamEventFullInfo();
-									_elem205.Read(iprot);
-									EventMembers.Add(_elem205);
+									TeamEventFullInfo _elem209;
+									_elem209 = new TeamEventFullInfo();
+									_elem209.Read(iprot);
+									EventMembers.Add(_elem209);
 								}
 								iprot.ReadListEnd();
 							}
@@ -354,13 +354,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamMember>();
-								TList _list206 = iprot.ReadListBegin();
-								for( int _i206 = 0; _i206 < _list206.Count; ++_i206)
+								TList _list210 = iprot.ReadListBegin();
+								for( int _i210 = 0; _i210 < _list210.Count; ++_i210)
 								{
-									TeamMember _elem206;
-									_elem206 = new TeamMember();
-									_elem206.Read(iprot);
-									Members.Add(_elem206);
+									TeamMember _elem210;
+									_elem210 = new TeamMember();
+									_elem210.Read(iprot);
+									Members.Add(_elem210);
 								}
 								iprot.ReadListEnd();
 							}
@@ -372,13 +372,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list207 = iprot.ReadListBegin();
-								for( int _i207 = 0; _i207 < _list207.Count; ++_i207)
+								TList _list211 = iprot.ReadListBegin();
+								for( int _i211 = 0; _i211 < _list211.Count; ++_i211)
 								{
-									TeamBonus _elem207;
-									_elem207 = new TeamBonus();
-									_elem207.Read(iprot);
-									Bonuses.Add(_elem207);
+									TeamBonus _elem211;
+									_elem211 = new TeamBonus();
+									_elem211.Read(iprot);
+									Bonuses.Add(_elem211);
 								}
 								iprot.ReadListEnd();
 							}
@@ -493,9 +493,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, EventMembers.Count));
-					foreach (TeamEventFullInfo _iter208 in EventMembers)
+					foreach (TeamEventFullInfo _iter212 in EventMembers)
 					{
-						_iter208.Write(oprot);
+						_iter212.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -508,9 +508,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamMember _iter209 in Members)
+					foreach (TeamMember _iter213 in Members)
 					{
-						_iter209.Write(oprot);
+						_iter213.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -523,9 +523,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter210 in Bonuses)
+					foreach (TeamBonus _iter214 in Bonuses)
 					{
-						_iter210.Write(oprot);
+						_iter214.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

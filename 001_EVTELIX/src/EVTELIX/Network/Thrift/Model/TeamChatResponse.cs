@@ -66,13 +66,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Messages = new List<TeamChatMessage>();
-								TList _list213 = iprot.ReadListBegin();
-								for( int _i213 = 0; _i213 < _list213.Count; ++_i213)
+								TList _list217 = iprot.ReadListBegin();
+								for( int _i217 = 0; _i217 < _list217.Count; ++_i217)
 								{
-									TeamChatMessage _elem213;
-									_elem213 = new TeamChatMessage();
-									_elem213.Read(iprot);
-									Messages.Add(_elem213);
+									TeamChatMessage _elem217;
+									_elem217 = new TeamChatMessage();
+									_elem217.Read(iprot);
+									Messages.Add(_elem217);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,13 +84,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Tickers = new List<Ticker>();
-								TList _list214 = iprot.ReadListBegin();
-								for( int _i214 = 0; _i214 < _list214.Count; ++_i214)
+								TList _list218 = iprot.ReadListBegin();
+								for( int _i218 = 0; _i218 < _list218.Count; ++_i218)
 								{
-									Ticker _elem214;
-									_elem214 = new Ticker();
-									_elem214.Read(iprot);
-									Tickers.Add(_elem214);
+									Ticker _elem218;
+									_elem218 = new Ticker();
+									_elem218.Read(iprot);
+									Tickers.Add(_elem218);
 								}
 								iprot.ReadListEnd();
 							}
@@ -118,9 +118,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Messages.Count));
-					foreach (TeamChatMessage _iter215 in Messages)
+					foreach (TeamChatMessage _iter219 in Messages)
 					{
-						_iter215.Write(oprot);
+						_iter219.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -133,9 +133,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter216 in Tickers)
+					foreach (Ticker _iter220 in Tickers)
 					{
-						_iter216.Write(oprot);
+						_iter220.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamEventMemberFullInfo>();
-								TList _list149 = iprot.ReadListBegin();
-								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
+								TList _list153 = iprot.ReadListBegin();
+								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
 								{
-									TeamEventMemberFullInfo _elem149;
-									_elem149 = new TeamEventMemberFullInfo();
-									_elem149.Read(iprot);
-									Members.Add(_elem149);
+									TeamEventMemberFullInfo _elem153;
+									_elem153 = new TeamEventMemberFullInfo();
+									_elem153.Read(iprot);
+									Members.Add(_elem153);
 								}
 								iprot.ReadListEnd();
 							}
@@ -151,9 +151,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamEventMemberFullInfo _iter150 in Members)
+					foreach (TeamEventMemberFullInfo _iter154 in Members)
 					{
-						_iter150.Write(oprot);
+						_iter154.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list203 = iprot.ReadListBegin();
-								for( int _i203 = 0; _i203 < _list203.Count; ++_i203)
+								TList _list207 = iprot.ReadListBegin();
+								for( int _i207 = 0; _i207 < _list207.Count; ++_i207)
 								{
-									TeamEventLeaderboardEntry _elem203;
-									_elem203 = new TeamEventLeaderboardEntry();
-									_elem203.Read(iprot);
-									Teams.Add(_elem203);
+									TeamEventLeaderboardEntry _elem207;
+									_elem207 = new TeamEventLeaderboardEntry();
+									_elem207.Read(iprot);
+									Teams.Add(_elem207);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter204 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter208 in Teams)
 					{
-						_iter204.Write(oprot);
+						_iter208.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

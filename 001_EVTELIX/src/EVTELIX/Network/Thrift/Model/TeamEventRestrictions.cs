@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarClassTiers = new THashSet<CarClassTier>();
-								TSet _set151 = iprot.ReadSetBegin();
-								for( int _i151 = 0; _i151 < _set151.Count; ++_i151)
+								TSet _set155 = iprot.ReadSetBegin();
+								for( int _i155 = 0; _i155 < _set155.Count; ++_i155)
 								{
-									CarClassTier _elem151;
-									_elem151 = new CarClassTier();
-									_elem151.Read(iprot);
-									CarClassTiers.Add(_elem151);
+									CarClassTier _elem155;
+									_elem155 = new CarClassTier();
+									_elem155.Read(iprot);
+									CarClassTiers.Add(_elem155);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -105,13 +105,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierKeys = new List<CarClassTierKey>();
-								TList _list152 = iprot.ReadListBegin();
-								for( int _i152 = 0; _i152 < _list152.Count; ++_i152)
+								TList _list156 = iprot.ReadListBegin();
+								for( int _i156 = 0; _i156 < _list156.Count; ++_i156)
 								{
-									CarClassTierKey _elem152;
-									_elem152 = new CarClassTierKey();
-									_elem152.Read(iprot);
-									CarClassTierKeys.Add(_elem152);
+									CarClassTierKey _elem156;
+									_elem156 = new CarClassTierKey();
+									_elem156.Read(iprot);
+									CarClassTierKeys.Add(_elem156);
 								}
 								iprot.ReadListEnd();
 							}
@@ -147,9 +147,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, CarClassTiers.Count));
-					foreach (CarClassTier _iter153 in CarClassTiers)
+					foreach (CarClassTier _iter157 in CarClassTiers)
 					{
-						_iter153.Write(oprot);
+						_iter157.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -162,9 +162,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierKeys.Count));
-					foreach (CarClassTierKey _iter154 in CarClassTierKeys)
+					foreach (CarClassTierKey _iter158 in CarClassTierKeys)
 					{
-						_iter154.Write(oprot);
+						_iter158.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

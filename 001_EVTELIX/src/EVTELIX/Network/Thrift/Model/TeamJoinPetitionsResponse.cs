@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Petitions = new List<TeamJoinPetition>();
-								TList _list219 = iprot.ReadListBegin();
-								for( int _i219 = 0; _i219 < _list219.Count; ++_i219)
+								TList _list223 = iprot.ReadListBegin();
+								for( int _i223 = 0; _i223 < _list223.Count; ++_i223)
 								{
-									TeamJoinPetition _elem219;
-									_elem219 = new TeamJoinPetition();
-									_elem219.Read(iprot);
-									Petitions.Add(_elem219);
+									TeamJoinPetition _elem223;
+									_elem223 = new TeamJoinPetition();
+									_elem223.Read(iprot);
+									Petitions.Add(_elem223);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Petitions.Count));
-					foreach (TeamJoinPetition _iter220 in Petitions)
+					foreach (TeamJoinPetition _iter224 in Petitions)
 					{
-						_iter220.Write(oprot);
+						_iter224.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Layers = new List<DecalLayer>();
-								TList _list155 = iprot.ReadListBegin();
-								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
+								TList _list159 = iprot.ReadListBegin();
+								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
 								{
-									DecalLayer _elem155;
-									_elem155 = new DecalLayer();
-									_elem155.Read(iprot);
-									Layers.Add(_elem155);
+									DecalLayer _elem159;
+									_elem159 = new DecalLayer();
+									_elem159.Read(iprot);
+									Layers.Add(_elem159);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Layers.Count));
-					foreach (DecalLayer _iter156 in Layers)
+					foreach (DecalLayer _iter160 in Layers)
 					{
-						_iter156.Write(oprot);
+						_iter160.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<ShortTeam>();
-								TList _list221 = iprot.ReadListBegin();
-								for( int _i221 = 0; _i221 < _list221.Count; ++_i221)
+								TList _list225 = iprot.ReadListBegin();
+								for( int _i225 = 0; _i225 < _list225.Count; ++_i225)
 								{
-									ShortTeam _elem221;
-									_elem221 = new ShortTeam();
-									_elem221.Read(iprot);
-									Teams.Add(_elem221);
+									ShortTeam _elem225;
+									_elem225 = new ShortTeam();
+									_elem225.Read(iprot);
+									Teams.Add(_elem225);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (ShortTeam _iter222 in Teams)
+					foreach (ShortTeam _iter226 in Teams)
 					{
-						_iter222.Write(oprot);
+						_iter226.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Leaderboards = new List<TeamEventLeaderboard>();
-								TList _list217 = iprot.ReadListBegin();
-								for( int _i217 = 0; _i217 < _list217.Count; ++_i217)
+								TList _list221 = iprot.ReadListBegin();
+								for( int _i221 = 0; _i221 < _list221.Count; ++_i221)
 								{
-									TeamEventLeaderboard _elem217;
-									_elem217 = new TeamEventLeaderboard();
-									_elem217.Read(iprot);
-									Leaderboards.Add(_elem217);
+									TeamEventLeaderboard _elem221;
+									_elem221 = new TeamEventLeaderboard();
+									_elem221.Read(iprot);
+									Leaderboards.Add(_elem221);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Leaderboards.Count));
-					foreach (TeamEventLeaderboard _iter218 in Leaderboards)
+					foreach (TeamEventLeaderboard _iter222 in Leaderboards)
 					{
-						_iter218.Write(oprot);
+						_iter222.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

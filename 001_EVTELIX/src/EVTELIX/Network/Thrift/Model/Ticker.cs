@@ -120,13 +120,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<TickerParameter>();
-								TList _list157 = iprot.ReadListBegin();
-								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
+								TList _list161 = iprot.ReadListBegin();
+								for( int _i161 = 0; _i161 < _list161.Count; ++_i161)
 								{
-									TickerParameter _elem157;
-									_elem157 = new TickerParameter();
-									_elem157.Read(iprot);
-									Parameters.Add(_elem157);
+									TickerParameter _elem161;
+									_elem161 = new TickerParameter();
+									_elem161.Read(iprot);
+									Parameters.Add(_elem161);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (TickerParameter _iter158 in Parameters)
+					foreach (TickerParameter _iter162 in Parameters)
 					{
-						_iter158.Write(oprot);
+						_iter162.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

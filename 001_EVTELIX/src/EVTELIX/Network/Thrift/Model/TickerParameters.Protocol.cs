@@ -31,13 +31,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TickerParameter = new List<TickerParameter>();
-								TList _list159 = iprot.ReadListBegin();
-								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
+								TList _list163 = iprot.ReadListBegin();
+								for( int _i163 = 0; _i163 < _list163.Count; ++_i163)
 								{
-									TickerParameter _elem159;
-									_elem159 = new TickerParameter();
-									_elem159.Read(iprot);
-									TickerParameter.Add(_elem159);
+									TickerParameter _elem163;
+									_elem163 = new TickerParameter();
+									_elem163.Read(iprot);
+									TickerParameter.Add(_elem163);
 								}
 								iprot.ReadListEnd();
 							}
@@ -65,9 +65,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TickerParameter.Count));
-					foreach (TickerParameter _iter160 in TickerParameter)
+					foreach (TickerParameter _iter164 in TickerParameter)
 					{
-						_iter160.Write(oprot);
+						_iter164.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

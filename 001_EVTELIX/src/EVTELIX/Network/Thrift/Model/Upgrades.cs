@@ -234,15 +234,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								ImproverSalePrice = new Dictionary<UpgradeBlueprintImproverType, Price>();
-								TMap _map161 = iprot.ReadMapBegin();
-								for( int _i161 = 0; _i161 < _map161.Count; ++_i161)
+								TMap _map165 = iprot.ReadMapBegin();
+								for( int _i165 = 0; _i165 < _map165.Count; ++_i165)
 								{
-									UpgradeBlueprintImproverType _key161;
-									Price _val161;
-									_key161 = (UpgradeBlueprintImproverType)iprot.ReadI32();
-									_val161 = new Price();
-									_val161.Read(iprot);
-									ImproverSalePrice[_key161] = _val161;
+									UpgradeBlueprintImproverType _key165;
+									Price _val165;
+									_key165 = (UpgradeBlueprintImproverType)iprot.ReadI32();
+									_val165 = new Price();
+									_val165.Read(iprot);
+									ImproverSalePrice[_key165] = _val165;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -334,10 +334,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, ImproverSalePrice.Count));
-					foreach (UpgradeBlueprintImproverType _iter162 in ImproverSalePrice.Keys)
+					foreach (UpgradeBlueprintImproverType _iter166 in ImproverSalePrice.Keys)
 					{
-						oprot.WriteI32((int)_iter162);
-						ImproverSalePrice[_iter162].Write(oprot);
+						oprot.WriteI32((int)_iter166);
+						ImproverSalePrice[_iter166].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

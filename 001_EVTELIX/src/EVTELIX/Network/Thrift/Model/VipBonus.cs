@@ -95,12 +95,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list165 = iprot.ReadListBegin();
-								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
+								TList _list169 = iprot.ReadListBegin();
+								for( int _i169 = 0; _i169 < _list169.Count; ++_i169)
 								{
-									string _elem165;
-									_elem165 = iprot.ReadString();
-									ProductIds.Add(_elem165);
+									string _elem169;
+									_elem169 = iprot.ReadString();
+									ProductIds.Add(_elem169);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter166 in ProductIds)
+					foreach (string _iter170 in ProductIds)
 					{
-						oprot.WriteString(_iter166);
+						oprot.WriteString(_iter170);
 					}
 					oprot.WriteListEnd();
 				}

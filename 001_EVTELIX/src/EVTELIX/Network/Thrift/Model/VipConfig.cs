@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list167 = iprot.ReadListBegin();
-								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
+								TList _list171 = iprot.ReadListBegin();
+								for( int _i171 = 0; _i171 < _list171.Count; ++_i171)
 								{
-									VipLevel _elem167;
-									_elem167 = new VipLevel();
-									_elem167.Read(iprot);
-									Levels.Add(_elem167);
+									VipLevel _elem171;
+									_elem171 = new VipLevel();
+									_elem171.Read(iprot);
+									Levels.Add(_elem171);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter168 in Levels)
+					foreach (VipLevel _iter172 in Levels)
 					{
-						_iter168.Write(oprot);
+						_iter172.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list169 = iprot.ReadListBegin();
-								for( int _i169 = 0; _i169 < _list169.Count; ++_i169)
+								TList _list173 = iprot.ReadListBegin();
+								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
 								{
-									VipBonus _elem169;
-									_elem169 = new VipBonus();
-									_elem169.Read(iprot);
-									Bonuses.Add(_elem169);
+									VipBonus _elem173;
+									_elem173 = new VipBonus();
+									_elem173.Read(iprot);
+									Bonuses.Add(_elem173);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list170 = iprot.ReadListBegin();
-								for( int _i170 = 0; _i170 < _list170.Count; ++_i170)
+								TList _list174 = iprot.ReadListBegin();
+								for( int _i174 = 0; _i174 < _list174.Count; ++_i174)
 								{
-									string _elem170;
-									_elem170 = iprot.ReadString();
-									ProductIds.Add(_elem170);
+									string _elem174;
+									_elem174 = iprot.ReadString();
+									ProductIds.Add(_elem174);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter171 in Bonuses)
+					foreach (VipBonus _iter175 in Bonuses)
 					{
-						_iter171.Write(oprot);
+						_iter175.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter172 in ProductIds)
+					foreach (string _iter176 in ProductIds)
 					{
-						oprot.WriteString(_iter172);
+						oprot.WriteString(_iter176);
 					}
 					oprot.WriteListEnd();
 				}

@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list173 = iprot.ReadListBegin();
-								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
+								TList _list177 = iprot.ReadListBegin();
+								for( int _i177 = 0; _i177 < _list177.Count; ++_i177)
 								{
-									VipStatusPurchase _elem173;
-									_elem173 = new VipStatusPurchase();
-									_elem173.Read(iprot);
-									Purchases.Add(_elem173);
+									VipStatusPurchase _elem177;
+									_elem177 = new VipStatusPurchase();
+									_elem177.Read(iprot);
+									Purchases.Add(_elem177);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter174 in Purchases)
+					foreach (VipStatusPurchase _iter178 in Purchases)
 					{
-						_iter174.Write(oprot);
+						_iter178.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

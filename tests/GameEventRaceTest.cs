@@ -7,7 +7,8 @@ using UnityEngine.SceneManagement;
 /// Job 16 from the start: a new player prepares the training event, LoadRace brings up the drag
 /// strip with a GameEventRace (TwoCarRace against the opponent the offline server sends). The
 /// first press of the accelerator starts the countdown, the player shifts on PERFECT, both cars
-/// cross the line, the offline server takes the race and the result screen shows it.
+/// cross the line, the offline server takes the race and the result screen shows it; Race
+/// shows the blueprint it won, and OK leads on to the map.
 /// </summary>
 public class GameEventRaceTest : StartedGame
 {
@@ -55,10 +56,31 @@ public class GameEventRaceTest : StartedGame
 		Assert.Greater(shifts, 0);
 		Assert.IsFalse(strip.PlayerController.EngineBlown);
 
-		Engine.Run(5f);
+		var result = RunUntil(() => uiManager.GetScreen<VMResultScreen>(), 10f);
 		Assert.IsNotNull(training.RaceEndResponse);
-		var result = uiManager.GetScreen<RaceResultScreenController>();
-		Assert.IsNotNull(result);
-		Assert.AreEqual((int)EventType.TRAINING, result.Type);
+		Assert.AreSame(training, result.gameEvent);
+		RunUntil(() => uiManager.GetScreen<VMResultScreenMain>(), 2f);
+		var shown = N2ORootContext.GetContext<NDataResults>();
+		Assert.AreEqual(result.playerStatistics.Winner, shown.Winner);
+		Assert.AreEqual(result.playerStatistics.ServerTime.ToLocalizedSec(noSec: true), shown.PlayerData.PlayerTime);
+
+		// Race shows what the race won (the training's blueprint), and OK goes on to the map.
+		result.OnRacePressed();
+		var awards = RunUntil(() => uiManager.GetScreen<VMRaceAwardsScreen>(), 2f);
+		Assert.IsNotEmpty(result.playerStatistics.CollectedBlueprintItems);
+		RunUntil(() => Object.FindObjectOfType<AbstractItemSubcontroller>(), 2f);
+		awards.OnBlueprintsOkPressed();
+		RunUntil(() => uiManager.GetScreen<MapMainScreenController>(), 10f);
+		Assert.IsNull(uiManager.GetScreen<VMResultScreen>());
+	}
+
+	/// <summary>Runs frames until what returns is there, for at most the seconds given.</summary>
+	static T RunUntil<T>(System.Func<T> what, float seconds) where T : class
+	{
+		for (float t = 0f; t < seconds && what() == null; t += 0.1f)
+			Engine.Run(0.1f);
+		T found = what();
+		Assert.IsNotNull(found, typeof(T).Name);
+		return found;
 	}
 }

@@ -68,13 +68,25 @@ public class GameEventRace : TwoCarRace
 		{
 			PlayerStatistics.Winner = win || cheatWin;
 			PlayerStatistics.Awards = gameEvent.RaceEndResponse.Awards;
+			PlayerStatistics.PreviousRating = PlayerStatistics.Rating;
+			PlayerStatistics.Rating = settings.Profile.GetRating(PlayerCar);
 			OnRaceEndSuccess(gameEvent.Type, PlayerStatistics.Winner, null);
 		}, LoadLobby, cheatWin, Env.PlayerController.Disqualified);
 	}
 
+	/// <summary>
+	/// The event's result screen: it reads the race's details and a blown or stalled engine from
+	/// the results context, and both racers' statistics and the event from the fields set here.
+	/// </summary>
 	protected override void OpenResultView()
 	{
-		ShowResultScreen((int)gameEvent.Type);
-		SetAvatarsForRaceResult();
+		NDataResults results = N2ORootContext.GetContext<NDataResults>();
+		results.RaceDetails = RaceDetails;
+		results.EngineBlown = PlayerStatistics.EngineBlown;
+		results.EngineStalled = PlayerStatistics.EngineStalled;
+		VMResultScreen screen = uiManager.Open<VMResultScreen>();
+		screen.playerStatistics = PlayerStatistics;
+		screen.opponentStatistics = OpponentStatistics;
+		screen.gameEvent = gameEvent;
 	}
 }

@@ -14,6 +14,8 @@ namespace EVTELIX
 			Config = CreateConfig();
 			PurchaseProducts = CreatePurchaseProducts();
 			SetCrewPrices();
+			// A further storage slot, bought in gold (as when an award finds the storage full).
+			prices[network_commonConstants.INVENTORY_ADDITIONAL_SLOT_PRICE_ID] = new Price { PremiumAmount = 20 };
 		}
 
 		/// <summary>
@@ -32,6 +34,8 @@ namespace EVTELIX
 					prices[entry.Key] = entry.Value;
 			PurchaseProducts = CreatePurchaseProducts();
 			SetCrewPrices();
+			// A further storage slot, bought in gold (as when an award finds the storage full).
+			prices[network_commonConstants.INVENTORY_ADDITIONAL_SLOT_PRICE_ID] = new Price { PremiumAmount = 20 };
 		}
 
 		/// <summary>

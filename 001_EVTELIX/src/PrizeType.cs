@@ -8,5 +8,10 @@ internal enum PrizeType
 	IMPROVER,
 	CONSUMABLE,
 	BOOSTER,
-	DISCARDED
+	DISCARDED,
+	// An underground prize card's face: closed, open to pick, being opened, opened.
+	BACK,
+	OPEN,
+	OPEN_STOPED,
+	OPENED
 }

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EventType = EVTELIX.Network.Thrift.Model.EventType;
+using CarBooster = EVTELIX.Network.Thrift.Model.CarBooster;
+using PrizeCardType = EVTELIX.Network.Thrift.Model.PrizeCardType;
 
 /// <summary>
 /// Underground results screen: shows the race outcome and up to five prize cards, and opens a card
@@ -204,14 +206,15 @@ public class VMUndergroundResults : ViewModelAbstract
 		{
 			if (item.__isset.upgradeBlueprint || item.__isset.upgradeBlueprintImprover)
 			{
-				UIRootManager.OpenView<VMRaceAwardsScreen>(
-					vm => ((VMRaceAwardsScreen) vm).InitUndegroundResult(
+				// The awards screen is a screen controller: it is set up once open and calls back
+				// when hidden.
+				VMRaceAwardsScreen awards = UIRootManager.OpenView<VMRaceAwardsScreen>();
+				awards.InitUndegroundResult(
                         () =>
                         {
 							item = null;
-						}, RaceAwardsScreenExitType.BACK, item, this.context.NoSlots),
-                    null,
-                    vm => {
+						}, RaceAwardsScreenExitType.BACK, item, this.context.NoSlots);
+                awards.Events.OnHidden.Add(() => {
                         this.RootContext.SetContext(this.context);
 						this.SetInventoryItem(this.Settings, item);
 							var topCarInfo = N2ORootContext.GetOrCreateContext<NDataTopCarInfo>();
@@ -240,13 +243,13 @@ public class VMUndergroundResults : ViewModelAbstract
 			if (item.__isset.upgradeBlueprint)
 			{
 				this.pendingPrize.Type = 1; // blueprint
-				this.pendingPrize.InventoryItem = new NDataMarketItem(item, settings.Profile.PlayerCars.CurrentCar.StockCar);
+				this.pendingPrize.InventoryItem = new NDataMarketItem(item, settings.Profile.PlayerCars.CurrentCar.StockCar, null, null);
                 this.pendingPrize.InventoryItem.CarName = settings.Profile.PlayerCars.CurrentCar.StockCar.ModelName;
 			}
 			else if (item.__isset.upgradeBlueprintImprover)
 			{
 				this.pendingPrize.Type = 2; // blueprint improver
-				this.pendingPrize.InventoryItem = new NDataMarketItem(item, settings.Profile.PlayerCars.CurrentCar.StockCar);
+				this.pendingPrize.InventoryItem = new NDataMarketItem(item, settings.Profile.PlayerCars.CurrentCar.StockCar, null, null);
                 this.pendingPrize.InventoryItem.CarName = settings.Profile.PlayerCars.CurrentCar.StockCar.ModelName;
 			}
 			else if (item.__isset.consumable)

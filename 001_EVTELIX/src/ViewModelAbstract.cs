@@ -221,86 +221,92 @@ public class ViewModelAbstract : DeprecatedScreenController
 		OnClosedEvent();
 	}
 
+	/// <summary>
+	/// While set, the buttons the view's layout preconfigures (profile, pause, back, garage, shops,
+	/// storage, market, cart, cancel) ignore presses, as they do while input is locked.
+	/// </summary>
+	public bool PreconfiguredButtonsLocked { get; set; }
+
 	public void OnProfilePressed()
 	{
-		if (!InputLocked) {
+		if (!InputLocked && !PreconfiguredButtonsLocked) {
 			OnProfileEvent();
 		}
 	}
 
 	public void OnPausePressed()
 	{
-		if (!InputLocked) {
+		if (!InputLocked && !PreconfiguredButtonsLocked) {
 			OnPauseEvent();
 		}
 	}
 
 	public void OnBackPressed()
 	{
-		if (!InputLocked) {
+		if (!InputLocked && !PreconfiguredButtonsLocked) {
 			OnBackEvent();
 		}
 	}
 
 	public void OnHardwareBackPressed()
 	{
-		if (!InputLocked) {
+		if (!InputLocked && !PreconfiguredButtonsLocked) {
 			OnHardwareBackEvent();
 		}
 	}
 
 	public void OnCarsShopPressed () {
-		if (!InputLocked) {
+		if (!InputLocked && !PreconfiguredButtonsLocked) {
 			OnCarsShopEvent();
 		}
 	}
 
 	public void OnDisassemblyPressed () {
-		if (!InputLocked) {
+		if (!InputLocked && !PreconfiguredButtonsLocked) {
 			OnDisassemblyEvent();
 		}
 	}
 
 	public void OnCarsFilterPressed () {
-		if (!InputLocked) {
+		if (!InputLocked && !PreconfiguredButtonsLocked) {
 			OnCarsFilterEvent();
 		}
 	}
 
 	public void OnGaragePressed () {
-		if (!InputLocked) {
+		if (!InputLocked && !PreconfiguredButtonsLocked) {
 			OnGarageEvent();
 		}
 	}
 
 	
 	public void OnTeamChatPressed () {
-		if (!InputLocked) {
+		if (!InputLocked && !PreconfiguredButtonsLocked) {
 			OnTeamChatEvent();
 		}
 	}
 	
 	public void OnStoragePressed () {
-		if (!InputLocked) {
+		if (!InputLocked && !PreconfiguredButtonsLocked) {
 			OnStorageEvent();
 		}
 	}
 
 	public void OnMarketPressed () {
-		if (!InputLocked) {
+		if (!InputLocked && !PreconfiguredButtonsLocked) {
 			OnMarketEvent();
 		}
 	}
 
 	public void OnCartPressed () {
-		if (!InputLocked) {
+		if (!InputLocked && !PreconfiguredButtonsLocked) {
 			OnCartEvent();
 		}
 	}
 
 	public void OnCancelPressed()
 	{
-		if (!InputLocked) {
+		if (!InputLocked && !PreconfiguredButtonsLocked) {
 			OnCancelEvent();
 		}
 	}

@@ -101,6 +101,22 @@ public abstract class DragRace : MonoBehaviour
 		RaceResultScreen.gameObject.SetActive(false);
 	}
 
+	/// <summary>
+	/// Opens a result screen that reads the race from the results context (its details, a blown
+	/// or stalled engine, the old record) and the player's statistics handed to it.
+	/// </summary>
+	protected T OpenResultScreen<T>() where T : VMAbstractResultScreenAlone
+	{
+		NDataResults results = N2ORootContext.GetContext<NDataResults>();
+		results.RaceDetails = RaceDetails;
+		results.EngineBlown = PlayerStatistics.EngineBlown;
+		results.EngineStalled = PlayerStatistics.EngineStalled;
+		results.OldRecord = PlayerStatistics.OldRecord;
+		T screen = uiManager.Open<T>();
+		screen.playerStatistics = PlayerStatistics;
+		return screen;
+	}
+
 	protected virtual void InitStatistics()
 	{
 		if (PlayerStatistics != null)

@@ -80,12 +80,7 @@ public class GameEventRace : TwoCarRace
 	/// </summary>
 	protected override void OpenResultView()
 	{
-		NDataResults results = N2ORootContext.GetContext<NDataResults>();
-		results.RaceDetails = RaceDetails;
-		results.EngineBlown = PlayerStatistics.EngineBlown;
-		results.EngineStalled = PlayerStatistics.EngineStalled;
-		VMResultScreen screen = uiManager.Open<VMResultScreen>();
-		screen.playerStatistics = PlayerStatistics;
+		VMResultScreen screen = OpenResultScreen<VMResultScreen>();
 		screen.opponentStatistics = OpponentStatistics;
 		screen.gameEvent = gameEvent;
 	}

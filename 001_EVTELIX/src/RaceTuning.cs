@@ -79,8 +79,11 @@ public class RaceTuning : TwoCarRace
 		OnRaceEndSuccess(EventType.TRAINING, PlayerStatistics.Winner, null);
 	}
 
+	/// <summary>
+	/// The tuning run's result: both runs' times, distance marks and shifts.
+	/// </summary>
 	protected override void OpenResultView()
 	{
-		ShowResultScreen((int)EventType.TRAINING);
+		OpenResultScreen<VMTuningResultScreen>().opponentStatistics = OpponentStatistics;
 	}
 }

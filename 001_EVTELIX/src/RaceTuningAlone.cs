@@ -75,8 +75,6 @@ public class RaceTuningAlone : SingleCarRace
 		if (PlayerStatistics.Winner)
 			RaceTuning.RecordRun(settings, PlayerCar, GetDistance(), RaceDetails, PlayerStatistics);
 		HideHud();
-		RaceResultScreen.gameObject.SetActive(true);
-		RaceResultScreen.Init(this, PlayerStatistics, null, (int)EventType.TRAINING, null, false, true, true);
-		uiManager.Open(RaceResultScreen);
+		OpenResultScreen<VMTuningResultScreenAlone>();
 	}
 }

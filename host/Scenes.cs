@@ -28,7 +28,11 @@ public static class Scenes
         {
             string scene = "Race" + track;
             SceneManager.BuildScenes.Add(scene);
-            Engine.Scenes[scene] = () => DragStrip(scene);
+            // The docks are the drift tracks.
+            if (track == "Dock" || track == "DockDay")
+                Engine.Scenes[scene] = () => DriftTrack(scene, track);
+            else
+                Engine.Scenes[scene] = () => DragStrip(scene);
         }
         // The map's event race: the strip with its race in the scene (with the semaphore or without).
         foreach (string scene in new[] { "Race", "RaceReaction" })
@@ -49,6 +53,22 @@ public static class Scenes
         var opponentLane = environment.GetType().GetField("startPointOpponent")?.GetValue(environment) as Transform;
         if (opponentLane != null)
             opponentLane.position = new Vector3(0f, 0f, 4f);
+    }
+
+    /// <summary>
+    /// A drift track: the race environment (camera, HUD, the track it is) on a flat road, its top
+    /// at the height of the offline drift config's start point (y 10), on the road layer.
+    /// </summary>
+    static void DriftTrack(string name, string track)
+    {
+        GameObject root = Holder(name, "DriftRaceEnvironment");
+        Type environment = typeof(ServiceBindings).Assembly.GetType("DriftRaceEnvironment");
+        if (environment != null)
+            environment.GetField("raceTrack").SetValue(root.GetComponent(environment), Enum.Parse(typeof(EVTELIX.Network.Thrift.Model.RaceTrack), track));
+        var road = new GameObject("Road");
+        road.layer = LayerMask.NameToLayer(EVTELIX.Network.Thrift.Model.DriftRaceScene.ROAD_LAYER_NAME);
+        road.transform.position = new Vector3(0f, 9.5f, 0f);
+        road.AddComponent<BoxCollider>().size = new Vector3(4000f, 1f, 4000f);
     }
 
     /// <summary>

@@ -4,6 +4,7 @@ using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 using UnityEngine.UI;
+using Debug = UnityEngine.Debug;
 
 /// <summary>
 /// Drives the pre-race betting round. It polls the bet status, animates the pot and balance,

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using RaceTrack = EVTELIX.Network.Thrift.Model.RaceTrack;
 
-public class DriftResultScreen : ScreenController
+public partial class DriftResultScreen : ScreenController
 {
     [SerializeField]
     Text totalScoreText;

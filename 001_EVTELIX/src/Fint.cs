@@ -67,6 +67,23 @@ public struct Fint : IEquatable<Fint>, IComparable<Fint>
 		return a.Raw >= b.Raw ? a : b;
 	}
 
+	/// <summary>
+	/// The square root, in whole thousandths (rounded down), the same on every device; a negative
+	/// number gives zero.
+	/// </summary>
+	public static Fint Sqrt(Fint a)
+	{
+		if (a.Raw <= 0)
+			return Zero;
+		long n = a.Raw * SCALE;
+		long root = (long)Math.Sqrt(n);
+		while (root * root > n)
+			root--;
+		while ((root + 1) * (root + 1) <= n)
+			root++;
+		return FromRaw(root);
+	}
+
 	public static Fint operator +(Fint a, Fint b) { return FromRaw(a.Raw + b.Raw); }
 	public static Fint operator -(Fint a, Fint b) { return FromRaw(a.Raw - b.Raw); }
 	public static Fint operator -(Fint a) { return FromRaw(-a.Raw); }

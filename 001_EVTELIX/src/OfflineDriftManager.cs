@@ -11,7 +11,7 @@ public class OfflineDriftManager : DriftManager
     }
 
     /// <summary>
-    /// Builds one DockDay scene in which the same point serves as both the start point and the
+    /// Builds one dock scene (by day and at night) in which the same point serves as both the start point and the
     /// recovery point.
     /// </summary>
     public DriftConfig CreateDriftConfig()
@@ -32,7 +32,9 @@ public class OfflineDriftManager : DriftManager
                 { 
                     new DriftSceneKey() { RaceTrack = RaceTrack.DockDay },
                     scene
-                }
+                },
+                // The drift briefing's track: the dock at night, laid out as by day.
+                { new DriftSceneKey() { RaceTrack = RaceTrack.Dock }, scene }
             }
         };
         return config;
@@ -80,6 +82,7 @@ public class OfflineDriftRaceConfig : DriftRaceConfig
         DriftDeltaScoreMultiplierCooldown = ToMillisecs(data.driftDeltaScoreMultiplierCooldown);
         DriftDeltaScoreMultiplier = EVTELIX.Upgrades.ToFixedFloat(data.driftDeltaScoreMultiplier);
         DriftMaxScoreMultiplier = EVTELIX.Upgrades.ToFixedFloat(data.driftMaxScoreMultiplier);
+        DriftMaxCooldown = ToMillisecs(data.driftMaxCooldown);
         FlightMinTime = ToMillisecs(data.flightMinTime);
         FlightMinCarSpeed = EVTELIX.Upgrades.ToFixedFloat(data.flightMinCarSpeed);
         FlightScoreMultiplier = EVTELIX.Upgrades.ToFixedFloat(data.flightScoreMultiplier);
@@ -111,6 +114,7 @@ public class OfflineDriftRaceConfig : DriftRaceConfig
         public float driftDeltaScoreMultiplierCooldown = 1.5f;
         public float driftDeltaScoreMultiplier = 0.1f;
         public float driftMaxScoreMultiplier = 2;
+        public float driftMaxCooldown = 0.5f;
         public float flightMinTime = 0.5f;
         public float flightMinCarSpeed = 10;
         public float flightScoreMultiplier = 0.8f;

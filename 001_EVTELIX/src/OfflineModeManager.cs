@@ -299,6 +299,25 @@ public class OfflineModeManager
 	}
 
 	/// <summary>
+	/// A bot's game for a realtime race, as the server matches one: its car (the player's current
+	/// car's stock model when none is named) and name, over the eighth mile the offline realtime
+	/// races run. Its race details mark it a bot; with no recording the AI drives the car with its
+	/// own shifts.
+	/// </summary>
+	public OpponentGame CreateOpponentGame(Car opponentStockCar = null, string opponentName = null)
+	{
+		if (opponentStockCar == null)
+			opponentStockCar = settings.Profile != null && settings.Profile.PlayerCars.CurrentCar != null ? settings.Profile.PlayerCars.CurrentCar.StockCar : getStockCar(STARTER_CAR);
+		int id = NextId;
+		return new OpponentGame
+		{
+			RaceDetails = new RaceDetails { Distance = Distance.DISTANCE_1_8, GearFrames = new List<int>() },
+			OpponentCar = new OpponentCar { CarId = opponentStockCar.Id },
+			Opponent = new Opponent { Name = opponentName ?? "Racer " + id }
+		};
+	}
+
+	/// <summary>
 	/// The starter car, as the server would send it in a sync.
 	/// </summary>
 	public static ThriftPlayerCar CreateThriftPlayerCar()

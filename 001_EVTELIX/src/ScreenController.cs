@@ -69,6 +69,22 @@ public abstract class ScreenController : BaseScreenController
 	private bool closing;
 	private bool closed;
 
+	private UnityEngine.UI.Selectable selectedItem;
+
+	/// <summary>
+	/// The control a gamepad or keyboard starts from on this screen; setting it selects it.
+	/// </summary>
+	public UnityEngine.UI.Selectable SelectedItem
+	{
+		get { return selectedItem; }
+		set
+		{
+			selectedItem = value;
+			if (value != null)
+				value.Select();
+		}
+	}
+
 	public ScreenEvents Events
 	{
 		get { return events; }

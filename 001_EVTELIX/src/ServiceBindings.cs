@@ -33,6 +33,8 @@ public class ServiceBindings : MonoBehaviour
 		Bind<GameEventManager, OfflineGameEventManager>();
 		Bind<CustomizationManager, OfflineCustomizationManager>();
 		Bind<DriftManager, OfflineDriftManager>();
+		Bind<DragRealtimeGameManager, OfflineDragRealtimeGameManager>();
+		Bind<DragSearchOpponentManager, OfflineDragSearchOpponentManager>();
 		// The device's store: every purchase unpaid.
 		Bind<InAppPurchaseManager, StoreInAppPurchaseManager>();
 		// The platform's achievements: Google Play Games.

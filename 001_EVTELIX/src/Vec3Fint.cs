@@ -36,4 +36,38 @@ public struct Vec3Fint
 	{
 		return Dot(v, v);
 	}
+
+	public static Vec3Fint operator +(Vec3Fint a, Vec3Fint b)
+	{
+		return new Vec3Fint(a.x + b.x, a.y + b.y, a.z + b.z);
+	}
+
+	public static Vec3Fint operator -(Vec3Fint a, Vec3Fint b)
+	{
+		return new Vec3Fint(a.x - b.x, a.y - b.y, a.z - b.z);
+	}
+
+	public static Vec3Fint operator /(Vec3Fint v, Fint d)
+	{
+		return new Vec3Fint(v.x / d, v.y / d, v.z / d);
+	}
+
+	public Fint Magnitude()
+	{
+		return Fint.Sqrt(SqrMagnitude(this));
+	}
+
+	/// <summary>
+	/// Scales the vector to length one; a zero vector (no direction) stays as it is and gives false.
+	/// </summary>
+	public bool TryNormalize()
+	{
+		Fint magnitude = Magnitude();
+		if (magnitude <= Fint.Zero)
+			return false;
+		x = x / magnitude;
+		y = y / magnitude;
+		z = z / magnitude;
+		return true;
+	}
 }

@@ -1,4 +1,4 @@
-// Stands in for the vehicle-physics SDK's car simulation (PELVALIXCar, the renamed CarX.CARXCar): a straight-line model of engine, clutch, gearbox, tyres and drag.
+// Stands in for the vehicle-physics SDK's car simulation (PELVALIXCar, the renamed CarX.CARXCar): a straight-line model of engine, clutch, gearbox, tyres and drag, with steering and the rear's slide.
 using System;
 using CarX;
 using EVTELIX.Network.Thrift.Model;
@@ -8,6 +8,9 @@ using UnityEngine;
 /// Everything comes from the CarDesc: the torque curve (boosted by a turbo's spool), gear ratios and final drive,
 /// clutch capacity, mass and its front share, tyre size and grip, drag and downforce. Each Simulator tick moves
 /// the car along its forward axis; the engine stand-in steps no bodies, so the car moves its own body.
+/// Steering turns the car as far as the front tyres' grip lets it; the direction of travel follows the heading
+/// as far as the rear tyres' grip lets it, so a pulled handbrake or full power on a rear-driven car lets the
+/// rear slide out, and the car travels at an angle to its heading (a drift) until the grip brings it back.
 /// </summary>
 public class PELVALIXCar : MonoBehaviour
 {
@@ -19,7 +22,7 @@ public class PELVALIXCar : MonoBehaviour
     float[] curveRpm = new float[0], curveTorque = new float[0];
     float surfaceFriction = 1f, surfaceRollResistance = 1f, wheelBase;
 
-    float speed, rpm, acceleration, shiftTimer, turboPressureNow, blowOff, tractionControl = 1f, lastThrottle, load;
+    float slideAngle, speed, rpm, acceleration, shiftTimer, turboPressureNow, blowOff, tractionControl = 1f, lastThrottle, load;
     int gear, pendingGear;
     bool locked, launched, limiterCut, stalled;
 
@@ -36,6 +39,10 @@ public class PELVALIXCar : MonoBehaviour
     /// <summary>Clutch pedal: 1 pressed (disengaged), 0 released.</summary>
     public float Clutch { get; set; }
     public float Brake { get; set; }
+    /// <summary>Handbrake: 1 pulled (the rear wheels locked), 0 released.</summary>
+    public float Handbrake { get; set; }
+    /// <summary>Steering input, -1 full left .. 1 full right.</summary>
+    public float Steer { get; set; }
     public float StandingStartRpmDown { get; set; }
     public float StandingStartRpmUp { get; set; }
 
@@ -111,18 +118,25 @@ public class PELVALIXCar : MonoBehaviour
         var body = GetRigidbody;
         if (body != null)
             speed = Vector3.Dot(body.velocity, transform.forward);
+        if (Mathf.Abs(speed) < 0.1f)
+            slideAngle = 0f;
     }
 
     public void CopyToRigidbody()
     {
         var body = GetRigidbody;
         if (body != null)
-            body.velocity = transform.forward * speed;
+            body.velocity = TravelDirection * speed;
     }
+
+    /// <summary>Where the car travels: its heading turned by the rear's slide.</summary>
+    Vector3 TravelDirection => Quaternion.AngleAxis(slideAngle, Vector3.up) * transform.forward;
 
     /// <summary>Front wheel yaw as a share of the steering lock, -1..1.</summary>
     public float GetSteer()
     {
+        if (Steer != 0f)
+            return Mathf.Clamp(Steer, -1f, 1f);
         var wheel = wheels[(int)WheelIndex.frontLeft];
         if (wheel == null || desc == null)
             return 0f;
@@ -238,6 +252,28 @@ public class PELVALIXCar : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The front tyres turn the heading (a bicycle model, as far as their grip allows at this speed); the rear
+    /// tyres turn the direction of travel towards the heading as far as theirs allow. A pulled handbrake leaves
+    /// the rear a quarter of its grip, full power on a rear-driven car with the wheel turned two thirds; a
+    /// sliding car scrubs speed.
+    /// </summary>
+    void Turn(float dt, float grip, float throttle, float wheelBase)
+    {
+        var moving = Mathf.Max(Mathf.Abs(speed), 1f);
+        var lockAngle = desc.frontSuspension.frontLock > 0f ? desc.frontSuspension.frontLock : 30f;
+        var steer = Mathf.Clamp(Steer, -1f, 1f);
+        var yawRate = speed / wheelBase * Mathf.Tan(steer * lockAngle * Mathf.Deg2Rad);
+        var frontLimit = grip * G / moving;
+        yawRate = Mathf.Clamp(yawRate, -frontLimit, frontLimit) * Mathf.Rad2Deg * dt;
+        var rearGrip = Handbrake > 0.1f ? 0.25f : RearDriven && throttle > 0.8f && Mathf.Abs(steer) > 0.5f ? 0.66f : 1f;
+        var rearLimit = grip * rearGrip * G / moving * Mathf.Rad2Deg * dt;
+        transform.Rotate(new Vector3(0f, yawRate, 0f), Space.World);
+        slideAngle = Mathf.MoveTowards(slideAngle - yawRate, 0f, rearLimit);
+        slideAngle = Mathf.Clamp(slideAngle, -80f, 80f);
+        speed = Mathf.MoveTowards(speed, 0f, Mathf.Abs(Mathf.Sin(slideAngle * Mathf.Deg2Rad)) * grip * G * 0.2f * dt);
+    }
+
     internal void Tick(float dt)
     {
         if (desc == null || this == null)
@@ -312,7 +348,7 @@ public class PELVALIXCar : MonoBehaviour
         // Resistances: air drag, rolling resistance and brakes slow the car but never push it backwards.
         var drag = 0.5f * AirDensity * (desc.aero.cx > 0f ? desc.aero.cx : 0.32f) * (desc.aero.sx > 0f ? desc.aero.sx : 2f) * speed * Mathf.Abs(speed);
         var roll = 0.012f * surfaceRollResistance * mass * G;
-        var brakeForce = Brake * Mathf.Min(desc.brakes.maxTorque > 0f ? desc.brakes.maxTorque * 4f / WheelRadius(desc.frontTyre) : mass * G, grip * mass * G);
+        var brakeForce = Mathf.Max(Brake, Handbrake * 0.5f) * Mathf.Min(desc.brakes.maxTorque > 0f ? desc.brakes.maxTorque * 4f / WheelRadius(desc.frontTyre) : mass * G, grip * mass * G);
         var previous = speed;
         var free = speed + (drive - drag) / effectiveMass * dt;
         var stop = (roll + brakeForce) / effectiveMass * dt;
@@ -345,7 +381,8 @@ public class PELVALIXCar : MonoBehaviour
                 accessor.slip = (i < 2 ? FrontDriven : RearDriven) ? wheelSlip : 0f;
         }
 
-        transform.position += transform.forward * (speed * dt);
+        Turn(dt, grip, throttle, length);
+        transform.position += TravelDirection * (speed * dt);
         CopyToRigidbody();
     }
 }

@@ -66,7 +66,7 @@ namespace EVTELIX
 		/// <summary>
 		/// The game config that the offline mode answers with in the server's place: how much of
 		/// each booster and kit a profile may hold, when the popups come, the crew's racer jobs,
-		/// the market's refresh and how often the team chat refreshes.
+		/// the market's refresh, how often the team chat refreshes and the drift tracks.
 		/// </summary>
 		public static Config CreateConfig()
 		{
@@ -83,6 +83,7 @@ namespace EVTELIX
 				CrewRacerConfig = new CrewRacerConfig { WorksConfig = new Dictionary<CrewRacerWorkType, CrewRacerWorkConfig>() },
 				AchievementLevels = new List<AchievementLevel>(),
 				ClanRanks = new List<ClanRank>(),
+				DriftConfig = new OfflineDriftManager().CreateDriftConfig(),
 				SuspensionTuningConfig = new SuspensionTuningConfig { Parameters = new Dictionary<SuspensionTuningParameter, SuspensionTuningParameterConfig>(), Levels = new Dictionary<SuspensionTuningLevel, int>() },
 			};
 			foreach (CarBooster booster in Enum.GetValues(typeof(CarBooster)))

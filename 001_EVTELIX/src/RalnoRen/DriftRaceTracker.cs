@@ -60,14 +60,14 @@ namespace RalnoRen
             public RaceConfig(DriftRaceConfig driftRaceConfig)
             {
                 driftRaceConfig.CopyTo(this);
-                DriftMinCarSpeed = new Fint(base.DriftMinCarSpeed);
-                DriftCosMinAngle = new Fint(base.DriftCosMinAngle);
-                DriftScoreCarSpeedMultiplier = new Fint(base.DriftScoreCarSpeedMultiplier);
-                DriftScoreAngleMultiplier = new Fint(base.DriftScoreAngleMultiplier);
-                DriftDeltaScoreMultiplier = new Fint(base.DriftDeltaScoreMultiplier);
-                DriftMaxScoreMultiplier = new Fint(base.DriftMaxScoreMultiplier);
-                FlightMinCarSpeed = new Fint(base.FlightMinCarSpeed);
-                FlightScoreMultiplier = new Fint(base.FlightScoreMultiplier);
+                DriftMinCarSpeed = new Fint((long)base.DriftMinCarSpeed);
+                DriftCosMinAngle = new Fint((long)base.DriftCosMinAngle);
+                DriftScoreCarSpeedMultiplier = new Fint((long)base.DriftScoreCarSpeedMultiplier);
+                DriftScoreAngleMultiplier = new Fint((long)base.DriftScoreAngleMultiplier);
+                DriftDeltaScoreMultiplier = new Fint((long)base.DriftDeltaScoreMultiplier);
+                DriftMaxScoreMultiplier = new Fint((long)base.DriftMaxScoreMultiplier);
+                FlightMinCarSpeed = new Fint((long)base.FlightMinCarSpeed);
+                FlightScoreMultiplier = new Fint((long)base.FlightScoreMultiplier);
             }
 
             public Fint DriftMinCarSpeed { get; private set; }

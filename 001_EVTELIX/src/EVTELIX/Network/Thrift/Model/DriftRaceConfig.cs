@@ -30,6 +30,7 @@ namespace EVTELIX.Network.Thrift.Model
     private int _driftDeltaScoreMultiplierCooldown;
     private int _driftDeltaScoreMultiplier;
     private int _driftMaxScoreMultiplier;
+    private int _driftMaxCooldown;
     private int _flightScoreMultiplier;
     private int _flightMinTime;
     private int _flightMinCarSpeed;
@@ -177,6 +178,19 @@ namespace EVTELIX.Network.Thrift.Model
       }
     }
 
+    public int DriftMaxCooldown
+    {
+      get
+      {
+        return _driftMaxCooldown;
+      }
+      set
+      {
+        __isset.driftMaxCooldown = true;
+        this._driftMaxCooldown = value;
+      }
+    }
+
     public int FlightScoreMultiplier
     {
       get
@@ -218,6 +232,41 @@ namespace EVTELIX.Network.Thrift.Model
 
 
     /// <summary>
+    /// The cosine of DriftMinAngle (degrees), in the fixed-float thousandths of the speeds and
+    /// multipliers: a drift scores only at a wider angle between heading and travel.
+    /// </summary>
+    public int DriftCosMinAngle
+    {
+      get
+      {
+        return (int)Math.Round(Math.Cos(DriftMinAngle * Math.PI / 180d) * network_commonConstants.FIXED_FLOAT_PRECISION);
+      }
+    }
+
+    /// <summary>
+    /// Copies every set field, with its set flag, into the other config.
+    /// </summary>
+    public void CopyTo(DriftRaceConfig other)
+    {
+      other._scorePenaltyCollisionCooldown = _scorePenaltyCollisionCooldown;
+      other._totalScoreAccumulationCooldown = _totalScoreAccumulationCooldown;
+      other._driftMaxCarWheelsAboveRoad = _driftMaxCarWheelsAboveRoad;
+      other._driftMinCarSpeed = _driftMinCarSpeed;
+      other._driftMinAngle = _driftMinAngle;
+      other._driftScoreCarSpeedMultiplier = _driftScoreCarSpeedMultiplier;
+      other._driftScoreAngleMultiplier = _driftScoreAngleMultiplier;
+      other._driftMinScoreMultiplierTime = _driftMinScoreMultiplierTime;
+      other._driftDeltaScoreMultiplierCooldown = _driftDeltaScoreMultiplierCooldown;
+      other._driftDeltaScoreMultiplier = _driftDeltaScoreMultiplier;
+      other._driftMaxScoreMultiplier = _driftMaxScoreMultiplier;
+      other._driftMaxCooldown = _driftMaxCooldown;
+      other._flightScoreMultiplier = _flightScoreMultiplier;
+      other._flightMinTime = _flightMinTime;
+      other._flightMinCarSpeed = _flightMinCarSpeed;
+      other.__isset = __isset;
+    }
+
+    /// <summary>
     /// One flag per field, set to true once that field's setter runs, even when the value is 0. A
     /// field left unset keeps its default of 0 but is left out of Write, so the peer sees it as
     /// absent rather than as 0.
@@ -236,6 +285,7 @@ namespace EVTELIX.Network.Thrift.Model
       public bool driftDeltaScoreMultiplierCooldown;
       public bool driftDeltaScoreMultiplier;
       public bool driftMaxScoreMultiplier;
+      public bool driftMaxCooldown;
       public bool flightScoreMultiplier;
       public bool flightMinTime;
       public bool flightMinCarSpeed;
@@ -336,6 +386,13 @@ namespace EVTELIX.Network.Thrift.Model
           case 11:
             if (field.Type == TType.I32) {
               DriftMaxScoreMultiplier = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 260:
+            if (field.Type == TType.I32) {
+              DriftMaxCooldown = iprot.ReadI32();
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -471,6 +528,14 @@ namespace EVTELIX.Network.Thrift.Model
         oprot.WriteI32(DriftMaxScoreMultiplier);
         oprot.WriteFieldEnd();
       }
+      if (__isset.driftMaxCooldown) {
+        field.Name = "driftMaxCooldown";
+        field.Type = TType.I32;
+        field.ID = 260;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(DriftMaxCooldown);
+        oprot.WriteFieldEnd();
+      }
       if (__isset.flightScoreMultiplier) {
         field.Name = "flightScoreMultiplier";
         field.Type = TType.I32;
@@ -521,6 +586,7 @@ namespace EVTELIX.Network.Thrift.Model
           && ((__isset.driftDeltaScoreMultiplierCooldown == other.__isset.driftDeltaScoreMultiplierCooldown) && ((!__isset.driftDeltaScoreMultiplierCooldown) || (System.Object.Equals(DriftDeltaScoreMultiplierCooldown, other.DriftDeltaScoreMultiplierCooldown))))
           && ((__isset.driftDeltaScoreMultiplier == other.__isset.driftDeltaScoreMultiplier) && ((!__isset.driftDeltaScoreMultiplier) || (System.Object.Equals(DriftDeltaScoreMultiplier, other.DriftDeltaScoreMultiplier))))
           && ((__isset.driftMaxScoreMultiplier == other.__isset.driftMaxScoreMultiplier) && ((!__isset.driftMaxScoreMultiplier) || (System.Object.Equals(DriftMaxScoreMultiplier, other.DriftMaxScoreMultiplier))))
+          && ((__isset.driftMaxCooldown == other.__isset.driftMaxCooldown) && ((!__isset.driftMaxCooldown) || (System.Object.Equals(DriftMaxCooldown, other.DriftMaxCooldown))))
           && ((__isset.flightScoreMultiplier == other.__isset.flightScoreMultiplier) && ((!__isset.flightScoreMultiplier) || (System.Object.Equals(FlightScoreMultiplier, other.FlightScoreMultiplier))))
           && ((__isset.flightMinTime == other.__isset.flightMinTime) && ((!__isset.flightMinTime) || (System.Object.Equals(FlightMinTime, other.FlightMinTime))))
           && ((__isset.flightMinCarSpeed == other.__isset.flightMinCarSpeed) && ((!__isset.flightMinCarSpeed) || (System.Object.Equals(FlightMinCarSpeed, other.FlightMinCarSpeed))));
@@ -546,6 +612,7 @@ namespace EVTELIX.Network.Thrift.Model
         hashcode = (hashcode * 397) ^ ((!__isset.driftDeltaScoreMultiplierCooldown) ? 0 : (DriftDeltaScoreMultiplierCooldown.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.driftDeltaScoreMultiplier) ? 0 : (DriftDeltaScoreMultiplier.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.driftMaxScoreMultiplier) ? 0 : (DriftMaxScoreMultiplier.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.driftMaxCooldown) ? 0 : (DriftMaxCooldown.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.flightScoreMultiplier) ? 0 : (FlightScoreMultiplier.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.flightMinTime) ? 0 : (FlightMinTime.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.flightMinCarSpeed) ? 0 : (FlightMinCarSpeed.GetHashCode()));
@@ -627,6 +694,12 @@ namespace EVTELIX.Network.Thrift.Model
         __first = false;
         __sb.Append("DriftMaxScoreMultiplier: ");
         __sb.Append(DriftMaxScoreMultiplier);
+      }
+      if (__isset.driftMaxCooldown) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("DriftMaxCooldown: ");
+        __sb.Append(DriftMaxCooldown);
       }
       if (__isset.flightScoreMultiplier) {
         if(!__first) { __sb.Append(", "); }

@@ -15,6 +15,8 @@ namespace EVTELIX.Network.Thrift.Model
     private DriftRaceTrackingPointDebug _debug;
     private long _trackingTypes;
     private Vector3Q _carPosition;
+    private Vector3Q _carForward;
+    private Vector3Q _carEulerAngles;
     private Vector4Q _carRotation;
     private long _bonusPointIds;
 
@@ -53,6 +55,26 @@ namespace EVTELIX.Network.Thrift.Model
       }
     }
 
+    public Vector3Q CarForward {
+      get {
+        return _carForward;
+      }
+      set {
+        __isset.carForward = true;
+        this._carForward = value;
+      }
+    }
+
+    public Vector3Q CarEulerAngles {
+      get {
+        return _carEulerAngles;
+      }
+      set {
+        __isset.carEulerAngles = true;
+        this._carEulerAngles = value;
+      }
+    }
+
     public Vector4Q CarRotation {
       get {
         return _carRotation;
@@ -84,6 +106,8 @@ namespace EVTELIX.Network.Thrift.Model
       public bool debug;
       public bool trackingTypes;
       public bool carPosition;
+      public bool carForward;
+      public bool carEulerAngles;
       public bool carRotation;
       public bool bonusPointIds;
     }
@@ -124,6 +148,22 @@ namespace EVTELIX.Network.Thrift.Model
             if (field.Type == TType.Struct) {
               CarPosition = new Vector3Q();
               CarPosition.Read(iprot);
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 262:
+            if (field.Type == TType.Struct) {
+              CarForward = new Vector3Q();
+              CarForward.Read(iprot);
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 261:
+            if (field.Type == TType.Struct) {
+              CarEulerAngles = new Vector3Q();
+              CarEulerAngles.Read(iprot);
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -182,6 +222,22 @@ namespace EVTELIX.Network.Thrift.Model
         CarPosition.Write(oprot);
         oprot.WriteFieldEnd();
       }
+      if (CarForward != null && __isset.carForward) {
+        field.Name = "carForward";
+        field.Type = TType.Struct;
+        field.ID = 262;
+        oprot.WriteFieldBegin(field);
+        CarForward.Write(oprot);
+        oprot.WriteFieldEnd();
+      }
+      if (CarEulerAngles != null && __isset.carEulerAngles) {
+        field.Name = "carEulerAngles";
+        field.Type = TType.Struct;
+        field.ID = 261;
+        oprot.WriteFieldBegin(field);
+        CarEulerAngles.Write(oprot);
+        oprot.WriteFieldEnd();
+      }
       if (CarRotation != null && __isset.carRotation) {
         field.Name = "carRotation";
         field.Type = TType.Struct;
@@ -212,6 +268,8 @@ namespace EVTELIX.Network.Thrift.Model
       return ((__isset.debug == other.__isset.debug) && ((!__isset.debug) || (System.Object.Equals(Debug, other.Debug))))
         && ((__isset.trackingTypes == other.__isset.trackingTypes) && ((!__isset.trackingTypes) || (System.Object.Equals(TrackingTypes, other.TrackingTypes))))
         && ((__isset.carPosition == other.__isset.carPosition) && ((!__isset.carPosition) || (System.Object.Equals(CarPosition, other.CarPosition))))
+        && ((__isset.carForward == other.__isset.carForward) && ((!__isset.carForward) || (System.Object.Equals(CarForward, other.CarForward))))
+        && ((__isset.carEulerAngles == other.__isset.carEulerAngles) && ((!__isset.carEulerAngles) || (System.Object.Equals(CarEulerAngles, other.CarEulerAngles))))
         && ((__isset.carRotation == other.__isset.carRotation) && ((!__isset.carRotation) || (System.Object.Equals(CarRotation, other.CarRotation))))
         && ((__isset.bonusPointIds == other.__isset.bonusPointIds) && ((!__isset.bonusPointIds) || (System.Object.Equals(BonusPointIds, other.BonusPointIds))));
     }
@@ -225,6 +283,8 @@ namespace EVTELIX.Network.Thrift.Model
         hashcode = (hashcode * 397) ^ ((!__isset.debug) ? 0 : Debug.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.trackingTypes) ? 0 : TrackingTypes.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.carPosition) ? 0 : CarPosition.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.carForward) ? 0 : CarForward.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.carEulerAngles) ? 0 : CarEulerAngles.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.carRotation) ? 0 : CarRotation.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.bonusPointIds) ? 0 : BonusPointIds.GetHashCode());
       }
@@ -252,6 +312,18 @@ namespace EVTELIX.Network.Thrift.Model
         __first = false;
         __sb.Append("CarPosition: ");
         __sb.Append(CarPosition== null ? "<null>" : CarPosition.ToString());
+      }
+      if (CarForward != null && __isset.carForward) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("CarForward: ");
+        __sb.Append(CarForward== null ? "<null>" : CarForward.ToString());
+      }
+      if (CarEulerAngles != null && __isset.carEulerAngles) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("CarEulerAngles: ");
+        __sb.Append(CarEulerAngles== null ? "<null>" : CarEulerAngles.ToString());
       }
       if (CarRotation != null && __isset.carRotation) {
         if(!__first) { __sb.Append(", "); }

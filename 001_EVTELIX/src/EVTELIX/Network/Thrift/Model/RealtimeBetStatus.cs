@@ -18,7 +18,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private RealtimeBet _playerEntryFee;
 		private int _carRatingPenalty;
 		private int _leagueRatingPenalty;
-		private long _timeout;
+		private int _timeout;
 		private int _timeoutDuration;
 		private RealtimeBetRaiseState _betRaiseStateCash;
 		private RealtimeBetRaiseState _betRaiseStateGold;
@@ -129,7 +129,7 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
-		public long Timeout
+		public int Timeout
 		{
 			get
 			{
@@ -303,8 +303,8 @@ namespace EVTELIX.Network.Thrift.Model
 						}
 						break;
 					case 9:
-						if (field.Type == TType.I64) {
-							Timeout = iprot.ReadI64();
+						if (field.Type == TType.I32) {
+							Timeout = iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -425,10 +425,10 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 			if (__isset.timeout) {
 				field.Name = "timeout";
-				field.Type = TType.I64;
+				field.Type = TType.I32;
 				field.ID = 9;
 				oprot.WriteFieldBegin(field);
-				oprot.WriteI64(Timeout);
+				oprot.WriteI32(Timeout);
 				oprot.WriteFieldEnd();
 			}
 			if (__isset.timeoutDuration) {

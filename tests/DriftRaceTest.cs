@@ -1,0 +1,65 @@
+using NUnit.Framework;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Job 17 from the start: a new player opens the drift briefing and starts the race; on the dock
+/// the car accelerates by itself, the player holds the right steering button and pulls the
+/// handbrake once at speed, so the rear slides out and the drift scores; when the race time is up
+/// the result screen shows the banked total, which the briefing's leaderboard then shows as the
+/// player's best.
+/// </summary>
+public class DriftRaceTest : StartedGame
+{
+	[Test]
+	public void DriftFromTheBriefingScoresAndShowsItsResult()
+	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		Engine.Run(2f);
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		Engine.Run(2f);
+
+		var briefing = uiManager.Open<DriftBriefingScreen>();
+		Engine.Run(0.5f);
+		briefing.Init();
+		briefing.OnRacePressed();
+		Engine.Run(2f);
+		Assert.AreEqual("RaceDock", SceneManager.GetActiveScene().name);
+		var race = Object.FindObjectOfType<DriftRace>();
+		Assert.IsNotNull(race);
+		Assert.IsTrue(race.Running);
+
+		var hud = Object.FindObjectOfType<DriftHudButtonSteering>();
+		GameObject right = hud.transform.Find("rightButton/rightButton").gameObject;
+		GameObject handbrake = hud.transform.Find("handBrakeButton/handBrakeButton").gameObject;
+		var car = Object.FindObjectOfType<CarDriftRace>();
+		for (int tick = 0; tick < 1500 && car.SpeedKMH < 90f; tick++)
+			Engine.Frame(Time.fixedDeltaTime);
+		Assert.Greater(car.SpeedKMH, 90f);
+
+		right.SendMessage("OnPress", true);
+		handbrake.SendMessage("OnPress", true);
+		Engine.Run(0.4f);
+		handbrake.SendMessage("OnPress", false);
+		Engine.Run(4f);
+		right.SendMessage("OnPress", false);
+		// The drift is banked once the car has run straight for a while.
+		for (int tick = 0; tick < 500 && race.TotalScore <= 0d; tick++)
+			Engine.Frame(Time.fixedDeltaTime);
+		Assert.Greater(race.TotalScore, 0d);
+
+		for (int tick = 0; tick < 6000 && !race.Finished; tick++)
+			Engine.Frame(Time.fixedDeltaTime);
+		Assert.IsTrue(race.Finished);
+		Engine.Run(1f);
+		var result = uiManager.GetScreen<DriftResultScreen>();
+		Assert.IsNotNull(result);
+		Assert.AreEqual(((int)race.TotalScore).ToString(), result.transform.Find("totalScoreText/totalScoreText").GetComponent<UnityEngine.UI.Text>().text);
+
+		var leaderboard = DependencyInjector.Resolve<LeaderboardManager>();
+		EVTELIX.Network.Thrift.Model.DriftLeaderboardResponse best = null;
+		leaderboard.GetDriftLeaderBoard(response => best = response);
+		Assert.AreEqual(race.TotalScore, new Fint(best.Leaderboard.PlayerEntry.TotalScore).ToDouble());
+	}
+}

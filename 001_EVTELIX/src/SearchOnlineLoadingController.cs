@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// Waits while an opponent for a realtime drag race (REALTIME_BET) is searched; shows who was
-/// found, and starts the race once the race's connection is up. Back stops the search.
+/// found, and once the race's connection is up runs the bets round, whose end starts the race (a
+/// rematch searches again). Back stops the search.
 /// </summary>
 public class SearchOnlineLoadingController : NguiScreenController
 {
@@ -16,9 +17,19 @@ public class SearchOnlineLoadingController : NguiScreenController
 	[SerializeField]
 	protected UILabel opponentNameLabel;
 
+	[SerializeField]
+	private BetsController betsController;
+
 	protected override void OnStart()
 	{
-		searchOpponentManager.OnConnected = token => realtimeGameManager.StartRace();
+		betsController.OnLoadRace += realtimeGameManager.StartRace;
+		betsController.OnRematch += Search;
+		Search();
+	}
+
+	private void Search()
+	{
+		searchOpponentManager.OnConnected = token => betsController.StartBetsProcess(token, isDriftRace: false);
 		searchOpponentManager.SendSearchOpponentRequest(OnOpponentFound, OnSearchFailed);
 	}
 

@@ -1,0 +1,55 @@
+using EVTELIX.Network.Thrift.Model;
+using NUnit.Framework;
+using UnityEngine;
+
+/// <summary>
+/// Job 18 from the start: the map's realtime event opens the opponent search; the offline search
+/// finds a bot, the bets round (the offline server starts the race at once) loads the race, the
+/// player shifts on PERFECT to the line and the result screen shows the realtime race.
+/// </summary>
+public class RealtimeDragRaceTest : StartedGame
+{
+	[Test]
+	public void SearchBetsRaceAndResultAgainstTheBot()
+	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		Engine.Run(2f);
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		Engine.Run(2f);
+
+		var search = uiManager.Open<SearchOnlineLoadingController>();
+		Engine.Run(0.5f);
+		var realtime = DependencyInjector.Resolve<DragRealtimeGameManager>();
+		Assert.IsTrue(realtime.BotRace);
+		Assert.AreEqual(realtime.SearchResponse.Race.Opponent.Opponent.Name, search.transform.Find("opponentNameLabel/opponentNameLabel").GetComponent<UILabel>().text);
+
+		// The bets round has the offline server's word: the race starts.
+		var status = search.transform.Find("Bets/Status/Status").GetComponent<UnityEngine.UI.Text>();
+		Assert.AreEqual("labelProRTMStatusStartRace".Localize(), status.text);
+
+		RaceRealTime race = null;
+		for (int frame = 0; frame < 400 && race == null; frame++)
+		{
+			Engine.Frame(0.02f);
+			race = Object.FindObjectOfType<RaceRealTime>();
+		}
+		Assert.IsNotNull(race);
+		Engine.Run(2f);
+		DragRaceEnvironment strip = DependencyInjector.Resolve<EnvironmentManager>().GetDragRaceEnvironment();
+		DragHud hud = strip.PlayerController.DragHud;
+		hud.AcceleratorDown();
+		for (int tick = 0; tick < 3000 && !strip.PlayerController.Finished; tick++)
+		{
+			Engine.Frame(Time.fixedDeltaTime);
+			if (hud.RpmGrade == Grade.PERFECT)
+				hud.Gear();
+		}
+		Assert.IsTrue(strip.PlayerController.Finished);
+
+		Engine.Run(5f);
+		var result = uiManager.GetScreen<RaceResultScreenController>();
+		Assert.IsNotNull(result);
+		Assert.AreEqual((int)EventType.REALTIME_BET, result.Type);
+	}
+}

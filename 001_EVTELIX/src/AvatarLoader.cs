@@ -10,7 +10,8 @@ using UnityEngine.UI;
 /// <summary>
 /// Loads racers' avatars from the services they are known by: the Facebook picture, else the
 /// Gravatar of their e-mail. Pictures are kept by address once loaded. A racer known by none of
-/// them, or whose picture fails to load, has none (null).
+/// them, or whose picture fails to load, has none: onLoaded is not called, and the caller keeps
+/// its default picture.
 /// </summary>
 public class AvatarLoader : MonoBehaviour
 {
@@ -120,6 +121,5 @@ public class AvatarLoader : MonoBehaviour
 			onLoaded.Fire(texture);
 			yield break;
 		}
-		onLoaded.Fire(null);
 	}
 }

@@ -35,6 +35,7 @@ public class ServiceBindings : MonoBehaviour
 		Bind<DriftManager, OfflineDriftManager>();
 		Bind<DragRealtimeGameManager, OfflineDragRealtimeGameManager>();
 		Bind<DragSearchOpponentManager, OfflineDragSearchOpponentManager>();
+		Bind<RumbleEventManager, OfflineRumbleEventManager>();
 		// The device's store: every purchase unpaid.
 		Bind<InAppPurchaseManager, StoreInAppPurchaseManager>();
 		// The platform's achievements: Google Play Games.

@@ -25,7 +25,7 @@ public class BaseTab : InjectTarget
     [Inject]
     private CarAssetManager carAssetManager;
 
-    protected UIView View;
+    protected DeprecatedUIView View;
     protected VMNewStorage NewStorage;
     public Action OnLoadingChanged;
     private bool loading;

@@ -202,6 +202,14 @@ public class BlueprintFilter
     /// Only blueprints and improvers are kept. A car model choice wins over a class tier choice
     /// when both flags are set. Items with IsMechanicLock are always dropped here.
     /// </summary>
+    /// <summary>
+    /// As below, for the given car's model and class.
+    /// </summary>
+    public List<NDataMarketItem> FilterItems(List<NDataMarketItem> storageItems, EVTELIX.Cars.Car car)
+    {
+        return FilterItems(storageItems, car.Id, car.ClassId);
+    }
+
     public List<NDataMarketItem> FilterItems(List<NDataMarketItem> storageItems, int carId, int carClassId)
     {
         var filteredCollections = storageItems

@@ -346,6 +346,14 @@ public partial class CrewManager {
 		}, e => onFailure.Fire() );
 	}
 
+	/// <summary>
+	/// The promoter's event as the older promoter screen asks it: for the given profile's current
+	/// car, which is the one the request is made for.
+	/// </summary>
+	public void UseCrewPromoter( EVTELIX.Profile profile, PlayerCar car, Price price, EVTELIX.Network.Thrift.Model.EventType evt, Action onSucceed, Action onError ) {
+		UsePromoter( price, null, evt, onSucceed, onError );
+	}
+
 	public virtual void RepairEngine( Action onSuccess, long carId ) {
 		var playerCar = settings.Profile.PlayerCars.GetCarById( carId );
 		var price = new Price {Amount = playerCar.ThriftPlayerCar.EngineBlownRepairCost};

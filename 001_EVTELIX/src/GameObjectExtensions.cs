@@ -159,6 +159,15 @@ public static class GameObjectExtensions
 	}
 
 	/// <summary>
+	/// Runs the action on each direct child of the component's object.
+	/// </summary>
+	public static void ForEachTransformChild(this Component component, System.Action<Transform> action)
+	{
+		foreach (Transform child in component.transform)
+			action(child);
+	}
+
+	/// <summary>
 	/// Destroys the object at the end of the frame.
 	/// </summary>
 	public static void Destroy(this GameObject go)

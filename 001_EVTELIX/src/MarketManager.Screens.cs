@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using EVTELIX;
+using EVTELIX.Network.Thrift.Model;
+using Car = EVTELIX.Cars.Car;
 
 /// <summary>
 /// The parts of the market that the inventory screen's tabs and the market screen use: their
@@ -16,7 +18,18 @@ public abstract partial class MarketManager
 	/// <summary>
 	/// The market screen's filter of the lots.
 	/// </summary>
-	public BlueprintFilter MarketFilter { get; } = new BlueprintFilter();
+	public BlueprintFilter MarketFilter
+	{
+		get { return GetFilterForTab(InventoryTabType.Market)[InventorySectionType.Blueprints]; }
+	}
+
+	/// <summary>
+	/// The storage screen's filter of the blueprints, the storage tab's own.
+	/// </summary>
+	public BlueprintFilter StorageFilter
+	{
+		get { return GetFilterForTab(InventoryTabType.Storage)[InventorySectionType.Blueprints]; }
+	}
 
 	/// <summary>
 	/// Registers the section filters of an inventory tab (once; a second call keeps them).
@@ -55,5 +68,69 @@ public abstract partial class MarketManager
 			return true;
 		}
 		return DateUtils.ToUnixTimestamp(time) + settings.Config.MarketConfig.RefreshCooldownInSeconds < DateUtils.ToUnixTimestamp(DateTime.Now);
+	}
+	/// <summary>
+	/// Buys another racer's lot, as the inventory screen's market tab asks it: the callbacks get
+	/// the lot back, and a failure with it.
+	/// </summary>
+	public void MarketPurchase(MarketItem marketItem, Price slotPrice, Action<MarketItem> onSuccess, Action<Exception, MarketItem> onFailure)
+	{
+		MarketPurchase(marketItem, slotPrice, () => onSuccess(marketItem), e => onFailure(e, marketItem));
+	}
+
+	/// <summary>
+	/// The storage's cards: the stored items, then the player's lots on sale (locked), each on its
+	/// car.
+	/// </summary>
+	public List<NDataMarketItem> GetStorageItems(Action<NDataMarketItem> clickCallback)
+	{
+		return GetStorageItems(settings, clickCallback);
+	}
+
+	/// <summary>
+	/// The storage's cards of the given settings' profile.
+	/// </summary>
+	public List<NDataMarketItem> GetStorageItems(Settings settings, Action<NDataMarketItem> clickCallback = null)
+	{
+		var items = new List<NDataMarketItem>();
+		foreach (InventoryItem item in settings.Profile.InventoryItems ?? new List<InventoryItem>())
+		{
+			items.Add(new NDataMarketItem(item, ItemCar(settings, item), clickCallback, null));
+		}
+		foreach (MarketItem lot in settings.Profile.MarketItemsOnSale ?? new List<MarketItem>())
+		{
+			// A lot on sale is market-locked: it can only be recalled.
+			items.Add(new NDataMarketItem(lot.InventoryItem, ItemCar(settings, lot.InventoryItem), clickCallback, null) { IsLocked = true });
+		}
+		return items;
+	}
+
+	/// <summary>
+	/// The bank's cards: the items waiting for a free storage slot.
+	/// </summary>
+	public List<NDataMarketItem> GetInventoryPendingItems(Action<NDataMarketItem> clickCallback)
+	{
+		var items = new List<NDataMarketItem>();
+		foreach (InventoryItem item in settings.Profile.PendingInventoryItems ?? new List<InventoryItem>())
+		{
+			items.Add(new NDataMarketItem(item, ItemCar(item), clickCallback, null));
+		}
+		return items;
+	}
+
+	/// <summary>
+	/// The car an item is made for; an item for no car belongs to the current car.
+	/// </summary>
+	private Car ItemCar(InventoryItem item)
+	{
+		return ItemCar(settings, item);
+	}
+
+	private static Car ItemCar(Settings settings, InventoryItem item)
+	{
+		int carId = item.UpgradeBlueprint != null ? item.UpgradeBlueprint.CarId
+			: item.UpgradeBlueprintImprover != null ? item.UpgradeBlueprintImprover.CarId
+			: item.SuspensionTuningUpgrade != null ? item.SuspensionTuningUpgrade.CarId : 0;
+		return settings.Cars[carId] ?? settings.Profile.PlayerCars.CurrentCar.StockCar;
 	}
 }

@@ -70,6 +70,23 @@ public abstract partial class MarketManager
 			byCar = false;
 			stars.Clear();
 		}
+
+		/// <summary>
+		/// Sets an inventory tab's improver filter to these choices: the current car's model, and
+		/// the improver kinds of the chosen star counts.
+		/// </summary>
+		public void CopyTo(BlueprintFilter filter)
+		{
+			filter.IsCarModelSelected = byCar;
+			filter.ClearImprovers();
+			foreach (UpgradeBlueprintImproverType type in Enum.GetValues(typeof(UpgradeBlueprintImproverType)))
+			{
+				if (stars.Contains(VMNewStorage.GetImproverStarsCount(new InventoryItem { UpgradeBlueprintImprover = new UpgradeBlueprintImprover { Type = type } })))
+				{
+					filter.AddImproverTypeTofilter(type);
+				}
+			}
+		}
 	}
 
 	/// <summary>
@@ -146,6 +163,29 @@ public abstract partial class MarketManager
 			categories.Clear();
 			byCarClassTier = false;
 			onlyOnSale = false;
+		}
+
+		/// <summary>
+		/// Sets an inventory tab's blueprint filter to these choices; the stars are the
+		/// blueprints' plus points, and the cards on sale are the locked ones.
+		/// </summary>
+		public new void CopyTo(BlueprintFilter filter)
+		{
+			filter.ClearFilter();
+			filter.IsCarModelSelected = IsFilterByCar();
+			filter.IsCarClassTierSelected = byCarClassTier;
+			filter.IsLockedItemsOnly = onlyOnSale;
+			foreach (UpgradeCategory category in categories)
+			{
+				filter.AddCategoryToFilter(category);
+			}
+			for (int plusPoints = 0; plusPoints <= 3; plusPoints++)
+			{
+				if (IsFilterByStars(plusPoints))
+				{
+					filter.AddPlusPointToFilter(plusPoints);
+				}
+			}
 		}
 	}
 

@@ -133,13 +133,13 @@ public class MarketTab : BaseTab
                 }
 
                 NDataProfileShort.GetOrAdd().Init(
-                    profileId: profileId,
-                    data: shortProfile,
-                    username: selectedItem.MarketItem.Username,
-                    isHidden: isHidden,
+                    userId: profileId,
+                    shortProfile: shortProfile,
+                    playerName: selectedItem.MarketItem.Username,
+                    isHiddenProfile: isHidden,
                     team: team);
                 NDataProfileShort.GetOrAdd().IsShowRaceScreenBackgroundProperty.SetValue(false);
-                UIRootManager.OpenView<VMProfileShortPopup>();
+                UIRootManager.OpenView<ProfileShortPopupController>().Init(profileId, shortProfile, isHidden, team, selectedItem.MarketItem.Username);
             });
     }
 

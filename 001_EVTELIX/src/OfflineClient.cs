@@ -467,6 +467,8 @@ public partial class OfflineClient : Client
 		// Purchased slots are increased on the Thrift copy passed to UpdateProfile, not on the
 		// Profile object.
 		updatedProfile.InventoryPurchasedSlots += quantity;
+		// The pending items claimed with the slots move into the bought slots.
+		MovePendingItems(updatedProfile, pendingItems);
 		UpdateProfile(settings_.Profile, updatedProfile, null, null);
 		onSuccess();
 	}
@@ -482,6 +484,8 @@ public partial class OfflineClient : Client
 		{
 			if (item.InventoryItem.Id == inventoryId) {
 				profile.MarketItemsOnSale.Remove(item);
+				// The recalled item comes back to the storage.
+				profile.InventoryItems.Add(item.InventoryItem);
 				break;
 			}
 		}
@@ -515,7 +519,7 @@ public partial class OfflineClient : Client
 
 	public override void MarketSale(int inventoryId, Price price, Price slotPrice, Action onSuccess, Action<Exception> onFailure)
 	{
-		onSuccess();
+		PutOnSale(inventoryId, price, slotPrice, onSuccess, onFailure);
 	}
 
 	public override void GetShortProfile(long profileId, Action<GetShortProfileResponse> onSuccess, Action<Exception> onFailure)

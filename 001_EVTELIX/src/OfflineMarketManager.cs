@@ -15,6 +15,8 @@ public class OfflineMarketManager : MarketManager
     private ApplicationEventDispatcher applicationEventDispatcher;
     [Inject]
     private ResponseHandler responseHandler;
+    [Inject]
+    private EVTELIX.Network.Client client;
 
     private List<InventoryItemModel> marketItemModels = new List<InventoryItemModel>(0);
 
@@ -199,6 +201,7 @@ public class OfflineMarketManager : MarketManager
             if (item.InventoryItem.Id == inventoryId)
             {
                 profile.MarketItemsOnSale.Remove(item);
+                profile.InventoryItems.Add(item.InventoryItem);
                 break;
             }
         }
@@ -237,8 +240,8 @@ public class OfflineMarketManager : MarketManager
 
     public override void MarketSale(int inventoryId, Price price, Price slotPrice, Action onSuccess, Action<Exception> onFailure)
     {
-        // Reports success without changing the profile.
-        onSuccess();
+        // The offline client moves the item from the inventory to the player's lots.
+        client.MarketSale(inventoryId, price, slotPrice, onSuccess, onFailure);
     }
 
     /// <summary>

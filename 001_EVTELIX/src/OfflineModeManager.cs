@@ -55,13 +55,17 @@ public class OfflineModeManager
 	}
 
 	/// <summary>
-	/// A new profile with no cars and no password, named after its id.
+	/// A new profile with no cars, no items and no password, named after its id.
 	/// </summary>
 	public Profile CreateProfile()
 	{
 		int id = NextId;
 		var profile = new Profile(settings, id, new byte[0]);
 		profile.Username = "Player" + id;
+		// As the server sends them: the storage, the bank and the lots on sale, all empty.
+		profile.InventoryItems = new List<InventoryItem>();
+		profile.PendingInventoryItems = new List<InventoryItem>();
+		profile.MarketItemsOnSale = new List<MarketItem>();
 		return profile;
 	}
 

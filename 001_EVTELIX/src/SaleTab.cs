@@ -237,7 +237,7 @@ public class SaleTab : BaseTab
         {
           NDataTicker context = N2ORootContext.GetContext<NDataTicker>();
           context.AddMessageTicker(Localization.Get("labelItemBeenSold"));
-          context.ShowNextTicker(null);
+          context.ShowNextTicker();
           UpdateMarketListItems();
         }
         else

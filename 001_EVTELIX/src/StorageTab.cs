@@ -160,7 +160,7 @@ public class StorageTab : BaseTab
         bool isFilterButtonAvailable = false;
         // Only these three sections offer the filter button. The "not empty" marker is read from
         // the filter of the tab type that ApplySection has just set.
-        if (sectionType == InventorySectionType.All || sectionType == InventorySectionType.ReRolls || sectionType == InventorySectionType.Upgrades)
+        if (sectionType == InventorySectionType.Blueprints || sectionType == InventorySectionType.ReRolls || sectionType == InventorySectionType.Upgrades)
         {
             isFilterButtonAvailable = true;
             filtersNotEmpty = MarketManager.GetFilterForTab(NewStorage.CurrentTabType)[sectionType].HasFilters();
@@ -178,7 +178,7 @@ public class StorageTab : BaseTab
         case InventorySectionType.Blueprints:
             View.CloseAndOpenAnotherView<VMFilterStorage>((ViewModel) => 
             {
-                VMFilterStorage filterStorage = ViewModel as VMFilterStorage;
+                VMFilterStorage filterStorage = UIRootManager.GetView<VMFilterStorage>();
                 filterStorage.SetStorageItems(invItems);
             });
             break;
@@ -186,7 +186,7 @@ public class StorageTab : BaseTab
         case InventorySectionType.ReRolls:
             View.CloseAndOpenAnotherView<VMFilterUpgradeCard>((ViewModel) =>
             {
-                VMFilterUpgradeCard filterUpgradeCard = ViewModel as VMFilterUpgradeCard;
+                VMFilterUpgradeCard filterUpgradeCard = UIRootManager.GetView<VMFilterUpgradeCard>();
                 filterUpgradeCard.SetStorageItems(invItems);
                 filterUpgradeCard.SectionType = NewStorage.CurrentSectionType;
                 filterUpgradeCard.StorageFromMechanic = NewStorage.StorageFromMechanic;
@@ -564,7 +564,7 @@ public class StorageTab : BaseTab
         CrewMechanicWorkType crewWorkType = mechanicManager.GetCrewMechanicRequestType(improver.UpgradeBlueprintImprover.Type);
 
         // The storage view is closed first, and the mechanic view is opened in its close callback.
-        UIRootManager.CloseView<VMNewStorage>((v1) => 
+        View.Close(() => 
         {
             UIRootManager.OpenView<VMMechanicCommon>((v2) => 
             {
@@ -600,9 +600,9 @@ public class StorageTab : BaseTab
         }
         else
         {
-            VMUpgrades.UpgradesCategory = selectedItem.InventoryItem.UpgradeBlueprint.Category;
-            VMUpgrades.SelectedStorageBlueprint = selectedItem.InventoryItem.Id;
-            View.CloseAndOpenAnotherView<VMUpgrades>();
+            UpgradeCategory upgradesCategory = selectedItem.InventoryItem.UpgradeBlueprint.Category;
+            int selectedStorageBlueprint = selectedItem.InventoryItem.Id;
+            NewStorage.CloseScreen(() => DependencyInjector.Resolve<UIManager>().Open<UpgradesScreenController>().Init(upgradesCategory, selectedStorageBlueprint));
         }
     }
 
@@ -666,7 +666,7 @@ public class StorageTab : BaseTab
         else
         {
             MarketManager.GetFilterForTab(NewStorage.CurrentTabType)[NewStorage.CurrentSectionType].ClearFilter();
-            var isSectionNotEmpty = (NewStorage.NDataNewStorage.IsBlueprintsEnable && NewStorage.CurrentSectionType == InventorySectionType.All) ||
+            var isSectionNotEmpty = (NewStorage.NDataNewStorage.IsBlueprintsEnable && NewStorage.CurrentSectionType == InventorySectionType.Blueprints) ||
                     (NewStorage.NDataNewStorage.IsUpgradesEnable && NewStorage.CurrentSectionType == InventorySectionType.Upgrades) ||
                     (NewStorage.NDataNewStorage.IsReRollEnable && NewStorage.CurrentSectionType == InventorySectionType.ReRolls);
             if (!isSectionNotEmpty)
@@ -691,7 +691,7 @@ public class StorageTab : BaseTab
         }
         if (item.InventoryItem.__isset.upgradeBlueprint)
         {
-            if (section == InventorySectionType.All)
+            if (section == InventorySectionType.Blueprints)
             {
                 Context.IsBlueprintImproverApply = false;
             }

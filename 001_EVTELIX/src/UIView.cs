@@ -153,6 +153,14 @@ public class UIView : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Closes this view, then opens T.
+	/// </summary>
+	public void CloseAndShowAnotherView<T>() where T : BaseScreenController
+	{
+		Close(vm => UIRootManager.OpenView<T>());
+	}
+
 	public void Hide (Action onHidden = null)
 	{
 		if(OnGamepadViewHiding != null)

@@ -128,6 +128,26 @@ public class VMFilterStorage : DeprecatedViewModelAbstract
         UpdateSelectionRects();
     }
 
+    /// <summary>
+    /// The inventory screen's storage tab opens the dialog on its cards: the choices then become
+    /// the tab's blueprint filter, and the dialog goes back to the tab when it closes.
+    /// </summary>
+    public void SetStorageItems(List<NDataMarketItem> items)
+    {
+        storageItems = items;
+    }
+
+    private List<NDataMarketItem> storageItems;
+
+    protected override void OnClose()
+    {
+        if (storageItems != null)
+        {
+            this.Filter.CopyTo(inventoryManager.GetFilterForTab(InventoryTabType.Storage)[InventorySectionType.Blueprints]);
+            VMNewStorage.OpenStorage(uiManager, InventorySectionType.Blueprints, false);
+        }
+    }
+
     public override void OnBackPressed()
     {
         // The filter object belongs to MarketManager, so without this restore the edits would

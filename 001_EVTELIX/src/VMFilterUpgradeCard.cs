@@ -47,6 +47,43 @@ public class VMFilterUpgradeCard : DeprecatedViewModelAbstract {
         get { return MarketFilters ? inventoryManager.FilterMarketImprovers : inventoryManager.FilterStorageImprovers; }
     }
 
+    private List<NDataMarketItem> storageItems;
+
+    private InventorySectionType sectionType = InventorySectionType.ReRolls;
+
+    /// <summary>
+    /// The inventory screen's storage tab opens the dialog on its cards: the choices then become
+    /// the filter of the tab's section, and the dialog goes back to the tab when it closes.
+    /// </summary>
+    public void SetStorageItems(List<NDataMarketItem> items) {
+        storageItems = items;
+        MarketFilters = false;
+        UpdateSelectionRects();
+    }
+
+    /// <summary>
+    /// The storage tab's section: the rerolls or the improvers.
+    /// </summary>
+    public InventorySectionType SectionType {
+        get { return sectionType; }
+        set {
+            sectionType = value;
+            Rerolls = value == InventorySectionType.ReRolls;
+        }
+    }
+
+    /// <summary>
+    /// Whether the storage tab was opened from the mechanic, which it is again on return.
+    /// </summary>
+    public bool StorageFromMechanic { get; set; }
+
+    protected override void OnClose() {
+        if (storageItems != null) {
+            this.Filter.CopyTo(inventoryManager.GetFilterForTab(InventoryTabType.Storage)[sectionType]);
+            VMNewStorage.OpenStorage(uiManager, sectionType, StorageFromMechanic);
+        }
+    }
+
     private void UpdateSelectionRects() {
         // The by-car filter exists only in storage mode. Its button is hidden in market mode.
         if (MarketFilters == false) {

@@ -55,9 +55,22 @@ public abstract class VMHistoryAware : DeprecatedViewModelAbstract
 			return new Entry(global::WindowHistory.PopFromHistory(depth));
 		}
 
+		public Entry Pop()
+		{
+			return new Entry(global::WindowHistory.Pop());
+		}
+
 		public bool PeekEquals(Type screenType)
 		{
 			return global::WindowHistory.PeekEquals(screenType);
+		}
+
+		/// <summary>
+		/// As the older screens ask it, by the prefab name of the screen on top.
+		/// </summary>
+		public bool PeekEquals(string screenName)
+		{
+			return global::WindowHistory.Count > 0 && (string)new Entry(global::WindowHistory.Peek()) == screenName;
 		}
 	}
 
@@ -119,30 +132,41 @@ public abstract class VMHistoryAware : DeprecatedViewModelAbstract
 
 	public override void OnBackPressed()
 	{
-		OnBackEvent();
+		if (!PreconfiguredButtonsLocked) OnBackEvent();
 	}
 
 	/// <summary>
-	/// The top bar's buttons; a press is dropped while input is locked.
+	/// While set, the screen's preconfigured buttons (back and the top bar's) drop their presses,
+	/// as while a request the screen waits on is under way.
+	/// </summary>
+	protected bool PreconfiguredButtonsLocked { get; set; }
+
+	private bool ButtonsLocked
+	{
+		get { return InputLocked || PreconfiguredButtonsLocked; }
+	}
+
+	/// <summary>
+	/// The top bar's buttons; a press is dropped while input or the buttons are locked.
 	/// </summary>
 	public void OnCarsFilterPressed()
 	{
-		if (!InputLocked) OnCarsFilterEvent();
+		if (!ButtonsLocked) OnCarsFilterEvent();
 	}
 
 	public void OnTeamChatPressed()
 	{
-		if (!InputLocked) OnTeamChatEvent();
+		if (!ButtonsLocked) OnTeamChatEvent();
 	}
 
 	public void OnMarketPressed()
 	{
-		if (!InputLocked) OnMarketEvent();
+		if (!ButtonsLocked) OnMarketEvent();
 	}
 
 	public void OnGaragePressed()
 	{
-		if (!InputLocked) OnGarageEvent();
+		if (!ButtonsLocked) OnGarageEvent();
 	}
 
 	protected Type PopFromHistory(int depth = 1)

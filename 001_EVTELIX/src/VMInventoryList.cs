@@ -82,9 +82,9 @@ public class VMInventoryList : ViewModelAbstract
             NDataSellingItem sellingData = NDataSellingItem.GetOrAdd();
             sellingData.Init(inventoryItemData.Id);
 
-            UIRootManager.OpenView<VMAuctionSell>(null, null, (ViewModelAbstract vm) =>
+            UIRootManager.OpenView<VMStorageSell>(null, null, (ViewModelAbstract vm) =>
             {
-                var v = (VMAuctionSell)vm;
+                var v = (VMStorageSell)vm;
                 // Only a successful listing closes this list; a cancelled sell screen returns
                 // here.
                 if (v.ItemPlacedOnAuction)

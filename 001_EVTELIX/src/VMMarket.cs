@@ -84,7 +84,7 @@ public class VMMarket : VMHistoryAware
 
     protected override void OnCarsFilterEvent()
     {
-        View.CloseAndShowAnotherView<VMFilterMarket>();
+        View.CloseAndOpenAnotherView<VMFilterMarket>(vm => VMFilterMarket.ReturnTo = typeof(VMMarket));
     }
 
     #endregion
@@ -347,7 +347,7 @@ public class VMMarket : VMHistoryAware
                 {
                     NDataProfileShortContext.GetOrAdd().Init(profileId, shortProfile, selectedItem.marketItem.Username, isHidden, team);
                     NDataProfileShortContext.GetOrAdd().IsShowRaceScreenBackgroundProperty.SetValue(false);
-                    UIRootManager.OpenView<VMProfileShortPopup>();
+                    UIRootManager.OpenView<ProfileShortPopupController>().Init(profileId, shortProfile, isHidden, team, selectedItem.marketItem.Username);
                 }
             });
     }

@@ -2,7 +2,7 @@ using EVTELIX.Network.Thrift.Model;
 using System;
 using System.Collections.Generic;
 
-public class VMNewStorage : VMHistoryAware
+public class VMNewStorage : ViewModelWithContextAbstract
 {
 	[Inject]
 	private MechanicManager mechanicManager;
@@ -191,7 +191,7 @@ public class VMNewStorage : VMHistoryAware
 			// map plus the mechanic screen are rebuilt instead of taking the normal back
 			// navigation.
 			history.Pop();
-			View.CloseAndOpenAnotherView<VMMapScreen>(null, delegate
+			View.CloseAndOpenAnotherView<MapMainScreenController>(null, delegate
 			{
 				UIRootManager.OpenView<VMMechanicCommon>(delegate(ViewModelAbstract v)
 				{
@@ -364,6 +364,18 @@ public class VMNewStorage : VMHistoryAware
 	{
 		// A late event that arrives after deactivation, when no tab is current, clears loading.
 		Loading = (currentTab != null && currentTab.Loading);
+	}
+
+	/// <summary>
+	/// Opens the screen on its storage tab, at the given section.
+	/// </summary>
+	public static VMNewStorage OpenStorage(UIManager uiManager, InventorySectionType section, bool fromMechanic)
+	{
+		VMNewStorage storage = uiManager.Open<VMNewStorage>();
+		storage.ShowTabType = InventoryTabType.Storage;
+		storage.StorageFromMechanic = fromMechanic;
+		storage.currentSectionType = section;
+		return storage;
 	}
 
 	public static string GetInventoryItemName(InventoryItem item)

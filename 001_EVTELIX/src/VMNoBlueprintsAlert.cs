@@ -1,12 +1,6 @@
 using System.Collections;
 using EVTELIX.Network.Thrift.Model;
-using E2.Player;
-using E2.DataLoader;
-using Valdavio;
 using Hashtable = ExitGames.Client.Exit_Games.GProtocol.Hashtable;
-using Engine.Utility;
-using Me2Core;
-using GameLogic.Shop.Core;
 
 /// <summary>
 /// Alert for missing blueprints. It has no callbacks, so back only closes it.

@@ -138,7 +138,7 @@ public class VMPromoter : VMHistoryAware
 		// this screen.
 		WindowHistory.PopFromHistory( 1 );
 
-		View.Close(delegate(ViewModelAbstract vm)
+		View.Close(delegate
 		{
 			crewManager.UseCrewMember( CrewSpeciality.PROMOTER, UseCrewPromoter );
 		});
@@ -168,7 +168,7 @@ public class VMPromoter : VMHistoryAware
 	{
 		UnlockInput();
 		uiManager.CloseLoading();
-		VMMapScreen mapScreenVM = uiManager.GetViewModel<VMMapScreen>();
+		MapMainScreenController mapScreenVM = uiManager.GetViewModel<MapMainScreenController>();
 		if( mapScreenVM != null )
 			mapScreenVM.UpdateEvents( POSSIBLE_EVENT_TYPES[ context.Events.SelectedIndex ] );
 	}
@@ -182,6 +182,6 @@ public class VMPromoter : VMHistoryAware
 			WindowHistory.PopFromHistory( 1 );
 
 		UnlockInput();
-		uiManager.OpenViewOrScreen( WindowHistory.PopFromHistory( 1 ) );
+		uiManager.OpenViewOrScreen( (System.Type)WindowHistory.PopFromHistory( 1 ) );
 	}
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 using System;
 using EVTELIX;
 using Car = EVTELIX.Cars.Car;
@@ -86,7 +87,7 @@ public class VMStorage : VMHistoryAware {
             // SetConsumablesCount has just reset every count to "x N", so only the matching part's
             // label is overwritten with this item's status.
             if(selectedItem.NeedConsumable) {
-                switch(selectedItem.ConsumableType) {
+                switch((Consumable)selectedItem.ConsumableType) {
                     // The case order here does not follow the property numbers, because properties
                     // are filled by enum position in SetConsumablesCount.
                     case Consumable.BRAKES:
@@ -144,9 +145,9 @@ public class VMStorage : VMHistoryAware {
                                  car.Tier + "/" + car.Class + "]\n\n!!!\n");
             } else {
                 // These statics hand the blueprint to the upgrades screen, which is opened next.
-                VMUpgrades.UpgradesCategory = inventoryItemData.InventoryItem.UpgradeBlueprint.Category;
-                VMUpgrades.SelectedStorageBlueprint = inventoryItemData.InventoryItem.Id;
-                View.CloseAndShowAnotherView<VMUpgrades>();
+                UpgradeCategory upgradesCategory = inventoryItemData.InventoryItem.UpgradeBlueprint.Category;
+                int selectedStorageBlueprint = inventoryItemData.InventoryItem.Id;
+                CloseScreen(() => uiManager.Open<UpgradesScreenController>().Init(upgradesCategory, selectedStorageBlueprint));
             }
         }
     }
@@ -159,7 +160,7 @@ public class VMStorage : VMHistoryAware {
             currentSellingItem = inventoryItemData;
             NDataSellingItem.GetOrAdd().Init(currentSellingItem.InventoryItem.Id);
 
-            UIRootManager.OpenView<VMStorageSell>(callBackAfterClose:vm => {
+            UIRootManager.OpenView<VMStorageSell>(onHidden:vm => {
                 VMStorageSell vmStorageSell = (VMStorageSell)vm;
 
                 // An auctioned item is followed to the auction screen; otherwise the list is
@@ -259,8 +260,8 @@ public class VMStorage : VMHistoryAware {
         // Recalls selectedItem, not the item passed to the cancel callback, so a slot click must
         // have selected it first.
         client.MarketRecall(selectedItem.InventoryItem.Id, marketRecallPrice, OnMarketItemRecallSuccess, exception => {
-            if (exception.GetType().IsAssignableFrom(typeof(Client.ClientServerException))) {
-                Client.ClientServerException serverException = (Client.ClientServerException) exception;
+            if (exception.GetType().IsAssignableFrom(typeof(ClientServerException))) {
+                ClientServerException serverException = (ClientServerException) exception;
                 // An item sold before the recall arrived is shown as a ticker message instead of
                 // going through error handling.
                 if (serverException.Error == ResponseError.MARKET_ITEM_SOLD) {

@@ -455,10 +455,10 @@ public class VMStorageNew : VMHistoryAware
         return;
       }
 
-      VMUpgrades.UpgradesCategory = selectedItem.InventoryItem.UpgradeBlueprint.Category;
-      VMUpgrades.SelectedStorageBlueprint = selectedItem.InventoryItem.Id;
+      UpgradeCategory upgradesCategory = selectedItem.InventoryItem.UpgradeBlueprint.Category;
+      int selectedStorageBlueprint = selectedItem.InventoryItem.Id;
 
-      View.CloseAndShowAnotherView<VMUpgrades>();
+      CloseScreen(() => uiManager.Open<UpgradesScreenController>().Init(upgradesCategory, selectedStorageBlueprint));
     }
   }
 
@@ -519,7 +519,7 @@ public class VMStorageNew : VMHistoryAware
   {
     if (inventoryItem.NeedConsumable)
     {
-      switch (inventoryItem.ConsumableType)
+      switch ((Consumable)inventoryItem.ConsumableType)
       {
         case Consumable.CONSUMABLE_DIVE: context.Consumable6Property.SetValue(selectedItem.ConsumableCountStatus); break;
         case Consumable.CONSUMABLE_GRIP: context.Consumable1Property.SetValue(selectedItem.ConsumableCountStatus); break;

@@ -26,6 +26,11 @@ public static class WindowHistory
         return (history.Count > 0) ? history.Pop() : null;
     }
 
+    public static int Count
+    {
+        get { return history.Count; }
+    }
+
     public static Type Peek()
     {
         // Stack.Peek throws on an empty stack, unlike Pop here.

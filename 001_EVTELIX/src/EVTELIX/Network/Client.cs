@@ -511,15 +511,23 @@ namespace EVTELIX.Network
 			SendProfileChange(Operation.MARKET_PURCHASE_SLOT, new ProfileChangeRequest { Price = price }, onSuccess, onFailure);
 		}
 
-		public virtual void MarketRecall(int inventoryId, Price marketRecallPrice, Action onSuccess, Action<Exception> onFailure)
+		public virtual void MarketRecall(int marketItemId, Price recallPrice, Action onSuccess, Action<Exception> onError)
 		{
-			SendProfileChange(Operation.MARKET_RECALL, new ProfileChangeRequest { InventoryItemId = inventoryId, Price = marketRecallPrice }, onSuccess, onFailure);
+			SendProfileChange(Operation.MARKET_RECALL, new ProfileChangeRequest { InventoryItemId = marketItemId, Price = recallPrice }, onSuccess, onError);
 		}
 
 		public virtual void MarketAds(Profile profile, int carId, Action<List<MarketItem>> onSuccess, Action<Exception> onFailure, Price price = null)
 		{
 			var request = new ProfileChangeRequest { CarId = carId, Price = price };
 			Send<ProfileChangeRequest, MarketAdsResponse>(Operation.MARKET_ADS, request, r => onSuccess.Fire(r.MarketItems), onFailure);
+		}
+
+		/// <summary>
+		/// The market's lots for the player's car.
+		/// </summary>
+		public void MarketAds(PlayerCar car, Action<List<MarketItem>> onSuccess, Action<Exception> onFailure)
+		{
+			MarketAds(settings_.Profile, car.CarId, onSuccess, onFailure);
 		}
 
 		public virtual void MarketPurchase(MarketItem marketItem, Price slotPrice, Action onSuccess, Action<Exception> onFailure)

@@ -50,4 +50,97 @@ public class InventoryScreenTests : StartedGame
 		Assert.AreEqual(funds - lot.Price.Amount, Settings.Profile.Funds);
 		Assert.IsFalse(Enumerable.Range(0, lots.ItemsCount).Any(i => lots.GetItem(i).MarketItem.InventoryItem.Id == lot.InventoryItem.Id));
 	}
+	private InventoryItem GiveBlueprint(bool pending = false)
+	{
+		var item = DependencyInjector.Resolve<OfflineModeManager>().CreateBlueprintInventoryItem(Settings.Profile.PlayerCars.CurrentCar);
+		(pending ? Settings.Profile.PendingInventoryItems : Settings.Profile.InventoryItems).Add(item);
+		return item;
+	}
+
+	private static NDataMarketItem Card(NDataMarketList list, int inventoryItemId)
+	{
+		return list.MarketItemList.Items.FirstOrDefault(card => card.InventoryItem != null && card.InventoryItem.Id == inventoryItemId);
+	}
+
+	[Test]
+	public void SaleTabBuysASlotAnItemPutOnSaleShowsThereAndARecallBringsItBack()
+	{
+		var blueprint = GiveBlueprint();
+		Settings.Profile.PremiumFunds = 1000;
+		var inventory = OpenInventory();
+
+		inventory.Sale();
+		Engine.Run(1f);
+		var sale = inventory.NDataNewStorage.Sale;
+		int slots = Settings.Profile.MarketPurchasedSlots;
+		int emptySlots = sale.MarketItemList.Items.Count(card => card.SlotType == ItemSlotType.EmptySlot);
+		sale.MarketItemList.Items.Last(card => card.SlotType == ItemSlotType.LockedSlot).SelectThisMarketItem();
+		Engine.Run(1f);
+		Assert.AreEqual(slots + 1, Settings.Profile.MarketPurchasedSlots);
+		Assert.Less(Settings.Profile.PremiumFunds, 1000);
+		Assert.AreEqual(emptySlots + 1, sale.MarketItemList.Items.Count(card => card.SlotType == ItemSlotType.EmptySlot));
+
+		inventory.Storage();
+		Engine.Run(1f);
+		Card(inventory.NDataNewStorage.Storage, blueprint.Id).SelectThisMarketItem();
+		inventory.Action2();
+		Engine.Run(1f);
+		uiManager.GetScreen<VMStorageSell>().PutOnAuction();
+		Engine.Run(1f);
+		Assert.IsFalse(Settings.Profile.InventoryItems.Any(item => item.Id == blueprint.Id));
+		Assert.AreEqual(blueprint.Id, Settings.Profile.MarketItemsOnSale.Single().InventoryItem.Id);
+
+		inventory.Sale();
+		Engine.Run(1f);
+		Assert.IsNotNull(Card(sale, blueprint.Id));
+		int gold = Settings.Profile.PremiumFunds;
+		inventory.Action1();
+		Engine.Run(1f);
+		Assert.IsEmpty(Settings.Profile.MarketItemsOnSale);
+		Assert.IsTrue(Settings.Profile.InventoryItems.Any(item => item.Id == blueprint.Id));
+		Assert.IsNull(Card(sale, blueprint.Id));
+		Assert.LessOrEqual(Settings.Profile.PremiumFunds, gold);
+	}
+
+	[Test]
+	public void StorageListsItemsSellsOneInstallsAnotherAndTheBankClaimsAPendingOne()
+	{
+		var sold = GiveBlueprint();
+		var installed = GiveBlueprint();
+		var pending = GiveBlueprint(true);
+		var inventory = OpenInventory();
+
+		inventory.Storage();
+		Engine.Run(1f);
+		var storage = inventory.NDataNewStorage.Storage;
+		Assert.IsNotNull(Card(storage, sold.Id));
+		Assert.IsNotNull(Card(storage, installed.Id));
+		Assert.IsNull(Card(storage, pending.Id));
+
+		int funds = Settings.Profile.PremiumFunds;
+		Card(storage, sold.Id).SelectThisMarketItem();
+		inventory.Action2();
+		Engine.Run(1f);
+		uiManager.GetScreen<VMStorageSell>().Sell();
+		Engine.Run(1f);
+		Assert.IsFalse(Settings.Profile.InventoryItems.Any(item => item.Id == sold.Id));
+		Assert.IsNull(Card(storage, sold.Id));
+
+		inventory.Bank();
+		Engine.Run(1f);
+		Assert.IsNotNull(Card(inventory.NDataNewStorage.Bank, pending.Id));
+		inventory.Action1();
+		Engine.Run(1f);
+		Assert.IsEmpty(Settings.Profile.PendingInventoryItems);
+		Assert.IsTrue(Settings.Profile.InventoryItems.Any(item => item.Id == pending.Id));
+
+		inventory.Storage();
+		Engine.Run(1f);
+		Card(storage, installed.Id).SelectThisMarketItem();
+		inventory.Action1();
+		Engine.Run(2f);
+		var upgrades = uiManager.GetScreen<UpgradesScreenController>();
+		Assert.IsNotNull(upgrades);
+		Assert.IsNull(uiManager.GetScreen<VMNewStorage>());
+	}
 }

@@ -241,7 +241,7 @@ public class OfflineMarketManager : MarketManager
     public override void MarketSale(int inventoryId, Price price, Price slotPrice, Action onSuccess, Action<Exception> onFailure)
     {
         // The offline client moves the item from the inventory to the player's lots.
-        client.MarketSale(inventoryId, price, slotPrice, onSuccess, onFailure);
+        client.MarketSale(inventoryId, price, slotPrice, () => { UpdateAuctionItems(); onSuccess(); }, onFailure);
     }
 
     /// <summary>

@@ -14,6 +14,7 @@ namespace EVTELIX
 			Config = CreateConfig();
 			PurchaseProducts = CreatePurchaseProducts();
 			SetCrewPrices();
+			SetMarketPrices();
 		}
 
 		/// <summary>
@@ -32,6 +33,7 @@ namespace EVTELIX
 					prices[entry.Key] = entry.Value;
 			PurchaseProducts = CreatePurchaseProducts();
 			SetCrewPrices();
+			SetMarketPrices();
 		}
 
 		/// <summary>
@@ -61,6 +63,17 @@ namespace EVTELIX
 			prices[0] = new Price { PremiumAmount = 5 };
 			foreach (int priceId in network_crewConstants.CREW_AWAKE_PRICELIST.Values)
 				prices[priceId] = new Price { PremiumAmount = 10 };
+		}
+
+		/// <summary>
+		/// The storage's and the market's prices in gold: another storage slot, another sale slot,
+		/// and recalling a lot from sale.
+		/// </summary>
+		private void SetMarketPrices()
+		{
+			prices[network_commonConstants.INVENTORY_ADDITIONAL_SLOT_PRICE_ID] = new Price { PremiumAmount = 50 };
+			prices[network_commonConstants.MARKET_ADDITIONAL_SLOT_PRICE_ID] = new Price { PremiumAmount = 50 };
+			prices[network_commonConstants.MARKET_RECALL_PRICE_ID] = new Price { PremiumAmount = 10 };
 		}
 
 		/// <summary>

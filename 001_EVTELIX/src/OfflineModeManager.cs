@@ -32,7 +32,35 @@ public class OfflineModeManager
 	private void PostConstruct()
 	{
 		getStockCar(STARTER_CAR);
+		foreach (var offer in DEALERSHIP)
+		{
+			Car car = getStockCar(offer.Key);
+			car.Active = true;
+			car.Tier = offer.Value.Tier;
+			car.Class = offer.Value.CarClass;
+			car.CarClassTier = new CarClassTier { Tier = offer.Value.Tier, CarClass = offer.Value.CarClass };
+			car.PurchasePrice = new Price { Amount = offer.Value.Amount, PremiumAmount = offer.Value.Amount / 100 };
+		}
 	}
+
+	private struct DealershipOffer
+	{
+		public Tier Tier;
+		public CarClass CarClass;
+		/// <summary>The cash price; the gold price is a hundredth of it.</summary>
+		public int Amount;
+	}
+
+	/// <summary>
+	/// The stock cars the offline dealership sells, each with its class, tier and price.
+	/// </summary>
+	private static readonly Dictionary<string, DealershipOffer> DEALERSHIP = new Dictionary<string, DealershipOffer>
+	{
+		{ "bmw_135i", new DealershipOffer { Tier = Tier.STREET, CarClass = CarClass.FUN, Amount = 25000 } },
+		{ "ford_focus_rs", new DealershipOffer { Tier = Tier.STREET, CarClass = CarClass.COMPACT_SPORTS, Amount = 30000 } },
+		{ "bmw_m4", new DealershipOffer { Tier = Tier.STREET, CarClass = CarClass.COMPACT_SPORTS, Amount = 60000 } },
+		{ "camaro", new DealershipOffer { Tier = Tier.RACE, CarClass = CarClass.FUN, Amount = 80000 } },
+	};
 
 	/// <summary>
 	/// A fresh id on each read, above every stored profile's and player car's id, so offline ids

@@ -131,6 +131,32 @@ public class PlayerManager
 	}
 
 	/// <summary>
+	/// What liking the game's page on the network pays; nothing once the profile has liked it.
+	/// </summary>
+	public Price GetSocialNetworkLikeReward(SocialNetwork network)
+	{
+		Price reward;
+		var rewards = settings.Config.SocialNetworkLikeRewards;
+		if (settings.Profile.IsSubscribed(network) || rewards == null || !rewards.TryGetValue(network, out reward))
+		{
+			return new Price { Amount = 0, PremiumAmount = 0 };
+		}
+		return reward;
+	}
+
+	/// <summary>
+	/// Saves the like of the network's page (the server pays its reward) and then calls onSuccess.
+	/// </summary>
+	public void SavePageLike(SocialNetwork network, Action onSuccess)
+	{
+		client.SavePageLike(network, () =>
+		{
+			settings.Persist();
+			onSuccess.Fire();
+		}, e => errorHandler.Handle(e, () => SavePageLike(network, onSuccess)));
+	}
+
+	/// <summary>
 	/// Tells the server the tickers the player has seen; onSuccess then drops them here. On an
 	/// error, onFailure runs after the error handler.
 	/// </summary>

@@ -14,7 +14,7 @@ public class ShopSceneInitializer : SceneInitializer
 	/// </summary>
 	protected override System.Type GetDefaultSceneFirstScreenType()
 	{
-		return typeof(ShopMainController);
+		return typeof(VMShopMain);
 	}
 	
 	protected override void SceneInitialized()

@@ -38,6 +38,11 @@ namespace EVTELIX
 		public List<ClanRank> ClanRanks { get; set; }
 
 		/// <summary>
+		/// What the first like or follow of the game's page on each network pays.
+		/// </summary>
+		public Dictionary<SocialNetwork, Price> SocialNetworkLikeRewards { get; set; }
+
+		/// <summary>
 		/// The racer leagues: the racer rating each level of each league starts at (Ranks).
 		/// </summary>
 		public Dictionary<PlayerLeague, Dictionary<PlayerLeagueLevel, int>> PlayerLeagues { get; set; }

@@ -83,10 +83,13 @@ namespace EVTELIX
 				CrewRacerConfig = new CrewRacerConfig { WorksConfig = new Dictionary<CrewRacerWorkType, CrewRacerWorkConfig>() },
 				AchievementLevels = new List<AchievementLevel>(),
 				ClanRanks = new List<ClanRank>(),
+				SocialNetworkLikeRewards = new Dictionary<SocialNetwork, Price>(),
 				SuspensionTuningConfig = new SuspensionTuningConfig { Parameters = new Dictionary<SuspensionTuningParameter, SuspensionTuningParameterConfig>(), Levels = new Dictionary<SuspensionTuningLevel, int>() },
 			};
 			foreach (CarBooster booster in Enum.GetValues(typeof(CarBooster)))
 				config.CarBoosterLimits[booster] = 10;
+			foreach (SocialNetwork network in Enum.GetValues(typeof(SocialNetwork)))
+				config.SocialNetworkLikeRewards[network] = new Price { PremiumAmount = 5 };
 			foreach (Consumable consumable in Enum.GetValues(typeof(Consumable)))
 				config.ConsumableLimits[consumable] = 99;
 			foreach (CrewRacerWorkType work in Enum.GetValues(typeof(CrewRacerWorkType)))

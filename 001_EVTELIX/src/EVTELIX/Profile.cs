@@ -276,6 +276,14 @@ namespace EVTELIX
 			set { Thrift.PasswordSet = value; }
 		}
 
+		/// <summary>
+		/// The player has liked or followed the game's page on the network.
+		/// </summary>
+		public bool IsSubscribed(SocialNetwork network)
+		{
+			return Thrift.SocialNetworkLikes != null && Thrift.SocialNetworkLikes.Networks != null && Thrift.SocialNetworkLikes.Networks.Contains(network);
+		}
+
 		public bool Subscribed
 		{
 			get { return Thrift.Subscribed; }

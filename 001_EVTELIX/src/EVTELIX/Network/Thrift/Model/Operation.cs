@@ -75,5 +75,6 @@ namespace EVTELIX.Network.Thrift.Model {
     GET_TEAM_JOIN_PETITIONS = 72,
     TEAM_ANSWER_JOIN_PETITION = 73,
     SEARCH_TEAMS = 74,
+    SAVE_PAGE_LIKE = 300,
   }
 }

@@ -67,6 +67,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private Dictionary<long, int> _playerCarRatings;
 		private CrewMechanicDetails _lastMechanicDetails;
 		private int _lastTeamAction;
+		private SocialNetworkLikes _socialNetworkLikes;
 
 		public List<InventoryItem> InventoryItems
 		{
@@ -809,6 +810,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public SocialNetworkLikes SocialNetworkLikes
+		{
+			get
+			{
+				return _socialNetworkLikes;
+			}
+			set
+			{
+				__isset.socialNetworkLikes = true;
+				this._socialNetworkLikes = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -869,6 +883,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool playerCarRatings;
 			public bool lastMechanicDetails;
 			public bool lastTeamAction;
+			public bool socialNetworkLikes;
 		}
 
 		public Profile() {
@@ -1512,6 +1527,14 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 300:
+						if (field.Type == TType.Struct) {
+							SocialNetworkLikes = new SocialNetworkLikes();
+							SocialNetworkLikes.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -2123,6 +2146,14 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteI32(LastTeamAction);
 				oprot.WriteFieldEnd();
 			}
+			if (SocialNetworkLikes != null && __isset.socialNetworkLikes) {
+				field.Name = "socialNetworkLikes";
+				field.Type = TType.Struct;
+				field.ID = 300;
+				oprot.WriteFieldBegin(field);
+				SocialNetworkLikes.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -2187,7 +2218,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.hidden == other.__isset.hidden) && ((!__isset.hidden) || (System.Object.Equals(Hidden, other.Hidden))))
 				&& ((__isset.playerCarRatings == other.__isset.playerCarRatings) && ((!__isset.playerCarRatings) || (TCollections.Equals(PlayerCarRatings, other.PlayerCarRatings))))
 				&& ((__isset.lastMechanicDetails == other.__isset.lastMechanicDetails) && ((!__isset.lastMechanicDetails) || (System.Object.Equals(LastMechanicDetails, other.LastMechanicDetails))))
-				&& ((__isset.lastTeamAction == other.__isset.lastTeamAction) && ((!__isset.lastTeamAction) || (System.Object.Equals(LastTeamAction, other.LastTeamAction))));
+				&& ((__isset.lastTeamAction == other.__isset.lastTeamAction) && ((!__isset.lastTeamAction) || (System.Object.Equals(LastTeamAction, other.LastTeamAction))))
+				&& ((__isset.socialNetworkLikes == other.__isset.socialNetworkLikes) && ((!__isset.socialNetworkLikes) || (System.Object.Equals(SocialNetworkLikes, other.SocialNetworkLikes))));
 		}
 
 		public override int GetHashCode() {
@@ -2250,6 +2282,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.playerCarRatings) ? 0 : TCollections.GetHashCode(PlayerCarRatings));
 				hashcode = (hashcode * 397) ^ ((!__isset.lastMechanicDetails) ? 0 : (LastMechanicDetails == null ? 0 : LastMechanicDetails.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.lastTeamAction) ? 0 : LastTeamAction.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.socialNetworkLikes) ? 0 : (SocialNetworkLikes == null ? 0 : SocialNetworkLikes.GetHashCode()));
 			}
 			return hashcode;
 		}
@@ -2598,6 +2631,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("LastTeamAction: ");
 				__sb.Append(LastTeamAction);
+			}
+			if (SocialNetworkLikes != null && __isset.socialNetworkLikes) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("SocialNetworkLikes: ");
+				__sb.Append(SocialNetworkLikes);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -31,6 +31,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private int _quantity;
 		private Price _slotPrice;
 		private int _prizeBoxId;
+		private SocialNetwork _socialNetwork;
 
 		public int ProfileVersion
 		{
@@ -305,6 +306,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public SocialNetwork SocialNetwork
+		{
+			get
+			{
+				return _socialNetwork;
+			}
+			set
+			{
+				__isset.socialNetwork = true;
+				this._socialNetwork = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -329,6 +343,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool quantity;
 			public bool slotPrice;
 			public bool prizeBoxId;
+			public bool socialNetwork;
 		}
 
 		public ProfileChangeRequest() {
@@ -517,6 +532,13 @@ namespace EVTELIX.Network.Thrift.Model
 					case 21:
 						if (field.Type == TType.I32) {
 							PrizeBoxId = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 300:
+						if (field.Type == TType.I32) {
+							SocialNetwork = (SocialNetwork)iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -717,6 +739,14 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteI32(PrizeBoxId);
 				oprot.WriteFieldEnd();
 			}
+			if (__isset.socialNetwork) {
+				field.Name = "socialNetwork";
+				field.Type = TType.I32;
+				field.ID = 300;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32((int)SocialNetwork);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -745,7 +775,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.inventoryItemIds == other.__isset.inventoryItemIds) && ((!__isset.inventoryItemIds) || (TCollections.Equals(InventoryItemIds, other.InventoryItemIds))))
 				&& ((__isset.quantity == other.__isset.quantity) && ((!__isset.quantity) || (System.Object.Equals(Quantity, other.Quantity))))
 				&& ((__isset.slotPrice == other.__isset.slotPrice) && ((!__isset.slotPrice) || (System.Object.Equals(SlotPrice, other.SlotPrice))))
-				&& ((__isset.prizeBoxId == other.__isset.prizeBoxId) && ((!__isset.prizeBoxId) || (System.Object.Equals(PrizeBoxId, other.PrizeBoxId))));
+				&& ((__isset.prizeBoxId == other.__isset.prizeBoxId) && ((!__isset.prizeBoxId) || (System.Object.Equals(PrizeBoxId, other.PrizeBoxId))))
+				&& ((__isset.socialNetwork == other.__isset.socialNetwork) && ((!__isset.socialNetwork) || (System.Object.Equals(SocialNetwork, other.SocialNetwork))));
 		}
 
 		public override int GetHashCode() {
@@ -772,6 +803,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.quantity) ? 0 : Quantity.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.slotPrice) ? 0 : (SlotPrice == null ? 0 : SlotPrice.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.prizeBoxId) ? 0 : PrizeBoxId.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.socialNetwork) ? 0 : SocialNetwork.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -904,6 +936,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("PrizeBoxId: ");
 				__sb.Append(PrizeBoxId);
+			}
+			if (__isset.socialNetwork) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("SocialNetwork: ");
+				__sb.Append(SocialNetwork);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

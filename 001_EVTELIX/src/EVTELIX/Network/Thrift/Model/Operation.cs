@@ -75,6 +75,7 @@ namespace EVTELIX.Network.Thrift.Model {
     GET_TEAM_JOIN_PETITIONS = 72,
     TEAM_ANSWER_JOIN_PETITION = 73,
     SEARCH_TEAMS = 74,
+    TEAM_EVENT_REGISTER = 75,
     SAVE_PAGE_LIKE = 300,
   }
 }

@@ -51,12 +51,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Networks = new THashSet<SocialNetwork>();
-								TSet _set223 = iprot.ReadSetBegin();
-								for( int _i223 = 0; _i223 < _set223.Count; ++_i223)
+								TSet _set227 = iprot.ReadSetBegin();
+								for( int _i227 = 0; _i227 < _set227.Count; ++_i227)
 								{
-									SocialNetwork _elem223;
-									_elem223 = (SocialNetwork)iprot.ReadI32();
-									Networks.Add(_elem223);
+									SocialNetwork _elem227;
+									_elem227 = (SocialNetwork)iprot.ReadI32();
+									Networks.Add(_elem227);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, Networks.Count));
-					foreach (SocialNetwork _iter224 in Networks)
+					foreach (SocialNetwork _iter228 in Networks)
 					{
-						oprot.WriteI32((int)_iter224);
+						oprot.WriteI32((int)_iter228);
 					}
 					oprot.WriteSetEnd();
 				}

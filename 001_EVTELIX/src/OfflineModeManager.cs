@@ -196,6 +196,8 @@ public class OfflineModeManager
 			Name = stockCar.Name,
 			// A new car drives as its stock car does.
 			Details = stockCar.Details != null ? stockCar.Details.Clone() : null,
+			// Its gearbox as the stock car's details set it, which tuning starts from.
+			StockTuning = stockCar.Details != null ? new GearboxTuning { FinalDrive = stockCar.Details.FinalDrive, Gears = new List<int>(stockCar.Details.Gears ?? new List<int>()) } : null,
 			Version = 0
 		};
 	}

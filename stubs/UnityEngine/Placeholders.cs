@@ -133,6 +133,26 @@ namespace UnityEngine
         }
 
         /// <summary>Points the copies' references to objects inside the copied tree at their copies, as Instantiate does.</summary>
+        static bool Record(Type type) { return type.IsClass && type != typeof(string) && !typeof(Object).IsAssignableFrom(type) && !typeof(Delegate).IsAssignableFrom(type); }
+
+        static IEnumerable<FieldInfo> ReferenceFields(Type type)
+        {
+            return type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Where(f => typeof(Object).IsAssignableFrom(f.FieldType));
+        }
+
+        static bool RefersInto(object record, Dictionary<Object, Object> map)
+        {
+            return record != null && ReferenceFields(record.GetType()).Any(f => f.GetValue(record) is Object o && map.ContainsKey(o));
+        }
+
+        static object RemapRecord(object record, Dictionary<Object, Object> map)
+        {
+            object clone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(record, null);
+            foreach (var f in ReferenceFields(record.GetType()))
+                if (f.GetValue(clone) is Object o && map.TryGetValue(o, out var to)) f.SetValue(clone, to);
+            return clone;
+        }
+
         internal static void Remap(Component copy, Dictionary<Object, Object> map)
         {
             for (var t = copy.GetType(); t != null && t != typeof(Component); t = t.BaseType)
@@ -151,6 +171,14 @@ namespace UnityEngine
                     {
                         var l = (IList)Activator.CreateInstance(f.FieldType);
                         foreach (var x in list) l.Add(x is Object y && map.TryGetValue(y, out var z) ? z : x);
+                        f.SetValue(copy, l);
+                    }
+                    else if (v is IList records && !(v is Array) && f.FieldType.IsGenericType && Record(f.FieldType.GetGenericArguments()[0])
+                        && records.Cast<object>().Any(x => RefersInto(x, map)))
+                    {
+                        // Records holding references (NGUI's event delegates and their targets) are the copy's own.
+                        var l = (IList)Activator.CreateInstance(f.FieldType);
+                        foreach (var x in records) l.Add(RefersInto(x, map) ? RemapRecord(x, map) : x);
                         f.SetValue(copy, l);
                     }
                 }

@@ -26,6 +26,12 @@ public class GarageCameraMover : MonoBehaviour
 	private float desiredFov = 50f;
 	private Vector2 desiredFovCenter = new Vector2(0.5f, 0.5f);
 
+	// A preset (CameraPlacer) also sets the point orbited (from the target) and the azimuth.
+	private Vector3 centerOffset;
+	private Vector3 desiredCenterOffset;
+	private float azimuth;
+	private float? desiredAzimuth;
+
 	public float Distance { get { return distance; } }
 	public float PolarAngle { get { return polarAngle; } }
 	public float Fov { get { return fov; } }
@@ -36,6 +42,23 @@ public class GarageCameraMover : MonoBehaviour
 		desiredPolarAngle = polarAngle;
 		desiredFov = fov;
 		desiredFovCenter = fovCenter;
+		// A screen's framing centres the car again and lets the camera keep its azimuth.
+		desiredCenterOffset = Vector3.zero;
+		desiredAzimuth = null;
+	}
+
+	/// <summary>
+	/// A preset framing: the camera orbits position (from the target) at distance, height angle
+	/// and azimuth in degrees, keeping its field of view.
+	/// </summary>
+	public void SetDesired(Vector3 position, float distance, float polarAngle, float azimuth)
+	{
+		desiredCenterOffset = position;
+		desiredDistance = distance;
+		desiredPolarAngle = polarAngle;
+		if (desiredAzimuth == null)
+			this.azimuth = azimuth;
+		desiredAzimuth = azimuth;
 	}
 
 	/// <summary>
@@ -47,6 +70,9 @@ public class GarageCameraMover : MonoBehaviour
 		polarAngle = desiredPolarAngle;
 		fov = desiredFov;
 		fovCenter = desiredFovCenter;
+		centerOffset = desiredCenterOffset;
+		if (desiredAzimuth != null)
+			azimuth = desiredAzimuth.Value;
 		Apply();
 	}
 
@@ -57,6 +83,9 @@ public class GarageCameraMover : MonoBehaviour
 		polarAngle = Mathf.Lerp(polarAngle, desiredPolarAngle, t);
 		fov = Mathf.Lerp(fov, desiredFov, t);
 		fovCenter = Vector2.Lerp(fovCenter, desiredFovCenter, t);
+		centerOffset = Vector3.Lerp(centerOffset, desiredCenterOffset, t);
+		if (desiredAzimuth != null)
+			azimuth = Mathf.LerpAngle(azimuth, desiredAzimuth.Value, t);
 		Apply();
 	}
 
@@ -65,9 +94,9 @@ public class GarageCameraMover : MonoBehaviour
 		Camera camera = targetCamera != null ? targetCamera : GetComponent<Camera>();
 		if (camera == null)
 			return;
-		Vector3 center = target != null ? target.position : Vector3.zero;
+		Vector3 center = (target != null ? target.position : Vector3.zero) + centerOffset;
 		Transform cameraTransform = camera.transform;
-		Vector3 direction = Quaternion.Euler(polarAngle, cameraTransform.eulerAngles.y, 0f) * Vector3.back;
+		Vector3 direction = Quaternion.Euler(polarAngle, desiredAzimuth != null ? azimuth : cameraTransform.eulerAngles.y, 0f) * Vector3.back;
 		cameraTransform.position = center + direction * distance;
 		cameraTransform.LookAt(center);
 		ViewCarController.SetCameraFieldOfView(camera, fov * Mathf.Deg2Rad, fovCenter);

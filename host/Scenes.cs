@@ -18,6 +18,9 @@ public static class Scenes
             start.AddComponent<ServiceBindings>();
             start.AddComponent<RuntimeTestExecutor>();
         };
+        // The test scene: the UI-test runner runs the fixture named at launch, the meter measures
+        // frame rate and memory meanwhile.
+        Engine.Scenes["run-tests"] = () => Holder("run-tests", "UITestsRunnerOnline", "FpsMeter");
         Engine.Scenes["Lobby"] = () => Holder("Lobby", "LobbySceneInitializer");
         Engine.Scenes["Garage"] = () => Holder("Garage", "GarageSceneInitializer", "GarageAmbience", "GarageEnvironment");
         Engine.Scenes["Shop"] = () => Holder("Shop", "ShopSceneInitializer", "ShopEnvironment");

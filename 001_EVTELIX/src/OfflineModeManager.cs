@@ -55,6 +55,20 @@ public class OfflineModeManager
 	}
 
 	/// <summary>
+	/// Puts the game on an offline player, as the UI tests need before they load a scene: without
+	/// a current profile that has a car, a new player is registered and logged in the way the
+	/// start does it (the offline client's profile with the starter car, synced and saved).
+	/// </summary>
+	public void EnableOfflineMode()
+	{
+		if (settings.Profile != null && settings.Profile.PlayerCars.CurrentCar != null)
+		{
+			return;
+		}
+		DependencyInjector.Resolve<PlayerManager>().RegisterPlayerAndLogin(null, false);
+	}
+
+	/// <summary>
 	/// A new profile with no cars and no password, named after its id.
 	/// </summary>
 	public Profile CreateProfile()

@@ -21,7 +21,7 @@ public class ServiceBindings : MonoBehaviour
 
 	private void Awake()
 	{
-		DependencyInjector.ReplaceComponent<SystemTools>(new EditorSystemTools());
+		DependencyInjector.ReplaceComponent<SystemTools>(new StandaloneSystemTools());
 		var loader = new SettingsLoader(SystemInfo.deviceUniqueIdentifier, string.Empty, Path.Combine(Application.persistentDataPath, SETTINGS_FILE));
 		Bind<Settings>(loader.Load());
 		// The server's part: the game's offline mode answers for it.

@@ -74,7 +74,7 @@ public class UITestCareerRaces : UITestMapAbstract
 				// The key uses the stage plus 1 and the race plus 1. For example, i=0 and j=1 give
 				// "1-2-opponent". The name is upper-cased and each space is doubled, so "AB CD"
 				// becomes "AB  CD".
-				string opponentName = ObjectExtensions.Localize(i + 1 + "-" + (j + 1) + "-" + "opponent").ToUpperInvariant().Replace(" ",@"  ");
+				string opponentName = LocalizationExtensions.Localize(i + 1 + "-" + (j + 1) + "-" + "opponent").ToUpperInvariant().Replace(" ",@"  ");
 				// Race 9 shows its opponent in the boss panel. All other races use the normal
 				// panel.
 				if (j == 9)

@@ -1,6 +1,7 @@
 using System.Collections;
 using EVTELIX;
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 
 public class UITestsRunnerOnline : MonoBehaviour {
 
@@ -23,7 +24,7 @@ public class UITestsRunnerOnline : MonoBehaviour {
                 Application.Quit();
             };
 
-            yield return StartCoroutine(RunFixture(typeof(UITestUpgradesStatsOffline)));
+            yield return StartCoroutine(RunFixture(UITest.FixtureType(DependencyInjector.Resolve<SystemTools>().GetTestFixtureName())));
 
             Debug.Log("UI TESTS PASSED");
             Debug.Log("FPS/MEM:" + FpsMeter.minFps + " " + FpsMeter.maxMemory);
@@ -37,8 +38,8 @@ public class UITestsRunnerOnline : MonoBehaviour {
         // a UITest.
         var test = new GameObject(type.ToString()).AddComponent(type) as UITest;
 
-        // Waits only one frame before destroying the fixture GameObject.
-        yield return null;
+        // Waits until the fixture has run its tests before destroying the fixture GameObject.
+        while (!test.Finished) yield return null;
         Destroy(test.gameObject);
     }
 

@@ -9,13 +9,42 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// A fixture: adding the component starts it. Start runs each [UITest] and [PerformanceTest] method
-/// in turn, with every [UISetUp] before and every [UITearDown] after it. A step that throws or a
+/// in turn (only the one named at launch, when the launch names "Fixture.Test"), with every
+/// [UISetUp] before and every [UITearDown] after it, then sets Finished. A step that throws or a
 /// condition that times out logs an error, which is what the runners count as a failure.
 /// </summary>
 public class UITest : MonoBehaviour
 {
-    /// <summary>Seconds a WaitFor waits before it logs a failure.</summary>
+    /// <summary>Seconds (unscaled game time) a WaitFor waits before it logs a failure.</summary>
     protected const float WaitTimeout = 10f;
+
+    /// <summary>True once every test of the fixture has run.</summary>
+    public bool Finished { get; private set; }
+
+    /// <summary>The view the test is checking now; a failure names it.</summary>
+    protected string ViewName { get; set; }
+
+    /// <summary>
+    /// The fixture class a launch names: "Fixture" runs all its tests, "Fixture.Test" the one test.
+    /// </summary>
+    public static Type FixtureType(string name)
+    {
+        string fixture = name.Split('.')[0];
+        Type type = typeof(UITest).Assembly.GetType(fixture);
+        if (type == null || !typeof(UITest).IsAssignableFrom(type) || type.IsAbstract)
+            throw new ArgumentException("No UI test fixture named " + fixture);
+        return type;
+    }
+
+    /// <summary>The one test of this fixture that the launch names, or null to run them all.</summary>
+    string SelectedTest()
+    {
+        object tools;
+        DependencyInjector.components.TryGetValue(typeof(SystemTools), out tools);
+        string named = (tools as SystemTools)?.GetTestFixtureName();
+        string prefix = GetType().Name + ".";
+        return named != null && named.StartsWith(prefix) ? named.Substring(prefix.Length) : null;
+    }
 
     public static string TopPanelButtonBack => ViewElementPathCollectionForUITests.TopPanelButtonBack;
     public static string TopPanelButtonPremiumShop => ViewElementPathCollectionForUITests.TopPanelButtonPremiumShop;
@@ -32,11 +61,14 @@ public class UITest : MonoBehaviour
 
     protected IEnumerator Start()
     {
+        // The tests load scenes; the fixture lives on through them.
+        DontDestroyOnLoad(gameObject);
         var methods = GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
         MethodInfo[] With<T>() where T : Attribute => methods.Where(m => m.IsDefined(typeof(T), true)).ToArray();
         var setUps = With<UISetUpAttribute>();
         var tearDowns = With<UITearDownAttribute>();
-        foreach (var test in With<UITestAttribute>().Concat(With<PerformanceTestAttribute>()))
+        string only = SelectedTest();
+        foreach (var test in With<UITestAttribute>().Concat(With<PerformanceTestAttribute>()).Where(m => only == null || m.Name == only))
         {
             Debug.Log("UITest " + GetType().Name + "." + test.Name);
             foreach (var setUp in setUps)
@@ -45,6 +77,8 @@ public class UITest : MonoBehaviour
             foreach (var tearDown in tearDowns)
                 yield return StartCoroutine(Steps(tearDown));
         }
+        Debug.Log("UITest " + GetType().Name + " finished");
+        Finished = true;
     }
 
     IEnumerator Steps(MethodInfo method)
@@ -158,11 +192,11 @@ public class UITest : MonoBehaviour
 
     IEnumerator WaitForRoutine(Condition condition)
     {
-        var start = Time.realtimeSinceStartup;
+        var start = Time.unscaledTime;
         while (!condition.Satisfied())
         {
-            if (Time.realtimeSinceStartup - start > WaitTimeout)
-                throw new TimeoutException("UITest " + GetType().Name + ": timed out waiting for " + condition);
+            if (Time.unscaledTime - start > WaitTimeout)
+                throw new TimeoutException("UITest " + GetType().Name + (ViewName != null ? " (view " + ViewName + ")" : "") + ": timed out waiting for " + condition);
             yield return null;
         }
     }
@@ -215,9 +249,15 @@ public class UITest : MonoBehaviour
         yield return WaitFor(new SceneLoaded(scene));
     }
 
+    /// <summary>
+    /// Loads the scene through the game's UI root with T as its first screen (as the game's own
+    /// UIManager.LoadScene&lt;T&gt; does), and waits for the scene and the screen.
+    /// </summary>
     IEnumerator LoadSceneWithScreenRoutine<T>(string scene) where T : Component
     {
-        yield return LoadScene(scene);
+        SceneInitializer.OverrideScreenPrefab = UIManager.GetPrefabName(typeof(T));
+        DependencyInjector.Resolve<UIManager>().LoadScene(scene);
+        yield return WaitFor(new SceneLoaded(scene));
         yield return WaitScreenAppeared<T>();
     }
 

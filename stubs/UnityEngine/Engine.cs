@@ -97,7 +97,8 @@ namespace UnityEngine
             {
                 if (m.destroyed || !m.isActiveAndEnabled) continue;
                 toStart.Remove(m);
-                if (!m.started) { m.started = true; Call(m, "Start"); }
+                // A Start that returns an IEnumerator runs on as a coroutine, as in Unity.
+                if (!m.started) { m.started = true; if (Invoke(m, "Start", null, out _) is System.Collections.IEnumerator routine) m.StartCoroutine(routine); }
             }
             foreach (var m in Live().ToArray()) if (m.enabled && !m.destroyed && m.started) Call(m, "FixedUpdate");
             Run(Phase.Fixed);

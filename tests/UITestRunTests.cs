@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using NUnit.Framework;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Job 50: a launch that names a UI test ("Fixture.Test") starts on the "run-tests" scene, whose
+/// runner (UITestsRunnerOnline) runs that first-commit UI test in the started game to its end.
+/// </summary>
+public class UITestRunTests : StartedGame
+{
+	private readonly List<string> log = new List<string>();
+
+	private void Logged(string message, string stackTrace, LogType type)
+	{
+		log.Add(type + ": " + message);
+	}
+
+	[OneTimeSetUp]
+	public void NameTheFixture()
+	{
+		Environment.SetEnvironmentVariable(StandaloneSystemTools.TEST_FIXTURE, "UITestCareerRaces.MessagesOnStartDisplayed");
+		Application.logMessageReceived += Logged;
+	}
+
+	[OneTimeTearDown]
+	public void Forget()
+	{
+		Application.logMessageReceived -= Logged;
+		Environment.SetEnvironmentVariable(StandaloneSystemTools.TEST_FIXTURE, null);
+	}
+
+	[Test]
+	public void RunTestsSceneRunsTheNamedUITestToItsEnd()
+	{
+		for (int second = 0; second < 30 && !log.Exists(line => line.Contains("UI TESTS")); second++)
+			Engine.Run(1f);
+
+		Assert.Contains("Log: Loaded scene \"run-tests\"", log);
+		Assert.Contains("Log: UITest UITestCareerRaces.MessagesOnStartDisplayed", log);
+		Assert.Contains("Log: UITest UITestCareerRaces finished", log);
+		Assert.Contains("Log: UI TESTS PASSED", log);
+		Assert.IsEmpty(log.FindAll(line => line.StartsWith("Error") || line.StartsWith("Exception")));
+		// The test put the game on an offline player and waited for the garage hub.
+		Assert.AreEqual("Garage", SceneManager.GetActiveScene().name);
+		Assert.AreEqual(OfflineModeManager.STARTER_CAR, Settings.Profile.PlayerCars.CurrentCar.StockCar.AssetName);
+		Assert.IsNotNull(DependencyInjector.Resolve<UIManager>().GetScreen<VMGarageMain>());
+	}
+}

@@ -86,7 +86,7 @@ public class GameEvent
 
     public RaceTrack RaceTrack { get { return Thrift.RaceTrack; } }
 
-    public bool WithTrafficLight { get { return Thrift.WithTrafficLight; } }
+    public bool WithTrafficLight { get { return Thrift.WithTrafficLight; } set { Thrift.WithTrafficLight = value; } }
 
     public int RaceBet { get { return Thrift.RaceBet; } }
 

@@ -313,6 +313,22 @@ public class OfflineModeManager
 	}
 
 	/// <summary>
+	/// An opponent driving the stock car as it comes (the rank a new player car of it has).
+	/// </summary>
+	public OpponentCar CreateOpponentCar(Car stockCar)
+	{
+		return new OpponentCar { CarId = stockCar.Id, PotentialRank = CreatePlayerCar(stockCar).CarRank };
+	}
+
+	/// <summary>
+	/// Offline the player races in no team, so his share of the standings holds nothing.
+	/// </summary>
+	public ClanMemberStats CreateClanMemberStats()
+	{
+		return new ClanMemberStats();
+	}
+
+	/// <summary>
 	/// The starter car, as the server would send it in a sync.
 	/// </summary>
 	public static ThriftPlayerCar CreateThriftPlayerCar()

@@ -48,4 +48,20 @@ public static class TransformExtensions
 	{
 		transform.SetLocalXPos(transform.localPosition.x + dx);
 	}
+
+	/// <summary>
+	/// How many of the transform's children are active themselves (the shown items of a list).
+	/// </summary>
+	public static int GetActiveChildCount(this Transform transform)
+	{
+		int count = 0;
+		foreach (Transform child in transform)
+		{
+			if (child.gameObject.activeSelf)
+			{
+				count++;
+			}
+		}
+		return count;
+	}
 }

@@ -50,29 +50,29 @@ public class UITestCarRepair : UITestWithRaces
     {
         yield return Press("NavigationButtons/Button-2");
         yield return Press("Tile-MyCars");
-        yield return WaitScreenAppeared<GarageScreen>();
+        yield return WaitScreenAppeared<VMGarageMain>();
 
         yield return Press("Button-CarInfo");
-        yield return WaitScreenAppeared<CarSelectScreen>();
+        yield return WaitScreenAppeared<VMCarsList>();
 
         yield return
             StartCoroutine(
                 CheckBrokenCarIcon("Element-CarTile-QuickSelect-22/canvasGroup/Status-Layer/StatusBrokenCar", true));
         yield return PressBack();
 
-        yield return WaitScreenAppeared<GarageScreen>();
+        yield return WaitScreenAppeared<VMGarageMain>();
         yield return StartCoroutine(CheckBrokenCarElementsInGarage());
         yield return Press("Btn-Repair");
         yield return StartCoroutine(CheckRepairSuccessfulRepair());
         
         yield return Press("Button-CarInfo");
-        yield return WaitScreenAppeared<CarSelectScreen>();
+        yield return WaitScreenAppeared<VMCarsList>();
 
         yield return
             StartCoroutine(
                 CheckBrokenCarIcon("Element-CarTile-QuickSelect-22/canvasGroup/Status-Layer/StatusBrokenCar", false));
         yield return PressBack();
-        yield return WaitScreenAppeared<GarageScreen>();
+        yield return WaitScreenAppeared<VMGarageMain>();
         yield return StartCoroutine(CheckNonBrokenCarElementsInGarage());
     }
 
@@ -81,11 +81,11 @@ public class UITestCarRepair : UITestWithRaces
     {
         yield return Press("NavigationButtons/Button-2");
         yield return Press("Tile-MyCars");
-        yield return WaitScreenAppeared<GarageScreen>();
+        yield return WaitScreenAppeared<VMGarageMain>();
         yield return StartCoroutine(CheckBrokenCarElementsInGarage());
 
         yield return Press("Button-CarInfo");
-        yield return WaitScreenAppeared<CarSelectScreen>();
+        yield return WaitScreenAppeared<VMCarsList>();
 
         yield return
             StartCoroutine(
@@ -114,7 +114,7 @@ public class UITestCarRepair : UITestWithRaces
         yield return StartCoroutine(CheckBrokenCarIcon("Tile-Customization/BrokenCar", true));
 
         yield return Press("Button-CarInfo");
-        yield return WaitScreenAppeared<CarSelectScreen>();
+        yield return WaitScreenAppeared<VMCarsList>();
 
         yield return
             StartCoroutine(
@@ -148,7 +148,7 @@ public class UITestCarRepair : UITestWithRaces
     {
         yield return Press("NavigationButtons/Button-2");
         yield return Press("Tile-MyCars");
-        yield return WaitScreenAppeared<GarageScreen>();
+        yield return WaitScreenAppeared<VMGarageMain>();
         // A blown engine hides the engine start and share buttons; after the repair only Start is
         // checked to come back.
         yield return WaitFor(new ObjectDisappeared("EngineSoundTest/Button-Start"));
@@ -169,9 +169,9 @@ public class UITestCarRepair : UITestWithRaces
         secondCar.EngineBlown = true;
         yield return Press("NavigationButtons/Button-2");
         yield return Press("Tile-MyCars");
-        yield return WaitScreenAppeared<GarageScreen>();
+        yield return WaitScreenAppeared<VMGarageMain>();
         yield return Press("Button-CarInfo");
-        yield return WaitScreenAppeared<CarSelectScreen>();
+        yield return WaitScreenAppeared<VMCarsList>();
 
         yield return
             StartCoroutine(
@@ -189,9 +189,9 @@ public class UITestCarRepair : UITestWithRaces
 
         yield return StartCoroutine(CheckRepairSuccessfulRepair());
         yield return PressBack();
-        yield return WaitScreenAppeared<GarageScreen>();
+        yield return WaitScreenAppeared<VMGarageMain>();
         yield return Press("Button-CarInfo");
-        yield return WaitScreenAppeared<CarSelectScreen>();
+        yield return WaitScreenAppeared<VMCarsList>();
 
         yield return
             StartCoroutine(

@@ -13,7 +13,7 @@ public class UITestClanTournament : UITest {
     [UISetUp]
     public void Init() {
         settings = DependencyInjector.Resolve<EVTELIX.Settings>();
-        settings.Profile.CrossSessionData.LastPlayedEventType = EVTELIX.Network.Thrift.Model.EventType.CLAN_WAR;
+        settings.Profile.CrossSessionData.LastPlayedEventType = (int)EVTELIX.Network.Thrift.Model.EventType.CLAN_WAR;
         applicationEventDispatcher = DependencyInjector.Resolve<ApplicationEventDispatcher>();
     }
 
@@ -28,16 +28,16 @@ public class UITestClanTournament : UITest {
         yield return WaitScreenAppeared<LobbyScreen>();
         yield return Press("NavigationButtons/Button-3");
         yield return Press("EventTile-" + EVTELIX.Network.Thrift.Model.EventType.CLAN_TOURNAMENT);
-        yield return WaitScreenAppeared<EventBriefingClanTournamentController>();
+        yield return WaitScreenAppeared<MapBriefingClanTournamentController>();
         yield return Press("Button-Standings");
-        yield return WaitScreenAppeared<ClanRaceStandingsController>();
+        yield return WaitScreenAppeared<VMClanRaceStandings>();
         yield return AssertLabel("CurrentStats/Label-ClanPoints", "500");
         // The text is compared exactly, so the time left must match the loaded event data to the
         // minute.
         yield return AssertLabel("CurrentStats/Label-TimeLeft", Localization.Get("clanEventTileLeft") + " 3d:11:20");
         yield return Press("Button-OK");
-        yield return WaitScreenDisappeared<ClanRaceStandingsController>();
-        yield return WaitScreenAppeared<EventBriefingClanTournamentController>();
+        yield return WaitScreenDisappeared<VMClanRaceStandings>();
+        yield return WaitScreenAppeared<MapBriefingClanTournamentController>();
         yield return PressBack();
         yield return WaitScreenAppeared<LobbyScreen>();
     }
@@ -48,15 +48,15 @@ public class UITestClanTournament : UITest {
         gameEventManager.LoadEventsForCurrentCar(null);
         // Final stats are set before the lobby loads, so the standings screen must open without
         // any press. The expected 500 and 19999 come from these created stats.
-        settings.Profile.PlayerCars.CurrentCar.FinalClanRaceStats = offlineModeManager.CreateClanRaceStats();
-        settings.Profile.PlayerCars.CurrentCar.FinalClanMemberStats = offlineModeManager.CreateClanMemberStats();
+        settings.Profile.PlayerCars.CurrentCar.FinalClanRaceStats = DependencyInjector.Resolve<OfflineModeManager>().CreateClanRaceStats();
+        settings.Profile.PlayerCars.CurrentCar.FinalClanMemberStats = DependencyInjector.Resolve<OfflineModeManager>().CreateClanMemberStats();
 
         yield return LoadScene(SceneName.Lobby);
-        yield return WaitScreenAppeared<ClanRaceStandingsController>();
+        yield return WaitScreenAppeared<VMClanRaceStandings>();
         yield return AssertLabel("FinalStats/Container/Label-Contribution", "500");
         yield return AssertLabel("FinalStats/Sprite/Container/02-Label-Award", "19999");
         yield return Press("Button-OK");
-        yield return WaitScreenDisappeared<ClanRaceStandingsController>();
+        yield return WaitScreenDisappeared<VMClanRaceStandings>();
         yield return WaitScreenAppeared<LobbyScreen>();
     }
 
@@ -81,8 +81,8 @@ public class UITestClanTournament : UITest {
         yield return WaitScreenAppeared<LobbyScreen>();
         yield return Press("NavigationButtons/Button-3");
         yield return Press("EventTile-" + EVTELIX.Network.Thrift.Model.EventType.CLAN_TOURNAMENT);
-        yield return WaitScreenAppeared<EventBriefingClanTournamentController>();
-        yield return WaitScreenDisappeared<EventBriefingClanTournamentController>();
+        yield return WaitScreenAppeared<MapBriefingClanTournamentController>();
+        yield return WaitScreenDisappeared<MapBriefingClanTournamentController>();
         yield return WaitScreenAppeared<LobbyScreen>();
         // Removes the events so the changed event does not carry over to later tests.
         settings.Profile.PlayerCars.CurrentCar.ClearEvents();
@@ -105,7 +105,7 @@ public class UITestClanTournament : UITest {
         yield return WaitScreenAppeared<LobbyScreen>();
         yield return Press("NavigationButtons/Button-3");
         yield return Press("EventTile-" + EVTELIX.Network.Thrift.Model.EventType.CLAN_TOURNAMENT);
-        yield return WaitScreenAppeared<EventBriefingClanTournamentController>();
+        yield return WaitScreenAppeared<MapBriefingClanTournamentController>();
         yield return Press("Button-Refresh");
         yield return WaitScreenAppeared<PromoterController>();
         yield return Press("Button-Accept");
@@ -121,12 +121,12 @@ public class UITestClanTournament : UITest {
         /// <summary>
         /// Throws for a completed event; any other state goes to the base prepare.
         /// </summary>
-        public override void PrepareRace(GameEvent gameEvent, System.Action onSuccess, System.Action<System.Exception> onFailure = null)
+        public override void PrepareRace(GameEvent gameEvent, System.Action onSuccess, System.Action onSyncLost, System.Action onFailure = null)
         {
             if (gameEvent.State == EVTELIX.Network.Thrift.Model.EventState.COMPLETED) {
                 throw new System.Exception("RacePrepare request should not be sent");
             }
-            base.PrepareRace(gameEvent, onSuccess, onFailure);
+            base.PrepareRace(gameEvent, onSuccess, onSyncLost, onFailure);
         }
     }
 }

@@ -233,7 +233,7 @@ public class UITestMap : UITestWithRacesAbstract
 	[UITest]
 	public IEnumerable RatingLadderSelectedDistanceDoesNotChangedAfterRace()
 	{
-		yield return LoadSceneWithScreen<VMWelcomeScreen>("Garage");
+		yield return LoadSceneWithScreen<WelcomeScreen>("Garage");
 		yield return Press("Button-StartGame");
 		yield return WaitFor(new ScreenAppeared<VMGarageMain>());
 		yield return Press("Button-Map");
@@ -307,10 +307,10 @@ public class UITestMap : UITestWithRacesAbstract
 		yield return Press("View-UndergroundBoosters/Background/Content/Button-Race");
 
 		yield return WaitFor(new SceneLoaded("Race"));
-		yield return WaitFor(new ObjectAppeared<DragRaceHud>());
+		yield return WaitFor(new ObjectAppeared<DragHud>());
 		// Turning off the intro skips the cut-scene so the touch input below reaches the race at
 		// once.
-		UnityEngine.Object.FindObjectOfType<DragIntro>().enabled = false;
+		UnityEngine.Object.FindObjectOfType<RaceCutSceneHintController>().enabled = false;
 		HudTouchUp("HUD_win");
 		HudTouchDown("HUD_accelerator");
 		yield return WaitFor(new ScreenAppeared<VMResultScreen>());

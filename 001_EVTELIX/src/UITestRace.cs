@@ -48,7 +48,7 @@ public class UITestRace : UITestWithRaces
 		applicationEventDispatcher.FireOnGameEventsSync(settings.Profile.PlayerCars.CurrentCar);
 		gameEventManager.CheckAndResetPrepares();
 		// Kept equal to the type of the event being raced (TRAINING).
-		settings.Profile.CrossSessionData.LastPlayedEventType = EVTELIX.Network.Thrift.Model.EventType.TRAINING;
+		settings.Profile.CrossSessionData.LastPlayedEventType = (int)EVTELIX.Network.Thrift.Model.EventType.TRAINING;
 		uiManager.LoadRace<GameEventRace>(gameEvent.RaceTrack);
 
 		// The race scene name only has to start with "Race", so any track's scene matches.
@@ -77,7 +77,7 @@ public class UITestRace : UITestWithRaces
         gameEvent.ManualDistance = EVTELIX.Network.Thrift.Model.Distance.DISTANCE_1;
         applicationEventDispatcher.FireOnGameEventsSync(settings.Profile.PlayerCars.CurrentCar);
         gameEventManager.CheckAndResetPrepares();
-        settings.Profile.CrossSessionData.LastPlayedEventType = EVTELIX.Network.Thrift.Model.EventType.TRAINING;
+        settings.Profile.CrossSessionData.LastPlayedEventType = (int)EVTELIX.Network.Thrift.Model.EventType.TRAINING;
         uiManager.LoadRace<GameEventRace>(gameEvent.RaceTrack);
 
         yield return WaitFor(new UITest.SceneLoadedStartsWith("Race"));
@@ -107,7 +107,7 @@ public class UITestRace : UITestWithRaces
 		gameEvent.ManualDistance = EVTELIX.Network.Thrift.Model.Distance.DISTANCE_1_8;
 		applicationEventDispatcher.FireOnGameEventsSync(settings.Profile.PlayerCars.CurrentCar);
 		gameEventManager.CheckAndResetPrepares();
-		settings.Profile.CrossSessionData.LastPlayedEventType = EVTELIX.Network.Thrift.Model.EventType.TRAINING;
+		settings.Profile.CrossSessionData.LastPlayedEventType = (int)EVTELIX.Network.Thrift.Model.EventType.TRAINING;
 		uiManager.LoadRace<GameEventRace>(gameEvent.RaceTrack);
 
 		yield return WaitFor(new UITest.SceneLoadedStartsWith("Race"));

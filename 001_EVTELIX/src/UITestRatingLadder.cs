@@ -18,7 +18,7 @@ public class UITestRatingLadder : UITestWithRaces
 	{
 		settings = DependencyInjector.Resolve<Settings>();
 		// Set before the events are loaded so the lobby works with the ladder event.
-		settings.Profile.CrossSessionData.LastPlayedEventType = EVTELIX.Network.Thrift.Model.EventType.RATING_LADDER;
+		settings.Profile.CrossSessionData.LastPlayedEventType = (int)EVTELIX.Network.Thrift.Model.EventType.RATING_LADDER;
 
 		var gameEventManager = DependencyInjector.Resolve<GameEventManager>();
 		gameEventManager.LoadEventsForCurrentCar();
@@ -43,7 +43,7 @@ public class UITestRatingLadder : UITestWithRaces
 	{
 		yield return Press("NavigationButtons/Button-3");
 		yield return Press("EventTile-" + EVTELIX.Network.Thrift.Model.EventType.RATING_LADDER);
-		yield return WaitScreenAppeared<EventBriefingRatingLadderController>();
+		yield return WaitScreenAppeared<MapBriefingRatingLadderController>();
 
 		// Any distance missing from the switch falls back to the 1/8 button.
 		var radioButtonName = "01-Radio-1-8";
@@ -63,10 +63,10 @@ public class UITestRatingLadder : UITestWithRaces
 
 		yield return Press("Distance/" + radioButtonName);
 
-		yield return WaitScreenAppeared<EventBriefingRatingLadderController>();
+		yield return WaitScreenAppeared<MapBriefingRatingLadderController>();
 		yield return Press("Button-Race");
 		yield return WaitFor(new UITest.SceneLoadedStartsWith("Race"));
-		yield return WaitFor(new UITest.ObjectAppeared<RaceRatingLadder>());
+		yield return WaitFor(new UITest.ObjectAppeared<GameEventRace>());
 		yield return StartCoroutine(StartRaceScene());
 
 		yield return StartCoroutine(RunRaceOnPerfects());
@@ -76,7 +76,7 @@ public class UITestRatingLadder : UITestWithRaces
 
 		yield return Press("NavigationButtons/Button-3");
 		yield return Press("EventTile-" + EVTELIX.Network.Thrift.Model.EventType.RATING_LADDER);
-		yield return WaitScreenAppeared<EventBriefingRatingLadderController>();
+		yield return WaitScreenAppeared<MapBriefingRatingLadderController>();
 
 		yield return WaitFor(new UITest.ObjectAppeared("Distance"));
 		var radioButton = GameObject.Find("Distance/" + radioButtonName);
@@ -86,7 +86,7 @@ public class UITestRatingLadder : UITestWithRaces
 		yield return WaitFor(new UITest.ObjectAppeared("Distance/" + radioButtonName + "/" + pointName));
 		
 		yield return PressBack();
-		yield return WaitScreenDisappeared<EventBriefingRatingLadderController>();
+		yield return WaitScreenDisappeared<MapBriefingRatingLadderController>();
 		yield return WaitScreenAppeared<LobbyScreen>();
 	}
 }

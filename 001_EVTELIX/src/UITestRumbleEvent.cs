@@ -1,4 +1,5 @@
 using EVTELIX;
+using Profile = EVTELIX.Profile;
 using EVTELIX.Network.Thrift.Model;
 using System.Collections;
 using System.Collections.Generic;

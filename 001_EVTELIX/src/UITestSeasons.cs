@@ -1,6 +1,5 @@
 using System.Collections;
 using EVTELIX;
-using Network.Service;
 using UnityEngine;
 
 public class UITestSeasons : UITestGenericFunctions

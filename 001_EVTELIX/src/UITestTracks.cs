@@ -1,17 +1,11 @@
 using System.Collections;
-using Tracks;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using System.Collections.Generic;
-using N2O.Config;
 using N2O.UI;
-using N2O.UI.Objectives;
 using EVTELIX.Network.Thrift.Model;
 using EVTELIX;
-using N2O.Notifications;
-using N2O.Shop;
-using N2O.Utils;
 using com.ootii.Messages;
 using Car = EVTELIX.Cars.Car;
 
@@ -106,7 +100,7 @@ public class UITestTracks : UITest
 	{
         // A race track maps to its scene through GetRaceSceneName. Menu scenes use the enum name
         // as the scene name.
-        return StartCoroutine(TestScene(raceTrack.GetRaceSceneName()));
+        return StartCoroutine(TestScene(SceneExtensions.GetRaceSceneName(raceTrack)));
     }
 
 	private Coroutine TestScene(SceneName sceneName)

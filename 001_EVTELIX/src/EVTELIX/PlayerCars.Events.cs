@@ -45,6 +45,12 @@ namespace EVTELIX
 			public ClanMemberStats FinalClanMemberStats { get; set; }
 
 			/// <summary>
+			/// The clan points the car has earned in the running clan tournament: the player's share
+			/// of the team's current stats.
+			/// </summary>
+			public int EarnedClanPoints { get; set; }
+
+			/// <summary>
 			/// The event type last picked on the map for this car.
 			/// </summary>
 			public EventType? MapSelectedEventType { get; set; }

@@ -83,6 +83,20 @@ public class OfflineModeManager
 	}
 
 	/// <summary>
+	/// Puts the game on an offline player, as the UI tests need before they load a scene: without
+	/// a current profile that has a car, a new player is registered and logged in the way the
+	/// start does it (the offline client's profile with the starter car, synced and saved).
+	/// </summary>
+	public void EnableOfflineMode()
+	{
+		if (settings.Profile != null && settings.Profile.PlayerCars.CurrentCar != null)
+		{
+			return;
+		}
+		DependencyInjector.Resolve<PlayerManager>().RegisterPlayerAndLogin(null, false);
+	}
+
+	/// <summary>
 	/// A new profile with no cars, no items and no password, named after its id.
 	/// </summary>
 	public Profile CreateProfile()
@@ -349,6 +363,22 @@ public class OfflineModeManager
 			OpponentCar = new OpponentCar { CarId = opponentStockCar.Id },
 			Opponent = new Opponent { Name = opponentName ?? "Racer " + id }
 		};
+	}
+
+	/// <summary>
+	/// An opponent driving the stock car as it comes (the rank a new player car of it has).
+	/// </summary>
+	public OpponentCar CreateOpponentCar(Car stockCar)
+	{
+		return new OpponentCar { CarId = stockCar.Id, PotentialRank = CreatePlayerCar(stockCar).CarRank };
+	}
+
+	/// <summary>
+	/// Offline the player races in no team, so his share of the standings holds nothing.
+	/// </summary>
+	public ClanMemberStats CreateClanMemberStats()
+	{
+		return new ClanMemberStats();
 	}
 
 	/// <summary>

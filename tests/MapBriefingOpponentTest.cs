@@ -23,6 +23,7 @@ public class MapBriefingOpponentTest
 		});
 		settings.Profile = profile;
 		DependencyInjector.ReplaceComponent<Settings>(settings);
+		DependencyInjector.ReplaceComponent<SystemTools>(new EditorSystemTools());
 
 		var manager = new OfflineGameEventManager();
 		DependencyInjector.InjectObject(manager);

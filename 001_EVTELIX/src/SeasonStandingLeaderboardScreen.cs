@@ -181,14 +181,14 @@ public class SeasonStandingLeaderboardScreen : PlanimatedScreen
         headerNameMonthText.text = seasonNameMonth.ToUpper();
         headerNameYearText.text = seasonNameYear.ToUpper();
         
-        // The timer takes an absolute server timestamp. For example, 3600 s left at server time
-        // 1,000,000 gives 1,003,600. On expiry it reloads for whichever mode is active then.
+        // The timer counts down the seconds left. On expiry it reloads for whichever mode is
+        // active then.
         var seasonTimeLeftInSeconds = seasonManager.GetSeasonTimeLeftInSeconds(season);
         if (seasonTimeLeftInSeconds > 0)
         {
             headerPrefixTimeLeftRoot.SetActive(true);
             headerTimeLeftTimer.Init(
-                seasonTimeLeftInSeconds + settings.CurrentServerTimestamp,
+                seasonTimeLeftInSeconds,
                 () => LoadLeaderboard()
             );
         }

@@ -440,6 +440,23 @@ namespace EVTELIX.Network
 			}, e => onFailure.Fire(e, false));
 		}
 
+		/// <summary>
+		/// The season running now, in the response's Season (unset between seasons).
+		/// </summary>
+		public virtual void SeasonStatus(Action<SeasonStatusResponse> onSuccess, Action<Exception> onFailure)
+		{
+			var request = new SeasonStatusRequest { ProfileVersion = settings_.Profile.Version, PlayerCarId = settings_.Profile.PlayerCars.CurrentCar.Id };
+			Send(Operation.SEASON_STATUS, request, onSuccess, onFailure);
+		}
+
+		/// <summary>
+		/// The standings of the season with this id, current or past.
+		/// </summary>
+		public virtual void GetSeasonLeaderboard(int seasonId, Action<SeasonLeaderboardResponse> onSuccess, Action<Exception> onFailure)
+		{
+			Send(Operation.GET_SEASON_LEADERBOARD, new SeasonLeaderboardRequest { SeasonId = seasonId }, onSuccess, onFailure);
+		}
+
 		public virtual void GetLeaderboard(Distance distance, List<CarClassTierKey> classAndTiers, int? carId, Action<LeaderboardResponse> onSuccess, Action<Exception> onFailure)
 		{
 			var request = new LeaderboardRequest { Distance = distance, ClassAndTiers = classAndTiers };

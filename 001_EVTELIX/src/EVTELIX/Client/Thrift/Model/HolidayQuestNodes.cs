@@ -52,12 +52,12 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Nodes = new THashSet<string>();
-								TSet _set201 = iprot.ReadSetBegin();
-								for( int _i201 = 0; _i201 < _set201.Count; ++_i201)
+								TSet _set203 = iprot.ReadSetBegin();
+								for( int _i203 = 0; _i203 < _set203.Count; ++_i203)
 								{
-									string _elem201;
-									_elem201 = iprot.ReadString();
-									Nodes.Add(_elem201);
+									string _elem203;
+									_elem203 = iprot.ReadString();
+									Nodes.Add(_elem203);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.String, Nodes.Count));
-					foreach (string _iter202 in Nodes)
+					foreach (string _iter204 in Nodes)
 					{
-						oprot.WriteString(_iter202);
+						oprot.WriteString(_iter204);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map203 = iprot.ReadMapBegin();
-								for( int _i203 = 0; _i203 < _map203.Count; ++_i203)
+								TMap _map205 = iprot.ReadMapBegin();
+								for( int _i205 = 0; _i205 < _map205.Count; ++_i205)
 								{
-									SpecialAppearance _key203;
-									HolidayQuestNodes _val203;
-									_key203 = (SpecialAppearance)iprot.ReadI32();
-									_val203 = new HolidayQuestNodes();
-									_val203.Read(iprot);
-									Quest[_key203] = _val203;
+									SpecialAppearance _key205;
+									HolidayQuestNodes _val205;
+									_key205 = (SpecialAppearance)iprot.ReadI32();
+									_val205 = new HolidayQuestNodes();
+									_val205.Read(iprot);
+									Quest[_key205] = _val205;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map204 = iprot.ReadMapBegin();
-								for( int _i204 = 0; _i204 < _map204.Count; ++_i204)
+								TMap _map206 = iprot.ReadMapBegin();
+								for( int _i206 = 0; _i206 < _map206.Count; ++_i206)
 								{
-									SpecialAppearance _key204;
-									HolidayQuestNodes _val204;
-									_key204 = (SpecialAppearance)iprot.ReadI32();
-									_val204 = new HolidayQuestNodes();
-									_val204.Read(iprot);
-									Progress[_key204] = _val204;
+									SpecialAppearance _key206;
+									HolidayQuestNodes _val206;
+									_key206 = (SpecialAppearance)iprot.ReadI32();
+									_val206 = new HolidayQuestNodes();
+									_val206.Read(iprot);
+									Progress[_key206] = _val206;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter205 in Quest.Keys)
+					foreach (SpecialAppearance _iter207 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter205);
-						Quest[_iter205].Write(oprot);
+						oprot.WriteI32((int)_iter207);
+						Quest[_iter207].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter206 in Progress.Keys)
+					foreach (SpecialAppearance _iter208 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter206);
-						Progress[_iter206].Write(oprot);
+						oprot.WriteI32((int)_iter208);
+						Progress[_iter208].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set191 = iprot.ReadSetBegin();
-								for( int _i191 = 0; _i191 < _set191.Count; ++_i191)
+								TSet _set193 = iprot.ReadSetBegin();
+								for( int _i193 = 0; _i193 < _set193.Count; ++_i193)
 								{
-									int _elem191;
-									_elem191 = iprot.ReadI32();
-									UnlockCars.Add(_elem191);
+									int _elem193;
+									_elem193 = iprot.ReadI32();
+									UnlockCars.Add(_elem193);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set192 = iprot.ReadSetBegin();
-								for( int _i192 = 0; _i192 < _set192.Count; ++_i192)
+								TSet _set194 = iprot.ReadSetBegin();
+								for( int _i194 = 0; _i194 < _set194.Count; ++_i194)
 								{
-									int _elem192;
-									_elem192 = iprot.ReadI32();
-									UnlockDecals.Add(_elem192);
+									int _elem194;
+									_elem194 = iprot.ReadI32();
+									UnlockDecals.Add(_elem194);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter193 in UnlockCars)
+					foreach (int _iter195 in UnlockCars)
 					{
-						oprot.WriteI32(_iter193);
+						oprot.WriteI32(_iter195);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter194 in UnlockDecals)
+					foreach (int _iter196 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter194);
+						oprot.WriteI32(_iter196);
 					}
 					oprot.WriteSetEnd();
 				}

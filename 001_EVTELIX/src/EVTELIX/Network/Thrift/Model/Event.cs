@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list197 = iprot.ReadListBegin();
-								for( int _i197 = 0; _i197 < _list197.Count; ++_i197)
+								TList _list199 = iprot.ReadListBegin();
+								for( int _i199 = 0; _i199 < _list199.Count; ++_i199)
 								{
-									Prize _elem197;
-									_elem197 = new Prize();
-									_elem197.Read(iprot);
-									StagePrizes.Add(_elem197);
+									Prize _elem199;
+									_elem199 = new Prize();
+									_elem199.Read(iprot);
+									StagePrizes.Add(_elem199);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list198 = iprot.ReadListBegin();
-								for( int _i198 = 0; _i198 < _list198.Count; ++_i198)
+								TList _list200 = iprot.ReadListBegin();
+								for( int _i200 = 0; _i200 < _list200.Count; ++_i200)
 								{
-									CarClassTier _elem198;
-									_elem198 = new CarClassTier();
-									_elem198.Read(iprot);
-									CarClassTierRestrictions.Add(_elem198);
+									CarClassTier _elem200;
+									_elem200 = new CarClassTier();
+									_elem200.Read(iprot);
+									CarClassTierRestrictions.Add(_elem200);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter199 in StagePrizes)
+					foreach (Prize _iter201 in StagePrizes)
 					{
-						_iter199.Write(oprot);
+						_iter201.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter200 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter202 in CarClassTierRestrictions)
 					{
-						_iter200.Write(oprot);
+						_iter202.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

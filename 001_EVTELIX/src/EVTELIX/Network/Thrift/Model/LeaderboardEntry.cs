@@ -26,6 +26,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private int _seasonPoints;
 		private TeamLogo _teamLogo;
 		private int _carId;
+		private bool _rankImproved;
 
 		public long UserId
 		{
@@ -235,6 +236,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public bool RankImproved
+		{
+			get
+			{
+				return _rankImproved;
+			}
+			set
+			{
+				__isset.rankImproved = true;
+				this._rankImproved = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -254,6 +268,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool seasonPoints;
 			public bool teamLogo;
 			public bool carId;
+			public bool rankImproved;
 		}
 
 		public LeaderboardEntry() {
@@ -380,6 +395,13 @@ namespace EVTELIX.Network.Thrift.Model
 					case 16:
 						if (field.Type == TType.I32) {
 							CarId = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 200:
+						if (field.Type == TType.Bool) {
+							RankImproved = iprot.ReadBool();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -525,6 +547,14 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteI32(CarId);
 				oprot.WriteFieldEnd();
 			}
+			if (__isset.rankImproved) {
+				field.Name = "rankImproved";
+				field.Type = TType.Bool;
+				field.ID = 200;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(RankImproved);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -548,7 +578,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.clanId == other.__isset.clanId) && ((!__isset.clanId) || (System.Object.Equals(ClanId, other.ClanId))))
 				&& ((__isset.seasonPoints == other.__isset.seasonPoints) && ((!__isset.seasonPoints) || (System.Object.Equals(SeasonPoints, other.SeasonPoints))))
 				&& ((__isset.teamLogo == other.__isset.teamLogo) && ((!__isset.teamLogo) || (System.Object.Equals(TeamLogo, other.TeamLogo))))
-				&& ((__isset.carId == other.__isset.carId) && ((!__isset.carId) || (System.Object.Equals(CarId, other.CarId))));
+				&& ((__isset.carId == other.__isset.carId) && ((!__isset.carId) || (System.Object.Equals(CarId, other.CarId))))
+				&& ((__isset.rankImproved == other.__isset.rankImproved) && ((!__isset.rankImproved) || (System.Object.Equals(RankImproved, other.RankImproved))));
 		}
 
 		public override int GetHashCode() {
@@ -570,6 +601,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.seasonPoints) ? 0 : SeasonPoints.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.teamLogo) ? 0 : (TeamLogo == null ? 0 : TeamLogo.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.carId) ? 0 : CarId.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.rankImproved) ? 0 : RankImproved.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -672,6 +704,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("CarId: ");
 				__sb.Append(CarId);
+			}
+			if (__isset.rankImproved) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("RankImproved: ");
+				__sb.Append(RankImproved);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -102,13 +102,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ClassAndTiers = new List<CarClassTierKey>();
-								TList _list179 = iprot.ReadListBegin();
-								for( int _i179 = 0; _i179 < _list179.Count; ++_i179)
+								TList _list181 = iprot.ReadListBegin();
+								for( int _i181 = 0; _i181 < _list181.Count; ++_i181)
 								{
-									CarClassTierKey _elem179;
-									_elem179 = new CarClassTierKey();
-									_elem179.Read(iprot);
-									ClassAndTiers.Add(_elem179);
+									CarClassTierKey _elem181;
+									_elem181 = new CarClassTierKey();
+									_elem181.Read(iprot);
+									ClassAndTiers.Add(_elem181);
 								}
 								iprot.ReadListEnd();
 							}
@@ -158,9 +158,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, ClassAndTiers.Count));
-					foreach (CarClassTierKey _iter180 in ClassAndTiers)
+					foreach (CarClassTierKey _iter182 in ClassAndTiers)
 					{
-						_iter180.Write(oprot);
+						_iter182.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -131,12 +131,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ExistingMails = new List<long>();
-								TList _list181 = iprot.ReadListBegin();
-								for( int _i181 = 0; _i181 < _list181.Count; ++_i181)
+								TList _list183 = iprot.ReadListBegin();
+								for( int _i183 = 0; _i183 < _list183.Count; ++_i183)
 								{
-									long _elem181;
-									_elem181 = iprot.ReadI64();
-									ExistingMails.Add(_elem181);
+									long _elem183;
+									_elem183 = iprot.ReadI64();
+									ExistingMails.Add(_elem183);
 								}
 								iprot.ReadListEnd();
 							}
@@ -148,12 +148,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								DeletedMails = new List<long>();
-								TList _list182 = iprot.ReadListBegin();
-								for( int _i182 = 0; _i182 < _list182.Count; ++_i182)
+								TList _list184 = iprot.ReadListBegin();
+								for( int _i184 = 0; _i184 < _list184.Count; ++_i184)
 								{
-									long _elem182;
-									_elem182 = iprot.ReadI64();
-									DeletedMails.Add(_elem182);
+									long _elem184;
+									_elem184 = iprot.ReadI64();
+									DeletedMails.Add(_elem184);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, ExistingMails.Count));
-					foreach (long _iter183 in ExistingMails)
+					foreach (long _iter185 in ExistingMails)
 					{
-						oprot.WriteI64(_iter183);
+						oprot.WriteI64(_iter185);
 					}
 					oprot.WriteListEnd();
 				}
@@ -220,9 +220,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, DeletedMails.Count));
-					foreach (long _iter184 in DeletedMails)
+					foreach (long _iter186 in DeletedMails)
 					{
-						oprot.WriteI64(_iter184);
+						oprot.WriteI64(_iter186);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list185 = iprot.ReadListBegin();
-								for( int _i185 = 0; _i185 < _list185.Count; ++_i185)
+								TList _list187 = iprot.ReadListBegin();
+								for( int _i187 = 0; _i187 < _list187.Count; ++_i187)
 								{
-									MarketItem _elem185;
-									_elem185 = new MarketItem();
-									_elem185.Read(iprot);
-									MarketItems.Add(_elem185);
+									MarketItem _elem187;
+									_elem187 = new MarketItem();
+									_elem187.Read(iprot);
+									MarketItems.Add(_elem187);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter186 in MarketItems)
+					foreach (MarketItem _iter188 in MarketItems)
 					{
-						_iter186.Write(oprot);
+						_iter188.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

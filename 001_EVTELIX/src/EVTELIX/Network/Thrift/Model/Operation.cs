@@ -76,5 +76,7 @@ namespace EVTELIX.Network.Thrift.Model {
     TEAM_ANSWER_JOIN_PETITION = 73,
     SEARCH_TEAMS = 74,
     TEAM_EVENT_REGISTER = 75,
+    SEASON_STATUS = 76,
+    GET_SEASON_LEADERBOARD = 77,
   }
 }

@@ -416,15 +416,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map187 = iprot.ReadMapBegin();
-								for( int _i187 = 0; _i187 < _map187.Count; ++_i187)
+								TMap _map189 = iprot.ReadMapBegin();
+								for( int _i189 = 0; _i189 < _map189.Count; ++_i189)
 								{
-									GearboxTuningPreset _key187;
-									GearboxTuning _val187;
-									_key187 = (GearboxTuningPreset)iprot.ReadI32();
-									_val187 = new GearboxTuning();
-									_val187.Read(iprot);
-									TuningPresets[_key187] = _val187;
+									GearboxTuningPreset _key189;
+									GearboxTuning _val189;
+									_key189 = (GearboxTuningPreset)iprot.ReadI32();
+									_val189 = new GearboxTuning();
+									_val189.Read(iprot);
+									TuningPresets[_key189] = _val189;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -486,12 +486,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItemIds = new List<int>();
-								TList _list188 = iprot.ReadListBegin();
-								for( int _i188 = 0; _i188 < _list188.Count; ++_i188)
+								TList _list190 = iprot.ReadListBegin();
+								for( int _i190 = 0; _i190 < _list190.Count; ++_i190)
 								{
-									int _elem188;
-									_elem188 = iprot.ReadI32();
-									InventoryItemIds.Add(_elem188);
+									int _elem190;
+									_elem190 = iprot.ReadI32();
+									InventoryItemIds.Add(_elem190);
 								}
 								iprot.ReadListEnd();
 							}
@@ -613,10 +613,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter189 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter191 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter189);
-						TuningPresets[_iter189].Write(oprot);
+						oprot.WriteI32((int)_iter191);
+						TuningPresets[_iter191].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -685,9 +685,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, InventoryItemIds.Count));
-					foreach (int _iter190 in InventoryItemIds)
+					foreach (int _iter192 in InventoryItemIds)
 					{
-						oprot.WriteI32(_iter190);
+						oprot.WriteI32(_iter192);
 					}
 					oprot.WriteListEnd();
 				}

@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list195 = iprot.ReadListBegin();
-								for( int _i195 = 0; _i195 < _list195.Count; ++_i195)
+								TList _list197 = iprot.ReadListBegin();
+								for( int _i197 = 0; _i197 < _list197.Count; ++_i197)
 								{
-									PlacePrize _elem195;
-									_elem195 = new PlacePrize();
-									_elem195.Read(iprot);
-									PlacePrizes.Add(_elem195);
+									PlacePrize _elem197;
+									_elem197 = new PlacePrize();
+									_elem197.Read(iprot);
+									PlacePrizes.Add(_elem197);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter196 in PlacePrizes)
+					foreach (PlacePrize _iter198 in PlacePrizes)
 					{
-						_iter196.Write(oprot);
+						_iter198.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -13,6 +13,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private int _seasonNumber;
 		private UnixTimeInterval _activeInterval;
 		private List<PlacePrize> _placePrizes;
+		private SeasonLeaderboard _leaderboard;
 
 		public int SeasonNumber
 		{
@@ -53,12 +54,29 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public SeasonLeaderboard Leaderboard
+		{
+			get
+			{
+				return _leaderboard;
+			}
+			set
+			{
+				__isset.leaderboard = true;
+				this._leaderboard = value;
+			}
+		}
+
+		/// <summary>A deep copy, which its holder may change without touching this one.</summary>
+		public SeasonLeaderboardResponse Clone() { return N2O.Util.Serialization.ReadCompactThrift<SeasonLeaderboardResponse>(N2O.Util.Serialization.WriteCompactThrift(this)); }
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
 			public bool seasonNumber;
 			public bool activeInterval;
 			public bool placePrizes;
+			public bool leaderboard;
 		}
 
 		public SeasonLeaderboardResponse() {
@@ -95,16 +113,24 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list139 = iprot.ReadListBegin();
-								for( int _i139 = 0; _i139 < _list139.Count; ++_i139)
+								TList _list141 = iprot.ReadListBegin();
+								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
 								{
-									PlacePrize _elem139;
-									_elem139 = new PlacePrize();
-									_elem139.Read(iprot);
-									PlacePrizes.Add(_elem139);
+									PlacePrize _elem141;
+									_elem141 = new PlacePrize();
+									_elem141.Read(iprot);
+									PlacePrizes.Add(_elem141);
 								}
 								iprot.ReadListEnd();
 							}
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 200:
+						if (field.Type == TType.Struct) {
+							Leaderboard = new SeasonLeaderboard();
+							Leaderboard.Read(iprot);
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -145,12 +171,20 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter140 in PlacePrizes)
+					foreach (PlacePrize _iter142 in PlacePrizes)
 					{
-						_iter140.Write(oprot);
+						_iter142.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
+				oprot.WriteFieldEnd();
+			}
+			if (Leaderboard != null && __isset.leaderboard) {
+				field.Name = "leaderboard";
+				field.Type = TType.Struct;
+				field.ID = 200;
+				oprot.WriteFieldBegin(field);
+				Leaderboard.Write(oprot);
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();
@@ -163,7 +197,8 @@ namespace EVTELIX.Network.Thrift.Model
 			if (ReferenceEquals(this, other)) return true;
 			return ((__isset.seasonNumber == other.__isset.seasonNumber) && ((!__isset.seasonNumber) || (System.Object.Equals(SeasonNumber, other.SeasonNumber))))
 				&& ((__isset.activeInterval == other.__isset.activeInterval) && ((!__isset.activeInterval) || (System.Object.Equals(ActiveInterval, other.ActiveInterval))))
-				&& ((__isset.placePrizes == other.__isset.placePrizes) && ((!__isset.placePrizes) || (TCollections.Equals(PlacePrizes, other.PlacePrizes))));
+				&& ((__isset.placePrizes == other.__isset.placePrizes) && ((!__isset.placePrizes) || (TCollections.Equals(PlacePrizes, other.PlacePrizes))))
+				&& ((__isset.leaderboard == other.__isset.leaderboard) && ((!__isset.leaderboard) || (System.Object.Equals(Leaderboard, other.Leaderboard))));
 		}
 
 		public override int GetHashCode() {
@@ -172,6 +207,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.seasonNumber) ? 0 : SeasonNumber.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.activeInterval) ? 0 : (ActiveInterval == null ? 0 : ActiveInterval.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.placePrizes) ? 0 : TCollections.GetHashCode(PlacePrizes));
+				hashcode = (hashcode * 397) ^ ((!__isset.leaderboard) ? 0 : (Leaderboard == null ? 0 : Leaderboard.GetHashCode()));
 			}
 			return hashcode;
 		}
@@ -196,6 +232,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("PlacePrizes: ");
 				__sb.Append(PlacePrizes);
+			}
+			if (Leaderboard != null && __isset.leaderboard) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Leaderboard: ");
+				__sb.Append(Leaderboard);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

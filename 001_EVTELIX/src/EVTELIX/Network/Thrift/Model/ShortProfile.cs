@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map143 = iprot.ReadMapBegin();
-								for( int _i143 = 0; _i143 < _map143.Count; ++_i143)
+								TMap _map145 = iprot.ReadMapBegin();
+								for( int _i145 = 0; _i145 < _map145.Count; ++_i145)
 								{
-									long _key143;
-									int _val143;
-									_key143 = iprot.ReadI64();
-									_val143 = iprot.ReadI32();
-									PlayerCarLikes[_key143] = _val143;
+									long _key145;
+									int _val145;
+									_key145 = iprot.ReadI64();
+									_val145 = iprot.ReadI32();
+									PlayerCarLikes[_key145] = _val145;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map144 = iprot.ReadMapBegin();
-								for( int _i144 = 0; _i144 < _map144.Count; ++_i144)
+								TMap _map146 = iprot.ReadMapBegin();
+								for( int _i146 = 0; _i146 < _map146.Count; ++_i146)
 								{
-									long _key144;
-									WinRatio _val144;
-									_key144 = iprot.ReadI64();
-									_val144 = new WinRatio();
-									_val144.Read(iprot);
-									PlayerCarWinRatios[_key144] = _val144;
+									long _key146;
+									WinRatio _val146;
+									_key146 = iprot.ReadI64();
+									_val146 = new WinRatio();
+									_val146.Read(iprot);
+									PlayerCarWinRatios[_key146] = _val146;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter145 in PlayerCarLikes.Keys)
+					foreach (long _iter147 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter145);
-						oprot.WriteI32(PlayerCarLikes[_iter145]);
+						oprot.WriteI64(_iter147);
+						oprot.WriteI32(PlayerCarLikes[_iter147]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter146 in PlayerCarWinRatios.Keys)
+					foreach (long _iter148 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter146);
-						PlayerCarWinRatios[_iter146].Write(oprot);
+						oprot.WriteI64(_iter148);
+						PlayerCarWinRatios[_iter148].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

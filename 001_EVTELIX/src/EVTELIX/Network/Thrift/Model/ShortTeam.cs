@@ -142,13 +142,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list147 = iprot.ReadListBegin();
-								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
+								TList _list149 = iprot.ReadListBegin();
+								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
 								{
-									TeamBonus _elem147;
-									_elem147 = new TeamBonus();
-									_elem147.Read(iprot);
-									Bonuses.Add(_elem147);
+									TeamBonus _elem149;
+									_elem149 = new TeamBonus();
+									_elem149.Read(iprot);
+									Bonuses.Add(_elem149);
 								}
 								iprot.ReadListEnd();
 							}
@@ -208,9 +208,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter148 in Bonuses)
+					foreach (TeamBonus _iter150 in Bonuses)
 					{
-						_iter148.Write(oprot);
+						_iter150.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

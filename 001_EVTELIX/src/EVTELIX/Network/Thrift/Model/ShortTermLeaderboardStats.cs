@@ -143,13 +143,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list149 = iprot.ReadListBegin();
-								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
+								TList _list151 = iprot.ReadListBegin();
+								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
 								{
-									PlacePrize _elem149;
-									_elem149 = new PlacePrize();
-									_elem149.Read(iprot);
-									PlacePrizes.Add(_elem149);
+									PlacePrize _elem151;
+									_elem151 = new PlacePrize();
+									_elem151.Read(iprot);
+									PlacePrizes.Add(_elem151);
 								}
 								iprot.ReadListEnd();
 							}
@@ -209,9 +209,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter150 in PlacePrizes)
+					foreach (PlacePrize _iter152 in PlacePrizes)
 					{
-						_iter150.Write(oprot);
+						_iter152.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Tickers = new List<Ticker>();
-								TList _list215 = iprot.ReadListBegin();
-								for( int _i215 = 0; _i215 < _list215.Count; ++_i215)
+								TList _list217 = iprot.ReadListBegin();
+								for( int _i217 = 0; _i217 < _list217.Count; ++_i217)
 								{
-									Ticker _elem215;
-									_elem215 = new Ticker();
-									_elem215.Read(iprot);
-									Tickers.Add(_elem215);
+									Ticker _elem217;
+									_elem217 = new Ticker();
+									_elem217.Read(iprot);
+									Tickers.Add(_elem217);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter216 in Tickers)
+					foreach (Ticker _iter218 in Tickers)
 					{
-						_iter216.Write(oprot);
+						_iter218.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								AddedMails = new List<Mail>();
-								TList _list151 = iprot.ReadListBegin();
-								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
+								TList _list153 = iprot.ReadListBegin();
+								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
 								{
-									Mail _elem151;
-									_elem151 = new Mail();
-									_elem151.Read(iprot);
-									AddedMails.Add(_elem151);
+									Mail _elem153;
+									_elem153 = new Mail();
+									_elem153.Read(iprot);
+									AddedMails.Add(_elem153);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, AddedMails.Count));
-					foreach (Mail _iter152 in AddedMails)
+					foreach (Mail _iter154 in AddedMails)
 					{
-						_iter152.Write(oprot);
+						_iter154.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

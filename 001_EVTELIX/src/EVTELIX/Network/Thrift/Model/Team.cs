@@ -336,13 +336,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								EventMembers = new List<TeamEventFullInfo>();
-								TList _list209 = iprot.ReadListBegin();
-								for( int _i209 = 0; _i209 < _list209.Count; ++_i209)
+								TList _list211 = iprot.ReadListBegin();
+								for( int _i211 = 0; _i211 < _list211.Count; ++_i211)
 								{
-									TeamEventFullInfo _elem209;
-									_elem209 = new TeamEventFullInfo();
-									_elem209.Read(iprot);
-									EventMembers.Add(_elem209);
+									TeamEventFullInfo _elem211;
+									_elem211 = new TeamEventFullInfo();
+									_elem211.Read(iprot);
+									EventMembers.Add(_elem211);
 								}
 								iprot.ReadListEnd();
 							}
@@ -354,13 +354,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamMember>();
-								TList _list210 = iprot.ReadListBegin();
-								for( int _i210 = 0; _i210 < _list210.Count; ++_i210)
+								TList _list212 = iprot.ReadListBegin();
+								for( int _i212 = 0; _i212 < _list212.Count; ++_i212)
 								{
-									TeamMember _elem210;
-									_elem210 = new TeamMember();
-									_elem210.Read(iprot);
-									Members.Add(_elem210);
+									TeamMember _elem212;
+									_elem212 = new TeamMember();
+									_elem212.Read(iprot);
+									Members.Add(_elem212);
 								}
 								iprot.ReadListEnd();
 							}
@@ -372,13 +372,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list211 = iprot.ReadListBegin();
-								for( int _i211 = 0; _i211 < _list211.Count; ++_i211)
+								TList _list213 = iprot.ReadListBegin();
+								for( int _i213 = 0; _i213 < _list213.Count; ++_i213)
 								{
-									TeamBonus _elem211;
-									_elem211 = new TeamBonus();
-									_elem211.Read(iprot);
-									Bonuses.Add(_elem211);
+									TeamBonus _elem213;
+									_elem213 = new TeamBonus();
+									_elem213.Read(iprot);
+									Bonuses.Add(_elem213);
 								}
 								iprot.ReadListEnd();
 							}
@@ -493,9 +493,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, EventMembers.Count));
-					foreach (TeamEventFullInfo _iter212 in EventMembers)
+					foreach (TeamEventFullInfo _iter214 in EventMembers)
 					{
-						_iter212.Write(oprot);
+						_iter214.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -508,9 +508,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamMember _iter213 in Members)
+					foreach (TeamMember _iter215 in Members)
 					{
-						_iter213.Write(oprot);
+						_iter215.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -523,9 +523,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter214 in Bonuses)
+					foreach (TeamBonus _iter216 in Bonuses)
 					{
-						_iter214.Write(oprot);
+						_iter216.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -66,13 +66,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Messages = new List<TeamChatMessage>();
-								TList _list217 = iprot.ReadListBegin();
-								for( int _i217 = 0; _i217 < _list217.Count; ++_i217)
+								TList _list219 = iprot.ReadListBegin();
+								for( int _i219 = 0; _i219 < _list219.Count; ++_i219)
 								{
-									TeamChatMessage _elem217;
-									_elem217 = new TeamChatMessage();
-									_elem217.Read(iprot);
-									Messages.Add(_elem217);
+									TeamChatMessage _elem219;
+									_elem219 = new TeamChatMessage();
+									_elem219.Read(iprot);
+									Messages.Add(_elem219);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,13 +84,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Tickers = new List<Ticker>();
-								TList _list218 = iprot.ReadListBegin();
-								for( int _i218 = 0; _i218 < _list218.Count; ++_i218)
+								TList _list220 = iprot.ReadListBegin();
+								for( int _i220 = 0; _i220 < _list220.Count; ++_i220)
 								{
-									Ticker _elem218;
-									_elem218 = new Ticker();
-									_elem218.Read(iprot);
-									Tickers.Add(_elem218);
+									Ticker _elem220;
+									_elem220 = new Ticker();
+									_elem220.Read(iprot);
+									Tickers.Add(_elem220);
 								}
 								iprot.ReadListEnd();
 							}
@@ -118,9 +118,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Messages.Count));
-					foreach (TeamChatMessage _iter219 in Messages)
+					foreach (TeamChatMessage _iter221 in Messages)
 					{
-						_iter219.Write(oprot);
+						_iter221.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -133,9 +133,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter220 in Tickers)
+					foreach (Ticker _iter222 in Tickers)
 					{
-						_iter220.Write(oprot);
+						_iter222.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamEventMemberFullInfo>();
-								TList _list153 = iprot.ReadListBegin();
-								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
+								TList _list155 = iprot.ReadListBegin();
+								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
 								{
-									TeamEventMemberFullInfo _elem153;
-									_elem153 = new TeamEventMemberFullInfo();
-									_elem153.Read(iprot);
-									Members.Add(_elem153);
+									TeamEventMemberFullInfo _elem155;
+									_elem155 = new TeamEventMemberFullInfo();
+									_elem155.Read(iprot);
+									Members.Add(_elem155);
 								}
 								iprot.ReadListEnd();
 							}
@@ -151,9 +151,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamEventMemberFullInfo _iter154 in Members)
+					foreach (TeamEventMemberFullInfo _iter156 in Members)
 					{
-						_iter154.Write(oprot);
+						_iter156.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list207 = iprot.ReadListBegin();
-								for( int _i207 = 0; _i207 < _list207.Count; ++_i207)
+								TList _list209 = iprot.ReadListBegin();
+								for( int _i209 = 0; _i209 < _list209.Count; ++_i209)
 								{
-									TeamEventLeaderboardEntry _elem207;
-									_elem207 = new TeamEventLeaderboardEntry();
-									_elem207.Read(iprot);
-									Teams.Add(_elem207);
+									TeamEventLeaderboardEntry _elem209;
+									_elem209 = new TeamEventLeaderboardEntry();
+									_elem209.Read(iprot);
+									Teams.Add(_elem209);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter208 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter210 in Teams)
 					{
-						_iter208.Write(oprot);
+						_iter210.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

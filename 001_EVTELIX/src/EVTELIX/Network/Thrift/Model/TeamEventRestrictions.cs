@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarClassTiers = new THashSet<CarClassTier>();
-								TSet _set155 = iprot.ReadSetBegin();
-								for( int _i155 = 0; _i155 < _set155.Count; ++_i155)
+								TSet _set157 = iprot.ReadSetBegin();
+								for( int _i157 = 0; _i157 < _set157.Count; ++_i157)
 								{
-									CarClassTier _elem155;
-									_elem155 = new CarClassTier();
-									_elem155.Read(iprot);
-									CarClassTiers.Add(_elem155);
+									CarClassTier _elem157;
+									_elem157 = new CarClassTier();
+									_elem157.Read(iprot);
+									CarClassTiers.Add(_elem157);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -105,13 +105,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierKeys = new List<CarClassTierKey>();
-								TList _list156 = iprot.ReadListBegin();
-								for( int _i156 = 0; _i156 < _list156.Count; ++_i156)
+								TList _list158 = iprot.ReadListBegin();
+								for( int _i158 = 0; _i158 < _list158.Count; ++_i158)
 								{
-									CarClassTierKey _elem156;
-									_elem156 = new CarClassTierKey();
-									_elem156.Read(iprot);
-									CarClassTierKeys.Add(_elem156);
+									CarClassTierKey _elem158;
+									_elem158 = new CarClassTierKey();
+									_elem158.Read(iprot);
+									CarClassTierKeys.Add(_elem158);
 								}
 								iprot.ReadListEnd();
 							}
@@ -147,9 +147,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, CarClassTiers.Count));
-					foreach (CarClassTier _iter157 in CarClassTiers)
+					foreach (CarClassTier _iter159 in CarClassTiers)
 					{
-						_iter157.Write(oprot);
+						_iter159.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -162,9 +162,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierKeys.Count));
-					foreach (CarClassTierKey _iter158 in CarClassTierKeys)
+					foreach (CarClassTierKey _iter160 in CarClassTierKeys)
 					{
-						_iter158.Write(oprot);
+						_iter160.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

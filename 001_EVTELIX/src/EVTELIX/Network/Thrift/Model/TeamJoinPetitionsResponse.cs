@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Petitions = new List<TeamJoinPetition>();
-								TList _list223 = iprot.ReadListBegin();
-								for( int _i223 = 0; _i223 < _list223.Count; ++_i223)
+								TList _list225 = iprot.ReadListBegin();
+								for( int _i225 = 0; _i225 < _list225.Count; ++_i225)
 								{
-									TeamJoinPetition _elem223;
-									_elem223 = new TeamJoinPetition();
-									_elem223.Read(iprot);
-									Petitions.Add(_elem223);
+									TeamJoinPetition _elem225;
+									_elem225 = new TeamJoinPetition();
+									_elem225.Read(iprot);
+									Petitions.Add(_elem225);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Petitions.Count));
-					foreach (TeamJoinPetition _iter224 in Petitions)
+					foreach (TeamJoinPetition _iter226 in Petitions)
 					{
-						_iter224.Write(oprot);
+						_iter226.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Layers = new List<DecalLayer>();
-								TList _list159 = iprot.ReadListBegin();
-								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
+								TList _list161 = iprot.ReadListBegin();
+								for( int _i161 = 0; _i161 < _list161.Count; ++_i161)
 								{
-									DecalLayer _elem159;
-									_elem159 = new DecalLayer();
-									_elem159.Read(iprot);
-									Layers.Add(_elem159);
+									DecalLayer _elem161;
+									_elem161 = new DecalLayer();
+									_elem161.Read(iprot);
+									Layers.Add(_elem161);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Layers.Count));
-					foreach (DecalLayer _iter160 in Layers)
+					foreach (DecalLayer _iter162 in Layers)
 					{
-						_iter160.Write(oprot);
+						_iter162.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<ShortTeam>();
-								TList _list225 = iprot.ReadListBegin();
-								for( int _i225 = 0; _i225 < _list225.Count; ++_i225)
+								TList _list227 = iprot.ReadListBegin();
+								for( int _i227 = 0; _i227 < _list227.Count; ++_i227)
 								{
-									ShortTeam _elem225;
-									_elem225 = new ShortTeam();
-									_elem225.Read(iprot);
-									Teams.Add(_elem225);
+									ShortTeam _elem227;
+									_elem227 = new ShortTeam();
+									_elem227.Read(iprot);
+									Teams.Add(_elem227);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (ShortTeam _iter226 in Teams)
+					foreach (ShortTeam _iter228 in Teams)
 					{
-						_iter226.Write(oprot);
+						_iter228.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Leaderboards = new List<TeamEventLeaderboard>();
-								TList _list221 = iprot.ReadListBegin();
-								for( int _i221 = 0; _i221 < _list221.Count; ++_i221)
+								TList _list223 = iprot.ReadListBegin();
+								for( int _i223 = 0; _i223 < _list223.Count; ++_i223)
 								{
-									TeamEventLeaderboard _elem221;
-									_elem221 = new TeamEventLeaderboard();
-									_elem221.Read(iprot);
-									Leaderboards.Add(_elem221);
+									TeamEventLeaderboard _elem223;
+									_elem223 = new TeamEventLeaderboard();
+									_elem223.Read(iprot);
+									Leaderboards.Add(_elem223);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Leaderboards.Count));
-					foreach (TeamEventLeaderboard _iter222 in Leaderboards)
+					foreach (TeamEventLeaderboard _iter224 in Leaderboards)
 					{
-						_iter222.Write(oprot);
+						_iter224.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

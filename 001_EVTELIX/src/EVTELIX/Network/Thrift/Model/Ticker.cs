@@ -120,13 +120,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<TickerParameter>();
-								TList _list161 = iprot.ReadListBegin();
-								for( int _i161 = 0; _i161 < _list161.Count; ++_i161)
+								TList _list163 = iprot.ReadListBegin();
+								for( int _i163 = 0; _i163 < _list163.Count; ++_i163)
 								{
-									TickerParameter _elem161;
-									_elem161 = new TickerParameter();
-									_elem161.Read(iprot);
-									Parameters.Add(_elem161);
+									TickerParameter _elem163;
+									_elem163 = new TickerParameter();
+									_elem163.Read(iprot);
+									Parameters.Add(_elem163);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (TickerParameter _iter162 in Parameters)
+					foreach (TickerParameter _iter164 in Parameters)
 					{
-						_iter162.Write(oprot);
+						_iter164.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

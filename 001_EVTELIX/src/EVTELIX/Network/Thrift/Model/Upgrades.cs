@@ -234,15 +234,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								ImproverSalePrice = new Dictionary<UpgradeBlueprintImproverType, Price>();
-								TMap _map165 = iprot.ReadMapBegin();
-								for( int _i165 = 0; _i165 < _map165.Count; ++_i165)
+								TMap _map167 = iprot.ReadMapBegin();
+								for( int _i167 = 0; _i167 < _map167.Count; ++_i167)
 								{
-									UpgradeBlueprintImproverType _key165;
-									Price _val165;
-									_key165 = (UpgradeBlueprintImproverType)iprot.ReadI32();
-									_val165 = new Price();
-									_val165.Read(iprot);
-									ImproverSalePrice[_key165] = _val165;
+									UpgradeBlueprintImproverType _key167;
+									Price _val167;
+									_key167 = (UpgradeBlueprintImproverType)iprot.ReadI32();
+									_val167 = new Price();
+									_val167.Read(iprot);
+									ImproverSalePrice[_key167] = _val167;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -334,10 +334,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, ImproverSalePrice.Count));
-					foreach (UpgradeBlueprintImproverType _iter166 in ImproverSalePrice.Keys)
+					foreach (UpgradeBlueprintImproverType _iter168 in ImproverSalePrice.Keys)
 					{
-						oprot.WriteI32((int)_iter166);
-						ImproverSalePrice[_iter166].Write(oprot);
+						oprot.WriteI32((int)_iter168);
+						ImproverSalePrice[_iter168].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

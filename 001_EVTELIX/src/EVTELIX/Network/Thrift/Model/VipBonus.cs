@@ -95,12 +95,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list169 = iprot.ReadListBegin();
-								for( int _i169 = 0; _i169 < _list169.Count; ++_i169)
+								TList _list171 = iprot.ReadListBegin();
+								for( int _i171 = 0; _i171 < _list171.Count; ++_i171)
 								{
-									string _elem169;
-									_elem169 = iprot.ReadString();
-									ProductIds.Add(_elem169);
+									string _elem171;
+									_elem171 = iprot.ReadString();
+									ProductIds.Add(_elem171);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter170 in ProductIds)
+					foreach (string _iter172 in ProductIds)
 					{
-						oprot.WriteString(_iter170);
+						oprot.WriteString(_iter172);
 					}
 					oprot.WriteListEnd();
 				}

@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list171 = iprot.ReadListBegin();
-								for( int _i171 = 0; _i171 < _list171.Count; ++_i171)
+								TList _list173 = iprot.ReadListBegin();
+								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
 								{
-									VipLevel _elem171;
-									_elem171 = new VipLevel();
-									_elem171.Read(iprot);
-									Levels.Add(_elem171);
+									VipLevel _elem173;
+									_elem173 = new VipLevel();
+									_elem173.Read(iprot);
+									Levels.Add(_elem173);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter172 in Levels)
+					foreach (VipLevel _iter174 in Levels)
 					{
-						_iter172.Write(oprot);
+						_iter174.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list173 = iprot.ReadListBegin();
-								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
+								TList _list175 = iprot.ReadListBegin();
+								for( int _i175 = 0; _i175 < _list175.Count; ++_i175)
 								{
-									VipBonus _elem173;
-									_elem173 = new VipBonus();
-									_elem173.Read(iprot);
-									Bonuses.Add(_elem173);
+									VipBonus _elem175;
+									_elem175 = new VipBonus();
+									_elem175.Read(iprot);
+									Bonuses.Add(_elem175);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list174 = iprot.ReadListBegin();
-								for( int _i174 = 0; _i174 < _list174.Count; ++_i174)
+								TList _list176 = iprot.ReadListBegin();
+								for( int _i176 = 0; _i176 < _list176.Count; ++_i176)
 								{
-									string _elem174;
-									_elem174 = iprot.ReadString();
-									ProductIds.Add(_elem174);
+									string _elem176;
+									_elem176 = iprot.ReadString();
+									ProductIds.Add(_elem176);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter175 in Bonuses)
+					foreach (VipBonus _iter177 in Bonuses)
 					{
-						_iter175.Write(oprot);
+						_iter177.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter176 in ProductIds)
+					foreach (string _iter178 in ProductIds)
 					{
-						oprot.WriteString(_iter176);
+						oprot.WriteString(_iter178);
 					}
 					oprot.WriteListEnd();
 				}

@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list177 = iprot.ReadListBegin();
-								for( int _i177 = 0; _i177 < _list177.Count; ++_i177)
+								TList _list179 = iprot.ReadListBegin();
+								for( int _i179 = 0; _i179 < _list179.Count; ++_i179)
 								{
-									VipStatusPurchase _elem177;
-									_elem177 = new VipStatusPurchase();
-									_elem177.Read(iprot);
-									Purchases.Add(_elem177);
+									VipStatusPurchase _elem179;
+									_elem179 = new VipStatusPurchase();
+									_elem179.Read(iprot);
+									Purchases.Add(_elem179);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter178 in Purchases)
+					foreach (VipStatusPurchase _iter180 in Purchases)
 					{
-						_iter178.Write(oprot);
+						_iter180.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

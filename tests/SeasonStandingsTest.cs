@@ -1,0 +1,49 @@
+using System.Reflection;
+using NUnit.Framework;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Job 35: the season standings open on the season running now (its name, month, time left, the
+/// racers with the player's row), and the previous-season button switches to the season before,
+/// which is over.
+/// </summary>
+public class SeasonStandingsTest : StartedGame
+{
+	static T Field<T>(object screen, string name)
+	{
+		return (T)screen.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(screen);
+	}
+
+	[Test]
+	public void CurrentSeasonThenThePreviousOne()
+	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		Engine.Run(2f);
+		var seasons = DependencyInjector.Resolve<SeasonManager>();
+		seasons.UpdateStatus(null, e => Assert.Fail(e.ToString()));
+		Assert.IsTrue(seasons.HasSeason);
+		int number = seasons.Season.SeasonNumber;
+
+		var screen = DependencyInjector.Resolve<UIManager>().Open<SeasonStandingLeaderboardScreen>();
+		Engine.Run(2f);
+		Assert.AreEqual(seasons.GetSeasonNameNumber(seasons.Season), Field<Text>(screen, "headerNameNumberText").text);
+		StringAssert.EndsWith(" " + number, Field<Text>(screen, "headerNameNumberText").text);
+		Assert.AreEqual(Settings.CurrentServerTime.ToUniversalTime().Year.ToString(), Field<Text>(screen, "headerNameYearText").text);
+		Assert.IsTrue(Field<GameObject>(screen, "headerPrefixTimeLeftRoot").activeSelf);
+		Assert.Greater(Field<Timer>(screen, "headerTimeLeftTimer").SecondsLeft, 0);
+		var list = Field<SeasonLeaderboardList>(screen, "list");
+		StringAssert.StartsWith("1. " + Settings.Profile.Username, Field<Text>(list, "playerRow").text);
+		Assert.AreEqual(1, Field<Transform>(list, "rowsParent").childCount);
+		Assert.IsTrue(Field<GameObject>(screen, "previousSeasonButtonRoot").activeSelf);
+		Assert.IsFalse(Field<GameObject>(screen, "currentSeasonButtonRoot").activeSelf);
+
+		Field<Button>(screen, "previousSeasonButton").onClick.Invoke();
+		Engine.Run(2f);
+		StringAssert.EndsWith(" " + (number - 1), Field<Text>(screen, "headerNameNumberText").text);
+		Assert.IsFalse(Field<GameObject>(screen, "headerPrefixTimeLeftRoot").activeSelf);
+		Assert.AreEqual("labelSeasonOver".Localize(), Field<Text>(screen, "headerTimeLeftText").text);
+		Assert.IsTrue(Field<GameObject>(screen, "currentSeasonButtonRoot").activeSelf);
+		Assert.IsFalse(Field<GameObject>(screen, "previousSeasonButtonRoot").activeSelf);
+	}
+}

@@ -6,8 +6,8 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Job 20: on the rating ladder's briefing the player presses a distance; the ladder is prepared
-/// again at that distance, the pressed selector is marked, the choice is kept for later, and the
-/// race loads.
+/// again at that distance, the pressed selector is marked, the opponent shows the win's funds, the
+/// choice is kept for later, and the race loads.
 /// </summary>
 public class RatingLadderTest : StartedGame
 {
@@ -60,6 +60,8 @@ public class RatingLadderTest : StartedGame
 		Assert.AreEqual(Distance.DISTANCE_1_4, Settings.LastRatingLadderSelectedDistance);
 		Assert.IsTrue(quarter.activeSelf);
 		Assert.IsFalse(eighth.activeSelf);
+		// The opponent offered shows what a win pays.
+		Assert.AreEqual(100, events.List.SelectedItem.Opponents.GetItem(0).Awards.RacePrize);
 
 		Settings.Profile.PlayerCars.CurrentCar.MapSelectedEventType = EventType.RATING_LADDER;
 		uiManager.LoadRace<GameEventRace>(ladder.RaceTrack);

@@ -38,6 +38,11 @@ public partial class OfflineGameEventManager : GameEventManager
     /// </summary>
     private const int StagePrize = 100;
 
+    /// <summary>
+    /// Funds a won race pays offline (OfflineClient's race end).
+    /// </summary>
+    private const int RaceFunds = 100;
+
     protected override void RequestEvents(PlayerCar playerCar, Action<List<GameEvent>, List<int>> onSuccess, Action<Exception> onFailure)
     {
         var events = new List<GameEvent>();
@@ -98,6 +103,17 @@ public partial class OfflineGameEventManager : GameEventManager
                 Underground = gameEvent.Type == EventType.UNDERGROUND_CHALLENGE
             });
         }
-        onSuccess(new RacePrepareResponse { ShortOpponentGames = new ShortOpponentGames { Games = games } });
+        // The signed record of the set's races: each pays what the offline race end pays.
+        var raceCache = new RaceCache
+        {
+            Timestamp = settings.CurrentServerTimestamp,
+            FundsAward = RaceFunds,
+            RaceAwards = games.Select(game => new RaceCacheCostAndAward { FundsAward = RaceFunds }).ToList()
+        };
+        onSuccess(new RacePrepareResponse
+        {
+            ShortOpponentGames = new ShortOpponentGames { Games = games },
+            RaceCacheSigned = new RaceCacheSigned { RaceCache = N2O.Util.Serialization.WriteCompactThrift(raceCache) }
+        });
     }
 }

@@ -30,7 +30,10 @@ public class RunningLine : MonoBehaviour
 	{
 		for ( int i = contentRoot.childCount - 1; i >= 0; i-- )
 		{
-			Destroy( contentRoot.GetChild( i ).gameObject );
+			// Taken out at once, as Destroy only takes effect at the end of the frame.
+			Transform element = contentRoot.GetChild( i );
+			element.SetParent( null, false );
+			Destroy( element.gameObject );
 		}
 		contentRoot.anchoredPosition = Vector2.zero;
 		rowWidth = 0f;

@@ -51,12 +51,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Networks = new THashSet<SocialNetwork>();
-								TSet _set227 = iprot.ReadSetBegin();
-								for( int _i227 = 0; _i227 < _set227.Count; ++_i227)
+								TSet _set229 = iprot.ReadSetBegin();
+								for( int _i229 = 0; _i229 < _set229.Count; ++_i229)
 								{
-									SocialNetwork _elem227;
-									_elem227 = (SocialNetwork)iprot.ReadI32();
-									Networks.Add(_elem227);
+									SocialNetwork _elem229;
+									_elem229 = (SocialNetwork)iprot.ReadI32();
+									Networks.Add(_elem229);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, Networks.Count));
-					foreach (SocialNetwork _iter228 in Networks)
+					foreach (SocialNetwork _iter230 in Networks)
 					{
-						oprot.WriteI32((int)_iter228);
+						oprot.WriteI32((int)_iter230);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -106,6 +106,8 @@ public class FullPlayerStatistics : FullStatistics
 		var start = NewSwitch(SwitchType.START, grade, 0f, 0f);
 		start.Rpm = Mathf.RoundToInt(rpm);
 		SwitchDataList.Insert(0, start);
+		// The launch is the race's first mark (distance 0) in the result's distance data.
+		DistanceData[Distance.DISTANCE_0] = start;
 	}
 
 	/// <summary>A pending blueprint got its storage slot.</summary>

@@ -277,6 +277,8 @@ namespace EVTELIX.Network
 			}
 			if (updatedProfile != null)
 			{
+				// Listeners that compare the old state with the new (the tickers) hear it first.
+				eventDispatcher_.FireBeforeProfileUpdate(profile, updatedProfile);
 				profile.Update(updatedProfile);
 			}
 			if (updatedPlayerCars != null)

@@ -21,7 +21,7 @@ public class ServiceBindings : MonoBehaviour
 
 	private void Awake()
 	{
-		DependencyInjector.ReplaceComponent<SystemTools>(new EditorSystemTools());
+		DependencyInjector.ReplaceComponent<SystemTools>(new StandaloneSystemTools());
 		var loader = new SettingsLoader(SystemInfo.deviceUniqueIdentifier, string.Empty, Path.Combine(Application.persistentDataPath, SETTINGS_FILE));
 		Bind<Settings>(loader.Load());
 		// The server's part: the game's offline mode answers for it.
@@ -31,8 +31,12 @@ public class ServiceBindings : MonoBehaviour
 		Bind<MechanicManager, OfflineMechanicManager>();
 		Bind<MarketManager, OfflineMarketManager>();
 		Bind<GameEventManager, OfflineGameEventManager>();
+		Bind<HolidayManager, OfflineHolidayManager>();
 		Bind<CustomizationManager, OfflineCustomizationManager>();
 		Bind<DriftManager, OfflineDriftManager>();
+		Bind<DragRealtimeGameManager, OfflineDragRealtimeGameManager>();
+		Bind<DragSearchOpponentManager, OfflineDragSearchOpponentManager>();
+		Bind<RumbleEventManager, OfflineRumbleEventManager>();
 		// The device's store: every purchase unpaid.
 		Bind<InAppPurchaseManager, StoreInAppPurchaseManager>();
 		// The platform's achievements: Google Play Games.

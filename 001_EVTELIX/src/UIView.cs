@@ -161,6 +161,14 @@ public class UIView : MonoBehaviour
 		Close(vm => UIRootManager.LoadScene(sceneName));
 	}
 
+	/// <summary>
+	/// Closes this view, then opens T.
+	/// </summary>
+	public void CloseAndShowAnotherView<T>() where T : BaseScreenController
+	{
+		Close(vm => UIRootManager.OpenView<T>());
+	}
+
 	public void Hide (Action onHidden = null)
 	{
 		if(OnGamepadViewHiding != null)

@@ -30,6 +30,10 @@ namespace EVTELIX.Network.Thrift.Model
     private int _driftDeltaScoreMultiplierCooldown;
     private int _driftDeltaScoreMultiplier;
     private int _driftMaxScoreMultiplier;
+    private int _driftMinCarWheelAngle;
+    private int _turnBonusMinCarAngularSpeed;
+    private int _proximityBonusMinCarSpeed;
+    private int _hitBonusMinCarSpeed;
     private int _driftMaxCooldown;
     private int _flightScoreMultiplier;
     private int _flightMinTime;
@@ -178,6 +182,58 @@ namespace EVTELIX.Network.Thrift.Model
       }
     }
 
+    public int DriftMinCarWheelAngle
+    {
+      get
+      {
+        return _driftMinCarWheelAngle;
+      }
+      set
+      {
+        __isset.driftMinCarWheelAngle = true;
+        this._driftMinCarWheelAngle = value;
+      }
+    }
+
+    public int TurnBonusMinCarAngularSpeed
+    {
+      get
+      {
+        return _turnBonusMinCarAngularSpeed;
+      }
+      set
+      {
+        __isset.turnBonusMinCarAngularSpeed = true;
+        this._turnBonusMinCarAngularSpeed = value;
+      }
+    }
+
+    public int ProximityBonusMinCarSpeed
+    {
+      get
+      {
+        return _proximityBonusMinCarSpeed;
+      }
+      set
+      {
+        __isset.proximityBonusMinCarSpeed = true;
+        this._proximityBonusMinCarSpeed = value;
+      }
+    }
+
+    public int HitBonusMinCarSpeed
+    {
+      get
+      {
+        return _hitBonusMinCarSpeed;
+      }
+      set
+      {
+        __isset.hitBonusMinCarSpeed = true;
+        this._hitBonusMinCarSpeed = value;
+      }
+    }
+
     public int DriftMaxCooldown
     {
       get
@@ -285,6 +341,10 @@ namespace EVTELIX.Network.Thrift.Model
       public bool driftDeltaScoreMultiplierCooldown;
       public bool driftDeltaScoreMultiplier;
       public bool driftMaxScoreMultiplier;
+      public bool driftMinCarWheelAngle;
+      public bool turnBonusMinCarAngularSpeed;
+      public bool proximityBonusMinCarSpeed;
+      public bool hitBonusMinCarSpeed;
       public bool driftMaxCooldown;
       public bool flightScoreMultiplier;
       public bool flightMinTime;
@@ -386,6 +446,34 @@ namespace EVTELIX.Network.Thrift.Model
           case 11:
             if (field.Type == TType.I32) {
               DriftMaxScoreMultiplier = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 264:
+            if (field.Type == TType.I32) {
+              DriftMinCarWheelAngle = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 263:
+            if (field.Type == TType.I32) {
+              TurnBonusMinCarAngularSpeed = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 262:
+            if (field.Type == TType.I32) {
+              ProximityBonusMinCarSpeed = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 261:
+            if (field.Type == TType.I32) {
+              HitBonusMinCarSpeed = iprot.ReadI32();
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -528,6 +616,38 @@ namespace EVTELIX.Network.Thrift.Model
         oprot.WriteI32(DriftMaxScoreMultiplier);
         oprot.WriteFieldEnd();
       }
+      if (__isset.driftMinCarWheelAngle) {
+        field.Name = "driftMinCarWheelAngle";
+        field.Type = TType.I32;
+        field.ID = 264;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(DriftMinCarWheelAngle);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.turnBonusMinCarAngularSpeed) {
+        field.Name = "turnBonusMinCarAngularSpeed";
+        field.Type = TType.I32;
+        field.ID = 263;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(TurnBonusMinCarAngularSpeed);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.proximityBonusMinCarSpeed) {
+        field.Name = "proximityBonusMinCarSpeed";
+        field.Type = TType.I32;
+        field.ID = 262;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(ProximityBonusMinCarSpeed);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.hitBonusMinCarSpeed) {
+        field.Name = "hitBonusMinCarSpeed";
+        field.Type = TType.I32;
+        field.ID = 261;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(HitBonusMinCarSpeed);
+        oprot.WriteFieldEnd();
+      }
       if (__isset.driftMaxCooldown) {
         field.Name = "driftMaxCooldown";
         field.Type = TType.I32;
@@ -586,6 +706,10 @@ namespace EVTELIX.Network.Thrift.Model
           && ((__isset.driftDeltaScoreMultiplierCooldown == other.__isset.driftDeltaScoreMultiplierCooldown) && ((!__isset.driftDeltaScoreMultiplierCooldown) || (System.Object.Equals(DriftDeltaScoreMultiplierCooldown, other.DriftDeltaScoreMultiplierCooldown))))
           && ((__isset.driftDeltaScoreMultiplier == other.__isset.driftDeltaScoreMultiplier) && ((!__isset.driftDeltaScoreMultiplier) || (System.Object.Equals(DriftDeltaScoreMultiplier, other.DriftDeltaScoreMultiplier))))
           && ((__isset.driftMaxScoreMultiplier == other.__isset.driftMaxScoreMultiplier) && ((!__isset.driftMaxScoreMultiplier) || (System.Object.Equals(DriftMaxScoreMultiplier, other.DriftMaxScoreMultiplier))))
+          && ((__isset.driftMinCarWheelAngle == other.__isset.driftMinCarWheelAngle) && ((!__isset.driftMinCarWheelAngle) || (System.Object.Equals(DriftMinCarWheelAngle, other.DriftMinCarWheelAngle))))
+          && ((__isset.turnBonusMinCarAngularSpeed == other.__isset.turnBonusMinCarAngularSpeed) && ((!__isset.turnBonusMinCarAngularSpeed) || (System.Object.Equals(TurnBonusMinCarAngularSpeed, other.TurnBonusMinCarAngularSpeed))))
+          && ((__isset.proximityBonusMinCarSpeed == other.__isset.proximityBonusMinCarSpeed) && ((!__isset.proximityBonusMinCarSpeed) || (System.Object.Equals(ProximityBonusMinCarSpeed, other.ProximityBonusMinCarSpeed))))
+          && ((__isset.hitBonusMinCarSpeed == other.__isset.hitBonusMinCarSpeed) && ((!__isset.hitBonusMinCarSpeed) || (System.Object.Equals(HitBonusMinCarSpeed, other.HitBonusMinCarSpeed))))
           && ((__isset.driftMaxCooldown == other.__isset.driftMaxCooldown) && ((!__isset.driftMaxCooldown) || (System.Object.Equals(DriftMaxCooldown, other.DriftMaxCooldown))))
           && ((__isset.flightScoreMultiplier == other.__isset.flightScoreMultiplier) && ((!__isset.flightScoreMultiplier) || (System.Object.Equals(FlightScoreMultiplier, other.FlightScoreMultiplier))))
           && ((__isset.flightMinTime == other.__isset.flightMinTime) && ((!__isset.flightMinTime) || (System.Object.Equals(FlightMinTime, other.FlightMinTime))))
@@ -612,6 +736,10 @@ namespace EVTELIX.Network.Thrift.Model
         hashcode = (hashcode * 397) ^ ((!__isset.driftDeltaScoreMultiplierCooldown) ? 0 : (DriftDeltaScoreMultiplierCooldown.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.driftDeltaScoreMultiplier) ? 0 : (DriftDeltaScoreMultiplier.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.driftMaxScoreMultiplier) ? 0 : (DriftMaxScoreMultiplier.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.driftMinCarWheelAngle) ? 0 : (DriftMinCarWheelAngle.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.turnBonusMinCarAngularSpeed) ? 0 : (TurnBonusMinCarAngularSpeed.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.proximityBonusMinCarSpeed) ? 0 : (ProximityBonusMinCarSpeed.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.hitBonusMinCarSpeed) ? 0 : (HitBonusMinCarSpeed.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.driftMaxCooldown) ? 0 : (DriftMaxCooldown.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.flightScoreMultiplier) ? 0 : (FlightScoreMultiplier.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.flightMinTime) ? 0 : (FlightMinTime.GetHashCode()));
@@ -694,6 +822,30 @@ namespace EVTELIX.Network.Thrift.Model
         __first = false;
         __sb.Append("DriftMaxScoreMultiplier: ");
         __sb.Append(DriftMaxScoreMultiplier);
+      }
+      if (__isset.driftMinCarWheelAngle) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("DriftMinCarWheelAngle: ");
+        __sb.Append(DriftMinCarWheelAngle);
+      }
+      if (__isset.turnBonusMinCarAngularSpeed) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("TurnBonusMinCarAngularSpeed: ");
+        __sb.Append(TurnBonusMinCarAngularSpeed);
+      }
+      if (__isset.proximityBonusMinCarSpeed) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("ProximityBonusMinCarSpeed: ");
+        __sb.Append(ProximityBonusMinCarSpeed);
+      }
+      if (__isset.hitBonusMinCarSpeed) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("HitBonusMinCarSpeed: ");
+        __sb.Append(HitBonusMinCarSpeed);
       }
       if (__isset.driftMaxCooldown) {
         if(!__first) { __sb.Append(", "); }

@@ -14,7 +14,16 @@ namespace EVTELIX.Network.Thrift.Model
   public class DriftRaceTrackingPoint : TBase {
     private DriftRaceTrackingPointDebug _debug;
     private long _trackingTypes;
+    private int _carNotRoadCollisionsCount;
+    private int _carRoadCollisionsCount;
+    private double _carDriftAngle;
+    private bool _carIsDrifting;
+    private bool _carIsFlying;
+    private int _carWheelsCountAboveRoad;
+    private double _carAngularSpeed;
+    private double _carSpeed;
     private Vector3Q _carPosition;
+    private Vector3Q _carRearRightWheelPosition;
     private Vector3Q _carForward;
     private Vector3Q _carEulerAngles;
     private Vector4Q _carRotation;
@@ -45,6 +54,86 @@ namespace EVTELIX.Network.Thrift.Model
       }
     }
 
+    public int CarNotRoadCollisionsCount {
+      get {
+        return _carNotRoadCollisionsCount;
+      }
+      set {
+        __isset.carNotRoadCollisionsCount = true;
+        this._carNotRoadCollisionsCount = value;
+      }
+    }
+
+    public int CarRoadCollisionsCount {
+      get {
+        return _carRoadCollisionsCount;
+      }
+      set {
+        __isset.carRoadCollisionsCount = true;
+        this._carRoadCollisionsCount = value;
+      }
+    }
+
+    public double CarDriftAngle {
+      get {
+        return _carDriftAngle;
+      }
+      set {
+        __isset.carDriftAngle = true;
+        this._carDriftAngle = value;
+      }
+    }
+
+    public bool CarIsDrifting {
+      get {
+        return _carIsDrifting;
+      }
+      set {
+        __isset.carIsDrifting = true;
+        this._carIsDrifting = value;
+      }
+    }
+
+    public bool CarIsFlying {
+      get {
+        return _carIsFlying;
+      }
+      set {
+        __isset.carIsFlying = true;
+        this._carIsFlying = value;
+      }
+    }
+
+    public int CarWheelsCountAboveRoad {
+      get {
+        return _carWheelsCountAboveRoad;
+      }
+      set {
+        __isset.carWheelsCountAboveRoad = true;
+        this._carWheelsCountAboveRoad = value;
+      }
+    }
+
+    public double CarAngularSpeed {
+      get {
+        return _carAngularSpeed;
+      }
+      set {
+        __isset.carAngularSpeed = true;
+        this._carAngularSpeed = value;
+      }
+    }
+
+    public double CarSpeed {
+      get {
+        return _carSpeed;
+      }
+      set {
+        __isset.carSpeed = true;
+        this._carSpeed = value;
+      }
+    }
+
     public Vector3Q CarPosition {
       get {
         return _carPosition;
@@ -52,6 +141,16 @@ namespace EVTELIX.Network.Thrift.Model
       set {
         __isset.carPosition = true;
         this._carPosition = value;
+      }
+    }
+
+    public Vector3Q CarRearRightWheelPosition {
+      get {
+        return _carRearRightWheelPosition;
+      }
+      set {
+        __isset.carRearRightWheelPosition = true;
+        this._carRearRightWheelPosition = value;
       }
     }
 
@@ -97,6 +196,13 @@ namespace EVTELIX.Network.Thrift.Model
 
 
     /// <summary>
+    /// Adds a kind of event to the point's TrackingTypes bit set (bit N for the type of value N).
+    /// </summary>
+    public void AddTrackingType(DriftRaceTrackingType trackingType) {
+      TrackingTypes = TrackingTypes | (1L << (int)trackingType);
+    }
+
+    /// <summary>
     /// This is a public struct, so callers can set or clear flags directly without touching the
     /// stored values.
     /// </summary>
@@ -105,7 +211,16 @@ namespace EVTELIX.Network.Thrift.Model
     public struct Isset {
       public bool debug;
       public bool trackingTypes;
+      public bool carNotRoadCollisionsCount;
+      public bool carRoadCollisionsCount;
+      public bool carDriftAngle;
+      public bool carIsDrifting;
+      public bool carIsFlying;
+      public bool carWheelsCountAboveRoad;
+      public bool carAngularSpeed;
+      public bool carSpeed;
       public bool carPosition;
+      public bool carRearRightWheelPosition;
       public bool carForward;
       public bool carEulerAngles;
       public bool carRotation;
@@ -144,10 +259,74 @@ namespace EVTELIX.Network.Thrift.Model
               TProtocolUtil.Skip(iprot, field.Type);
             }
             break;
+          case 271:
+            if (field.Type == TType.I32) {
+              CarNotRoadCollisionsCount = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 270:
+            if (field.Type == TType.I32) {
+              CarRoadCollisionsCount = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 269:
+            if (field.Type == TType.Double) {
+              CarDriftAngle = iprot.ReadDouble();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 268:
+            if (field.Type == TType.Bool) {
+              CarIsDrifting = iprot.ReadBool();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 267:
+            if (field.Type == TType.Bool) {
+              CarIsFlying = iprot.ReadBool();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 266:
+            if (field.Type == TType.I32) {
+              CarWheelsCountAboveRoad = iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 265:
+            if (field.Type == TType.Double) {
+              CarAngularSpeed = iprot.ReadDouble();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 264:
+            if (field.Type == TType.Double) {
+              CarSpeed = iprot.ReadDouble();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           case 3:
             if (field.Type == TType.Struct) {
               CarPosition = new Vector3Q();
               CarPosition.Read(iprot);
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 263:
+            if (field.Type == TType.Struct) {
+              CarRearRightWheelPosition = new Vector3Q();
+              CarRearRightWheelPosition.Read(iprot);
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -214,12 +393,84 @@ namespace EVTELIX.Network.Thrift.Model
         oprot.WriteI64(TrackingTypes);
         oprot.WriteFieldEnd();
       }
+      if (__isset.carNotRoadCollisionsCount) {
+        field.Name = "carNotRoadCollisionsCount";
+        field.Type = TType.I32;
+        field.ID = 271;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(CarNotRoadCollisionsCount);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.carRoadCollisionsCount) {
+        field.Name = "carRoadCollisionsCount";
+        field.Type = TType.I32;
+        field.ID = 270;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(CarRoadCollisionsCount);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.carDriftAngle) {
+        field.Name = "carDriftAngle";
+        field.Type = TType.Double;
+        field.ID = 269;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(CarDriftAngle);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.carIsDrifting) {
+        field.Name = "carIsDrifting";
+        field.Type = TType.Bool;
+        field.ID = 268;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteBool(CarIsDrifting);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.carIsFlying) {
+        field.Name = "carIsFlying";
+        field.Type = TType.Bool;
+        field.ID = 267;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteBool(CarIsFlying);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.carWheelsCountAboveRoad) {
+        field.Name = "carWheelsCountAboveRoad";
+        field.Type = TType.I32;
+        field.ID = 266;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(CarWheelsCountAboveRoad);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.carAngularSpeed) {
+        field.Name = "carAngularSpeed";
+        field.Type = TType.Double;
+        field.ID = 265;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(CarAngularSpeed);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.carSpeed) {
+        field.Name = "carSpeed";
+        field.Type = TType.Double;
+        field.ID = 264;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(CarSpeed);
+        oprot.WriteFieldEnd();
+      }
       if (CarPosition != null && __isset.carPosition) {
         field.Name = "carPosition";
         field.Type = TType.Struct;
         field.ID = 3;
         oprot.WriteFieldBegin(field);
         CarPosition.Write(oprot);
+        oprot.WriteFieldEnd();
+      }
+      if (CarRearRightWheelPosition != null && __isset.carRearRightWheelPosition) {
+        field.Name = "carRearRightWheelPosition";
+        field.Type = TType.Struct;
+        field.ID = 263;
+        oprot.WriteFieldBegin(field);
+        CarRearRightWheelPosition.Write(oprot);
         oprot.WriteFieldEnd();
       }
       if (CarForward != null && __isset.carForward) {
@@ -267,7 +518,16 @@ namespace EVTELIX.Network.Thrift.Model
       // two unequal.
       return ((__isset.debug == other.__isset.debug) && ((!__isset.debug) || (System.Object.Equals(Debug, other.Debug))))
         && ((__isset.trackingTypes == other.__isset.trackingTypes) && ((!__isset.trackingTypes) || (System.Object.Equals(TrackingTypes, other.TrackingTypes))))
+        && ((__isset.carNotRoadCollisionsCount == other.__isset.carNotRoadCollisionsCount) && ((!__isset.carNotRoadCollisionsCount) || (System.Object.Equals(CarNotRoadCollisionsCount, other.CarNotRoadCollisionsCount))))
+        && ((__isset.carRoadCollisionsCount == other.__isset.carRoadCollisionsCount) && ((!__isset.carRoadCollisionsCount) || (System.Object.Equals(CarRoadCollisionsCount, other.CarRoadCollisionsCount))))
+        && ((__isset.carDriftAngle == other.__isset.carDriftAngle) && ((!__isset.carDriftAngle) || (System.Object.Equals(CarDriftAngle, other.CarDriftAngle))))
+        && ((__isset.carIsDrifting == other.__isset.carIsDrifting) && ((!__isset.carIsDrifting) || (System.Object.Equals(CarIsDrifting, other.CarIsDrifting))))
+        && ((__isset.carIsFlying == other.__isset.carIsFlying) && ((!__isset.carIsFlying) || (System.Object.Equals(CarIsFlying, other.CarIsFlying))))
+        && ((__isset.carWheelsCountAboveRoad == other.__isset.carWheelsCountAboveRoad) && ((!__isset.carWheelsCountAboveRoad) || (System.Object.Equals(CarWheelsCountAboveRoad, other.CarWheelsCountAboveRoad))))
+        && ((__isset.carAngularSpeed == other.__isset.carAngularSpeed) && ((!__isset.carAngularSpeed) || (System.Object.Equals(CarAngularSpeed, other.CarAngularSpeed))))
+        && ((__isset.carSpeed == other.__isset.carSpeed) && ((!__isset.carSpeed) || (System.Object.Equals(CarSpeed, other.CarSpeed))))
         && ((__isset.carPosition == other.__isset.carPosition) && ((!__isset.carPosition) || (System.Object.Equals(CarPosition, other.CarPosition))))
+        && ((__isset.carRearRightWheelPosition == other.__isset.carRearRightWheelPosition) && ((!__isset.carRearRightWheelPosition) || (System.Object.Equals(CarRearRightWheelPosition, other.CarRearRightWheelPosition))))
         && ((__isset.carForward == other.__isset.carForward) && ((!__isset.carForward) || (System.Object.Equals(CarForward, other.CarForward))))
         && ((__isset.carEulerAngles == other.__isset.carEulerAngles) && ((!__isset.carEulerAngles) || (System.Object.Equals(CarEulerAngles, other.CarEulerAngles))))
         && ((__isset.carRotation == other.__isset.carRotation) && ((!__isset.carRotation) || (System.Object.Equals(CarRotation, other.CarRotation))))
@@ -282,7 +542,16 @@ namespace EVTELIX.Network.Thrift.Model
         // wrap instead of throwing.
         hashcode = (hashcode * 397) ^ ((!__isset.debug) ? 0 : Debug.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.trackingTypes) ? 0 : TrackingTypes.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.carNotRoadCollisionsCount) ? 0 : CarNotRoadCollisionsCount.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.carRoadCollisionsCount) ? 0 : CarRoadCollisionsCount.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.carDriftAngle) ? 0 : CarDriftAngle.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.carIsDrifting) ? 0 : CarIsDrifting.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.carIsFlying) ? 0 : CarIsFlying.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.carWheelsCountAboveRoad) ? 0 : CarWheelsCountAboveRoad.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.carAngularSpeed) ? 0 : CarAngularSpeed.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.carSpeed) ? 0 : CarSpeed.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.carPosition) ? 0 : CarPosition.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.carRearRightWheelPosition) ? 0 : CarRearRightWheelPosition.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.carForward) ? 0 : CarForward.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.carEulerAngles) ? 0 : CarEulerAngles.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.carRotation) ? 0 : CarRotation.GetHashCode());
@@ -307,11 +576,65 @@ namespace EVTELIX.Network.Thrift.Model
         __sb.Append("TrackingTypes: ");
         __sb.Append(TrackingTypes);
       }
+      if (__isset.carNotRoadCollisionsCount) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("CarNotRoadCollisionsCount: ");
+        __sb.Append(CarNotRoadCollisionsCount);
+      }
+      if (__isset.carRoadCollisionsCount) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("CarRoadCollisionsCount: ");
+        __sb.Append(CarRoadCollisionsCount);
+      }
+      if (__isset.carDriftAngle) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("CarDriftAngle: ");
+        __sb.Append(CarDriftAngle);
+      }
+      if (__isset.carIsDrifting) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("CarIsDrifting: ");
+        __sb.Append(CarIsDrifting);
+      }
+      if (__isset.carIsFlying) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("CarIsFlying: ");
+        __sb.Append(CarIsFlying);
+      }
+      if (__isset.carWheelsCountAboveRoad) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("CarWheelsCountAboveRoad: ");
+        __sb.Append(CarWheelsCountAboveRoad);
+      }
+      if (__isset.carAngularSpeed) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("CarAngularSpeed: ");
+        __sb.Append(CarAngularSpeed);
+      }
+      if (__isset.carSpeed) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("CarSpeed: ");
+        __sb.Append(CarSpeed);
+      }
       if (CarPosition != null && __isset.carPosition) {
         if(!__first) { __sb.Append(", "); }
         __first = false;
         __sb.Append("CarPosition: ");
         __sb.Append(CarPosition== null ? "<null>" : CarPosition.ToString());
+      }
+      if (CarRearRightWheelPosition != null && __isset.carRearRightWheelPosition) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("CarRearRightWheelPosition: ");
+        __sb.Append(CarRearRightWheelPosition== null ? "<null>" : CarRearRightWheelPosition.ToString());
       }
       if (CarForward != null && __isset.carForward) {
         if(!__first) { __sb.Append(", "); }

@@ -15,6 +15,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private int _score;
 		private Variant _localizedName;
 		private int _color;
+		private List<RealtimeLeagueQualifiedMember> _qualifiedPlayers;
 
 		public Prize Prize
 		{
@@ -81,6 +82,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public List<RealtimeLeagueQualifiedMember> QualifiedPlayers
+		{
+			get
+			{
+				return _qualifiedPlayers;
+			}
+			set
+			{
+				__isset.qualifiedPlayers = true;
+				this._qualifiedPlayers = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -89,6 +103,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool score;
 			public bool localizedName;
 			public bool color;
+			public bool qualifiedPlayers;
 		}
 
 		public RealtimeLeaguePlace() {
@@ -139,6 +154,24 @@ namespace EVTELIX.Network.Thrift.Model
 					case 5:
 						if (field.Type == TType.I32) {
 							Color = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 260:
+						if (field.Type == TType.List) {
+							{
+								QualifiedPlayers = new List<RealtimeLeagueQualifiedMember>();
+								TList _list125 = iprot.ReadListBegin();
+								for( int _i125 = 0; _i125 < _list125.Count; ++_i125)
+								{
+									RealtimeLeagueQualifiedMember _elem125;
+									_elem125 = new RealtimeLeagueQualifiedMember();
+									_elem125.Read(iprot);
+									QualifiedPlayers.Add(_elem125);
+								}
+								iprot.ReadListEnd();
+							}
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -196,6 +229,21 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteI32(Color);
 				oprot.WriteFieldEnd();
 			}
+			if (QualifiedPlayers != null && __isset.qualifiedPlayers) {
+				field.Name = "qualifiedPlayers";
+				field.Type = TType.List;
+				field.ID = 260;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new TList(TType.Struct, QualifiedPlayers.Count));
+					foreach (RealtimeLeagueQualifiedMember _iter126 in QualifiedPlayers)
+					{
+						_iter126.Write(oprot);
+					}
+					oprot.WriteListEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -208,7 +256,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.members == other.__isset.members) && ((!__isset.members) || (System.Object.Equals(Members, other.Members))))
 				&& ((__isset.score == other.__isset.score) && ((!__isset.score) || (System.Object.Equals(Score, other.Score))))
 				&& ((__isset.localizedName == other.__isset.localizedName) && ((!__isset.localizedName) || (System.Object.Equals(LocalizedName, other.LocalizedName))))
-				&& ((__isset.color == other.__isset.color) && ((!__isset.color) || (System.Object.Equals(Color, other.Color))));
+				&& ((__isset.color == other.__isset.color) && ((!__isset.color) || (System.Object.Equals(Color, other.Color))))
+				&& ((__isset.qualifiedPlayers == other.__isset.qualifiedPlayers) && ((!__isset.qualifiedPlayers) || (TCollections.Equals(QualifiedPlayers, other.QualifiedPlayers))));
 		}
 
 		public override int GetHashCode() {
@@ -219,6 +268,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.score) ? 0 : Score.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.localizedName) ? 0 : (LocalizedName == null ? 0 : LocalizedName.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.color) ? 0 : Color.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.qualifiedPlayers) ? 0 : TCollections.GetHashCode(QualifiedPlayers));
 			}
 			return hashcode;
 		}
@@ -255,6 +305,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("Color: ");
 				__sb.Append(Color);
+			}
+			if (QualifiedPlayers != null && __isset.qualifiedPlayers) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("QualifiedPlayers: ");
+				__sb.Append(QualifiedPlayers);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

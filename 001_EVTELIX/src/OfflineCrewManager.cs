@@ -26,9 +26,15 @@ public class OfflineCrewManager : CrewManager
         settings.Profile.GetCrewMember(CrewSpeciality.PROMOTER).LastUseTime = DateUtils.ToUnixTimestamp(DateTime.Now);
         if(creatingEventType != null)
         {
-            // The current car must already have an event of this type, since the result is used
-            // without a null check.
+            // The event of this type the promoter assigns to the current car (made when the car
+            // has none).
             var evt = settings.Profile.PlayerCars.CurrentCar.FindEventByType((EventType)creatingEventType);
+            // A car without an event of the type gets one: creating it is the promoter's job.
+            if (evt == null)
+            {
+                evt = new GameEvent(OfflineGameEventManager.CreateEvent((EventType)creatingEventType, 1));
+                settings.Profile.PlayerCars.CurrentCar.Events.Add(evt);
+            }
                 evt.State = EventState.ASSIGNED;
         }
         settings.Profile.PremiumFunds -= price.PremiumAmount;

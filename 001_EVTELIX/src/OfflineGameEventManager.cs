@@ -45,10 +45,12 @@ public partial class OfflineGameEventManager : GameEventManager
         {
             events.Add(playerCar.FindEventByType(offlineEvent.Key) ?? new GameEvent(CreateEvent(offlineEvent.Key, offlineEvent.Value)));
         }
+        // The events the crew's promoter created for the car stay with it.
+        events.AddRange(playerCar.Events.Where(e => !OfflineEvents.ContainsKey(e.Type)));
         onSuccess(events, new List<int>());
     }
 
-    private static Event CreateEvent(EventType eventType, int raceCount)
+    internal static Event CreateEvent(EventType eventType, int raceCount)
     {
         var thrift = new Event
         {

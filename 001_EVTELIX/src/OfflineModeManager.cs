@@ -62,7 +62,8 @@ public class OfflineModeManager
 		int id = NextId;
 		var profile = new Profile(settings, id, new byte[0]);
 		profile.Username = "Player" + id;
-		// As the server sends them: the storage, the bank and the lots on sale, all empty.
+		// As the server sends them: the storage, the bank, the lots on sale and the crew, all empty.
+		profile.Crew = new Dictionary<CrewSpeciality, CrewMember>();
 		profile.InventoryItems = new List<InventoryItem>();
 		profile.PendingInventoryItems = new List<InventoryItem>();
 		profile.MarketItemsOnSale = new List<MarketItem>();

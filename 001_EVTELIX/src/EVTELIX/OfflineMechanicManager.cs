@@ -40,6 +40,16 @@ namespace EVTELIX
             {
                 man.CreateBlueprintInventoryItem(settings.Profile.PlayerCars.CurrentCar)
             };
+            // The new blueprint goes to the storage, or waits in the bank while the storage is full.
+            if (settings.Profile.FreeStorageSlotsCount > 0)
+            {
+                settings.Profile.InventoryItems.Add(resp.InventoryItems[0]);
+            }
+            else
+            {
+                resp.PendingInventoryItems = resp.InventoryItems;
+                settings.Profile.PendingInventoryItems.Add(resp.InventoryItems[0]);
+            }
 
             settings.Profile.Crew[CrewSpeciality.MECHANIC] = new CrewMember
             {

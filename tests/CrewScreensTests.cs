@@ -1,0 +1,67 @@
+using System.Linq;
+using EVTELIX.Network.Thrift.Model;
+using NUnit.Framework;
+using UnityEngine;
+
+/// <summary>
+/// Jobs 30 and 31 through the start's own wiring: the crew's mechanic draws a new blueprint for
+/// the current car, which goes to the storage, and his job is sped up; the older promoter screen
+/// creates a consumable event for the current car.
+/// </summary>
+public class CrewScreensTests : StartedGame
+{
+	private UIManager uiManager;
+
+	[SetUp]
+	public void LogIn()
+	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		Engine.Run(2f);
+		uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		Engine.Run(2f);
+		Settings.Profile.PremiumFunds = 100;
+	}
+
+	[Test]
+	public void MechanicDrawsABlueprintIntoTheStorageAndTheJobIsSpedUp()
+	{
+		var mechanic = uiManager.Open<VMMechanicCommon>();
+		mechanic.InitMechanicMain();
+		Engine.Run(1f);
+
+		mechanic.CreateBlueprint();
+		Engine.Run(1f);
+		UpgradeBlueprint drawn = Settings.Profile.InventoryItems.Single().UpgradeBlueprint;
+		Assert.AreEqual(Settings.Profile.PlayerCars.CurrentCar.StockCar.Id, drawn.CarId);
+		var crewMember = Settings.Profile.GetCrewMember(CrewSpeciality.MECHANIC);
+		Assert.Greater(crewMember.CooldownInSeconds, 0);
+
+		mechanic.SpeedUp();
+		Engine.Run(1f);
+		Assert.AreEqual(0, Settings.Profile.GetCrewMember(CrewSpeciality.MECHANIC).CooldownInSeconds);
+	}
+	[Test]
+	public void PromoterCreatesAConsumableEventForTheCurrentCar()
+	{
+		// The player has the promoter, and consumable events are open to him.
+		Settings.Profile.Crew[CrewSpeciality.PROMOTER] = new CrewMember { Speciality = CrewSpeciality.PROMOTER };
+		Settings.Profile.Locks.UnlockedContent.Add(UnlockableContent.EVENT_GROUP_CONSUMABLE);
+		var car = Settings.Profile.PlayerCars.CurrentCar;
+		Assert.IsNull(car.FindEventByType(EventType.CONSUMABLE_TIRE_PREP));
+
+		var promoter = uiManager.Open<VMPromoter>();
+		Engine.Run(1f);
+		var context = (NDataPromoterContext)Object.FindObjectOfType<N2ORootContext>().GetContext();
+		int tirePrep = Enumerable.Range(0, context.Events.ItemsCount).First(i => context.Events.GetItem(i).Icon == "Consumable-TIRE_PREP");
+		context.Events.SelectItem(tirePrep);
+		Assert.IsTrue(context.EventAvailable);
+
+		int races = Settings.Profile.PromoterRacesCount;
+		promoter.OnCreateClicked();
+		Engine.Run(2f);
+		Assert.AreEqual(EventState.ASSIGNED, car.FindEventByType(EventType.CONSUMABLE_TIRE_PREP).State);
+		Assert.Greater(Settings.Profile.PromoterRacesCount, races);
+		Assert.IsNull(uiManager.GetScreen<VMPromoter>());
+	}
+}

@@ -8,6 +8,8 @@ using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 using EventType = EVTELIX.Network.Thrift.Model.EventType;
 using Object = UnityEngine.Object;
+using Debug = UnityEngine.Debug;
+using ShortOpponentCar = EVTELIX.Network.Thrift.Model.OpponentCar;
 
 // ReSharper disable InconsistentNaming
 
@@ -264,7 +266,7 @@ public class NDataGameEvent : Context
         EventIcon = GetMapIconName(EventType);
         EventIconColor = GetMapIconColor(EventType);
 
-        DistanceString = gameEvent.Distance.Localize();
+        DistanceString = gameEvent.CurrentDistance.Localize();
 
         IsReactionRace = gameEvent.WithTrafficLight;
         // CareerRaceString shows a one-based race number, e.g. Race 0 is shown as race 1.
@@ -392,7 +394,7 @@ public class NDataGameEvent : Context
             opponent.ClanLogo = "logo" + gameShortOpponent.Opponent.Clan;
             opponent.CountryIcon = "country_" + gameShortOpponent.Opponent.CountryId;
 
-            var opponentRank = Ranks.GetUserRank(gameOpponentCar, gameOpponent.RacerRating);
+            var opponentRank = Ranks.GetUserRank(gameOpponentCar, gameOpponent.RacerRating != null ? gameOpponent.RacerRating.Rating : 0);
             opponent.RankIcon = opponentRank != null ? Ranks.GetUserRankIconName(opponentRank) : string.Empty;
 
             opponent.CarName = Ranks.GetCarName(gameOpponentCar);
@@ -407,6 +409,7 @@ public class NDataGameEvent : Context
                 // The award list is read at index Race only when it holds more than Race entries,
                 // which keeps the lookup in range.
                 var isStageAwardsValid = gameEvent.IsRacePrepareResponseValid() 
+                    && gameEvent.RacePrepareResponse.RaceCacheObject != null
                     && gameEvent.RacePrepareResponse.RaceCacheObject.RaceAwards != null 
                     && gameEvent.RacePrepareResponse.RaceCacheObject.RaceAwards.Count > gameEvent.Race;
                 var raceAward = isStageAwardsValid ? gameEvent.RacePrepareResponse.RaceCacheObject.RaceAwards[gameEvent.Race] : null;
@@ -487,6 +490,7 @@ public class NDataGameEvent : Context
             if (gameEvent.State == EventState.STARTED || gameEvent.State == EventState.ASSIGNED)
             {
                 var isStageAwardsValid = gameEvent.IsRacePrepareResponseValid()
+                    && gameEvent.RacePrepareResponse.RaceCacheObject != null
                     && gameEvent.RacePrepareResponse.RaceCacheObject.RaceAwards != null
                     && gameEvent.RacePrepareResponse.RaceCacheObject.RaceAwards.Count > gameEvent.Race;
                 var raceAward = isStageAwardsValid ? gameEvent.RacePrepareResponse.RaceCacheObject.RaceAwards[gameEvent.Race] : null;
@@ -536,10 +540,10 @@ public class NDataGameEvent : Context
     {
         if (EventType == EventType.TEAM_TOURNAMENT)
         {
-            TeamEventInfo.EventName = TeamEventIconBinding.GetTeamEventName(gameEvent.TeamEventRestrictions, settings) + "\n" + ("TeamEvent_" + gameEvent.TeamEventCurrentDay).Localize();
+            TeamEventInfo.EventName = GameEventManager.GetTeamEventName(gameEvent.TeamEventRestrictions, settings) + "\n" + ("TeamEvent_" + gameEvent.TeamEventCurrentDay).Localize();
             TeamEventInfo.IsTeamEventAssigned = true;
             TeamEventInfo.IsTeamEventStarted = true;
-            TeamEventInfo.RequireClasses = gameEvent.TeamEventRequireClasses;
+            TeamEventInfo.RequireClasses = gameEvent.TeamEventRequireClasses == null ? null : gameEvent.TeamEventRequireClasses.Select(t => new CarClassTierKey { CarClass = t.CarClass, Tier = t.Tier }).ToList();
             TeamEventInfo.RequireCarId = gameEvent.TeamEventRequireCarId;
             TeamEventInfo.StartTime = gameEvent.TeamEventStartTime;
             TeamEventInfo.CurrentDay = (int)gameEvent.TeamEventCurrentDay;
@@ -657,7 +661,7 @@ public class NDataGameEvent : Context
             {
                 if (eventInfo.IsRegistered)
                 {
-                    TeamEventInfo.EventName = TeamEventIconBinding.GetTeamEventName(eventInfo.Restrictions, settings);
+                    TeamEventInfo.EventName = GameEventManager.GetTeamEventName(eventInfo.Restrictions, settings);
                     TeamEventInfo.IsTeamEventAssigned = true;
                     TeamEventInfo.TeamsCount = eventInfo.Teams;
                     TeamEventInfo.ParticipantsCount = eventInfo.Users;

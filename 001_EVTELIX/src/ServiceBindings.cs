@@ -21,7 +21,7 @@ public class ServiceBindings : MonoBehaviour
 
 	private void Awake()
 	{
-		DependencyInjector.ReplaceComponent<SystemTools>(new EditorSystemTools());
+		DependencyInjector.ReplaceComponent<SystemTools>(new StandaloneSystemTools());
 		var loader = new SettingsLoader(SystemInfo.deviceUniqueIdentifier, string.Empty, Path.Combine(Application.persistentDataPath, SETTINGS_FILE));
 		Bind<Settings>(loader.Load());
 		// The server's part: the game's offline mode answers for it.
@@ -31,12 +31,19 @@ public class ServiceBindings : MonoBehaviour
 		Bind<MechanicManager, OfflineMechanicManager>();
 		Bind<MarketManager, OfflineMarketManager>();
 		Bind<GameEventManager, OfflineGameEventManager>();
+		Bind<HolidayManager, OfflineHolidayManager>();
 		Bind<CustomizationManager, OfflineCustomizationManager>();
 		Bind<DriftManager, OfflineDriftManager>();
+		Bind<DragRealtimeGameManager, OfflineDragRealtimeGameManager>();
+		Bind<DragSearchOpponentManager, OfflineDragSearchOpponentManager>();
+		Bind<RumbleEventManager, OfflineRumbleEventManager>();
 		// The device's store: every purchase unpaid.
 		Bind<InAppPurchaseManager, StoreInAppPurchaseManager>();
 		// The platform's achievements: Google Play Games.
 		Bind<AchievementsManager, GoogleAchievements>();
+		// Local notifications: on an Android device set as its alarms while the game is suspended;
+		// elsewhere the editor's form logs them.
+		Bind<LocalNotificationService>(Application.platform == RuntimePlatform.Android ? (LocalNotificationService)new AndroidLocalNotificationService() : new EditorLocalNotificationService());
 		// Bound instances get their dependencies once all are bound, so each finds the others'
 		// offline forms; then each starts as a resolved one does.
 		foreach (object service in bound)
@@ -47,6 +54,9 @@ public class ServiceBindings : MonoBehaviour
 		{
 			PostConstruct(service);
 		}
+		DependencyInjector.Resolve<LocalNotificationService>().Init();
+		// The graphics quality for this device, unless the player chose one.
+		DependencyInjector.Resolve<GPUQualitySettings>().DetectQualitySettings(false);
 	}
 
 	private void Bind<T>(T service)

@@ -154,6 +154,14 @@ public class UIView : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Closes the view and, once it has hidden, loads the scene.
+	/// </summary>
+	public void CloseAndChangeScene (string sceneName)
+	{
+		Close(vm => UIRootManager.LoadScene(sceneName));
+	}
+
+	/// <summary>
 	/// Closes this view, then opens T.
 	/// </summary>
 	public void CloseAndShowAnotherView<T>() where T : BaseScreenController

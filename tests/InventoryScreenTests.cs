@@ -50,6 +50,25 @@ public class InventoryScreenTests : StartedGame
 		Assert.AreEqual(funds - lot.Price.Amount, Settings.Profile.Funds);
 		Assert.IsFalse(Enumerable.Range(0, lots.ItemsCount).Any(i => lots.GetItem(i).MarketItem.InventoryItem.Id == lot.InventoryItem.Id));
 	}
+	[Test]
+	public void BuyingALotWithAFullStorageBuysAStorageSlotWithIt()
+	{
+		while (Settings.Profile.FreeStorageSlotsCount > 0)
+			GiveBlueprint();
+		Settings.Profile.PremiumFunds = 100;
+		var inventory = OpenInventory();
+		var lot = inventory.NDataNewStorage.Market.MarketItemList.GetItem(0).MarketItem;
+
+		inventory.Action1();
+		Engine.Run(1f);
+		uiManager.GetScreen<VMBuySlotPopup>().OnBuyPressed();
+		Engine.Run(1f);
+
+		Assert.IsTrue(Settings.Profile.InventoryItems.Any(item => item.Id == lot.InventoryItem.Id));
+		Assert.AreEqual(0, Settings.Profile.FreeStorageSlotsCount);
+		Assert.AreEqual(100 - 50 - lot.Price.PremiumAmount, Settings.Profile.PremiumFunds);
+	}
+
 	private InventoryItem GiveBlueprint(bool pending = false)
 	{
 		var item = DependencyInjector.Resolve<OfflineModeManager>().CreateBlueprintInventoryItem(Settings.Profile.PlayerCars.CurrentCar);

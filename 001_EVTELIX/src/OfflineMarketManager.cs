@@ -225,8 +225,15 @@ public class OfflineMarketManager : MarketManager
     {
         var p = settings.Profile;
 
-        // slotPrice is not used, and onFailure is never called.
+        // A slot price buys the storage slot the lot takes when the storage is full; onFailure is
+        // never called.
         p.InventoryItems.Add(marketItem.InventoryItem);
+        if (slotPrice != null)
+        {
+            p.Funds -= slotPrice.Amount;
+            p.PremiumFunds -= slotPrice.PremiumAmount;
+            p.Thrift.InventoryPurchasedSlots += 1;
+        }
 
         p.Funds -= marketItem.Price.Amount;
         p.PremiumFunds -= marketItem.Price.PremiumAmount;

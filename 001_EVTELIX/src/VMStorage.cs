@@ -211,7 +211,7 @@ public class VMStorage : VMHistoryAware {
         // Pairs each Consumable value with a property by position, so the enum order must match
         // the Consumable1..8 order and the enum must have no more than eight values, or the index
         // runs past the array.
-        foreach (var consumable in Enum.GetValues(typeof(Consumable))) {
+        foreach (var consumable in new[] { Consumable.FAIRING, Consumable.FORK, Consumable.FUEL_TANK, Consumable.HEADLIGHTS, Consumable.MUFFLER, Consumable.BRAKES, Consumable.RW_MUFFLER, Consumable.TAILLIGHTS }) {
             consumables[i++].SetValue("x " + Settings.Profile.GetConsumable((Consumable) consumable),true);
         }
     }

@@ -541,7 +541,7 @@ public class VMStorageNew : VMHistoryAware
   {
     StringProperty[] stringProperty = { context.Consumable1Property, context.Consumable2Property, context.Consumable3Property, context.Consumable4Property, context.Consumable5Property, context.Consumable6Property, context.Consumable7Property, context.Consumable8Property };
     int i = 0;
-    foreach (var value in System.Enum.GetValues(typeof(Consumable)))
+    foreach (var value in new[] { Consumable.CONSUMABLE_GRIP, Consumable.CONSUMABLE_NITRO, Consumable.CONSUMABLE_POWER, Consumable.CONSUMABLE_SHIFT, Consumable.CONSUMABLE_WEIGHT, Consumable.CONSUMABLE_DIVE, Consumable.CONSUMABLE_REGEN, Consumable.CONSUMABLE_FORCE })
     {
       stringProperty[i++].SetValue("x " + Settings.Profile.GetConsumable((Consumable)value));
     }

@@ -162,4 +162,14 @@ public class InventoryScreenTests : StartedGame
 		Assert.IsNotNull(upgrades);
 		Assert.IsNull(uiManager.GetScreen<VMNewStorage>());
 	}
+
+	[Test]
+	public void BackLeavesTheInventoryForTheGarage()
+	{
+		var inventory = OpenInventory();
+		inventory.OnBackPressed();
+		Engine.Run(2f);
+		Assert.IsNull(uiManager.GetScreen<VMNewStorage>());
+		Assert.IsNotNull(uiManager.GetScreen<VMGarageMain>());
+	}
 }

@@ -97,7 +97,17 @@ public abstract class VMHistoryAware : DeprecatedViewModelAbstract
 	protected virtual void OnAfterStart() {}
 	protected virtual void OnCloseEvent() {}
 	protected virtual void OnClosedEvent() {}
-	protected virtual void OnBackEvent() {}
+	/// <summary>
+	/// Back closes the screen and goes to the one under it in the window history (past this
+	/// screen's own entry), or to the garage when the history holds none.
+	/// </summary>
+	protected virtual void OnBackEvent()
+	{
+		if (global::WindowHistory.Count > 0 && global::WindowHistory.PeekEquals(GetType()))
+			global::WindowHistory.Pop();
+		Type previous = global::WindowHistory.Pop() ?? typeof(VMGarageMain);
+		CloseScreen(() => uiManager.OpenViewOrScreen(previous));
+	}
 	protected virtual void OnCarsFilterEvent() {}
 	protected virtual void OnTeamChatEvent() {}
 	protected virtual void OnMarketEvent() {}

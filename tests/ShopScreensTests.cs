@@ -76,4 +76,50 @@ public class ShopScreensTests : StartedGame
 		Assert.IsNotNull(UIRootManager.GetView<VMBuyCurrency>());
 		Assert.AreEqual(cars + 1, Settings.Profile.PlayerCars.Count);
 	}
+
+	[Test]
+	public void FollowingTheFacebookPagePaysItsRewardOnce()
+	{
+		var garage = uiManager.GetScreen<VMGarageMain>();
+		garage.CloseScreen(() => uiManager.Open<VMFollowUsScreen>());
+		Engine.Run(1f);
+		var followUs = uiManager.GetScreen<VMFollowUsScreen>();
+		Assert.IsNotNull(followUs);
+		var playerManager = DependencyInjector.Resolve<PlayerManager>();
+		int reward = playerManager.GetSocialNetworkLikeReward(SocialNetwork.FACEBOOK).PremiumAmount;
+		Assert.Greater(reward, 0);
+		int gold = Settings.Profile.PremiumFunds;
+
+		followUs.FBLike();
+		Assert.AreEqual(gold + reward, Settings.Profile.PremiumFunds);
+		Assert.IsTrue(Settings.Profile.IsSubscribed(SocialNetwork.FACEBOOK));
+		// The player comes back from the page: the reward screen thanks for the like.
+		Engine.Pause(true);
+		Engine.Pause(false);
+		Engine.Run(1f);
+		var thanks = uiManager.GetScreen<VMFacebookLikeReward>();
+		Assert.IsNotNull(thanks);
+		Assert.AreEqual("labelFbThankYou", thanks.Message);
+		thanks.Close();
+		Engine.Run(1f);
+
+		uiManager.GetScreen<VMFollowUsScreen>().FBLike();
+		Assert.AreEqual(gold + reward, Settings.Profile.PremiumFunds);
+	}
+
+	[Test]
+	public void TheStoreTakesNoPaymentForASubscription()
+	{
+		var subscriptions = uiManager.Open<SelectSubscriptionScreen>();
+		Engine.Run(1f);
+		int gold = Settings.Profile.PremiumFunds;
+		Assert.IsNotNull(DependencyInjector.Resolve<SubscriptionManager>().GetSubscriptionInApp(SubscriptionSubType.GOLD_PASS_MONTH));
+		subscriptions.OnBuyMonthly();
+		Engine.Run(1f);
+		Assert.IsNull(Settings.Profile.GetActiveSubscription(Settings.CurrentServerTimestamp));
+		Assert.AreEqual(gold, Settings.Profile.PremiumFunds);
+		// The store's refusal is shown, and the screen stays for another try.
+		Assert.IsNotNull(uiManager.GetScreen<Alert>());
+		Assert.IsNotNull(uiManager.GetScreen<SelectSubscriptionScreen>());
+	}
 }

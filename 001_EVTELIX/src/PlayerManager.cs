@@ -131,13 +131,14 @@ public class PlayerManager
 	}
 
 	/// <summary>
-	/// What liking the game's page on the network pays; nothing once the profile has liked it.
+	/// What liking the game's page on the network pays (once, the first time); nothing where the
+	/// game config names no reward.
 	/// </summary>
 	public Price GetSocialNetworkLikeReward(SocialNetwork network)
 	{
 		Price reward;
 		var rewards = settings.Config.SocialNetworkLikeRewards;
-		if (settings.Profile.IsSubscribed(network) || rewards == null || !rewards.TryGetValue(network, out reward))
+		if (rewards == null || !rewards.TryGetValue(network, out reward))
 		{
 			return new Price { Amount = 0, PremiumAmount = 0 };
 		}

@@ -35,8 +35,8 @@ namespace EVTELIX
 		}
 
 		/// <summary>
-		/// What the currency shop offers offline: two packs of gold and two of cash (the store
-		/// stand-in takes no payment for them).
+		/// What the currency shop offers offline: two packs of gold, two of cash and a monthly gold
+		/// pass (the store stand-in takes no payment for them).
 		/// </summary>
 		public static PurchaseProducts CreatePurchaseProducts()
 		{
@@ -47,7 +47,8 @@ namespace EVTELIX
 					new PurchaseProduct { Id = "gold1", ProductId = "gold_pack_1", CurrencyType = PurchaseProductType.GOLD, BaseAmount = 100 },
 					new PurchaseProduct { Id = "gold2", ProductId = "gold_pack_2", CurrencyType = PurchaseProductType.GOLD, BaseAmount = 550, BonusAmount = 50, Badge = PurchaseProductBadge.BEST_VALUE },
 					new PurchaseProduct { Id = "cash1", ProductId = "cash_pack_1", CurrencyType = PurchaseProductType.CASH, BaseAmount = 10000 },
-					new PurchaseProduct { Id = "cash2", ProductId = "cash_pack_2", CurrencyType = PurchaseProductType.CASH, BaseAmount = 60000, BonusAmount = 5000 }
+					new PurchaseProduct { Id = "cash2", ProductId = "cash_pack_2", CurrencyType = PurchaseProductType.CASH, BaseAmount = 60000, BonusAmount = 5000 },
+					new PurchaseProduct { Id = "gold_pass_month", ProductId = "gold_pass_month", Sku = "gold_pass_month", SubscriptionType = SubscriptionType.GOLD_PASS, SubscriptionSubType = SubscriptionSubType.GOLD_PASS_MONTH, SubscriptionTerm = 30, TotalAmount = 20, VipPoints = 10 }
 				}
 			};
 		}

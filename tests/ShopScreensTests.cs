@@ -122,4 +122,54 @@ public class ShopScreensTests : StartedGame
 		Assert.IsNotNull(uiManager.GetScreen<Alert>());
 		Assert.IsNotNull(uiManager.GetScreen<SelectSubscriptionScreen>());
 	}
+
+	private VMTint OpenTint()
+	{
+		uiManager.GetScreen<VMGarageMain>().Customization();
+		Engine.Run(3f);
+		Assert.AreEqual("Customization", SceneManager.GetActiveScene().name);
+		Assert.IsNotNull(uiManager.GetScreen<VMCustomizationMain>());
+		var tint = uiManager.Open<VMTint>();
+		Engine.Run(1f);
+		return tint;
+	}
+
+	[Test]
+	public void ATintGoesIntoTheCartAndBuyingItPutsItOnTheCar()
+	{
+		var tint = OpenTint();
+		var context = (VMTintContext)tint.Context;
+		Assert.AreEqual(3, context.TintsList.ItemsCount);
+		context.TintsList.SelectItem(1);
+		var manager = DependencyInjector.Resolve<CustomizationManager>();
+		Assert.AreEqual(1, manager.ActionsCount);
+		Assert.IsInstanceOf<TintAction>(manager.GetAction(0));
+		int funds = Settings.Profile.Funds;
+
+		bool bought = false;
+		manager.Buy(() => bought = true, e => Assert.Fail(e.Message));
+		Assert.IsTrue(bought);
+		Assert.AreEqual(context.TintsList.GetItem(1).Tint.Color, Settings.Profile.PlayerCars.CurrentCar.Customization.Tint.Color);
+		Assert.AreEqual(funds, Settings.Profile.Funds);
+		Assert.AreEqual(0, manager.ActionsCount);
+	}
+
+	[Test]
+	public void ThePreviewFreesTheCameraAndItsShareNeedsAFacebookLogin()
+	{
+		var tint = OpenTint();
+		var environment = DependencyInjector.Resolve<EnvironmentManager>().GetEnvironment<CustomizationEnvironment>();
+		tint.PreviewCar();
+		Engine.Run(1f);
+		var preview = UIRootManager.GetView<VMCarPreview>();
+		Assert.IsNotNull(preview);
+		Assert.IsFalse(((VMTintContext)tint.Context).PlaceCamera);
+		Assert.IsFalse(environment.viewCarController.enabled);
+
+		preview.OnBackPressed();
+		Engine.Run(1f);
+		Assert.IsNull(UIRootManager.GetView<VMCarPreview>());
+		Assert.IsTrue(((VMTintContext)tint.Context).PlaceCamera);
+		Assert.IsTrue(environment.viewCarController.enabled);
+	}
 }

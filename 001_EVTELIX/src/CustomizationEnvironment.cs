@@ -3,4 +3,12 @@
 /// </summary>
 public class CustomizationEnvironment : AbstractGarageEnvironment
 {
+	[Inject]
+	private EVTELIX.Settings settings;
+
+	private void Start()
+	{
+		if (settings.Profile != null && settings.Profile.PlayerCars.CurrentCar != null)
+			ShowPlayerCar(settings.Profile.PlayerCars.CurrentCar, null);
+	}
 }

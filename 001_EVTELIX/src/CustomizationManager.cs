@@ -35,7 +35,7 @@ public abstract class CustomizationManager
 
 	public CustomizationColor CurrentTint
 	{
-		get { return current.Tint; }
+		get { return current != null ? current.Tint : null; }
 	}
 
 	private string DraftPath

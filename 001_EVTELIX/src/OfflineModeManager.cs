@@ -140,6 +140,17 @@ public class OfflineModeManager
 			AssetName = assetName,
 			ModelName = assetName,
 			Details = StockDetails(),
+			// Window tints from light to dark smoke, free as stock tints are.
+			Customizations = new CarCustomizations
+			{
+				StockTints = new List<CustomizationColor>
+				{
+					new CustomizationColor { Color = new UnityEngine.Color(0f, 0f, 0f, 0.25f).ColorToInt() },
+					new CustomizationColor { Color = new UnityEngine.Color(0f, 0f, 0f, 0.5f).ColorToInt() },
+					new CustomizationColor { Color = new UnityEngine.Color(0f, 0f, 0f, 0.75f).ColorToInt() }
+				},
+				Decals = new List<CustomizationAsset>()
+			},
 			Upgrades = new Upgrades
 			{
 				Engine = StockAssembly(UpgradeAttribute.POWER),

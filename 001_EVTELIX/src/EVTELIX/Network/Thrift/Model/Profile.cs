@@ -67,6 +67,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private Dictionary<long, int> _playerCarRatings;
 		private CrewMechanicDetails _lastMechanicDetails;
 		private int _lastTeamAction;
+		private DriftRealtime _driftRealtime;
 		private SocialNetworkLikes _socialNetworkLikes;
 
 		public List<InventoryItem> InventoryItems
@@ -810,6 +811,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public DriftRealtime DriftRealtime
+		{
+			get
+			{
+				return _driftRealtime;
+			}
+			set
+			{
+				__isset.driftRealtime = true;
+				this._driftRealtime = value;
+			}
+		}
+
 		public SocialNetworkLikes SocialNetworkLikes
 		{
 			get
@@ -883,6 +897,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool playerCarRatings;
 			public bool lastMechanicDetails;
 			public bool lastTeamAction;
+			public bool driftRealtime;
 			public bool socialNetworkLikes;
 		}
 
@@ -1527,6 +1542,14 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 260:
+						if (field.Type == TType.Struct) {
+							DriftRealtime = new DriftRealtime();
+							DriftRealtime.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					case 300:
 						if (field.Type == TType.Struct) {
 							SocialNetworkLikes = new SocialNetworkLikes();
@@ -2146,6 +2169,14 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteI32(LastTeamAction);
 				oprot.WriteFieldEnd();
 			}
+			if (DriftRealtime != null && __isset.driftRealtime) {
+				field.Name = "driftRealtime";
+				field.Type = TType.Struct;
+				field.ID = 260;
+				oprot.WriteFieldBegin(field);
+				DriftRealtime.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
 			if (SocialNetworkLikes != null && __isset.socialNetworkLikes) {
 				field.Name = "socialNetworkLikes";
 				field.Type = TType.Struct;
@@ -2219,6 +2250,7 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.playerCarRatings == other.__isset.playerCarRatings) && ((!__isset.playerCarRatings) || (TCollections.Equals(PlayerCarRatings, other.PlayerCarRatings))))
 				&& ((__isset.lastMechanicDetails == other.__isset.lastMechanicDetails) && ((!__isset.lastMechanicDetails) || (System.Object.Equals(LastMechanicDetails, other.LastMechanicDetails))))
 				&& ((__isset.lastTeamAction == other.__isset.lastTeamAction) && ((!__isset.lastTeamAction) || (System.Object.Equals(LastTeamAction, other.LastTeamAction))))
+				&& ((__isset.driftRealtime == other.__isset.driftRealtime) && ((!__isset.driftRealtime) || (System.Object.Equals(DriftRealtime, other.DriftRealtime))))
 				&& ((__isset.socialNetworkLikes == other.__isset.socialNetworkLikes) && ((!__isset.socialNetworkLikes) || (System.Object.Equals(SocialNetworkLikes, other.SocialNetworkLikes))));
 		}
 
@@ -2282,6 +2314,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.playerCarRatings) ? 0 : TCollections.GetHashCode(PlayerCarRatings));
 				hashcode = (hashcode * 397) ^ ((!__isset.lastMechanicDetails) ? 0 : (LastMechanicDetails == null ? 0 : LastMechanicDetails.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.lastTeamAction) ? 0 : LastTeamAction.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.driftRealtime) ? 0 : (DriftRealtime == null ? 0 : DriftRealtime.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.socialNetworkLikes) ? 0 : (SocialNetworkLikes == null ? 0 : SocialNetworkLikes.GetHashCode()));
 			}
 			return hashcode;
@@ -2631,6 +2664,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("LastTeamAction: ");
 				__sb.Append(LastTeamAction);
+			}
+			if (DriftRealtime != null && __isset.driftRealtime) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("DriftRealtime: ");
+				__sb.Append(DriftRealtime);
 			}
 			if (SocialNetworkLikes != null && __isset.socialNetworkLikes) {
 				if(!__first) { __sb.Append(", "); }

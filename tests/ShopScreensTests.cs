@@ -172,4 +172,32 @@ public class ShopScreensTests : StartedGame
 		Assert.IsTrue(((VMTintContext)tint.Context).PlaceCamera);
 		Assert.IsTrue(environment.viewCarController.enabled);
 	}
+
+	[Test]
+	public void TheCurrentCarIsRenamedInItsInfoPanelAndATooShortNameIsRefused()
+	{
+		// The car info panel of the car list, on the player's current car.
+		var garage = uiManager.GetScreen<VMGarageMain>();
+		var info = new GameObject("CarInfo").AddComponent<CarSelectInfo>();
+		info.transform.SetParent(garage.transform, false);
+		info.UpdateInfo();
+		var input = info.GetComponentInChildren<UnityEngine.UI.InputField>(true);
+		var car = Settings.Profile.PlayerCars.CurrentCar;
+		Assert.AreEqual(car.VisualName, input.text);
+
+		input.ActivateInputField();
+		input.text = "Blue Devil";
+		input.OnSubmit(null);
+		Engine.Run(1f);
+		Assert.AreEqual("Blue Devil", car.Name);
+		Assert.AreEqual("Blue Devil", input.text);
+
+		input.ActivateInputField();
+		input.text = "Bd";
+		input.OnSubmit(null);
+		Engine.Run(1f);
+		Assert.AreEqual("Blue Devil", car.Name);
+		Assert.AreEqual("Blue Devil", input.text);
+		Assert.IsNotNull(uiManager.GetScreen<Alert>());
+	}
 }

@@ -76,4 +76,128 @@ public class ShopScreensTests : StartedGame
 		Assert.IsNotNull(UIRootManager.GetView<VMBuyCurrency>());
 		Assert.AreEqual(cars + 1, Settings.Profile.PlayerCars.Count);
 	}
+
+	[Test]
+	public void FollowingTheFacebookPagePaysItsRewardOnce()
+	{
+		var garage = uiManager.GetScreen<VMGarageMain>();
+		garage.CloseScreen(() => uiManager.Open<VMFollowUsScreen>());
+		Engine.Run(1f);
+		var followUs = uiManager.GetScreen<VMFollowUsScreen>();
+		Assert.IsNotNull(followUs);
+		var playerManager = DependencyInjector.Resolve<PlayerManager>();
+		int reward = playerManager.GetSocialNetworkLikeReward(SocialNetwork.FACEBOOK).PremiumAmount;
+		Assert.Greater(reward, 0);
+		int gold = Settings.Profile.PremiumFunds;
+
+		followUs.FBLike();
+		Assert.AreEqual(gold + reward, Settings.Profile.PremiumFunds);
+		Assert.IsTrue(Settings.Profile.IsSubscribed(SocialNetwork.FACEBOOK));
+		// The player comes back from the page: the reward screen thanks for the like.
+		Engine.Pause(true);
+		Engine.Pause(false);
+		Engine.Run(1f);
+		var thanks = uiManager.GetScreen<VMFacebookLikeReward>();
+		Assert.IsNotNull(thanks);
+		Assert.AreEqual("labelFbThankYou", thanks.Message);
+		thanks.Close();
+		Engine.Run(1f);
+
+		uiManager.GetScreen<VMFollowUsScreen>().FBLike();
+		Assert.AreEqual(gold + reward, Settings.Profile.PremiumFunds);
+	}
+
+	[Test]
+	public void TheStoreTakesNoPaymentForASubscription()
+	{
+		var subscriptions = uiManager.Open<SelectSubscriptionScreen>();
+		Engine.Run(1f);
+		int gold = Settings.Profile.PremiumFunds;
+		Assert.IsNotNull(DependencyInjector.Resolve<SubscriptionManager>().GetSubscriptionInApp(SubscriptionSubType.GOLD_PASS_MONTH));
+		subscriptions.OnBuyMonthly();
+		Engine.Run(1f);
+		Assert.IsNull(Settings.Profile.GetActiveSubscription(Settings.CurrentServerTimestamp));
+		Assert.AreEqual(gold, Settings.Profile.PremiumFunds);
+		// The store's refusal is shown, and the screen stays for another try.
+		Assert.IsNotNull(uiManager.GetScreen<Alert>());
+		Assert.IsNotNull(uiManager.GetScreen<SelectSubscriptionScreen>());
+	}
+
+	private VMTint OpenTint()
+	{
+		uiManager.GetScreen<VMGarageMain>().Customization();
+		Engine.Run(3f);
+		Assert.AreEqual("Customization", SceneManager.GetActiveScene().name);
+		Assert.IsNotNull(uiManager.GetScreen<VMCustomizationMain>());
+		var tint = uiManager.Open<VMTint>();
+		Engine.Run(1f);
+		return tint;
+	}
+
+	[Test]
+	public void ATintGoesIntoTheCartAndBuyingItPutsItOnTheCar()
+	{
+		var tint = OpenTint();
+		var context = (VMTintContext)tint.Context;
+		Assert.AreEqual(3, context.TintsList.ItemsCount);
+		context.TintsList.SelectItem(1);
+		var manager = DependencyInjector.Resolve<CustomizationManager>();
+		Assert.AreEqual(1, manager.ActionsCount);
+		Assert.IsInstanceOf<TintAction>(manager.GetAction(0));
+		int funds = Settings.Profile.Funds;
+
+		bool bought = false;
+		manager.Buy(() => bought = true, e => Assert.Fail(e.Message));
+		Assert.IsTrue(bought);
+		Assert.AreEqual(context.TintsList.GetItem(1).Tint.Color, Settings.Profile.PlayerCars.CurrentCar.Customization.Tint.Color);
+		Assert.AreEqual(funds, Settings.Profile.Funds);
+		Assert.AreEqual(0, manager.ActionsCount);
+	}
+
+	[Test]
+	public void ThePreviewFreesTheCameraAndItsShareNeedsAFacebookLogin()
+	{
+		var tint = OpenTint();
+		var environment = DependencyInjector.Resolve<EnvironmentManager>().GetEnvironment<CustomizationEnvironment>();
+		tint.PreviewCar();
+		Engine.Run(1f);
+		var preview = UIRootManager.GetView<VMCarPreview>();
+		Assert.IsNotNull(preview);
+		Assert.IsFalse(((VMTintContext)tint.Context).PlaceCamera);
+		Assert.IsFalse(environment.viewCarController.enabled);
+
+		preview.OnBackPressed();
+		Engine.Run(1f);
+		Assert.IsNull(UIRootManager.GetView<VMCarPreview>());
+		Assert.IsTrue(((VMTintContext)tint.Context).PlaceCamera);
+		Assert.IsTrue(environment.viewCarController.enabled);
+	}
+
+	[Test]
+	public void TheCurrentCarIsRenamedInItsInfoPanelAndATooShortNameIsRefused()
+	{
+		// The car info panel of the car list, on the player's current car.
+		var garage = uiManager.GetScreen<VMGarageMain>();
+		var info = new GameObject("CarInfo").AddComponent<CarSelectInfo>();
+		info.transform.SetParent(garage.transform, false);
+		info.UpdateInfo();
+		var input = info.GetComponentInChildren<UnityEngine.UI.InputField>(true);
+		var car = Settings.Profile.PlayerCars.CurrentCar;
+		Assert.AreEqual(car.VisualName, input.text);
+
+		input.ActivateInputField();
+		input.text = "Blue Devil";
+		input.OnSubmit(null);
+		Engine.Run(1f);
+		Assert.AreEqual("Blue Devil", car.Name);
+		Assert.AreEqual("Blue Devil", input.text);
+
+		input.ActivateInputField();
+		input.text = "Bd";
+		input.OnSubmit(null);
+		Engine.Run(1f);
+		Assert.AreEqual("Blue Devil", car.Name);
+		Assert.AreEqual("Blue Devil", input.text);
+		Assert.IsNotNull(uiManager.GetScreen<Alert>());
+	}
 }

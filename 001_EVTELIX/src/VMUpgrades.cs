@@ -11,7 +11,7 @@ using UnityEngine;
 /// entry (only when nothing is purchased), then purchased upgrades, then unlocked blueprints with
 /// new ones first.
 /// </summary>
-public class VMUpgrades : VMHistoryAware 
+public class VMUpgrades : ViewModelWithContextAbstract
 {
     [Inject]
     private EVTELIX.Network.Client client;
@@ -569,6 +569,14 @@ public class VMUpgrades : VMHistoryAware
         RefreshChart();
     }
     
+    /// <summary>
+    /// After the server's answer, the entry of the upgrade it names stays selected.
+    /// </summary>
+    private void Refresh(UpgradeResponse response)
+    {
+        Refresh(response.UpgradeId);
+    }
+
     private void Refresh(int upgradeId)
     {
         var playerCar = Settings.Profile.PlayerCars.CurrentCar;

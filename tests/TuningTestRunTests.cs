@@ -1,0 +1,53 @@
+using System.Linq;
+using EVTELIX.Network.Thrift.Model;
+using NUnit.Framework;
+using UnityEngine;
+
+/// <summary>
+/// Job 13 through the start's own wiring: from the gearbox tuning the player starts a test run
+/// over an eighth of a mile with a shorter final drive; alone on the strip (no recorded opponent
+/// yet), the run is driven to the line, its result shows, and the car's test history keeps it.
+/// </summary>
+public class TuningTestRunTests : StartedGame
+{
+	[Test]
+	public void TestRunWithTheEditedGearboxIsRecorded()
+	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		Engine.Run(2f);
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		Engine.Run(2f);
+		Settings.Profile.Locks.UnlockedContent = new Thrift.Collections.THashSet<UnlockableContent> { UnlockableContent.GEARBOX_TUNING };
+		uiManager.GetScreen<VMGarageMain>().Upgrade();
+		Engine.Run(1f);
+		uiManager.GetScreen<VMUpgradeCategories>().OpenTuning();
+		Engine.Run(1f);
+		var finalDrive = N2ORootContext.FindContext<NDataTuning>().SlidersList.Items.First();
+		int edited = finalDrive.ValueCurrent.Value + 200;
+		finalDrive.ValueCurrent.Value = edited;
+
+		uiManager.GetScreen<TuningScreenController>().Test();
+		Engine.Run(1f);
+		uiManager.GetScreen<VMTuningTest>().SelectDistance("DISTANCE_1_8");
+		Engine.Run(2f);
+		var race = Object.FindObjectOfType<RaceTuningAlone>();
+		Assert.IsNotNull(race);
+		Assert.AreEqual(edited, RaceTuning.testCarDetails.FinalDrive);
+
+		DragRaceEnvironment strip = DependencyInjector.Resolve<EnvironmentManager>().GetDragRaceEnvironment();
+		DragHud hud = strip.PlayerController.DragHud;
+		hud.AcceleratorDown();
+		for (int tick = 0; tick < 3000 && !strip.PlayerController.Finished; tick++)
+		{
+			Engine.Frame(Time.fixedDeltaTime);
+			if (hud.RpmGrade == Grade.PERFECT)
+				hud.Gear();
+		}
+		Assert.IsTrue(strip.PlayerController.Finished);
+		Engine.Run(3f);
+		Assert.IsNotNull(uiManager.GetScreen<RaceResultScreenController>());
+		var history = Settings.Profile.GetTuningTestRaces(Settings.Profile.PlayerCars.CurrentCar.Id);
+		Assert.IsNotNull(history.GetBest(Distance.DISTANCE_1_8));
+	}
+}

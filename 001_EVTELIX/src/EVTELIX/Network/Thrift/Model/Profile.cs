@@ -67,6 +67,8 @@ namespace EVTELIX.Network.Thrift.Model
 		private Dictionary<long, int> _playerCarRatings;
 		private CrewMechanicDetails _lastMechanicDetails;
 		private int _lastTeamAction;
+		private DriftRealtime _driftRealtime;
+		private SocialNetworkLikes _socialNetworkLikes;
 
 		public List<InventoryItem> InventoryItems
 		{
@@ -809,6 +811,32 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public DriftRealtime DriftRealtime
+		{
+			get
+			{
+				return _driftRealtime;
+			}
+			set
+			{
+				__isset.driftRealtime = true;
+				this._driftRealtime = value;
+			}
+		}
+
+		public SocialNetworkLikes SocialNetworkLikes
+		{
+			get
+			{
+				return _socialNetworkLikes;
+			}
+			set
+			{
+				__isset.socialNetworkLikes = true;
+				this._socialNetworkLikes = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -869,6 +897,8 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool playerCarRatings;
 			public bool lastMechanicDetails;
 			public bool lastTeamAction;
+			public bool driftRealtime;
+			public bool socialNetworkLikes;
 		}
 
 		public Profile() {
@@ -1512,6 +1542,22 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 260:
+						if (field.Type == TType.Struct) {
+							DriftRealtime = new DriftRealtime();
+							DriftRealtime.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 300:
+						if (field.Type == TType.Struct) {
+							SocialNetworkLikes = new SocialNetworkLikes();
+							SocialNetworkLikes.Read(iprot);
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -2123,6 +2169,22 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteI32(LastTeamAction);
 				oprot.WriteFieldEnd();
 			}
+			if (DriftRealtime != null && __isset.driftRealtime) {
+				field.Name = "driftRealtime";
+				field.Type = TType.Struct;
+				field.ID = 260;
+				oprot.WriteFieldBegin(field);
+				DriftRealtime.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			if (SocialNetworkLikes != null && __isset.socialNetworkLikes) {
+				field.Name = "socialNetworkLikes";
+				field.Type = TType.Struct;
+				field.ID = 300;
+				oprot.WriteFieldBegin(field);
+				SocialNetworkLikes.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -2187,7 +2249,9 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.hidden == other.__isset.hidden) && ((!__isset.hidden) || (System.Object.Equals(Hidden, other.Hidden))))
 				&& ((__isset.playerCarRatings == other.__isset.playerCarRatings) && ((!__isset.playerCarRatings) || (TCollections.Equals(PlayerCarRatings, other.PlayerCarRatings))))
 				&& ((__isset.lastMechanicDetails == other.__isset.lastMechanicDetails) && ((!__isset.lastMechanicDetails) || (System.Object.Equals(LastMechanicDetails, other.LastMechanicDetails))))
-				&& ((__isset.lastTeamAction == other.__isset.lastTeamAction) && ((!__isset.lastTeamAction) || (System.Object.Equals(LastTeamAction, other.LastTeamAction))));
+				&& ((__isset.lastTeamAction == other.__isset.lastTeamAction) && ((!__isset.lastTeamAction) || (System.Object.Equals(LastTeamAction, other.LastTeamAction))))
+				&& ((__isset.driftRealtime == other.__isset.driftRealtime) && ((!__isset.driftRealtime) || (System.Object.Equals(DriftRealtime, other.DriftRealtime))))
+				&& ((__isset.socialNetworkLikes == other.__isset.socialNetworkLikes) && ((!__isset.socialNetworkLikes) || (System.Object.Equals(SocialNetworkLikes, other.SocialNetworkLikes))));
 		}
 
 		public override int GetHashCode() {
@@ -2250,6 +2314,8 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.playerCarRatings) ? 0 : TCollections.GetHashCode(PlayerCarRatings));
 				hashcode = (hashcode * 397) ^ ((!__isset.lastMechanicDetails) ? 0 : (LastMechanicDetails == null ? 0 : LastMechanicDetails.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.lastTeamAction) ? 0 : LastTeamAction.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.driftRealtime) ? 0 : (DriftRealtime == null ? 0 : DriftRealtime.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.socialNetworkLikes) ? 0 : (SocialNetworkLikes == null ? 0 : SocialNetworkLikes.GetHashCode()));
 			}
 			return hashcode;
 		}
@@ -2598,6 +2664,18 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("LastTeamAction: ");
 				__sb.Append(LastTeamAction);
+			}
+			if (DriftRealtime != null && __isset.driftRealtime) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("DriftRealtime: ");
+				__sb.Append(DriftRealtime);
+			}
+			if (SocialNetworkLikes != null && __isset.socialNetworkLikes) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("SocialNetworkLikes: ");
+				__sb.Append(SocialNetworkLikes);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

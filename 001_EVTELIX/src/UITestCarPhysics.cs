@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using N2O.Engine;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 using Random = System.Random;

@@ -52,7 +52,7 @@ public class UITestCarSelect : UITestGenericFunctions
       
         yield return LoadLobbyHome();
         yield return Press("Panel-BG/Button-CarInfo");
-        yield return WaitFor(new UITest.ScreenAppeared<VMCarsList>());
+        yield return WaitFor(new UITest.ScreenAppeared<CarSelectScreen>());
         yield return new WaitForSeconds(0.2f);
 
         AssertLabel("CarName/Text-CarBrand","BMW");
@@ -99,7 +99,7 @@ public class UITestCarSelect : UITestGenericFunctions
     {
         yield return LoadLobbyHome();
         yield return Press("Panel-BG/Button-CarInfo");
-        yield return WaitFor(new UITest.ScreenAppeared<VMCarsList>());
+        yield return WaitFor(new UITest.ScreenAppeared<CarSelectScreen>());
 
         yield return WaitFor(new UITest.ObjectAppeared("Element-Category-Favourite"));
         
@@ -112,7 +112,7 @@ public class UITestCarSelect : UITestGenericFunctions
         AddEveryCarToFavourite();
         
         yield return Press("Panel-BG/Button-CarInfo");
-        yield return WaitFor(new UITest.ScreenAppeared<VMCarsList>());
+        yield return WaitFor(new UITest.ScreenAppeared<CarSelectScreen>());
     }
     
     [UITest]
@@ -130,7 +130,7 @@ public class UITestCarSelect : UITestGenericFunctions
 
         yield return LoadLobbyHome();
         yield return Press("Panel-BG/Button-CarInfo");
-        yield return WaitFor(new UITest.ScreenAppeared<VMCarsList>());
+        yield return WaitFor(new UITest.ScreenAppeared<CarSelectScreen>());
         yield return new WaitForSeconds(0.2f);
 
         {
@@ -146,7 +146,7 @@ public class UITestCarSelect : UITestGenericFunctions
         }
 
         yield return Press("Panel-BG/Button-CarInfo");
-        yield return WaitFor(new UITest.ScreenAppeared<VMCarsList>());
+        yield return WaitFor(new UITest.ScreenAppeared<CarSelectScreen>());
         
         {
             var blownPlaceholder = string.Format(PLACEHOLDER_PATH, engineBlownCar.BrandName, engineBlownCar.Id);
@@ -162,7 +162,7 @@ public class UITestCarSelect : UITestGenericFunctions
         yield return WaitFor(new UITest.ScreenAppeared<LobbyScreen>());
         
         yield return Press("Panel-BG/Button-CarInfo");
-        yield return WaitFor(new UITest.ScreenAppeared<VMCarsList>());
+        yield return WaitFor(new UITest.ScreenAppeared<CarSelectScreen>());
         yield return new WaitForSeconds(0.2f);
         {
             var racerPlaceholder = string.Format(PLACEHOLDER_PATH, racerCar.BrandName, racerCar.Id);
@@ -186,7 +186,7 @@ public class UITestCarSelect : UITestGenericFunctions
             crewManager.StartRacerRace(CrewRacerWorkType.RACE_ONE, racerCar.Id);
 
             yield return Press("Panel-BG/Button-CarInfo");
-            yield return WaitFor(new UITest.ScreenAppeared<VMCarsList>());
+            yield return WaitFor(new UITest.ScreenAppeared<CarSelectScreen>());
             yield return new WaitForSeconds(0.2f);
             var racerPlaceholder = string.Format(PLACEHOLDER_PATH, racerCar.BrandName, racerCar.Id);
             var racerToggle = GameObject.Find(racerPlaceholder).transform.GetChild(0);
@@ -205,7 +205,7 @@ public class UITestCarSelect : UITestGenericFunctions
     {
         yield return LoadLobbyHome();
         yield return Press("Panel-BG/Button-CarInfo");
-        yield return WaitFor(new UITest.ScreenAppeared<VMCarsList>());
+        yield return WaitFor(new UITest.ScreenAppeared<CarSelectScreen>());
         yield return new WaitForSeconds(0.2f);
         yield return WaitFor(new UITest.ObjectAppeared("Element-Category-Favourite"));
         // In brand grouping only brand categories carry a CollectionCounter. Favourite never does.
@@ -300,7 +300,7 @@ public class UITestCarSelect : UITestGenericFunctions
         yield return Press("Panel-BG/Button-CarInfo");
         // Polls each frame until the screen instance exists, because the next steps call
         // InitCustomFilter on it directly.
-        while (uiManager.GetScreen<VMCarsList>()==null)
+        while (uiManager.GetScreen<CarSelectScreen>()==null)
         {
             yield return new WaitForEndOfFrame();
         }
@@ -313,7 +313,7 @@ public class UITestCarSelect : UITestGenericFunctions
             CarBrands = new Thrift.Collections.THashSet<int>() {settings.Profile.PlayerCars.CurrentCar.StockCar.BrandId}
         };
         eventRestrictions.FillRestrictions(new List<RestrictionErrorCode>(), thriftRestrictions, settings);
-        uiManager.GetScreen<VMCarsList>().InitCustomFilter(eventRestrictions);
+        uiManager.GetScreen<CarSelectScreen>().InitCustomFilter(eventRestrictions);
         yield return new WaitForSeconds(0.5f);
         // A custom filter regroups the cars into Allowed and NotAllowed.
         yield return WaitFor(new UITest.ObjectAppeared("Element-Category-Allowed"));
@@ -335,14 +335,14 @@ public class UITestCarSelect : UITestGenericFunctions
         
         yield return Press(TopPanelButtonBack);
         yield return Press("Panel-BG/Button-CarInfo");
-        while (uiManager.GetScreen<VMCarsList>()==null)
+        while (uiManager.GetScreen<CarSelectScreen>()==null)
         {
             yield return new WaitForEndOfFrame();
         }
 
         // Even empty restrictions are expected to keep the Allowed and NotAllowed categories and
         // to add a shop redirect tile.
-        uiManager.GetScreen<VMCarsList>().InitCustomFilter(new EventRestrictions());
+        uiManager.GetScreen<CarSelectScreen>().InitCustomFilter(new EventRestrictions());
         yield return new WaitForSeconds(0.2f);
         yield return WaitFor(new UITest.ObjectAppeared("Element-Category-Allowed"));
         yield return WaitFor(new UITest.ObjectAppeared("Element-Category-NotAllowed"));
@@ -358,7 +358,7 @@ public class UITestCarSelect : UITestGenericFunctions
         
         yield return LoadLobbyHome();
         yield return Press("Panel-BG/Button-CarInfo");
-        yield return WaitFor(new UITest.ScreenAppeared<VMCarsList>());
+        yield return WaitFor(new UITest.ScreenAppeared<CarSelectScreen>());
         yield return new WaitForSeconds(0.2f);
         var scroll = GameObject.Find("Screen-CarSelect/Panel/ScrollRect").GetComponent<ScrollRect>();
         var lastChild = scroll.content.GetChild(scroll.content.childCount - 1).GetComponent<RectTransform>();

@@ -3,6 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Car = EVTELIX.Cars.Car;
+using N2O.Cars.ThriftAdapter;
+using N2O.Localization;
 
 /// <summary>
 /// Shop UI tests. Init gives the profile 1000 of each currency and reprices the filtered car list,

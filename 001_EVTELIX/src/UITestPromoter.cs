@@ -3,7 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using EVTELIX;
 using UnityEngine.UI;
+using N2O.Flow;
+using N2O.Localization;
 using EVTELIX.Network.Thrift.Model;
+using EVTELIX.Network.Thrift.Util;
 
 public class UITestPromoter : UITest
 {
@@ -516,7 +519,7 @@ class StatusUpdatingGameEventManager : OfflineGameEventManager
 	{
 	}
 
-	public override void PrepareRace(GameEvent gameEvent, System.Action onSuccess, System.Action onSyncLost, System.Action onFailure = null)
+	public override void PrepareRace (GameEvent gameEvent, System.Action onSuccess, System.Action<System.Exception> onFailure = null)
 	{
 		// Events set up by SetEventCooldown are COMPLETED, and no prepare request may be sent for
 		// them.
@@ -527,6 +530,6 @@ class StatusUpdatingGameEventManager : OfflineGameEventManager
 
 		// Every other state keeps the offline behaviour unchanged, with onFailure allowed to stay
 		// null.
-		base.PrepareRace(gameEvent, onSuccess, onSyncLost, onFailure);
+		base.PrepareRace(gameEvent, onSuccess, onFailure);
 	}
 }

@@ -1,5 +1,6 @@
 using System.Collections;
 using EVTELIX;
+using Network.Service;
 using UnityEngine;
 
 public class UITestSeasons : UITestGenericFunctions

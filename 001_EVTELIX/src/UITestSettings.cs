@@ -1,8 +1,10 @@
 using System.Collections;
 using System.Collections.Generic;
+using Model;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
+using WarMaps.DataPresentation;
 
 public class UITestSettings : UITest
 {

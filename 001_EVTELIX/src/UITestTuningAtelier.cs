@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using EVTELIX;
-using PlayerCars = EVTELIX.PlayerCars;
 using Car = EVTELIX.Cars.Car;
 using EVTELIX.Network.Thrift.Model;
 using System;

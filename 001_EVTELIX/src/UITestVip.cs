@@ -1,3 +1,7 @@
+using Core.Configuration;
+using Core.Dependencies;
+using Core.Localization;
+using Core.UI;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

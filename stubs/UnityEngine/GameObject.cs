@@ -210,10 +210,15 @@ namespace UnityEngine
         {
             if (name.Contains("/"))
             {
+                // A path from the root with a leading '/', else from an object of that name anywhere.
+                bool rooted = name.StartsWith("/");
                 string[] parts = name.TrimStart('/').Split(new[] { '/' }, 2);
-                var root = all.FirstOrDefault(g => g.activeInHierarchy && g.transform.parent == null && g.name == parts[0]);
-                var t = root == null ? null : parts.Length > 1 ? root.transform.Find(parts[1]) : root.transform;
-                return t != null && t.gameObject.activeInHierarchy ? t.gameObject : null;
+                foreach (var start in all.Where(g => g.activeInHierarchy && g.name == parts[0] && (!rooted || g.transform.parent == null)).ToArray())
+                {
+                    var t = parts.Length > 1 ? start.transform.Find(parts[1]) : start.transform;
+                    if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+                }
+                return null;
             }
             return all.FirstOrDefault(g => g.activeInHierarchy && g.name == name);
         }

@@ -32,7 +32,35 @@ public class OfflineModeManager
 	private void PostConstruct()
 	{
 		getStockCar(STARTER_CAR);
+		foreach (var offer in DEALERSHIP)
+		{
+			Car car = getStockCar(offer.Key);
+			car.Active = true;
+			car.Tier = offer.Value.Tier;
+			car.Class = offer.Value.CarClass;
+			car.CarClassTier = new CarClassTier { Tier = offer.Value.Tier, CarClass = offer.Value.CarClass };
+			car.PurchasePrice = new Price { Amount = offer.Value.Amount, PremiumAmount = offer.Value.Amount / 100 };
+		}
 	}
+
+	private struct DealershipOffer
+	{
+		public Tier Tier;
+		public CarClass CarClass;
+		/// <summary>The cash price; the gold price is a hundredth of it.</summary>
+		public int Amount;
+	}
+
+	/// <summary>
+	/// The stock cars the offline dealership sells, each with its class, tier and price.
+	/// </summary>
+	private static readonly Dictionary<string, DealershipOffer> DEALERSHIP = new Dictionary<string, DealershipOffer>
+	{
+		{ "bmw_135i", new DealershipOffer { Tier = Tier.STREET, CarClass = CarClass.FUN, Amount = 25000 } },
+		{ "ford_focus_rs", new DealershipOffer { Tier = Tier.STREET, CarClass = CarClass.COMPACT_SPORTS, Amount = 30000 } },
+		{ "bmw_m4", new DealershipOffer { Tier = Tier.STREET, CarClass = CarClass.COMPACT_SPORTS, Amount = 60000 } },
+		{ "camaro", new DealershipOffer { Tier = Tier.RACE, CarClass = CarClass.FUN, Amount = 80000 } },
+	};
 
 	/// <summary>
 	/// A fresh id on each read, above every stored profile's and player car's id, so offline ids
@@ -69,13 +97,17 @@ public class OfflineModeManager
 	}
 
 	/// <summary>
-	/// A new profile with no cars and no password, named after its id.
+	/// A new profile with no cars, no items and no password, named after its id.
 	/// </summary>
 	public Profile CreateProfile()
 	{
 		int id = NextId;
 		var profile = new Profile(settings, id, new byte[0]);
 		profile.Username = "Player" + id;
+		// As the server sends them: the storage, the bank and the lots on sale, all empty.
+		profile.InventoryItems = new List<InventoryItem>();
+		profile.PendingInventoryItems = new List<InventoryItem>();
+		profile.MarketItemsOnSale = new List<MarketItem>();
 		return profile;
 	}
 
@@ -210,6 +242,8 @@ public class OfflineModeManager
 			Name = stockCar.Name,
 			// A new car drives as its stock car does.
 			Details = stockCar.Details != null ? stockCar.Details.Clone() : null,
+			// Its gearbox as the stock car's details set it, which tuning starts from.
+			StockTuning = stockCar.Details != null ? new GearboxTuning { FinalDrive = stockCar.Details.FinalDrive, Gears = new List<int>(stockCar.Details.Gears ?? new List<int>()) } : null,
 			Version = 0
 		};
 	}
@@ -310,6 +344,25 @@ public class OfflineModeManager
 	public ClanRaceStats CreateClanRaceStats()
 	{
 		return new ClanRaceStats();
+	}
+
+	/// <summary>
+	/// A bot's game for a realtime race, as the server matches one: its car (the player's current
+	/// car's stock model when none is named) and name, over the eighth mile the offline realtime
+	/// races run. Its race details mark it a bot; with no recording the AI drives the car with its
+	/// own shifts.
+	/// </summary>
+	public OpponentGame CreateOpponentGame(Car opponentStockCar = null, string opponentName = null)
+	{
+		if (opponentStockCar == null)
+			opponentStockCar = settings.Profile != null && settings.Profile.PlayerCars.CurrentCar != null ? settings.Profile.PlayerCars.CurrentCar.StockCar : getStockCar(STARTER_CAR);
+		int id = NextId;
+		return new OpponentGame
+		{
+			RaceDetails = new RaceDetails { Distance = Distance.DISTANCE_1_8, GearFrames = new List<int>() },
+			OpponentCar = new OpponentCar { CarId = opponentStockCar.Id },
+			Opponent = new Opponent { Name = opponentName ?? "Racer " + id }
+		};
 	}
 
 	/// <summary>

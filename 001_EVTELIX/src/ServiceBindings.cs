@@ -31,8 +31,12 @@ public class ServiceBindings : MonoBehaviour
 		Bind<MechanicManager, OfflineMechanicManager>();
 		Bind<MarketManager, OfflineMarketManager>();
 		Bind<GameEventManager, OfflineGameEventManager>();
+		Bind<HolidayManager, OfflineHolidayManager>();
 		Bind<CustomizationManager, OfflineCustomizationManager>();
 		Bind<DriftManager, OfflineDriftManager>();
+		Bind<DragRealtimeGameManager, OfflineDragRealtimeGameManager>();
+		Bind<DragSearchOpponentManager, OfflineDragSearchOpponentManager>();
+		Bind<RumbleEventManager, OfflineRumbleEventManager>();
 		// The device's store: every purchase unpaid.
 		Bind<InAppPurchaseManager, StoreInAppPurchaseManager>();
 		// The platform's achievements: Google Play Games.

@@ -14,6 +14,7 @@ namespace EVTELIX
 			Config = CreateConfig();
 			PurchaseProducts = CreatePurchaseProducts();
 			SetCrewPrices();
+			SetMarketPrices();
 		}
 
 		/// <summary>
@@ -32,6 +33,7 @@ namespace EVTELIX
 					prices[entry.Key] = entry.Value;
 			PurchaseProducts = CreatePurchaseProducts();
 			SetCrewPrices();
+			SetMarketPrices();
 		}
 
 		/// <summary>
@@ -64,9 +66,20 @@ namespace EVTELIX
 		}
 
 		/// <summary>
+		/// The storage's and the market's prices in gold: another storage slot, another sale slot,
+		/// and recalling a lot from sale.
+		/// </summary>
+		private void SetMarketPrices()
+		{
+			prices[network_commonConstants.INVENTORY_ADDITIONAL_SLOT_PRICE_ID] = new Price { PremiumAmount = 50 };
+			prices[network_commonConstants.MARKET_ADDITIONAL_SLOT_PRICE_ID] = new Price { PremiumAmount = 50 };
+			prices[network_commonConstants.MARKET_RECALL_PRICE_ID] = new Price { PremiumAmount = 10 };
+		}
+
+		/// <summary>
 		/// The game config that the offline mode answers with in the server's place: how much of
 		/// each booster and kit a profile may hold, when the popups come, the crew's racer jobs,
-		/// the market's refresh and how often the team chat refreshes.
+		/// the market's refresh, how often the team chat refreshes and the drift tracks.
 		/// </summary>
 		public static Config CreateConfig()
 		{
@@ -83,10 +96,14 @@ namespace EVTELIX
 				CrewRacerConfig = new CrewRacerConfig { WorksConfig = new Dictionary<CrewRacerWorkType, CrewRacerWorkConfig>() },
 				AchievementLevels = new List<AchievementLevel>(),
 				ClanRanks = new List<ClanRank>(),
+				DriftConfig = new OfflineDriftManager().CreateDriftConfig(),
+				SocialNetworkLikeRewards = new Dictionary<SocialNetwork, Price>(),
 				SuspensionTuningConfig = new SuspensionTuningConfig { Parameters = new Dictionary<SuspensionTuningParameter, SuspensionTuningParameterConfig>(), Levels = new Dictionary<SuspensionTuningLevel, int>() },
 			};
 			foreach (CarBooster booster in Enum.GetValues(typeof(CarBooster)))
 				config.CarBoosterLimits[booster] = 10;
+			foreach (SocialNetwork network in Enum.GetValues(typeof(SocialNetwork)))
+				config.SocialNetworkLikeRewards[network] = new Price { PremiumAmount = 5 };
 			foreach (Consumable consumable in Enum.GetValues(typeof(Consumable)))
 				config.ConsumableLimits[consumable] = 99;
 			foreach (CrewRacerWorkType work in Enum.GetValues(typeof(CrewRacerWorkType)))

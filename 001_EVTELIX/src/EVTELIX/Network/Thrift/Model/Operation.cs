@@ -76,5 +76,6 @@ namespace EVTELIX.Network.Thrift.Model {
     TEAM_ANSWER_JOIN_PETITION = 73,
     SEARCH_TEAMS = 74,
     TEAM_EVENT_REGISTER = 75,
+    SAVE_PAGE_LIKE = 300,
   }
 }

@@ -52,12 +52,12 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Nodes = new THashSet<string>();
-								TSet _set203 = iprot.ReadSetBegin();
-								for( int _i203 = 0; _i203 < _set203.Count; ++_i203)
+								TSet _set205 = iprot.ReadSetBegin();
+								for( int _i205 = 0; _i205 < _set205.Count; ++_i205)
 								{
-									string _elem203;
-									_elem203 = iprot.ReadString();
-									Nodes.Add(_elem203);
+									string _elem205;
+									_elem205 = iprot.ReadString();
+									Nodes.Add(_elem205);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.String, Nodes.Count));
-					foreach (string _iter204 in Nodes)
+					foreach (string _iter206 in Nodes)
 					{
-						oprot.WriteString(_iter204);
+						oprot.WriteString(_iter206);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map205 = iprot.ReadMapBegin();
-								for( int _i205 = 0; _i205 < _map205.Count; ++_i205)
+								TMap _map207 = iprot.ReadMapBegin();
+								for( int _i207 = 0; _i207 < _map207.Count; ++_i207)
 								{
-									SpecialAppearance _key205;
-									HolidayQuestNodes _val205;
-									_key205 = (SpecialAppearance)iprot.ReadI32();
-									_val205 = new HolidayQuestNodes();
-									_val205.Read(iprot);
-									Quest[_key205] = _val205;
+									SpecialAppearance _key207;
+									HolidayQuestNodes _val207;
+									_key207 = (SpecialAppearance)iprot.ReadI32();
+									_val207 = new HolidayQuestNodes();
+									_val207.Read(iprot);
+									Quest[_key207] = _val207;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map206 = iprot.ReadMapBegin();
-								for( int _i206 = 0; _i206 < _map206.Count; ++_i206)
+								TMap _map208 = iprot.ReadMapBegin();
+								for( int _i208 = 0; _i208 < _map208.Count; ++_i208)
 								{
-									SpecialAppearance _key206;
-									HolidayQuestNodes _val206;
-									_key206 = (SpecialAppearance)iprot.ReadI32();
-									_val206 = new HolidayQuestNodes();
-									_val206.Read(iprot);
-									Progress[_key206] = _val206;
+									SpecialAppearance _key208;
+									HolidayQuestNodes _val208;
+									_key208 = (SpecialAppearance)iprot.ReadI32();
+									_val208 = new HolidayQuestNodes();
+									_val208.Read(iprot);
+									Progress[_key208] = _val208;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter207 in Quest.Keys)
+					foreach (SpecialAppearance _iter209 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter207);
-						Quest[_iter207].Write(oprot);
+						oprot.WriteI32((int)_iter209);
+						Quest[_iter209].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter208 in Progress.Keys)
+					foreach (SpecialAppearance _iter210 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter208);
-						Progress[_iter208].Write(oprot);
+						oprot.WriteI32((int)_iter210);
+						Progress[_iter210].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set193 = iprot.ReadSetBegin();
-								for( int _i193 = 0; _i193 < _set193.Count; ++_i193)
+								TSet _set195 = iprot.ReadSetBegin();
+								for( int _i195 = 0; _i195 < _set195.Count; ++_i195)
 								{
-									int _elem193;
-									_elem193 = iprot.ReadI32();
-									UnlockCars.Add(_elem193);
+									int _elem195;
+									_elem195 = iprot.ReadI32();
+									UnlockCars.Add(_elem195);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set194 = iprot.ReadSetBegin();
-								for( int _i194 = 0; _i194 < _set194.Count; ++_i194)
+								TSet _set196 = iprot.ReadSetBegin();
+								for( int _i196 = 0; _i196 < _set196.Count; ++_i196)
 								{
-									int _elem194;
-									_elem194 = iprot.ReadI32();
-									UnlockDecals.Add(_elem194);
+									int _elem196;
+									_elem196 = iprot.ReadI32();
+									UnlockDecals.Add(_elem196);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter195 in UnlockCars)
+					foreach (int _iter197 in UnlockCars)
 					{
-						oprot.WriteI32(_iter195);
+						oprot.WriteI32(_iter197);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter196 in UnlockDecals)
+					foreach (int _iter198 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter196);
+						oprot.WriteI32(_iter198);
 					}
 					oprot.WriteSetEnd();
 				}

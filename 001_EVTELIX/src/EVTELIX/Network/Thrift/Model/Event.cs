@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list199 = iprot.ReadListBegin();
-								for( int _i199 = 0; _i199 < _list199.Count; ++_i199)
+								TList _list201 = iprot.ReadListBegin();
+								for( int _i201 = 0; _i201 < _list201.Count; ++_i201)
 								{
-									Prize _elem199;
-									_elem199 = new Prize();
-									_elem199.Read(iprot);
-									StagePrizes.Add(_elem199);
+									Prize _elem201;
+									_elem201 = new Prize();
+									_elem201.Read(iprot);
+									StagePrizes.Add(_elem201);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list200 = iprot.ReadListBegin();
-								for( int _i200 = 0; _i200 < _list200.Count; ++_i200)
+								TList _list202 = iprot.ReadListBegin();
+								for( int _i202 = 0; _i202 < _list202.Count; ++_i202)
 								{
-									CarClassTier _elem200;
-									_elem200 = new CarClassTier();
-									_elem200.Read(iprot);
-									CarClassTierRestrictions.Add(_elem200);
+									CarClassTier _elem202;
+									_elem202 = new CarClassTier();
+									_elem202.Read(iprot);
+									CarClassTierRestrictions.Add(_elem202);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter201 in StagePrizes)
+					foreach (Prize _iter203 in StagePrizes)
 					{
-						_iter201.Write(oprot);
+						_iter203.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter202 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter204 in CarClassTierRestrictions)
 					{
-						_iter202.Write(oprot);
+						_iter204.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -102,13 +102,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ClassAndTiers = new List<CarClassTierKey>();
-								TList _list181 = iprot.ReadListBegin();
-								for( int _i181 = 0; _i181 < _list181.Count; ++_i181)
+								TList _list183 = iprot.ReadListBegin();
+								for( int _i183 = 0; _i183 < _list183.Count; ++_i183)
 								{
-									CarClassTierKey _elem181;
-									_elem181 = new CarClassTierKey();
-									_elem181.Read(iprot);
-									ClassAndTiers.Add(_elem181);
+									CarClassTierKey _elem183;
+									_elem183 = new CarClassTierKey();
+									_elem183.Read(iprot);
+									ClassAndTiers.Add(_elem183);
 								}
 								iprot.ReadListEnd();
 							}
@@ -158,9 +158,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, ClassAndTiers.Count));
-					foreach (CarClassTierKey _iter182 in ClassAndTiers)
+					foreach (CarClassTierKey _iter184 in ClassAndTiers)
 					{
-						_iter182.Write(oprot);
+						_iter184.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -131,12 +131,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ExistingMails = new List<long>();
-								TList _list183 = iprot.ReadListBegin();
-								for( int _i183 = 0; _i183 < _list183.Count; ++_i183)
+								TList _list185 = iprot.ReadListBegin();
+								for( int _i185 = 0; _i185 < _list185.Count; ++_i185)
 								{
-									long _elem183;
-									_elem183 = iprot.ReadI64();
-									ExistingMails.Add(_elem183);
+									long _elem185;
+									_elem185 = iprot.ReadI64();
+									ExistingMails.Add(_elem185);
 								}
 								iprot.ReadListEnd();
 							}
@@ -148,12 +148,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								DeletedMails = new List<long>();
-								TList _list184 = iprot.ReadListBegin();
-								for( int _i184 = 0; _i184 < _list184.Count; ++_i184)
+								TList _list186 = iprot.ReadListBegin();
+								for( int _i186 = 0; _i186 < _list186.Count; ++_i186)
 								{
-									long _elem184;
-									_elem184 = iprot.ReadI64();
-									DeletedMails.Add(_elem184);
+									long _elem186;
+									_elem186 = iprot.ReadI64();
+									DeletedMails.Add(_elem186);
 								}
 								iprot.ReadListEnd();
 							}
@@ -205,9 +205,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, ExistingMails.Count));
-					foreach (long _iter185 in ExistingMails)
+					foreach (long _iter187 in ExistingMails)
 					{
-						oprot.WriteI64(_iter185);
+						oprot.WriteI64(_iter187);
 					}
 					oprot.WriteListEnd();
 				}
@@ -220,9 +220,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I64, DeletedMails.Count));
-					foreach (long _iter186 in DeletedMails)
+					foreach (long _iter188 in DeletedMails)
 					{
-						oprot.WriteI64(_iter186);
+						oprot.WriteI64(_iter188);
 					}
 					oprot.WriteListEnd();
 				}

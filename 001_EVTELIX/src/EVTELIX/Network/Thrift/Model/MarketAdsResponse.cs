@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								MarketItems = new List<MarketItem>();
-								TList _list187 = iprot.ReadListBegin();
-								for( int _i187 = 0; _i187 < _list187.Count; ++_i187)
+								TList _list189 = iprot.ReadListBegin();
+								for( int _i189 = 0; _i189 < _list189.Count; ++_i189)
 								{
-									MarketItem _elem187;
-									_elem187 = new MarketItem();
-									_elem187.Read(iprot);
-									MarketItems.Add(_elem187);
+									MarketItem _elem189;
+									_elem189 = new MarketItem();
+									_elem189.Read(iprot);
+									MarketItems.Add(_elem189);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, MarketItems.Count));
-					foreach (MarketItem _iter188 in MarketItems)
+					foreach (MarketItem _iter190 in MarketItems)
 					{
-						_iter188.Write(oprot);
+						_iter190.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

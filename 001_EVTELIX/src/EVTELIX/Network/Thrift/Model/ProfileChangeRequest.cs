@@ -431,15 +431,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map189 = iprot.ReadMapBegin();
-								for( int _i189 = 0; _i189 < _map189.Count; ++_i189)
+								TMap _map191 = iprot.ReadMapBegin();
+								for( int _i191 = 0; _i191 < _map191.Count; ++_i191)
 								{
-									GearboxTuningPreset _key189;
-									GearboxTuning _val189;
-									_key189 = (GearboxTuningPreset)iprot.ReadI32();
-									_val189 = new GearboxTuning();
-									_val189.Read(iprot);
-									TuningPresets[_key189] = _val189;
+									GearboxTuningPreset _key191;
+									GearboxTuning _val191;
+									_key191 = (GearboxTuningPreset)iprot.ReadI32();
+									_val191 = new GearboxTuning();
+									_val191.Read(iprot);
+									TuningPresets[_key191] = _val191;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -501,12 +501,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItemIds = new List<int>();
-								TList _list190 = iprot.ReadListBegin();
-								for( int _i190 = 0; _i190 < _list190.Count; ++_i190)
+								TList _list192 = iprot.ReadListBegin();
+								for( int _i192 = 0; _i192 < _list192.Count; ++_i192)
 								{
-									int _elem190;
-									_elem190 = iprot.ReadI32();
-									InventoryItemIds.Add(_elem190);
+									int _elem192;
+									_elem192 = iprot.ReadI32();
+									InventoryItemIds.Add(_elem192);
 								}
 								iprot.ReadListEnd();
 							}
@@ -635,10 +635,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter191 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter193 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter191);
-						TuningPresets[_iter191].Write(oprot);
+						oprot.WriteI32((int)_iter193);
+						TuningPresets[_iter193].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -707,9 +707,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, InventoryItemIds.Count));
-					foreach (int _iter192 in InventoryItemIds)
+					foreach (int _iter194 in InventoryItemIds)
 					{
-						oprot.WriteI32(_iter192);
+						oprot.WriteI32(_iter194);
 					}
 					oprot.WriteListEnd();
 				}

@@ -102,12 +102,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Restrictions = new List<int>();
-								TList _list125 = iprot.ReadListBegin();
-								for( int _i125 = 0; _i125 < _list125.Count; ++_i125)
+								TList _list127 = iprot.ReadListBegin();
+								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
 								{
-									int _elem125;
-									_elem125 = iprot.ReadI32();
-									Restrictions.Add(_elem125);
+									int _elem127;
+									_elem127 = iprot.ReadI32();
+									Restrictions.Add(_elem127);
 								}
 								iprot.ReadListEnd();
 							}
@@ -119,13 +119,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list126 = iprot.ReadListBegin();
-								for( int _i126 = 0; _i126 < _list126.Count; ++_i126)
+								TList _list128 = iprot.ReadListBegin();
+								for( int _i128 = 0; _i128 < _list128.Count; ++_i128)
 								{
-									CarClassTier _elem126;
-									_elem126 = new CarClassTier();
-									_elem126.Read(iprot);
-									CarClassTierRestrictions.Add(_elem126);
+									CarClassTier _elem128;
+									_elem128 = new CarClassTier();
+									_elem128.Read(iprot);
+									CarClassTierRestrictions.Add(_elem128);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,12 +137,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								RestrictedDistances = new List<Distance>();
-								TList _list127 = iprot.ReadListBegin();
-								for( int _i127 = 0; _i127 < _list127.Count; ++_i127)
+								TList _list129 = iprot.ReadListBegin();
+								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
 								{
-									Distance _elem127;
-									_elem127 = (Distance)iprot.ReadI32();
-									RestrictedDistances.Add(_elem127);
+									Distance _elem129;
+									_elem129 = (Distance)iprot.ReadI32();
+									RestrictedDistances.Add(_elem129);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, Restrictions.Count));
-					foreach (int _iter128 in Restrictions)
+					foreach (int _iter130 in Restrictions)
 					{
-						oprot.WriteI32(_iter128);
+						oprot.WriteI32(_iter130);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter129 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter131 in CarClassTierRestrictions)
 					{
-						_iter129.Write(oprot);
+						_iter131.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -208,9 +208,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, RestrictedDistances.Count));
-					foreach (Distance _iter130 in RestrictedDistances)
+					foreach (Distance _iter132 in RestrictedDistances)
 					{
-						oprot.WriteI32((int)_iter130);
+						oprot.WriteI32((int)_iter132);
 					}
 					oprot.WriteListEnd();
 				}

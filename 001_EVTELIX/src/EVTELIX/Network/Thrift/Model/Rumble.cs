@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list197 = iprot.ReadListBegin();
-								for( int _i197 = 0; _i197 < _list197.Count; ++_i197)
+								TList _list199 = iprot.ReadListBegin();
+								for( int _i199 = 0; _i199 < _list199.Count; ++_i199)
 								{
-									PlacePrize _elem197;
-									_elem197 = new PlacePrize();
-									_elem197.Read(iprot);
-									PlacePrizes.Add(_elem197);
+									PlacePrize _elem199;
+									_elem199 = new PlacePrize();
+									_elem199.Read(iprot);
+									PlacePrizes.Add(_elem199);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter198 in PlacePrizes)
+					foreach (PlacePrize _iter200 in PlacePrizes)
 					{
-						_iter198.Write(oprot);
+						_iter200.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

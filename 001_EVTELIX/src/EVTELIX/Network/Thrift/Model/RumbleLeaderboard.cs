@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Entries = new List<RumbleLeaderboardEntry>();
-								TList _list131 = iprot.ReadListBegin();
-								for( int _i131 = 0; _i131 < _list131.Count; ++_i131)
+								TList _list133 = iprot.ReadListBegin();
+								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
 								{
-									RumbleLeaderboardEntry _elem131;
-									_elem131 = new RumbleLeaderboardEntry();
-									_elem131.Read(iprot);
-									Entries.Add(_elem131);
+									RumbleLeaderboardEntry _elem133;
+									_elem133 = new RumbleLeaderboardEntry();
+									_elem133.Read(iprot);
+									Entries.Add(_elem133);
 								}
 								iprot.ReadListEnd();
 							}
@@ -137,9 +137,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Entries.Count));
-					foreach (RumbleLeaderboardEntry _iter132 in Entries)
+					foreach (RumbleLeaderboardEntry _iter134 in Entries)
 					{
-						_iter132.Write(oprot);
+						_iter134.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Rumbles = new List<Rumble>();
-								TList _list133 = iprot.ReadListBegin();
-								for( int _i133 = 0; _i133 < _list133.Count; ++_i133)
+								TList _list135 = iprot.ReadListBegin();
+								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
 								{
-									Rumble _elem133;
-									_elem133 = new Rumble();
-									_elem133.Read(iprot);
-									Rumbles.Add(_elem133);
+									Rumble _elem135;
+									_elem135 = new Rumble();
+									_elem135.Read(iprot);
+									Rumbles.Add(_elem135);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Rumbles.Count));
-					foreach (Rumble _iter134 in Rumbles)
+					foreach (Rumble _iter136 in Rumbles)
 					{
-						_iter134.Write(oprot);
+						_iter136.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Sets = new List<RumbleSet>();
-								TList _list135 = iprot.ReadListBegin();
-								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
+								TList _list137 = iprot.ReadListBegin();
+								for( int _i137 = 0; _i137 < _list137.Count; ++_i137)
 								{
-									RumbleSet _elem135;
-									_elem135 = new RumbleSet();
-									_elem135.Read(iprot);
-									Sets.Add(_elem135);
+									RumbleSet _elem137;
+									_elem137 = new RumbleSet();
+									_elem137.Read(iprot);
+									Sets.Add(_elem137);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Sets.Count));
-					foreach (RumbleSet _iter136 in Sets)
+					foreach (RumbleSet _iter138 in Sets)
 					{
-						_iter136.Write(oprot);
+						_iter138.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

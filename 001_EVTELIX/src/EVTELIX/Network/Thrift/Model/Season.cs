@@ -140,13 +140,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list137 = iprot.ReadListBegin();
-								for( int _i137 = 0; _i137 < _list137.Count; ++_i137)
+								TList _list139 = iprot.ReadListBegin();
+								for( int _i139 = 0; _i139 < _list139.Count; ++_i139)
 								{
-									PlacePrize _elem137;
-									_elem137 = new PlacePrize();
-									_elem137.Read(iprot);
-									PlacePrizes.Add(_elem137);
+									PlacePrize _elem139;
+									_elem139 = new PlacePrize();
+									_elem139.Read(iprot);
+									PlacePrizes.Add(_elem139);
 								}
 								iprot.ReadListEnd();
 							}
@@ -211,9 +211,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter138 in PlacePrizes)
+					foreach (PlacePrize _iter140 in PlacePrizes)
 					{
-						_iter138.Write(oprot);
+						_iter140.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

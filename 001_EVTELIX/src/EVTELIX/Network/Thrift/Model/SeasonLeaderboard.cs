@@ -74,13 +74,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Leaderboard = new List<LeaderboardEntry>();
-								TList _list139 = iprot.ReadListBegin();
-								for( int _i139 = 0; _i139 < _list139.Count; ++_i139)
+								TList _list141 = iprot.ReadListBegin();
+								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
 								{
-									LeaderboardEntry _elem139;
-									_elem139 = new LeaderboardEntry();
-									_elem139.Read(iprot);
-									Leaderboard.Add(_elem139);
+									LeaderboardEntry _elem141;
+									_elem141 = new LeaderboardEntry();
+									_elem141.Read(iprot);
+									Leaderboard.Add(_elem141);
 								}
 								iprot.ReadListEnd();
 							}
@@ -116,9 +116,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Leaderboard.Count));
-					foreach (LeaderboardEntry _iter140 in Leaderboard)
+					foreach (LeaderboardEntry _iter142 in Leaderboard)
 					{
-						_iter140.Write(oprot);
+						_iter142.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

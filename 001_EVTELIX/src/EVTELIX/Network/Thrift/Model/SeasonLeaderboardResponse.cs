@@ -113,13 +113,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list141 = iprot.ReadListBegin();
-								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
+								TList _list143 = iprot.ReadListBegin();
+								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
 								{
-									PlacePrize _elem141;
-									_elem141 = new PlacePrize();
-									_elem141.Read(iprot);
-									PlacePrizes.Add(_elem141);
+									PlacePrize _elem143;
+									_elem143 = new PlacePrize();
+									_elem143.Read(iprot);
+									PlacePrizes.Add(_elem143);
 								}
 								iprot.ReadListEnd();
 							}
@@ -171,9 +171,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter142 in PlacePrizes)
+					foreach (PlacePrize _iter144 in PlacePrizes)
 					{
-						_iter142.Write(oprot);
+						_iter144.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

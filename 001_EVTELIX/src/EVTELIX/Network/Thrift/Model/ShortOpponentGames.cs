@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Games = new List<ShortOpponentGame>();
-								TList _list143 = iprot.ReadListBegin();
-								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
+								TList _list145 = iprot.ReadListBegin();
+								for( int _i145 = 0; _i145 < _list145.Count; ++_i145)
 								{
-									ShortOpponentGame _elem143;
-									_elem143 = new ShortOpponentGame();
-									_elem143.Read(iprot);
-									Games.Add(_elem143);
+									ShortOpponentGame _elem145;
+									_elem145 = new ShortOpponentGame();
+									_elem145.Read(iprot);
+									Games.Add(_elem145);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Games.Count));
-					foreach (ShortOpponentGame _iter144 in Games)
+					foreach (ShortOpponentGame _iter146 in Games)
 					{
-						_iter144.Write(oprot);
+						_iter146.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

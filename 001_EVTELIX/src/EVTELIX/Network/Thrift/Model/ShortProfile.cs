@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map145 = iprot.ReadMapBegin();
-								for( int _i145 = 0; _i145 < _map145.Count; ++_i145)
+								TMap _map147 = iprot.ReadMapBegin();
+								for( int _i147 = 0; _i147 < _map147.Count; ++_i147)
 								{
-									long _key145;
-									int _val145;
-									_key145 = iprot.ReadI64();
-									_val145 = iprot.ReadI32();
-									PlayerCarLikes[_key145] = _val145;
+									long _key147;
+									int _val147;
+									_key147 = iprot.ReadI64();
+									_val147 = iprot.ReadI32();
+									PlayerCarLikes[_key147] = _val147;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map146 = iprot.ReadMapBegin();
-								for( int _i146 = 0; _i146 < _map146.Count; ++_i146)
+								TMap _map148 = iprot.ReadMapBegin();
+								for( int _i148 = 0; _i148 < _map148.Count; ++_i148)
 								{
-									long _key146;
-									WinRatio _val146;
-									_key146 = iprot.ReadI64();
-									_val146 = new WinRatio();
-									_val146.Read(iprot);
-									PlayerCarWinRatios[_key146] = _val146;
+									long _key148;
+									WinRatio _val148;
+									_key148 = iprot.ReadI64();
+									_val148 = new WinRatio();
+									_val148.Read(iprot);
+									PlayerCarWinRatios[_key148] = _val148;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter147 in PlayerCarLikes.Keys)
+					foreach (long _iter149 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter147);
-						oprot.WriteI32(PlayerCarLikes[_iter147]);
+						oprot.WriteI64(_iter149);
+						oprot.WriteI32(PlayerCarLikes[_iter149]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter148 in PlayerCarWinRatios.Keys)
+					foreach (long _iter150 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter148);
-						PlayerCarWinRatios[_iter148].Write(oprot);
+						oprot.WriteI64(_iter150);
+						PlayerCarWinRatios[_iter150].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

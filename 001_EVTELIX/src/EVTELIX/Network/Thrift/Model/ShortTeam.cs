@@ -142,13 +142,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list149 = iprot.ReadListBegin();
-								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
+								TList _list151 = iprot.ReadListBegin();
+								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
 								{
-									TeamBonus _elem149;
-									_elem149 = new TeamBonus();
-									_elem149.Read(iprot);
-									Bonuses.Add(_elem149);
+									TeamBonus _elem151;
+									_elem151 = new TeamBonus();
+									_elem151.Read(iprot);
+									Bonuses.Add(_elem151);
 								}
 								iprot.ReadListEnd();
 							}
@@ -208,9 +208,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter150 in Bonuses)
+					foreach (TeamBonus _iter152 in Bonuses)
 					{
-						_iter150.Write(oprot);
+						_iter152.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

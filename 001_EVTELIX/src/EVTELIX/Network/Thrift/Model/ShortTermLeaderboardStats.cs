@@ -143,13 +143,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list151 = iprot.ReadListBegin();
-								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
+								TList _list153 = iprot.ReadListBegin();
+								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
 								{
-									PlacePrize _elem151;
-									_elem151 = new PlacePrize();
-									_elem151.Read(iprot);
-									PlacePrizes.Add(_elem151);
+									PlacePrize _elem153;
+									_elem153 = new PlacePrize();
+									_elem153.Read(iprot);
+									PlacePrizes.Add(_elem153);
 								}
 								iprot.ReadListEnd();
 							}
@@ -209,9 +209,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter152 in PlacePrizes)
+					foreach (PlacePrize _iter154 in PlacePrizes)
 					{
-						_iter152.Write(oprot);
+						_iter154.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

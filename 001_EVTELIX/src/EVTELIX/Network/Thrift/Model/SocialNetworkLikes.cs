@@ -51,12 +51,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Networks = new THashSet<SocialNetwork>();
-								TSet _set229 = iprot.ReadSetBegin();
-								for( int _i229 = 0; _i229 < _set229.Count; ++_i229)
+								TSet _set231 = iprot.ReadSetBegin();
+								for( int _i231 = 0; _i231 < _set231.Count; ++_i231)
 								{
-									SocialNetwork _elem229;
-									_elem229 = (SocialNetwork)iprot.ReadI32();
-									Networks.Add(_elem229);
+									SocialNetwork _elem231;
+									_elem231 = (SocialNetwork)iprot.ReadI32();
+									Networks.Add(_elem231);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, Networks.Count));
-					foreach (SocialNetwork _iter230 in Networks)
+					foreach (SocialNetwork _iter232 in Networks)
 					{
-						oprot.WriteI32((int)_iter230);
+						oprot.WriteI32((int)_iter232);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Tickers = new List<Ticker>();
-								TList _list217 = iprot.ReadListBegin();
-								for( int _i217 = 0; _i217 < _list217.Count; ++_i217)
+								TList _list219 = iprot.ReadListBegin();
+								for( int _i219 = 0; _i219 < _list219.Count; ++_i219)
 								{
-									Ticker _elem217;
-									_elem217 = new Ticker();
-									_elem217.Read(iprot);
-									Tickers.Add(_elem217);
+									Ticker _elem219;
+									_elem219 = new Ticker();
+									_elem219.Read(iprot);
+									Tickers.Add(_elem219);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter218 in Tickers)
+					foreach (Ticker _iter220 in Tickers)
 					{
-						_iter218.Write(oprot);
+						_iter220.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

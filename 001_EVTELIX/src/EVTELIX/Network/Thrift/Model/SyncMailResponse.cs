@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								AddedMails = new List<Mail>();
-								TList _list153 = iprot.ReadListBegin();
-								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
+								TList _list155 = iprot.ReadListBegin();
+								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
 								{
-									Mail _elem153;
-									_elem153 = new Mail();
-									_elem153.Read(iprot);
-									AddedMails.Add(_elem153);
+									Mail _elem155;
+									_elem155 = new Mail();
+									_elem155.Read(iprot);
+									AddedMails.Add(_elem155);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, AddedMails.Count));
-					foreach (Mail _iter154 in AddedMails)
+					foreach (Mail _iter156 in AddedMails)
 					{
-						_iter154.Write(oprot);
+						_iter156.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

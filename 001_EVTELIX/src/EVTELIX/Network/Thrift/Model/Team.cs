@@ -336,13 +336,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								EventMembers = new List<TeamEventFullInfo>();
-								TList _list211 = iprot.ReadListBegin();
-								for( int _i211 = 0; _i211 < _list211.Count; ++_i211)
+								TList _list213 = iprot.ReadListBegin();
+								for( int _i213 = 0; _i213 < _list213.Count; ++_i213)
 								{
-									TeamEventFullInfo _elem211;
-									_elem211 = new TeamEventFullInfo();
-									_elem211.Read(iprot);
-									EventMembers.Add(_elem211);
+									TeamEventFullInfo _elem213;
+									_elem213 = new TeamEventFullInfo();
+									_elem213.Read(iprot);
+									EventMembers.Add(_elem213);
 								}
 								iprot.ReadListEnd();
 							}
@@ -354,13 +354,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamMember>();
-								TList _list212 = iprot.ReadListBegin();
-								for( int _i212 = 0; _i212 < _list212.Count; ++_i212)
+								TList _list214 = iprot.ReadListBegin();
+								for( int _i214 = 0; _i214 < _list214.Count; ++_i214)
 								{
-									TeamMember _elem212;
-									_elem212 = new TeamMember();
-									_elem212.Read(iprot);
-									Members.Add(_elem212);
+									TeamMember _elem214;
+									_elem214 = new TeamMember();
+									_elem214.Read(iprot);
+									Members.Add(_elem214);
 								}
 								iprot.ReadListEnd();
 							}
@@ -372,13 +372,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list213 = iprot.ReadListBegin();
-								for( int _i213 = 0; _i213 < _list213.Count; ++_i213)
+								TList _list215 = iprot.ReadListBegin();
+								for( int _i215 = 0; _i215 < _list215.Count; ++_i215)
 								{
-									TeamBonus _elem213;
-									_elem213 = new TeamBonus();
-									_elem213.Read(iprot);
-									Bonuses.Add(_elem213);
+									TeamBonus _elem215;
+									_elem215 = new TeamBonus();
+									_elem215.Read(iprot);
+									Bonuses.Add(_elem215);
 								}
 								iprot.ReadListEnd();
 							}
@@ -493,9 +493,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, EventMembers.Count));
-					foreach (TeamEventFullInfo _iter214 in EventMembers)
+					foreach (TeamEventFullInfo _iter216 in EventMembers)
 					{
-						_iter214.Write(oprot);
+						_iter216.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -508,9 +508,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamMember _iter215 in Members)
+					foreach (TeamMember _iter217 in Members)
 					{
-						_iter215.Write(oprot);
+						_iter217.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -523,9 +523,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter216 in Bonuses)
+					foreach (TeamBonus _iter218 in Bonuses)
 					{
-						_iter216.Write(oprot);
+						_iter218.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

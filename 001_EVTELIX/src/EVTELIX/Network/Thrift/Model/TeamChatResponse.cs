@@ -66,13 +66,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Messages = new List<TeamChatMessage>();
-								TList _list219 = iprot.ReadListBegin();
-								for( int _i219 = 0; _i219 < _list219.Count; ++_i219)
+								TList _list221 = iprot.ReadListBegin();
+								for( int _i221 = 0; _i221 < _list221.Count; ++_i221)
 								{
-									TeamChatMessage _elem219;
-									_elem219 = new TeamChatMessage();
-									_elem219.Read(iprot);
-									Messages.Add(_elem219);
+									TeamChatMessage _elem221;
+									_elem221 = new TeamChatMessage();
+									_elem221.Read(iprot);
+									Messages.Add(_elem221);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,13 +84,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Tickers = new List<Ticker>();
-								TList _list220 = iprot.ReadListBegin();
-								for( int _i220 = 0; _i220 < _list220.Count; ++_i220)
+								TList _list222 = iprot.ReadListBegin();
+								for( int _i222 = 0; _i222 < _list222.Count; ++_i222)
 								{
-									Ticker _elem220;
-									_elem220 = new Ticker();
-									_elem220.Read(iprot);
-									Tickers.Add(_elem220);
+									Ticker _elem222;
+									_elem222 = new Ticker();
+									_elem222.Read(iprot);
+									Tickers.Add(_elem222);
 								}
 								iprot.ReadListEnd();
 							}
@@ -118,9 +118,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Messages.Count));
-					foreach (TeamChatMessage _iter221 in Messages)
+					foreach (TeamChatMessage _iter223 in Messages)
 					{
-						_iter221.Write(oprot);
+						_iter223.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -133,9 +133,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter222 in Tickers)
+					foreach (Ticker _iter224 in Tickers)
 					{
-						_iter222.Write(oprot);
+						_iter224.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamEventMemberFullInfo>();
-								TList _list155 = iprot.ReadListBegin();
-								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
+								TList _list157 = iprot.ReadListBegin();
+								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
 								{
-									TeamEventMemberFullInfo _elem155;
-									_elem155 = new TeamEventMemberFullInfo();
-									_elem155.Read(iprot);
-									Members.Add(_elem155);
+									TeamEventMemberFullInfo _elem157;
+									_elem157 = new TeamEventMemberFullInfo();
+									_elem157.Read(iprot);
+									Members.Add(_elem157);
 								}
 								iprot.ReadListEnd();
 							}
@@ -151,9 +151,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamEventMemberFullInfo _iter156 in Members)
+					foreach (TeamEventMemberFullInfo _iter158 in Members)
 					{
-						_iter156.Write(oprot);
+						_iter158.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

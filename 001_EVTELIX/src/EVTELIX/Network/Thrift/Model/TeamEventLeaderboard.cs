@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list209 = iprot.ReadListBegin();
-								for( int _i209 = 0; _i209 < _list209.Count; ++_i209)
+								TList _list211 = iprot.ReadListBegin();
+								for( int _i211 = 0; _i211 < _list211.Count; ++_i211)
 								{
-									TeamEventLeaderboardEntry _elem209;
-									_elem209 = new TeamEventLeaderboardEntry();
-									_elem209.Read(iprot);
-									Teams.Add(_elem209);
+									TeamEventLeaderboardEntry _elem211;
+									_elem211 = new TeamEventLeaderboardEntry();
+									_elem211.Read(iprot);
+									Teams.Add(_elem211);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter210 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter212 in Teams)
 					{
-						_iter210.Write(oprot);
+						_iter212.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

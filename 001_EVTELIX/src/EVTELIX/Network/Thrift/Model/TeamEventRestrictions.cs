@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarClassTiers = new THashSet<CarClassTier>();
-								TSet _set157 = iprot.ReadSetBegin();
-								for( int _i157 = 0; _i157 < _set157.Count; ++_i157)
+								TSet _set159 = iprot.ReadSetBegin();
+								for( int _i159 = 0; _i159 < _set159.Count; ++_i159)
 								{
-									CarClassTier _elem157;
-									_elem157 = new CarClassTier();
-									_elem157.Read(iprot);
-									CarClassTiers.Add(_elem157);
+									CarClassTier _elem159;
+									_elem159 = new CarClassTier();
+									_elem159.Read(iprot);
+									CarClassTiers.Add(_elem159);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -105,13 +105,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierKeys = new List<CarClassTierKey>();
-								TList _list158 = iprot.ReadListBegin();
-								for( int _i158 = 0; _i158 < _list158.Count; ++_i158)
+								TList _list160 = iprot.ReadListBegin();
+								for( int _i160 = 0; _i160 < _list160.Count; ++_i160)
 								{
-									CarClassTierKey _elem158;
-									_elem158 = new CarClassTierKey();
-									_elem158.Read(iprot);
-									CarClassTierKeys.Add(_elem158);
+									CarClassTierKey _elem160;
+									_elem160 = new CarClassTierKey();
+									_elem160.Read(iprot);
+									CarClassTierKeys.Add(_elem160);
 								}
 								iprot.ReadListEnd();
 							}
@@ -147,9 +147,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, CarClassTiers.Count));
-					foreach (CarClassTier _iter159 in CarClassTiers)
+					foreach (CarClassTier _iter161 in CarClassTiers)
 					{
-						_iter159.Write(oprot);
+						_iter161.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -162,9 +162,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierKeys.Count));
-					foreach (CarClassTierKey _iter160 in CarClassTierKeys)
+					foreach (CarClassTierKey _iter162 in CarClassTierKeys)
 					{
-						_iter160.Write(oprot);
+						_iter162.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

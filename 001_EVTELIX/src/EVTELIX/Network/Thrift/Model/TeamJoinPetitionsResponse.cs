@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Petitions = new List<TeamJoinPetition>();
-								TList _list225 = iprot.ReadListBegin();
-								for( int _i225 = 0; _i225 < _list225.Count; ++_i225)
+								TList _list227 = iprot.ReadListBegin();
+								for( int _i227 = 0; _i227 < _list227.Count; ++_i227)
 								{
-									TeamJoinPetition _elem225;
-									_elem225 = new TeamJoinPetition();
-									_elem225.Read(iprot);
-									Petitions.Add(_elem225);
+									TeamJoinPetition _elem227;
+									_elem227 = new TeamJoinPetition();
+									_elem227.Read(iprot);
+									Petitions.Add(_elem227);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Petitions.Count));
-					foreach (TeamJoinPetition _iter226 in Petitions)
+					foreach (TeamJoinPetition _iter228 in Petitions)
 					{
-						_iter226.Write(oprot);
+						_iter228.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Layers = new List<DecalLayer>();
-								TList _list161 = iprot.ReadListBegin();
-								for( int _i161 = 0; _i161 < _list161.Count; ++_i161)
+								TList _list163 = iprot.ReadListBegin();
+								for( int _i163 = 0; _i163 < _list163.Count; ++_i163)
 								{
-									DecalLayer _elem161;
-									_elem161 = new DecalLayer();
-									_elem161.Read(iprot);
-									Layers.Add(_elem161);
+									DecalLayer _elem163;
+									_elem163 = new DecalLayer();
+									_elem163.Read(iprot);
+									Layers.Add(_elem163);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Layers.Count));
-					foreach (DecalLayer _iter162 in Layers)
+					foreach (DecalLayer _iter164 in Layers)
 					{
-						_iter162.Write(oprot);
+						_iter164.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<ShortTeam>();
-								TList _list227 = iprot.ReadListBegin();
-								for( int _i227 = 0; _i227 < _list227.Count; ++_i227)
+								TList _list229 = iprot.ReadListBegin();
+								for( int _i229 = 0; _i229 < _list229.Count; ++_i229)
 								{
-									ShortTeam _elem227;
-									_elem227 = new ShortTeam();
-									_elem227.Read(iprot);
-									Teams.Add(_elem227);
+									ShortTeam _elem229;
+									_elem229 = new ShortTeam();
+									_elem229.Read(iprot);
+									Teams.Add(_elem229);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (ShortTeam _iter228 in Teams)
+					foreach (ShortTeam _iter230 in Teams)
 					{
-						_iter228.Write(oprot);
+						_iter230.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

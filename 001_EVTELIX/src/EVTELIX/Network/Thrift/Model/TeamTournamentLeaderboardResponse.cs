@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Leaderboards = new List<TeamEventLeaderboard>();
-								TList _list223 = iprot.ReadListBegin();
-								for( int _i223 = 0; _i223 < _list223.Count; ++_i223)
+								TList _list225 = iprot.ReadListBegin();
+								for( int _i225 = 0; _i225 < _list225.Count; ++_i225)
 								{
-									TeamEventLeaderboard _elem223;
-									_elem223 = new TeamEventLeaderboard();
-									_elem223.Read(iprot);
-									Leaderboards.Add(_elem223);
+									TeamEventLeaderboard _elem225;
+									_elem225 = new TeamEventLeaderboard();
+									_elem225.Read(iprot);
+									Leaderboards.Add(_elem225);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Leaderboards.Count));
-					foreach (TeamEventLeaderboard _iter224 in Leaderboards)
+					foreach (TeamEventLeaderboard _iter226 in Leaderboards)
 					{
-						_iter224.Write(oprot);
+						_iter226.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

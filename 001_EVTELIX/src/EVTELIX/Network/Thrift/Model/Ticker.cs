@@ -120,13 +120,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<TickerParameter>();
-								TList _list163 = iprot.ReadListBegin();
-								for( int _i163 = 0; _i163 < _list163.Count; ++_i163)
+								TList _list165 = iprot.ReadListBegin();
+								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
 								{
-									TickerParameter _elem163;
-									_elem163 = new TickerParameter();
-									_elem163.Read(iprot);
-									Parameters.Add(_elem163);
+									TickerParameter _elem165;
+									_elem165 = new TickerParameter();
+									_elem165.Read(iprot);
+									Parameters.Add(_elem165);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (TickerParameter _iter164 in Parameters)
+					foreach (TickerParameter _iter166 in Parameters)
 					{
-						_iter164.Write(oprot);
+						_iter166.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -31,13 +31,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TickerParameter = new List<TickerParameter>();
-								TList _list165 = iprot.ReadListBegin();
-								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
+								TList _list167 = iprot.ReadListBegin();
+								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
 								{
-									TickerParameter _elem165;
-									_elem165 = new TickerParameter();
-									_elem165.Read(iprot);
-									TickerParameter.Add(_elem165);
+									TickerParameter _elem167;
+									_elem167 = new TickerParameter();
+									_elem167.Read(iprot);
+									TickerParameter.Add(_elem167);
 								}
 								iprot.ReadListEnd();
 							}
@@ -65,9 +65,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TickerParameter.Count));
-					foreach (TickerParameter _iter166 in TickerParameter)
+					foreach (TickerParameter _iter168 in TickerParameter)
 					{
-						_iter166.Write(oprot);
+						_iter168.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

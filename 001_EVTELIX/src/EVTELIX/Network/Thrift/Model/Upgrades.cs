@@ -234,15 +234,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								ImproverSalePrice = new Dictionary<UpgradeBlueprintImproverType, Price>();
-								TMap _map167 = iprot.ReadMapBegin();
-								for( int _i167 = 0; _i167 < _map167.Count; ++_i167)
+								TMap _map169 = iprot.ReadMapBegin();
+								for( int _i169 = 0; _i169 < _map169.Count; ++_i169)
 								{
-									UpgradeBlueprintImproverType _key167;
-									Price _val167;
-									_key167 = (UpgradeBlueprintImproverType)iprot.ReadI32();
-									_val167 = new Price();
-									_val167.Read(iprot);
-									ImproverSalePrice[_key167] = _val167;
+									UpgradeBlueprintImproverType _key169;
+									Price _val169;
+									_key169 = (UpgradeBlueprintImproverType)iprot.ReadI32();
+									_val169 = new Price();
+									_val169.Read(iprot);
+									ImproverSalePrice[_key169] = _val169;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -334,10 +334,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, ImproverSalePrice.Count));
-					foreach (UpgradeBlueprintImproverType _iter168 in ImproverSalePrice.Keys)
+					foreach (UpgradeBlueprintImproverType _iter170 in ImproverSalePrice.Keys)
 					{
-						oprot.WriteI32((int)_iter168);
-						ImproverSalePrice[_iter168].Write(oprot);
+						oprot.WriteI32((int)_iter170);
+						ImproverSalePrice[_iter170].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -72,12 +72,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Value_string_list = new List<string>();
-								TList _list169 = iprot.ReadListBegin();
-								for( int _i169 = 0; _i169 < _list169.Count; ++_i169)
+								TList _list171 = iprot.ReadListBegin();
+								for( int _i171 = 0; _i171 < _list171.Count; ++_i171)
 								{
-									string _elem169;
-									_elem169 = iprot.ReadString();
-									Value_string_list.Add(_elem169);
+									string _elem171;
+									_elem171 = iprot.ReadString();
+									Value_string_list.Add(_elem171);
 								}
 								iprot.ReadListEnd();
 							}
@@ -113,9 +113,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, Value_string_list.Count));
-					foreach (string _iter170 in Value_string_list)
+					foreach (string _iter172 in Value_string_list)
 					{
-						oprot.WriteString(_iter170);
+						oprot.WriteString(_iter172);
 					}
 					oprot.WriteListEnd();
 				}

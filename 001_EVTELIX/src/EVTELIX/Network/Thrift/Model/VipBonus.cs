@@ -95,12 +95,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list171 = iprot.ReadListBegin();
-								for( int _i171 = 0; _i171 < _list171.Count; ++_i171)
+								TList _list173 = iprot.ReadListBegin();
+								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
 								{
-									string _elem171;
-									_elem171 = iprot.ReadString();
-									ProductIds.Add(_elem171);
+									string _elem173;
+									_elem173 = iprot.ReadString();
+									ProductIds.Add(_elem173);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter172 in ProductIds)
+					foreach (string _iter174 in ProductIds)
 					{
-						oprot.WriteString(_iter172);
+						oprot.WriteString(_iter174);
 					}
 					oprot.WriteListEnd();
 				}

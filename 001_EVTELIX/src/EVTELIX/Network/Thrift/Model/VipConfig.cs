@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list173 = iprot.ReadListBegin();
-								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
+								TList _list175 = iprot.ReadListBegin();
+								for( int _i175 = 0; _i175 < _list175.Count; ++_i175)
 								{
-									VipLevel _elem173;
-									_elem173 = new VipLevel();
-									_elem173.Read(iprot);
-									Levels.Add(_elem173);
+									VipLevel _elem175;
+									_elem175 = new VipLevel();
+									_elem175.Read(iprot);
+									Levels.Add(_elem175);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter174 in Levels)
+					foreach (VipLevel _iter176 in Levels)
 					{
-						_iter174.Write(oprot);
+						_iter176.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -111,13 +111,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<VipBonus>();
-								TList _list175 = iprot.ReadListBegin();
-								for( int _i175 = 0; _i175 < _list175.Count; ++_i175)
+								TList _list177 = iprot.ReadListBegin();
+								for( int _i177 = 0; _i177 < _list177.Count; ++_i177)
 								{
-									VipBonus _elem175;
-									_elem175 = new VipBonus();
-									_elem175.Read(iprot);
-									Bonuses.Add(_elem175);
+									VipBonus _elem177;
+									_elem177 = new VipBonus();
+									_elem177.Read(iprot);
+									Bonuses.Add(_elem177);
 								}
 								iprot.ReadListEnd();
 							}
@@ -129,12 +129,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list176 = iprot.ReadListBegin();
-								for( int _i176 = 0; _i176 < _list176.Count; ++_i176)
+								TList _list178 = iprot.ReadListBegin();
+								for( int _i178 = 0; _i178 < _list178.Count; ++_i178)
 								{
-									string _elem176;
-									_elem176 = iprot.ReadString();
-									ProductIds.Add(_elem176);
+									string _elem178;
+									_elem178 = iprot.ReadString();
+									ProductIds.Add(_elem178);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (VipBonus _iter177 in Bonuses)
+					foreach (VipBonus _iter179 in Bonuses)
 					{
-						_iter177.Write(oprot);
+						_iter179.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter178 in ProductIds)
+					foreach (string _iter180 in ProductIds)
 					{
-						oprot.WriteString(_iter178);
+						oprot.WriteString(_iter180);
 					}
 					oprot.WriteListEnd();
 				}

@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list179 = iprot.ReadListBegin();
-								for( int _i179 = 0; _i179 < _list179.Count; ++_i179)
+								TList _list181 = iprot.ReadListBegin();
+								for( int _i181 = 0; _i181 < _list181.Count; ++_i181)
 								{
-									VipStatusPurchase _elem179;
-									_elem179 = new VipStatusPurchase();
-									_elem179.Read(iprot);
-									Purchases.Add(_elem179);
+									VipStatusPurchase _elem181;
+									_elem181 = new VipStatusPurchase();
+									_elem181.Read(iprot);
+									Purchases.Add(_elem181);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter180 in Purchases)
+					foreach (VipStatusPurchase _iter182 in Purchases)
 					{
-						_iter180.Write(oprot);
+						_iter182.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -78,5 +78,6 @@ namespace EVTELIX.Network.Thrift.Model {
     TEAM_EVENT_REGISTER = 75,
     SEASON_STATUS = 76,
     GET_SEASON_LEADERBOARD = 77,
+    SAVE_PAGE_LIKE = 300,
   }
 }

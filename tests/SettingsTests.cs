@@ -5,7 +5,8 @@ using UnityEngine;
 
 /// <summary>
 /// Job 42 through the start's own wiring: in the garage the player opens the settings, switches to
-/// imperial units, turns the sound off, picks a quality level and German; the options are saved in
+/// imperial units, turns the sound off, picks a quality level and German, and watches the credits
+/// roll; the options are saved in
 /// the player preferences, and the next start keeps the chosen quality level.
 /// </summary>
 public class SettingsTests : StartedGame
@@ -38,6 +39,15 @@ public class SettingsTests : StartedGame
 		Assert.AreEqual(Language.German, Options.Language);
 		Assert.AreEqual(Language.German, Localization.Language);
 		Assert.IsNull(uiManager.GetScreen<SettingsController>());
+
+		// The credits roll to their end and return.
+		uiManager.Open<SettingsController>();
+		Engine.Run(1f);
+		uiManager.GetScreen<SettingsController>().Credits();
+		Assert.IsNotNull(uiManager.GetScreen<CreditsController>());
+		Engine.Run(2f);
+		Assert.IsNull(uiManager.GetScreen<CreditsController>());
+		Assert.IsNotNull(uiManager.GetScreen<SettingsController>());
 
 		string saved = File.ReadAllText(Path.Combine(Application.persistentDataPath, "playerprefs.txt"));
 		StringAssert.Contains("Options.IsMetric\t0", saved);

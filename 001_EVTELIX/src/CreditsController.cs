@@ -17,4 +17,12 @@ public class CreditsController : NguiScreenController
     {
         OnBackPressed();
     }
+
+    /// <summary>
+    /// Back returns to the settings the page was opened from.
+    /// </summary>
+    public override void OnBackPressed()
+    {
+        CloseScreen(() => uiManager.Open<SettingsController>());
+    }
 }

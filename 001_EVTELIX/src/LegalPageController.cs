@@ -16,4 +16,12 @@ public class LegalPageController : NguiScreenController
     {
         OnBackPressed();
     }
+
+    /// <summary>
+    /// Back returns to the settings the page was opened from.
+    /// </summary>
+    public override void OnBackPressed()
+    {
+        CloseScreen(() => uiManager.Open<SettingsController>());
+    }
 }

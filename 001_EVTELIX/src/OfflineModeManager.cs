@@ -104,7 +104,8 @@ public class OfflineModeManager
 		int id = NextId;
 		var profile = new Profile(settings, id, new byte[0]);
 		profile.Username = "Player" + id;
-		// As the server sends them: the storage, the bank and the lots on sale, all empty.
+		// As the server sends them: the storage, the bank, the lots on sale and the crew, all empty.
+		profile.Crew = new Dictionary<CrewSpeciality, CrewMember>();
 		profile.InventoryItems = new List<InventoryItem>();
 		profile.PendingInventoryItems = new List<InventoryItem>();
 		profile.MarketItemsOnSale = new List<MarketItem>();
@@ -158,6 +159,17 @@ public class OfflineModeManager
 			AssetName = assetName,
 			ModelName = assetName,
 			Details = StockDetails(),
+			// Window tints from light to dark smoke, free as stock tints are.
+			Customizations = new CarCustomizations
+			{
+				StockTints = new List<CustomizationColor>
+				{
+					new CustomizationColor { Color = new UnityEngine.Color(0f, 0f, 0f, 0.25f).ColorToInt() },
+					new CustomizationColor { Color = new UnityEngine.Color(0f, 0f, 0f, 0.5f).ColorToInt() },
+					new CustomizationColor { Color = new UnityEngine.Color(0f, 0f, 0f, 0.75f).ColorToInt() }
+				},
+				Decals = new List<CustomizationAsset>()
+			},
 			Upgrades = new Upgrades
 			{
 				Engine = StockAssembly(UpgradeAttribute.POWER),

@@ -52,12 +52,12 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Nodes = new THashSet<string>();
-								TSet _set201 = iprot.ReadSetBegin();
-								for( int _i201 = 0; _i201 < _set201.Count; ++_i201)
+								TSet _set205 = iprot.ReadSetBegin();
+								for( int _i205 = 0; _i205 < _set205.Count; ++_i205)
 								{
-									string _elem201;
-									_elem201 = iprot.ReadString();
-									Nodes.Add(_elem201);
+									string _elem205;
+									_elem205 = iprot.ReadString();
+									Nodes.Add(_elem205);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.String, Nodes.Count));
-					foreach (string _iter202 in Nodes)
+					foreach (string _iter206 in Nodes)
 					{
-						oprot.WriteString(_iter202);
+						oprot.WriteString(_iter206);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set191 = iprot.ReadSetBegin();
-								for( int _i191 = 0; _i191 < _set191.Count; ++_i191)
+								TSet _set195 = iprot.ReadSetBegin();
+								for( int _i195 = 0; _i195 < _set195.Count; ++_i195)
 								{
-									int _elem191;
-									_elem191 = iprot.ReadI32();
-									UnlockCars.Add(_elem191);
+									int _elem195;
+									_elem195 = iprot.ReadI32();
+									UnlockCars.Add(_elem195);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set192 = iprot.ReadSetBegin();
-								for( int _i192 = 0; _i192 < _set192.Count; ++_i192)
+								TSet _set196 = iprot.ReadSetBegin();
+								for( int _i196 = 0; _i196 < _set196.Count; ++_i196)
 								{
-									int _elem192;
-									_elem192 = iprot.ReadI32();
-									UnlockDecals.Add(_elem192);
+									int _elem196;
+									_elem196 = iprot.ReadI32();
+									UnlockDecals.Add(_elem196);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter193 in UnlockCars)
+					foreach (int _iter197 in UnlockCars)
 					{
-						oprot.WriteI32(_iter193);
+						oprot.WriteI32(_iter197);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter194 in UnlockDecals)
+					foreach (int _iter198 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter194);
+						oprot.WriteI32(_iter198);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list195 = iprot.ReadListBegin();
-								for( int _i195 = 0; _i195 < _list195.Count; ++_i195)
+								TList _list199 = iprot.ReadListBegin();
+								for( int _i199 = 0; _i199 < _list199.Count; ++_i199)
 								{
-									PlacePrize _elem195;
-									_elem195 = new PlacePrize();
-									_elem195.Read(iprot);
-									PlacePrizes.Add(_elem195);
+									PlacePrize _elem199;
+									_elem199 = new PlacePrize();
+									_elem199.Read(iprot);
+									PlacePrizes.Add(_elem199);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter196 in PlacePrizes)
+					foreach (PlacePrize _iter200 in PlacePrizes)
 					{
-						_iter196.Write(oprot);
+						_iter200.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

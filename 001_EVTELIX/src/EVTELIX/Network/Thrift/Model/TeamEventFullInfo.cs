@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamEventMemberFullInfo>();
-								TList _list153 = iprot.ReadListBegin();
-								for( int _i153 = 0; _i153 < _list153.Count; ++_i153)
+								TList _list157 = iprot.ReadListBegin();
+								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
 								{
-									TeamEventMemberFullInfo _elem153;
-									_elem153 = new TeamEventMemberFullInfo();
-									_elem153.Read(iprot);
-									Members.Add(_elem153);
+									TeamEventMemberFullInfo _elem157;
+									_elem157 = new TeamEventMemberFullInfo();
+									_elem157.Read(iprot);
+									Members.Add(_elem157);
 								}
 								iprot.ReadListEnd();
 							}
@@ -151,9 +151,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamEventMemberFullInfo _iter154 in Members)
+					foreach (TeamEventMemberFullInfo _iter158 in Members)
 					{
-						_iter154.Write(oprot);
+						_iter158.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

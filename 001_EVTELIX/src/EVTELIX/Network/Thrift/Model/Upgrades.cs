@@ -234,15 +234,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								ImproverSalePrice = new Dictionary<UpgradeBlueprintImproverType, Price>();
-								TMap _map165 = iprot.ReadMapBegin();
-								for( int _i165 = 0; _i165 < _map165.Count; ++_i165)
+								TMap _map169 = iprot.ReadMapBegin();
+								for( int _i169 = 0; _i169 < _map169.Count; ++_i169)
 								{
-									UpgradeBlueprintImproverType _key165;
-									Price _val165;
-									_key165 = (UpgradeBlueprintImproverType)iprot.ReadI32();
-									_val165 = new Price();
-									_val165.Read(iprot);
-									ImproverSalePrice[_key165] = _val165;
+									UpgradeBlueprintImproverType _key169;
+									Price _val169;
+									_key169 = (UpgradeBlueprintImproverType)iprot.ReadI32();
+									_val169 = new Price();
+									_val169.Read(iprot);
+									ImproverSalePrice[_key169] = _val169;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -334,10 +334,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, ImproverSalePrice.Count));
-					foreach (UpgradeBlueprintImproverType _iter166 in ImproverSalePrice.Keys)
+					foreach (UpgradeBlueprintImproverType _iter170 in ImproverSalePrice.Keys)
 					{
-						oprot.WriteI32((int)_iter166);
-						ImproverSalePrice[_iter166].Write(oprot);
+						oprot.WriteI32((int)_iter170);
+						ImproverSalePrice[_iter170].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

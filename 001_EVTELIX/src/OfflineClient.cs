@@ -524,10 +524,27 @@ public partial class OfflineClient : Client
 
 	public override void GetShortProfile(long profileId, Action<GetShortProfileResponse> onSuccess, Action<Exception> onFailure)
 	{
+		// The card names the team the racer stands in (the player's from his profile), as the
+		// teams here hold it; a racer in no team has none.
+		Team team = profileId == settings_.Profile.Id ? (settings_.Profile.IsTeamFree ? null : FindTeam(settings_.Profile.TeamId, null)) : teams.Values.FirstOrDefault(t => t.Members.Any(m => m.UserId == profileId));
+		TeamMember member = team != null ? team.Members.FirstOrDefault(m => m.UserId == profileId) : null;
+		var shortProfile = new ShortProfile();
+		if (profileId == settings_.Profile.Id)
+		{
+			shortProfile.Username = settings_.Profile.Username;
+			shortProfile.TeamId = settings_.Profile.TeamId;
+			shortProfile.TeamPosition = settings_.Profile.TeamPosition;
+		}
+		else if (member != null)
+		{
+			shortProfile.Username = member.Username;
+			shortProfile.TeamId = team.Id;
+			shortProfile.TeamPosition = member.TeamPosition;
+		}
 		onSuccess(new GetShortProfileResponse()
 		{
-			Profile = new ShortProfile(),
-			Team = new ShortTeam()
+			Profile = shortProfile,
+			Team = team != null ? new ShortTeam { Id = team.Id, Name = team.Name, Logo = team.Logo, Rating = team.Rating, Bonuses = team.Bonuses } : null
 		});
 	}
 
@@ -552,6 +569,19 @@ public partial class OfflineClient : Client
 	public override void CrewMechanicUse(CrewMechanicRequestType type, int blueprintId, int blueprintImproverId, long playerCarId, long playerCarVersion, Price price, Action<CrewMechanicResponse> onSuccess, Action<Exception> onFailure)
 	{
 		CrewMechanicResponse response = new CrewMechanicResponse();
+		if (type == CrewMechanicRequestType.CLAIM)
+		{
+			// The finished work's results are taken: its details become the last work's and the
+			// mechanic stands free, the rest of the profile as it is.
+			CrewMember mechanic = settings_.Profile.GetCrewMember(CrewSpeciality.MECHANIC);
+			settings_.Profile.Thrift.LastMechanicDetails = mechanic.MechanicDetails;
+			settings_.Profile.Crew[CrewSpeciality.MECHANIC] = new CrewMember { Speciality = CrewSpeciality.MECHANIC, LastUseTime = mechanic.LastUseTime, CooldownInSeconds = mechanic.CooldownInSeconds };
+			settings_.Profile.Version++;
+			response.Profile = settings_.Profile.Thrift;
+			UpdateProfile(settings_.Profile, response.Profile, null, null);
+			onSuccess(response);
+			return;
+		}
 		response.Profile = new EVTELIX.Network.Thrift.Model.Profile();
 		response.Profile.Version = settings_.Profile.Version;
 		response.Profile.Crew = new Dictionary<CrewSpeciality, CrewMember>();

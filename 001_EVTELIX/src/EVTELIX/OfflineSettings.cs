@@ -75,6 +75,9 @@ namespace EVTELIX
 			prices[network_commonConstants.INVENTORY_ADDITIONAL_SLOT_PRICE_ID] = new Price { PremiumAmount = 50 };
 			prices[network_commonConstants.MARKET_ADDITIONAL_SLOT_PRICE_ID] = new Price { PremiumAmount = 50 };
 			prices[network_commonConstants.MARKET_RECALL_PRICE_ID] = new Price { PremiumAmount = 10 };
+			// Hiding the player's card from other racers, and showing it again.
+			prices[network_commonConstants.HIDE_PROFILE_PRICE_ID] = new Price { PremiumAmount = 50 };
+			prices[network_commonConstants.UNHIDE_PROFILE_PRICE_ID] = new Price { PremiumAmount = 10 };
 		}
 
 		/// <summary>

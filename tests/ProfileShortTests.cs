@@ -1,0 +1,67 @@
+using EVTELIX.Network.Thrift.Model;
+using NUnit.Framework;
+using UnityEngine;
+
+/// <summary>
+/// Job 6 through the start's own wiring: a team leader opens another racer's card, which names
+/// the racer's team, and expels him from it there.
+/// </summary>
+public class ProfileShortTests : StartedGame
+{
+	[Test]
+	public void PlayerHidesHisOwnCardFromTheGarage()
+	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		Engine.Run(2f);
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		Engine.Run(2f);
+		Settings.Profile.PremiumFunds = 100;
+
+		uiManager.GetScreen<VMGarageMain>().Profile();
+		Engine.Run(1f);
+		var context = NDataProfileShortContext.GetOrAdd();
+		Assert.AreEqual(Settings.Profile.Username, context.PlayerName);
+		Assert.IsFalse(context.IsTeamMember);
+
+		uiManager.GetScreen<ProfileShortController>().ChangeProfileVisibility();
+		Engine.Run(1f);
+		uiManager.GetScreen<Alert>().OnPositivePressed();
+		Engine.Run(1f);
+		Assert.IsTrue(Settings.Profile.IsHidden);
+		Assert.AreEqual(100 - Settings.GetPrice(EVTELIX.Network.Thrift.Model.network_commonConstants.HIDE_PROFILE_PRICE_ID).PremiumAmount, Settings.Profile.PremiumFunds);
+	}
+
+	[Test]
+	public void LeaderExpelsARacerFromHisCard()
+	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		Engine.Run(2f);
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		DependencyInjector.Resolve<TeamsManager>().TeamJoin(Settings.Profile, 7, null, null, e => false);
+		// The player leads team 7, whose made-up leader (-7) stands in it as a member.
+		Settings.Profile.TeamPosition = TeamPosition.LEADER;
+
+		ProfileShortPopupController.TryToShowShortProfile(uiManager, -7);
+		Engine.Run(1f);
+		var card = uiManager.GetScreen<ProfileShortPopupController>().GetComponentInChildren<ShortProfileInfo>();
+		Assert.AreEqual(-7, card.ShownUserId);
+		Assert.AreEqual("Leader 7", card.PlayerName);
+		var teamName = (UILabel)typeof(ShortProfileInfo).GetField("infoTopTeamOrClanNameLabel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(card);
+		Assert.AreEqual("Team 7", teamName.text);
+
+		var expel = (NoBindingButton)typeof(ShortProfileInfo).GetField("expelTeamMemberButton", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(card);
+		Assert.IsTrue(expel.gameObject.activeSelf);
+		expel.EmulatePress();
+		Engine.Run(1f);
+		uiManager.GetScreen<Alert>().OnPositivePressed();
+		Engine.Run(1f);
+
+		Team team = null;
+		DependencyInjector.Resolve<TeamsManager>().GetTeam(7, t => team = t);
+		Assert.IsFalse(team.Members.Exists(m => m.UserId == -7));
+		// The card, fetched again, shows the racer in no team, with nothing more to do.
+		Assert.IsFalse(expel.gameObject.activeSelf);
+		Assert.AreEqual(string.Empty, teamName.text);
+	}
+}

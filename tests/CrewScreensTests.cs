@@ -42,6 +42,30 @@ public class CrewScreensTests : StartedGame
 		Assert.AreEqual(0, Settings.Profile.GetCrewMember(CrewSpeciality.MECHANIC).CooldownInSeconds);
 	}
 	[Test]
+	public void FinishedMechanicWorkIsClaimedFromTheCrewScreen()
+	{
+		// The mechanic's blueprint work ended a while ago and waits to be claimed.
+		Settings.Profile.Crew[CrewSpeciality.MECHANIC] = new CrewMember
+		{
+			Speciality = CrewSpeciality.MECHANIC,
+			LastUseTime = DateUtils.ToUnixTimestamp(System.DateTime.Now) - 100,
+			CooldownInSeconds = 30,
+			MechanicDetails = new CrewMechanicDetails { WorkType = CrewMechanicWorkType.BLUEPRINT_CREATE }
+		};
+		int funds = Settings.Profile.Funds;
+
+		var crew = uiManager.Open<VMCrew>();
+		Engine.Run(1f);
+		crew.OnMechanic();
+		Engine.Run(1f);
+		Assert.IsNotNull(uiManager.GetScreen<VMMechanicResults>());
+		Assert.IsNull(Settings.Profile.GetCrewMember(CrewSpeciality.MECHANIC).MechanicDetails);
+		Assert.AreEqual(CrewMechanicWorkType.BLUEPRINT_CREATE, Settings.Profile.LastMechanicDetails.WorkType);
+		Assert.AreEqual(funds, Settings.Profile.Funds);
+		Assert.IsNotNull(Settings.Profile.PlayerCars.CurrentCar);
+	}
+
+	[Test]
 	public void PromoterCreatesAConsumableEventForTheCurrentCar()
 	{
 		// The player has the promoter, and consumable events are open to him.

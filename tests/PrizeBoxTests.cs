@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using EVTELIX;
+using EVTELIX.Network.Thrift.Model;
+using NUnit.Framework;
+using UnityEngine;
+
+/// <summary>
+/// Job 38 through the start's own wiring: a reward that holds a prize box opens the box when it
+/// is claimed, and the box's own reward popup shows the blueprint it held.
+/// </summary>
+public class PrizeBoxTests : StartedGame
+{
+	[Test]
+	public void ClaimedRewardOpensTheWonPrizeBox()
+	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		Engine.Run(2f);
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		Engine.Run(2f);
+		// The player won a basic box, which waits closed in his profile.
+		Settings.Profile.Thrift.PrizeBoxes = new List<PrizeBox> { new PrizeBox { Id = 1, Type = PrizeBoxType.BASIC } };
+		var won = new Prize { PrizeBoxes = new List<PrizePrizeBox> { new PrizePrizeBox { Type = PrizeBoxType.BASIC, amount = 1 } } };
+
+		var reward = uiManager.Open<RewardPopupScreen>();
+		reward.Init("won", string.Empty, won.ToRewardPrizes(null));
+		Engine.Run(1f);
+		reward.OnClick();
+		Engine.Run(2f);
+
+		Assert.IsEmpty(Settings.Profile.Thrift.PrizeBoxes);
+		Assert.AreEqual(1, Settings.Profile.InventoryItems.Count);
+		var boxReward = uiManager.GetScreen<RewardPopupScreen>();
+		Assert.IsNotNull(boxReward);
+		boxReward.OnClick();
+		Engine.Run(2f);
+		Assert.IsNull(uiManager.GetScreen<RewardPopupScreen>());
+	}
+}

@@ -167,9 +167,25 @@ public class OfflineModeManager
 				Intake = StockAssembly(UpgradeAttribute.POWER),
 				Nitro = StockAssembly(UpgradeAttribute.NITRO_TORQUE),
 				Tires = StockAssembly(UpgradeAttribute.GRIP),
-				Weight = StockAssembly(UpgradeAttribute.WEIGHT)
+				Weight = StockAssembly(UpgradeAttribute.WEIGHT),
+				ImproverSalePrice = ImproverSalePrices()
 			}
 		});
+	}
+
+	/// <summary>
+	/// What the storage pays in gold for an improver card of each kind: 5 for the first kind, 5
+	/// more for each kind after it.
+	/// </summary>
+	private static Dictionary<UpgradeBlueprintImproverType, Price> ImproverSalePrices()
+	{
+		var prices = new Dictionary<UpgradeBlueprintImproverType, Price>();
+		int step = 0;
+		foreach (UpgradeBlueprintImproverType type in Enum.GetValues(typeof(UpgradeBlueprintImproverType)))
+		{
+			prices[type] = new Price { PremiumAmount = 5 * ++step };
+		}
+		return prices;
 	}
 
 	/// <summary>

@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map203 = iprot.ReadMapBegin();
-								for( int _i203 = 0; _i203 < _map203.Count; ++_i203)
+								TMap _map207 = iprot.ReadMapBegin();
+								for( int _i207 = 0; _i207 < _map207.Count; ++_i207)
 								{
-									SpecialAppearance _key203;
-									HolidayQuestNodes _val203;
-									_key203 = (SpecialAppearance)iprot.ReadI32();
-									_val203 = new HolidayQuestNodes();
-									_val203.Read(iprot);
-									Quest[_key203] = _val203;
+									SpecialAppearance _key207;
+									HolidayQuestNodes _val207;
+									_key207 = (SpecialAppearance)iprot.ReadI32();
+									_val207 = new HolidayQuestNodes();
+									_val207.Read(iprot);
+									Quest[_key207] = _val207;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map204 = iprot.ReadMapBegin();
-								for( int _i204 = 0; _i204 < _map204.Count; ++_i204)
+								TMap _map208 = iprot.ReadMapBegin();
+								for( int _i208 = 0; _i208 < _map208.Count; ++_i208)
 								{
-									SpecialAppearance _key204;
-									HolidayQuestNodes _val204;
-									_key204 = (SpecialAppearance)iprot.ReadI32();
-									_val204 = new HolidayQuestNodes();
-									_val204.Read(iprot);
-									Progress[_key204] = _val204;
+									SpecialAppearance _key208;
+									HolidayQuestNodes _val208;
+									_key208 = (SpecialAppearance)iprot.ReadI32();
+									_val208 = new HolidayQuestNodes();
+									_val208.Read(iprot);
+									Progress[_key208] = _val208;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter205 in Quest.Keys)
+					foreach (SpecialAppearance _iter209 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter205);
-						Quest[_iter205].Write(oprot);
+						oprot.WriteI32((int)_iter209);
+						Quest[_iter209].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter206 in Progress.Keys)
+					foreach (SpecialAppearance _iter210 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter206);
-						Progress[_iter206].Write(oprot);
+						oprot.WriteI32((int)_iter210);
+						Progress[_iter210].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -66,13 +66,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Messages = new List<TeamChatMessage>();
-								TList _list217 = iprot.ReadListBegin();
-								for( int _i217 = 0; _i217 < _list217.Count; ++_i217)
+								TList _list221 = iprot.ReadListBegin();
+								for( int _i221 = 0; _i221 < _list221.Count; ++_i221)
 								{
-									TeamChatMessage _elem217;
-									_elem217 = new TeamChatMessage();
-									_elem217.Read(iprot);
-									Messages.Add(_elem217);
+									TeamChatMessage _elem221;
+									_elem221 = new TeamChatMessage();
+									_elem221.Read(iprot);
+									Messages.Add(_elem221);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,13 +84,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Tickers = new List<Ticker>();
-								TList _list218 = iprot.ReadListBegin();
-								for( int _i218 = 0; _i218 < _list218.Count; ++_i218)
+								TList _list222 = iprot.ReadListBegin();
+								for( int _i222 = 0; _i222 < _list222.Count; ++_i222)
 								{
-									Ticker _elem218;
-									_elem218 = new Ticker();
-									_elem218.Read(iprot);
-									Tickers.Add(_elem218);
+									Ticker _elem222;
+									_elem222 = new Ticker();
+									_elem222.Read(iprot);
+									Tickers.Add(_elem222);
 								}
 								iprot.ReadListEnd();
 							}
@@ -118,9 +118,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Messages.Count));
-					foreach (TeamChatMessage _iter219 in Messages)
+					foreach (TeamChatMessage _iter223 in Messages)
 					{
-						_iter219.Write(oprot);
+						_iter223.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -133,9 +133,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter220 in Tickers)
+					foreach (Ticker _iter224 in Tickers)
 					{
-						_iter220.Write(oprot);
+						_iter224.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Leaderboards = new List<TeamEventLeaderboard>();
-								TList _list221 = iprot.ReadListBegin();
-								for( int _i221 = 0; _i221 < _list221.Count; ++_i221)
+								TList _list225 = iprot.ReadListBegin();
+								for( int _i225 = 0; _i225 < _list225.Count; ++_i225)
 								{
-									TeamEventLeaderboard _elem221;
-									_elem221 = new TeamEventLeaderboard();
-									_elem221.Read(iprot);
-									Leaderboards.Add(_elem221);
+									TeamEventLeaderboard _elem225;
+									_elem225 = new TeamEventLeaderboard();
+									_elem225.Read(iprot);
+									Leaderboards.Add(_elem225);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Leaderboards.Count));
-					foreach (TeamEventLeaderboard _iter222 in Leaderboards)
+					foreach (TeamEventLeaderboard _iter226 in Leaderboards)
 					{
-						_iter222.Write(oprot);
+						_iter226.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

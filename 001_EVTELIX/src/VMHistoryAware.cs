@@ -97,6 +97,7 @@ public abstract class VMHistoryAware : DeprecatedViewModelAbstract
 	protected virtual void OnAfterStart() {}
 	protected virtual void OnCloseEvent() {}
 	protected virtual void OnClosedEvent() {}
+
 	/// <summary>
 	/// Back closes the screen and goes to the one under it in the window history (past this
 	/// screen's own entry), or to the garage when the history holds none.
@@ -108,6 +109,7 @@ public abstract class VMHistoryAware : DeprecatedViewModelAbstract
 		Type previous = global::WindowHistory.Pop() ?? typeof(VMGarageMain);
 		CloseScreen(() => uiManager.OpenViewOrScreen(previous));
 	}
+
 	protected virtual void OnCarsFilterEvent() {}
 	protected virtual void OnTeamChatEvent() {}
 	protected virtual void OnMarketEvent() {}

@@ -42,6 +42,29 @@ public class CrewScreensTests : StartedGame
 		Assert.AreEqual(0, Settings.Profile.GetCrewMember(CrewSpeciality.MECHANIC).CooldownInSeconds);
 	}
 	[Test]
+	public void ABlueprintDrawnWithAFullStorageWaitsInTheBankUntilASlotIsBoughtForIt()
+	{
+		var offline = DependencyInjector.Resolve<OfflineModeManager>();
+		while (Settings.Profile.FreeStorageSlotsCount > 0)
+			Settings.Profile.InventoryItems.Add(offline.CreateBlueprintInventoryItem(Settings.Profile.PlayerCars.CurrentCar));
+		var mechanic = uiManager.Open<VMMechanicCommon>();
+		mechanic.InitMechanicMain();
+		Engine.Run(1f);
+
+		mechanic.CreateBlueprint();
+		Engine.Run(1f);
+		InventoryItem drawn = Settings.Profile.PendingInventoryItems.Single();
+
+		uiManager.Open<PurchaseSlotScreen>().Init(drawn);
+		Engine.Run(1f);
+		uiManager.GetScreen<PurchaseSlotScreen>().Buy();
+		Engine.Run(1f);
+		Assert.IsEmpty(Settings.Profile.PendingInventoryItems);
+		Assert.IsTrue(Settings.Profile.InventoryItems.Any(item => item.Id == drawn.Id));
+		Assert.AreEqual(50, 100 - Settings.Profile.PremiumFunds);
+	}
+
+	[Test]
 	public void PromoterCreatesAConsumableEventForTheCurrentCar()
 	{
 		// The player has the promoter, and consumable events are open to him.

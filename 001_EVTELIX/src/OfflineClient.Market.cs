@@ -31,7 +31,7 @@ public partial class OfflineClient
 	/// <summary>
 	/// Moves the given pending items of the profile into its inventory.
 	/// </summary>
-	private static void MovePendingItems(EVTELIX.Network.Thrift.Model.Profile profile, List<int> pendingItems)
+	internal static void MovePendingItems(EVTELIX.Network.Thrift.Model.Profile profile, List<int> pendingItems)
 	{
 		if (pendingItems == null || profile.PendingInventoryItems == null)
 		{

@@ -113,6 +113,8 @@ public class OfflineMarketManager : MarketManager
         // The snapshot goes to responseHandler with a version one above the current profile's.
         profileThrift.Version = p.Version + 1;
         profileThrift.InventoryPurchasedSlots += quantity;
+        // The pending items claimed with the slots move into the bought slots.
+        OfflineClient.MovePendingItems(profileThrift, pendingItems);
 
         responseHandler.Profile(profileThrift);
         onSuccess();

@@ -5,9 +5,6 @@ using System;
 /// </summary>
 public abstract partial class GameEventManager
 {
-    [Inject]
-    private ErrorHandler errorHandler;
-
     /// <summary>
     /// Opens the card; onOpened gets the id of the inventory item it gave (in the inventory, or
     /// pending when the storage is full). A failure goes to the error handler, which may retry.
@@ -15,6 +12,6 @@ public abstract partial class GameEventManager
     public void OpenPrizeCard(int cardId, Action<int> onOpened)
     {
         client.OpenPrizeCard(cardId, response => onOpened(response.InventoryItemId),
-            exception => errorHandler.Handle(exception, () => OpenPrizeCard(cardId, onOpened)));
+            exception => DependencyInjector.Resolve<ErrorHandler>().Handle(exception, () => OpenPrizeCard(cardId, onOpened)));
     }
 }

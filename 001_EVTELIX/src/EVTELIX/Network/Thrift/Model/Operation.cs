@@ -77,5 +77,7 @@ namespace EVTELIX.Network.Thrift.Model {
     SEARCH_TEAMS = 74,
     TEAM_EVENT_REGISTER = 75,
     SAVE_PAGE_LIKE = 300,
+    SEASON_STATUS = 301,
+    GET_SEASON_LEADERBOARD = 302,
   }
 }

@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map143 = iprot.ReadMapBegin();
-								for( int _i143 = 0; _i143 < _map143.Count; ++_i143)
+								TMap _map147 = iprot.ReadMapBegin();
+								for( int _i147 = 0; _i147 < _map147.Count; ++_i147)
 								{
-									long _key143;
-									int _val143;
-									_key143 = iprot.ReadI64();
-									_val143 = iprot.ReadI32();
-									PlayerCarLikes[_key143] = _val143;
+									long _key147;
+									int _val147;
+									_key147 = iprot.ReadI64();
+									_val147 = iprot.ReadI32();
+									PlayerCarLikes[_key147] = _val147;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map144 = iprot.ReadMapBegin();
-								for( int _i144 = 0; _i144 < _map144.Count; ++_i144)
+								TMap _map148 = iprot.ReadMapBegin();
+								for( int _i148 = 0; _i148 < _map148.Count; ++_i148)
 								{
-									long _key144;
-									WinRatio _val144;
-									_key144 = iprot.ReadI64();
-									_val144 = new WinRatio();
-									_val144.Read(iprot);
-									PlayerCarWinRatios[_key144] = _val144;
+									long _key148;
+									WinRatio _val148;
+									_key148 = iprot.ReadI64();
+									_val148 = new WinRatio();
+									_val148.Read(iprot);
+									PlayerCarWinRatios[_key148] = _val148;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter145 in PlayerCarLikes.Keys)
+					foreach (long _iter149 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter145);
-						oprot.WriteI32(PlayerCarLikes[_iter145]);
+						oprot.WriteI64(_iter149);
+						oprot.WriteI32(PlayerCarLikes[_iter149]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter146 in PlayerCarWinRatios.Keys)
+					foreach (long _iter150 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter146);
-						PlayerCarWinRatios[_iter146].Write(oprot);
+						oprot.WriteI64(_iter150);
+						PlayerCarWinRatios[_iter150].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Tickers = new List<Ticker>();
-								TList _list215 = iprot.ReadListBegin();
-								for( int _i215 = 0; _i215 < _list215.Count; ++_i215)
+								TList _list219 = iprot.ReadListBegin();
+								for( int _i219 = 0; _i219 < _list219.Count; ++_i219)
 								{
-									Ticker _elem215;
-									_elem215 = new Ticker();
-									_elem215.Read(iprot);
-									Tickers.Add(_elem215);
+									Ticker _elem219;
+									_elem219 = new Ticker();
+									_elem219.Read(iprot);
+									Tickers.Add(_elem219);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter216 in Tickers)
+					foreach (Ticker _iter220 in Tickers)
 					{
-						_iter216.Write(oprot);
+						_iter220.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<ShortTeam>();
-								TList _list225 = iprot.ReadListBegin();
-								for( int _i225 = 0; _i225 < _list225.Count; ++_i225)
+								TList _list229 = iprot.ReadListBegin();
+								for( int _i229 = 0; _i229 < _list229.Count; ++_i229)
 								{
-									ShortTeam _elem225;
-									_elem225 = new ShortTeam();
-									_elem225.Read(iprot);
-									Teams.Add(_elem225);
+									ShortTeam _elem229;
+									_elem229 = new ShortTeam();
+									_elem229.Read(iprot);
+									Teams.Add(_elem229);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (ShortTeam _iter226 in Teams)
+					foreach (ShortTeam _iter230 in Teams)
 					{
-						_iter226.Write(oprot);
+						_iter230.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list171 = iprot.ReadListBegin();
-								for( int _i171 = 0; _i171 < _list171.Count; ++_i171)
+								TList _list175 = iprot.ReadListBegin();
+								for( int _i175 = 0; _i175 < _list175.Count; ++_i175)
 								{
-									VipLevel _elem171;
-									_elem171 = new VipLevel();
-									_elem171.Read(iprot);
-									Levels.Add(_elem171);
+									VipLevel _elem175;
+									_elem175 = new VipLevel();
+									_elem175.Read(iprot);
+									Levels.Add(_elem175);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter172 in Levels)
+					foreach (VipLevel _iter176 in Levels)
 					{
-						_iter172.Write(oprot);
+						_iter176.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

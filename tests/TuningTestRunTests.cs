@@ -6,7 +6,8 @@ using UnityEngine;
 /// <summary>
 /// Job 13 through the start's own wiring: from the gearbox tuning the player starts a test run
 /// over an eighth of a mile with a shorter final drive; alone on the strip (no recorded opponent
-/// yet), the run is driven to the line, its result shows, and the car's test history keeps it.
+/// yet), the run is driven to the line, its result shows its time and shifts, the car's test
+/// history keeps it, and back returns to the tuning.
 /// </summary>
 public class TuningTestRunTests : StartedGame
 {
@@ -46,8 +47,16 @@ public class TuningTestRunTests : StartedGame
 		}
 		Assert.IsTrue(strip.PlayerController.Finished);
 		Engine.Run(3f);
-		Assert.IsNotNull(uiManager.GetScreen<RaceResultScreenController>());
+		var result = uiManager.GetScreen<VMTuningResultScreenAlone>();
+		Assert.IsNotNull(result);
+		Assert.IsNotNull(uiManager.GetScreen<VMResultScreenStats>());
+		Assert.AreEqual(result.playerStatistics.ClientTime.ToLocalizedSec(3, false), N2ORootContext.GetContext<NDataResults>().PlayerData.PlayerTime);
 		var history = Settings.Profile.GetTuningTestRaces(Settings.Profile.PlayerCars.CurrentCar.Id);
 		Assert.IsNotNull(history.GetBest(Distance.DISTANCE_1_8));
+
+		// Back from the result returns to the gearbox tuning, in the garage.
+		result.OnBackPressed();
+		Engine.Run(3f);
+		Assert.IsNotNull(uiManager.GetScreen<TuningScreenController>());
 	}
 }

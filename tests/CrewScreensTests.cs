@@ -89,6 +89,21 @@ public class CrewScreensTests : StartedGame
 	}
 
 	[Test]
+	public void ManagerSellsAPackOfTenRaces()
+	{
+		Settings.Profile.Crew[CrewSpeciality.MANAGER] = new CrewMember { Speciality = CrewSpeciality.MANAGER };
+		int races = Settings.Profile.ManagerRacesCount;
+		var manager = uiManager.Open<VMCrewAgent>();
+		Engine.Run(1f);
+
+		manager.On10RacesClicked();
+		manager.OnAcceptClicked();
+		Engine.Run(2f);
+		Assert.AreEqual(races + 10, Settings.Profile.ManagerRacesCount);
+		Assert.AreEqual(100 - Settings.GetPrice(EVTELIX.Network.Thrift.Model.network_commonConstants.CREW_MANAGER_10_RACES_PRICE_ID).PremiumAmount, Settings.Profile.PremiumFunds);
+	}
+
+	[Test]
 	public void PromoterCreatesAConsumableEventForTheCurrentCar()
 	{
 		// The player has the promoter, and consumable events are open to him.

@@ -193,7 +193,7 @@ public partial class CrewManager {
 		return request;
 	}
 
-	public void UseCrewManager( Price price, int? itemPriceId, Action onSuccess ) {
+	public virtual void UseCrewManager( Price price, int? itemPriceId, Action onSuccess ) {
 		var request = new CrewManagerRequest { Price = price };
 		if ( itemPriceId != null ) {
 			request.ItemPricelistId = itemPriceId.Value;

@@ -44,6 +44,23 @@ public class OfflineCrewManager : CrewManager
         onSuccess.Fire();
     }
 
+    /// <summary>
+    /// A pack of races (the free one holds 5) is paid for and its races added to those left.
+    /// </summary>
+    public override void UseCrewManager(Price price, int? itemPriceId, Action onSuccess)
+    {
+        settings.Profile.Funds -= price.Amount;
+        settings.Profile.PremiumFunds -= price.PremiumAmount;
+        settings.Profile.ManagerRacesCount += itemPriceId == network_commonConstants.CREW_MANAGER_10_RACES_PRICE_ID ? 10
+            : itemPriceId == network_commonConstants.CREW_MANAGER_50_RACES_PRICE_ID ? 50
+            : itemPriceId == network_commonConstants.CREW_MANAGER_200_RACES_PRICE_ID ? 200 : 5;
+        if (settings.Profile.ManagerRacesCount > settings.Profile.CrossSessionData.ManagerRacesMaximum)
+        {
+            settings.Profile.CrossSessionData.ManagerRacesMaximum = settings.Profile.ManagerRacesCount;
+        }
+        UpdateReadyMarks();
+        onSuccess.Fire();
+    }
 
     public override void StartRacerRace(CrewRacerWorkType workType, long carId, Action onSuccess)
     {

@@ -64,6 +64,10 @@ namespace EVTELIX
 			prices[0] = new Price { PremiumAmount = 5 };
 			foreach (int priceId in network_crewConstants.CREW_AWAKE_PRICELIST.Values)
 				prices[priceId] = new Price { PremiumAmount = 10 };
+			// The manager's packs of 10, 50 and 200 races.
+			prices[network_commonConstants.CREW_MANAGER_10_RACES_PRICE_ID] = new Price { PremiumAmount = 10 };
+			prices[network_commonConstants.CREW_MANAGER_50_RACES_PRICE_ID] = new Price { PremiumAmount = 40 };
+			prices[network_commonConstants.CREW_MANAGER_200_RACES_PRICE_ID] = new Price { PremiumAmount = 150 };
 		}
 
 		/// <summary>

@@ -104,6 +104,20 @@ public class CrewScreensTests : StartedGame
 	}
 
 	[Test]
+	public void GarageRepairsTheBlownEngineForItsCost()
+	{
+		var car = Settings.Profile.PlayerCars.CurrentCar;
+		car.EngineBlown = true;
+		car.ThriftPlayerCar.EngineBlownRepairCost = 300;
+		Settings.Profile.Funds = 1000;
+
+		uiManager.GetScreen<VMGarageMain>().Repair();
+		Engine.Run(2f);
+		Assert.IsFalse(Settings.Profile.PlayerCars.CurrentCar.EngineBlown);
+		Assert.AreEqual(700, Settings.Profile.Funds);
+	}
+
+	[Test]
 	public void PromoterCreatesAConsumableEventForTheCurrentCar()
 	{
 		// The player has the promoter, and consumable events are open to him.

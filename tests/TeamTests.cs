@@ -29,6 +29,24 @@ public class TeamTests : StartedGame
 	}
 
 	[Test]
+	public void GuestJoinsAnOpenTeamFromItsScreen()
+	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		UnityEngine.Engine.Run(2f);
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		UnityEngine.Engine.Run(2f);
+		var screen = VMTeamInfo.OpenAndInit(uiManager, 7);
+		UnityEngine.Engine.Run(1f);
+
+		screen.OnGuestJoinTeamPressed();
+		UnityEngine.Engine.Run(1f);
+		Assert.IsTrue(Settings.Profile.IsInTeam);
+		Assert.AreEqual(7, Settings.Profile.TeamId);
+		Assert.IsTrue(screen.HasTopPanelCustomButton);
+	}
+
+	[Test]
 	public void MemberSendsAChatMessageAndReadsIt()
 	{
 		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);

@@ -87,7 +87,8 @@ namespace EVTELIX
 		/// <summary>
 		/// The game config that the offline mode answers with in the server's place: how much of
 		/// each booster and kit a profile may hold, when the popups come, the crew's racer jobs,
-		/// the market's refresh, how often the team chat refreshes and the drift tracks.
+		/// the market's refresh, how often the team chat refreshes, the one team league (30 members)
+		/// and the drift tracks.
 		/// </summary>
 		public static Config CreateConfig()
 		{
@@ -100,7 +101,7 @@ namespace EVTELIX
 				FreeManagerRacesLimit = 10,
 				TeamTournamentWinsCountThreshold = 3,
 				MarketConfig = new MarketConfig { RefreshCooldownInSeconds = 3600 },
-				TeamConfig = new TeamConfig { ChatRefreshIntervalInSeconds = 5, ChatRefreshIntervalInSecondsWhileOnMap = 30, ChatMessageLimit = 50 },
+				TeamConfig = new TeamConfig { ChatRefreshIntervalInSeconds = 5, ChatRefreshIntervalInSecondsWhileOnMap = 30, ChatMessageLimit = 50, Entries = new Dictionary<TeamLeague, Dictionary<TeamLeagueLevel, TeamLeagueLevelConfig>> { { TeamLeague.BRONZE, new Dictionary<TeamLeagueLevel, TeamLeagueLevelConfig> { { TeamLeagueLevel.ONE, new TeamLeagueLevelConfig { MinRating = 0, MaxMembers = 30 } } } } } },
 				CrewRacerConfig = new CrewRacerConfig { WorksConfig = new Dictionary<CrewRacerWorkType, CrewRacerWorkConfig>() },
 				AchievementLevels = new List<AchievementLevel>(),
 				ClanRanks = new List<ClanRank>(),

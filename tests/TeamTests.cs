@@ -44,6 +44,15 @@ public class TeamTests : StartedGame
 		Assert.IsTrue(Settings.Profile.IsInTeam);
 		Assert.AreEqual(7, Settings.Profile.TeamId);
 		Assert.IsTrue(screen.HasTopPanelCustomButton);
+
+		// The member writes to his team from its chat screen.
+		screen.OnTeamChatPressed();
+		UnityEngine.Engine.Run(1f);
+		var chat = uiManager.GetScreen<VMTeamChat>();
+		chat.GetComponentInChildren<UIInput>(true).value = "hello team";
+		chat.SendChatMessage();
+		UnityEngine.Engine.Run(1f);
+		Assert.AreEqual("hello team", Settings.Profile.TeamChat.GetMessages(true).Single().MessageText);
 	}
 
 	[Test]

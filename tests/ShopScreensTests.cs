@@ -135,7 +135,7 @@ public class ShopScreensTests : StartedGame
 	}
 
 	[Test]
-	public void ATintGoesIntoTheCartAndBuyingItPutsItOnTheCar()
+	public void TintAndPaintGoIntoTheCartAndBuyingItPutsThemOnTheCar()
 	{
 		var tint = OpenTint();
 		var context = (VMTintContext)tint.Context;
@@ -146,10 +146,20 @@ public class ShopScreensTests : StartedGame
 		Assert.IsInstanceOf<TintAction>(manager.GetAction(0));
 		int funds = Settings.Profile.Funds;
 
+		// The custom paint's colour picker turns to red: the body's paint joins the cart.
+		var paint = uiManager.Open<VMCustomPaint>();
+		Engine.Run(1f);
+		paint.GetComponentInChildren<CustomPaintColorMessager>().Widget.color = Color.red;
+		Engine.Run(0.5f);
+		Assert.AreEqual(2, manager.ActionsCount);
+		Assert.AreEqual(Color.red, ((CustomPaintAction)manager.GetAction(1)).Color);
+
 		bool bought = false;
 		manager.Buy(() => bought = true, e => Assert.Fail(e.Message));
 		Assert.IsTrue(bought);
-		Assert.AreEqual(context.TintsList.GetItem(1).Tint.Color, Settings.Profile.PlayerCars.CurrentCar.Customization.Tint.Color);
+		var customization = Settings.Profile.PlayerCars.CurrentCar.Customization;
+		Assert.AreEqual(context.TintsList.GetItem(1).Tint.Color, customization.Tint.Color);
+		Assert.AreEqual(Color.red.ColorToInt(), customization.Parts[CarPart.ALL].Color);
 		Assert.AreEqual(funds, Settings.Profile.Funds);
 		Assert.AreEqual(0, manager.ActionsCount);
 	}

@@ -90,6 +90,16 @@ public abstract class CustomizationManager
 	}
 
 	/// <summary>
+	/// Paints the part (ALL: the whole body) in the colour and finish.
+	/// </summary>
+	public void DoCustomPaint(CarPart part, PaintFinishType finish, UnityEngine.Color color)
+	{
+		current.Parts[part] = new CarCustomizationData.CarPartInfo(finish, color);
+		applier.ApplyAll(current);
+		UpdateActions();
+	}
+
+	/// <summary>
 	/// The new layer goes on top of the side, in the middle, at its natural size.
 	/// </summary>
 	public NDataDecalLayer AddDecal(DecalView side, CustomizationAsset decal)
@@ -200,6 +210,12 @@ public abstract class CustomizationManager
 		actions.Clear();
 		if (current.Tint != null && (saved.Tint == null || saved.Tint.Color != current.Tint.Color))
 			actions.Add(new TintAction(null, current.Tint));
+		foreach (var part in current.Parts)
+		{
+			CarCustomizationData.CarPartInfo old;
+			if (part.Value.Color.HasValue && (!saved.Parts.TryGetValue(part.Key, out old) || old.Color != part.Value.Color || old.FinishType != part.Value.FinishType))
+				actions.Add(new CustomPaintAction(null, part.Key, part.Value.FinishType ?? PaintFinishType.GLOSS, part.Value.Color.Value));
+		}
 
 		for (int i = 0; i < CarCustomizationData.DecalViewCount; i++)
 		{

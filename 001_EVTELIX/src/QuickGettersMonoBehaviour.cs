@@ -23,6 +23,14 @@ public abstract class QuickGettersMonoBehaviour : MonoBehaviour
 		get { return cachedTransform != null ? cachedTransform : (cachedTransform = GetComponent<Transform>()); }
 	}
 
+	/// <summary>
+	/// The screen this object lies in; null when none.
+	/// </summary>
+	public DeprecatedViewModelAbstract ViewModel
+	{
+		get { return GetComponentInParent<DeprecatedViewModelAbstract>(); }
+	}
+
 	public UIWidget Widget
 	{
 		get { return widget != null ? widget : (widget = GetComponent<UIWidget>()); }

@@ -277,6 +277,8 @@ namespace EVTELIX.Network
 			}
 			if (updatedProfile != null)
 			{
+				// Listeners that compare the old state with the new (the tickers) hear it first.
+				eventDispatcher_.FireBeforeProfileUpdate(profile, updatedProfile);
 				profile.Update(updatedProfile);
 			}
 			if (updatedPlayerCars != null)
@@ -438,6 +440,23 @@ namespace EVTELIX.Network
 				}
 				onSuccess.Fire(response, response.__isset.playerCars);
 			}, e => onFailure.Fire(e, false));
+		}
+
+		/// <summary>
+		/// The season running now, in the response's Season (unset between seasons).
+		/// </summary>
+		public virtual void SeasonStatus(Action<SeasonStatusResponse> onSuccess, Action<Exception> onFailure)
+		{
+			var request = new SeasonStatusRequest { ProfileVersion = settings_.Profile.Version, PlayerCarId = settings_.Profile.PlayerCars.CurrentCar.Id };
+			Send(Operation.SEASON_STATUS, request, onSuccess, onFailure);
+		}
+
+		/// <summary>
+		/// The standings of the season with this id, current or past.
+		/// </summary>
+		public virtual void GetSeasonLeaderboard(int seasonId, Action<SeasonLeaderboardResponse> onSuccess, Action<Exception> onFailure)
+		{
+			Send(Operation.GET_SEASON_LEADERBOARD, new SeasonLeaderboardRequest { SeasonId = seasonId }, onSuccess, onFailure);
 		}
 
 		public virtual void GetLeaderboard(Distance distance, List<CarClassTierKey> classAndTiers, int? carId, Action<LeaderboardResponse> onSuccess, Action<Exception> onFailure)

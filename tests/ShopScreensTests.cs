@@ -176,6 +176,13 @@ public class ShopScreensTests : StartedGame
 		Assert.IsFalse(((VMTintContext)tint.Context).PlaceCamera);
 		Assert.IsFalse(environment.viewCarController.enabled);
 
+		// Sharing the screenshot needs a Facebook login, which no one has here: the error is
+		// shown and the preview takes presses again.
+		preview.OnSharePressed();
+		Engine.Run(1f);
+		Assert.IsNotNull(uiManager.GetScreen<Alert>());
+		Assert.IsFalse(preview.InputLocked);
+
 		preview.OnBackPressed();
 		Engine.Run(1f);
 		Assert.IsNull(UIRootManager.GetView<VMCarPreview>());

@@ -38,6 +38,10 @@ public class ShopScreensTests : StartedGame
 	[Test]
 	public void ShopSellsTheCarForCashUnderTheNameGivenAndShortOfGoldLeadsToTheCurrencyShop()
 	{
+		// Back from the shop returns to the garage.
+		OpenShop().OnBackPressed();
+		Engine.Run(3f);
+		Assert.AreEqual("Garage", SceneManager.GetActiveScene().name);
 		var shop = OpenShop();
 		int cars = Settings.Profile.PlayerCars.Count;
 		// The license of every class level, as a player who has raced up the career holds.

@@ -25,8 +25,11 @@ public class ShopScreensTests : StartedGame
 
 	private VMShopMain OpenShop()
 	{
-		uiManager.GetScreen<VMGarageMain>().CarsList();
-		Engine.Run(1f);
+		if (uiManager.GetScreen<VMCarsList>() == null)
+		{
+			uiManager.GetScreen<VMGarageMain>().CarsList();
+			Engine.Run(1f);
+		}
 		uiManager.GetScreen<VMCarsList>().OnCarsShopPressed();
 		Engine.Run(3f);
 		Assert.AreEqual("Shop", SceneManager.GetActiveScene().name);
@@ -38,10 +41,11 @@ public class ShopScreensTests : StartedGame
 	[Test]
 	public void ShopSellsTheCarForCashUnderTheNameGivenAndShortOfGoldLeadsToTheCurrencyShop()
 	{
-		// Back from the shop returns to the garage.
+		// Back from the shop returns to the garage's car list, where the shop was opened.
 		OpenShop().OnBackPressed();
 		Engine.Run(3f);
 		Assert.AreEqual("Garage", SceneManager.GetActiveScene().name);
+		Assert.IsNotNull(uiManager.GetScreen<VMCarsList>());
 		var shop = OpenShop();
 		int cars = Settings.Profile.PlayerCars.Count;
 		// The license of every class level, as a player who has raced up the career holds.

@@ -225,4 +225,22 @@ public class ShopScreensTests : StartedGame
 		Assert.AreEqual("Blue Devil", input.text);
 		Assert.IsNotNull(uiManager.GetScreen<Alert>());
 	}
+
+	[Test]
+	public void ACarBoughtForGoldCostsNoCash()
+	{
+		var shop = OpenShop();
+		Settings.Profile.Funds = 100000;
+		Settings.Profile.PremiumFunds = 1000;
+		EVTELIX.Cars.Car car = DependencyInjector.Resolve<EnvironmentManager>().GetEnvironment<ShopEnvironment>().CurrentStockCar;
+
+		shop.BuyCarForPremium();
+		Engine.Run(1f);
+		uiManager.GetScreen<RenameCarController>().OnOkPressed();
+		Engine.Run(3f);
+
+		Assert.AreEqual(car.Id, Settings.Profile.PlayerCars.CurrentCar.CarId);
+		Assert.AreEqual(1000 - car.PurchasePrice.PremiumAmount, Settings.Profile.PremiumFunds);
+		Assert.AreEqual(100000, Settings.Profile.Funds);
+	}
 }

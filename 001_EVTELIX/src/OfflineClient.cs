@@ -169,9 +169,10 @@ public partial class OfflineClient : Client
             newCar.Name = newCarName;
         }
 		profile.PlayerCars.Add(newCar);
-        // Both balances are reduced by the price without regard to which price fields are set.
-        profile.Funds -= price.Amount;
-        profile.PremiumFunds -= price.PremiumAmount;
+        // Each balance is reduced by the part of the price that is set: a car bought for gold
+        // leaves its cash price unset, and the cash out.
+        if (price.__isset.amount) profile.Funds -= price.Amount;
+        if (price.__isset.premiumAmount) profile.PremiumFunds -= price.PremiumAmount;
         PurchaseCarResponse response = new PurchaseCarResponse();
         response.PlayerCarId = newCar.Id;
         onSuccess.Invoke(response);

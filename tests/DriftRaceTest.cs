@@ -3,8 +3,8 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Job 17 from the start: a new player opens the drift briefing and starts the race; on the dock
-/// the car accelerates by itself, the player holds the right steering button and pulls the
+/// Job 17 from the start: a new player opens the drift briefing and starts the race, and picks
+/// the steering buttons on the controls screen; on the dock the car accelerates by itself, the player holds the right steering button and pulls the
 /// handbrake once at speed, so the rear slides out and the drift scores; when the race time is up
 /// the result screen shows the banked total, which the briefing's leaderboard then shows as the
 /// player's best.
@@ -28,6 +28,13 @@ public class DriftRaceTest : StartedGame
 		Assert.AreEqual("RaceDock", SceneManager.GetActiveScene().name);
 		var race = Object.FindObjectOfType<DriftRace>();
 		Assert.IsNotNull(race);
+		// A first drift race asks for the controls, the game held meanwhile.
+		var controls = uiManager.GetScreen<DriftControlsScreen>();
+		Assert.IsNotNull(controls);
+		Assert.AreEqual(0f, Time.timeScale);
+		controls.SetControls("buttons");
+		Engine.Run(0.5f);
+		Assert.AreEqual(1f, Time.timeScale);
 		Assert.IsTrue(race.Running);
 
 		var hud = Object.FindObjectOfType<DriftHudButtonSteering>();

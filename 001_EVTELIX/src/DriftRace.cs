@@ -121,7 +121,9 @@ public class DriftRace : MonoBehaviour
 
 	/// <summary>
 	/// Puts the player's car at the start point and starts the clock once the loading screen has
-	/// gone. The scene's score triggers (DriftScoreModifier) stand for its bonus points.
+	/// gone; a player who has not picked the controls yet picks them first (the controls screen
+	/// holds the game meanwhile). The scene's score triggers (DriftScoreModifier) stand for its
+	/// bonus points.
 	/// </summary>
 	protected virtual void StartRace(DriftScene scene, DriftRaceConfig config, int timeInSeconds, DriftRacePointId carStartPointId, ICollection<DriftRaceBonusPoint> bonusPoints, string token)
 	{
@@ -130,12 +132,26 @@ public class DriftRace : MonoBehaviour
 		Token = token;
 		DriftRaceCarPoint startPoint = GetStartPoint();
 		playerCar.Restart(startPoint.Position.ToVector3(), Quaternion.Euler(startPoint.EulerAngles.ToVector3()));
-		playerController = new DriftCarController(playerCar, Env.Controls);
 		tracker = new DriftRaceTracker(playerCar, config);
 		tracker.CarCrashed += OnCarCrashed;
 		ticksLeft = Mathf.RoundToInt(timeInSeconds / Time.fixedDeltaTime);
 		Env.cameraController.Target = playerCar.transform;
-		uiManager.Loading.Hide(() => Running = true);
+		uiManager.Loading.Hide(delegate
+		{
+			if (string.IsNullOrEmpty(Options.DriftControls))
+				uiManager.Open<DriftControlsScreen>().Events.OnClosed.Add(Go);
+			else
+				Go();
+		});
+	}
+
+	/// <summary>
+	/// The player's controls drive the car from now on, and the clock runs.
+	/// </summary>
+	private void Go()
+	{
+		playerController = new DriftCarController(playerCar, Env.Controls);
+		Running = true;
 	}
 
 	protected DriftRaceCarPoint GetStartPoint()

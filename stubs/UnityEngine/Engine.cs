@@ -121,11 +121,11 @@ namespace UnityEngine
         public static void Pause(bool paused) { foreach (var m in Live().ToArray()) Call(m, "OnApplicationPause", paused); }
         internal static void Quit() { foreach (var m in Live().ToArray()) Call(m, "OnApplicationQuit"); }
 
-        /// <summary>Runs frames until the given time of play has passed.</summary>
+        /// <summary>Runs frames until the given seconds have passed, in real time whatever the time scale.</summary>
         public static void Run(float seconds, float deltaTime = 1f / 30f)
         {
-            float until = Time.time + seconds;
-            while (Time.time < until) Frame(deltaTime);
+            float until = Time.unscaledTime + seconds;
+            while (Time.unscaledTime < until) Frame(deltaTime);
         }
 
         /// <summary>Unloads the scene objects that are not kept, and builds the named scene from the table.</summary>

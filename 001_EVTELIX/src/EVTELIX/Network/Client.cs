@@ -277,6 +277,8 @@ namespace EVTELIX.Network
 			}
 			if (updatedProfile != null)
 			{
+				// Listeners that compare the old state with the new (the tickers) hear it first.
+				eventDispatcher_.FireBeforeProfileUpdate(profile, updatedProfile);
 				profile.Update(updatedProfile);
 			}
 			if (updatedPlayerCars != null)
@@ -440,6 +442,23 @@ namespace EVTELIX.Network
 			}, e => onFailure.Fire(e, false));
 		}
 
+		/// <summary>
+		/// The season running now, in the response's Season (unset between seasons).
+		/// </summary>
+		public virtual void SeasonStatus(Action<SeasonStatusResponse> onSuccess, Action<Exception> onFailure)
+		{
+			var request = new SeasonStatusRequest { ProfileVersion = settings_.Profile.Version, PlayerCarId = settings_.Profile.PlayerCars.CurrentCar.Id };
+			Send(Operation.SEASON_STATUS, request, onSuccess, onFailure);
+		}
+
+		/// <summary>
+		/// The standings of the season with this id, current or past.
+		/// </summary>
+		public virtual void GetSeasonLeaderboard(int seasonId, Action<SeasonLeaderboardResponse> onSuccess, Action<Exception> onFailure)
+		{
+			Send(Operation.GET_SEASON_LEADERBOARD, new SeasonLeaderboardRequest { SeasonId = seasonId }, onSuccess, onFailure);
+		}
+
 		public virtual void GetLeaderboard(Distance distance, List<CarClassTierKey> classAndTiers, int? carId, Action<LeaderboardResponse> onSuccess, Action<Exception> onFailure)
 		{
 			var request = new LeaderboardRequest { Distance = distance, ClassAndTiers = classAndTiers };
@@ -535,15 +554,23 @@ namespace EVTELIX.Network
 			SendProfileChange(Operation.MARKET_PURCHASE_SLOT, new ProfileChangeRequest { Price = price }, onSuccess, onFailure);
 		}
 
-		public virtual void MarketRecall(int inventoryId, Price marketRecallPrice, Action onSuccess, Action<Exception> onFailure)
+		public virtual void MarketRecall(int marketItemId, Price recallPrice, Action onSuccess, Action<Exception> onError)
 		{
-			SendProfileChange(Operation.MARKET_RECALL, new ProfileChangeRequest { InventoryItemId = inventoryId, Price = marketRecallPrice }, onSuccess, onFailure);
+			SendProfileChange(Operation.MARKET_RECALL, new ProfileChangeRequest { InventoryItemId = marketItemId, Price = recallPrice }, onSuccess, onError);
 		}
 
 		public virtual void MarketAds(Profile profile, int carId, Action<List<MarketItem>> onSuccess, Action<Exception> onFailure, Price price = null)
 		{
 			var request = new ProfileChangeRequest { CarId = carId, Price = price };
 			Send<ProfileChangeRequest, MarketAdsResponse>(Operation.MARKET_ADS, request, r => onSuccess.Fire(r.MarketItems), onFailure);
+		}
+
+		/// <summary>
+		/// The market's lots for the player's car.
+		/// </summary>
+		public void MarketAds(PlayerCar car, Action<List<MarketItem>> onSuccess, Action<Exception> onFailure)
+		{
+			MarketAds(settings_.Profile, car.CarId, onSuccess, onFailure);
 		}
 
 		public virtual void MarketPurchase(MarketItem marketItem, Price slotPrice, Action onSuccess, Action<Exception> onFailure)

@@ -52,12 +52,12 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Nodes = new THashSet<string>();
-								TSet _set197 = iprot.ReadSetBegin();
-								for( int _i197 = 0; _i197 < _set197.Count; ++_i197)
+								TSet _set203 = iprot.ReadSetBegin();
+								for( int _i203 = 0; _i203 < _set203.Count; ++_i203)
 								{
-									string _elem197;
-									_elem197 = iprot.ReadString();
-									Nodes.Add(_elem197);
+									string _elem203;
+									_elem203 = iprot.ReadString();
+									Nodes.Add(_elem203);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.String, Nodes.Count));
-					foreach (string _iter198 in Nodes)
+					foreach (string _iter204 in Nodes)
 					{
-						oprot.WriteString(_iter198);
+						oprot.WriteString(_iter204);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map199 = iprot.ReadMapBegin();
-								for( int _i199 = 0; _i199 < _map199.Count; ++_i199)
+								TMap _map205 = iprot.ReadMapBegin();
+								for( int _i205 = 0; _i205 < _map205.Count; ++_i205)
 								{
-									SpecialAppearance _key199;
-									HolidayQuestNodes _val199;
-									_key199 = (SpecialAppearance)iprot.ReadI32();
-									_val199 = new HolidayQuestNodes();
-									_val199.Read(iprot);
-									Quest[_key199] = _val199;
+									SpecialAppearance _key205;
+									HolidayQuestNodes _val205;
+									_key205 = (SpecialAppearance)iprot.ReadI32();
+									_val205 = new HolidayQuestNodes();
+									_val205.Read(iprot);
+									Quest[_key205] = _val205;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map200 = iprot.ReadMapBegin();
-								for( int _i200 = 0; _i200 < _map200.Count; ++_i200)
+								TMap _map206 = iprot.ReadMapBegin();
+								for( int _i206 = 0; _i206 < _map206.Count; ++_i206)
 								{
-									SpecialAppearance _key200;
-									HolidayQuestNodes _val200;
-									_key200 = (SpecialAppearance)iprot.ReadI32();
-									_val200 = new HolidayQuestNodes();
-									_val200.Read(iprot);
-									Progress[_key200] = _val200;
+									SpecialAppearance _key206;
+									HolidayQuestNodes _val206;
+									_key206 = (SpecialAppearance)iprot.ReadI32();
+									_val206 = new HolidayQuestNodes();
+									_val206.Read(iprot);
+									Progress[_key206] = _val206;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter201 in Quest.Keys)
+					foreach (SpecialAppearance _iter207 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter201);
-						Quest[_iter201].Write(oprot);
+						oprot.WriteI32((int)_iter207);
+						Quest[_iter207].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter202 in Progress.Keys)
+					foreach (SpecialAppearance _iter208 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter202);
-						Progress[_iter202].Write(oprot);
+						oprot.WriteI32((int)_iter208);
+						Progress[_iter208].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set187 = iprot.ReadSetBegin();
-								for( int _i187 = 0; _i187 < _set187.Count; ++_i187)
+								TSet _set193 = iprot.ReadSetBegin();
+								for( int _i193 = 0; _i193 < _set193.Count; ++_i193)
 								{
-									int _elem187;
-									_elem187 = iprot.ReadI32();
-									UnlockCars.Add(_elem187);
+									int _elem193;
+									_elem193 = iprot.ReadI32();
+									UnlockCars.Add(_elem193);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set188 = iprot.ReadSetBegin();
-								for( int _i188 = 0; _i188 < _set188.Count; ++_i188)
+								TSet _set194 = iprot.ReadSetBegin();
+								for( int _i194 = 0; _i194 < _set194.Count; ++_i194)
 								{
-									int _elem188;
-									_elem188 = iprot.ReadI32();
-									UnlockDecals.Add(_elem188);
+									int _elem194;
+									_elem194 = iprot.ReadI32();
+									UnlockDecals.Add(_elem194);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter189 in UnlockCars)
+					foreach (int _iter195 in UnlockCars)
 					{
-						oprot.WriteI32(_iter189);
+						oprot.WriteI32(_iter195);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter190 in UnlockDecals)
+					foreach (int _iter196 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter190);
+						oprot.WriteI32(_iter196);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list193 = iprot.ReadListBegin();
-								for( int _i193 = 0; _i193 < _list193.Count; ++_i193)
+								TList _list199 = iprot.ReadListBegin();
+								for( int _i199 = 0; _i199 < _list199.Count; ++_i199)
 								{
-									Prize _elem193;
-									_elem193 = new Prize();
-									_elem193.Read(iprot);
-									StagePrizes.Add(_elem193);
+									Prize _elem199;
+									_elem199 = new Prize();
+									_elem199.Read(iprot);
+									StagePrizes.Add(_elem199);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list194 = iprot.ReadListBegin();
-								for( int _i194 = 0; _i194 < _list194.Count; ++_i194)
+								TList _list200 = iprot.ReadListBegin();
+								for( int _i200 = 0; _i200 < _list200.Count; ++_i200)
 								{
-									CarClassTier _elem194;
-									_elem194 = new CarClassTier();
-									_elem194.Read(iprot);
-									CarClassTierRestrictions.Add(_elem194);
+									CarClassTier _elem200;
+									_elem200 = new CarClassTier();
+									_elem200.Read(iprot);
+									CarClassTierRestrictions.Add(_elem200);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter195 in StagePrizes)
+					foreach (Prize _iter201 in StagePrizes)
 					{
-						_iter195.Write(oprot);
+						_iter201.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter196 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter202 in CarClassTierRestrictions)
 					{
-						_iter196.Write(oprot);
+						_iter202.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map139 = iprot.ReadMapBegin();
-								for( int _i139 = 0; _i139 < _map139.Count; ++_i139)
+								TMap _map145 = iprot.ReadMapBegin();
+								for( int _i145 = 0; _i145 < _map145.Count; ++_i145)
 								{
-									long _key139;
-									int _val139;
-									_key139 = iprot.ReadI64();
-									_val139 = iprot.ReadI32();
-									PlayerCarLikes[_key139] = _val139;
+									long _key145;
+									int _val145;
+									_key145 = iprot.ReadI64();
+									_val145 = iprot.ReadI32();
+									PlayerCarLikes[_key145] = _val145;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map140 = iprot.ReadMapBegin();
-								for( int _i140 = 0; _i140 < _map140.Count; ++_i140)
+								TMap _map146 = iprot.ReadMapBegin();
+								for( int _i146 = 0; _i146 < _map146.Count; ++_i146)
 								{
-									long _key140;
-									WinRatio _val140;
-									_key140 = iprot.ReadI64();
-									_val140 = new WinRatio();
-									_val140.Read(iprot);
-									PlayerCarWinRatios[_key140] = _val140;
+									long _key146;
+									WinRatio _val146;
+									_key146 = iprot.ReadI64();
+									_val146 = new WinRatio();
+									_val146.Read(iprot);
+									PlayerCarWinRatios[_key146] = _val146;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter141 in PlayerCarLikes.Keys)
+					foreach (long _iter147 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter141);
-						oprot.WriteI32(PlayerCarLikes[_iter141]);
+						oprot.WriteI64(_iter147);
+						oprot.WriteI32(PlayerCarLikes[_iter147]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter142 in PlayerCarWinRatios.Keys)
+					foreach (long _iter148 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter142);
-						PlayerCarWinRatios[_iter142].Write(oprot);
+						oprot.WriteI64(_iter148);
+						PlayerCarWinRatios[_iter148].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

@@ -142,13 +142,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list143 = iprot.ReadListBegin();
-								for( int _i143 = 0; _i143 < _list143.Count; ++_i143)
+								TList _list149 = iprot.ReadListBegin();
+								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
 								{
-									TeamBonus _elem143;
-									_elem143 = new TeamBonus();
-									_elem143.Read(iprot);
-									Bonuses.Add(_elem143);
+									TeamBonus _elem149;
+									_elem149 = new TeamBonus();
+									_elem149.Read(iprot);
+									Bonuses.Add(_elem149);
 								}
 								iprot.ReadListEnd();
 							}
@@ -208,9 +208,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter144 in Bonuses)
+					foreach (TeamBonus _iter150 in Bonuses)
 					{
-						_iter144.Write(oprot);
+						_iter150.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -66,13 +66,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Messages = new List<TeamChatMessage>();
-								TList _list213 = iprot.ReadListBegin();
-								for( int _i213 = 0; _i213 < _list213.Count; ++_i213)
+								TList _list219 = iprot.ReadListBegin();
+								for( int _i219 = 0; _i219 < _list219.Count; ++_i219)
 								{
-									TeamChatMessage _elem213;
-									_elem213 = new TeamChatMessage();
-									_elem213.Read(iprot);
-									Messages.Add(_elem213);
+									TeamChatMessage _elem219;
+									_elem219 = new TeamChatMessage();
+									_elem219.Read(iprot);
+									Messages.Add(_elem219);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,13 +84,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Tickers = new List<Ticker>();
-								TList _list214 = iprot.ReadListBegin();
-								for( int _i214 = 0; _i214 < _list214.Count; ++_i214)
+								TList _list220 = iprot.ReadListBegin();
+								for( int _i220 = 0; _i220 < _list220.Count; ++_i220)
 								{
-									Ticker _elem214;
-									_elem214 = new Ticker();
-									_elem214.Read(iprot);
-									Tickers.Add(_elem214);
+									Ticker _elem220;
+									_elem220 = new Ticker();
+									_elem220.Read(iprot);
+									Tickers.Add(_elem220);
 								}
 								iprot.ReadListEnd();
 							}
@@ -118,9 +118,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Messages.Count));
-					foreach (TeamChatMessage _iter215 in Messages)
+					foreach (TeamChatMessage _iter221 in Messages)
 					{
-						_iter215.Write(oprot);
+						_iter221.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -133,9 +133,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter216 in Tickers)
+					foreach (Ticker _iter222 in Tickers)
 					{
-						_iter216.Write(oprot);
+						_iter222.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamEventMemberFullInfo>();
-								TList _list149 = iprot.ReadListBegin();
-								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
+								TList _list155 = iprot.ReadListBegin();
+								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
 								{
-									TeamEventMemberFullInfo _elem149;
-									_elem149 = new TeamEventMemberFullInfo();
-									_elem149.Read(iprot);
-									Members.Add(_elem149);
+									TeamEventMemberFullInfo _elem155;
+									_elem155 = new TeamEventMemberFullInfo();
+									_elem155.Read(iprot);
+									Members.Add(_elem155);
 								}
 								iprot.ReadListEnd();
 							}
@@ -151,9 +151,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamEventMemberFullInfo _iter150 in Members)
+					foreach (TeamEventMemberFullInfo _iter156 in Members)
 					{
-						_iter150.Write(oprot);
+						_iter156.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

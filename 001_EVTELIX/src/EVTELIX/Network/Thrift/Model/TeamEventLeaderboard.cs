@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list203 = iprot.ReadListBegin();
-								for( int _i203 = 0; _i203 < _list203.Count; ++_i203)
+								TList _list209 = iprot.ReadListBegin();
+								for( int _i209 = 0; _i209 < _list209.Count; ++_i209)
 								{
-									TeamEventLeaderboardEntry _elem203;
-									_elem203 = new TeamEventLeaderboardEntry();
-									_elem203.Read(iprot);
-									Teams.Add(_elem203);
+									TeamEventLeaderboardEntry _elem209;
+									_elem209 = new TeamEventLeaderboardEntry();
+									_elem209.Read(iprot);
+									Teams.Add(_elem209);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter204 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter210 in Teams)
 					{
-						_iter204.Write(oprot);
+						_iter210.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -87,13 +87,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								CarClassTiers = new THashSet<CarClassTier>();
-								TSet _set151 = iprot.ReadSetBegin();
-								for( int _i151 = 0; _i151 < _set151.Count; ++_i151)
+								TSet _set157 = iprot.ReadSetBegin();
+								for( int _i157 = 0; _i157 < _set157.Count; ++_i157)
 								{
-									CarClassTier _elem151;
-									_elem151 = new CarClassTier();
-									_elem151.Read(iprot);
-									CarClassTiers.Add(_elem151);
+									CarClassTier _elem157;
+									_elem157 = new CarClassTier();
+									_elem157.Read(iprot);
+									CarClassTiers.Add(_elem157);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -105,13 +105,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierKeys = new List<CarClassTierKey>();
-								TList _list152 = iprot.ReadListBegin();
-								for( int _i152 = 0; _i152 < _list152.Count; ++_i152)
+								TList _list158 = iprot.ReadListBegin();
+								for( int _i158 = 0; _i158 < _list158.Count; ++_i158)
 								{
-									CarClassTierKey _elem152;
-									_elem152 = new CarClassTierKey();
-									_elem152.Read(iprot);
-									CarClassTierKeys.Add(_elem152);
+									CarClassTierKey _elem158;
+									_elem158 = new CarClassTierKey();
+									_elem158.Read(iprot);
+									CarClassTierKeys.Add(_elem158);
 								}
 								iprot.ReadListEnd();
 							}
@@ -147,9 +147,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.Struct, CarClassTiers.Count));
-					foreach (CarClassTier _iter153 in CarClassTiers)
+					foreach (CarClassTier _iter159 in CarClassTiers)
 					{
-						_iter153.Write(oprot);
+						_iter159.Write(oprot);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -162,9 +162,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierKeys.Count));
-					foreach (CarClassTierKey _iter154 in CarClassTierKeys)
+					foreach (CarClassTierKey _iter160 in CarClassTierKeys)
 					{
-						_iter154.Write(oprot);
+						_iter160.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Layers = new List<DecalLayer>();
-								TList _list155 = iprot.ReadListBegin();
-								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
+								TList _list161 = iprot.ReadListBegin();
+								for( int _i161 = 0; _i161 < _list161.Count; ++_i161)
 								{
-									DecalLayer _elem155;
-									_elem155 = new DecalLayer();
-									_elem155.Read(iprot);
-									Layers.Add(_elem155);
+									DecalLayer _elem161;
+									_elem161 = new DecalLayer();
+									_elem161.Read(iprot);
+									Layers.Add(_elem161);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Layers.Count));
-					foreach (DecalLayer _iter156 in Layers)
+					foreach (DecalLayer _iter162 in Layers)
 					{
-						_iter156.Write(oprot);
+						_iter162.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

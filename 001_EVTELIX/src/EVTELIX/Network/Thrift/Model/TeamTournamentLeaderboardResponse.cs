@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Leaderboards = new List<TeamEventLeaderboard>();
-								TList _list217 = iprot.ReadListBegin();
-								for( int _i217 = 0; _i217 < _list217.Count; ++_i217)
+								TList _list223 = iprot.ReadListBegin();
+								for( int _i223 = 0; _i223 < _list223.Count; ++_i223)
 								{
-									TeamEventLeaderboard _elem217;
-									_elem217 = new TeamEventLeaderboard();
-									_elem217.Read(iprot);
-									Leaderboards.Add(_elem217);
+									TeamEventLeaderboard _elem223;
+									_elem223 = new TeamEventLeaderboard();
+									_elem223.Read(iprot);
+									Leaderboards.Add(_elem223);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Leaderboards.Count));
-					foreach (TeamEventLeaderboard _iter218 in Leaderboards)
+					foreach (TeamEventLeaderboard _iter224 in Leaderboards)
 					{
-						_iter218.Write(oprot);
+						_iter224.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -31,13 +31,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TickerParameter = new List<TickerParameter>();
-								TList _list159 = iprot.ReadListBegin();
-								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
+								TList _list165 = iprot.ReadListBegin();
+								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
 								{
-									TickerParameter _elem159;
-									_elem159 = new TickerParameter();
-									_elem159.Read(iprot);
-									TickerParameter.Add(_elem159);
+									TickerParameter _elem165;
+									_elem165 = new TickerParameter();
+									_elem165.Read(iprot);
+									TickerParameter.Add(_elem165);
 								}
 								iprot.ReadListEnd();
 							}
@@ -65,9 +65,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TickerParameter.Count));
-					foreach (TickerParameter _iter160 in TickerParameter)
+					foreach (TickerParameter _iter166 in TickerParameter)
 					{
-						_iter160.Write(oprot);
+						_iter166.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,12 +95,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list165 = iprot.ReadListBegin();
-								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
+								TList _list171 = iprot.ReadListBegin();
+								for( int _i171 = 0; _i171 < _list171.Count; ++_i171)
 								{
-									string _elem165;
-									_elem165 = iprot.ReadString();
-									ProductIds.Add(_elem165);
+									string _elem171;
+									_elem171 = iprot.ReadString();
+									ProductIds.Add(_elem171);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter166 in ProductIds)
+					foreach (string _iter172 in ProductIds)
 					{
-						oprot.WriteString(_iter166);
+						oprot.WriteString(_iter172);
 					}
 					oprot.WriteListEnd();
 				}

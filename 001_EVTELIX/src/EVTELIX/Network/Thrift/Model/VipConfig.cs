@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list167 = iprot.ReadListBegin();
-								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
+								TList _list173 = iprot.ReadListBegin();
+								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
 								{
-									VipLevel _elem167;
-									_elem167 = new VipLevel();
-									_elem167.Read(iprot);
-									Levels.Add(_elem167);
+									VipLevel _elem173;
+									_elem173 = new VipLevel();
+									_elem173.Read(iprot);
+									Levels.Add(_elem173);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter168 in Levels)
+					foreach (VipLevel _iter174 in Levels)
 					{
-						_iter168.Write(oprot);
+						_iter174.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -94,13 +94,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Purchases = new List<VipStatusPurchase>();
-								TList _list173 = iprot.ReadListBegin();
-								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
+								TList _list179 = iprot.ReadListBegin();
+								for( int _i179 = 0; _i179 < _list179.Count; ++_i179)
 								{
-									VipStatusPurchase _elem173;
-									_elem173 = new VipStatusPurchase();
-									_elem173.Read(iprot);
-									Purchases.Add(_elem173);
+									VipStatusPurchase _elem179;
+									_elem179 = new VipStatusPurchase();
+									_elem179.Read(iprot);
+									Purchases.Add(_elem179);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Purchases.Count));
-					foreach (VipStatusPurchase _iter174 in Purchases)
+					foreach (VipStatusPurchase _iter180 in Purchases)
 					{
-						_iter174.Write(oprot);
+						_iter180.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

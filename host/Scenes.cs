@@ -24,6 +24,8 @@ public static class Scenes
         Engine.Scenes["Lobby"] = () => Holder("Lobby", "LobbySceneInitializer");
         Engine.Scenes["Garage"] = () => Holder("Garage", "GarageSceneInitializer", "GarageAmbience", "GarageEnvironment");
         Engine.Scenes["Shop"] = () => Holder("Shop", "ShopSceneInitializer", "ShopEnvironment");
+        // The drift hub the map's drift event loads: its briefing.
+        Engine.Scenes["RaceDrift"] = () => Holder("RaceDrift", "DriftSceneInitializer");
         Engine.Scenes["Customization"] = () => Holder("Customization", "CustomizationSceneInitializer", "CustomizationEnvironment");
         // The drag strips: the race environment (camera, the player's controls and HUD, a start
         // point a lane) starts the race LoadRace asked for.

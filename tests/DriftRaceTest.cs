@@ -3,11 +3,12 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Job 17 from the start: a new player opens the drift briefing and starts the race, and picks
-/// the steering buttons on the controls screen; on the dock the car accelerates by itself, the player holds the right steering button and pulls the
+/// Job 17 from the start: a new player opens the drift scene (its briefing) as the map's drift
+/// event does, starts the race and picks the steering buttons on the controls screen; on the dock
+/// the car accelerates by itself, the player holds the right steering button and pulls the
 /// handbrake once at speed, so the rear slides out and the drift scores; when the race time is up
-/// the result screen shows the banked total, which the briefing's leaderboard then shows as the
-/// player's best.
+/// the result screen shows the banked total, which the drift leaderboard keeps as the player's
+/// best.
 /// </summary>
 public class DriftRaceTest : StartedGame
 {
@@ -20,9 +21,11 @@ public class DriftRaceTest : StartedGame
 		uiManager.GetScreen<FirstCarController>().OnOkPressed();
 		Engine.Run(2f);
 
-		var briefing = uiManager.Open<DriftBriefingScreen>();
-		Engine.Run(0.5f);
-		briefing.Init();
+		// As the map's drift event does.
+		uiManager.LoadScene("RaceDrift");
+		Engine.Run(2f);
+		var briefing = uiManager.GetScreen<DriftBriefingScreen>();
+		Assert.IsNotNull(briefing);
 		briefing.OnRacePressed();
 		Engine.Run(2f);
 		Assert.AreEqual("RaceDock", SceneManager.GetActiveScene().name);

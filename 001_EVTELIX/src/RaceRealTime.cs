@@ -19,16 +19,23 @@ public class RaceRealTime : TwoCarRace
 		return race.Distance;
 	}
 
+	/// <summary>
+	/// The matched race is read once the start is answered: offline, a race loaded with no search
+	/// before it gets its bot then.
+	/// </summary>
 	protected override void InitRace()
 	{
 		base.InitRace();
-		race = realtimeGameManager.SearchResponse.Race;
-		PlayerCar = settings.Profile.PlayerCars.CurrentCar;
-		PlayerCarGearboxTuning = PlayerCar.ActiveTuning;
-		OpponentGame = race.Opponent;
-		OpponentCar = new PlayerCar(settings.Cars, OpponentGame.OpponentCar);
-		Token = race.Token;
-		realtimeGameManager.SendStartRequest(response => StartRace(), LoadLobby);
+		realtimeGameManager.SendStartRequest(response =>
+		{
+			race = realtimeGameManager.SearchResponse.Race;
+			PlayerCar = settings.Profile.PlayerCars.CurrentCar;
+			PlayerCarGearboxTuning = PlayerCar.ActiveTuning;
+			OpponentGame = race.Opponent;
+			OpponentCar = new PlayerCar(settings.Cars, OpponentGame.OpponentCar);
+			Token = race.Token;
+			StartRace();
+		}, LoadLobby);
 	}
 
 	protected override void ReportFinish(CarBase finishCar, float time)

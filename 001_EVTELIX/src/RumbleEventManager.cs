@@ -18,7 +18,14 @@ public abstract class RumbleEventManager
 	[Inject]
 	protected EVTELIX.Settings settings;
 
-	public RumbleInfo CurrentRumbleInfo { get; protected set; }
+	/// <summary>
+	/// The rumble the player has entered, kept in the profile's session.
+	/// </summary>
+	public RumbleInfo CurrentRumbleInfo
+	{
+		get { return settings.Profile.Session.RumbleInfo; }
+		protected set { settings.Profile.Session.RumbleInfo = value; }
+	}
 
 	public RumbleConfig RumbleConfig { get; protected set; }
 

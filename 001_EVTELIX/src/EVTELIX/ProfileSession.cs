@@ -35,5 +35,10 @@ namespace EVTELIX
 		/// The rumble sets open to the player, as the rumble event manager last loaded them.
 		/// </summary>
 		public EVTELIX.Network.Thrift.Model.RumbleSets RumbleSets;
+
+		/// <summary>
+		/// The rumble the player has entered: its group, car, track and quest.
+		/// </summary>
+		public RumbleInfo RumbleInfo;
 	}
 }

@@ -69,7 +69,18 @@ public static class Scenes
         GameObject root = Holder(name, "DriftRaceEnvironment");
         Type environment = typeof(ServiceBindings).Assembly.GetType("DriftRaceEnvironment");
         if (environment != null)
-            environment.GetField("raceTrack").SetValue(root.GetComponent(environment), Enum.Parse(typeof(EVTELIX.Network.Thrift.Model.RaceTrack), track));
+        {
+            Component hud = root.GetComponent(environment);
+            environment.GetField("raceTrack").SetValue(hud, Enum.Parse(typeof(EVTELIX.Network.Thrift.Model.RaceTrack), track));
+            // The slider and the tilt only steer: the pedals beside them are the automatic ones.
+            Type pedals = typeof(ServiceBindings).Assembly.GetType("DriftHudAutoAcceleration");
+            foreach (string scheme in new[] { "sliderSteering", "gyroSteering" })
+            {
+                var steering = (Component)environment.GetField(scheme).GetValue(hud);
+                steering.GetType().GetField("accelerationControls", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .SetValue(steering, steering.gameObject.AddComponent(pedals));
+            }
+        }
         var road = new GameObject("Road");
         road.layer = LayerMask.NameToLayer(EVTELIX.Network.Thrift.Model.DriftRaceScene.ROAD_LAYER_NAME);
         road.transform.position = new Vector3(0f, 9.5f, 0f);

@@ -82,6 +82,9 @@ public partial class OfflineClient : Client
 		// The opponent's time supplied by the caller overwrites the one in the start response.
 		gameEvent.RaceStartResponse.OpponentGame.RaceDetails.RaceTime = opponentRaceTime;
 		gameEvent.RaceEndResponse = raceEndResponse;
+		// A blow reported by the race stays on the car until the garage repairs it.
+		if (engineBlown == true)
+			playerCar.EngineBlown = true;
 		onEndSuccess();
 	}
 

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: input of a device with no touches, keys or pads pressed; the host
-// passes a player's presses to the game through the screens' commands instead.
+// passes a player's presses to the game through the screens' commands instead; a caller may tap
+// the screen (Tap) for the game's own touch readers.
 namespace UnityEngine
 {
     public enum KeyCode
@@ -45,11 +46,21 @@ namespace UnityEngine
         static readonly Gyroscope gyroscope = new Gyroscope();
 
         public static Gyroscope gyro { get { return gyroscope; } }
-        public static int touchCount { get { return 0; } }
+        static Touch tap;
+        static int tapFrame = -1;
+
+        /// <summary>A finger lands at position: a touch that Began, seen in the next frame only.</summary>
+        public static void Tap(int fingerId, Vector2 position)
+        {
+            tap = new Touch { fingerId = fingerId, position = position, phase = TouchPhase.Began };
+            tapFrame = Time.frameCount + 1;
+        }
+
+        public static int touchCount { get { return tapFrame == Time.frameCount ? 1 : 0; } }
         public static bool touchSupported { get { return false; } }
         public static bool mousePresent { get { return false; } }
         public static Vector3 mousePosition { get { return Vector3.zero; } }
-        public static Touch GetTouch(int index) { throw new System.ArgumentException("Index out of bounds."); }
+        public static Touch GetTouch(int index) { if (index < touchCount) return tap; throw new System.ArgumentException("Index out of bounds."); }
         public static bool GetMouseButton(int button) { return false; }
         public static bool GetMouseButtonDown(int button) { return false; }
         public static bool GetKeyUp(KeyCode key) { return false; }

@@ -25,8 +25,11 @@ public class ShopScreensTests : StartedGame
 
 	private VMShopMain OpenShop()
 	{
-		uiManager.GetScreen<VMGarageMain>().CarsList();
-		Engine.Run(1f);
+		if (uiManager.GetScreen<VMCarsList>() == null)
+		{
+			uiManager.GetScreen<VMGarageMain>().CarsList();
+			Engine.Run(1f);
+		}
 		uiManager.GetScreen<VMCarsList>().OnCarsShopPressed();
 		Engine.Run(3f);
 		Assert.AreEqual("Shop", SceneManager.GetActiveScene().name);
@@ -38,6 +41,11 @@ public class ShopScreensTests : StartedGame
 	[Test]
 	public void ShopSellsTheCarForCashUnderTheNameGivenAndShortOfGoldLeadsToTheCurrencyShop()
 	{
+		// Back from the shop returns to the garage's car list, where the shop was opened.
+		OpenShop().OnBackPressed();
+		Engine.Run(3f);
+		Assert.AreEqual("Garage", SceneManager.GetActiveScene().name);
+		Assert.IsNotNull(uiManager.GetScreen<VMCarsList>());
 		var shop = OpenShop();
 		int cars = Settings.Profile.PlayerCars.Count;
 		// The license of every class level, as a player who has raced up the career holds.
@@ -135,7 +143,7 @@ public class ShopScreensTests : StartedGame
 	}
 
 	[Test]
-	public void ATintGoesIntoTheCartAndBuyingItPutsItOnTheCar()
+	public void TintAndPaintGoIntoTheCartAndBuyingItPutsThemOnTheCar()
 	{
 		var tint = OpenTint();
 		var context = (VMTintContext)tint.Context;
@@ -146,10 +154,20 @@ public class ShopScreensTests : StartedGame
 		Assert.IsInstanceOf<TintAction>(manager.GetAction(0));
 		int funds = Settings.Profile.Funds;
 
+		// The custom paint's colour picker turns to red: the body's paint joins the cart.
+		var paint = uiManager.Open<VMCustomPaint>();
+		Engine.Run(1f);
+		paint.GetComponentInChildren<CustomPaintColorMessager>().Widget.color = Color.red;
+		Engine.Run(0.5f);
+		Assert.AreEqual(2, manager.ActionsCount);
+		Assert.AreEqual(Color.red, ((CustomPaintAction)manager.GetAction(1)).Color);
+
 		bool bought = false;
 		manager.Buy(() => bought = true, e => Assert.Fail(e.Message));
 		Assert.IsTrue(bought);
-		Assert.AreEqual(context.TintsList.GetItem(1).Tint.Color, Settings.Profile.PlayerCars.CurrentCar.Customization.Tint.Color);
+		var customization = Settings.Profile.PlayerCars.CurrentCar.Customization;
+		Assert.AreEqual(context.TintsList.GetItem(1).Tint.Color, customization.Tint.Color);
+		Assert.AreEqual(Color.red.ColorToInt(), customization.Parts[CarPart.ALL].Color);
 		Assert.AreEqual(funds, Settings.Profile.Funds);
 		Assert.AreEqual(0, manager.ActionsCount);
 	}
@@ -165,6 +183,13 @@ public class ShopScreensTests : StartedGame
 		Assert.IsNotNull(preview);
 		Assert.IsFalse(((VMTintContext)tint.Context).PlaceCamera);
 		Assert.IsFalse(environment.viewCarController.enabled);
+
+		// Sharing the screenshot needs a Facebook login, which no one has here: the error is
+		// shown and the preview takes presses again.
+		preview.OnSharePressed();
+		Engine.Run(1f);
+		Assert.IsNotNull(uiManager.GetScreen<Alert>());
+		Assert.IsFalse(preview.InputLocked);
 
 		preview.OnBackPressed();
 		Engine.Run(1f);
@@ -199,5 +224,23 @@ public class ShopScreensTests : StartedGame
 		Assert.AreEqual("Blue Devil", car.Name);
 		Assert.AreEqual("Blue Devil", input.text);
 		Assert.IsNotNull(uiManager.GetScreen<Alert>());
+	}
+
+	[Test]
+	public void ACarBoughtForGoldCostsNoCash()
+	{
+		var shop = OpenShop();
+		Settings.Profile.Funds = 100000;
+		Settings.Profile.PremiumFunds = 1000;
+		EVTELIX.Cars.Car car = DependencyInjector.Resolve<EnvironmentManager>().GetEnvironment<ShopEnvironment>().CurrentStockCar;
+
+		shop.BuyCarForPremium();
+		Engine.Run(1f);
+		uiManager.GetScreen<RenameCarController>().OnOkPressed();
+		Engine.Run(3f);
+
+		Assert.AreEqual(car.Id, Settings.Profile.PlayerCars.CurrentCar.CarId);
+		Assert.AreEqual(1000 - car.PurchasePrice.PremiumAmount, Settings.Profile.PremiumFunds);
+		Assert.AreEqual(100000, Settings.Profile.Funds);
 	}
 }

@@ -276,7 +276,7 @@ public class UITestRumbleEvent : UITestWithRaces
         GameObject progressLabel = GameObject.Find("Leaderboard/ProgressQuest/ProgressAnimtion/Text-SliderCounter");
         // The counter is compared against the session's live progress rather than a fixed number,
         // since the race result updates it.
-        yield return WaitFor(() => progressLabel.GetComponent<Text>().text == settings.Profile.Session.RumbleInfo.Quest.CurrentProgress.ToString() + "/" + maxProgress);
+        yield return WaitFor(() => progressLabel.GetComponent<Text>().text == offlineRumbleEventManager.CurrentRumbleInfo.Quest.CurrentProgress.ToString() + "/" + maxProgress);
         yield return WaitFor(new ObjectAppeared("Leaderboard/ProgressQuest/ProgressAnimtion/ButtonClaim"));
         yield return Press("ButtonClaim");
         yield return WaitScreenAppeared<RewardPopupScreen>();

@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list197 = iprot.ReadListBegin();
-								for( int _i197 = 0; _i197 < _list197.Count; ++_i197)
+								TList _list201 = iprot.ReadListBegin();
+								for( int _i201 = 0; _i201 < _list201.Count; ++_i201)
 								{
-									Prize _elem197;
-									_elem197 = new Prize();
-									_elem197.Read(iprot);
-									StagePrizes.Add(_elem197);
+									Prize _elem201;
+									_elem201 = new Prize();
+									_elem201.Read(iprot);
+									StagePrizes.Add(_elem201);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list198 = iprot.ReadListBegin();
-								for( int _i198 = 0; _i198 < _list198.Count; ++_i198)
+								TList _list202 = iprot.ReadListBegin();
+								for( int _i202 = 0; _i202 < _list202.Count; ++_i202)
 								{
-									CarClassTier _elem198;
-									_elem198 = new CarClassTier();
-									_elem198.Read(iprot);
-									CarClassTierRestrictions.Add(_elem198);
+									CarClassTier _elem202;
+									_elem202 = new CarClassTier();
+									_elem202.Read(iprot);
+									CarClassTierRestrictions.Add(_elem202);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter199 in StagePrizes)
+					foreach (Prize _iter203 in StagePrizes)
 					{
-						_iter199.Write(oprot);
+						_iter203.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter200 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter204 in CarClassTierRestrictions)
 					{
-						_iter200.Write(oprot);
+						_iter204.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -431,15 +431,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map187 = iprot.ReadMapBegin();
-								for( int _i187 = 0; _i187 < _map187.Count; ++_i187)
+								TMap _map191 = iprot.ReadMapBegin();
+								for( int _i191 = 0; _i191 < _map191.Count; ++_i191)
 								{
-									GearboxTuningPreset _key187;
-									GearboxTuning _val187;
-									_key187 = (GearboxTuningPreset)iprot.ReadI32();
-									_val187 = new GearboxTuning();
-									_val187.Read(iprot);
-									TuningPresets[_key187] = _val187;
+									GearboxTuningPreset _key191;
+									GearboxTuning _val191;
+									_key191 = (GearboxTuningPreset)iprot.ReadI32();
+									_val191 = new GearboxTuning();
+									_val191.Read(iprot);
+									TuningPresets[_key191] = _val191;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -501,12 +501,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItemIds = new List<int>();
-								TList _list188 = iprot.ReadListBegin();
-								for( int _i188 = 0; _i188 < _list188.Count; ++_i188)
+								TList _list192 = iprot.ReadListBegin();
+								for( int _i192 = 0; _i192 < _list192.Count; ++_i192)
 								{
-									int _elem188;
-									_elem188 = iprot.ReadI32();
-									InventoryItemIds.Add(_elem188);
+									int _elem192;
+									_elem192 = iprot.ReadI32();
+									InventoryItemIds.Add(_elem192);
 								}
 								iprot.ReadListEnd();
 							}
@@ -635,10 +635,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter189 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter193 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter189);
-						TuningPresets[_iter189].Write(oprot);
+						oprot.WriteI32((int)_iter193);
+						TuningPresets[_iter193].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -707,9 +707,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, InventoryItemIds.Count));
-					foreach (int _iter190 in InventoryItemIds)
+					foreach (int _iter194 in InventoryItemIds)
 					{
-						oprot.WriteI32(_iter190);
+						oprot.WriteI32(_iter194);
 					}
 					oprot.WriteListEnd();
 				}

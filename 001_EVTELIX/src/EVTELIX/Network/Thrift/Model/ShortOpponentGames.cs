@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Games = new List<ShortOpponentGame>();
-								TList _list141 = iprot.ReadListBegin();
-								for( int _i141 = 0; _i141 < _list141.Count; ++_i141)
+								TList _list145 = iprot.ReadListBegin();
+								for( int _i145 = 0; _i145 < _list145.Count; ++_i145)
 								{
-									ShortOpponentGame _elem141;
-									_elem141 = new ShortOpponentGame();
-									_elem141.Read(iprot);
-									Games.Add(_elem141);
+									ShortOpponentGame _elem145;
+									_elem145 = new ShortOpponentGame();
+									_elem145.Read(iprot);
+									Games.Add(_elem145);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Games.Count));
-					foreach (ShortOpponentGame _iter142 in Games)
+					foreach (ShortOpponentGame _iter146 in Games)
 					{
-						_iter142.Write(oprot);
+						_iter146.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

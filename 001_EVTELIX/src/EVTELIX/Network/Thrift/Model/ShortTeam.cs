@@ -142,13 +142,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list147 = iprot.ReadListBegin();
-								for( int _i147 = 0; _i147 < _list147.Count; ++_i147)
+								TList _list151 = iprot.ReadListBegin();
+								for( int _i151 = 0; _i151 < _list151.Count; ++_i151)
 								{
-									TeamBonus _elem147;
-									_elem147 = new TeamBonus();
-									_elem147.Read(iprot);
-									Bonuses.Add(_elem147);
+									TeamBonus _elem151;
+									_elem151 = new TeamBonus();
+									_elem151.Read(iprot);
+									Bonuses.Add(_elem151);
 								}
 								iprot.ReadListEnd();
 							}
@@ -208,9 +208,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter148 in Bonuses)
+					foreach (TeamBonus _iter152 in Bonuses)
 					{
-						_iter148.Write(oprot);
+						_iter152.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

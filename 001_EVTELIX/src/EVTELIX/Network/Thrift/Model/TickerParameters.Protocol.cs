@@ -31,13 +31,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TickerParameter = new List<TickerParameter>();
-								TList _list163 = iprot.ReadListBegin();
-								for( int _i163 = 0; _i163 < _list163.Count; ++_i163)
+								TList _list167 = iprot.ReadListBegin();
+								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
 								{
-									TickerParameter _elem163;
-									_elem163 = new TickerParameter();
-									_elem163.Read(iprot);
-									TickerParameter.Add(_elem163);
+									TickerParameter _elem167;
+									_elem167 = new TickerParameter();
+									_elem167.Read(iprot);
+									TickerParameter.Add(_elem167);
 								}
 								iprot.ReadListEnd();
 							}
@@ -65,9 +65,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TickerParameter.Count));
-					foreach (TickerParameter _iter164 in TickerParameter)
+					foreach (TickerParameter _iter168 in TickerParameter)
 					{
-						_iter164.Write(oprot);
+						_iter168.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// What the last race cost the car, as the result screen lists it: each cost under the key of
-/// its label, the total under "maintenance8".
+/// What the last race cost the car, as the result screen (VMResultScreen) lists it: each cost
+/// under its localized label, the total under the label of "maintenance8".
 /// </summary>
 public class MaintenanceCalculator
 {
@@ -21,9 +21,9 @@ public class MaintenanceCalculator
 	{
 		Maintenances = new Dictionary<string, int>
 		{
-			{ "maintenance1", maintenanceCost },
-			{ "maintenance2", crashCost },
-			{ TOTAL_KEY, maintenanceCost + crashCost },
+			{ "maintenance1".Localize(), maintenanceCost },
+			{ "maintenance2".Localize(), crashCost },
+			{ TOTAL_KEY.Localize(), maintenanceCost + crashCost },
 		};
 	}
 }

@@ -24,6 +24,8 @@ public static class Scenes
         Engine.Scenes["Lobby"] = () => Holder("Lobby", "LobbySceneInitializer");
         Engine.Scenes["Garage"] = () => Holder("Garage", "GarageSceneInitializer", "GarageAmbience", "GarageEnvironment");
         Engine.Scenes["Shop"] = () => Holder("Shop", "ShopSceneInitializer", "ShopEnvironment");
+        // The drift hub the map's drift event loads: its briefing.
+        Engine.Scenes["RaceDrift"] = () => Holder("RaceDrift", "DriftSceneInitializer");
         Engine.Scenes["Customization"] = () => Holder("Customization", "CustomizationSceneInitializer", "CustomizationEnvironment");
         // The drag strips: the race environment (camera, the player's controls and HUD, a start
         // point a lane) starts the race LoadRace asked for.
@@ -67,7 +69,18 @@ public static class Scenes
         GameObject root = Holder(name, "DriftRaceEnvironment");
         Type environment = typeof(ServiceBindings).Assembly.GetType("DriftRaceEnvironment");
         if (environment != null)
-            environment.GetField("raceTrack").SetValue(root.GetComponent(environment), Enum.Parse(typeof(EVTELIX.Network.Thrift.Model.RaceTrack), track));
+        {
+            Component hud = root.GetComponent(environment);
+            environment.GetField("raceTrack").SetValue(hud, Enum.Parse(typeof(EVTELIX.Network.Thrift.Model.RaceTrack), track));
+            // The slider and the tilt only steer: the pedals beside them are the automatic ones.
+            Type pedals = typeof(ServiceBindings).Assembly.GetType("DriftHudAutoAcceleration");
+            foreach (string scheme in new[] { "sliderSteering", "gyroSteering" })
+            {
+                var steering = (Component)environment.GetField(scheme).GetValue(hud);
+                steering.GetType().GetField("accelerationControls", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .SetValue(steering, steering.gameObject.AddComponent(pedals));
+            }
+        }
         var road = new GameObject("Road");
         road.layer = LayerMask.NameToLayer(EVTELIX.Network.Thrift.Model.DriftRaceScene.ROAD_LAYER_NAME);
         road.transform.position = new Vector3(0f, 9.5f, 0f);

@@ -18,6 +18,10 @@ public static class Scenes
             start.AddComponent<ServiceBindings>();
             start.AddComponent<RuntimeTestExecutor>();
         };
+        // The first scene: its one screen routes the player on.
+        Engine.Scenes["FirstScene"] = () => Holder("FirstScene", "FirstSceneInitializer");
+        // The race tutorial: the drag strip with the tutorial's race in it.
+        Engine.Scenes["RaceTutorial"] = () => DragStrip("RaceTutorial", "RaceTutorial");
         Engine.Scenes["Lobby"] = () => Holder("Lobby", "LobbySceneInitializer");
         Engine.Scenes["Garage"] = () => Holder("Garage", "GarageSceneInitializer", "GarageAmbience", "GarageEnvironment");
         Engine.Scenes["Shop"] = () => Holder("Shop", "ShopSceneInitializer", "ShopEnvironment");
@@ -49,6 +53,11 @@ public static class Scenes
         var opponentLane = environment.GetType().GetField("startPointOpponent")?.GetValue(environment) as Transform;
         if (opponentLane != null)
             opponentLane.position = new Vector3(0f, 0f, 4f);
+        // The race camera carries its screen fade, as the race scenes' camera does.
+        var camera = environment.GetType().GetField("mainCamera")?.GetValue(environment) as Camera;
+        Type fade = typeof(ServiceBindings).Assembly.GetType("ScreenFade");
+        if (camera != null && fade != null && camera.GetComponent(fade) == null)
+            camera.gameObject.AddComponent(fade);
     }
 
     /// <summary>

@@ -18,6 +18,35 @@ public abstract class StartedGame
 	{
 		data = Path.Combine(Path.GetTempPath(), "offline-start-" + Guid.NewGuid());
 		Start();
+		if (!StopsAtTutorial)
+			PassTutorial();
+	}
+
+	/// <summary>
+	/// A fixture about the race tutorial starts the new player in it; the others have the player
+	/// go through it first (it ends in the garage, on the no-profile screen).
+	/// </summary>
+	protected virtual bool StopsAtTutorial
+	{
+		get { return false; }
+	}
+
+	/// <summary>
+	/// The player's presses through the tutorial: each prompt's button, and a gear shift whenever
+	/// the HUD grades the rpm perfect, until the garage has loaded.
+	/// </summary>
+	protected void PassTutorial()
+	{
+		for (int frame = 0; frame < 3000 && SceneManager.GetActiveScene().name == "RaceTutorial"; frame++)
+		{
+			DragHud hud = UnityEngine.Object.FindObjectOfType<DragHud>();
+			if (hud != null && hud.AccelTutor)
+				hud.AcceleratorDown();
+			else if (hud != null && (hud.GearUpTutor || hud.RpmGrade == EVTELIX.Network.Thrift.Model.Grade.PERFECT))
+				hud.Gear();
+			Engine.Frame(1f / 30f);
+		}
+		Engine.Run(2f);
 	}
 
 	/// <summary>
@@ -26,14 +55,13 @@ public abstract class StartedGame
 	protected void Start()
 	{
 		Environment.SetEnvironmentVariable("GAME_DATA_DIR", data);
-		// A start is a new process: what the last one kept across scenes (the UI root, loading
-		// screens still waiting to load a scene) goes with it.
-		foreach (Transform kept in UnityEngine.Object.FindObjectsOfType<Transform>())
-		{
-			if (kept != null && kept.parent == null)
-				UnityEngine.Object.DestroyImmediate(kept.gameObject);
-		}
+		// A start is a new process: every object of the last one goes (the UI root and loading
+		// screens kept across scenes, inactive ones too), with its coroutines, delayed calls and
+		// loaded assets, and time runs at its normal rate again.
+		Engine.NewProcess();
 		DependencyInjector.components.Clear();
+		SceneInitializer.OverrideScreenPrefab = null;
+		ViewModelAbstract.HardwareBackLocked = false;
 		// The UI root's caches are static, so a new process starts them empty.
 		foreach (var field in typeof(UIRootManager).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public))
 		{
@@ -46,7 +74,9 @@ public abstract class StartedGame
 		Scenes.Register();
 		Prefabs.Register();
 		SceneManager.LoadScene(0);
-		Engine.Run(0.5f);
+		// The first scene routes on: a new player to the race tutorial, which loads behind the
+		// loading screen and stops at its first prompt; a returning one to the garage.
+		Engine.Run(3f);
 	}
 
 	protected static Settings Settings

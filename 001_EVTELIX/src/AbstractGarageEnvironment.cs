@@ -23,6 +23,11 @@ public abstract class AbstractGarageEnvironment : MonoBehaviour
 	public float initialCarAngle;
 
 	/// <summary>
+	/// Moves the camera to the pose each screen frames the car at.
+	/// </summary>
+	public GarageCameraMover cameraMover;
+
+	/// <summary>
 	/// Set while a screen wants the profile sync to wait; the garage's main screen clears it.
 	/// </summary>
 	[NonSerialized]
@@ -56,24 +61,55 @@ public abstract class AbstractGarageEnvironment : MonoBehaviour
 	}
 
 	/// <summary>
+	/// A car that no profile owns (the tutorial's test car), shown as an owned one is.
+	/// </summary>
+	public void ShowOfflineCar(PlayerCar playerCar, Action onShown)
+	{
+		ShowPlayerCar(playerCar, onShown);
+	}
+
+	/// <summary>
 	/// Puts the car on the podium at its initial angle; onShown runs once it stands there.
 	/// </summary>
 	private void ShowCar(Car stockCar, PlayerCar playerCar, Action onShown)
 	{
-		if (CurrentCar != null)
-			Destroy(CurrentCar.gameObject);
-		Transform podium = podiumTransform != null ? podiumTransform : transform;
 		GameObject prefab = carAssetManager.LoadCarPrefab(stockCar.AssetName);
-		GameObject carObject = prefab != null ? prefab.Instantiate(podium) : new GameObject(stockCar.AssetName);
-		carObject.transform.SetParent(podium, false);
+		GameObject carObject = prefab != null ? prefab.Instantiate(PodiumTransform) : new GameObject(stockCar.AssetName);
 		CarGarage car = carObject.GetComponent<CarGarage>();
 		if (car == null)
 			car = carObject.AddComponent<CarGarage>();
 		car.Init(stockCar, playerCar);
+		SetCurrentCar(car, onShown);
+	}
+
+	private Transform PodiumTransform
+	{
+		get { return podiumTransform != null ? podiumTransform : transform; }
+	}
+
+	/// <summary>
+	/// Clears the podium for a car that is being made; the next SetCurrentCar puts it there.
+	/// </summary>
+	public void PrepareLoadingCar()
+	{
+		if (CurrentCar != null)
+			Destroy(CurrentCar.gameObject);
+		CurrentCar = null;
+	}
+
+	/// <summary>
+	/// Puts a car made elsewhere on the podium in place of the one shown; onLoaded runs once it
+	/// stands there.
+	/// </summary>
+	public void SetCurrentCar(CarGarage car, Action onLoaded)
+	{
+		if (CurrentCar != null && CurrentCar != car)
+			Destroy(CurrentCar.gameObject);
+		car.transform.SetParent(PodiumTransform, false);
 		CurrentCar = car;
-		podium.localRotation = Quaternion.Euler(0f, initialCarAngle, 0f);
+		PodiumTransform.localRotation = Quaternion.Euler(0f, initialCarAngle, 0f);
 		OnCarShown(car);
-		onShown.FireEvent();
+		onLoaded.FireEvent();
 	}
 
 	protected virtual void OnCarShown(CarGarage car) {}

@@ -1,5 +1,4 @@
 using System;
-using SoundEngine;
 using UnityEngine;
 using UnityEngine.Video;
 using EVTELIX.Extensions;

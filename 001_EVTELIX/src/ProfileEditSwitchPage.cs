@@ -3,6 +3,7 @@ using EVTELIX.Network.Thrift.Model;
 using N2O.Util;
 using UnityEngine;
 using UnityEngine.UI;
+using Profile = EVTELIX.Profile;
 
 /// <summary>
 /// Account page: shows the active profile, opens the edit popups, links social accounts and lists

@@ -2,7 +2,6 @@ using UnityEngine;
 using Sfs2X.Entities.Data;
 using System.Security.Cryptography;
 using I2.Loc;
-using PriroTo.Utils;
 
 public class RestorePasswordScreenController : NguiScreenController
 {

@@ -116,13 +116,30 @@ public class UIManager : UIRootManager
 				if (current.Shown)
 					onShown.FireEvent();
 				else
-					current.Events.OnShown.Add(onShown);
+					Once(current, onShown);
 				return current as T;
 			}
 			T screen = owner.Create<T>(prefab);
 			current = screen;
-			screen.Events.OnShown.Add(onShown);
+			Once(screen, onShown);
 			return screen;
+		}
+
+		/// <summary>
+		/// onShown belongs to this showing only: a loading screen shown again later (its layer
+		/// hidden and shown) does not run it twice.
+		/// </summary>
+		private static void Once(ScreenController screen, Action onShown)
+		{
+			if (onShown == null)
+				return;
+			Action once = null;
+			once = () =>
+			{
+				screen.Events.OnShown.Remove(once);
+				onShown();
+			};
+			screen.Events.OnShown.Add(once);
 		}
 
 		/// <summary>

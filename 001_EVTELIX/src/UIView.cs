@@ -241,4 +241,17 @@ public class UIView : MonoBehaviour
 			}
 		}
 	}
+
+	/// <summary>
+	/// Closes the view and loads the scene; the scene opens T as its first screen when given.
+	/// </summary>
+	public void CloseAndChangeScene(string sceneName)
+	{
+		Close(viewModel => DependencyInjector.Resolve<UIManager>().LoadScene(sceneName));
+	}
+
+	public void CloseAndChangeScene<T>(string sceneName) where T : BaseScreenController
+	{
+		Close(viewModel => DependencyInjector.Resolve<UIManager>().LoadScene<T>(sceneName));
+	}
 }

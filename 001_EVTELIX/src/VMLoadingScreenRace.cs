@@ -1,7 +1,5 @@
 using EVTELIX;
 using Car = EVTELIX.Cars.Car;
-using N2O.Tuning;
-using N2O.Musics;
 using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 

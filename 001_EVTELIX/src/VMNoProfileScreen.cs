@@ -1,5 +1,4 @@
 using System;
-using rmGUI.Core;
 using UnityEngine;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
@@ -128,7 +127,7 @@ public class VMNoProfileScreen : VMGarageSideScreen
 		buttonPressed = true;
 		
 		// buttonPressed stays set because the screen is closing.
-		CloseScreen(() => uiManager.Open<VMSignInScreen>());
+		CloseScreen(() => uiManager.Open<SignInScreen>());
 	}
 	
 	protected override void OnHardwareBackPressed ()

@@ -17,7 +17,7 @@ public class VMZeroScreen : ViewModelAbstract
 
 		if (isAccountCreated)
 		{
-			View.CloseAndChangeScene <VMWelcomeScreen>("Garage");
+			View.CloseAndChangeScene <WelcomeScreen>("Garage");
 		}
 		else
 		{

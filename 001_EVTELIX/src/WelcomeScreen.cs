@@ -23,6 +23,7 @@ public class WelcomeScreen : PlanimatedScreen
     [Inject] private ApplicationEventDispatcher applicationEventDispatcher;
     [Inject] private EVTELIX.Network.Client client;
     [Inject] private CarFactory carFactory;
+    [Inject] private SystemTools systemTools;
     [Inject] private OfflineCarFactory offlineCarFactory;
 
     [SerializeField] private OfflineTestCarManager.TestPlayerCar tutorialCar;

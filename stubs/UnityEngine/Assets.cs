@@ -17,6 +17,9 @@ namespace UnityEngine
         /// folder as a text asset, or else a blank placeholder of the type asked for (a prefab when
         /// no type is asked). A text asset with no file is missing, as it is in Unity.
         /// </summary>
+        /// <summary>A new process has loaded nothing yet.</summary>
+        internal static void Forget() { loaded.Clear(); }
+
         public static Object Load(string path) { return Load(path, null); }
         public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
         public static Object Load(string path, Type systemTypeInstance)

@@ -99,8 +99,12 @@ namespace UnityEngine
                 toStart.Remove(m);
                 if (!m.started) { m.started = true; Call(m, "Start"); }
             }
-            foreach (var m in Live().ToArray()) if (m.enabled && !m.destroyed && m.started) Call(m, "FixedUpdate");
-            Run(Phase.Fixed);
+            // Fixed steps follow the scaled clock: while time stands still (timeScale 0) none runs.
+            if (Time.timeScale > 0f)
+            {
+                foreach (var m in Live().ToArray()) if (m.enabled && !m.destroyed && m.started) Call(m, "FixedUpdate");
+                Run(Phase.Fixed);
+            }
             Triggers();
             foreach (var t in timers.ToArray())
             {
@@ -121,11 +125,32 @@ namespace UnityEngine
         public static void Pause(bool paused) { foreach (var m in Live().ToArray()) Call(m, "OnApplicationPause", paused); }
         internal static void Quit() { foreach (var m in Live().ToArray()) Call(m, "OnApplicationQuit"); }
 
-        /// <summary>Runs frames until the given time of play has passed.</summary>
+        /// <summary>
+        /// A new process of the game: every object gone (inactive and kept ones too), no script
+        /// waiting to start, no coroutine or delayed call, loaded assets and player preferences
+        /// read afresh, time running at its normal rate.
+        /// </summary>
+        public static void NewProcess()
+        {
+            foreach (var go in GameObject.all.ToArray())
+                if (go.transform.parent == null) go.DestroyNow();
+            GameObject.all.Clear();
+            running.Clear();
+            timers.Clear();
+            toStart.Clear();
+            endOfFrame.Clear();
+            Resources.Forget();
+            PlayerPrefs.Forget();
+            Time.timeScale = 1f;
+            AudioListener.volume = 1f;
+        }
+
+        /// <summary>Runs frames until the given real time has passed.</summary>
         public static void Run(float seconds, float deltaTime = 1f / 30f)
         {
-            float until = Time.time + seconds;
-            while (Time.time < until) Frame(deltaTime);
+            // The host's frames run in real time, whether or not the game has stopped its clock.
+            float until = Time.unscaledTime + seconds;
+            while (Time.unscaledTime < until) Frame(deltaTime);
         }
 
         /// <summary>Unloads the scene objects that are not kept, and builds the named scene from the table.</summary>

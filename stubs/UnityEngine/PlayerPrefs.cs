@@ -27,6 +27,9 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>A new process reads the preferences from its data folder again.</summary>
+        internal static void Forget() { values = null; }
+
         static string Escape(string s) { return s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r"); }
         static string Unescape(string s)
         {

@@ -22,9 +22,14 @@ public static class Scenes
         Engine.Scenes["FirstScene"] = () => Holder("FirstScene", "FirstSceneInitializer");
         // The race tutorial: the drag strip with the tutorial's race in it.
         Engine.Scenes["RaceTutorial"] = () => DragStrip("RaceTutorial", "RaceTutorial");
+        // The test scene: the UI-test runner runs the fixture named at launch, the meter measures
+        // frame rate and memory meanwhile.
+        Engine.Scenes["run-tests"] = () => Holder("run-tests", "UITestsRunnerOnline", "FpsMeter");
         Engine.Scenes["Lobby"] = () => Holder("Lobby", "LobbySceneInitializer");
         Engine.Scenes["Garage"] = () => Holder("Garage", "GarageSceneInitializer", "GarageAmbience", "GarageEnvironment");
         Engine.Scenes["Shop"] = () => Holder("Shop", "ShopSceneInitializer", "ShopEnvironment");
+        // The drift hub the map's drift event loads: its briefing.
+        Engine.Scenes["RaceDrift"] = () => Holder("RaceDrift", "DriftSceneInitializer");
         Engine.Scenes["Customization"] = () => Holder("Customization", "CustomizationSceneInitializer", "CustomizationEnvironment");
         // The drag strips: the race environment (camera, the player's controls and HUD, a start
         // point a lane) starts the race LoadRace asked for.
@@ -32,7 +37,11 @@ public static class Scenes
         {
             string scene = "Race" + track;
             SceneManager.BuildScenes.Add(scene);
-            Engine.Scenes[scene] = () => DragStrip(scene);
+            // The docks are the drift tracks.
+            if (track == "Dock" || track == "DockDay")
+                Engine.Scenes[scene] = () => DriftTrack(scene, track);
+            else
+                Engine.Scenes[scene] = () => DragStrip(scene);
         }
         // The map's event race: the strip with its race in the scene (with the semaphore or without).
         foreach (string scene in new[] { "Race", "RaceReaction" })
@@ -58,6 +67,33 @@ public static class Scenes
         Type fade = typeof(ServiceBindings).Assembly.GetType("ScreenFade");
         if (camera != null && fade != null && camera.GetComponent(fade) == null)
             camera.gameObject.AddComponent(fade);
+    }
+
+    /// <summary>
+    /// A drift track: the race environment (camera, HUD, the track it is) on a flat road, its top
+    /// at the height of the offline drift config's start point (y 10), on the road layer.
+    /// </summary>
+    static void DriftTrack(string name, string track)
+    {
+        GameObject root = Holder(name, "DriftRaceEnvironment");
+        Type environment = typeof(ServiceBindings).Assembly.GetType("DriftRaceEnvironment");
+        if (environment != null)
+        {
+            Component hud = root.GetComponent(environment);
+            environment.GetField("raceTrack").SetValue(hud, Enum.Parse(typeof(EVTELIX.Network.Thrift.Model.RaceTrack), track));
+            // The slider and the tilt only steer: the pedals beside them are the automatic ones.
+            Type pedals = typeof(ServiceBindings).Assembly.GetType("DriftHudAutoAcceleration");
+            foreach (string scheme in new[] { "sliderSteering", "gyroSteering" })
+            {
+                var steering = (Component)environment.GetField(scheme).GetValue(hud);
+                steering.GetType().GetField("accelerationControls", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .SetValue(steering, steering.gameObject.AddComponent(pedals));
+            }
+        }
+        var road = new GameObject("Road");
+        road.layer = LayerMask.NameToLayer(EVTELIX.Network.Thrift.Model.DriftRaceScene.ROAD_LAYER_NAME);
+        road.transform.position = new Vector3(0f, 9.5f, 0f);
+        road.AddComponent<BoxCollider>().size = new Vector3(4000f, 1f, 4000f);
     }
 
     /// <summary>

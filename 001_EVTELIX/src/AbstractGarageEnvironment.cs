@@ -23,7 +23,7 @@ public abstract class AbstractGarageEnvironment : MonoBehaviour
 	public float initialCarAngle;
 
 	/// <summary>
-	/// Moves the camera to the pose each screen frames the car at.
+	/// Moves the scene camera to the framing the open screen asks for.
 	/// </summary>
 	public GarageCameraMover cameraMover;
 

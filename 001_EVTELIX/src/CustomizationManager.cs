@@ -35,7 +35,7 @@ public abstract class CustomizationManager
 
 	public CustomizationColor CurrentTint
 	{
-		get { return current.Tint; }
+		get { return current != null ? current.Tint : null; }
 	}
 
 	private string DraftPath
@@ -85,6 +85,16 @@ public abstract class CustomizationManager
 	public void DoTint(CustomizationColor tint)
 	{
 		current.Tint = tint;
+		applier.ApplyAll(current);
+		UpdateActions();
+	}
+
+	/// <summary>
+	/// Paints the part (ALL: the whole body) in the colour and finish.
+	/// </summary>
+	public void DoCustomPaint(CarPart part, PaintFinishType finish, UnityEngine.Color color)
+	{
+		current.Parts[part] = new CarCustomizationData.CarPartInfo(finish, color);
 		applier.ApplyAll(current);
 		UpdateActions();
 	}
@@ -200,6 +210,12 @@ public abstract class CustomizationManager
 		actions.Clear();
 		if (current.Tint != null && (saved.Tint == null || saved.Tint.Color != current.Tint.Color))
 			actions.Add(new TintAction(null, current.Tint));
+		foreach (var part in current.Parts)
+		{
+			CarCustomizationData.CarPartInfo old;
+			if (part.Value.Color.HasValue && (!saved.Parts.TryGetValue(part.Key, out old) || old.Color != part.Value.Color || old.FinishType != part.Value.FinishType))
+				actions.Add(new CustomPaintAction(null, part.Key, part.Value.FinishType ?? PaintFinishType.GLOSS, part.Value.Color.Value));
+		}
 
 		for (int i = 0; i < CarCustomizationData.DecalViewCount; i++)
 		{

@@ -26,8 +26,6 @@ public class FullPlayerStatistics : FullStatistics
 
 	public float BestTime { get; set; }
 
-	public bool IsTestDrive { get; set; }
-
 	public int PreviousRaceNum { get; set; }
 
 	public RaceAwards Awards
@@ -93,6 +91,7 @@ public class FullPlayerStatistics : FullStatistics
 		PlayerCar = playerCar;
 		PlayerId = profile.Id;
 		PlayerName = profile.Username;
+		Rating = profile.GetRating(playerCar);
 	}
 
 	/// <summary>
@@ -107,6 +106,8 @@ public class FullPlayerStatistics : FullStatistics
 		var start = NewSwitch(SwitchType.START, grade, 0f, 0f);
 		start.Rpm = Mathf.RoundToInt(rpm);
 		SwitchDataList.Insert(0, start);
+		// The launch is the race's first mark (distance 0) in the result's distance data.
+		DistanceData[Distance.DISTANCE_0] = start;
 	}
 
 	/// <summary>A pending blueprint got its storage slot.</summary>

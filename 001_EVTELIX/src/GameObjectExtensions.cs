@@ -16,6 +16,14 @@ public static class GameObjectExtensions
 	}
 
 	/// <summary>
+	/// The same check for plain objects (data contexts), which only a null reference fails.
+	/// </summary>
+	public static bool IsNull(this object obj)
+	{
+		return obj == null;
+	}
+
+	/// <summary>
 	/// True when the component is gone or its game object is being destroyed, so a late callback
 	/// must not touch it.
 	/// </summary>
@@ -156,6 +164,15 @@ public static class GameObjectExtensions
 	public static void DestroyChildren(this Component component)
 	{
 		component.transform.DestroyChildren();
+	}
+
+	/// <summary>
+	/// Runs the action on each direct child of the component's object.
+	/// </summary>
+	public static void ForEachTransformChild(this Component component, System.Action<Transform> action)
+	{
+		foreach (Transform child in component.transform)
+			action(child);
 	}
 
 	/// <summary>

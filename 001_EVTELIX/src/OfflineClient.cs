@@ -169,9 +169,10 @@ public partial class OfflineClient : Client
             newCar.Name = newCarName;
         }
 		profile.PlayerCars.Add(newCar);
-        // Both balances are reduced by the price without regard to which price fields are set.
-        profile.Funds -= price.Amount;
-        profile.PremiumFunds -= price.PremiumAmount;
+        // Each balance is reduced by the part of the price that is set: a car bought for gold
+        // leaves its cash price unset, and the cash out.
+        if (price.__isset.amount) profile.Funds -= price.Amount;
+        if (price.__isset.premiumAmount) profile.PremiumFunds -= price.PremiumAmount;
         PurchaseCarResponse response = new PurchaseCarResponse();
         response.PlayerCarId = newCar.Id;
         onSuccess.Invoke(response);
@@ -467,6 +468,8 @@ public partial class OfflineClient : Client
 		// Purchased slots are increased on the Thrift copy passed to UpdateProfile, not on the
 		// Profile object.
 		updatedProfile.InventoryPurchasedSlots += quantity;
+		// The pending items claimed with the slots move into the bought slots.
+		MovePendingItems(updatedProfile, pendingItems);
 		UpdateProfile(settings_.Profile, updatedProfile, null, null);
 		onSuccess();
 	}
@@ -482,6 +485,8 @@ public partial class OfflineClient : Client
 		{
 			if (item.InventoryItem.Id == inventoryId) {
 				profile.MarketItemsOnSale.Remove(item);
+				// The recalled item comes back to the storage.
+				profile.InventoryItems.Add(item.InventoryItem);
 				break;
 			}
 		}
@@ -515,7 +520,7 @@ public partial class OfflineClient : Client
 
 	public override void MarketSale(int inventoryId, Price price, Price slotPrice, Action onSuccess, Action<Exception> onFailure)
 	{
-		onSuccess();
+		PutOnSale(inventoryId, price, slotPrice, onSuccess, onFailure);
 	}
 
 	public override void GetShortProfile(long profileId, Action<GetShortProfileResponse> onSuccess, Action<Exception> onFailure)
@@ -601,5 +606,13 @@ public partial class OfflineClient : Client
 	public override void GetPremiumOffer(Profile profile, Action onSuccess, Action<Exception> onFailure)
 	{
 		onSuccess();
+	}
+
+	/// <summary>
+	/// The offline game has no teams, so no team tournament takes registrations.
+	/// </summary>
+	public override void TeamEventsRegister(Profile profile, PlayerCar playerCar, int? eventId, Action<TeamEventRegisterResponse, bool> onSuccess, Action<Exception, bool> onFailure, Action<TeamEventRegisterResponse> onRestrictionError)
+	{
+		onSuccess.Fire(new TeamEventRegisterResponse { TeamEventsRegistrationInfo = new List<TeamEventRegistrationInfo>(), Registered = false }, false);
 	}
 }

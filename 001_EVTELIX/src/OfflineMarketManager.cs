@@ -15,6 +15,8 @@ public class OfflineMarketManager : MarketManager
     private ApplicationEventDispatcher applicationEventDispatcher;
     [Inject]
     private ResponseHandler responseHandler;
+    [Inject]
+    private EVTELIX.Network.Client client;
 
     private List<InventoryItemModel> marketItemModels = new List<InventoryItemModel>(0);
 
@@ -111,6 +113,8 @@ public class OfflineMarketManager : MarketManager
         // The snapshot goes to responseHandler with a version one above the current profile's.
         profileThrift.Version = p.Version + 1;
         profileThrift.InventoryPurchasedSlots += quantity;
+        // The pending items claimed with the slots move into the bought slots.
+        OfflineClient.MovePendingItems(profileThrift, pendingItems);
 
         responseHandler.Profile(profileThrift);
         onSuccess();
@@ -199,6 +203,7 @@ public class OfflineMarketManager : MarketManager
             if (item.InventoryItem.Id == inventoryId)
             {
                 profile.MarketItemsOnSale.Remove(item);
+                profile.InventoryItems.Add(item.InventoryItem);
                 break;
             }
         }
@@ -222,8 +227,15 @@ public class OfflineMarketManager : MarketManager
     {
         var p = settings.Profile;
 
-        // slotPrice is not used, and onFailure is never called.
+        // A slot price buys the storage slot the lot takes when the storage is full; onFailure is
+        // never called.
         p.InventoryItems.Add(marketItem.InventoryItem);
+        if (slotPrice != null)
+        {
+            p.Funds -= slotPrice.Amount;
+            p.PremiumFunds -= slotPrice.PremiumAmount;
+            p.Thrift.InventoryPurchasedSlots += 1;
+        }
 
         p.Funds -= marketItem.Price.Amount;
         p.PremiumFunds -= marketItem.Price.PremiumAmount;
@@ -237,8 +249,8 @@ public class OfflineMarketManager : MarketManager
 
     public override void MarketSale(int inventoryId, Price price, Price slotPrice, Action onSuccess, Action<Exception> onFailure)
     {
-        // Reports success without changing the profile.
-        onSuccess();
+        // The offline client moves the item from the inventory to the player's lots.
+        client.MarketSale(inventoryId, price, slotPrice, () => { UpdateAuctionItems(); onSuccess(); }, onFailure);
     }
 
     /// <summary>

@@ -16,10 +16,19 @@ public abstract class QuickGettersMonoBehaviour : MonoBehaviour
 	private BoxCollider boxCollider;
 	private UIViewAnimatorAbstract viewAnimator;
 	private NguiLayouts.Lists.NguiLayoutListAbstract parentListLayout;
+	private NGUIExtensions.UIPanelDraggable draggablePanel;
 
 	public Transform CachedTransform
 	{
 		get { return cachedTransform != null ? cachedTransform : (cachedTransform = GetComponent<Transform>()); }
+	}
+
+	/// <summary>
+	/// The screen this object lies in; null when none.
+	/// </summary>
+	public DeprecatedViewModelAbstract ViewModel
+	{
+		get { return GetComponentInParent<DeprecatedViewModelAbstract>(); }
 	}
 
 	public UIWidget Widget
@@ -71,5 +80,14 @@ public abstract class QuickGettersMonoBehaviour : MonoBehaviour
 	public NguiLayouts.Lists.NguiLayoutListAbstract ParentListLayout
 	{
 		get { return parentListLayout != null ? parentListLayout : (parentListLayout = gameObject.GetFirstParentByType<NguiLayouts.Lists.NguiLayoutListAbstract>(false)); }
+	}
+
+	/// <summary>
+	/// The draggable panel this object sits in (itself or the nearest one above), which its drags
+	/// move.
+	/// </summary>
+	public NGUIExtensions.UIPanelDraggable DraggablePanel
+	{
+		get { return draggablePanel != null ? draggablePanel : (draggablePanel = gameObject.GetFirstParentByType<NGUIExtensions.UIPanelDraggable>()); }
 	}
 }

@@ -38,15 +38,15 @@ public class RaceTutorial : SingleCarRace
 
 	/// <summary>
 	/// A car of this model that no profile owns, for the tutorial and the garage before a profile
-	/// exists: customised as given, at the tier asked for, driving on the physics template given
-	/// (the car's own when there is none).
+	/// exists: customised as given, driving on the physics template given (which gets the car's
+	/// own data when it has no CarX set-up).
 	/// </summary>
 	public static PlayerCar CreatePlayerCar(string assetName, Customization customization, Tier tier, GameObject physicsPrefab)
 	{
 		var offline = DependencyInjector.Resolve<OfflineModeManager>();
+		// The stock car is the one the player may own later, so it keeps its own tier: offline a
+		// car has one tier, and the tutorial's (RACE) only names how the car is shown.
 		Car stockCar = offline.getStockCar(assetName);
-		if (stockCar.Thrift.Tier != tier)
-			stockCar.Thrift.Tier = tier;
 		PlayerCar playerCar = offline.CreatePlayerCar(stockCar);
 		playerCar.ThriftPlayerCar.Customization = customization;
 		var carX = physicsPrefab != null ? physicsPrefab.GetComponent<CARXCar>() : null;

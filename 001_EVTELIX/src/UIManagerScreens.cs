@@ -116,30 +116,13 @@ public class UIManager : UIRootManager
 				if (current.Shown)
 					onShown.FireEvent();
 				else
-					Once(current, onShown);
+					current.Events.OnShown.Add(onShown);
 				return current as T;
 			}
 			T screen = owner.Create<T>(prefab);
 			current = screen;
-			Once(screen, onShown);
+			screen.Events.OnShown.Add(onShown);
 			return screen;
-		}
-
-		/// <summary>
-		/// onShown belongs to this showing only: a loading screen shown again later (its layer
-		/// hidden and shown) does not run it twice.
-		/// </summary>
-		private static void Once(ScreenController screen, Action onShown)
-		{
-			if (onShown == null)
-				return;
-			Action once = null;
-			once = () =>
-			{
-				screen.Events.OnShown.Remove(once);
-				onShown();
-			};
-			screen.Events.OnShown.Add(once);
 		}
 
 		/// <summary>
@@ -409,6 +392,14 @@ public class UIManager : UIRootManager
 	{
 		BaseScreenController open = OpenScreens().FirstOrDefault(s => s.name == prefab);
 		return open != null ? open : Create<BaseScreenController>(prefab);
+	}
+
+	/// <summary>
+	/// Opens the screen of the runtime type screenType (a sub-view chosen by state).
+	/// </summary>
+	public ScreenController Open(Type screenType)
+	{
+		return OpenViewOrScreen(screenType) as ScreenController;
 	}
 
 	public BaseScreenController OpenViewOrScreen(Type screenType)

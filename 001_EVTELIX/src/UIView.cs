@@ -153,6 +153,22 @@ public class UIView : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Closes the view and, once it has hidden, loads the scene.
+	/// </summary>
+	public void CloseAndChangeScene (string sceneName)
+	{
+		Close(vm => UIRootManager.LoadScene(sceneName));
+	}
+
+	/// <summary>
+	/// Closes this view, then opens T.
+	/// </summary>
+	public void CloseAndShowAnotherView<T>() where T : BaseScreenController
+	{
+		Close(vm => UIRootManager.OpenView<T>());
+	}
+
 	public void Hide (Action onHidden = null)
 	{
 		if(OnGamepadViewHiding != null)
@@ -243,13 +259,8 @@ public class UIView : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Closes the view and loads the scene; the scene opens T as its first screen when given.
+	/// Closes the view and loads the scene, which opens T as its first screen.
 	/// </summary>
-	public void CloseAndChangeScene(string sceneName)
-	{
-		Close(viewModel => DependencyInjector.Resolve<UIManager>().LoadScene(sceneName));
-	}
-
 	public void CloseAndChangeScene<T>(string sceneName) where T : BaseScreenController
 	{
 		Close(viewModel => DependencyInjector.Resolve<UIManager>().LoadScene<T>(sceneName));

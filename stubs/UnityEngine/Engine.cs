@@ -97,7 +97,8 @@ namespace UnityEngine
             {
                 if (m.destroyed || !m.isActiveAndEnabled) continue;
                 toStart.Remove(m);
-                if (!m.started) { m.started = true; Call(m, "Start"); }
+                // A Start that returns an IEnumerator runs on as a coroutine, as in Unity.
+                if (!m.started) { m.started = true; if (Invoke(m, "Start", null, out _) is System.Collections.IEnumerator routine) m.StartCoroutine(routine); }
             }
             // Fixed steps follow the scaled clock: while time stands still (timeScale 0) none runs.
             if (Time.timeScale > 0f)
@@ -145,10 +146,9 @@ namespace UnityEngine
             AudioListener.volume = 1f;
         }
 
-        /// <summary>Runs frames until the given real time has passed.</summary>
+        /// <summary>Runs frames until the given seconds have passed, in real time whatever the time scale.</summary>
         public static void Run(float seconds, float deltaTime = 1f / 30f)
         {
-            // The host's frames run in real time, whether or not the game has stopped its clock.
             float until = Time.unscaledTime + seconds;
             while (Time.unscaledTime < until) Frame(deltaTime);
         }

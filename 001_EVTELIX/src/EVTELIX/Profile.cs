@@ -252,6 +252,11 @@ namespace EVTELIX
 			set { Thrift.ManagerRacesCount = value; }
 		}
 
+		/// <summary>
+		/// Races won since the popup asking for a rating last came; kept while the game runs.
+		/// </summary>
+		public int RacesBeforeRateUs { get; set; }
+
 		public int CareerStage
 		{
 			get { return Thrift.CareerStage; }
@@ -274,6 +279,14 @@ namespace EVTELIX
 		{
 			get { return Thrift.PasswordSet; }
 			set { Thrift.PasswordSet = value; }
+		}
+
+		/// <summary>
+		/// The player has liked or followed the game's page on the network.
+		/// </summary>
+		public bool IsSubscribed(SocialNetwork network)
+		{
+			return Thrift.SocialNetworkLikes != null && Thrift.SocialNetworkLikes.Networks != null && Thrift.SocialNetworkLikes.Networks.Contains(network);
 		}
 
 		public bool Subscribed
@@ -322,7 +335,15 @@ namespace EVTELIX
 		/// </summary>
 		public Client.Thrift.Model.HolidayQuests HolidayQuests
 		{
-			get { return Thrift.HolidayQuests; }
+			get
+			{
+				// A profile that has met no holiday yet starts with empty quests.
+				if (Thrift.HolidayQuests == null)
+				{
+					Thrift.HolidayQuests = new Client.Thrift.Model.HolidayQuests { Quest = new Dictionary<SpecialAppearance, Client.Thrift.Model.HolidayQuestNodes>(), Progress = new Dictionary<SpecialAppearance, Client.Thrift.Model.HolidayQuestNodes>() };
+				}
+				return Thrift.HolidayQuests;
+			}
 		}
 
 		/// <summary>

@@ -67,15 +67,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Quest = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map199 = iprot.ReadMapBegin();
-								for( int _i199 = 0; _i199 < _map199.Count; ++_i199)
+								TMap _map207 = iprot.ReadMapBegin();
+								for( int _i207 = 0; _i207 < _map207.Count; ++_i207)
 								{
-									SpecialAppearance _key199;
-									HolidayQuestNodes _val199;
-									_key199 = (SpecialAppearance)iprot.ReadI32();
-									_val199 = new HolidayQuestNodes();
-									_val199.Read(iprot);
-									Quest[_key199] = _val199;
+									SpecialAppearance _key207;
+									HolidayQuestNodes _val207;
+									_key207 = (SpecialAppearance)iprot.ReadI32();
+									_val207 = new HolidayQuestNodes();
+									_val207.Read(iprot);
+									Quest[_key207] = _val207;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -87,15 +87,15 @@ namespace EVTELIX.Client.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								Progress = new Dictionary<SpecialAppearance, HolidayQuestNodes>();
-								TMap _map200 = iprot.ReadMapBegin();
-								for( int _i200 = 0; _i200 < _map200.Count; ++_i200)
+								TMap _map208 = iprot.ReadMapBegin();
+								for( int _i208 = 0; _i208 < _map208.Count; ++_i208)
 								{
-									SpecialAppearance _key200;
-									HolidayQuestNodes _val200;
-									_key200 = (SpecialAppearance)iprot.ReadI32();
-									_val200 = new HolidayQuestNodes();
-									_val200.Read(iprot);
-									Progress[_key200] = _val200;
+									SpecialAppearance _key208;
+									HolidayQuestNodes _val208;
+									_key208 = (SpecialAppearance)iprot.ReadI32();
+									_val208 = new HolidayQuestNodes();
+									_val208.Read(iprot);
+									Progress[_key208] = _val208;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -123,10 +123,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Quest.Count));
-					foreach (SpecialAppearance _iter201 in Quest.Keys)
+					foreach (SpecialAppearance _iter209 in Quest.Keys)
 					{
-						oprot.WriteI32((int)_iter201);
-						Quest[_iter201].Write(oprot);
+						oprot.WriteI32((int)_iter209);
+						Quest[_iter209].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -139,10 +139,10 @@ namespace EVTELIX.Client.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, Progress.Count));
-					foreach (SpecialAppearance _iter202 in Progress.Keys)
+					foreach (SpecialAppearance _iter210 in Progress.Keys)
 					{
-						oprot.WriteI32((int)_iter202);
-						Progress[_iter202].Write(oprot);
+						oprot.WriteI32((int)_iter210);
+						Progress[_iter210].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

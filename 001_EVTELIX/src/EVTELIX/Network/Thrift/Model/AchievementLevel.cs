@@ -124,12 +124,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockCars = new THashSet<int>();
-								TSet _set187 = iprot.ReadSetBegin();
-								for( int _i187 = 0; _i187 < _set187.Count; ++_i187)
+								TSet _set195 = iprot.ReadSetBegin();
+								for( int _i195 = 0; _i195 < _set195.Count; ++_i195)
 								{
-									int _elem187;
-									_elem187 = iprot.ReadI32();
-									UnlockCars.Add(_elem187);
+									int _elem195;
+									_elem195 = iprot.ReadI32();
+									UnlockCars.Add(_elem195);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -141,12 +141,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								UnlockDecals = new THashSet<int>();
-								TSet _set188 = iprot.ReadSetBegin();
-								for( int _i188 = 0; _i188 < _set188.Count; ++_i188)
+								TSet _set196 = iprot.ReadSetBegin();
+								for( int _i196 = 0; _i196 < _set196.Count; ++_i196)
 								{
-									int _elem188;
-									_elem188 = iprot.ReadI32();
-									UnlockDecals.Add(_elem188);
+									int _elem196;
+									_elem196 = iprot.ReadI32();
+									UnlockDecals.Add(_elem196);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -197,9 +197,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockCars.Count));
-					foreach (int _iter189 in UnlockCars)
+					foreach (int _iter197 in UnlockCars)
 					{
-						oprot.WriteI32(_iter189);
+						oprot.WriteI32(_iter197);
 					}
 					oprot.WriteSetEnd();
 				}
@@ -212,9 +212,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, UnlockDecals.Count));
-					foreach (int _iter190 in UnlockDecals)
+					foreach (int _iter198 in UnlockDecals)
 					{
-						oprot.WriteI32(_iter190);
+						oprot.WriteI32(_iter198);
 					}
 					oprot.WriteSetEnd();
 				}

@@ -457,13 +457,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								StagePrizes = new List<Prize>();
-								TList _list193 = iprot.ReadListBegin();
-								for( int _i193 = 0; _i193 < _list193.Count; ++_i193)
+								TList _list201 = iprot.ReadListBegin();
+								for( int _i201 = 0; _i201 < _list201.Count; ++_i201)
 								{
-									Prize _elem193;
-									_elem193 = new Prize();
-									_elem193.Read(iprot);
-									StagePrizes.Add(_elem193);
+									Prize _elem201;
+									_elem201 = new Prize();
+									_elem201.Read(iprot);
+									StagePrizes.Add(_elem201);
 								}
 								iprot.ReadListEnd();
 							}
@@ -490,13 +490,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								CarClassTierRestrictions = new List<CarClassTier>();
-								TList _list194 = iprot.ReadListBegin();
-								for( int _i194 = 0; _i194 < _list194.Count; ++_i194)
+								TList _list202 = iprot.ReadListBegin();
+								for( int _i202 = 0; _i202 < _list202.Count; ++_i202)
 								{
-									CarClassTier _elem194;
-									_elem194 = new CarClassTier();
-									_elem194.Read(iprot);
-									CarClassTierRestrictions.Add(_elem194);
+									CarClassTier _elem202;
+									_elem202 = new CarClassTier();
+									_elem202.Read(iprot);
+									CarClassTierRestrictions.Add(_elem202);
 								}
 								iprot.ReadListEnd();
 							}
@@ -659,9 +659,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, StagePrizes.Count));
-					foreach (Prize _iter195 in StagePrizes)
+					foreach (Prize _iter203 in StagePrizes)
 					{
-						_iter195.Write(oprot);
+						_iter203.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -690,9 +690,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, CarClassTierRestrictions.Count));
-					foreach (CarClassTier _iter196 in CarClassTierRestrictions)
+					foreach (CarClassTier _iter204 in CarClassTierRestrictions)
 					{
-						_iter196.Write(oprot);
+						_iter204.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -31,6 +31,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private int _quantity;
 		private Price _slotPrice;
 		private int _prizeBoxId;
+		private SocialNetwork _socialNetwork;
 
 		public int ProfileVersion
 		{
@@ -305,6 +306,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public SocialNetwork SocialNetwork
+		{
+			get
+			{
+				return _socialNetwork;
+			}
+			set
+			{
+				__isset.socialNetwork = true;
+				this._socialNetwork = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -329,6 +343,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool quantity;
 			public bool slotPrice;
 			public bool prizeBoxId;
+			public bool socialNetwork;
 		}
 
 		public ProfileChangeRequest() {
@@ -416,15 +431,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								TuningPresets = new Dictionary<GearboxTuningPreset, GearboxTuning>();
-								TMap _map183 = iprot.ReadMapBegin();
-								for( int _i183 = 0; _i183 < _map183.Count; ++_i183)
+								TMap _map191 = iprot.ReadMapBegin();
+								for( int _i191 = 0; _i191 < _map191.Count; ++_i191)
 								{
-									GearboxTuningPreset _key183;
-									GearboxTuning _val183;
-									_key183 = (GearboxTuningPreset)iprot.ReadI32();
-									_val183 = new GearboxTuning();
-									_val183.Read(iprot);
-									TuningPresets[_key183] = _val183;
+									GearboxTuningPreset _key191;
+									GearboxTuning _val191;
+									_key191 = (GearboxTuningPreset)iprot.ReadI32();
+									_val191 = new GearboxTuning();
+									_val191.Read(iprot);
+									TuningPresets[_key191] = _val191;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -486,12 +501,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								InventoryItemIds = new List<int>();
-								TList _list184 = iprot.ReadListBegin();
-								for( int _i184 = 0; _i184 < _list184.Count; ++_i184)
+								TList _list192 = iprot.ReadListBegin();
+								for( int _i192 = 0; _i192 < _list192.Count; ++_i192)
 								{
-									int _elem184;
-									_elem184 = iprot.ReadI32();
-									InventoryItemIds.Add(_elem184);
+									int _elem192;
+									_elem192 = iprot.ReadI32();
+									InventoryItemIds.Add(_elem192);
 								}
 								iprot.ReadListEnd();
 							}
@@ -517,6 +532,13 @@ namespace EVTELIX.Network.Thrift.Model
 					case 21:
 						if (field.Type == TType.I32) {
 							PrizeBoxId = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 300:
+						if (field.Type == TType.I32) {
+							SocialNetwork = (SocialNetwork)iprot.ReadI32();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -613,10 +635,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, TuningPresets.Count));
-					foreach (GearboxTuningPreset _iter185 in TuningPresets.Keys)
+					foreach (GearboxTuningPreset _iter193 in TuningPresets.Keys)
 					{
-						oprot.WriteI32((int)_iter185);
-						TuningPresets[_iter185].Write(oprot);
+						oprot.WriteI32((int)_iter193);
+						TuningPresets[_iter193].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -685,9 +707,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.I32, InventoryItemIds.Count));
-					foreach (int _iter186 in InventoryItemIds)
+					foreach (int _iter194 in InventoryItemIds)
 					{
-						oprot.WriteI32(_iter186);
+						oprot.WriteI32(_iter194);
 					}
 					oprot.WriteListEnd();
 				}
@@ -715,6 +737,14 @@ namespace EVTELIX.Network.Thrift.Model
 				field.ID = 21;
 				oprot.WriteFieldBegin(field);
 				oprot.WriteI32(PrizeBoxId);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.socialNetwork) {
+				field.Name = "socialNetwork";
+				field.Type = TType.I32;
+				field.ID = 300;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32((int)SocialNetwork);
 				oprot.WriteFieldEnd();
 			}
 			oprot.WriteFieldStop();
@@ -745,7 +775,8 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.inventoryItemIds == other.__isset.inventoryItemIds) && ((!__isset.inventoryItemIds) || (TCollections.Equals(InventoryItemIds, other.InventoryItemIds))))
 				&& ((__isset.quantity == other.__isset.quantity) && ((!__isset.quantity) || (System.Object.Equals(Quantity, other.Quantity))))
 				&& ((__isset.slotPrice == other.__isset.slotPrice) && ((!__isset.slotPrice) || (System.Object.Equals(SlotPrice, other.SlotPrice))))
-				&& ((__isset.prizeBoxId == other.__isset.prizeBoxId) && ((!__isset.prizeBoxId) || (System.Object.Equals(PrizeBoxId, other.PrizeBoxId))));
+				&& ((__isset.prizeBoxId == other.__isset.prizeBoxId) && ((!__isset.prizeBoxId) || (System.Object.Equals(PrizeBoxId, other.PrizeBoxId))))
+				&& ((__isset.socialNetwork == other.__isset.socialNetwork) && ((!__isset.socialNetwork) || (System.Object.Equals(SocialNetwork, other.SocialNetwork))));
 		}
 
 		public override int GetHashCode() {
@@ -772,6 +803,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.quantity) ? 0 : Quantity.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.slotPrice) ? 0 : (SlotPrice == null ? 0 : SlotPrice.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.prizeBoxId) ? 0 : PrizeBoxId.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.socialNetwork) ? 0 : SocialNetwork.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -904,6 +936,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("PrizeBoxId: ");
 				__sb.Append(PrizeBoxId);
+			}
+			if (__isset.socialNetwork) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("SocialNetwork: ");
+				__sb.Append(SocialNetwork);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -177,13 +177,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								PlacePrizes = new List<PlacePrize>();
-								TList _list191 = iprot.ReadListBegin();
-								for( int _i191 = 0; _i191 < _list191.Count; ++_i191)
+								TList _list199 = iprot.ReadListBegin();
+								for( int _i199 = 0; _i199 < _list199.Count; ++_i199)
 								{
-									PlacePrize _elem191;
-									_elem191 = new PlacePrize();
-									_elem191.Read(iprot);
-									PlacePrizes.Add(_elem191);
+									PlacePrize _elem199;
+									_elem199 = new PlacePrize();
+									_elem199.Read(iprot);
+									PlacePrizes.Add(_elem199);
 								}
 								iprot.ReadListEnd();
 							}
@@ -258,9 +258,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, PlacePrizes.Count));
-					foreach (PlacePrize _iter192 in PlacePrizes)
+					foreach (PlacePrize _iter200 in PlacePrizes)
 					{
-						_iter192.Write(oprot);
+						_iter200.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

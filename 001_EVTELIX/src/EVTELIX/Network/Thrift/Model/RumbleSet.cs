@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Rumbles = new List<Rumble>();
-								TList _list129 = iprot.ReadListBegin();
-								for( int _i129 = 0; _i129 < _list129.Count; ++_i129)
+								TList _list135 = iprot.ReadListBegin();
+								for( int _i135 = 0; _i135 < _list135.Count; ++_i135)
 								{
-									Rumble _elem129;
-									_elem129 = new Rumble();
-									_elem129.Read(iprot);
-									Rumbles.Add(_elem129);
+									Rumble _elem135;
+									_elem135 = new Rumble();
+									_elem135.Read(iprot);
+									Rumbles.Add(_elem135);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Rumbles.Count));
-					foreach (Rumble _iter130 in Rumbles)
+					foreach (Rumble _iter136 in Rumbles)
 					{
-						_iter130.Write(oprot);
+						_iter136.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -274,14 +274,14 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarLikes = new Dictionary<long, int>();
-								TMap _map139 = iprot.ReadMapBegin();
-								for( int _i139 = 0; _i139 < _map139.Count; ++_i139)
+								TMap _map147 = iprot.ReadMapBegin();
+								for( int _i147 = 0; _i147 < _map147.Count; ++_i147)
 								{
-									long _key139;
-									int _val139;
-									_key139 = iprot.ReadI64();
-									_val139 = iprot.ReadI32();
-									PlayerCarLikes[_key139] = _val139;
+									long _key147;
+									int _val147;
+									_key147 = iprot.ReadI64();
+									_val147 = iprot.ReadI32();
+									PlayerCarLikes[_key147] = _val147;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -335,15 +335,15 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Map) {
 							{
 								PlayerCarWinRatios = new Dictionary<long, WinRatio>();
-								TMap _map140 = iprot.ReadMapBegin();
-								for( int _i140 = 0; _i140 < _map140.Count; ++_i140)
+								TMap _map148 = iprot.ReadMapBegin();
+								for( int _i148 = 0; _i148 < _map148.Count; ++_i148)
 								{
-									long _key140;
-									WinRatio _val140;
-									_key140 = iprot.ReadI64();
-									_val140 = new WinRatio();
-									_val140.Read(iprot);
-									PlayerCarWinRatios[_key140] = _val140;
+									long _key148;
+									WinRatio _val148;
+									_key148 = iprot.ReadI64();
+									_val148 = new WinRatio();
+									_val148.Read(iprot);
+									PlayerCarWinRatios[_key148] = _val148;
 								}
 								iprot.ReadMapEnd();
 							}
@@ -423,10 +423,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.I32, PlayerCarLikes.Count));
-					foreach (long _iter141 in PlayerCarLikes.Keys)
+					foreach (long _iter149 in PlayerCarLikes.Keys)
 					{
-						oprot.WriteI64(_iter141);
-						oprot.WriteI32(PlayerCarLikes[_iter141]);
+						oprot.WriteI64(_iter149);
+						oprot.WriteI32(PlayerCarLikes[_iter149]);
 					}
 					oprot.WriteMapEnd();
 				}
@@ -487,10 +487,10 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteMapBegin(new TMap(TType.I64, TType.Struct, PlayerCarWinRatios.Count));
-					foreach (long _iter142 in PlayerCarWinRatios.Keys)
+					foreach (long _iter150 in PlayerCarWinRatios.Keys)
 					{
-						oprot.WriteI64(_iter142);
-						PlayerCarWinRatios[_iter142].Write(oprot);
+						oprot.WriteI64(_iter150);
+						PlayerCarWinRatios[_iter150].Write(oprot);
 					}
 					oprot.WriteMapEnd();
 				}

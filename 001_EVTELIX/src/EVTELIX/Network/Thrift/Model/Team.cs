@@ -336,13 +336,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								EventMembers = new List<TeamEventFullInfo>();
-								TList _list205 = iprot.ReadListBegin();
-								for( int _i205 = 0; _i205 < _list205.Count; ++_i205)
+								TList _list213 = iprot.ReadListBegin();
+								for( int _i213 = 0; _i213 < _list213.Count; ++_i213)
 								{
-									TeamEventFullInfo _elem205;
-									_elem205 = new TeamEventFullInfo();
-									_elem205.Read(iprot);
-									EventMembers.Add(_elem205);
+									TeamEventFullInfo _elem213;
+									_elem213 = new TeamEventFullInfo();
+									_elem213.Read(iprot);
+									EventMembers.Add(_elem213);
 								}
 								iprot.ReadListEnd();
 							}
@@ -354,13 +354,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamMember>();
-								TList _list206 = iprot.ReadListBegin();
-								for( int _i206 = 0; _i206 < _list206.Count; ++_i206)
+								TList _list214 = iprot.ReadListBegin();
+								for( int _i214 = 0; _i214 < _list214.Count; ++_i214)
 								{
-									TeamMember _elem206;
-									_elem206 = new TeamMember();
-									_elem206.Read(iprot);
-									Members.Add(_elem206);
+									TeamMember _elem214;
+									_elem214 = new TeamMember();
+									_elem214.Read(iprot);
+									Members.Add(_elem214);
 								}
 								iprot.ReadListEnd();
 							}
@@ -372,13 +372,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Bonuses = new List<TeamBonus>();
-								TList _list207 = iprot.ReadListBegin();
-								for( int _i207 = 0; _i207 < _list207.Count; ++_i207)
+								TList _list215 = iprot.ReadListBegin();
+								for( int _i215 = 0; _i215 < _list215.Count; ++_i215)
 								{
-									TeamBonus _elem207;
-									_elem207 = new TeamBonus();
-									_elem207.Read(iprot);
-									Bonuses.Add(_elem207);
+									TeamBonus _elem215;
+									_elem215 = new TeamBonus();
+									_elem215.Read(iprot);
+									Bonuses.Add(_elem215);
 								}
 								iprot.ReadListEnd();
 							}
@@ -493,9 +493,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, EventMembers.Count));
-					foreach (TeamEventFullInfo _iter208 in EventMembers)
+					foreach (TeamEventFullInfo _iter216 in EventMembers)
 					{
-						_iter208.Write(oprot);
+						_iter216.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -508,9 +508,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamMember _iter209 in Members)
+					foreach (TeamMember _iter217 in Members)
 					{
-						_iter209.Write(oprot);
+						_iter217.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -523,9 +523,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Bonuses.Count));
-					foreach (TeamBonus _iter210 in Bonuses)
+					foreach (TeamBonus _iter218 in Bonuses)
 					{
-						_iter210.Write(oprot);
+						_iter218.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

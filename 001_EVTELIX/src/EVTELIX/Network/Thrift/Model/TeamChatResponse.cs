@@ -66,13 +66,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Messages = new List<TeamChatMessage>();
-								TList _list213 = iprot.ReadListBegin();
-								for( int _i213 = 0; _i213 < _list213.Count; ++_i213)
+								TList _list221 = iprot.ReadListBegin();
+								for( int _i221 = 0; _i221 < _list221.Count; ++_i221)
 								{
-									TeamChatMessage _elem213;
-									_elem213 = new TeamChatMessage();
-									_elem213.Read(iprot);
-									Messages.Add(_elem213);
+									TeamChatMessage _elem221;
+									_elem221 = new TeamChatMessage();
+									_elem221.Read(iprot);
+									Messages.Add(_elem221);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,13 +84,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Tickers = new List<Ticker>();
-								TList _list214 = iprot.ReadListBegin();
-								for( int _i214 = 0; _i214 < _list214.Count; ++_i214)
+								TList _list222 = iprot.ReadListBegin();
+								for( int _i222 = 0; _i222 < _list222.Count; ++_i222)
 								{
-									Ticker _elem214;
-									_elem214 = new Ticker();
-									_elem214.Read(iprot);
-									Tickers.Add(_elem214);
+									Ticker _elem222;
+									_elem222 = new Ticker();
+									_elem222.Read(iprot);
+									Tickers.Add(_elem222);
 								}
 								iprot.ReadListEnd();
 							}
@@ -118,9 +118,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Messages.Count));
-					foreach (TeamChatMessage _iter215 in Messages)
+					foreach (TeamChatMessage _iter223 in Messages)
 					{
-						_iter215.Write(oprot);
+						_iter223.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}
@@ -133,9 +133,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Tickers.Count));
-					foreach (Ticker _iter216 in Tickers)
+					foreach (Ticker _iter224 in Tickers)
 					{
-						_iter216.Write(oprot);
+						_iter224.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,13 +95,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Members = new List<TeamEventMemberFullInfo>();
-								TList _list149 = iprot.ReadListBegin();
-								for( int _i149 = 0; _i149 < _list149.Count; ++_i149)
+								TList _list157 = iprot.ReadListBegin();
+								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
 								{
-									TeamEventMemberFullInfo _elem149;
-									_elem149 = new TeamEventMemberFullInfo();
-									_elem149.Read(iprot);
-									Members.Add(_elem149);
+									TeamEventMemberFullInfo _elem157;
+									_elem157 = new TeamEventMemberFullInfo();
+									_elem157.Read(iprot);
+									Members.Add(_elem157);
 								}
 								iprot.ReadListEnd();
 							}
@@ -151,9 +151,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Members.Count));
-					foreach (TeamEventMemberFullInfo _iter150 in Members)
+					foreach (TeamEventMemberFullInfo _iter158 in Members)
 					{
-						_iter150.Write(oprot);
+						_iter158.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -89,13 +89,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Teams = new List<TeamEventLeaderboardEntry>();
-								TList _list203 = iprot.ReadListBegin();
-								for( int _i203 = 0; _i203 < _list203.Count; ++_i203)
+								TList _list211 = iprot.ReadListBegin();
+								for( int _i211 = 0; _i211 < _list211.Count; ++_i211)
 								{
-									TeamEventLeaderboardEntry _elem203;
-									_elem203 = new TeamEventLeaderboardEntry();
-									_elem203.Read(iprot);
-									Teams.Add(_elem203);
+									TeamEventLeaderboardEntry _elem211;
+									_elem211 = new TeamEventLeaderboardEntry();
+									_elem211.Read(iprot);
+									Teams.Add(_elem211);
 								}
 								iprot.ReadListEnd();
 							}
@@ -138,9 +138,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Teams.Count));
-					foreach (TeamEventLeaderboardEntry _iter204 in Teams)
+					foreach (TeamEventLeaderboardEntry _iter212 in Teams)
 					{
-						_iter204.Write(oprot);
+						_iter212.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

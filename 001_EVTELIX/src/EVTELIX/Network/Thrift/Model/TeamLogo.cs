@@ -50,13 +50,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Layers = new List<DecalLayer>();
-								TList _list155 = iprot.ReadListBegin();
-								for( int _i155 = 0; _i155 < _list155.Count; ++_i155)
+								TList _list163 = iprot.ReadListBegin();
+								for( int _i163 = 0; _i163 < _list163.Count; ++_i163)
 								{
-									DecalLayer _elem155;
-									_elem155 = new DecalLayer();
-									_elem155.Read(iprot);
-									Layers.Add(_elem155);
+									DecalLayer _elem163;
+									_elem163 = new DecalLayer();
+									_elem163.Read(iprot);
+									Layers.Add(_elem163);
 								}
 								iprot.ReadListEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Layers.Count));
-					foreach (DecalLayer _iter156 in Layers)
+					foreach (DecalLayer _iter164 in Layers)
 					{
-						_iter156.Write(oprot);
+						_iter164.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Leaderboards = new List<TeamEventLeaderboard>();
-								TList _list217 = iprot.ReadListBegin();
-								for( int _i217 = 0; _i217 < _list217.Count; ++_i217)
+								TList _list225 = iprot.ReadListBegin();
+								for( int _i225 = 0; _i225 < _list225.Count; ++_i225)
 								{
-									TeamEventLeaderboard _elem217;
-									_elem217 = new TeamEventLeaderboard();
-									_elem217.Read(iprot);
-									Leaderboards.Add(_elem217);
+									TeamEventLeaderboard _elem225;
+									_elem225 = new TeamEventLeaderboard();
+									_elem225.Read(iprot);
+									Leaderboards.Add(_elem225);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Leaderboards.Count));
-					foreach (TeamEventLeaderboard _iter218 in Leaderboards)
+					foreach (TeamEventLeaderboard _iter226 in Leaderboards)
 					{
-						_iter218.Write(oprot);
+						_iter226.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

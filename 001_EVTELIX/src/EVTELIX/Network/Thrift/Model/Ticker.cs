@@ -120,13 +120,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<TickerParameter>();
-								TList _list157 = iprot.ReadListBegin();
-								for( int _i157 = 0; _i157 < _list157.Count; ++_i157)
+								TList _list165 = iprot.ReadListBegin();
+								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
 								{
-									TickerParameter _elem157;
-									_elem157 = new TickerParameter();
-									_elem157.Read(iprot);
-									Parameters.Add(_elem157);
+									TickerParameter _elem165;
+									_elem165 = new TickerParameter();
+									_elem165.Read(iprot);
+									Parameters.Add(_elem165);
 								}
 								iprot.ReadListEnd();
 							}
@@ -178,9 +178,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (TickerParameter _iter158 in Parameters)
+					foreach (TickerParameter _iter166 in Parameters)
 					{
-						_iter158.Write(oprot);
+						_iter166.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

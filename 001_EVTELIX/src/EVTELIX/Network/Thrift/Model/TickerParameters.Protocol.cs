@@ -31,13 +31,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								TickerParameter = new List<TickerParameter>();
-								TList _list159 = iprot.ReadListBegin();
-								for( int _i159 = 0; _i159 < _list159.Count; ++_i159)
+								TList _list167 = iprot.ReadListBegin();
+								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
 								{
-									TickerParameter _elem159;
-									_elem159 = new TickerParameter();
-									_elem159.Read(iprot);
-									TickerParameter.Add(_elem159);
+									TickerParameter _elem167;
+									_elem167 = new TickerParameter();
+									_elem167.Read(iprot);
+									TickerParameter.Add(_elem167);
 								}
 								iprot.ReadListEnd();
 							}
@@ -65,9 +65,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, TickerParameter.Count));
-					foreach (TickerParameter _iter160 in TickerParameter)
+					foreach (TickerParameter _iter168 in TickerParameter)
 					{
-						_iter160.Write(oprot);
+						_iter168.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

@@ -95,12 +95,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								ProductIds = new List<string>();
-								TList _list165 = iprot.ReadListBegin();
-								for( int _i165 = 0; _i165 < _list165.Count; ++_i165)
+								TList _list173 = iprot.ReadListBegin();
+								for( int _i173 = 0; _i173 < _list173.Count; ++_i173)
 								{
-									string _elem165;
-									_elem165 = iprot.ReadString();
-									ProductIds.Add(_elem165);
+									string _elem173;
+									_elem173 = iprot.ReadString();
+									ProductIds.Add(_elem173);
 								}
 								iprot.ReadListEnd();
 							}
@@ -144,9 +144,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.String, ProductIds.Count));
-					foreach (string _iter166 in ProductIds)
+					foreach (string _iter174 in ProductIds)
 					{
-						oprot.WriteString(_iter166);
+						oprot.WriteString(_iter174);
 					}
 					oprot.WriteListEnd();
 				}

@@ -65,13 +65,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Levels = new List<VipLevel>();
-								TList _list167 = iprot.ReadListBegin();
-								for( int _i167 = 0; _i167 < _list167.Count; ++_i167)
+								TList _list175 = iprot.ReadListBegin();
+								for( int _i175 = 0; _i175 < _list175.Count; ++_i175)
 								{
-									VipLevel _elem167;
-									_elem167 = new VipLevel();
-									_elem167.Read(iprot);
-									Levels.Add(_elem167);
+									VipLevel _elem175;
+									_elem175 = new VipLevel();
+									_elem175.Read(iprot);
+									Levels.Add(_elem175);
 								}
 								iprot.ReadListEnd();
 							}
@@ -107,9 +107,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Levels.Count));
-					foreach (VipLevel _iter168 in Levels)
+					foreach (VipLevel _iter176 in Levels)
 					{
-						_iter168.Write(oprot);
+						_iter176.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

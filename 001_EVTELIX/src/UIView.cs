@@ -257,4 +257,12 @@ public class UIView : MonoBehaviour
 			}
 		}
 	}
+
+	/// <summary>
+	/// Closes the view and loads the scene, which opens T as its first screen.
+	/// </summary>
+	public void CloseAndChangeScene<T>(string sceneName) where T : BaseScreenController
+	{
+		Close(viewModel => DependencyInjector.Resolve<UIManager>().LoadScene<T>(sceneName));
+	}
 }

@@ -100,8 +100,12 @@ namespace UnityEngine
                 // A Start that returns an IEnumerator runs on as a coroutine, as in Unity.
                 if (!m.started) { m.started = true; if (Invoke(m, "Start", null, out _) is System.Collections.IEnumerator routine) m.StartCoroutine(routine); }
             }
-            foreach (var m in Live().ToArray()) if (m.enabled && !m.destroyed && m.started) Call(m, "FixedUpdate");
-            Run(Phase.Fixed);
+            // Fixed steps follow the scaled clock: while time stands still (timeScale 0) none runs.
+            if (Time.timeScale > 0f)
+            {
+                foreach (var m in Live().ToArray()) if (m.enabled && !m.destroyed && m.started) Call(m, "FixedUpdate");
+                Run(Phase.Fixed);
+            }
             Triggers();
             foreach (var t in timers.ToArray())
             {
@@ -121,6 +125,26 @@ namespace UnityEngine
         /// <summary>The application going to the background or coming back: every live script hears it, as from the platform.</summary>
         public static void Pause(bool paused) { foreach (var m in Live().ToArray()) Call(m, "OnApplicationPause", paused); }
         internal static void Quit() { foreach (var m in Live().ToArray()) Call(m, "OnApplicationQuit"); }
+
+        /// <summary>
+        /// A new process of the game: every object gone (inactive and kept ones too), no script
+        /// waiting to start, no coroutine or delayed call, loaded assets and player preferences
+        /// read afresh, time running at its normal rate.
+        /// </summary>
+        public static void NewProcess()
+        {
+            foreach (var go in GameObject.all.ToArray())
+                if (go.transform.parent == null) go.DestroyNow();
+            GameObject.all.Clear();
+            running.Clear();
+            timers.Clear();
+            toStart.Clear();
+            endOfFrame.Clear();
+            Resources.Forget();
+            PlayerPrefs.Forget();
+            Time.timeScale = 1f;
+            AudioListener.volume = 1f;
+        }
 
         /// <summary>Runs frames until the given seconds have passed, in real time whatever the time scale.</summary>
         public static void Run(float seconds, float deltaTime = 1f / 30f)

@@ -23,6 +23,14 @@ public class FacebookClient
 		throw new FacebookException("Facebook login failed: not signed in");
 	}
 
+	/// <summary>
+	/// Signs the device out of Facebook. The SDK here signs no one in, so no session is left to
+	/// end.
+	/// </summary>
+	public virtual void Logout()
+	{
+	}
+
 	public void OpenFanPage()
 	{
 		Application.OpenURL(URL);

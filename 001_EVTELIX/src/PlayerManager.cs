@@ -21,6 +21,9 @@ public class PlayerManager
 	[Inject]
 	private ErrorHandler errorHandler;
 
+	[Inject]
+	private FacebookClient facebookClient;
+
 	protected Settings Settings { get { return settings; } }
 
 	/// <summary>
@@ -125,6 +128,77 @@ public class PlayerManager
 	/// <summary>
 	/// onSuccess tells whether a recovery mail went out for this name or address.
 	/// </summary>
+	/// <summary>
+	/// The active profile's session ends, as when the player switches to another profile.
+	/// </summary>
+	public void InvalidateActiveSession()
+	{
+		client.InvalidateSession();
+	}
+
+	/// <summary>
+	/// The device's Facebook sign-in ends with the profile being left, so it does not stand for
+	/// the next one.
+	/// </summary>
+	public void LogoutFromFacebook()
+	{
+		facebookClient.Logout();
+	}
+
+	/// <summary>
+	/// Signs in to Facebook and links the active profile to the account; onSuccess gets the
+	/// Facebook user id. A sign-in that fails goes to the ErrorHandler.
+	/// </summary>
+	public void ConnectFacebook(Action<string> onSuccess)
+	{
+		try
+		{
+			facebookClient.Login((userId, accessToken) =>
+			{
+				settings.Profile.IsConnectedToFacebook = true;
+				settings.Persist();
+				onSuccess.Fire(userId);
+			});
+		}
+		catch (EVTELIX.Network.N2OServices.FacebookException e)
+		{
+			errorHandler.Handle(e);
+		}
+	}
+
+	public void DisconnectFacebook(Action onSuccess)
+	{
+		settings.Profile.IsConnectedToFacebook = false;
+		settings.Persist();
+		onSuccess.Fire();
+	}
+
+	/// <summary>
+	/// Signs in to Google Play Games and links the active profile to the account; onSuccess gets
+	/// the Google user id. A sign-in that fails goes to the ErrorHandler.
+	/// </summary>
+	public void ConnectGoogle(Action<string> onSuccess)
+	{
+		UnityEngine.Social.localUser.Authenticate(signedIn =>
+		{
+			if (!signedIn)
+			{
+				errorHandler.Handle(new EVTELIX.Network.N2OServices.GoogleLoginException("Google login failed: not signed in"));
+				return;
+			}
+			settings.Profile.IsConnectedToGoogle = true;
+			settings.Persist();
+			onSuccess.Fire(UnityEngine.Social.localUser.id);
+		});
+	}
+
+	public void DisconnectGoogle(Action onSuccess)
+	{
+		settings.Profile.IsConnectedToGoogle = false;
+		settings.Persist();
+		onSuccess.Fire();
+	}
+
 	public void PasswordRecovery(string usernameOrEmail, Action<bool> onSuccess)
 	{
 		client.PasswordRecovery(usernameOrEmail, onSuccess, e => errorHandler.Handle(e, () => PasswordRecovery(usernameOrEmail, onSuccess)));

@@ -295,6 +295,43 @@ namespace EVTELIX
 			set { Thrift.Subscribed = value; }
 		}
 
+		private List<ServerNotification> serverNotificationsFinalShown;
+
+		/// <summary>
+		/// The server's notifications the player has seen through to the end (the car intro
+		/// popup's), which are not shown again.
+		/// </summary>
+		public List<ServerNotification> ServerNotificationsFinalShown
+		{
+			get { return serverNotificationsFinalShown ?? (serverNotificationsFinalShown = new List<ServerNotification>()); }
+		}
+
+		/// <summary>
+		/// An e-mail the player has given and confirmed (the newsletter goes only there).
+		/// </summary>
+		public bool HaveConfirmedEmail
+		{
+			get { return EmailConfirmed && !string.IsNullOrEmpty(Email); }
+		}
+
+		/// <summary>
+		/// The profile is linked to the player's Facebook account, which can log in to it.
+		/// </summary>
+		public bool IsConnectedToFacebook
+		{
+			get { return Thrift.ConnectedToFacebook; }
+			set { Thrift.ConnectedToFacebook = value; }
+		}
+
+		/// <summary>
+		/// The profile is linked to the player's Google Play Games account.
+		/// </summary>
+		public bool IsConnectedToGoogle
+		{
+			get { return Thrift.ConnectedToGoogle; }
+			set { Thrift.ConnectedToGoogle = value; }
+		}
+
 		public int AchievementPoints
 		{
 			get { return Thrift.AchievementPoints; }

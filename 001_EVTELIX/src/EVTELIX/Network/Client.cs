@@ -195,6 +195,14 @@ namespace EVTELIX.Network
 		}
 
 		/// <summary>
+		/// Ends the session of the profile logged in: the next request logs in again.
+		/// </summary>
+		public virtual void InvalidateSession()
+		{
+			sessionUserId = -1;
+		}
+
+		/// <summary>
 		/// onSuccess gets the user id, the password hash, whether the profile is new and the
 		/// server's version. A privacy policy the player has not agreed to goes to
 		/// onPrivacyPolicyError, which may send the request again.

@@ -69,6 +69,8 @@ namespace EVTELIX.Network.Thrift.Model
 		private int _lastTeamAction;
 		private DriftRealtime _driftRealtime;
 		private SocialNetworkLikes _socialNetworkLikes;
+		private bool _connectedToFacebook;
+		private bool _connectedToGoogle;
 
 		public List<InventoryItem> InventoryItems
 		{
@@ -837,6 +839,32 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public bool ConnectedToFacebook
+		{
+			get
+			{
+				return _connectedToFacebook;
+			}
+			set
+			{
+				__isset.connectedToFacebook = true;
+				this._connectedToFacebook = value;
+			}
+		}
+
+		public bool ConnectedToGoogle
+		{
+			get
+			{
+				return _connectedToGoogle;
+			}
+			set
+			{
+				__isset.connectedToGoogle = true;
+				this._connectedToGoogle = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -899,6 +927,8 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool lastTeamAction;
 			public bool driftRealtime;
 			public bool socialNetworkLikes;
+			public bool connectedToFacebook;
+			public bool connectedToGoogle;
 		}
 
 		public Profile() {
@@ -1558,6 +1588,20 @@ namespace EVTELIX.Network.Thrift.Model
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 220:
+						if (field.Type == TType.Bool) {
+							ConnectedToFacebook = iprot.ReadBool();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 221:
+						if (field.Type == TType.Bool) {
+							ConnectedToGoogle = iprot.ReadBool();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -2185,6 +2229,22 @@ namespace EVTELIX.Network.Thrift.Model
 				SocialNetworkLikes.Write(oprot);
 				oprot.WriteFieldEnd();
 			}
+			if (__isset.connectedToFacebook) {
+				field.Name = "connectedToFacebook";
+				field.Type = TType.Bool;
+				field.ID = 220;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(ConnectedToFacebook);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.connectedToGoogle) {
+				field.Name = "connectedToGoogle";
+				field.Type = TType.Bool;
+				field.ID = 221;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(ConnectedToGoogle);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -2251,7 +2311,9 @@ namespace EVTELIX.Network.Thrift.Model
 				&& ((__isset.lastMechanicDetails == other.__isset.lastMechanicDetails) && ((!__isset.lastMechanicDetails) || (System.Object.Equals(LastMechanicDetails, other.LastMechanicDetails))))
 				&& ((__isset.lastTeamAction == other.__isset.lastTeamAction) && ((!__isset.lastTeamAction) || (System.Object.Equals(LastTeamAction, other.LastTeamAction))))
 				&& ((__isset.driftRealtime == other.__isset.driftRealtime) && ((!__isset.driftRealtime) || (System.Object.Equals(DriftRealtime, other.DriftRealtime))))
-				&& ((__isset.socialNetworkLikes == other.__isset.socialNetworkLikes) && ((!__isset.socialNetworkLikes) || (System.Object.Equals(SocialNetworkLikes, other.SocialNetworkLikes))));
+				&& ((__isset.socialNetworkLikes == other.__isset.socialNetworkLikes) && ((!__isset.socialNetworkLikes) || (System.Object.Equals(SocialNetworkLikes, other.SocialNetworkLikes))))
+				&& ((__isset.connectedToFacebook == other.__isset.connectedToFacebook) && ((!__isset.connectedToFacebook) || (System.Object.Equals(ConnectedToFacebook, other.ConnectedToFacebook))))
+				&& ((__isset.connectedToGoogle == other.__isset.connectedToGoogle) && ((!__isset.connectedToGoogle) || (System.Object.Equals(ConnectedToGoogle, other.ConnectedToGoogle))));
 		}
 
 		public override int GetHashCode() {
@@ -2316,6 +2378,8 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.lastTeamAction) ? 0 : LastTeamAction.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.driftRealtime) ? 0 : (DriftRealtime == null ? 0 : DriftRealtime.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.socialNetworkLikes) ? 0 : (SocialNetworkLikes == null ? 0 : SocialNetworkLikes.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.connectedToFacebook) ? 0 : ConnectedToFacebook.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.connectedToGoogle) ? 0 : ConnectedToGoogle.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -2676,6 +2740,18 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("SocialNetworkLikes: ");
 				__sb.Append(SocialNetworkLikes);
+			}
+			if (__isset.connectedToFacebook) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("ConnectedToFacebook: ");
+				__sb.Append(ConnectedToFacebook);
+			}
+			if (__isset.connectedToGoogle) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("ConnectedToGoogle: ");
+				__sb.Append(ConnectedToGoogle);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

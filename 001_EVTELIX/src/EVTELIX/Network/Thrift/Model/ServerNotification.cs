@@ -51,13 +51,13 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.List) {
 							{
 								Parameters = new List<Variant>();
-								TList _list223 = iprot.ReadListBegin();
-								for( int _i223 = 0; _i223 < _list223.Count; ++_i223)
+								TList _list231 = iprot.ReadListBegin();
+								for( int _i231 = 0; _i231 < _list231.Count; ++_i231)
 								{
-									Variant _elem223;
-									_elem223 = new Variant();
-									_elem223.Read(iprot);
-									Parameters.Add(_elem223);
+									Variant _elem231;
+									_elem231 = new Variant();
+									_elem231.Read(iprot);
+									Parameters.Add(_elem231);
 								}
 								iprot.ReadListEnd();
 							}
@@ -85,9 +85,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteListBegin(new TList(TType.Struct, Parameters.Count));
-					foreach (Variant _iter224 in Parameters)
+					foreach (Variant _iter232 in Parameters)
 					{
-						_iter224.Write(oprot);
+						_iter232.Write(oprot);
 					}
 					oprot.WriteListEnd();
 				}

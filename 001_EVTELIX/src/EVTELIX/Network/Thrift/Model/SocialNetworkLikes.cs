@@ -51,12 +51,12 @@ namespace EVTELIX.Network.Thrift.Model
 						if (field.Type == TType.Set) {
 							{
 								Networks = new THashSet<SocialNetwork>();
-								TSet _set231 = iprot.ReadSetBegin();
-								for( int _i231 = 0; _i231 < _set231.Count; ++_i231)
+								TSet _set233 = iprot.ReadSetBegin();
+								for( int _i233 = 0; _i233 < _set233.Count; ++_i233)
 								{
-									SocialNetwork _elem231;
-									_elem231 = (SocialNetwork)iprot.ReadI32();
-									Networks.Add(_elem231);
+									SocialNetwork _elem233;
+									_elem233 = (SocialNetwork)iprot.ReadI32();
+									Networks.Add(_elem233);
 								}
 								iprot.ReadSetEnd();
 							}
@@ -84,9 +84,9 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteFieldBegin(field);
 				{
 					oprot.WriteSetBegin(new TSet(TType.I32, Networks.Count));
-					foreach (SocialNetwork _iter232 in Networks)
+					foreach (SocialNetwork _iter234 in Networks)
 					{
-						oprot.WriteI32((int)_iter232);
+						oprot.WriteI32((int)_iter234);
 					}
 					oprot.WriteSetEnd();
 				}

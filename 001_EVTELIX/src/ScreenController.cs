@@ -188,9 +188,15 @@ public abstract class ScreenController : BaseScreenController
 		OnStart();
 		Initialized = true;
 		events.OnStarted.Fire();
-		ShowScreen();
+		if (!BlockAutoShow)
+			ShowScreen();
 		OnLayerShown();
 	}
+
+	/// <summary>
+	/// Set in OnStart by a screen that shows itself (ShowScreen) once its content is ready.
+	/// </summary>
+	protected bool BlockAutoShow;
 
 	/// <summary>
 	/// For the framework's own bases, before the screen's OnAwake.

@@ -138,6 +138,9 @@ public abstract class UIRect : MonoBehaviour
     }
 
     /// <summary>Anchors the edges to the object, given in the order left, top, right, bottom: relative place and pixel offset each.</summary>
+    /// <summary>All four sides anchored to the target's, as SetAnchor(go).</summary>
+    public void SetAnchors(GameObject go) { SetAnchor(go); }
+
     public void SetAnchors(GameObject go, float left, int leftOffset, float top, int topOffset, float right, int rightOffset, float bottom, int bottomOffset)
     {
         SetAnchor(go, left, leftOffset, bottom, bottomOffset, right, rightOffset, top, topOffset);

@@ -14,6 +14,7 @@ namespace EVTELIX.Network.Thrift.Model
 		private int _potentialRank;
 		private THashSet<CarBooster> _carBoosters;
 		private SpecialAppearance _specialAppearance;
+		private string _name;
 
 		public int CarId
 		{
@@ -67,6 +68,19 @@ namespace EVTELIX.Network.Thrift.Model
 			}
 		}
 
+		public string Name
+		{
+			get
+			{
+				return _name;
+			}
+			set
+			{
+				__isset.name = true;
+				this._name = value;
+			}
+		}
+
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
@@ -74,6 +88,7 @@ namespace EVTELIX.Network.Thrift.Model
 			public bool potentialRank;
 			public bool carBoosters;
 			public bool specialAppearance;
+			public bool name;
 		}
 
 		public OpponentCar() {
@@ -125,6 +140,13 @@ namespace EVTELIX.Network.Thrift.Model
 					case 4:
 						if (field.Type == TType.I32) {
 							SpecialAppearance = (SpecialAppearance)iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 222:
+						if (field.Type == TType.String) {
+							Name = iprot.ReadString();
 						} else { 
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -181,6 +203,14 @@ namespace EVTELIX.Network.Thrift.Model
 				oprot.WriteI32((int)SpecialAppearance);
 				oprot.WriteFieldEnd();
 			}
+			if (Name != null && __isset.name) {
+				field.Name = "name";
+				field.Type = TType.String;
+				field.ID = 222;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteString(Name);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -192,7 +222,8 @@ namespace EVTELIX.Network.Thrift.Model
 			return ((__isset.carId == other.__isset.carId) && ((!__isset.carId) || (System.Object.Equals(CarId, other.CarId))))
 				&& ((__isset.potentialRank == other.__isset.potentialRank) && ((!__isset.potentialRank) || (System.Object.Equals(PotentialRank, other.PotentialRank))))
 				&& ((__isset.carBoosters == other.__isset.carBoosters) && ((!__isset.carBoosters) || (TCollections.Equals(CarBoosters, other.CarBoosters))))
-				&& ((__isset.specialAppearance == other.__isset.specialAppearance) && ((!__isset.specialAppearance) || (System.Object.Equals(SpecialAppearance, other.SpecialAppearance))));
+				&& ((__isset.specialAppearance == other.__isset.specialAppearance) && ((!__isset.specialAppearance) || (System.Object.Equals(SpecialAppearance, other.SpecialAppearance))))
+				&& ((__isset.name == other.__isset.name) && ((!__isset.name) || (System.Object.Equals(Name, other.Name))));
 		}
 
 		public override int GetHashCode() {
@@ -202,6 +233,7 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ ((!__isset.potentialRank) ? 0 : PotentialRank.GetHashCode());
 				hashcode = (hashcode * 397) ^ ((!__isset.carBoosters) ? 0 : TCollections.GetHashCode(CarBoosters));
 				hashcode = (hashcode * 397) ^ ((!__isset.specialAppearance) ? 0 : SpecialAppearance.GetHashCode());
+				hashcode = (hashcode * 397) ^ ((!__isset.name) ? 0 : (Name == null ? 0 : Name.GetHashCode()));
 			}
 			return hashcode;
 		}
@@ -232,6 +264,12 @@ namespace EVTELIX.Network.Thrift.Model
 				__first = false;
 				__sb.Append("SpecialAppearance: ");
 				__sb.Append(SpecialAppearance);
+			}
+			if (Name != null && __isset.name) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Name: ");
+				__sb.Append(Name);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -42,6 +42,30 @@ public class CrewScreensTests : StartedGame
 		Assert.AreEqual(0, Settings.Profile.GetCrewMember(CrewSpeciality.MECHANIC).CooldownInSeconds);
 	}
 	[Test]
+	public void FinishedMechanicWorkIsClaimedFromTheCrewScreen()
+	{
+		// The mechanic's blueprint work ended a while ago and waits to be claimed.
+		Settings.Profile.Crew[CrewSpeciality.MECHANIC] = new CrewMember
+		{
+			Speciality = CrewSpeciality.MECHANIC,
+			LastUseTime = DateUtils.ToUnixTimestamp(System.DateTime.Now) - 100,
+			CooldownInSeconds = 30,
+			MechanicDetails = new CrewMechanicDetails { WorkType = CrewMechanicWorkType.BLUEPRINT_CREATE }
+		};
+		int funds = Settings.Profile.Funds;
+
+		var crew = uiManager.Open<VMCrew>();
+		Engine.Run(1f);
+		crew.OnMechanic();
+		Engine.Run(1f);
+		Assert.IsNotNull(uiManager.GetScreen<VMMechanicResults>());
+		Assert.IsNull(Settings.Profile.GetCrewMember(CrewSpeciality.MECHANIC).MechanicDetails);
+		Assert.AreEqual(CrewMechanicWorkType.BLUEPRINT_CREATE, Settings.Profile.LastMechanicDetails.WorkType);
+		Assert.AreEqual(funds, Settings.Profile.Funds);
+		Assert.IsNotNull(Settings.Profile.PlayerCars.CurrentCar);
+	}
+
+	[Test]
 	public void ABlueprintDrawnWithAFullStorageWaitsInTheBankUntilASlotIsBoughtForIt()
 	{
 		var offline = DependencyInjector.Resolve<OfflineModeManager>();
@@ -62,6 +86,35 @@ public class CrewScreensTests : StartedGame
 		Assert.IsEmpty(Settings.Profile.PendingInventoryItems);
 		Assert.IsTrue(Settings.Profile.InventoryItems.Any(item => item.Id == drawn.Id));
 		Assert.AreEqual(50, 100 - Settings.Profile.PremiumFunds);
+	}
+
+	[Test]
+	public void ManagerSellsAPackOfTenRaces()
+	{
+		Settings.Profile.Crew[CrewSpeciality.MANAGER] = new CrewMember { Speciality = CrewSpeciality.MANAGER };
+		int races = Settings.Profile.ManagerRacesCount;
+		var manager = uiManager.Open<VMCrewAgent>();
+		Engine.Run(1f);
+
+		manager.On10RacesClicked();
+		manager.OnAcceptClicked();
+		Engine.Run(2f);
+		Assert.AreEqual(races + 10, Settings.Profile.ManagerRacesCount);
+		Assert.AreEqual(100 - Settings.GetPrice(EVTELIX.Network.Thrift.Model.network_commonConstants.CREW_MANAGER_10_RACES_PRICE_ID).PremiumAmount, Settings.Profile.PremiumFunds);
+	}
+
+	[Test]
+	public void GarageRepairsTheBlownEngineForItsCost()
+	{
+		var car = Settings.Profile.PlayerCars.CurrentCar;
+		car.EngineBlown = true;
+		car.ThriftPlayerCar.EngineBlownRepairCost = 300;
+		Settings.Profile.Funds = 1000;
+
+		uiManager.GetScreen<VMGarageMain>().Repair();
+		Engine.Run(2f);
+		Assert.IsFalse(Settings.Profile.PlayerCars.CurrentCar.EngineBlown);
+		Assert.AreEqual(700, Settings.Profile.Funds);
 	}
 
 	[Test]

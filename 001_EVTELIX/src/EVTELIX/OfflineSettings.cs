@@ -64,6 +64,10 @@ namespace EVTELIX
 			prices[0] = new Price { PremiumAmount = 5 };
 			foreach (int priceId in network_crewConstants.CREW_AWAKE_PRICELIST.Values)
 				prices[priceId] = new Price { PremiumAmount = 10 };
+			// The manager's packs of 10, 50 and 200 races.
+			prices[network_commonConstants.CREW_MANAGER_10_RACES_PRICE_ID] = new Price { PremiumAmount = 10 };
+			prices[network_commonConstants.CREW_MANAGER_50_RACES_PRICE_ID] = new Price { PremiumAmount = 40 };
+			prices[network_commonConstants.CREW_MANAGER_200_RACES_PRICE_ID] = new Price { PremiumAmount = 150 };
 		}
 
 		/// <summary>
@@ -75,12 +79,16 @@ namespace EVTELIX
 			prices[network_commonConstants.INVENTORY_ADDITIONAL_SLOT_PRICE_ID] = new Price { PremiumAmount = 50 };
 			prices[network_commonConstants.MARKET_ADDITIONAL_SLOT_PRICE_ID] = new Price { PremiumAmount = 50 };
 			prices[network_commonConstants.MARKET_RECALL_PRICE_ID] = new Price { PremiumAmount = 10 };
+			// Hiding the player's card from other racers, and showing it again.
+			prices[network_commonConstants.HIDE_PROFILE_PRICE_ID] = new Price { PremiumAmount = 50 };
+			prices[network_commonConstants.UNHIDE_PROFILE_PRICE_ID] = new Price { PremiumAmount = 10 };
 		}
 
 		/// <summary>
 		/// The game config that the offline mode answers with in the server's place: how much of
 		/// each booster and kit a profile may hold, when the popups come, the crew's racer jobs,
-		/// the market's refresh, how often the team chat refreshes and the drift tracks.
+		/// the market's refresh, how often the team chat refreshes, the one team league (30 members)
+		/// and the drift tracks.
 		/// </summary>
 		public static Config CreateConfig()
 		{
@@ -93,7 +101,7 @@ namespace EVTELIX
 				FreeManagerRacesLimit = 10,
 				TeamTournamentWinsCountThreshold = 3,
 				MarketConfig = new MarketConfig { RefreshCooldownInSeconds = 3600 },
-				TeamConfig = new TeamConfig { ChatRefreshIntervalInSeconds = 5, ChatRefreshIntervalInSecondsWhileOnMap = 30, ChatMessageLimit = 50 },
+				TeamConfig = new TeamConfig { ChatRefreshIntervalInSeconds = 5, ChatRefreshIntervalInSecondsWhileOnMap = 30, ChatMessageLimit = 50, Entries = new Dictionary<TeamLeague, Dictionary<TeamLeagueLevel, TeamLeagueLevelConfig>> { { TeamLeague.BRONZE, new Dictionary<TeamLeagueLevel, TeamLeagueLevelConfig> { { TeamLeagueLevel.ONE, new TeamLeagueLevelConfig { MinRating = 0, MaxMembers = 30 } } } } } },
 				CrewRacerConfig = new CrewRacerConfig { WorksConfig = new Dictionary<CrewRacerWorkType, CrewRacerWorkConfig>() },
 				AchievementLevels = new List<AchievementLevel>(),
 				ClanRanks = new List<ClanRank>(),

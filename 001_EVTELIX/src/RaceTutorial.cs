@@ -82,6 +82,8 @@ public class RaceTutorial : SingleCarRace
 				Env.PlayerController.PrepareCountdown();
 				PhysicsEnabled = true;
 			};
+			// The loading view the first screen left up for the scene goes with the intro.
+			uiManager.CloseLoading();
 			ShowPrompt("tutorial-raceStart");
 		});
 	}

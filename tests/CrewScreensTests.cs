@@ -91,7 +91,6 @@ public class CrewScreensTests : StartedGame
 	[Test]
 	public void ManagerSellsAPackOfTenRaces()
 	{
-		Settings.Profile.Crew[CrewSpeciality.MANAGER] = new CrewMember { Speciality = CrewSpeciality.MANAGER };
 		int races = Settings.Profile.ManagerRacesCount;
 		var manager = uiManager.Open<VMCrewAgent>();
 		Engine.Run(1f);
@@ -120,9 +119,7 @@ public class CrewScreensTests : StartedGame
 	[Test]
 	public void PromoterCreatesAConsumableEventForTheCurrentCar()
 	{
-		// The player has the promoter, and consumable events are open to him.
-		Settings.Profile.Crew[CrewSpeciality.PROMOTER] = new CrewMember { Speciality = CrewSpeciality.PROMOTER };
-		Settings.Profile.Locks.UnlockedContent.Add(UnlockableContent.EVENT_GROUP_CONSUMABLE);
+		// A new player has the promoter, and consumable events are open to him.
 		var car = Settings.Profile.PlayerCars.CurrentCar;
 		Assert.IsNull(car.FindEventByType(EventType.CONSUMABLE_TIRE_PREP));
 

@@ -4,8 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// Job 25 through the start's own wiring: from the garage hub the map opens on the current car's
-/// events, one pin each (the team tournament's locked for a player outside a team), and pressing a
-/// pin selects its event.
+/// events, one pin each (the team tournament's open, as the new player has team content unlocked),
+/// and pressing a pin selects its event.
 /// </summary>
 public class MapTests : StartedGame
 {
@@ -26,7 +26,7 @@ public class MapTests : StartedGame
 		Assert.IsNotEmpty(car.Events);
 		foreach (var gameEvent in car.Events)
 			Assert.IsTrue(Pin(panel, gameEvent.Type).activeSelf, gameEvent.Type.ToString());
-		Assert.IsTrue(Pin(panel, EventType.TEAM_TOURNAMENT).GetComponent<MapPinView>().IsLocked);
+		Assert.IsFalse(Pin(panel, EventType.TEAM_TOURNAMENT).GetComponent<MapPinView>().IsLocked);
 
 		var events = DependencyInjector.Resolve<GameEventManager>().GameEventsList;
 		panel.OnPinClick(EventType.TOURNAMENT);

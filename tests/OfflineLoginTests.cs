@@ -17,10 +17,14 @@ public class OfflineLoginTests : StartedGame
 		Assert.IsTrue(registered);
 		Assert.AreEqual(OfflineModeManager.STARTER_CAR, Settings.Profile.PlayerCars.CurrentCar.StockCar.AssetName);
 		long id = Settings.Profile.Id;
+		Assert.AreEqual(network_commonConstants.DEFAULT_PLAYER_NAME_PREFIX + id, Settings.Profile.Username);
 
 		Start();
 		Assert.AreEqual(id, Settings.Profile.Id);
 		Assert.AreEqual(OfflineModeManager.STARTER_CAR, Settings.Profile.PlayerCars.CurrentCar.StockCar.AssetName);
+		// The stored profile keeps its creation time and its licence for the starter car's class.
+		Assert.Greater(Settings.Profile.TimeCreated, 0);
+		Assert.IsTrue(Settings.Profile.Locks.IsUnlocked(Settings.Profile.PlayerCars.CurrentCar.StockCar));
 	}
 
 	[Test]

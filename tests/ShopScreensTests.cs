@@ -48,11 +48,8 @@ public class ShopScreensTests : StartedGame
 		Assert.IsNotNull(uiManager.GetScreen<VMCarsList>());
 		var shop = OpenShop();
 		int cars = Settings.Profile.PlayerCars.Count;
-		// The license of every class level, as a player who has raced up the career holds.
-		Settings.Profile.Locks.UnlockedCarClassLevels = new Thrift.Collections.THashSet<CarClassLevel>();
-		foreach (CarClassLevel level in System.Enum.GetValues(typeof(CarClassLevel)))
-			Settings.Profile.Locks.UnlockedCarClassLevels.Add(level);
-		Settings.Profile.Funds = 100000;
+		// The new player's cash and licences pay for it.
+		int funds = Settings.Profile.Funds;
 		var environment = DependencyInjector.Resolve<EnvironmentManager>().GetEnvironment<ShopEnvironment>();
 		EVTELIX.Cars.Car car = environment.CurrentStockCar;
 		Assert.IsNotNull(car);
@@ -67,7 +64,7 @@ public class ShopScreensTests : StartedGame
 		Engine.Run(3f);
 
 		Assert.AreEqual(cars + 1, Settings.Profile.PlayerCars.Count);
-		Assert.AreEqual(100000 - car.PurchasePrice.Amount, Settings.Profile.Funds);
+		Assert.AreEqual(funds - car.PurchasePrice.Amount, Settings.Profile.Funds);
 		Assert.AreEqual(car.Id, Settings.Profile.PlayerCars.CurrentCar.CarId);
 		Assert.AreEqual("My racer", Settings.Profile.PlayerCars.CurrentCar.Name);
 		Assert.AreEqual("Garage", SceneManager.GetActiveScene().name);

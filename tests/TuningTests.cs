@@ -32,7 +32,7 @@ public class TuningTests : StartedGame
 
 		var car = Settings.Profile.PlayerCars.CurrentCar;
 		var tuning = N2ORootContext.FindContext<NDataTuning>();
-		NDataTuningSlider finalDrive = tuning.SlidersList.Items.First();
+		NDataTuningSlider finalDrive = tuning.SlidersList.Items.First(slider => slider.SliderName == Localization.Get("labelFinalDrive"));
 		int edited = finalDrive.ValueCurrent.Value - 100;
 		finalDrive.ValueCurrent.Value = edited;
 		Assert.IsTrue(tuning.IsAnyChanged);

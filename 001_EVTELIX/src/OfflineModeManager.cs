@@ -97,15 +97,29 @@ public class OfflineModeManager
 	}
 
 	/// <summary>
-	/// A new profile with no cars, no items and no password, named after its id.
+	/// A new profile with no cars, no items and no password, named after its id with the game's
+	/// default name prefix, as the server starts a player (OfflineSettings' START_* values): its
+	/// cash and gold, the licences of the class levels the dealership sells (the highest of them
+	/// its licence), the crew and the unlocked content, created now.
 	/// </summary>
 	public Profile CreateProfile()
 	{
 		int id = NextId;
 		var profile = new Profile(settings, id, new byte[0]);
-		profile.Username = "Player" + id;
-		// As the server sends them: the storage, the bank, the lots on sale and the crew, all empty.
+		profile.Username = network_commonConstants.DEFAULT_PLAYER_NAME_PREFIX + id;
+		profile.TimeCreated = settings.CurrentServerTimestamp;
+		profile.Funds = OfflineSettings.START_FUNDS;
+		profile.PremiumFunds = OfflineSettings.START_PREMIUM_FUNDS;
+		profile.Locks.UnlockedCarClassLevels = new Thrift.Collections.THashSet<CarClassLevel>();
+		foreach (var offer in DEALERSHIP.Values)
+			profile.Locks.UnlockedCarClassLevels.Add(network_commonConstants.CAR_CLASS_LEVELS[offer.Tier][offer.CarClass]);
+		profile.License = (int)profile.Locks.UnlockedCarClassLevels.Max();
+		foreach (UnlockableContent content in OfflineSettings.START_UNLOCKS)
+			profile.Locks.UnlockedContent.Add(content);
+		// As the server sends them: the storage, the bank and the lots on sale empty.
 		profile.Crew = new Dictionary<CrewSpeciality, CrewMember>();
+		foreach (CrewSpeciality speciality in OfflineSettings.START_CREW)
+			profile.Crew[speciality] = speciality == CrewSpeciality.RACER ? CreateCrewMemberRacer() : new CrewMember { Speciality = speciality };
 		profile.InventoryItems = new List<InventoryItem>();
 		profile.PendingInventoryItems = new List<InventoryItem>();
 		profile.MarketItemsOnSale = new List<MarketItem>();
@@ -118,12 +132,17 @@ public class OfflineModeManager
 	/// </summary>
 	public void InitCrewMemberRacer()
 	{
+		if (settings.Profile.Crew == null)
+			settings.Profile.Crew = new Dictionary<CrewSpeciality, CrewMember>();
+		settings.Profile.Crew[CrewSpeciality.RACER] = CreateCrewMemberRacer();
+	}
+
+	private CrewMember CreateCrewMemberRacer()
+	{
 		var works = new Dictionary<CrewRacerWorkType, CrewRacerWork>();
 		foreach (var work in settings.Config.CrewRacerConfig.WorksConfig)
 			works[work.Key] = new CrewRacerWork { WorkTimeInSeconds = work.Value.WorkTimeInSeconds };
-		if (settings.Profile.Crew == null)
-			settings.Profile.Crew = new Dictionary<CrewSpeciality, CrewMember>();
-		settings.Profile.Crew[CrewSpeciality.RACER] = new CrewMember { Speciality = CrewSpeciality.RACER, RacerDetails = new CrewRacer { Works = works } };
+		return new CrewMember { Speciality = CrewSpeciality.RACER, RacerDetails = new CrewRacer { Works = works } };
 	}
 
 	/// <summary>

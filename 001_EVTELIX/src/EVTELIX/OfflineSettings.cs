@@ -85,6 +85,25 @@ namespace EVTELIX
 		}
 
 		/// <summary>
+		/// What the offline server gives a new player (OfflineModeManager.CreateProfile): cash and
+		/// gold, the crew members and the content unlocked for the offline events and screens (the
+		/// obsolete unlocks and the supercar class, which nothing offline sells, stay locked).
+		/// </summary>
+		public const int START_FUNDS = 50000;
+
+		public const int START_PREMIUM_FUNDS = 500;
+
+		public static readonly CrewSpeciality[] START_CREW = { CrewSpeciality.RACER, CrewSpeciality.MANAGER, CrewSpeciality.PROMOTER, CrewSpeciality.MECHANIC };
+
+		public static readonly UnlockableContent[] START_UNLOCKS =
+		{
+			UnlockableContent.CREW_PROMOTER, UnlockableContent.EVENT_GROUP_CAREER, UnlockableContent.EVENT_GROUP_CONSUMABLE,
+			UnlockableContent.EVENT_GROUP_DAILY, UnlockableContent.EVENT_GROUP_TEAM, UnlockableContent.GEARBOX_TUNING,
+			UnlockableContent.GEARBOX_TUNING_ADVANCED, UnlockableContent.MARKET, UnlockableContent.OVERREV_LIMITER,
+			UnlockableContent.TEAM, UnlockableContent.UPGRADE_ENGINE
+		};
+
+		/// <summary>
 		/// The game config that the offline mode answers with in the server's place: how much of
 		/// each booster and kit a profile may hold, when the popups come, the crew's racer jobs,
 		/// the market's refresh, how often the team chat refreshes, the one team league (30 members)

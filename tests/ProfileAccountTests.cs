@@ -4,9 +4,10 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Jobs 4 and 5 through the started game: a forgotten password is asked for by name or e-mail
+/// Jobs 4 to 6 through the started game: a forgotten password is asked for by name or e-mail
 /// (too short a name is refused first); the profile screen's account page lists the other stored
-/// profile and switches to it, which logs it in and goes to the lobby.
+/// profile and switches to it, which logs it in and goes to the lobby; the garage's own card
+/// shows the player and leads to the account page, where the name and password are changed.
 /// </summary>
 public class ProfileAccountTests : StartedGame
 {
@@ -45,5 +46,61 @@ public class ProfileAccountTests : StartedGame
 		Engine.Run(3f);
 		Assert.AreEqual(first, Settings.Profile.Id);
 		Assert.AreEqual("Lobby", SceneManager.GetActiveScene().name);
+	}
+
+	[Test]
+	public void OwnCardLeadsToTheAccountPageWhereNameAndPasswordChange()
+	{
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<VMNoProfileScreen>().OnNewPlayerPressed();
+		Engine.Run(2f);
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		Engine.Run(2f);
+		uiManager.GetScreen<VMGarageMain>().Profile();
+		Engine.Run(1f);
+		var card = uiManager.GetScreen<ProfileShortController>();
+		Assert.AreEqual(Settings.Profile.Username, card.GetComponentInChildren<ShortProfileInfo>().PlayerName);
+
+		card.ChangeProfile();
+		Engine.Run(1f);
+		var page = uiManager.GetScreen<ProfileSelectController>().GetComponentInChildren<ProfileEditSwitchPage>();
+		page.OnEditNamePressed();
+		Engine.Run(1f);
+		Field<UnityEngine.UI.InputField>(uiManager.GetScreen<ProfileEditPopupScreen>(), "firstInputField").text = "ab";
+		uiManager.GetScreen<ProfileEditPopupScreen>().OnApplyPressed();
+		Engine.Run(1f);
+		uiManager.GetScreen<Alert>().OnPositivePressed();
+		Engine.Run(1f);
+		Field<UnityEngine.UI.InputField>(uiManager.GetScreen<ProfileEditPopupScreen>(), "firstInputField").text = "Speedy";
+		uiManager.GetScreen<ProfileEditPopupScreen>().OnApplyPressed();
+		Engine.Run(1f);
+		Assert.AreEqual("Speedy", Settings.Profile.Username);
+		Assert.AreEqual("Speedy", Field<UnityEngine.UI.Text>(page, "nameText").text);
+
+		// A first password needs no current one; once set, the page shows it is.
+		page.OnEditPasswordPressed();
+		Engine.Run(1f);
+		var popup = uiManager.GetScreen<ProfileEditPopupScreen>();
+		Field<UnityEngine.UI.InputField>(popup, "secondInputField").text = "secret";
+		Field<UnityEngine.UI.InputField>(popup, "thirdInputField").text = "secret";
+		popup.OnApplyPressed();
+		Engine.Run(1f);
+		Assert.IsTrue(Settings.Profile.PasswordSet);
+		Assert.AreEqual("******", Field<UnityEngine.UI.Text>(page, "passwordText").text);
+
+		// Adding a profile goes to the welcome screen; back from it, the logged-in player's
+		// session leads to the account page in the lobby.
+		page.OnAddProfilePressed();
+		Engine.Run(3f);
+		uiManager.GetScreen<WelcomeScreen>().OnBackPressed();
+		Engine.Run(3f);
+		Assert.AreEqual("Lobby", SceneManager.GetActiveScene().name);
+		Assert.IsNotNull(uiManager.GetScreen<ProfileScreen>());
+		Assert.IsNull(uiManager.GetScreen<LoadingScreenBaseController>());
+	}
+
+	private static T Field<T>(object owner, string name)
+	{
+		return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(owner);
 	}
 }

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The lobby's first screen, where a player lands after logging in: it greets the player by the
-/// profile's name, and its button goes to the garage.
+/// profile's name, and its button goes to the garage. The loading view the login came behind
+/// goes once it shows.
 /// </summary>
 public class LobbyScreen : ScreenController
 {
@@ -12,6 +13,7 @@ public class LobbyScreen : ScreenController
 	protected override void OnStart()
 	{
 		playerNameLabel.text = Settings.Profile.Username;
+		uiManager.Loading.Hide();
 	}
 
 	/// <summary>

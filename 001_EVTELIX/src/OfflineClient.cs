@@ -51,6 +51,7 @@ public partial class OfflineClient : Client
 		// The profile is stored before onSuccess runs, so callbacks already see it through
 		// settings_.
 		settings_.Profile = prof;
+		StartSession(prof.Id);
 		// The caller receives the same hash array that is stored on the profile.
 		onSuccess(prof.Id,passwordHash, true, string.Empty);
 	}
@@ -66,6 +67,7 @@ public partial class OfflineClient : Client
     public override void Login(long userId, byte[] passwordHash, Action<bool,string> onSuccess, Action<Exception> onFailure)
     {
         Debug.Log("OfflineClient.Login("+userId+", "+passwordHash+", "+onSuccess+", "+onFailure+")");
+        StartSession(userId);
         onSuccess(true,string.Empty);
     }
 
@@ -538,6 +540,10 @@ public partial class OfflineClient : Client
 			shortProfile.Username = settings_.Profile.Username;
 			shortProfile.TeamId = settings_.Profile.TeamId;
 			shortProfile.TeamPosition = settings_.Profile.TeamPosition;
+			// The player's own card: his registration, licence and his cars' likes.
+			shortProfile.TimeCreated = settings_.Profile.TimeCreated;
+			shortProfile.License = settings_.Profile.License;
+			shortProfile.PlayerCarLikes = settings_.Profile.CarLikes;
 		}
 		else if (member != null)
 		{

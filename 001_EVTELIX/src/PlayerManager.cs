@@ -108,7 +108,8 @@ public class PlayerManager
 
 	/// <summary>
 	/// Sets a new password. The profile keeps its hash rehashed with the profile id, which is how
-	/// a login by name and password checks it.
+	/// a login by name and password checks it, and has a password set from then on (the account
+	/// page shows it, and the next change asks for the current one).
 	/// </summary>
 	public void ChangePassword(string newPassword, string currentPassword, Action onSuccess)
 	{
@@ -120,6 +121,7 @@ public class PlayerManager
 		client.UpdateProfile(request, response =>
 		{
 			settings.Profile.PasswordHash = Password.RehashPassword(request.PasswordHash, settings.Profile.Id);
+			settings.Profile.PasswordSet = true;
 			settings.Persist();
 			onSuccess.Fire();
 		}, e => errorHandler.Handle(e));

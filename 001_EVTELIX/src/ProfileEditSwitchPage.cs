@@ -48,6 +48,7 @@ public class ProfileEditSwitchPage : MonoBehaviour
     {
         var popup = uiManager.Open<ProfileEditPopupScreen>();
         popup.Init(ProfileEditPopupScreen.PopupMode.EditName);
+        popup.OnClosed += UpdateView;
     }
 
     public void OnEditEmailPressed()
@@ -58,12 +59,14 @@ public class ProfileEditSwitchPage : MonoBehaviour
 
         var popup = uiManager.Open<ProfileEditPopupScreen>();
         popup.Init(ProfileEditPopupScreen.PopupMode.EditEmail);
+        popup.OnClosed += UpdateView;
     }
 
     public void OnEditPasswordPressed()
     {
         var popup = uiManager.Open<ProfileEditPopupScreen>();
         popup.Init(ProfileEditPopupScreen.PopupMode.EditPassword);
+        popup.OnClosed += UpdateView;
     }
 
     public void OnRestorePasswordPressed()

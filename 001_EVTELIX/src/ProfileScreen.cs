@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The player's profile screen in the lobby; it opens on the page its caller asks for.
+/// The player's profile screen in the lobby; it opens on the page its caller asks for, and the
+/// loading view it came behind goes once it shows.
 /// </summary>
 public class ProfileScreen : ScreenController
 {
@@ -13,6 +14,11 @@ public class ProfileScreen : ScreenController
 	[SerializeField] private GameObject profileEditSwitchPage;
 
 	public StartingTab Tab { get; private set; }
+
+	protected override void OnStart()
+	{
+		uiManager.Loading.Hide();
+	}
 
 	public void Init(StartingTab tab)
 	{

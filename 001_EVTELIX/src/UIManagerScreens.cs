@@ -277,7 +277,8 @@ public class UIManager : UIRootManager
 		if (!screens.Contains(screen))
 			screens.Add(screen);
 		OnViewCreated.FireEvent(screen.gameObject);
-		if (onFirstScreen != null)
+		// The loading view a scene load shows first is not the scene's first screen.
+		if (onFirstScreen != null && !(screen is LoadingScreenBaseController))
 		{
 			Action<BaseScreenController> callback = onFirstScreen;
 			onFirstScreen = null;

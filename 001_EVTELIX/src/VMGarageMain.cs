@@ -175,7 +175,7 @@ public class VMGarageMain : VMHistoryAware, IControlMessageReceiver, IControlPau
 			(profileId, shortProfile, isHidden, team) =>
 			{
 				NDataProfileShort.GetOrAdd().Init(profileId, shortProfile, isHidden, team);
-				this.CloseScreen(() => this.uiManager.Open<VMProfileShort>());
+				this.CloseScreen(() => this.uiManager.Open<VMProfileShort>().Init(profileId, shortProfile, isHidden, team));
 			});
 	}
 
@@ -258,7 +258,7 @@ public class VMGarageMain : VMHistoryAware, IControlMessageReceiver, IControlPau
 			(profileId, shortProfile, isHidden, team) =>
 			{
 				NDataProfileShort.GetOrAdd().Init(profileId, shortProfile, isHidden, team);
-				this.CloseScreen(() => this.uiManager.Open<VMProfileShort>());
+				this.CloseScreen(() => this.uiManager.Open<VMProfileShort>().Init(profileId, shortProfile, isHidden, team));
 			});
 	}
 	

@@ -195,6 +195,15 @@ namespace EVTELIX.Network
 		}
 
 		/// <summary>
+		/// The profile logged in has a session from now on; each answered request keeps it alive.
+		/// </summary>
+		protected void StartSession(long userId)
+		{
+			sessionUserId = userId;
+			sessionLastUsed = DateTime.Now;
+		}
+
+		/// <summary>
 		/// Ends the session of the profile logged in: the next request logs in again.
 		/// </summary>
 		public virtual void InvalidateSession()
@@ -211,7 +220,7 @@ namespace EVTELIX.Network
 		{
 			Send<LoginRequest, LoginResponse>(Operation.LOGIN, request, response =>
 			{
-				sessionUserId = response.UserId;
+				StartSession(response.UserId);
 				onSuccess.Fire(response.UserId, response.PasswordHash, response.NewProfile, response.ServerVersion);
 			}, e =>
 			{

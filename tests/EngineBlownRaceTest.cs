@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Job 16's engine blow from the start: the player's engine blows mid-race, the race stops the car
 /// and sends a DNF with the blow; the offline server keeps the car blown until the garage
-/// repairs it.
+/// repairs it, for its repair cost.
 /// </summary>
 public class EngineBlownRaceTest : StartedGame
 {
@@ -45,5 +45,6 @@ public class EngineBlownRaceTest : StartedGame
 		Assert.IsNotNull(training.RaceEndResponse);
 		Assert.IsTrue(strip.PlayerController.EngineBlown);
 		Assert.IsTrue(Settings.Profile.PlayerCars.CurrentCar.EngineBlown);
+		Assert.AreEqual(EVTELIX.OfflineSettings.ENGINE_BLOWN_REPAIR_COST, Settings.Profile.PlayerCars.CurrentCar.ThriftPlayerCar.EngineBlownRepairCost);
 	}
 }

@@ -7,7 +7,8 @@ using UnityEngine.SceneManagement;
 /// <summary>
 /// Job 7 through the start's own wiring: a new player logs in, lands in the Garage scene and
 /// goes on to the garage hub; with a second car bought from the offline server, the arrows switch
-/// the car on the podium and the car list opens.
+/// the car on the podium and the car list opens. Job 9: the preview starts the car's engine on the
+/// podium and revs it while the accelerator is held.
 /// </summary>
 public class GarageTests : StartedGame
 {
@@ -41,5 +42,35 @@ public class GarageTests : StartedGame
 		Engine.Run(1f);
 		Assert.IsNotNull(uiManager.GetScreen<VMCarsList>());
 		Assert.IsNull(uiManager.GetScreen<VMGarageMain>());
+	}
+
+	[Test]
+	public void PreviewStartsAndRevsTheEngine()
+	{
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<VMNoProfileScreen>().OnNewPlayerPressed();
+		Engine.Run(2f);
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		Engine.Run(2f);
+
+		uiManager.GetScreen<VMGarageMain>().PreviewCar();
+		Engine.Run(1f);
+		var preview = uiManager.GetScreen<CarPreviewController>().GetComponentInChildren<CarPreview>(true);
+		preview.OnStartEnginePressed();
+		// The sound is off in a new player's options: the game asks to turn it on first.
+		if (uiManager.GetScreen<Alert>() != null)
+			uiManager.GetScreen<Alert>().OnPositivePressed();
+		Engine.Run(2f);
+		var car = DependencyInjector.Resolve<EnvironmentManager>().GetAbstractGarageEnvironment().CurrentCar;
+		float idle = car.Rpm;
+		preview.OnAccelPress();
+		Engine.Run(1f);
+		Assert.Greater(car.Rpm, idle + 1000f);
+		preview.OnAccelRelease();
+
+		uiManager.GetScreen<CarPreviewController>().OnBackPressed();
+		Engine.Run(1f);
+		Assert.IsNull(uiManager.GetScreen<CarPreviewController>());
+		Assert.IsNotNull(uiManager.GetScreen<VMGarageMain>());
 	}
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using EVTELIX.Network.Thrift.Model;
 using NUnit.Framework;
 using UnityEngine;
@@ -30,6 +31,37 @@ public class ProfileShortTests : StartedGame
 		Engine.Run(1f);
 		Assert.IsTrue(Settings.Profile.IsHidden);
 		Assert.AreEqual(100 - Settings.GetPrice(EVTELIX.Network.Thrift.Model.network_commonConstants.HIDE_PROFILE_PRICE_ID).PremiumAmount, Settings.Profile.PremiumFunds);
+	}
+
+	[Test]
+	public void HidingTheCardShortOfGoldLeadsToTheGoldPacksWhichTheStoreDoesNotSell()
+	{
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<VMNoProfileScreen>().OnNewPlayerPressed();
+		Engine.Run(2f);
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		Engine.Run(2f);
+		uiManager.GetScreen<VMGarageMain>().Profile();
+		Engine.Run(1f);
+		Settings.Profile.PremiumFunds = 10;
+
+		uiManager.GetScreen<ProfileShortController>().ChangeProfileVisibility();
+		Engine.Run(1f);
+		uiManager.GetScreen<Alert>().OnPositivePressed();
+		Engine.Run(1f);
+		Assert.IsFalse(Settings.Profile.IsHidden);
+		uiManager.GetScreen<NotEnoughPremiumController>().OnShopPressed();
+		Engine.Run(1f);
+		var page = uiManager.GetScreen<PremiumScreen>().GetComponentInChildren<PremiumShopPageGold>();
+		LobbyPremiumOfferTile pack = page.GetComponentsInChildren<LobbyPremiumOfferTile>().First();
+		Assert.IsNotNull(pack.GetComponent<OfferTileGold>());
+
+		// The pack's tap reaches the store, whose refusal is shown.
+		pack.OnClick();
+		Engine.Run(2f);
+		Assert.IsNotNull(uiManager.GetScreen<Alert>());
+		Assert.AreEqual(10, Settings.Profile.PremiumFunds);
+		Assert.IsNotNull(uiManager.GetScreen<PremiumScreen>());
 	}
 
 	[Test]

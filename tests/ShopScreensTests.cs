@@ -6,7 +6,8 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Jobs 8-10, 15, 37 and 39 through the start's own wiring: a new player goes from the garage to
-/// the car shop, the car preview, the customization, the subscriptions and the social pages.
+/// the car shop, the car preview, the customization, the subscriptions and the social pages; an
+/// upgrade short of cash is paid for with gold.
 /// </summary>
 public class ShopScreensTests : StartedGame
 {
@@ -68,6 +69,7 @@ public class ShopScreensTests : StartedGame
 		Assert.AreEqual(car.Id, Settings.Profile.PlayerCars.CurrentCar.CarId);
 		Assert.AreEqual("My racer", Settings.Profile.PlayerCars.CurrentCar.Name);
 		Assert.AreEqual("Garage", SceneManager.GetActiveScene().name);
+		Assert.IsNull(uiManager.GetScreen<VMShopMain>());
 
 		// Back in the shop with no gold, buying for gold asks for gold and leads to the currency shop.
 		shop = OpenShop();
@@ -80,6 +82,35 @@ public class ShopScreensTests : StartedGame
 		Engine.Run(1f);
 		Assert.IsNotNull(UIRootManager.GetView<VMBuyCurrency>());
 		Assert.AreEqual(cars + 1, Settings.Profile.PlayerCars.Count);
+	}
+
+	[Test]
+	public void AnUpgradeShortOfCashIsPaidWithGoldForTheMissingCash()
+	{
+		uiManager.GetScreen<VMGarageMain>().Upgrade();
+		Engine.Run(1f);
+		uiManager.GetScreen<VMUpgradeCategories>().OpenUpgrades(UpgradeCategory.ENGINE);
+		Engine.Run(1f);
+		var screen = uiManager.GetScreen<UpgradesScreenController>();
+		GameObject first = GameObject.Find("Element-0000");
+		first.SendMessage("OnPress", true);
+		first.SendMessage("OnPress", false);
+		UpgradeItemDataModel item = first.GetComponent<UpgradeItemSubcontroller>().DataModel;
+		var car = Settings.Profile.PlayerCars.CurrentCar;
+		Settings.Profile.Funds = item.InstallPrice.Amount - 500;
+		int gold = Settings.Profile.PremiumFunds;
+
+		// The missing 500 cash cost gold at the rate the starter car is priced at.
+		screen.InstallButtonPressed();
+		Engine.Run(1f);
+		Price carPrice = car.StockCar.PurchasePrice;
+		int goldForCash = (int)System.Math.Ceiling(500.0 * carPrice.PremiumAmount / carPrice.Amount);
+		Assert.Greater(goldForCash, 0);
+		uiManager.GetScreen<NotEnoughFundsAndConsumablesController>().OnContinuePressed();
+		Engine.Run(4f);
+		Assert.IsTrue(car.HaveActiveUpgrade(UpgradeCategory.ENGINE, item.Unit));
+		Assert.AreEqual(0, Settings.Profile.Funds);
+		Assert.AreEqual(gold - goldForCash, Settings.Profile.PremiumFunds);
 	}
 
 	[Test]

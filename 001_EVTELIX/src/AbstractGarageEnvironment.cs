@@ -12,6 +12,9 @@ public abstract class AbstractGarageEnvironment : MonoBehaviour
 	[Inject]
 	protected CarAssetManager carAssetManager;
 
+	[Inject]
+	protected CarFactory carFactory;
+
 	public ViewCarController viewCarController;
 
 	public Transform podiumTransform;
@@ -69,15 +72,27 @@ public abstract class AbstractGarageEnvironment : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Puts the car on the podium at its initial angle; onShown runs once it stands there.
+	/// Puts the car on the podium at its initial angle; onShown runs once it stands there. A
+	/// player's car is built by the car factory, with its physics and sound (still until the
+	/// preview starts its engine).
 	/// </summary>
 	private void ShowCar(Car stockCar, PlayerCar playerCar, Action onShown)
 	{
-		GameObject prefab = carAssetManager.LoadCarPrefab(stockCar.AssetName);
-		GameObject carObject = prefab != null ? prefab.Instantiate(PodiumTransform) : new GameObject(stockCar.AssetName);
-		CarGarage car = carObject.GetComponent<CarGarage>();
-		if (car == null)
-			car = carObject.AddComponent<CarGarage>();
+		CarGarage car;
+		if (playerCar != null)
+		{
+			car = carFactory.Car().For(playerCar).Create<CarGarage>();
+			car.transform.SetParent(PodiumTransform, false);
+			car.EnablePhysics(false);
+		}
+		else
+		{
+			GameObject prefab = carAssetManager.LoadCarPrefab(stockCar.AssetName);
+			GameObject carObject = prefab != null ? prefab.Instantiate(PodiumTransform) : new GameObject(stockCar.AssetName);
+			car = carObject.GetComponent<CarGarage>();
+			if (car == null)
+				car = carObject.AddComponent<CarGarage>();
+		}
 		car.Init(stockCar, playerCar);
 		SetCurrentCar(car, onShown);
 	}

@@ -3,18 +3,18 @@ using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 
 /// <summary>
 /// Makes the garage model of a car that exists only on this device (the tutorial's test car),
+/// with its physics and sound as the car factory builds them (still until an engine start),
 /// which the garage then puts on its podium.
 /// </summary>
 public class OfflineCarFactory
 {
 	[Inject]
-	private CarAssetManager carAssetManager;
+	private CarFactory carFactory;
 
 	public CarGarage CreateCarGarage(PlayerCar playerCar)
 	{
-		GameObject prefab = carAssetManager.LoadCarPrefab(playerCar.StockCar.AssetName);
-		GameObject carObject = prefab != null ? Object.Instantiate(prefab) : new GameObject(playerCar.StockCar.AssetName);
-		CarGarage car = carObject.GetComponent<CarGarage>() ?? carObject.AddComponent<CarGarage>();
+		CarGarage car = carFactory.Car().For(playerCar).Create<CarGarage>();
+		car.EnablePhysics(false);
 		car.Init(playerCar.StockCar, playerCar);
 		return car;
 	}

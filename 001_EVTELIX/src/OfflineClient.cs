@@ -84,9 +84,13 @@ public partial class OfflineClient : Client
 		// The opponent's time supplied by the caller overwrites the one in the start response.
 		gameEvent.RaceStartResponse.OpponentGame.RaceDetails.RaceTime = opponentRaceTime;
 		gameEvent.RaceEndResponse = raceEndResponse;
-		// A blow reported by the race stays on the car until the garage repairs it.
+		// A blow reported by the race stays on the car until the garage repairs it, for the
+		// repair cost of the offline game config.
 		if (engineBlown == true)
+		{
 			playerCar.EngineBlown = true;
+			playerCar.ThriftPlayerCar.EngineBlownRepairCost = EVTELIX.OfflineSettings.ENGINE_BLOWN_REPAIR_COST;
+		}
 		onEndSuccess();
 	}
 

@@ -27,11 +27,18 @@ public class OfflineModeManager
 	private int lastId;
 
 	/// <summary>
-	/// Stored profiles' starter cars name their stock car, which no server sends offline.
+	/// What the starter car is worth, as the server prices every stock car (cash, and a hundredth
+	/// of it in gold); the dealership does not sell it.
+	/// </summary>
+	private const int STARTER_CAR_PRICE = 20000;
+
+	/// <summary>
+	/// Stored profiles' starter cars name their stock car, which no server sends offline. Its price
+	/// sets what missing cash costs in gold for it (PriceExtensions.SubtractMissingToPremiumIfRequired).
 	/// </summary>
 	private void PostConstruct()
 	{
-		getStockCar(STARTER_CAR);
+		getStockCar(STARTER_CAR).PurchasePrice = new Price { Amount = STARTER_CAR_PRICE, PremiumAmount = STARTER_CAR_PRICE / 100 };
 		foreach (var offer in DEALERSHIP)
 		{
 			Car car = getStockCar(offer.Key);

@@ -299,11 +299,7 @@ public partial class UIRootManager
 					continue;
 				
 				foreach (Transform child in layerTransform)
-				{
-					UIView view = child.GetComponent<UIView>();
-					if (view != null)
-						view.Close();
-				}
+					CloseLayerView(child);
 			}
 		}
 		else
@@ -317,11 +313,7 @@ public partial class UIRootManager
 			if (layerTransform != null)
 			{
 				foreach (Transform child in layerTransform)
-				{
-					UIView view = child.GetComponent<UIView>();
-					if (view != null)
-						view.Close();
-				}
+					CloseLayerView(child);
 			}
 		}
 		
@@ -330,6 +322,19 @@ public partial class UIRootManager
 		N2ORootContext.FirstInstance.SetContext(null);
 		
 		ViewCount = 0;
+	}
+	
+	/// <summary>
+	/// Closes the view of a layer's child, of either kind (the older screens' DeprecatedUIView).
+	/// </summary>
+	private static void CloseLayerView(Transform child)
+	{
+		UIView view = child.GetComponent<UIView>();
+		if (view != null)
+			view.Close();
+		DeprecatedUIView deprecatedView = child.GetComponent<DeprecatedUIView>();
+		if (deprecatedView != null)
+			deprecatedView.Close();
 	}
 	
 	public static void CloseAllViewsExcept(params UIView[] except)

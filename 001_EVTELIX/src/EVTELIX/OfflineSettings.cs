@@ -104,6 +104,11 @@ namespace EVTELIX
 		};
 
 		/// <summary>
+		/// What repairing an engine blown in a race costs in cash.
+		/// </summary>
+		public const int ENGINE_BLOWN_REPAIR_COST = 500;
+
+		/// <summary>
 		/// The game config that the offline mode answers with in the server's place: how much of
 		/// each booster and kit a profile may hold, when the popups come, the crew's racer jobs,
 		/// the market's refresh, how often the team chat refreshes, the one team league (30 members)

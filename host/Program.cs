@@ -7,7 +7,9 @@ using UnityEngine.SceneManagement;
 /// Plays the engine's part: holds the scenes as the build would (which of the game's components
 /// each holds), loads the start scene and runs frames; then passes the player's presses on, each
 /// to the open component that takes it (a screen's command, a HUD button), with frames after each.
-/// usage: Host [--data DIR] [--seconds N] [--fixture UITestFixture[.Test]] [--press Type.Method ...]
+/// usage: Host [--data DIR] [--seconds N] [--platform Android] [--fixture UITestFixture[.Test]]
+///   [--press Type.Method[:argument] | --tap NAME | --hold NAME | --release NAME | --type NAME=TEXT
+///    | --key KEY | --hold-key KEY | --release-key KEY | --axis NAME=VALUE | --pause true|false | --open SCREEN ...]
 /// </summary>
 public static class Program
 {
@@ -15,13 +17,14 @@ public static class Program
     {
         string data = Path.Combine(Directory.GetCurrentDirectory(), "saves");
         float seconds = 3f;
-        var presses = new System.Collections.Generic.List<string>();
+        var inputs = new System.Collections.Generic.List<string[]>();
         for (int i = 0; i + 1 < args.Length; i += 2)
         {
             if (args[i] == "--data") data = args[i + 1];
             else if (args[i] == "--fixture") Environment.SetEnvironmentVariable("TEST_FIXTURE", args[i + 1]);
-            else if (args[i] == "--press") presses.Add(args[i + 1]);
+            else if (args[i] == "--platform") Application.platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), args[i + 1]);
             else if (args[i] == "--seconds") seconds = float.Parse(args[i + 1], System.Globalization.CultureInfo.InvariantCulture);
+            else inputs.Add(new[] { args[i], args[i + 1] });
         }
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.GetFullPath(data));
 
@@ -31,12 +34,16 @@ public static class Program
         Engine.Run(seconds);
         Console.WriteLine("Active scene: " + SceneManager.GetActiveScene().name);
         Screens.Print();
-        foreach (string press in presses)
+        bool paused = false;
+        foreach (string[] input in inputs)
         {
-            Console.WriteLine("> " + press);
-            if (!Screens.Press(press))
-                Console.WriteLine("  nothing open takes " + press);
-            Engine.Run(seconds);
+            Console.WriteLine("> " + input[0].Substring(2) + " " + input[1]);
+            if (!Screens.Input(input[0], input[1]))
+                Console.WriteLine("  nothing open takes " + input[1]);
+            // A suspended application runs no frames until it is resumed.
+            paused = input[0] == "--pause" ? bool.Parse(input[1]) : paused;
+            if (!paused)
+                Engine.Run(seconds);
             Console.WriteLine("Active scene: " + SceneManager.GetActiveScene().name);
             Screens.Print();
         }

@@ -1,34 +1,148 @@
 using System;
+using System.Collections;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// Prints what the open screens show: each screen's name and the texts of its labels; passes a
-/// player's press on.
+/// player's input on, as the engine and its UI plug-in pass it.
 /// </summary>
 public static class Screens
 {
+    const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
     /// <summary>
-    /// "Type.Method": calls the method, as the button wired to it would, on the active component of
-    /// that type (a screen's command, a HUD button).
+    /// The screens that no file of the repository opens (their buttons were in scenes and prefabs
+    /// that are not here): --open opens them as such a button would, and no other.
+    /// </summary>
+    static readonly string[] Unreached = { "SettingsController", "VMSettings", "VMLanguage", "ProfileScreen", "RestorePasswordScreenController", "VMFollowUsScreen",
+        "SelectSubscriptionScreen", "SeasonStandingLeaderboardScreen", "RandomRumbleScreen", "ServerInfoPopupScreen", "VMTint", "VMCustomPaint" };
+
+    /// <summary>One input of the command line ("--press", "--tap", ...) with its value.</summary>
+    public static bool Input(string kind, string value)
+    {
+        string[] pair = value.Split(new[] { '=' }, 2);
+        switch (kind)
+        {
+            case "--press": return Press(value);
+            // NGUI's press, release and click, as its camera sends them to the object hit.
+            case "--tap": return Send(value, UICamera.Tap);
+            case "--hold": return Send(value, hit => UICamera.Notify(hit, "OnPress", true));
+            case "--release": return Send(value, hit => UICamera.Notify(hit, "OnPress", false));
+            case "--type": return TypeInto(Find(pair[0], g => g.GetComponent<UIInput>() != null || g.GetComponent<InputField>() != null), pair[1]);
+            // A key or pad button down for a frame, or held until released; an axis moved until moved again.
+            case "--key": UnityEngine.Input.Hold(Key(value), 1); return true;
+            case "--hold-key": UnityEngine.Input.Hold(Key(value)); return true;
+            case "--release-key": UnityEngine.Input.Release(Key(value)); return true;
+            case "--axis": UnityEngine.Input.SetAxis(pair[0], float.Parse(pair[1], CultureInfo.InvariantCulture)); return true;
+            // The application suspended (true) or resumed (false).
+            case "--pause": Engine.Pause(bool.Parse(value)); return true;
+            case "--open": return Open(value);
+        }
+        return false;
+    }
+
+    /// <summary>Opens the screen as a scene's button would: through the game's UI root.</summary>
+    static bool Open(string name)
+    {
+        if (Array.IndexOf(Unreached, name) < 0)
+            return false;
+        typeof(UIRootManager).GetMethods().First(m => m.Name == "OpenView" && m.IsGenericMethodDefinition)
+            .MakeGenericMethod(typeof(ServiceBindings).Assembly.GetType(name)).Invoke(null, new object[3]);
+        return true;
+    }
+
+    static bool Send(string name, Action<GameObject> send)
+    {
+        GameObject hit = Find(name);
+        if (hit != null)
+            send(hit);
+        return hit != null;
+    }
+
+    static KeyCode Key(string name) => (KeyCode)Enum.Parse(typeof(KeyCode), name);
+
+    /// <summary>
+    /// "Type.Method" or "Type.Method:argument": calls the method, as the button wired to it would,
+    /// on the active component of that type (a screen's command, a HUD button), with the button's
+    /// argument in the parameter's type: an enum member by name, a number, a string, a bool, or
+    /// the index of an object among those the screen lists.
     /// </summary>
     public static bool Press(string press)
     {
-        int dot = press.LastIndexOf('.');
-        Type type = typeof(ServiceBindings).Assembly.GetType(press.Substring(0, dot));
+        string[] call = press.Split(new[] { ':' }, 2);
+        int dot = call[0].LastIndexOf('.');
+        Type type = typeof(ServiceBindings).Assembly.GetType(call[0].Substring(0, dot));
         if (type == null)
             return false;
         foreach (var target in UnityEngine.Object.FindObjectsOfType(type).Cast<Component>())
         {
-            MethodInfo method = type.GetMethod(press.Substring(dot + 1), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+            MethodInfo method = type.GetMethods(Members).FirstOrDefault(m => m.Name == call[0].Substring(dot + 1) && m.GetParameters().Length == call.Length - 1);
             if (method == null || !target.gameObject.activeInHierarchy)
                 continue;
-            method.Invoke(target, null);
+            method.Invoke(target, call.Length == 1 ? null : new[] { Argument(target, method.GetParameters()[0].ParameterType, call[1]) });
             return true;
         }
         return false;
     }
+
+    static object Argument(Component screen, Type type, string value)
+    {
+        if (type.IsEnum)
+            return Enum.Parse(type, value);
+        if (type == typeof(string) || type.IsPrimitive)
+            return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+        return screen.GetType().GetFields(Members).Select(f => f.GetValue(screen)).OfType<IEnumerable>()
+            .Select(list => list.Cast<object>().Where(type.IsInstanceOfType).ToArray()).FirstOrDefault(list => list.Length > 0)?[int.Parse(value)];
+    }
+
+    /// <summary>
+    /// Types the text into the input as a player would: it takes the focus, each character goes
+    /// in (the input's change handlers and validation run), and it gives the focus up (submit).
+    /// </summary>
+    static bool TypeInto(GameObject input, string text)
+    {
+        var field = input?.GetComponent<InputField>();
+        var ngui = input?.GetComponent<UIInput>();
+        if (field != null)
+        {
+            field.ActivateInputField();
+            string typed = "";
+            foreach (char c in text)
+            {
+                char added = field.onValidateInput != null ? field.onValidateInput(typed, typed.Length, c) : c;
+                if (added != '\0')
+                    field.text = typed += added;
+            }
+            field.DeactivateInputField();
+        }
+        else if (ngui != null)
+        {
+            ngui.isSelected = true;
+            for (int i = 1; i <= text.Length; i++)
+                ngui.value = text.Substring(0, i);
+            ngui.isSelected = false;
+        }
+        return input != null;
+    }
+
+    /// <summary>
+    /// The active object of that name or at the end of that path; of several, the first top-most
+    /// (nearest its root), named in the output.
+    /// </summary>
+    static GameObject Find(string name, Func<GameObject, bool> takes = null)
+    {
+        var found = UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => ("/" + Path(g.transform)).EndsWith("/" + name) && (takes == null || takes(g)))
+            .OrderBy(g => Path(g.transform).Count(c => c == '/')).ToArray();
+        if (found.Length > 1)
+            Console.WriteLine("  " + found.Length + " objects are " + name + ": the first top-most is " + Path(found[0].transform));
+        return found.FirstOrDefault();
+    }
+
+    static string Path(Transform t) => t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
 
     public static void Print()
     {

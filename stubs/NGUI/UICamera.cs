@@ -36,6 +36,18 @@ public class UICamera : MonoBehaviour
             genericEventHandler.SendMessage(funcName, obj, SendMessageOptions.DontRequireReceiver);
     }
 
+    /// <summary>
+    /// A finger on the object and off it again, as the touch processing sends it to the object
+    /// hit: OnPress(true), OnPress(false), then OnClick.
+    /// </summary>
+    public static void Tap(GameObject hit)
+    {
+        lastHit = new RaycastHit { collider = hit.GetComponent<Collider>(), point = hit.transform.position };
+        Notify(hit, "OnPress", true);
+        Notify(hit, "OnPress", false);
+        Notify(hit, "OnClick", null);
+    }
+
     protected virtual void OnEnable() { list.Add(this); if (current == null) current = this; }
     protected virtual void OnDisable() { list.Remove(this); if (current == this) current = list.Count > 0 ? list[0] : null; }
 }

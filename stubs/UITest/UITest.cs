@@ -211,7 +211,7 @@ public class UITest : MonoBehaviour
 
     public Coroutine PressBack() => Press(TopPanelButtonBack);
 
-    /// <summary>Presses the way a finger would: the UI's click handlers, or NGUI's OnClick message. Waits for the object first.</summary>
+    /// <summary>Presses the way a finger would: the UI's click handlers, or NGUI's press, release and click messages. Waits for the object first.</summary>
     IEnumerator PressRoutine(string path, GameObject target)
     {
         if (target == null)
@@ -223,7 +223,7 @@ public class UITest : MonoBehaviour
         foreach (var handler in handlers)
             handler.OnPointerClick(new PointerEventData(null) { pointerPress = target });
         if (handlers.Length == 0)
-            target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+            UICamera.Tap(target);
         yield return null;
     }
 

@@ -1,6 +1,8 @@
-// Stand-in for the Unity engine: input of a device with no touches, keys or pads pressed; the host
-// passes a player's presses to the game through the screens' commands instead; a caller may tap
-// the screen (Tap) for the game's own touch readers.
+// Stand-in for the Unity engine: input of a device with no touches, keys or pads pressed until a
+// caller presses them: the host holds and releases keys and pad buttons (Hold, Release) and moves
+// axes (SetAxis), as a player would; a caller may tap the screen (Tap) for the game's own touch readers.
+using System.Linq;
+
 namespace UnityEngine
 {
     public enum KeyCode
@@ -56,6 +58,30 @@ namespace UnityEngine
             tapFrame = Time.frameCount + 1;
         }
 
+        // Each key held: the frame it went down in and the frame it came up in (none while held).
+        static readonly System.Collections.Generic.Dictionary<KeyCode, int[]> keys = new System.Collections.Generic.Dictionary<KeyCode, int[]>();
+        static readonly System.Collections.Generic.Dictionary<string, float> axes = new System.Collections.Generic.Dictionary<string, float>();
+        static readonly System.Collections.Generic.List<string> joysticks = new System.Collections.Generic.List<string>();
+
+        /// <summary>
+        /// A key or pad button goes down in the next frame (GetKeyDown then, GetKey while held) and
+        /// stays down for the given frames or until Release (GetKeyUp in the frame it comes up).
+        /// A pad's button or axis is the Android TV pad's ("Gamepad"): its first use plugs it in.
+        /// </summary>
+        public static void Hold(KeyCode key, int frames = int.MaxValue)
+        {
+            keys[key] = new[] { Time.frameCount + 1, frames == int.MaxValue ? int.MaxValue : Time.frameCount + 1 + frames };
+            if (key >= KeyCode.JoystickButton0 && !joysticks.Contains("Gamepad")) joysticks.Add("Gamepad");
+        }
+
+        public static void Release(KeyCode key) { if (GetKey(key)) keys[key][1] = Time.frameCount + 1; }
+
+        public static void SetAxis(string axisName, float value)
+        {
+            axes[axisName] = value;
+            if (!joysticks.Contains("Gamepad")) joysticks.Add("Gamepad");
+        }
+
         public static int touchCount { get { return tapFrame == Time.frameCount ? 1 : 0; } }
         public static bool touchSupported { get { return false; } }
         public static bool mousePresent { get { return false; } }
@@ -63,18 +89,18 @@ namespace UnityEngine
         public static Touch GetTouch(int index) { if (index < touchCount) return tap; throw new System.ArgumentException("Index out of bounds."); }
         public static bool GetMouseButton(int button) { return false; }
         public static bool GetMouseButtonDown(int button) { return false; }
-        public static bool GetKeyUp(KeyCode key) { return false; }
-        public static bool GetKeyDown(KeyCode key) { return false; }
-        public static bool GetKey(KeyCode key) { return false; }
+        public static bool GetKeyUp(KeyCode key) { return keys.TryGetValue(key, out var k) && k[1] == Time.frameCount; }
+        public static bool GetKeyDown(KeyCode key) { return keys.TryGetValue(key, out var k) && k[0] == Time.frameCount; }
+        public static bool GetKey(KeyCode key) { return keys.TryGetValue(key, out var k) && k[0] <= Time.frameCount && Time.frameCount < k[1]; }
         public static bool GetKeyDown(string name) { return false; }
         public static bool GetKey(string name) { return false; }
         public static bool GetButton(string buttonName) { return false; }
         public static bool GetButtonDown(string buttonName) { return false; }
         public static bool GetButtonUp(string buttonName) { return false; }
         public static bool GetMouseButtonUp(int button) { return false; }
-        public static float GetAxisRaw(string axisName) { return 0f; }
-        public static bool anyKey { get { return false; } }
-        public static bool anyKeyDown { get { return false; } }
+        public static float GetAxisRaw(string axisName) { return axes.TryGetValue(axisName, out float value) ? value : 0f; }
+        public static bool anyKey { get { return keys.Keys.Any(GetKey); } }
+        public static bool anyKeyDown { get { return keys.Keys.Any(GetKeyDown); } }
         public static string inputString { get { return ""; } }
         public static Vector2 mouseScrollDelta { get { return Vector2.zero; } }
         public static bool multiTouchEnabled { get; set; } = true;
@@ -84,8 +110,8 @@ namespace UnityEngine
         public static string compositionString { get { return ""; } }
         public static IMECompositionMode imeCompositionMode { get; set; }
         public static Vector2 compositionCursorPos { get; set; }
-        public static float GetAxis(string axisName) { return 0f; }
-        public static string[] GetJoystickNames() { return new string[0]; }
+        public static float GetAxis(string axisName) { return GetAxisRaw(axisName); }
+        public static string[] GetJoystickNames() { return joysticks.ToArray(); }
     }
 }
 

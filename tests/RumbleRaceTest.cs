@@ -3,10 +3,10 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 22 from the start, with the offline rumble sets in the session as the game's UI test puts
-/// them: the player enters the gold group from the rumble screen (the entry is paid), the briefing
-/// lobby waits until the group starts, the rumble race runs to the line on PERFECT shifts, and the
-/// result screen lists the group's places once the rumble is completed.
+/// Job 22 from the start: the rumble screen (which the host opens) shows the offline sets, the
+/// player enters the gold group (the entry is paid), the briefing lobby waits while the group fills
+/// and starts, the rumble race runs to the line on PERFECT shifts, and the result screen lists the
+/// group's places, the player's share of the bank paid.
 /// </summary>
 public class RumbleRaceTest : StartedGame
 {
@@ -19,8 +19,6 @@ public class RumbleRaceTest : StartedGame
 		uiManager.GetScreen<FirstCarController>().OnOkPressed();
 		Engine.Run(2f);
 
-		var rumbles = (OfflineRumbleEventManager)DependencyInjector.Resolve<RumbleEventManager>();
-		Settings.Profile.Session.RumbleSets = rumbles.CreateRumblerSet();
 		Settings.Profile.PremiumFunds = 100;
 		var screen = uiManager.Open<RandomRumbleScreen>();
 		Engine.Run(0.5f);
@@ -29,9 +27,8 @@ public class RumbleRaceTest : StartedGame
 		Assert.IsNotNull(uiManager.GetScreen<RandomRumbleBriefingScreen>());
 		Assert.AreEqual(90, Settings.Profile.PremiumFunds);
 
-		rumbles.SetRumbleStatusResponse(RumbleState.STARTED);
 		RumbleRace race = null;
-		for (int frame = 0; frame < 400 && race == null; frame++)
+		for (int frame = 0; frame < 2000 && race == null; frame++)
 		{
 			Engine.Frame(0.02f);
 			race = Object.FindObjectOfType<RumbleRace>();
@@ -51,10 +48,14 @@ public class RumbleRaceTest : StartedGame
 		Engine.Run(2f);
 		var result = uiManager.GetScreen<RandomRumbleResultScreen>();
 		Assert.IsNotNull(result);
-
-		rumbles.SetRumbleStatusResponse(RumbleState.COMPLETED, 0, rumbles.CreateRumblerLeaderboard(5, new Price { PremiumAmount = 20 }));
 		Engine.Run(5f);
-		Assert.AreEqual(5, result.transform.Find("leaderboardRoot/leaderboardRoot").childCount);
+		Assert.AreEqual(10, result.transform.Find("leaderboardRoot/leaderboardRoot").childCount);
+		RumbleStatusResponse status = null;
+		DependencyInjector.Resolve<RumbleEventManager>().SendRumbleStatusRequest(0, r => status = r, e => Assert.Fail(e.Message));
+		Assert.AreEqual(RumbleState.COMPLETED, status.Status.State);
+		// Ten entries of 10 gold less the 10% commission: 45, 27 and 18 for the first three.
+		int rank = status.Status.Leaderboard.Player.Entry.Rank;
+		Assert.AreEqual(90 + (rank == 1 ? 45 : rank == 2 ? 27 : rank == 3 ? 18 : 0), Settings.Profile.PremiumFunds);
 		Assert.AreEqual("ShowMenu", result.GetComponent<Planimator>().CurrentState);
 	}
 }

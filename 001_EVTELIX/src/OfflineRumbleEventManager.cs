@@ -4,15 +4,21 @@ using System.Linq;
 using EVTELIX.Network.Thrift.Model;
 
 /// <summary>
-/// The rumble server's part in offline mode: entries are paid and given back from the profile's
-/// funds, and the group's status is the one set last (a group filling up by default). The Set*
-/// members let the game's UI tests steer what the server answers.
+/// The rumble server's part in offline mode: the sets are served when the rumble screen asks,
+/// entries are paid and given back from the profile's funds, a racer joins the entered group at
+/// each status request until it is full or its preparation time is over, and the race's end
+/// places the group by time and pays the player's share of the bank. Once the game's UI tests
+/// steer the status (the Set* members), it is the one set last.
 /// </summary>
 public class OfflineRumbleEventManager : RumbleEventManager
 {
 	private const int DefaultPreparationSeconds = 30;
 	private const int DefaultMaxParticipants = 10;
 	private const int CommissionPercent = 10;
+	/// <summary>
+	/// The time a racer who did not finish is listed with (the result row shows DNF).
+	/// </summary>
+	private const int RaceTimeDnf = 2147483646;
 
 	private int nextRumbleId = 1;
 	private RumbleState state = RumbleState.PREPARATION;
@@ -23,6 +29,9 @@ public class OfflineRumbleEventManager : RumbleEventManager
 	private int questProgress;
 	private int questMaxProgress;
 	private ResponseError? responseError;
+	private bool statusSet;
+	private int groupSize;
+	private float enteredAt;
 
 	public OfflineRumbleEventManager()
 	{
@@ -96,6 +105,7 @@ public class OfflineRumbleEventManager : RumbleEventManager
 
 	public void SetRumbleStatusResponse(RumbleState rumbleState, int? countdown = null, RumbleLeaderboard rumbleLeaderboard = null, bool isQuestCompleted = false)
 	{
+		statusSet = true;
 		state = rumbleState;
 		countdownInSeconds = countdown ?? DefaultPreparationSeconds;
 		leaderboard = rumbleLeaderboard;
@@ -130,6 +140,13 @@ public class OfflineRumbleEventManager : RumbleEventManager
 		settings.Profile.Funds -= cost.Amount;
 		settings.Profile.PremiumFunds -= cost.PremiumAmount;
 		state = RumbleState.PREPARATION;
+		if (!statusSet)
+		{
+			groupSize = 1;
+			enteredAt = UnityEngine.Time.time;
+			countdownInSeconds = DefaultPreparationSeconds;
+			leaderboard = CreateRumblerLeaderboard(groupSize);
+		}
 		var response = new RumbleEnterResponse
 		{
 			PreparationTimeInSeconds = countdownInSeconds,
@@ -158,6 +175,8 @@ public class OfflineRumbleEventManager : RumbleEventManager
 
 	protected override void RequestStatus(int emoticonId, Action<RumbleStatusResponse> onSuccess, Action<Exception> onFailure)
 	{
+		if (!statusSet && state == RumbleState.PREPARATION && CurrentRumbleInfo != null)
+			FillGroup(CurrentRumbleInfo.Rumble);
 		var response = new RumbleStatusResponse();
 		if (responseError.HasValue)
 			response.Error = responseError.Value;
@@ -179,7 +198,69 @@ public class OfflineRumbleEventManager : RumbleEventManager
 			onFailure.Fire(new ClientServerException(responseError.Value));
 			return;
 		}
+		if (!statusSet && state == RumbleState.STARTED && CurrentRumbleInfo != null)
+			PlaceGroup(CurrentRumbleInfo.Rumble, raceDetails);
 		onSuccess.Fire(new RumbleRaceEndResponse());
+	}
+
+	protected override RumbleSets RequestSets()
+	{
+		return CreateRumblerSet();
+	}
+
+	/// <summary>
+	/// One more racer joins; the group starts once full, or once the preparation time is over with
+	/// its minimum in.
+	/// </summary>
+	private void FillGroup(Rumble rumble)
+	{
+		groupSize = Math.Min(groupSize + 1, rumble.MaxParticipants);
+		countdownInSeconds = Math.Max(0, DefaultPreparationSeconds - (int)(UnityEngine.Time.time - enteredAt));
+		leaderboard = CreateRumblerLeaderboard(groupSize);
+		if (groupSize == rumble.MaxParticipants || (countdownInSeconds == 0 && groupSize >= rumble.MinParticipants))
+		{
+			state = RumbleState.STARTED;
+			countdownInSeconds = CompetitionTimeInSeconds;
+		}
+	}
+
+	/// <summary>
+	/// The other racers' times fall within a tenth of the player's (a DNF is last); the places with
+	/// a prize share the bank, the entries less the commission, and the player's share is paid.
+	/// </summary>
+	private void PlaceGroup(Rumble rumble, RaceDetails raceDetails)
+	{
+		int playerTime = raceDetails == null || raceDetails.Dnf || raceDetails.RaceTime <= 0 ? RaceTimeDnf : raceDetails.RaceTime;
+		int typicalTime = playerTime == RaceTimeDnf ? 20000 : playerTime;
+		RumbleLeaderboard board = CreateRumblerLeaderboard(groupSize);
+		foreach (RumbleLeaderboardEntry entry in board.Entries)
+			entry.Entry.TimeInMillis = entry.Entry.UserId == settings.Profile.Id ? playerTime : (int)(typicalTime * UnityEngine.Random.Range(0.9f, 1.1f));
+		board.Entries = board.Entries.OrderBy(e => e.Entry.TimeInMillis).ToList();
+		Price cost = rumble.ParticipationCost;
+		int bankPercent = groupSize * (100 - rumble.CommissionPercent);
+		for (int i = 0; i < board.Entries.Count; i++)
+		{
+			LeaderboardEntry entry = board.Entries[i].Entry;
+			entry.Rank = i + 1;
+			PlacePrize prize = GetRumblePlacePrize(rumble, entry.Rank);
+			if (prize == null)
+				continue;
+			var share = new Price
+			{
+				Amount = cost.Amount * bankPercent / 100 * prize.BankDistributionPercent / 100,
+				PremiumAmount = cost.PremiumAmount * bankPercent / 100 * prize.BankDistributionPercent / 100
+			};
+			board.Entries[i].BankShare = share;
+			if (entry.UserId == settings.Profile.Id)
+			{
+				settings.Profile.Funds += share.Amount;
+				settings.Profile.PremiumFunds += share.PremiumAmount;
+			}
+		}
+		board.Player = board.Entries.First(e => e.Entry.UserId == settings.Profile.Id);
+		leaderboard = board;
+		state = RumbleState.COMPLETED;
+		countdownInSeconds = 0;
 	}
 
 	private RumbleStatus Status(int emoticonId)

@@ -30,7 +30,8 @@ public abstract class RumbleEventManager
 	public RumbleConfig RumbleConfig { get; protected set; }
 
 	/// <summary>
-	/// Which of the profile's rumble sets the rumble screen shows.
+	/// Which of the profile's rumble sets the rumble screen shows; the sets are asked for when the
+	/// session has none yet.
 	/// </summary>
 	public int CurrentRumbleSetIndex { get; set; }
 
@@ -38,7 +39,7 @@ public abstract class RumbleEventManager
 	{
 		get
 		{
-			RumbleSets sets = settings.Profile.Session.RumbleSets;
+			RumbleSets sets = settings.Profile.Session.RumbleSets ?? (settings.Profile.Session.RumbleSets = RequestSets());
 			return sets != null && sets.Sets != null && CurrentRumbleSetIndex < sets.Sets.Count ? sets.Sets[CurrentRumbleSetIndex] : null;
 		}
 	}
@@ -97,6 +98,8 @@ public abstract class RumbleEventManager
 	{
 		return rumble.PlacePrizes != null ? rumble.PlacePrizes.FirstOrDefault(p => p.Place == rank) : null;
 	}
+
+	protected abstract RumbleSets RequestSets();
 
 	protected abstract void RequestEnter(Rumble rumble, Action<RumbleEnterResponse> onSuccess, Action<Exception> onFailure);
 

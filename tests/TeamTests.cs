@@ -29,23 +29,51 @@ public class TeamTests : StartedGame
 	}
 
 	[Test]
-	public void GuestJoinsAnOpenTeamFromItsScreen()
+	public void PlayerFindsTeamsJoinsOneWritesInItsChatAndLeaves()
 	{
 		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
 		UnityEngine.Engine.Run(2f);
 		var uiManager = DependencyInjector.Resolve<UIManager>();
 		uiManager.GetScreen<FirstCarController>().OnOkPressed();
 		UnityEngine.Engine.Run(2f);
-		var screen = VMTeamInfo.OpenAndInit(uiManager, 7);
+		uiManager.GetScreen<VMGarageMain>().Map();
+		UnityEngine.Engine.Run(6f);
+		uiManager.GetScreen<MapMainScreenController>().JoinTeam();
 		UnityEngine.Engine.Run(1f);
+		var search = uiManager.GetScreen<VMSearchTeam>();
+		UnityEngine.Transform rows = search.transform.Find("Teams");
+		Assert.AreEqual("Team 1", rows.Find("Team 0").GetComponent<UILabel>().text);
 
+		// Nothing picked yet: nothing opens.
+		search.OpenSelectedTeam();
+		UnityEngine.Engine.Run(1f);
+		Assert.IsNull(uiManager.GetScreen<TeamInfoController>());
+
+		// Team 2 takes requests: the player becomes its candidate and takes the request back.
+		rows.Find("Team 1").SendMessage("OnClick");
+		search.OpenSelectedTeam();
+		UnityEngine.Engine.Run(1f);
+		uiManager.GetScreen<TeamInfoController>().OnGuestSendRequestPressed();
+		UnityEngine.Engine.Run(1f);
+		Assert.IsTrue(Settings.Profile.IsTeamCandidate);
+		uiManager.GetScreen<TeamInfoController>().OnGuestRejectRequestPressed();
+		UnityEngine.Engine.Run(1f);
+		uiManager.GetScreen<Alert>().OnPositivePressed();
+		UnityEngine.Engine.Run(1f);
+		Assert.IsTrue(Settings.Profile.IsTeamFree);
+		Assert.IsNull(uiManager.GetScreen<TeamInfoController>());
+
+		// Team 3 is open: the player joins and writes to it from its chat screen.
+		search = uiManager.GetScreen<VMSearchTeam>();
+		search.transform.Find("Teams/Team 2").SendMessage("OnClick");
+		search.OpenSelectedTeam();
+		UnityEngine.Engine.Run(1f);
+		var screen = uiManager.GetScreen<TeamInfoController>();
 		screen.OnGuestJoinTeamPressed();
 		UnityEngine.Engine.Run(1f);
 		Assert.IsTrue(Settings.Profile.IsInTeam);
-		Assert.AreEqual(7, Settings.Profile.TeamId);
+		Assert.AreEqual(3, Settings.Profile.TeamId);
 		Assert.IsTrue(screen.HasTopPanelCustomButton);
-
-		// The member writes to his team from its chat screen.
 		screen.OnTeamChatPressed();
 		UnityEngine.Engine.Run(1f);
 		var chat = uiManager.GetScreen<VMTeamChat>();
@@ -53,6 +81,14 @@ public class TeamTests : StartedGame
 		chat.SendChatMessage();
 		UnityEngine.Engine.Run(1f);
 		Assert.AreEqual("hello team", Settings.Profile.TeamChat.GetMessages(true).Single().MessageText);
+		chat.OnBackPressed();
+		UnityEngine.Engine.Run(1f);
+
+		screen.OnMemberLeaveTeamPressed();
+		UnityEngine.Engine.Run(1f);
+		uiManager.GetScreen<Alert>().OnPositivePressed();
+		UnityEngine.Engine.Run(1f);
+		Assert.IsTrue(Settings.Profile.IsTeamFree);
 	}
 
 	[Test]

@@ -8,7 +8,8 @@ using Profile = EVTELIX.Profile;
 /// <summary>
 /// OfflineClient's answers to the team requests. The teams and their chats live here, as the
 /// server keeps them; a team asked for the first time is made up then, led by another racer, as
-/// the market's other racers are, and the first few ids stand for the teams a search finds.
+/// the market's other racers are (open to all under an odd id, taking requests under an even one),
+/// and the first few ids stand for the teams a search finds.
 /// </summary>
 public partial class OfflineClient
 {
@@ -246,7 +247,7 @@ public partial class OfflineClient
 			Name = "Team " + teamId,
 			Description = string.Empty,
 			Logo = new TeamLogo { Layers = new List<DecalLayer>() },
-			Type = TeamType.OPEN,
+			Type = teamId % 2 == 0 ? TeamType.CLOSED : TeamType.OPEN,
 			Style = TeamStyle.GENERAL,
 			CreateTime = settings_.CurrentServerTimestamp,
 			MemberRestriction = new TeamMemberRestriction(),

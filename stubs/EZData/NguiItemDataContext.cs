@@ -25,4 +25,10 @@ public class NguiItemDataContext : NguiDataContext
         Selected = selected;
         if (selected) SendMessageUpwards("OnSelectionChange", gameObject, SendMessageOptions.DontRequireReceiver);
     }
+
+    /// <summary>A click on the item selects it.</summary>
+    void OnClick()
+    {
+        SetSelected(true);
+    }
 }

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Job 35: the season standings open on the season running now (its name, month, time left, the
-/// racers with the player's row), and the previous-season button switches to the season before,
+/// racers by their points with the player's row), and the previous-season button switches to the season before,
 /// which is over.
 /// </summary>
 public class SeasonStandingsTest : StartedGame
@@ -33,8 +33,11 @@ public class SeasonStandingsTest : StartedGame
 		Assert.IsTrue(Field<GameObject>(screen, "headerPrefixTimeLeftRoot").activeSelf);
 		Assert.Greater(Field<Timer>(screen, "headerTimeLeftTimer").SecondsLeft, 0);
 		var list = Field<SeasonLeaderboardList>(screen, "list");
-		StringAssert.StartsWith("1. " + Settings.Profile.Username, Field<Text>(list, "playerRow").text);
-		Assert.AreEqual(1, Field<Transform>(list, "rowsParent").childCount);
+		// Nine other racers with their points, the player (no season points offline) last.
+		StringAssert.StartsWith("10. " + Settings.Profile.Username + " 0", Field<Text>(list, "playerRow").text);
+		Transform rows = Field<Transform>(list, "rowsParent");
+		Assert.AreEqual(10, rows.childCount);
+		StringAssert.StartsWith("1. Racer ", rows.GetChild(0).GetComponent<Text>().text);
 		Assert.IsTrue(Field<GameObject>(screen, "previousSeasonButtonRoot").activeSelf);
 		Assert.IsFalse(Field<GameObject>(screen, "currentSeasonButtonRoot").activeSelf);
 

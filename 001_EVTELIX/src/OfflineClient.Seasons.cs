@@ -4,14 +4,17 @@ using EVTELIX.Network.Thrift.Model;
 
 /// <summary>
 /// The offline mode's seasons: one each calendar month (UTC), numbered from January 2020 on; the
-/// first three places win gold. The device knows only its own racer, so the standings hold the
-/// player alone.
+/// first three places win gold. The standings hold the season's other racers, made up as the
+/// market's other racers are (the same names and points for a season each time), ranked by their
+/// points with the player among them; offline no race pays season points, so the player has none.
 /// </summary>
 public partial class OfflineClient
 {
     private static readonly DateTime FirstSeasonStart = new DateTime(2020, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
     private static readonly int[] PlacePremiumFunds = { 100, 50, 25 };
+
+    private const int SeasonRacers = 9;
 
     public override void SeasonStatus(Action<SeasonStatusResponse> onSuccess, Action<Exception> onFailure)
     {
@@ -23,13 +26,24 @@ public partial class OfflineClient
     public override void GetSeasonLeaderboard(int seasonId, Action<SeasonLeaderboardResponse> onSuccess, Action<Exception> onFailure)
     {
         Season season = OfflineSeason(seasonId);
-        var player = new LeaderboardEntry { UserId = settings_.Profile.Id, Rank = 1, Name = settings_.Profile.Username, SeasonPoints = 0 };
+        var player = new LeaderboardEntry { UserId = settings_.Profile.Id, Name = settings_.Profile.Username, SeasonPoints = 0 };
+        var random = new Random(seasonId);
+        var entries = new List<LeaderboardEntry> { player };
+        for (int i = 1; i <= SeasonRacers; i++)
+        {
+            entries.Add(new LeaderboardEntry { UserId = -i, Name = "Racer " + i, SeasonPoints = random.Next(1, 1000) });
+        }
+        entries.Sort((a, b) => b.SeasonPoints.CompareTo(a.SeasonPoints));
+        for (int i = 0; i < entries.Count; i++)
+        {
+            entries[i].Rank = i + 1;
+        }
         onSuccess(new SeasonLeaderboardResponse
         {
             SeasonNumber = season.SeasonNumber,
             ActiveInterval = season.ActiveInterval,
             PlacePrizes = season.PlacePrizes,
-            Leaderboard = new SeasonLeaderboard { Player = player, Leaderboard = new List<LeaderboardEntry> { player } }
+            Leaderboard = new SeasonLeaderboard { Player = player, Leaderboard = entries }
         });
     }
 

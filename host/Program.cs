@@ -28,7 +28,9 @@ public static class Program
         Scenes.Register();
         Prefabs.Register();
         SceneManager.LoadScene(0);
-        Engine.Run(seconds);
+        // The frames run for the seconds asked, or until the game quits (a UI test run's end).
+        for (float run = 0f; run < seconds && !Application.quitting; run += 1f)
+            Engine.Run(Mathf.Min(1f, seconds - run));
         Console.WriteLine("Active scene: " + SceneManager.GetActiveScene().name);
         Screens.Print();
         foreach (string press in presses)

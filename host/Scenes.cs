@@ -67,6 +67,24 @@ public static class Scenes
         Type fade = typeof(ServiceBindings).Assembly.GetType("ScreenFade");
         if (camera != null && fade != null && camera.GetComponent(fade) == null)
             camera.gameObject.AddComponent(fade);
+        // The player's HUD ("Hud"): a touch on its accelerator calls AcceleratorDown, on its gear
+        // button Gear (DragHud.cs).
+        DragPlayerController player = root.GetComponent<DragRaceEnvironment>().PlayerController;
+        UnityEngine.Object.DestroyImmediate(player.DragHud.transform.parent.gameObject);
+        var hud = new GameObject("Hud");
+        hud.transform.SetParent(player.transform, false);
+        player.DragHud = hud.AddComponent<DragHud>();
+        foreach (string button in new[] { "Button-Accelerator", "Button-Gear" })
+        {
+            var go = new GameObject(button);
+            go.transform.SetParent(hud.transform, false);
+            bool accelerator = button == "Button-Accelerator";
+            UIEventListener.Get(go).onPress = (pressed, down) =>
+            {
+                if (down && accelerator) player.DragHud.AcceleratorDown();
+                else if (down) player.DragHud.Gear();
+            };
+        }
     }
 
     /// <summary>

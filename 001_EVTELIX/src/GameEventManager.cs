@@ -11,7 +11,7 @@ using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 /// events and preparing races is the server's part: OfflineGameEventManager answers it in offline
 /// mode.
 /// </summary>
-public abstract partial class GameEventManager
+public abstract partial class GameEventManager : InjectTarget
 {
     [Inject]
     protected Settings settings;

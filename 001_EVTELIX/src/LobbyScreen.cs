@@ -11,7 +11,8 @@ public class LobbyScreen : ScreenController
 
 	protected override void OnStart()
 	{
-		playerNameLabel.text = Settings.Profile.Username;
+		// Before a profile is there (a UI test loading the lobby first) it greets no one.
+		playerNameLabel.text = Settings.Profile != null ? Settings.Profile.Username : string.Empty;
 	}
 
 	/// <summary>

@@ -256,9 +256,12 @@ public class OfflineModeManager
 		attributes.InstallPrice[type] = price;
 	}
 
+	/// <summary>
+	/// A new player car of the stock car; with none given, of the starter car.
+	/// </summary>
 	public PlayerCar CreatePlayerCar(Car stockCar)
 	{
-		return new PlayerCar(settings.Cars, CreateThriftPlayerCar(stockCar));
+		return new PlayerCar(settings.Cars, CreateThriftPlayerCar(stockCar ?? getStockCar(STARTER_CAR)));
 	}
 
 	public ThriftPlayerCar CreateThriftPlayerCar(Car stockCar)

@@ -107,7 +107,7 @@ public class OfflineModeManager
 	/// A new profile with no cars, no items and no password, named after its id with the game's
 	/// default name prefix, as the server starts a player (OfflineSettings' START_* values): its
 	/// cash and gold, the licences of the class levels the dealership sells (the highest of them
-	/// its licence), the crew and the unlocked content, created now.
+	/// its licence), the crew, the free gifts and the unlocked content, created now.
 	/// </summary>
 	public Profile CreateProfile()
 	{
@@ -130,6 +130,10 @@ public class OfflineModeManager
 		profile.InventoryItems = new List<InventoryItem>();
 		profile.PendingInventoryItems = new List<InventoryItem>();
 		profile.MarketItemsOnSale = new List<MarketItem>();
+		profile.Gifts = OfflineSettings.GIFT_COOLDOWNS.ToDictionary(gift => gift.Key, gift => new Gift
+		{
+			OpenTime = profile.TimeCreated + (gift.Key == GiftType.BASIC_PRIZE_BOX ? 0 : gift.Value)
+		});
 		return profile;
 	}
 

@@ -225,6 +225,16 @@ public class ProfileShortController : NguiScreenController
         return currentPrice;
     }
 
+    /// <summary>
+    /// Back (and the card's OK) returns to the screen under the card in the window history, the
+    /// garage it was opened from.
+    /// </summary>
+    public override void OnBackPressed()
+    {
+        System.Type previous = WindowHistory.Pop() ?? typeof(VMGarageMain);
+        CloseScreen(() => uiManager.OpenViewOrScreen(previous));
+    }
+
     public void ChangeProfile() {
         CloseScreen(() => uiManager.Open<ProfileSelectController>(null, false));
     }

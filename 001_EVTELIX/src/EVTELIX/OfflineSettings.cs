@@ -86,7 +86,7 @@ namespace EVTELIX
 
 		/// <summary>
 		/// What the offline server gives a new player (OfflineModeManager.CreateProfile): cash and
-		/// gold, the crew members and the content unlocked for the offline events and screens (the
+		/// gold, the crew members, the free gifts (GIFT_COOLDOWNS) and the content unlocked for the offline events and screens (the
 		/// obsolete unlocks and the supercar class, which nothing offline sells, stay locked).
 		/// </summary>
 		public const int START_FUNDS = 50000;
@@ -101,6 +101,15 @@ namespace EVTELIX
 			UnlockableContent.EVENT_GROUP_DAILY, UnlockableContent.EVENT_GROUP_TEAM, UnlockableContent.GEARBOX_TUNING,
 			UnlockableContent.GEARBOX_TUNING_ADVANCED, UnlockableContent.MARKET, UnlockableContent.OVERREV_LIMITER,
 			UnlockableContent.TEAM, UnlockableContent.UPGRADE_ENGINE
+		};
+
+		/// <summary>
+		/// Seconds from one free prize box gift to the next of its kind. A new player's basic gift
+		/// is open at once, the others open after their time.
+		/// </summary>
+		public static readonly Dictionary<GiftType, int> GIFT_COOLDOWNS = new Dictionary<GiftType, int>
+		{
+			{ GiftType.BASIC_PRIZE_BOX, 4 * 3600 }, { GiftType.PRO_PRIZE_BOX, 12 * 3600 }, { GiftType.ELITE_PRIZE_BOX, 24 * 3600 }
 		};
 
 		/// <summary>

@@ -68,6 +68,24 @@ public class ProfileShortTests : StartedGame
 		Assert.IsNotNull(uiManager.GetScreen<Alert>());
 		Assert.AreEqual(10, Settings.Profile.PremiumFunds);
 		Assert.IsNotNull(uiManager.GetScreen<PremiumScreen>());
+		uiManager.GetScreen<Alert>().OnPositivePressed();
+		Engine.Run(1f);
+
+		// The special offers' tab: VIP time for gold, a week of which costs more than is left.
+		uiManager.GetScreen<PremiumScreen>().SelectPage(typeof(PremiumShopPageSpecial));
+		Engine.Run(1f);
+		var special = uiManager.GetScreen<PremiumScreen>().GetComponentInChildren<PremiumShopPageSpecial>();
+		special.GetComponentsInChildren<OfferTileVipPurchase>().Single().GetComponent<LobbyLuxuryOfferTile>().OnClick();
+		Engine.Run(1f);
+		var vip = uiManager.GetScreen<SelectLuxuryTileScreen>();
+		Assert.IsNotNull(vip);
+		LuxuryTileElement[] packages = vip.GetComponentsInChildren<LuxuryTileElement>();
+		Assert.AreEqual(Settings.VipConfig.VipStatusPurchase.Purchases.Count, packages.Length);
+		packages[0].OnClick();
+		Engine.Run(1f);
+		Assert.IsNotNull(uiManager.GetScreen<NotEnoughPremiumController>());
+		Assert.AreEqual(0, DependencyInjector.Resolve<VipManager>().GetVipStatusActiveTimeLeftInSeconds());
+		Assert.AreEqual(10, Settings.Profile.PremiumFunds);
 	}
 
 	[Test]

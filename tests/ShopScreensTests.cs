@@ -150,6 +150,9 @@ public class ShopScreensTests : StartedGame
 		Engine.Run(1f);
 		int gold = Settings.Profile.PremiumFunds;
 		Assert.IsNotNull(DependencyInjector.Resolve<SubscriptionManager>().GetSubscriptionInApp(SubscriptionSubType.GOLD_PASS_MONTH));
+		// The monthly tile is the pass's (20 gold a day for 30 days), not a gold pack's.
+		var total = (UnityEngine.UI.Text)typeof(SelectSubscriptionScreen).GetField("monthlyTotal", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(subscriptions);
+		Assert.AreEqual("№600", total.text);
 		subscriptions.OnBuyMonthly();
 		Engine.Run(1f);
 		Assert.IsNull(Settings.Profile.GetActiveSubscription(Settings.CurrentServerTimestamp));

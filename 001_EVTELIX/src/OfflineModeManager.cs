@@ -130,6 +130,8 @@ public class OfflineModeManager
 		profile.InventoryItems = new List<InventoryItem>();
 		profile.PendingInventoryItems = new List<InventoryItem>();
 		profile.MarketItemsOnSale = new List<MarketItem>();
+		// The shop's products as offered to him, with the special offers' tab.
+		profile.Thrift.PurchaseProducts = new PurchaseProducts { Products = settings.PurchaseProducts.Products, SpecialTabEnabled = true };
 		profile.Gifts = OfflineSettings.GIFT_COOLDOWNS.ToDictionary(gift => gift.Key, gift => new Gift
 		{
 			OpenTime = profile.TimeCreated + (gift.Key == GiftType.BASIC_PRIZE_BOX ? 0 : gift.Value)

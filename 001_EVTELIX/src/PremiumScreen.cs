@@ -11,6 +11,9 @@ public class PremiumScreen : ScreenController
 	[Inject]
 	private InAppPurchaseManager inAppPurchaseManager;
 
+	[Inject]
+	private SubscriptionManager subscriptionManager;
+
 	private PremiumShopPage[] pages;
 
 	private Type selectedPage = typeof(PremiumShopPageGold);
@@ -54,10 +57,13 @@ public class PremiumScreen : ScreenController
 		{
 			return;
 		}
+		// The subscription offers are looked up among them, as the subscription screens keep them.
+		subscriptionManager.Products = products;
+		// A page whose offers need the products (the special offers') shows once it has them.
 		foreach (PremiumShopPage page in pages)
 		{
 			page.Products = products;
-			page.UpdatePage();
+			page.UpdatePage(ShowSelectedPage);
 		}
 	}
 

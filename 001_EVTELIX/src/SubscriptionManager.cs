@@ -116,7 +116,8 @@ public class SubscriptionManager : InjectReceiver
 			}
 		}
 
-		return products.FirstOrDefault(prod => prod.Product.SubscriptionSubType == subType);
+		// Only a subscription has a subtype: a pack's unset one reads as the first (the month).
+		return products.FirstOrDefault(prod => prod.IsSubscription && prod.Product.SubscriptionSubType == subType);
 	}
 
 	public InAppPurchaseManager.InAppProductInfo GetSaleProduct(InAppPurchaseManager.InAppProductInfo product)

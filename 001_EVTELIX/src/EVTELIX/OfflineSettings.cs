@@ -120,8 +120,8 @@ namespace EVTELIX
 		/// <summary>
 		/// The game config that the offline mode answers with in the server's place: how much of
 		/// each booster and kit a profile may hold, when the popups come, the crew's racer jobs,
-		/// the market's refresh, how often the team chat refreshes, the one team league (30 members)
-		/// and the drift tracks.
+		/// the market's refresh, how often the team chat refreshes, the one team league (30 members),
+		/// the VIP levels and VIP time for gold, and the drift tracks.
 		/// </summary>
 		public static Config CreateConfig()
 		{
@@ -140,6 +140,20 @@ namespace EVTELIX
 				ClanRanks = new List<ClanRank>(),
 				DriftConfig = new OfflineDriftManager().CreateDriftConfig(),
 				SocialNetworkLikeRewards = new Dictionary<SocialNetwork, Price>(),
+				// Three VIP levels, and VIP time sold for gold: a week or a month.
+				VipConfig = new VipConfig
+				{
+					Levels = new List<VipLevel>
+					{
+						new VipLevel { Points = 0, Bonuses = new List<VipBonus>(), ProductIds = new List<string>() },
+						new VipLevel { Points = 100, Bonuses = new List<VipBonus>(), ProductIds = new List<string>() },
+						new VipLevel { Points = 500, Bonuses = new List<VipBonus>(), ProductIds = new List<string>() }
+					},
+					VipStatusPurchase = new VipStatusPurchase
+					{
+						Purchases = new List<VipStatusPurchase> { new VipStatusPurchase { Days = 7, Gold = 100 }, new VipStatusPurchase { Days = 30, Gold = 300 } }
+					}
+				},
 				SuspensionTuningConfig = new SuspensionTuningConfig { Parameters = new Dictionary<SuspensionTuningParameter, SuspensionTuningParameterConfig>(), Levels = new Dictionary<SuspensionTuningLevel, int>() },
 			};
 			foreach (CarBooster booster in Enum.GetValues(typeof(CarBooster)))

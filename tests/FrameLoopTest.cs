@@ -25,4 +25,15 @@ public class FrameLoopTest
         Engine.Run(1f);
         Assert.IsFalse(score.gameObject.activeSelf);
     }
+
+    /// <summary>A copy is built anew: it holds what its prefab saves (the screen's layer), and its events are its own.</summary>
+    [Test]
+    public void ACopyOfALoadingScreenHasThePrefabsLayerAndEventsOfItsOwn()
+    {
+        Prefabs.Register();
+        var prefab = Resources.Load<LoadingScreenBaseController>("Loading-Cars");
+        var copy = Object.Instantiate(prefab);
+        Assert.AreEqual(UIManager.RootLayer.LoadingScreens, copy.Layer);
+        Assert.AreNotSame(prefab.Events.OnShown, copy.Events.OnShown);
+    }
 }

@@ -194,6 +194,8 @@ public abstract class UITweener : MonoBehaviour
         comp.mFactor = 0f;
         comp.mAmountPerDelta = Mathf.Abs(comp.amountPerDelta);
         comp.style = Style.Once;
+        comp.onFinished.Clear();
+        if (comp.mTemp != null) comp.mTemp.Clear();
         comp.enabled = true;
         return comp;
     }

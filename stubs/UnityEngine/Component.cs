@@ -11,12 +11,11 @@ namespace UnityEngine
         public override string name { get { return gameObject != null ? gameObject.name : base.name; } set { if (gameObject != null) gameObject.name = value; else base.name = value; } }
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
+        /// <summary>A copy built anew, as AddComponent builds one, holding what the original saves (see Engine.CopySaved).</summary>
         internal object CloneFields()
         {
-            var copy = (Component)MemberwiseClone();
-            copy.destroyed = false;
-            if (copy is Behaviour b) b.awoken = false;
-            if (copy is MonoBehaviour m) m.ResetRuntimeState();
+            var copy = (Component)Activator.CreateInstance(GetType(), true);
+            Engine.CopySaved(this, copy);
             return copy;
         }
 
@@ -48,7 +47,7 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        bool enabledValue = true;
+        internal bool enabledValue = true;
         internal bool awoken;
 
         public bool enabled

@@ -129,7 +129,7 @@ namespace UnityEngine.EventSystems
             public EventTriggerType eventID = EventTriggerType.PointerClick;
             public TriggerEvent callback = new TriggerEvent();
         }
-        public List<Entry> triggers { get; set; } = new List<Entry>();
+        [field: SerializeField] public List<Entry> triggers { get; set; } = new List<Entry>();
         void Fire(EventTriggerType id, BaseEventData e) { foreach (var t in triggers) if (t.eventID == id) t.callback.Invoke(e); }
         public void OnPointerClick(PointerEventData eventData) { Fire(EventTriggerType.PointerClick, eventData); }
         public void OnPointerDown(PointerEventData eventData) { Fire(EventTriggerType.PointerDown, eventData); }

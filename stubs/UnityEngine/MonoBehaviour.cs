@@ -11,13 +11,6 @@ namespace UnityEngine
         internal List<Coroutine> coroutines = new List<Coroutine>();
         internal List<Engine.Timer> invokes = new List<Engine.Timer>();
 
-        internal void ResetRuntimeState()
-        {
-            started = false;
-            coroutines = new List<Coroutine>();
-            invokes = new List<Engine.Timer>();
-        }
-
         public bool useGUILayout { get; set; }
 
         public Coroutine StartCoroutine(IEnumerator routine)

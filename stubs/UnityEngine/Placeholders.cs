@@ -64,10 +64,70 @@ namespace UnityEngine
             return (Object)Activator.CreateInstance(type, true);
         }
 
-        static bool Wired(FieldInfo f)
+        static bool Saved(FieldInfo f)
         {
-            return !f.IsStatic && !f.IsInitOnly && !f.IsNotSerialized && !f.IsDefined(typeof(HideInInspector), true)
-                && (f.IsPublic || f.IsDefined(typeof(SerializeField), true));
+            return !f.IsStatic && !f.IsInitOnly && !f.IsNotSerialized && (f.IsPublic || f.IsDefined(typeof(SerializeField), true));
+        }
+
+        static bool Wired(FieldInfo f) { return Saved(f) && !f.IsDefined(typeof(HideInInspector), true); }
+
+        /// <summary>A type whose values a prefab saves: primitives, enums, strings, engine objects and values, serializable records, and one level of arrays or lists of them.</summary>
+        static bool SavedType(Type t, bool inList = false)
+        {
+            if (t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)) return true;
+            if (t.IsArray) return !inList && t.GetArrayRank() == 1 && SavedType(t.GetElementType(), true);
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return !inList && SavedType(t.GetGenericArguments()[0], true);
+            if (typeof(Delegate).IsAssignableFrom(t) || t.IsAbstract || t.IsInterface || t.IsGenericType) return false;
+            return t.IsDefined(typeof(SerializableAttribute), false) || t.IsValueType && t.Assembly == typeof(Engine).Assembly;
+        }
+
+        static IEnumerable<FieldInfo> SavedFields(Type type, Type above)
+        {
+            for (var t = type; t != null && t != above && t != typeof(object); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (Saved(f) && SavedType(f.FieldType)) yield return f;
+        }
+
+        /// <summary>
+        /// What Instantiate gives a copy built anew: whether it is enabled, a built-in component's whole
+        /// state, and a script's saved fields, with saved records, arrays and lists copied, each the copy's own.
+        /// </summary>
+        internal static void CopySaved(Component from, Component to)
+        {
+            if (from is Behaviour b) ((Behaviour)to).enabledValue = b.enabledValue;
+            if (from is MonoBehaviour)
+            {
+                foreach (var f in SavedFields(from.GetType(), typeof(MonoBehaviour))) f.SetValue(to, CopyValue(f.GetValue(from), f.FieldType, 0));
+                return;
+            }
+            for (var t = from.GetType(); t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (!f.IsInitOnly) f.SetValue(to, f.GetValue(from));
+        }
+
+        static object CopyValue(object v, Type type, int depth)
+        {
+            if (v == null || v is Object || v is string || type.IsPrimitive || type.IsEnum) return v;
+            if (depth > 7) return null;
+            if (type.IsArray)
+            {
+                var a = (Array)v;
+                var copy = Array.CreateInstance(type.GetElementType(), a.Length);
+                for (int i = 0; i < a.Length; i++) copy.SetValue(CopyValue(a.GetValue(i), type.GetElementType(), depth + 1), i);
+                return copy;
+            }
+            if (type.IsGenericType)
+            {
+                var l = (IList)Activator.CreateInstance(type);
+                foreach (var x in (IList)v) l.Add(CopyValue(x, type.GetGenericArguments()[0], depth + 1));
+                return l;
+            }
+            if (type.IsValueType && type.Assembly == typeof(Engine).Assembly) return v;
+            if (v is AnimationCurve curve) return new AnimationCurve(curve.keys) { preWrapMode = curve.preWrapMode, postWrapMode = curve.postWrapMode };
+            var record = type.IsValueType || type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+                ? Activator.CreateInstance(type, true) : System.Runtime.Serialization.FormatterServices.GetUninitializedObject(type);
+            foreach (var f in SavedFields(type, null)) f.SetValue(record, CopyValue(f.GetValue(v), f.FieldType, depth + 1));
+            return record;
         }
 
         /// <summary>

@@ -11,12 +11,12 @@ namespace UnityEngine.UI
     [Serializable]
     public struct ColorBlock
     {
-        public Color normalColor { get; set; }
-        public Color highlightedColor { get; set; }
-        public Color pressedColor { get; set; }
-        public Color disabledColor { get; set; }
-        public float colorMultiplier { get; set; }
-        public float fadeDuration { get; set; }
+public Color normalColor { get; set; }
+public Color highlightedColor { get; set; }
+public Color pressedColor { get; set; }
+public Color disabledColor { get; set; }
+public float colorMultiplier { get; set; }
+public float fadeDuration { get; set; }
         public static ColorBlock defaultColorBlock
         {
             get { return new ColorBlock { normalColor = Color.white, highlightedColor = new Color(0.96f, 0.96f, 0.96f), pressedColor = new Color(0.78f, 0.78f, 0.78f), disabledColor = new Color(0.78f, 0.78f, 0.78f, 0.5f), colorMultiplier = 1f, fadeDuration = 0.1f }; }
@@ -27,33 +27,33 @@ namespace UnityEngine.UI
     public struct Navigation
     {
         public enum Mode { None = 0, Horizontal = 1, Vertical = 2, Automatic = 3, Explicit = 4 }
-        public Mode mode { get; set; }
-        public Selectable selectOnUp { get; set; }
-        public Selectable selectOnDown { get; set; }
-        public Selectable selectOnLeft { get; set; }
-        public Selectable selectOnRight { get; set; }
+public Mode mode { get; set; }
+public Selectable selectOnUp { get; set; }
+public Selectable selectOnDown { get; set; }
+public Selectable selectOnLeft { get; set; }
+public Selectable selectOnRight { get; set; }
         public static Navigation defaultNavigation { get { return new Navigation { mode = Mode.Automatic }; } }
     }
 
     [Serializable]
     public struct SpriteState
     {
-        public Sprite highlightedSprite { get; set; }
-        public Sprite pressedSprite { get; set; }
-        public Sprite disabledSprite { get; set; }
+public Sprite highlightedSprite { get; set; }
+public Sprite pressedSprite { get; set; }
+public Sprite disabledSprite { get; set; }
     }
 
     public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler, ISelectHandler, IDeselectHandler
     {
         public enum Transition { None, ColorTint, SpriteSwap, Animation }
-        bool interactableValue = true;
+        [SerializeField] bool interactableValue = true;
         public bool interactable { get { return interactableValue; } set { interactableValue = value; } }
-        public Transition transition { get; set; } = Transition.ColorTint;
-        public Graphic targetGraphic { get; set; }
+        [field: SerializeField] public Transition transition { get; set; } = Transition.ColorTint;
+        [field: SerializeField] public Graphic targetGraphic { get; set; }
         public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }
-        public ColorBlock colors { get; set; } = ColorBlock.defaultColorBlock;
-        public SpriteState spriteState { get; set; }
-        public Navigation navigation { get; set; } = Navigation.defaultNavigation;
+        [field: SerializeField] public ColorBlock colors { get; set; } = ColorBlock.defaultColorBlock;
+        [field: SerializeField] public SpriteState spriteState { get; set; }
+        [field: SerializeField] public Navigation navigation { get; set; } = Navigation.defaultNavigation;
 
         /// <summary>Interactable here and in every canvas group above that does not ignore its parents.</summary>
         public virtual bool IsInteractable()
@@ -82,7 +82,7 @@ namespace UnityEngine.UI
     public class Button : Selectable, IPointerClickHandler, ISubmitHandler
     {
         [Serializable] public class ButtonClickedEvent : UnityEvent { }
-        public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+        [field: SerializeField] public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
         void Press() { if (IsActive() && IsInteractable()) onClick.Invoke(); }
         public virtual void OnPointerClick(PointerEventData eventData) { if (eventData.button == PointerEventData.InputButton.Left) Press(); }
         public virtual void OnSubmit(BaseEventData eventData) { Press(); }
@@ -92,17 +92,18 @@ namespace UnityEngine.UI
     {
         public enum ToggleTransition { None, Fade }
         [Serializable] public class ToggleEvent : UnityEvent<bool> { }
-        bool on;
-        ToggleGroup groupValue;
-        public ToggleTransition toggleTransition { get; set; } = ToggleTransition.Fade;
-        public Graphic graphic { get; set; }
-        public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
+        [SerializeField] bool on;
+        [SerializeField] ToggleGroup groupValue;
+        [field: SerializeField] public ToggleTransition toggleTransition { get; set; } = ToggleTransition.Fade;
+        [field: SerializeField] public Graphic graphic { get; set; }
+        [field: SerializeField] public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
         public ToggleGroup group
         {
             get { return groupValue; }
             set { groupValue?.UnregisterToggle(this); groupValue = value; if (value != null) { value.RegisterToggle(this); if (on) value.NotifyToggleOn(this); } }
         }
         public bool isOn { get { return on; } set { Set(value, true); } }
+        protected override void OnEnable() { base.OnEnable(); groupValue?.RegisterToggle(this); }
         public void SetIsOnWithoutNotify(bool value) { Set(value, false); }
         void Set(bool value, bool notify)
         {
@@ -120,7 +121,7 @@ namespace UnityEngine.UI
     public class ToggleGroup : UIBehaviour
     {
         readonly List<Toggle> toggles = new List<Toggle>();
-        public bool allowSwitchOff { get; set; }
+        [field: SerializeField] public bool allowSwitchOff { get; set; }
         internal void RegisterToggle(Toggle t) { if (!toggles.Contains(t)) toggles.Add(t); }
         public void UnregisterToggle(Toggle t) { toggles.Remove(t); }
         internal bool AnyOtherOn(Toggle t) { return toggles.Any(x => x != t && x.isOn); }
@@ -134,14 +135,14 @@ namespace UnityEngine.UI
     {
         public enum Direction { LeftToRight, RightToLeft, BottomToTop, TopToBottom }
         [Serializable] public class SliderEvent : UnityEvent<float> { }
-        float valueField;
-        public float minValue { get; set; }
-        public float maxValue { get; set; } = 1f;
-        public bool wholeNumbers { get; set; }
-        public Direction direction { get; set; }
-        public RectTransform fillRect { get; set; }
-        public RectTransform handleRect { get; set; }
-        public SliderEvent onValueChanged { get; set; } = new SliderEvent();
+        [SerializeField] float valueField;
+        [field: SerializeField] public float minValue { get; set; }
+        [field: SerializeField] public float maxValue { get; set; } = 1f;
+        [field: SerializeField] public bool wholeNumbers { get; set; }
+        [field: SerializeField] public Direction direction { get; set; }
+        [field: SerializeField] public RectTransform fillRect { get; set; }
+        [field: SerializeField] public RectTransform handleRect { get; set; }
+        [field: SerializeField] public SliderEvent onValueChanged { get; set; } = new SliderEvent();
         public float value { get { return valueField; } set { Set(value, true); } }
         public void SetValueWithoutNotify(float v) { Set(v, false); }
         public float normalizedValue { get { return Mathf.Approximately(minValue, maxValue) ? 0f : Mathf.InverseLerp(minValue, maxValue, value); } set { value = Mathf.Lerp(minValue, maxValue, value); } }
@@ -158,10 +159,10 @@ namespace UnityEngine.UI
     public class Scrollbar : Selectable
     {
         [Serializable] public class ScrollEvent : UnityEvent<float> { }
-        float valueField;
-        public float size { get; set; } = 0.2f;
-        public int numberOfSteps { get; set; }
-        public ScrollEvent onValueChanged { get; set; } = new ScrollEvent();
+        [SerializeField] float valueField;
+        [field: SerializeField] public float size { get; set; } = 0.2f;
+        [field: SerializeField] public int numberOfSteps { get; set; }
+        [field: SerializeField] public ScrollEvent onValueChanged { get; set; } = new ScrollEvent();
         public float value { get { return valueField; } set { float v = Mathf.Clamp01(value); if (v == valueField) return; valueField = v; onValueChanged.Invoke(v); } }
     }
 
@@ -172,21 +173,21 @@ namespace UnityEngine.UI
         public enum LineType { SingleLine, MultiLineSubmit, MultiLineNewline }
         [Serializable] public class SubmitEvent : UnityEvent<string> { }
         [Serializable] public class OnChangeEvent : UnityEvent<string> { }
-        string textValue = "";
+        [SerializeField] string textValue = "";
         public delegate char OnValidateInput(string text, int charIndex, char addedChar);
         public OnValidateInput onValidateInput { get; set; }
-        public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
-        public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
-        public Text textComponent { get; set; }
-        public Graphic placeholder { get; set; }
-        public int characterLimit { get; set; }
-        public ContentType contentType { get; set; }
-        public InputType inputType { get; set; }
-        public LineType lineType { get; set; }
-        public TouchScreenKeyboardType keyboardType { get; set; }
-        public bool readOnly { get; set; }
+        [field: SerializeField] public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
+        [field: SerializeField] public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
+        [field: SerializeField] public Text textComponent { get; set; }
+        [field: SerializeField] public Graphic placeholder { get; set; }
+        [field: SerializeField] public int characterLimit { get; set; }
+        [field: SerializeField] public ContentType contentType { get; set; }
+        [field: SerializeField] public InputType inputType { get; set; }
+        [field: SerializeField] public LineType lineType { get; set; }
+        [field: SerializeField] public TouchScreenKeyboardType keyboardType { get; set; }
+        [field: SerializeField] public bool readOnly { get; set; }
         public bool isFocused { get; private set; }
-        public bool shouldHideMobileInput { get; set; }
+        [field: SerializeField] public bool shouldHideMobileInput { get; set; }
         public string text
         {
             get { return textValue; }
@@ -209,10 +210,10 @@ namespace UnityEngine.UI
     public class Dropdown : Selectable
     {
         [Serializable] public class DropdownEvent : UnityEvent<int> { }
-        public class OptionData { public string text { get; set; } public Sprite image { get; set; } public OptionData(string text) { this.text = text; } }
-        int valueField;
-        public List<OptionData> options { get; set; } = new List<OptionData>();
-        public DropdownEvent onValueChanged { get; set; } = new DropdownEvent();
+        [Serializable] public class OptionData { [field: SerializeField] public string text { get; set; } [field: SerializeField] public Sprite image { get; set; } public OptionData(string text) { this.text = text; } }
+        [SerializeField] int valueField;
+        [field: SerializeField] public List<OptionData> options { get; set; } = new List<OptionData>();
+        [field: SerializeField] public DropdownEvent onValueChanged { get; set; } = new DropdownEvent();
         public int value { get { return valueField; } set { int v = Mathf.Clamp(value, 0, Math.Max(options.Count - 1, 0)); if (v == valueField) return; valueField = v; onValueChanged.Invoke(v); } }
         public void AddOptions(List<string> items) { options.AddRange(items.Select(s => new OptionData(s))); }
         public void ClearOptions() { options.Clear(); valueField = 0; }
@@ -224,19 +225,19 @@ namespace UnityEngine.UI
     {
         public enum MovementType { Unrestricted, Elastic, Clamped }
         [Serializable] public class ScrollRectEvent : UnityEvent<Vector2> { }
-        public RectTransform content { get; set; }
-        public RectTransform viewport { get; set; }
-        public bool horizontal { get; set; } = true;
-        public bool vertical { get; set; } = true;
-        public MovementType movementType { get; set; } = MovementType.Elastic;
-        public float elasticity { get; set; } = 0.1f;
-        public bool inertia { get; set; } = true;
-        public float decelerationRate { get; set; } = 0.135f;
-        public float scrollSensitivity { get; set; } = 1f;
-        public Scrollbar horizontalScrollbar { get; set; }
-        public Scrollbar verticalScrollbar { get; set; }
+        [field: SerializeField] public RectTransform content { get; set; }
+        [field: SerializeField] public RectTransform viewport { get; set; }
+        [field: SerializeField] public bool horizontal { get; set; } = true;
+        [field: SerializeField] public bool vertical { get; set; } = true;
+        [field: SerializeField] public MovementType movementType { get; set; } = MovementType.Elastic;
+        [field: SerializeField] public float elasticity { get; set; } = 0.1f;
+        [field: SerializeField] public bool inertia { get; set; } = true;
+        [field: SerializeField] public float decelerationRate { get; set; } = 0.135f;
+        [field: SerializeField] public float scrollSensitivity { get; set; } = 1f;
+        [field: SerializeField] public Scrollbar horizontalScrollbar { get; set; }
+        [field: SerializeField] public Scrollbar verticalScrollbar { get; set; }
         public Vector2 velocity { get; set; }
-        public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
+        [field: SerializeField] public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
 
         RectTransform View { get { return viewport ?? transform as RectTransform; } }
         Vector2 Slack(int axis) { return new Vector2(content == null || View == null ? 0 : content.rect.size[axis] - View.rect.size[axis], 0); }

@@ -55,9 +55,9 @@ namespace UnityEngine.UI
     public abstract class Graphic : UIBehaviour
     {
         public static Material defaultGraphicMaterial { get; } = new Material(Shader.Find("UI/Default"));
-        Material materialValue;
-        public virtual Color color { get; set; } = Color.white;
-        public bool raycastTarget { get; set; } = true;
+        [SerializeField] Material materialValue;
+        [field: SerializeField] public virtual Color color { get; set; } = Color.white;
+        [field: SerializeField] public bool raycastTarget { get; set; } = true;
         public virtual Material material { get { return materialValue ?? defaultGraphicMaterial; } set { materialValue = value; } }
         public virtual Texture mainTexture { get { return null; } }
         public RectTransform rectTransform { get { return (RectTransform)transform; } }
@@ -93,7 +93,7 @@ namespace UnityEngine.UI
 
     public abstract class MaskableGraphic : Graphic
     {
-        public bool maskable { get; set; } = true;
+        [field: SerializeField] public bool maskable { get; set; } = true;
     }
 
     public enum HorizontalWrapMode { Wrap, Overflow }
@@ -101,20 +101,20 @@ namespace UnityEngine.UI
 
     public class Text : MaskableGraphic
     {
-        string textValue = "";
+        [SerializeField] string textValue = "";
         public virtual string text { get { return textValue; } set { textValue = value ?? ""; SetVerticesDirty(); } }
-        public Font font { get; set; }
-        public int fontSize { get; set; } = 14;
-        public FontStyle fontStyle { get; set; }
-        public TextAnchor alignment { get; set; }
-        public bool supportRichText { get; set; } = true;
-        public bool resizeTextForBestFit { get; set; }
-        public int resizeTextMinSize { get; set; } = 10;
-        public int resizeTextMaxSize { get; set; } = 40;
-        public float lineSpacing { get; set; } = 1f;
-        public bool alignByGeometry { get; set; }
-        public HorizontalWrapMode horizontalOverflow { get; set; }
-        public VerticalWrapMode verticalOverflow { get; set; }
+        [field: SerializeField] public Font font { get; set; }
+        [field: SerializeField] public int fontSize { get; set; } = 14;
+        [field: SerializeField] public FontStyle fontStyle { get; set; }
+        [field: SerializeField] public TextAnchor alignment { get; set; }
+        [field: SerializeField] public bool supportRichText { get; set; } = true;
+        [field: SerializeField] public bool resizeTextForBestFit { get; set; }
+        [field: SerializeField] public int resizeTextMinSize { get; set; } = 10;
+        [field: SerializeField] public int resizeTextMaxSize { get; set; } = 40;
+        [field: SerializeField] public float lineSpacing { get; set; } = 1f;
+        [field: SerializeField] public bool alignByGeometry { get; set; }
+        [field: SerializeField] public HorizontalWrapMode horizontalOverflow { get; set; }
+        [field: SerializeField] public VerticalWrapMode verticalOverflow { get; set; }
         public float pixelsPerUnit { get { return 1f; } }
         /// <summary>The width the text asks for, measured as an even-width font would set it.</summary>
         public float preferredWidth
@@ -149,18 +149,18 @@ namespace UnityEngine.UI
         public enum OriginHorizontal { Left, Right }
         public enum OriginVertical { Bottom, Top }
 
-        float fill = 1f;
-        public Sprite sprite { get; set; }
+        [SerializeField] float fill = 1f;
+        [field: SerializeField] public Sprite sprite { get; set; }
         public Sprite overrideSprite { get { return overrideValue ?? sprite; } set { overrideValue = value; } }
         Sprite overrideValue;
-        public Type type { get; set; }
-        public FillMethod fillMethod { get; set; } = FillMethod.Radial360;
-        public int fillOrigin { get; set; }
-        public bool fillClockwise { get; set; } = true;
-        public bool fillCenter { get; set; } = true;
+        [field: SerializeField] public Type type { get; set; }
+        [field: SerializeField] public FillMethod fillMethod { get; set; } = FillMethod.Radial360;
+        [field: SerializeField] public int fillOrigin { get; set; }
+        [field: SerializeField] public bool fillClockwise { get; set; } = true;
+        [field: SerializeField] public bool fillCenter { get; set; } = true;
         public float fillAmount { get { return fill; } set { fill = Mathf.Clamp01(value); } }
-        public bool preserveAspect { get; set; }
-        public float alphaHitTestMinimumThreshold { get; set; }
+        [field: SerializeField] public bool preserveAspect { get; set; }
+        [field: SerializeField] public float alphaHitTestMinimumThreshold { get; set; }
         public override Texture mainTexture { get { return overrideSprite != null ? overrideSprite.texture : null; } }
         public override void SetNativeSize()
         {
@@ -172,8 +172,8 @@ namespace UnityEngine.UI
 
     public class RawImage : MaskableGraphic
     {
-        public Texture texture { get; set; }
-        public Rect uvRect { get; set; } = new Rect(0, 0, 1, 1);
+        [field: SerializeField] public Texture texture { get; set; }
+        [field: SerializeField] public Rect uvRect { get; set; } = new Rect(0, 0, 1, 1);
         public override Texture mainTexture { get { return texture; } }
         public override void SetNativeSize()
         {
@@ -191,15 +191,15 @@ namespace UnityEngine.UI
 
     public class Shadow : BaseMeshEffect
     {
-        public Color effectColor { get; set; } = new Color(0f, 0f, 0f, 0.5f);
-        public Vector2 effectDistance { get; set; } = new Vector2(1f, -1f);
+        [field: SerializeField] public Color effectColor { get; set; } = new Color(0f, 0f, 0f, 0.5f);
+        [field: SerializeField] public Vector2 effectDistance { get; set; } = new Vector2(1f, -1f);
         public override void ModifyMesh(VertexHelper vh) { }
     }
     public class Outline : Shadow { }
 
     public class Mask : UIBehaviour
     {
-        public bool showMaskGraphic { get; set; } = true;
+        [field: SerializeField] public bool showMaskGraphic { get; set; } = true;
     }
     public class RectMask2D : UIBehaviour { }
 }

@@ -14,20 +14,20 @@ namespace UnityEngine.UI
 
     public class LayoutElement : UIBehaviour
     {
-        public bool ignoreLayout { get; set; }
-        public float minWidth { get; set; } = -1;
-        public float minHeight { get; set; } = -1;
-        public float preferredWidth { get; set; } = -1;
-        public float preferredHeight { get; set; } = -1;
-        public float flexibleWidth { get; set; } = -1;
-        public float flexibleHeight { get; set; } = -1;
-        public int layoutPriority { get; set; } = 1;
+        [field: SerializeField] public bool ignoreLayout { get; set; }
+        [field: SerializeField] public float minWidth { get; set; } = -1;
+        [field: SerializeField] public float minHeight { get; set; } = -1;
+        [field: SerializeField] public float preferredWidth { get; set; } = -1;
+        [field: SerializeField] public float preferredHeight { get; set; } = -1;
+        [field: SerializeField] public float flexibleWidth { get; set; } = -1;
+        [field: SerializeField] public float flexibleHeight { get; set; } = -1;
+        [field: SerializeField] public int layoutPriority { get; set; } = 1;
     }
 
     public abstract class LayoutGroup : UIBehaviour
     {
-        public RectOffset padding { get; set; } = new RectOffset();
-        public TextAnchor childAlignment { get; set; }
+        [field: SerializeField] public RectOffset padding { get; set; } = new RectOffset();
+        [field: SerializeField] public TextAnchor childAlignment { get; set; }
         protected RectTransform rectTransform { get { return (RectTransform)transform; } }
         protected RectTransform[] Children
         {
@@ -55,11 +55,11 @@ namespace UnityEngine.UI
 
     public abstract class HorizontalOrVerticalLayoutGroup : LayoutGroup
     {
-        public float spacing { get; set; }
-        public bool childForceExpandWidth { get; set; } = true;
-        public bool childForceExpandHeight { get; set; } = true;
-        public bool childControlWidth { get; set; }
-        public bool childControlHeight { get; set; }
+        [field: SerializeField] public float spacing { get; set; }
+        [field: SerializeField] public bool childForceExpandWidth { get; set; } = true;
+        [field: SerializeField] public bool childForceExpandHeight { get; set; } = true;
+        [field: SerializeField] public bool childControlWidth { get; set; }
+        [field: SerializeField] public bool childControlHeight { get; set; }
         protected void Line(int axis)
         {
             float pos = axis == 0 ? padding.left : padding.top;
@@ -79,12 +79,12 @@ namespace UnityEngine.UI
         public enum Corner { UpperLeft, UpperRight, LowerLeft, LowerRight }
         public enum Axis { Horizontal, Vertical }
         public enum Constraint { Flexible, FixedColumnCount, FixedRowCount }
-        public Vector2 cellSize { get; set; } = new Vector2(100, 100);
-        public Vector2 spacing { get; set; }
-        public Corner startCorner { get; set; }
-        public Axis startAxis { get; set; }
-        public Constraint constraint { get; set; }
-        public int constraintCount { get; set; } = 2;
+        [field: SerializeField] public Vector2 cellSize { get; set; } = new Vector2(100, 100);
+        [field: SerializeField] public Vector2 spacing { get; set; }
+        [field: SerializeField] public Corner startCorner { get; set; }
+        [field: SerializeField] public Axis startAxis { get; set; }
+        [field: SerializeField] public Constraint constraint { get; set; }
+        [field: SerializeField] public int constraintCount { get; set; } = 2;
 
         public override void SetLayout()
         {
@@ -105,15 +105,15 @@ namespace UnityEngine.UI
     public class ContentSizeFitter : UIBehaviour
     {
         public enum FitMode { Unconstrained, MinSize, PreferredSize }
-        public FitMode horizontalFit { get; set; }
-        public FitMode verticalFit { get; set; }
+        [field: SerializeField] public FitMode horizontalFit { get; set; }
+        [field: SerializeField] public FitMode verticalFit { get; set; }
     }
 
     public class AspectRatioFitter : UIBehaviour
     {
         public enum AspectMode { None, WidthControlsHeight, HeightControlsWidth, FitInParent, EnvelopeParent }
-        public AspectMode aspectMode { get; set; }
-        public float aspectRatio { get; set; } = 1f;
+        [field: SerializeField] public AspectMode aspectMode { get; set; }
+        [field: SerializeField] public float aspectRatio { get; set; } = 1f;
     }
 
     public static class LayoutRebuilder
@@ -130,15 +130,15 @@ namespace UnityEngine.UI
     {
         public enum ScaleMode { ConstantPixelSize, ScaleWithScreenSize, ConstantPhysicalSize }
         public enum ScreenMatchMode { MatchWidthOrHeight, Expand, Shrink }
-        public ScaleMode uiScaleMode { get; set; }
-        public Vector2 referenceResolution { get; set; } = new Vector2(800, 600);
-        public ScreenMatchMode screenMatchMode { get; set; }
-        public float matchWidthOrHeight { get; set; }
-        public float scaleFactor { get; set; } = 1f;
+        [field: SerializeField] public ScaleMode uiScaleMode { get; set; }
+        [field: SerializeField] public Vector2 referenceResolution { get; set; } = new Vector2(800, 600);
+        [field: SerializeField] public ScreenMatchMode screenMatchMode { get; set; }
+        [field: SerializeField] public float matchWidthOrHeight { get; set; }
+        [field: SerializeField] public float scaleFactor { get; set; } = 1f;
     }
 
     public class GraphicRaycaster : BaseRaycaster
     {
-        public bool ignoreReversedGraphics { get; set; } = true;
+        [field: SerializeField] public bool ignoreReversedGraphics { get; set; } = true;
     }
 }

@@ -219,7 +219,7 @@ public class UIWidget : UIRect
         return b;
     }
 
-    public virtual Material material { get; set; }
+    [field: SerializeField] public virtual Material material { get; set; }
     public virtual Texture mainTexture
     {
         get { return material != null ? material.mainTexture : null; }

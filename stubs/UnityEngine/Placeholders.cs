@@ -90,7 +90,7 @@ namespace UnityEngine
 
         /// <summary>
         /// What Instantiate gives a copy built anew: whether it is enabled, a built-in component's whole
-        /// state, and a script's saved fields, with saved records, arrays and lists copied, each the copy's own.
+        /// state (its arrays and lists its own), and a script's saved fields, with saved records, arrays and lists copied, each the copy's own.
         /// </summary>
         internal static void CopySaved(Component from, Component to)
         {
@@ -102,7 +102,11 @@ namespace UnityEngine
             }
             for (var t = from.GetType(); t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (!f.IsInitOnly) f.SetValue(to, f.GetValue(from));
+                    if (!f.IsInitOnly)
+                    {
+                        object v = f.GetValue(from);
+                        f.SetValue(to, v is Array a ? a.Clone() : v is IList l && f.FieldType.IsGenericType ? Activator.CreateInstance(f.FieldType, l) : v);
+                    }
         }
 
         static object CopyValue(object v, Type type, int depth)

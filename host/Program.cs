@@ -38,8 +38,16 @@ public static class Program
         foreach (string[] input in inputs)
         {
             Console.WriteLine("> " + input[0].Substring(2) + " " + input[1]);
-            if (!Screens.Input(input[0], input[1]))
-                Console.WriteLine("  nothing open takes " + input[1]);
+            // What the game throws is logged, as the engine logs it, and the frames go on.
+            try
+            {
+                if (!Screens.Input(input[0], input[1]))
+                    Console.WriteLine("  nothing open takes " + input[1]);
+            }
+            catch (System.Reflection.TargetInvocationException e)
+            {
+                Debug.LogException(e.InnerException);
+            }
             // A suspended application runs no frames until it is resumed.
             paused = input[0] == "--pause" ? bool.Parse(input[1]) : paused;
             if (!paused)

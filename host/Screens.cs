@@ -130,15 +130,16 @@ public static class Screens
     }
 
     /// <summary>
-    /// The active object of that name or at the end of that path; of several, the first top-most
-    /// (nearest its root), named in the output.
+    /// The active object of that name or at the end of that path; of several, the top-most, named
+    /// in the output: one that a touch hits (with a collider) first, the one made last (on the
+    /// screen opened last) first.
     /// </summary>
     static GameObject Find(string name, Func<GameObject, bool> takes = null)
     {
-        var found = UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => ("/" + Path(g.transform)).EndsWith("/" + name) && (takes == null || takes(g)))
-            .OrderBy(g => Path(g.transform).Count(c => c == '/')).ToArray();
+        var found = UnityEngine.Object.FindObjectsOfType<GameObject>().Reverse().Where(g => ("/" + Path(g.transform)).EndsWith("/" + name) && (takes == null || takes(g)))
+            .OrderBy(g => g.GetComponent<Collider>() == null).ToArray();
         if (found.Length > 1)
-            Console.WriteLine("  " + found.Length + " objects are " + name + ": the first top-most is " + Path(found[0].transform));
+            Console.WriteLine("  " + found.Length + " objects are " + name + ": the top-most is " + Path(found[0].transform));
         return found.FirstOrDefault();
     }
 

@@ -69,7 +69,8 @@ public static class Screens
     /// "Type.Method" or "Type.Method:argument": calls the method, as the button wired to it would,
     /// on the active component of that type (a screen's command, a HUD button), with the button's
     /// argument in the parameter's type: an enum member by name, a number, a string, a bool, or
-    /// the index of an object among those the screen lists.
+    /// the index of an object among those the screen lists (its rows of that type, the items of
+    /// its lists).
     /// </summary>
     public static bool Press(string press)
     {
@@ -83,7 +84,10 @@ public static class Screens
             MethodInfo method = type.GetMethods(Members).FirstOrDefault(m => m.Name == call[0].Substring(dot + 1) && m.GetParameters().Length == call.Length - 1);
             if (method == null || !target.gameObject.activeInHierarchy)
                 continue;
-            method.Invoke(target, call.Length == 1 ? null : new[] { Argument(target, method.GetParameters()[0].ParameterType, call[1]) });
+            object[] argument = call.Length == 1 ? null : new[] { Argument(target, method.GetParameters()[0].ParameterType, call[1]) };
+            if (argument != null && argument[0] == null)
+                return false;
+            method.Invoke(target, argument);
             return true;
         }
         return false;
@@ -95,8 +99,10 @@ public static class Screens
             return Enum.Parse(type, value);
         if (type == typeof(string) || type.IsPrimitive)
             return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+        if (typeof(Component).IsAssignableFrom(type))
+            return screen.GetComponentsInChildren(type).ElementAtOrDefault(int.Parse(value));
         return screen.GetType().GetFields(Members).Select(f => f.GetValue(screen)).OfType<IEnumerable>()
-            .Select(list => list.Cast<object>().Where(type.IsInstanceOfType).ToArray()).FirstOrDefault(list => list.Length > 0)?[int.Parse(value)];
+            .Select(list => list.Cast<object>().Where(type.IsInstanceOfType).ToArray()).FirstOrDefault(list => list.Length > 0)?.ElementAtOrDefault(int.Parse(value));
     }
 
     /// <summary>

@@ -24,9 +24,9 @@ public class InventoryScreenTests : StartedGame
 
 	private VMNewStorage OpenInventory()
 	{
-		VMNewStorage inventory = null;
-		uiManager.GetScreen<VMGarageMain>().CloseScreen(() => inventory = uiManager.Open<VMNewStorage>());
+		uiManager.GetScreen<VMGarageMain>().Market();
 		Engine.Run(2f);
+		VMNewStorage inventory = uiManager.GetScreen<VMNewStorage>();
 		Assert.IsNotNull(inventory);
 		return inventory;
 	}
@@ -40,22 +40,43 @@ public class InventoryScreenTests : StartedGame
 		Assert.Greater(lots.ItemsCount, 0);
 
 		var lot = lots.GetItem(0).MarketItem;
-		int funds = Settings.Profile.Funds;
+		// Too little gold: the lot stays on the market.
+		Settings.Profile.PremiumFunds = lot.Price.PremiumAmount - 1;
+		inventory.Action1();
+		Engine.Run(1f);
+		Assert.IsFalse(Settings.Profile.InventoryItems.Any(item => item.Id == lot.InventoryItem.Id));
+		Assert.AreEqual(lot.Price.PremiumAmount - 1, Settings.Profile.PremiumFunds);
+
+		Settings.Profile.PremiumFunds = 1000;
 		int stored = Settings.Profile.InventoryItems.Count;
 		inventory.Action1();
 		Engine.Run(1f);
 
 		Assert.AreEqual(stored + 1, Settings.Profile.InventoryItems.Count);
 		Assert.IsTrue(Settings.Profile.InventoryItems.Any(item => item.Id == lot.InventoryItem.Id));
-		Assert.AreEqual(funds - lot.Price.Amount, Settings.Profile.Funds);
+		Assert.AreEqual(1000 - lot.Price.PremiumAmount, Settings.Profile.PremiumFunds);
 		Assert.IsFalse(Enumerable.Range(0, lots.ItemsCount).Any(i => lots.GetItem(i).MarketItem.InventoryItem.Id == lot.InventoryItem.Id));
+
+		// A second lot, bought after the storage was looked at with the first, is marked new there.
+		inventory.Storage();
+		Engine.Run(1f);
+		inventory.Market();
+		Engine.Run(1f);
+		lots = inventory.NDataNewStorage.Market.MarketItemList;
+		var second = lots.GetItem(0).MarketItem;
+		inventory.Action1();
+		Engine.Run(1f);
+		InventoryItem bought = Settings.Profile.InventoryItems.Single(item => item.Id == second.InventoryItem.Id);
+		inventory.Storage();
+		Engine.Run(1f);
+		Assert.IsTrue(Card(inventory.NDataNewStorage.Storage, bought.Id).IsNewItem);
 	}
 	[Test]
 	public void BuyingALotWithAFullStorageBuysAStorageSlotWithIt()
 	{
 		while (Settings.Profile.FreeStorageSlotsCount > 0)
 			GiveBlueprint();
-		Settings.Profile.PremiumFunds = 100;
+		Settings.Profile.PremiumFunds = 1000;
 		var inventory = OpenInventory();
 		var lot = inventory.NDataNewStorage.Market.MarketItemList.GetItem(0).MarketItem;
 
@@ -66,7 +87,7 @@ public class InventoryScreenTests : StartedGame
 
 		Assert.IsTrue(Settings.Profile.InventoryItems.Any(item => item.Id == lot.InventoryItem.Id));
 		Assert.AreEqual(0, Settings.Profile.FreeStorageSlotsCount);
-		Assert.AreEqual(100 - 50 - lot.Price.PremiumAmount, Settings.Profile.PremiumFunds);
+		Assert.AreEqual(1000 - 50 - lot.Price.PremiumAmount, Settings.Profile.PremiumFunds);
 	}
 
 	private InventoryItem GiveBlueprint(bool pending = false)

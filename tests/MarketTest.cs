@@ -40,7 +40,7 @@ public class MarketTest
 		DependencyInjector.InjectObject(offline);
 		List<MarketItem> lots = offline.CreateMarketItems(settings.Profile.PlayerCars.CurrentCar);
 		Assert.That(lots.Count, Is.EqualTo(Enum.GetValues(typeof(UpgradeCategory)).Length));
-		Assert.That(lots.All(lot => lot.InventoryItem.UpgradeBlueprint.CarId == 1 && lot.Price.Amount > 0), Is.True);
+		Assert.That(lots.All(lot => lot.InventoryItem.UpgradeBlueprint.CarId == 1 && lot.Price.PremiumAmount > 0), Is.True);
 
 		var filter = new BlueprintFilter();
 		filter.AddCategoryToFilter(UpgradeCategory.TIRES);

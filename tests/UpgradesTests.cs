@@ -1,11 +1,13 @@
+using System.Linq;
 using EVTELIX.Network.Thrift.Model;
 using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
 /// Job 11 through the start's own wiring: from the garage hub the player opens the upgrades of a
-/// category, taps the list's first item, installs it on its unit (paying its price) and takes it
-/// off again.
+/// category, taps the list's first item, installs it on its unit (paying its price, the car's
+/// figures and rank growing) and takes it off again; a blueprint bought on the market from there
+/// is listed and sold.
 /// </summary>
 public class UpgradesTests : StartedGame
 {
@@ -34,13 +36,67 @@ public class UpgradesTests : StartedGame
 		UpgradeUnit unit = item.Unit;
 		Assert.IsFalse(car.HaveActiveUpgrade(UpgradeCategory.ENGINE, unit));
 
+		float power = car.Power;
+		int rank = car.CarRank;
+		short torque = car.Details.MaxTorque;
 		screen.InstallButtonPressed();
 		Engine.Run(4f);
 		Assert.IsTrue(car.HaveActiveUpgrade(UpgradeCategory.ENGINE, unit));
 		Assert.AreEqual(1000000 - item.InstallPrice.Amount, Settings.Profile.Funds);
+		// The car's figures, its rank and the race car built from it grow with the upgrade.
+		Assert.Greater(car.Power, power);
+		Assert.AreEqual(rank + item.CarRankAffect, car.CarRank);
+		Assert.Greater(item.CarRankAffect, 0);
+		Assert.Greater(CarFactory.WithUpgrades(car).MaxTorque, torque);
 
 		screen.RemoveButtonPressed();
 		Engine.Run(4f);
 		Assert.IsFalse(car.HaveActiveUpgrade(UpgradeCategory.ENGINE, unit));
+		Assert.AreEqual(power, car.Power, 0.001f);
+		Assert.AreEqual(rank, car.CarRank);
+	}
+
+	[Test]
+	public void ABlueprintBoughtOnTheMarketIsListedAndSold()
+	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		Engine.Run(2f);
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		Engine.Run(2f);
+		uiManager.GetScreen<VMGarageMain>().Upgrade();
+		Engine.Run(1f);
+		uiManager.GetScreen<VMUpgradeCategories>().OpenUpgrades(UpgradeCategory.ENGINE);
+		Engine.Run(1f);
+		var screen = uiManager.GetScreen<UpgradesScreenController>();
+
+		Settings.Profile.PremiumFunds = 1000;
+		screen.MarketButtonPressed();
+		Engine.Run(2f);
+		Press(GameObject.Find("Item-0"));
+		Engine.Run(2f);
+		InventoryItem blueprint = Settings.Profile.InventoryItems.Single();
+		Assert.AreEqual(UpgradeCategory.ENGINE, blueprint.UpgradeBlueprint.Category);
+		uiManager.GetScreen<VMInventory>().OnBackPressed();
+		Engine.Run(2f);
+
+		// The bought blueprint is the upgrades list's selection when the screen shows again.
+		var card = Object.FindObjectsOfType<UpgradeItemSubcontroller>().Single(e => e.DataModel != null && e.DataModel.InventoryItem == blueprint);
+		Assert.IsTrue(card.gameObject.activeInHierarchy);
+		int funds = Settings.Profile.Funds;
+		screen.ManageButtonPressed();
+		Engine.Run(2f);
+		uiManager.GetScreen<ManageBlueprintScreen>().SellButtonPressed();
+		Engine.Run(3f);
+		Assert.IsEmpty(Settings.Profile.InventoryItems);
+		Assert.Greater(Settings.Profile.Funds, funds);
+		Assert.IsFalse(Object.FindObjectsOfType<UpgradeItemSubcontroller>().Any(e => e.DataModel != null && e.DataModel.InventoryItem == blueprint));
+		Assert.IsNotNull(uiManager.GetScreen<UpgradesScreenController>());
+	}
+
+	private static void Press(GameObject button)
+	{
+		button.SendMessage("OnPress", true);
+		button.SendMessage("OnPress", false);
 	}
 }

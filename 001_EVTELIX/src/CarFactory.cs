@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using CarX;
 using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
@@ -83,7 +84,7 @@ public class CarFactory
 		if (instance.GetComponent<CarGeometry>() == null)
 			instance.AddComponent<CarGeometry>();
 		var car = instance.GetComponent<T>() ?? instance.AddComponent<T>();
-		var details = WithTuning(playerCar.Details, tuning);
+		var details = WithTuning(WithUpgrades(playerCar), tuning);
 		car.Init(playerCar.AssetName, PhysicsTemplate(playerCar.AssetName, details), details,
 		         new CarCustomizationData(playerCar.Customization), playerCar, opponent, GetSurfaceDetails(surface));
 		return car;
@@ -122,6 +123,41 @@ public class CarFactory
 		if (tuning.__isset.overRevLimiter && tuning.OverRevLimiter > 0)
 			tuned.RevLimiter = (short)tuning.OverRevLimiter;
 		return tuned;
+	}
+
+	/// <summary>
+	/// A copy of the car's data with what its installed upgrades change (the car's figures, see
+	/// PlayerCar.GetActiveUpgradesResult): the torque curve and its peak grown with the torque
+	/// and the power, the mass and the shift delay; a car without upgrades keeps its own data.
+	/// </summary>
+	public static CarDetails WithUpgrades(PlayerCar playerCar)
+	{
+		CarDetails details = playerCar.Details;
+		if (details == null || playerCar.ActiveUpgrades == null || playerCar.ActiveUpgrades.Values.All(units => units == null || units.Count == 0))
+			return details;
+		var stock = EVTELIX.Upgrades.UpgradeResult.For(playerCar.StockCar);
+		var active = playerCar.GetActiveUpgradesResult();
+		float power = Ratio(active.Power, stock.Power);
+		var upgraded = details.Clone();
+		upgraded.MaxTorque = (short)Mathf.RoundToInt(details.MaxTorque * Ratio(active.Torque, stock.Torque) * power);
+		if (details.TorqueCurveSamples != null)
+		{
+			upgraded.TorqueCurveSamples = new List<TorqueCurveSample>();
+			for (int i = 0; i < details.TorqueCurveSamples.Count; i++)
+			{
+				TorqueCurveSample sample = details.TorqueCurveSamples[i];
+				float torque = i < active.TorqueCurve.Count && i < stock.TorqueCurve.Count ? Ratio(active.TorqueCurve[i].Torque, stock.TorqueCurve[i].Torque) : 1f;
+				upgraded.TorqueCurveSamples.Add(new TorqueCurveSample { Rpm = sample.Rpm, Torque = (short)Mathf.RoundToInt(sample.Torque * torque * power) });
+			}
+		}
+		upgraded.Mass = (short)Mathf.RoundToInt(details.Mass * Ratio(active.Weight, stock.Weight));
+		upgraded.GearShiftingDelay = Mathf.RoundToInt(details.GearShiftingDelay * Ratio(active.ShiftTimeInMillis, stock.ShiftTimeInMillis));
+		return upgraded;
+	}
+
+	private static float Ratio(float value, float stock)
+	{
+		return stock > 0f ? value / stock : 1f;
 	}
 
 	/// <summary>Grip and rolling friction of the road from the server's surface table; none leaves CarX's own.</summary>

@@ -29,6 +29,13 @@ public class ManageBlueprintScreen : NguiScreenController
     public void Init(UpgradeItemDataModel model)
     {
         this.model = model;
+        // The upgrades screen stays under this one until it closes.
+        var upgrades = uiManager.GetScreen<UpgradesScreenController>();
+        if (upgrades != null)
+        {
+            upgrades.Cover();
+            OnClosed += upgrades.Uncover;
+        }
 
         nameLabel.text = Localization.Get("Upgrade_" + model.Category + "_" + model.Unit);
 

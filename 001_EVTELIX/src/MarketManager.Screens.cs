@@ -93,9 +93,13 @@ public abstract partial class MarketManager
 	public List<NDataMarketItem> GetStorageItems(Settings settings, Action<NDataMarketItem> clickCallback = null)
 	{
 		var items = new List<NDataMarketItem>();
+		// Items stored since the profile's last update (offline purchases and rewards come
+		// without one) are recorded as new, as an update from the server records them.
+		settings.Profile.NewStorageItems.Update(settings.Profile.Thrift);
 		foreach (InventoryItem item in settings.Profile.InventoryItems ?? new List<InventoryItem>())
 		{
-			items.Add(new NDataMarketItem(item, ItemCar(settings, item), clickCallback, null));
+			// New is what the profile's new storage items hold, until the card is looked at.
+			items.Add(new NDataMarketItem(item, ItemCar(settings, item), clickCallback, null) { IsNewItem = settings.Profile.NewStorageItems.IsNew(item) });
 		}
 		foreach (MarketItem lot in settings.Profile.MarketItemsOnSale ?? new List<MarketItem>())
 		{

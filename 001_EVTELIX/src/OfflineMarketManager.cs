@@ -53,7 +53,7 @@ public class OfflineMarketManager : MarketManager
         if (marketItemModels.Contains(itemModel))
         {
             marketItemModels.Remove(itemModel);
-            settings.Profile.InventoryItems.Add(itemModel.MarketItem.InventoryItem);
+            // MarketPurchase puts the item into the storage.
             // The failure callback reports id 0.
             MarketPurchase(itemModel.MarketItem, null, () => { onFinishAction(true, itemModel.MarketItem.InventoryItem.Id); }, (exception) => { onFinishAction(false, 0); });
         }

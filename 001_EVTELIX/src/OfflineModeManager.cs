@@ -172,13 +172,15 @@ public class OfflineModeManager
 			},
 			Upgrades = new Upgrades
 			{
-				Engine = StockAssembly(UpgradeAttribute.POWER),
-				Drivetrain = StockAssembly(UpgradeAttribute.SHIFT_TIME),
-				ForcedInduction = StockAssembly(UpgradeAttribute.TORQUE),
-				Intake = StockAssembly(UpgradeAttribute.POWER),
-				Nitro = StockAssembly(UpgradeAttribute.NITRO_TORQUE),
-				Tires = StockAssembly(UpgradeAttribute.GRIP),
-				Weight = StockAssembly(UpgradeAttribute.WEIGHT),
+				Engine = StockAssembly(UpgradeCategory.ENGINE, UpgradeAttribute.POWER),
+				Drivetrain = StockAssembly(UpgradeCategory.DRIVETRAIN, UpgradeAttribute.SHIFT_TIME),
+				ForcedInduction = StockAssembly(UpgradeCategory.FORCED_INDUCTION, UpgradeAttribute.TORQUE),
+				Intake = StockAssembly(UpgradeCategory.INTAKE, UpgradeAttribute.POWER),
+				Nitro = StockAssembly(UpgradeCategory.NITRO, UpgradeAttribute.NITRO_TORQUE),
+				Tires = StockAssembly(UpgradeCategory.TIRES, UpgradeAttribute.GRIP),
+				Weight = StockAssembly(UpgradeCategory.WEIGHT, UpgradeAttribute.WEIGHT),
+				// The rank a new car of it has, and the most its upgrades take it to.
+				Potential = new Potential { StockRank = 100, MaxRank = 300 },
 				ImproverSalePrice = ImproverSalePrices()
 			}
 		});
@@ -200,16 +202,21 @@ public class OfflineModeManager
 	}
 
 	/// <summary>
-	/// A category's five units, each with its stock part (schema 1) and a cash install price.
+	/// A category's five units, each changing the category's attributes by up to 2% more than the
+	/// unit before (less where less is better), with its default upgrade (half of each change) and a
+	/// cash install price.
 	/// </summary>
-	private static UpgradeAssembly StockAssembly(UpgradeAttribute primary)
+	private static UpgradeAssembly StockAssembly(UpgradeCategory category, UpgradeAttribute primary)
 	{
 		var assembly = new UpgradeAssembly { Primary = primary };
 		var units = new UpgradeAttributes[5];
 		for (int i = 0; i < units.Length; i++)
 		{
-			units[i] = new UpgradeAttributes { DefaultSchema = 1 };
+			units[i] = new UpgradeAttributes { DefaultSchema = 15 | 15 << 5 | 15 << 10 };
+			foreach (UpgradeAttribute attribute in EVTELIX.Upgrade.GetAttributes(category))
+				SetDelta(units[i], attribute, (sbyte)((EVTELIX.Upgrade.IsLowerBetter(attribute) ? -2 : 2) * (i + 1)));
 			SetPrice(units[i], new Price { Amount = 1000 * (i + 1) }, UpgradeBlueprintType.WHITE);
+			units[i].BlueprintSalePrice = new Dictionary<UpgradeBlueprintType, Price> { { UpgradeBlueprintType.WHITE, new Price { Amount = 300 * (i + 1) } } };
 		}
 		assembly.Unit_1 = units[0];
 		assembly.Unit_2 = units[1];
@@ -217,6 +224,21 @@ public class OfflineModeManager
 		assembly.Unit_4 = units[3];
 		assembly.Unit_5 = units[4];
 		return assembly;
+	}
+
+	private static void SetDelta(UpgradeAttributes unit, UpgradeAttribute attribute, sbyte percent)
+	{
+		switch (attribute)
+		{
+		case UpgradeAttribute.POWER: unit.Power = percent; break;
+		case UpgradeAttribute.TORQUE: unit.Torque = percent; break;
+		case UpgradeAttribute.WEIGHT: unit.Weight = percent; break;
+		case UpgradeAttribute.DURABILITY: unit.Durability = percent; break;
+		case UpgradeAttribute.GRIP: unit.Grip = percent; break;
+		case UpgradeAttribute.NITRO_TORQUE: unit.NitroTorque = percent; break;
+		case UpgradeAttribute.NITRO_DURATION: unit.NitroDuration = percent; break;
+		default: unit.ShiftTime = percent; break;
+		}
 	}
 
 	/// <summary>
@@ -272,6 +294,7 @@ public class OfflineModeManager
 			Details = stockCar.Details != null ? stockCar.Details.Clone() : null,
 			// Its gearbox as the stock car's details set it, which tuning starts from.
 			StockTuning = stockCar.Details != null ? new GearboxTuning { FinalDrive = stockCar.Details.FinalDrive, Gears = new List<int>(stockCar.Details.Gears ?? new List<int>()) } : null,
+			CarRank = stockCar.Upgrades != null && stockCar.Upgrades.Potential != null ? stockCar.Upgrades.Potential.StockRank : 0,
 			Version = 0
 		};
 	}
@@ -336,7 +359,8 @@ public class OfflineModeManager
 		return new MarketItem
 		{
 			InventoryItem = new InventoryItem { Id = id, Amount = amount, UpgradeBlueprint = blueprint },
-			Price = new Price { Amount = price },
+			// Lots sell for gold, as the market checks the buyer's gold.
+			Price = new Price { PremiumAmount = price },
 			UserId = userId,
 			Username = userName
 		};

@@ -298,6 +298,27 @@ public abstract class ScreenController : BaseScreenController
 	}
 
 	/// <summary>
+	/// Hidden while a screen opened over it is up; Uncover shows it again, and it hears OnShown
+	/// as after any show.
+	/// </summary>
+	public void Cover()
+	{
+		if (closing || !Shown)
+			return;
+		Shown = false;
+		OnHide();
+		events.OnHidden.Fire();
+		OnHidden.FireEvent();
+		gameObject.SetActive(false);
+	}
+
+	public void Uncover()
+	{
+		if (!closing && !Shown)
+			ShowScreen();
+	}
+
+	/// <summary>
 	/// Closes at once, without the hide animation.
 	/// </summary>
 	public void CloseScreenImmediate()

@@ -610,8 +610,11 @@ public class UpgradesScreenController : NguiScreenController
 
         vmInventory.OnClosed += () =>
         {
-            OnShown += () =>
+            Action onShownAfterInventory = null;
+            onShownAfterInventory = () =>
             {
+                // Once, as the other OnShown handlers of this screen.
+                OnShown -= onShownAfterInventory;
                 inventoryManager.FilterMarketBlueprints.Set(previousMarketFilter);
 
                 upgradesListSubcontroller.Init(selectedCategory);
@@ -635,6 +638,7 @@ public class UpgradesScreenController : NguiScreenController
                     OnUnitSelected();
                 }
             };
+            OnShown += onShownAfterInventory;
         };
 
         vmInventory.SetOpeningFromUpgrades();
@@ -653,10 +657,13 @@ public class UpgradesScreenController : NguiScreenController
         screen.BlueprintRemoved += () => removed = true;
         screen.BlueprintAdded += (id) => newBpId = id;
 
-        OnShown += () =>
+        Action onShownAfterManage = null;
+        onShownAfterManage = () =>
         {
+            OnShown -= onShownAfterManage;
             StartCoroutine(OnManageClosedCoroutine(removed, newBpId));
         };
+        OnShown += onShownAfterManage;
     }
 
     /// <summary>

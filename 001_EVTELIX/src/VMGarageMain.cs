@@ -249,7 +249,7 @@ public class VMGarageMain : VMHistoryAware, IControlMessageReceiver, IControlPau
 	
 	public void Market()
 	{
-		 CloseScreen(() => uiManager.Open<VMInventory>());
+		 CloseScreen(() => uiManager.Open<VMNewStorage>());
 	}
 	
 	public void Profile()

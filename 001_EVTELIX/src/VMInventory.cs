@@ -36,10 +36,19 @@ public class VMInventory : NguiScreenController
 	public void SetOpeningFromUpgrades()
 	{
 		openedFromUpgrades = true;
+		// The upgrades screen stays under this one until it closes.
+		var upgrades = uiManager.GetScreen<UpgradesScreenController>();
+		if (upgrades != null)
+		{
+			upgrades.Cover();
+			OnClosed += upgrades.Uncover;
+		}
 	}
 
 	protected override void OnStart()
 	{
+		// A press on a lot buys it.
+		list.OnItemClick += item => Buy((InventoryItemModel)item.CustomData);
 		var inputLock = uiManager.LockInput();
 		marketManager.GetMarketItems(items =>
 		{

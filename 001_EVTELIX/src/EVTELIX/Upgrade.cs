@@ -10,8 +10,8 @@ namespace EVTELIX
 	/// What an upgrade does to a car. Each category changes up to three attributes (GetAttributes);
 	/// a unit's UpgradeAttributes give, per attribute, the largest change in percent of the stock
 	/// car's figure. A schema picks how much of it an upgrade gets: five bits per attribute, in
-	/// GetAttributes order, each a share from 0 to 31/31. The stock part has the unit's
-	/// DefaultSchema, so an upgrade changes the car by its share less the stock part's. Plus points
+	/// GetAttributes order, each a share from 0 to 31/31. The stock part changes nothing; the
+	/// unit's DefaultSchema is that of the upgrade bought without a blueprint. Plus points
 	/// (a blueprint's stars) promise a further PLUS_POINT_SHARE of the largest change each.
 	/// </summary>
 	public static class Upgrade
@@ -122,7 +122,7 @@ namespace EVTELIX
 			if (unitAttributes == null || index < 0)
 				return 0f;
 			int delta = unitAttributes.GetDelta(attribute);
-			float share = GetSchemaShare(schema, index) - GetSchemaShare(unitAttributes.DefaultSchema, index);
+			float share = GetSchemaShare(schema, index);
 			if (applyPromised)
 				share += plusPoints * PLUS_POINT_SHARE;
 			return delta * share;

@@ -1,13 +1,13 @@
 namespace EVTELIX.Network.Thrift.Model {
   public enum GearboxTuningPreset {
-    A_1 = 0,
-    A_1_2 = 1,
-    A_1_4 = 2,
-    A_1_8 = 3,
-    B_1 = 4,
-    B_1_2 = 5,
-    B_1_4 = 6,
-    B_1_8 = 7,
-    TEST = 8,
+    TEST = 0,
+    A_1_8 = 1,
+    B_1_8 = 2,
+    A_1_4 = 3,
+    B_1_4 = 4,
+    A_1_2 = 5,
+    B_1_2 = 6,
+    A_1 = 7,
+    B_1 = 8,
   }
 }

@@ -91,6 +91,7 @@ public static class Screens
 
     static object Argument(Component screen, Type type, string value)
     {
+        type = Nullable.GetUnderlyingType(type) ?? type;
         if (type.IsEnum)
             return Enum.Parse(type, value);
         if (type == typeof(string) || type.IsPrimitive)

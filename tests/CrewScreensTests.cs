@@ -26,9 +26,9 @@ public class CrewScreensTests : StartedGame
 	[Test]
 	public void MechanicDrawsABlueprintIntoTheStorageAndTheJobIsSpedUp()
 	{
-		var mechanic = uiManager.Open<VMMechanicCommon>();
-		mechanic.InitMechanicMain();
+		OpenCrew().OnMechanic();
 		Engine.Run(1f);
+		var mechanic = uiManager.GetScreen<VMMechanicCommon>();
 
 		mechanic.CreateBlueprint();
 		Engine.Run(1f);
@@ -88,12 +88,25 @@ public class CrewScreensTests : StartedGame
 		Assert.AreEqual(50, 100 - Settings.Profile.PremiumFunds);
 	}
 
+	/// <summary>
+	/// The crew, as the map's crew button opens it.
+	/// </summary>
+	private VMCrew OpenCrew()
+	{
+		uiManager.GetScreen<VMGarageMain>().Map();
+		Engine.Run(3f);
+		uiManager.GetScreen<MapMainScreenController>().Crew();
+		Engine.Run(1f);
+		return uiManager.GetScreen<VMCrew>();
+	}
+
 	[Test]
 	public void ManagerSellsAPackOfTenRaces()
 	{
 		int races = Settings.Profile.ManagerRacesCount;
-		var manager = uiManager.Open<VMCrewAgent>();
+		OpenCrew().OnManager();
 		Engine.Run(1f);
+		var manager = uiManager.GetScreen<VMCrewAgent>();
 
 		manager.On10RacesClicked();
 		manager.OnAcceptClicked();

@@ -139,7 +139,8 @@ public class VMMechanicCommon : ViewModelAbstract
 
 	protected override void OnBackEvent()
 	{
-		CloseAny(() => uiManager.Open<VMGarageMain>());
+		// Back to the crew, over the map it was opened from.
+		CloseAny(() => uiManager.Open<VMCrew>());
 	}
 
 	private void ShowPage(GameObject page)

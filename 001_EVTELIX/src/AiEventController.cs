@@ -7,6 +7,9 @@ public class AiEventController : AiController
 	protected override void Drive(int tick)
 	{
 		int raceTick = tick - RaceData.StartTick;
+		// The recording shifts: the car leaves in first.
+		if (raceTick == 0)
+			Car.CarX.Gear = 1;
 		if (RaceData.GearFrames != null)
 		{
 			int shifts = RaceData.GearFrames.Count;

@@ -110,6 +110,8 @@ public class DragPlayerController : MonoBehaviour
 	{
 		countdown = false;
 		started = true;
+		// The player shifts: the car leaves in first and changes gear when the player does.
+		car.CarX.Gear = 1;
 	}
 
 	public void Disqualify()

@@ -45,7 +45,7 @@ public class DragRealtimeGameManager : AbstractRealtimeGameManager
 
   #region Networking
 
-  public void SendRealtimeStatusRequest(Action<SimpleRealtimeStatusResponse> onSuccess, Action onFailure)
+  public virtual void SendRealtimeStatusRequest(Action<SimpleRealtimeStatusResponse> onSuccess, Action onFailure)
   {
     var request = new SimpleRealtimeStatusRequest();
     // The current car must have a REALTIME_BET event, or this throws.

@@ -185,8 +185,8 @@ public abstract partial class GameEventManager
     #region Models
 
     /// <summary>
-    /// Team tournaments, short-term leaderboards and car introductions have models of their own
-    /// (their briefings and the result screen read them).
+    /// Team tournaments, short-term leaderboards, car introductions and the realtime drag have
+    /// models of their own (their briefings and the result screen read them).
     /// </summary>
     public GameEventModel CreateGameEventModel(GameEvent gameEvent)
     {
@@ -202,6 +202,12 @@ public abstract partial class GameEventManager
             case EventType.CAR_INTRODUCTION:
                 model = new GameCarIntroEventModel();
                 break;
+            case EventType.REAL_TIME_SIMPLE:
+                // Its briefing shows the distances, racers online and prize of the server's status.
+                var realtime = new GameSimpleRTMEventModel();
+                realtime.UpdateData(gameEvent);
+                DependencyInjector.Resolve<DragRealtimeGameManager>().SendRealtimeStatusRequest(realtime.UpdateFromRegisterResponse, () => { });
+                return realtime;
             default:
                 model = new GameEventModel();
                 break;

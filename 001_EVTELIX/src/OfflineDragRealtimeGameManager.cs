@@ -37,6 +37,21 @@ public class OfflineDragRealtimeGameManager : DragRealtimeGameManager
 
     }
 
+    /// <summary>
+    /// Offline the realtime drag is raced over the eighth mile the search's races run, against the
+    /// one bot online; the distance never changes (no next distance time). The race pays its bets.
+    /// </summary>
+    public override void SendRealtimeStatusRequest(Action<SimpleRealtimeStatusResponse> onSuccess, Action onFailure)
+    {
+        onSuccess.Fire(new SimpleRealtimeStatusResponse
+        {
+            Distance = Distance.DISTANCE_1_8,
+            Distances = new System.Collections.Generic.List<Distance> { Distance.DISTANCE_1_8 },
+            NextDistanceTime = -1,
+            PlayersOnline = 1
+        });
+    }
+
     public override void SendStartRequest(Action<SimpleRealtimeRaceStartResponse> onSuccess, Action onFailure)
     {
         // The opponent is created once and reused by later starts until SearchResponse is

@@ -26,6 +26,8 @@ public partial class OfflineGameEventManager : GameEventManager
         { EventType.RATING_LADDER, 1 },
         { EventType.CLAN_TOURNAMENT, 1 },
         { EventType.UNDERGROUND_CHALLENGE, 4 },
+        { EventType.DRIFT, 1 },
+        { EventType.REAL_TIME_SIMPLE, 1 },
     };
 
     /// <summary>

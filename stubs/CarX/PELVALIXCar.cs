@@ -24,7 +24,7 @@ public class PELVALIXCar : MonoBehaviour
 
     float slideAngle, speed, rpm, acceleration, shiftTimer, turboPressureNow, blowOff, tractionControl = 1f, lastThrottle, load;
     int gear, pendingGear;
-    bool locked, launched, limiterCut, stalled;
+    bool locked, launched, limiterCut, stalled, manual;
 
     public Transform FrontLeftWheel { get; set; }
     public Transform FrontRightWheel { get; set; }
@@ -59,7 +59,7 @@ public class PELVALIXCar : MonoBehaviour
     public int Gear
     {
         get => gear;
-        set { gear = Mathf.Clamp(value, -1, NumGears); shiftTimer = 0f; locked = false; }
+        set { gear = Mathf.Clamp(value, -1, NumGears); shiftTimer = 0f; locked = false; manual = gear > 0; }
     }
 
     public CarDesc GetCarDesc() => desc;
@@ -232,7 +232,9 @@ public class PELVALIXCar : MonoBehaviour
                 gear = pendingGear;
             return;
         }
-        if (!AutoClutch || desc.transmission.gearShiftType != PelvaLix.GearShiftType.Auto || NumGears == 0)
+        // A gear the game put in (a driver's lever) holds until the game changes it; back in neutral
+        // the automatic gearbox takes over again.
+        if (manual || !AutoClutch || desc.transmission.gearShiftType != PelvaLix.GearShiftType.Auto || NumGears == 0)
             return;
         if (gear == 0 && Accelerate > 0.0)
             gear = 1;

@@ -1,10 +1,11 @@
+using EVTELIX.Network.Thrift.Model;
 using NUnit.Framework;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Job 17 from the start: a new player opens the drift scene (its briefing) as the map's drift
-/// event does, starts the race and picks the steering buttons on the controls screen; on the dock
+/// Job 17 from the start: a new player picks the map's drift pin and races (the drift scene opens
+/// its briefing), starts the race and picks the steering buttons on the controls screen; on the dock
 /// the car accelerates by itself, the player holds the right steering button and pulls the
 /// handbrake once at speed, so the rear slides out and the drift scores; when the race time is up
 /// the result screen shows the banked total, which the drift leaderboard keeps as the player's
@@ -21,9 +22,13 @@ public class DriftRaceTest : StartedGame
 		uiManager.GetScreen<FirstCarController>().OnOkPressed();
 		Engine.Run(2f);
 
-		// As the map's drift event does.
-		uiManager.LoadScene("RaceDrift");
+		// The map's drift pin, and Race.
+		uiManager.GetScreen<VMGarageMain>().Map();
+		Engine.Run(6f);
+		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.DRIFT);
 		Engine.Run(2f);
+		uiManager.GetScreen<MapMainScreenController>().Race();
+		Engine.Run(4f);
 		var briefing = uiManager.GetScreen<DriftBriefingScreen>();
 		Assert.IsNotNull(briefing);
 		briefing.OnRacePressed();

@@ -74,6 +74,46 @@ public class GameEventRaceTest : StartedGame
 		Assert.IsNull(uiManager.GetScreen<VMResultScreen>());
 	}
 
+	/// <summary>
+	/// The career from the map: its pin selects it, Race loads the strip, the AI replays the
+	/// recording the offline start handed it, and the player's car changes gear only when the player
+	/// shifts (a shift each time the grade turns PERFECT) on to the result screen.
+	/// </summary>
+	[Test]
+	public void CareerFromTheMapRacesARecordedOpponent()
+	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		Engine.Run(2f);
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		Engine.Run(2f);
+		uiManager.GetScreen<VMGarageMain>().Map();
+		Engine.Run(6f);
+		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.CAREER);
+		Engine.Run(2f);
+		uiManager.GetScreen<MapMainScreenController>().Race();
+		RunUntil(() => Object.FindObjectOfType<GameEventRace>(), 6f);
+		Engine.Run(2f);
+		GameEvent career = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.CAREER);
+		Assert.IsNotEmpty(career.RaceStartResponse.OpponentGame.RaceDetails.GearFrames);
+		DragRaceEnvironment strip = DependencyInjector.Resolve<EnvironmentManager>().GetDragRaceEnvironment();
+		DragHud hud = strip.PlayerController.DragHud;
+		hud.AcceleratorDown();
+		Grade last = Grade.NONE;
+		for (int tick = 0; tick < 3000 && !strip.PlayerController.Finished; tick++)
+		{
+			Engine.Frame(Time.fixedDeltaTime);
+			if (tick == 400)
+				Assert.AreEqual(1, strip.PlayerCar.Gear, "no shift pressed yet");
+			if (tick > 400 && hud.RpmGrade == Grade.PERFECT && last != Grade.PERFECT)
+				hud.Gear();
+			last = hud.RpmGrade;
+		}
+		Assert.IsTrue(strip.PlayerController.Finished);
+		Assert.Greater(strip.OpponentCar.Gear, 1);
+		RunUntil(() => uiManager.GetScreen<VMResultScreen>(), 10f);
+	}
+
 	/// <summary>Runs frames until what returns is there, for at most the seconds given.</summary>
 	static T RunUntil<T>(System.Func<T> what, float seconds) where T : class
 	{

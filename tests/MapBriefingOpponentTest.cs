@@ -24,6 +24,7 @@ public class MapBriefingOpponentTest
 		settings.Profile = profile;
 		DependencyInjector.ReplaceComponent<Settings>(settings);
 		DependencyInjector.ReplaceComponent<SystemTools>(new EditorSystemTools());
+		DependencyInjector.ReplaceComponent<DragRealtimeGameManager>(new OfflineDragRealtimeGameManager());
 
 		var manager = new OfflineGameEventManager();
 		DependencyInjector.InjectObject(manager);

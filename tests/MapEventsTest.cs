@@ -22,6 +22,7 @@ public class MapEventsTest
 		});
 		settings.Profile = profile;
 		DependencyInjector.ReplaceComponent<Settings>(settings);
+		DependencyInjector.ReplaceComponent<DragRealtimeGameManager>(new OfflineDragRealtimeGameManager());
 
 		var manager = new OfflineGameEventManager();
 		DependencyInjector.InjectObject(manager);

@@ -3,7 +3,7 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 18 from the start: the map's realtime event opens the opponent search; the offline search
+/// Job 18 from the start: the map's realtime pin shows its briefing and Race opens the opponent search; the offline search
 /// finds a bot, the bets round (the offline server starts the race at once) loads the race, the
 /// player shifts on PERFECT to the line and the result screen shows the realtime race.
 /// </summary>
@@ -18,8 +18,17 @@ public class RealtimeDragRaceTest : StartedGame
 		uiManager.GetScreen<FirstCarController>().OnOkPressed();
 		Engine.Run(2f);
 
-		var search = uiManager.Open<SearchOnlineLoadingController>();
+		// The map's realtime pin, its briefing (the offline status: the eighth mile), and Race.
+		uiManager.GetScreen<VMGarageMain>().Map();
+		Engine.Run(6f);
+		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.REAL_TIME_SIMPLE);
+		Engine.Run(2f);
+		var briefing = (GameSimpleRTMEventModel)DependencyInjector.Resolve<GameEventManager>().GameEventsList.SelectedEvent;
+		CollectionAssert.AreEqual(new[] { Distance.DISTANCE_1_8 }, briefing.Distances);
+		Assert.IsNotNull(uiManager.GetScreen<MapBriefingRealtimeMultiplayerController>());
+		uiManager.GetScreen<MapMainScreenController>().Race();
 		Engine.Run(0.5f);
+		var search = uiManager.GetScreen<SearchOnlineLoadingController>();
 		var realtime = DependencyInjector.Resolve<DragRealtimeGameManager>();
 		Assert.IsTrue(realtime.BotRace);
 		Assert.AreEqual(realtime.SearchResponse.Race.Opponent.Opponent.Name, search.transform.Find("opponentNameLabel/opponentNameLabel").GetComponent<UILabel>().text);

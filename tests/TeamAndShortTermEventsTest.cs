@@ -33,6 +33,7 @@ public class TeamAndShortTermEventsTest
 		};
 		settings.Profile = profile;
 		DependencyInjector.ReplaceComponent<Settings>(settings);
+		DependencyInjector.ReplaceComponent<DragRealtimeGameManager>(new OfflineDragRealtimeGameManager());
 
 		var manager = new OfflineGameEventManager();
 		DependencyInjector.InjectObject(manager);

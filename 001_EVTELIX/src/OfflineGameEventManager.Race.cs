@@ -45,6 +45,53 @@ public partial class OfflineGameEventManager
     }
 
     /// <summary>
+    /// The server's record of an underground challenge goes on with each race: a win moves it to the
+    /// next stage, a loss costs an attempt. Won through, it is completed and its awards carry the
+    /// stage prizes; out of attempts, its awards carry the prizes of the stages won and a new
+    /// challenge stands in its place.
+    /// </summary>
+    public override void EndRace(GameEvent gameEvent, RaceDetails details, Action onSuccess, Action onFailure, bool cheatWin, bool disqualified)
+    {
+        base.EndRace(gameEvent, details, () =>
+        {
+            if (gameEvent.Type == EventType.UNDERGROUND_CHALLENGE)
+                GoOnUnderground(gameEvent.Thrift, details, gameEvent.GetOpponentGame().RaceDetails.RaceTime, disqualified, gameEvent.RaceEndResponse.Awards);
+            onSuccess.Fire();
+        }, onFailure, cheatWin, disqualified);
+    }
+
+    private static void GoOnUnderground(Event challenge, RaceDetails details, int opponentTime, bool disqualified, RaceAwards awards)
+    {
+        bool won = details != null && !details.Dnf && !details.EngineBlown && !disqualified && (opponentTime <= 0 || details.RaceTime < opponentTime);
+        challenge.State = EventState.STARTED;
+        if (won)
+        {
+            challenge.WinsCount++;
+            challenge.Race++;
+        }
+        else
+        {
+            challenge.Loss++;
+            challenge.AttemptsLeft--;
+        }
+        int prize = 0;
+        for (int stage = 0; stage < challenge.WinsCount; stage++)
+            prize += challenge.StagePrizes[stage].Amount;
+        if (challenge.WinsCount >= challenge.RaceCount)
+        {
+            challenge.State = EventState.COMPLETED;
+            awards.Prize = new Prize { Amount = prize };
+        }
+        else if (challenge.AttemptsLeft <= 0)
+        {
+            awards.Prize = new Prize { Amount = prize };
+            challenge.State = EventState.ASSIGNED;
+            challenge.Race = challenge.WinsCount = challenge.Loss = 0;
+            challenge.AttemptsLeft = challenge.LossCount;
+        }
+    }
+
+    /// <summary>
     /// A racer who shifts on time: the ticks after the start at which the car, at full power, reaches
     /// its shift rpm in each gear (the shift into gear i + 2 at the i-th), its wheels pulling as hard
     /// as the engine's peak torque or the tyres' grip let them.

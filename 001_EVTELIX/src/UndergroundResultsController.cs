@@ -17,14 +17,20 @@ public class UndergroundResultsController : NguiScreenController
 
 	public event Action onClosedCallback;
 
+	private Prize prize;
+
 	protected override void OnStart()
 	{
-		prizeLabel.text = settings.Profile.UCPrize.ToString();
+		prizeLabel.text = (prize != null ? prize.Amount : settings.Profile.UCPrize).ToString();
 	}
 
+	/// <summary>
+	/// Called as the screen opens, before its first frame's OnStart.
+	/// </summary>
 	public void Init(bool completed, Prize prize)
 	{
 		resultLabel.text = (completed ? "labelYouWin" : "labelYouLose").Localize();
+		this.prize = prize;
 		if (prize != null)
 			prizeLabel.text = prize.Amount.ToString();
 	}

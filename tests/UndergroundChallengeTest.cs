@@ -1,0 +1,65 @@
+using EVTELIX.Network.Thrift.Model;
+using NUnit.Framework;
+using UnityEngine;
+
+/// <summary>
+/// Job 21 from the start: the map's underground pin, its entry popup, the ready room with its
+/// four rivals, the boosters, and a race against the rival picked; each win opens the ready room
+/// again on the next stage, and the fourth completes the challenge: the prize cards show the
+/// stage prizes won.
+/// </summary>
+public class UndergroundChallengeTest : StartedGame
+{
+	[Test]
+	public void FourWinsCompleteTheChallengeAndShowItsPrize()
+	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		Engine.Run(2f);
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		Engine.Run(2f);
+		uiManager.GetScreen<VMGarageMain>().Map();
+		Engine.Run(6f);
+		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.UNDERGROUND_CHALLENGE);
+		Engine.Run(2f);
+		uiManager.GetScreen<MapBriefingUndergroundChallengeController>().OnEnterUndergroundChallenge();
+		Engine.Run(2f);
+		uiManager.GetScreen<VMUndergroundConfirmationPopup>().Enter();
+		Engine.Run(2f);
+		GameEvent challenge = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.UNDERGROUND_CHALLENGE);
+
+		for (int stage = 1; stage <= 4; stage++)
+		{
+			uiManager.GetScreen<VMUndergroundReadyRoom>().OnOpponent1Clicked();
+			Engine.Run(2f);
+			uiManager.GetScreen<VMUndergroundBoosters>().Race();
+			for (int i = 0; i < 40 && Object.FindObjectOfType<GameEventRace>() == null; i++)
+				Engine.Run(0.5f);
+			Engine.Run(2f);
+			DragRaceEnvironment strip = DependencyInjector.Resolve<EnvironmentManager>().GetDragRaceEnvironment();
+			DragHud hud = strip.PlayerController.DragHud;
+			hud.AcceleratorDown();
+			Grade last = Grade.NONE;
+			for (int tick = 0; tick < 4000 && uiManager.GetScreen<VMResultScreen>() == null; tick++)
+			{
+				Engine.Frame(Time.fixedDeltaTime);
+				if (tick > 300 && hud.RpmGrade == Grade.PERFECT && last != Grade.PERFECT)
+					hud.Gear();
+				last = hud.RpmGrade;
+			}
+			var result = uiManager.GetScreen<VMResultScreen>();
+			Assert.IsTrue(result.playerStatistics.Winner, "stage " + stage);
+			Assert.AreEqual(stage, challenge.WinsCount);
+			result.OnRacePressed();
+			Engine.Run(3f);
+			uiManager.GetScreen<VMRaceAwardsScreen>().OnBlueprintsOkPressed();
+			Engine.Run(4f);
+			if (stage < 4)
+				Assert.AreEqual(EventState.STARTED, challenge.State);
+		}
+		Assert.AreEqual(EventState.COMPLETED, challenge.State);
+		var prize = uiManager.GetScreen<UndergroundResultsController>();
+		Assert.IsNotNull(prize);
+		Assert.AreEqual("1000", prize.transform.Find("prizeLabel/prizeLabel").GetComponent<UILabel>().text);
+	}
+}

@@ -79,6 +79,31 @@ public abstract class StartedGame
 		Engine.Run(3f);
 	}
 
+	/// <summary>
+	/// A map event's drag race, once its strip has loaded: the player launches, shifts each time the
+	/// grade turns PERFECT once the car is under way, and the result screen comes up.
+	/// </summary>
+	protected static VMResultScreen DragToTheResult()
+	{
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		for (int i = 0; i < 40 && UnityEngine.Object.FindObjectOfType<GameEventRace>() == null; i++)
+			Engine.Run(0.5f);
+		Engine.Run(2f);
+		DragHud hud = DependencyInjector.Resolve<EnvironmentManager>().GetDragRaceEnvironment().PlayerController.DragHud;
+		hud.AcceleratorDown();
+		var last = EVTELIX.Network.Thrift.Model.Grade.NONE;
+		for (int tick = 0; tick < 4000 && uiManager.GetScreen<VMResultScreen>() == null; tick++)
+		{
+			Engine.Frame(Time.fixedDeltaTime);
+			if (tick > 300 && hud.RpmGrade == EVTELIX.Network.Thrift.Model.Grade.PERFECT && last != hud.RpmGrade)
+				hud.Gear();
+			last = hud.RpmGrade;
+		}
+		var result = uiManager.GetScreen<VMResultScreen>();
+		Assert.IsNotNull(result);
+		return result;
+	}
+
 	protected static Settings Settings
 	{
 		get { return DependencyInjector.Resolve<Settings>(); }

@@ -33,21 +33,7 @@ public class UndergroundChallengeTest : StartedGame
 			uiManager.GetScreen<VMUndergroundReadyRoom>().OnOpponent1Clicked();
 			Engine.Run(2f);
 			uiManager.GetScreen<VMUndergroundBoosters>().Race();
-			for (int i = 0; i < 40 && Object.FindObjectOfType<GameEventRace>() == null; i++)
-				Engine.Run(0.5f);
-			Engine.Run(2f);
-			DragRaceEnvironment strip = DependencyInjector.Resolve<EnvironmentManager>().GetDragRaceEnvironment();
-			DragHud hud = strip.PlayerController.DragHud;
-			hud.AcceleratorDown();
-			Grade last = Grade.NONE;
-			for (int tick = 0; tick < 4000 && uiManager.GetScreen<VMResultScreen>() == null; tick++)
-			{
-				Engine.Frame(Time.fixedDeltaTime);
-				if (tick > 300 && hud.RpmGrade == Grade.PERFECT && last != Grade.PERFECT)
-					hud.Gear();
-				last = hud.RpmGrade;
-			}
-			var result = uiManager.GetScreen<VMResultScreen>();
+			var result = DragToTheResult();
 			Assert.IsTrue(result.playerStatistics.Winner, "stage " + stage);
 			Assert.AreEqual(stage, challenge.WinsCount);
 			result.OnRacePressed();

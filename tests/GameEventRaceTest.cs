@@ -77,10 +77,11 @@ public class GameEventRaceTest : StartedGame
 	/// <summary>
 	/// The career from the map: its pin selects it, Race loads the strip, the AI replays the
 	/// recording the offline start handed it, and the player's car changes gear only when the player
-	/// shifts (a shift each time the grade turns PERFECT) on to the result screen.
+	/// shifts. Kept in first, the race is lost; back on the map, shifting on each PERFECT wins the
+	/// second, and its maintenance view totals the race's upkeep and crash repair.
 	/// </summary>
 	[Test]
-	public void CareerFromTheMapRacesARecordedOpponent()
+	public void CareerFromTheMapIsLostInFirstAndWonShifting()
 	{
 		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
 		Engine.Run(2f);
@@ -89,29 +90,30 @@ public class GameEventRaceTest : StartedGame
 		Engine.Run(2f);
 		uiManager.GetScreen<VMGarageMain>().Map();
 		Engine.Run(6f);
-		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.CAREER);
-		Engine.Run(2f);
-		uiManager.GetScreen<MapMainScreenController>().Race();
-		RunUntil(() => Object.FindObjectOfType<GameEventRace>(), 6f);
-		Engine.Run(2f);
 		GameEvent career = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.CAREER);
-		Assert.IsNotEmpty(career.RaceStartResponse.OpponentGame.RaceDetails.GearFrames);
-		DragRaceEnvironment strip = DependencyInjector.Resolve<EnvironmentManager>().GetDragRaceEnvironment();
-		DragHud hud = strip.PlayerController.DragHud;
-		hud.AcceleratorDown();
-		Grade last = Grade.NONE;
-		for (int tick = 0; tick < 3000 && !strip.PlayerController.Finished; tick++)
+		foreach (bool shift in new[] { false, true })
 		{
-			Engine.Frame(Time.fixedDeltaTime);
-			if (tick == 400)
-				Assert.AreEqual(1, strip.PlayerCar.Gear, "no shift pressed yet");
-			if (tick > 400 && hud.RpmGrade == Grade.PERFECT && last != Grade.PERFECT)
-				hud.Gear();
-			last = hud.RpmGrade;
+			RunUntil(() => uiManager.GetScreen<VMMapPanel>(), 10f).OnPinClick(EventType.CAREER);
+			Engine.Run(2f);
+			RunUntil(() => uiManager.GetScreen<MapBriefingCareerController>(), 2f);
+			uiManager.GetScreen<MapMainScreenController>().Race();
+			VMResultScreen result = DragToTheResult(shift);
+			Assert.IsNotEmpty(career.RaceStartResponse.OpponentGame.RaceDetails.GearFrames);
+			DragRaceEnvironment strip = DependencyInjector.Resolve<EnvironmentManager>().GetDragRaceEnvironment();
+			Assert.AreEqual(shift, strip.PlayerCar.Gear > 1, "the car shifts only when the player does");
+			Assert.Greater(strip.OpponentCar.Gear, 1);
+			Assert.AreEqual(shift, result.playerStatistics.Winner);
+			if (shift)
+				break;
+			result.OnRacePressed();
+			Engine.Run(3f);
+			RunUntil(() => uiManager.GetScreen<VMRaceAwardsScreen>(), 3f).OnBlueprintsOkPressed();
+			Engine.Run(4f);
 		}
-		Assert.IsTrue(strip.PlayerController.Finished);
-		Assert.Greater(strip.OpponentCar.Gear, 1);
-		RunUntil(() => uiManager.GetScreen<VMResultScreen>(), 10f);
+		RunUntil(() => uiManager.GetScreen<VMResultScreenMain>(), 2f);
+		DependencyInjector.Resolve<UIManager>().GetScreen<VMResultScreen>().OnMaintenencePressed();
+		RunUntil(() => uiManager.GetScreen<VMResultScreenMaintenance>(), 2f);
+		Assert.AreEqual("30", N2ORootContext.GetContext<NDataResults>().Maintenance.MaintenanceTotalMoneyProperty.GetValue());
 	}
 
 	/// <summary>Runs frames until what returns is there, for at most the seconds given.</summary>

@@ -81,9 +81,10 @@ public abstract class StartedGame
 
 	/// <summary>
 	/// A map event's drag race, once its strip has loaded: the player launches, shifts each time the
-	/// grade turns PERFECT once the car is under way, and the result screen comes up.
+	/// grade turns PERFECT once the car is under way (unless he keeps to first), and the result
+	/// screen comes up.
 	/// </summary>
-	protected static VMResultScreen DragToTheResult()
+	protected static VMResultScreen DragToTheResult(bool shift = true)
 	{
 		var uiManager = DependencyInjector.Resolve<UIManager>();
 		for (int i = 0; i < 40 && UnityEngine.Object.FindObjectOfType<GameEventRace>() == null; i++)
@@ -95,7 +96,7 @@ public abstract class StartedGame
 		for (int tick = 0; tick < 4000 && uiManager.GetScreen<VMResultScreen>() == null; tick++)
 		{
 			Engine.Frame(Time.fixedDeltaTime);
-			if (tick > 300 && hud.RpmGrade == EVTELIX.Network.Thrift.Model.Grade.PERFECT && last != hud.RpmGrade)
+			if (shift && tick > 300 && hud.RpmGrade == EVTELIX.Network.Thrift.Model.Grade.PERFECT && last != hud.RpmGrade)
 				hud.Gear();
 			last = hud.RpmGrade;
 		}

@@ -18,6 +18,14 @@ public class VMTopCarInfo : ViewModelAbstract
 	}
 
 	/// <summary>
+	/// The bar's bindings show the shared context.
+	/// </summary>
+	protected override void OnContextInitEvent()
+	{
+		GetComponent<NguiDataContext>().SetContext(Data);
+	}
+
+	/// <summary>
 	/// Opens the bar, or returns it when it is open.
 	/// </summary>
 	public static VMTopCarInfo Open()
@@ -40,6 +48,23 @@ public class VMTopCarInfo : ViewModelAbstract
 	{
 		if (buttonsGrid != null)
 			buttonsGrid.Reposition();
+	}
+
+	/// <summary>
+	/// The bar's garage button: the shown screens below take the press, a control message receiver
+	/// as its garage message, an older screen as its top bar's garage press.
+	/// </summary>
+	public void Garage()
+	{
+		foreach (BaseScreenController screen in FindObjectsOfType<BaseScreenController>())
+		{
+			if (screen == this || !screen.ControlMessageReceiverActive)
+				continue;
+			if (screen is IControlGarageReceiver)
+				((IControlGarageReceiver)screen).OnControlGarageReceived();
+			else if (screen is VMHistoryAware)
+				((VMHistoryAware)screen).OnGaragePressed();
+		}
 	}
 
 	/// <summary>

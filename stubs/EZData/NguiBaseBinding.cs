@@ -34,6 +34,12 @@ public class NguiBaseBinding : MonoBehaviour, EZData.IBinding
         if (this != null) UpdateBinding();
     }
 
+    /// <summary>A destroyed binding lets go of what it was bound to.</summary>
+    protected virtual void OnDestroy()
+    {
+        Unbind();
+    }
+
     protected virtual void Bind() { }
     protected virtual void Unbind() { }
     protected virtual void OnChange() { }

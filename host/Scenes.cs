@@ -17,6 +17,11 @@ public static class Scenes
             var start = new GameObject("Start");
             start.AddComponent<ServiceBindings>();
             start.AddComponent<RuntimeTestExecutor>();
+            // The intro video the start plays before the first scene, and the install-tracking
+            // SDKs, each on an object of its own that lives on through the scenes.
+            Holder("Intro", "IntroController");
+            Holder("AppsFlyer", "AppsFlyerInit");
+            Holder("Tune", "TuneScript");
         };
         // The first scene: its one screen routes the player on.
         Engine.Scenes["FirstScene"] = () => Holder("FirstScene", "FirstSceneInitializer");
@@ -26,11 +31,12 @@ public static class Scenes
         // frame rate and memory meanwhile.
         Engine.Scenes["run-tests"] = () => Holder("run-tests", "UITestsRunnerOnline", "FpsMeter");
         Engine.Scenes["Lobby"] = () => Holder("Lobby", "LobbySceneInitializer");
-        Engine.Scenes["Garage"] = () => Holder("Garage", "GarageSceneInitializer", "GarageAmbience", "GarageEnvironment");
-        Engine.Scenes["Shop"] = () => Holder("Shop", "ShopSceneInitializer", "ShopEnvironment");
+        // The scenes that show a car hold its graphics (quality, fog, post effects).
+        Engine.Scenes["Garage"] = () => Holder("Garage", "GarageSceneInitializer", "GarageAmbience", "GarageEnvironment", "GraphicsController");
+        Engine.Scenes["Shop"] = () => Holder("Shop", "ShopSceneInitializer", "ShopEnvironment", "GraphicsController");
         // The drift hub the map's drift event loads: its briefing.
         Engine.Scenes["RaceDrift"] = () => Holder("RaceDrift", "DriftSceneInitializer");
-        Engine.Scenes["Customization"] = () => Holder("Customization", "CustomizationSceneInitializer", "CustomizationEnvironment");
+        Engine.Scenes["Customization"] = () => Holder("Customization", "CustomizationSceneInitializer", "CustomizationEnvironment", "GraphicsController");
         // The drag strips: the race environment (camera, the player's controls and HUD, a start
         // point a lane) starts the race LoadRace asked for.
         foreach (string track in Enum.GetNames(typeof(EVTELIX.Network.Thrift.Model.RaceTrack)))
@@ -57,7 +63,7 @@ public static class Scenes
     /// </summary>
     static void DragStrip(string name, string race = null)
     {
-        GameObject root = race != null ? Holder(name, "DragRaceEnvironment", race) : Holder(name, "DragRaceEnvironment");
+        GameObject root = race != null ? Holder(name, "DragRaceEnvironment", "RaceGraphicsController", race) : Holder(name, "DragRaceEnvironment", "RaceGraphicsController");
         Component environment = root.GetComponent(typeof(ServiceBindings).Assembly.GetType("DragRaceEnvironment") ?? typeof(Transform));
         var opponentLane = environment.GetType().GetField("startPointOpponent")?.GetValue(environment) as Transform;
         if (opponentLane != null)
@@ -67,6 +73,9 @@ public static class Scenes
         Type fade = typeof(ServiceBindings).Assembly.GetType("ScreenFade");
         if (camera != null && fade != null && camera.GetComponent(fade) == null)
             camera.gameObject.AddComponent(fade);
+        // The scene's graphics (quality, fog, post effects, rain) draw through the race camera.
+        var graphics = root.GetComponent(typeof(ServiceBindings).Assembly.GetType("RaceGraphicsController") ?? typeof(Transform));
+        graphics.GetType().BaseType.GetField("mainCamera", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(graphics, camera);
     }
 
     /// <summary>

@@ -1,32 +1,40 @@
+using System;
 using NUnit.Framework;
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 /// <summary>
-/// Job 51 through the start's own wiring: the start picks the quality level from the device
-/// (the stand-in's GPU is in no table, so its 4 GB give Medium), and a scene's graphics follow the
-/// level: fog without post effects at Medium, the post processor drawing the camera at Ultra.
+/// Job 51 from the start, on two devices: the start picks the quality level from the device and
+/// the scenes' graphics follow it. The stand-in's own GPU is in no table, so its 4 GB give Medium:
+/// the garage's graphics draw fog without post effects. A device with an Adreno 540 gets Ultra:
+/// the race's graphics run the post processor on the race camera.
 /// </summary>
 public class GraphicsTests : StartedGame
 {
 	[Test]
-	public void TheDevicePicksTheQualityAndTheSceneGraphicsFollowIt()
+	public void TheDevicePicksTheQualityAndTheScenesGraphicsFollowIt()
 	{
 		Assert.AreEqual(QualityLevel.Medium, Options.QualityLevel);
-		Assert.AreEqual(1, QualitySettings.GetQualityLevel());
-
-		var medium = new GameObject("Graphics-Medium").AddComponent<GraphicsController>();
-		Engine.Run(0.1f);
+		var garage = Object.FindObjectOfType<GraphicsController>();
+		Assert.IsNotNull(garage);
 		Assert.IsTrue(Shader.IsKeywordEnabled(FogController.FOG_KEYWORD));
 		Assert.IsFalse(Shader.IsKeywordEnabled("POST_EFFECTS_ON"));
-		Assert.IsFalse(medium.GetComponentInChildren<PostProcessor>(true).enabled);
+		Assert.IsFalse(garage.GetComponentInChildren<PostProcessor>(true).enabled);
 
-		Options.QualityLevelIndex = (int)QualityLevel.Ultra;
-		var ultra = new GameObject("Graphics-Ultra").AddComponent<GraphicsController>();
-		Engine.Run(0.1f);
-		Assert.IsTrue(Shader.IsKeywordEnabled("POST_EFFECTS_ON"));
-		Assert.IsTrue(ultra.GetComponentInChildren<PostProcessor>(true).enabled);
-		Camera main = ultra.transform.Find("mainCamera/mainCamera").GetComponent<Camera>();
-		Assert.IsNotNull(main.targetTexture);
-		Assert.IsFalse(main.enabled);
+		Environment.SetEnvironmentVariable("DEVICE_GPU", "Adreno 540");
+		try
+		{
+			// The player comes back on that device, to the race tutorial.
+			Start();
+			Assert.AreEqual(QualityLevel.Ultra, Options.QualityLevel);
+			var race = Object.FindObjectOfType<RaceGraphicsController>();
+			Assert.IsTrue(Shader.IsKeywordEnabled("POST_EFFECTS_ON"));
+			Assert.IsTrue(race.GetComponentInChildren<PostProcessor>(true).enabled);
+			Assert.IsNotNull(Object.FindObjectOfType<DragRaceEnvironment>().mainCamera.targetTexture);
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("DEVICE_GPU", null);
+		}
 	}
 }

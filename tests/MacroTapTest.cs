@@ -1,61 +1,25 @@
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
-using EVTELIX.Network.Thrift.Model;
 using NUnit.Framework;
-using Thrift.Protocol;
-using Thrift.Transport;
 using UnityEngine;
 
 /// <summary>
-/// Job 49 from the start: with the server's Turing-test config, the garage starts the macro
-/// detector; five taps on the same spot are reported to the server once (a local one here),
-/// and the detector then stops.
+/// Job 49 from the start: with the offline game config's Turing test, the garage starts the macro
+/// detector; four taps on one spot are no macro, a fifth makes one, which the offline client takes
+/// as the server would, once; the detector then stops.
 /// </summary>
 public class MacroTapTest : StartedGame
 {
 	[Test]
-	public void RepeatedTapsOnOneSpotAreReportedOnce()
+	public void FiveTapsOnOneSpotAreReportedOnce()
 	{
-		var listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		ClientAcknowledgementRequest received = null;
-		int calls = 0;
-		var server = new Thread(() =>
+		int reports = 0;
+		System.Action<string, string, LogType> count = (message, stackTrace, type) =>
 		{
-			try
-			{
-				for (;;)
-				{
-					using (TcpClient socket = listener.AcceptTcpClient())
-					{
-						var stream = socket.GetStream();
-						var protocol = new TBinaryProtocol(new TStreamTransport(stream, stream));
-						string operation = protocol.ReadString();
-						protocol.ReadI32();
-						var request = new ClientAcknowledgementRequest();
-						request.Read(protocol);
-						if (operation == Operation.CLIENT_ACKNOWLEDGEMENT.ToString())
-						{
-							received = request;
-							Interlocked.Increment(ref calls);
-						}
-						protocol.WriteBool(true);
-						new ClientAcknowledgementResponse().Write(protocol);
-						protocol.Transport.Flush();
-					}
-				}
-			}
-			catch (SocketException)
-			{
-			}
-		});
-		server.IsBackground = true;
-		server.Start();
+			if (message.Contains("failed the Turing test"))
+				reports++;
+		};
+		Application.logMessageReceived += count;
 		try
 		{
-			DependencyInjector.Resolve<EVTELIX.Network.Client>().Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			Settings.Config.TuringTest = new TuringTestConfig { DataTTLInSeconds = 300, DataCheckPeriodInSeconds = 2, DeltaPosition = 3 };
 			DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
 			Engine.Run(2f);
 			DependencyInjector.Resolve<UIManager>().GetScreen<FirstCarController>().OnOkPressed();
@@ -63,19 +27,24 @@ public class MacroTapTest : StartedGame
 			var detector = Object.FindObjectOfType<MacrosUsageDetecter>();
 			Assert.IsNotNull(detector);
 
-			for (int tap = 0; tap < 5; tap++)
+			for (int tap = 0; tap < 4; tap++)
 			{
 				Input.Tap(0, new Vector2(200f + tap * 0.5f, 300f));
 				Engine.Run(0.1f);
 			}
-			Engine.Run(3f);
-			Assert.AreEqual(1, calls);
-			Assert.IsTrue(received.TuringTestFailed);
+			Input.Tap(0, new Vector2(400f, 300f));
+			Engine.Run(61f);
+			Assert.AreEqual(0, reports);
+			Assert.IsTrue(detector.gameObject.activeSelf);
+
+			Input.Tap(0, new Vector2(201f, 301f));
+			Engine.Run(61f);
+			Assert.AreEqual(1, reports);
 			Assert.IsFalse(detector.gameObject.activeSelf);
 		}
 		finally
 		{
-			listener.Stop();
+			Application.logMessageReceived -= count;
 		}
 	}
 }

@@ -70,6 +70,8 @@ public abstract class StartedGame
 			else if (!field.IsLiteral && !field.IsInitOnly)
 				field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
 		}
+		// The device's GPU is read once a process.
+		typeof(GpuInfo).GetField("_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
 		SceneManager.BuildScenes.Clear();
 		Scenes.Register();
 		Prefabs.Register();

@@ -158,12 +158,13 @@ public abstract class DragRace : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The race camera turns to the player's car. The surface's rain and fog belong to the scene's
-	/// RaceGraphicsController, which does not build yet.
+	/// The race camera turns to the player's car; the scene's RaceGraphicsController sets the
+	/// quality's fog, post effects and the surface's rain around it.
 	/// </summary>
 	protected void InitGraphics(CarRace car, Surface surface)
 	{
 		Env.mainCamera.transform.LookAt(car.transform);
+		FindObjectOfType<RaceGraphicsController>().Init(car.transform, surface, car);
 	}
 
 	protected void EnableRaceCameraControllers()

@@ -12,6 +12,9 @@ public class GameEventRace : TwoCarRace
 	[Inject]
 	private GameEventManager gameEventManager;
 
+	[Inject]
+	private FlurryEvents flurryEvents;
+
 	private GameEvent gameEvent;
 
 	protected override Distance GetDistance()
@@ -70,6 +73,7 @@ public class GameEventRace : TwoCarRace
 			PlayerStatistics.Awards = gameEvent.RaceEndResponse.Awards;
 			PlayerStatistics.PreviousRating = PlayerStatistics.Rating;
 			PlayerStatistics.Rating = settings.Profile.GetRating(PlayerCar);
+			flurryEvents.SendFlurryEventFinishedRace(gameEvent, PlayerStatistics.ReactionTime, PlayerStatistics.Winner, PlayerCar, settings.Profile.CareerStage);
 			OnRaceEndSuccess(gameEvent.Type, PlayerStatistics.Winner, null);
 		}, LoadLobby, cheatWin, Env.PlayerController.Disqualified);
 	}

@@ -20,14 +20,15 @@ public class RuntimeTestExecutor : MonoBehaviour
         DependencyInjector.Inject(this);
 
         // A test fixture name switches start-up to the test scene in place of the normal first
-        // scene.
+        // scene and its intro.
         if (systemTools.GetTestFixtureName() != null)
         {
             Application.LoadLevel("run-tests");
         }
         else
         {
-            Application.LoadLevel("FirstScene");
+            // The intro video plays first; its end (or a touch skipping it) loads the first scene.
+            FindObjectOfType<IntroController>().ShowIntro(() => Application.LoadLevel("FirstScene"));
         }
     }
 

@@ -57,6 +57,8 @@ public class ServiceBindings : MonoBehaviour
 		DependencyInjector.Resolve<LocalNotificationService>().Init();
 		// The graphics quality for this device, unless the player chose one.
 		DependencyInjector.Resolve<GPUQualitySettings>().DetectQualitySettings(false);
+		// The analytics that count each scene loaded (an app view hit a scene).
+		DependencyInjector.Resolve<GoogleAnalytics>();
 	}
 
 	private void Bind<T>(T service)

@@ -433,13 +433,17 @@ public class UIManager : UIRootManager
 		return component;
 	}
 
+	/// <summary>
+	/// The prefab's component of the type, on its root or a part of it (the banner sits on its own
+	/// canvas), else added to the root.
+	/// </summary>
 	private T CreateInLayer<T>(string prefab, RootLayer layer) where T : Component
 	{
 		GameObject viewPrefab = DependencyInjector.Resolve<UIAssetManager>().GetPrefab(prefab);
 		if (viewPrefab == null)
 			return null;
 		GameObject obj = viewPrefab.Instantiate(GetLayer(layer));
-		T component = obj.GetComponent<T>();
+		T component = obj.GetComponentInChildren<T>(true);
 		return component != null ? component : obj.AddComponent<T>();
 	}
 

@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine: facts about the device, here a plain one.
+// Stand-in for the Unity engine: facts about the device, here a plain one ("Null Device", 4096 MB)
+// unless a run names its GPU and memory (DEVICE_GPU, DEVICE_MEMORY in MB).
 namespace UnityEngine
 {
     namespace Rendering
@@ -8,9 +9,9 @@ namespace UnityEngine
 
     public static class SystemInfo
     {
-        public static string graphicsDeviceName { get { return "Null Device"; } }
+        public static string graphicsDeviceName { get { return System.Environment.GetEnvironmentVariable("DEVICE_GPU") ?? "Null Device"; } }
         public static Rendering.GraphicsDeviceType graphicsDeviceType { get { return Rendering.GraphicsDeviceType.Null; } }
-        public static int systemMemorySize { get { return 4096; } }
+        public static int systemMemorySize { get { int memory; return int.TryParse(System.Environment.GetEnvironmentVariable("DEVICE_MEMORY"), out memory) ? memory : 4096; } }
         public static string processorType { get { return "stand-in"; } }
         public static string deviceModel { get { return "stand-in"; } }
         public static string deviceUniqueIdentifier { get { return System.Environment.MachineName; } }

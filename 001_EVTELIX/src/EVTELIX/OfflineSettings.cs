@@ -87,8 +87,8 @@ namespace EVTELIX
 		/// <summary>
 		/// The game config that the offline mode answers with in the server's place: how much of
 		/// each booster and kit a profile may hold, when the popups come, the crew's racer jobs,
-		/// the market's refresh, how often the team chat refreshes, the one team league (30 members)
-		/// and the drift tracks.
+		/// the market's refresh, how often the team chat refreshes, the one team league (30 members),
+		/// the drift tracks and the macro detector's Turing test.
 		/// </summary>
 		public static Config CreateConfig()
 		{
@@ -107,6 +107,8 @@ namespace EVTELIX
 				ClanRanks = new List<ClanRank>(),
 				DriftConfig = new OfflineDriftManager().CreateDriftConfig(),
 				SocialNetworkLikeRewards = new Dictionary<SocialNetwork, Price>(),
+				// The macro detector's: taps kept five minutes, looked at each minute, 3 pixels apart at most.
+				TuringTest = new TuringTestConfig { DataTTLInSeconds = 300, DataCheckPeriodInSeconds = 60, DeltaPosition = 3 },
 				SuspensionTuningConfig = new SuspensionTuningConfig { Parameters = new Dictionary<SuspensionTuningParameter, SuspensionTuningParameterConfig>(), Levels = new Dictionary<SuspensionTuningLevel, int>() },
 			};
 			foreach (CarBooster booster in Enum.GetValues(typeof(CarBooster)))

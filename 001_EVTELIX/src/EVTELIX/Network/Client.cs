@@ -133,9 +133,9 @@ namespace EVTELIX.Network
 		/// <summary>
 		/// Writes the operation's name, a sequence number and the request, and reads back a flag
 		/// telling whether the response or the error follows. Nothing is thrown: a failure comes
-		/// back in error.
+		/// back in error. The offline client answers the operations it knows itself.
 		/// </summary>
-		private TResponse Call<TRequest, TResponse>(Operation operation, TRequest request, out Exception error)
+		protected virtual TResponse Call<TRequest, TResponse>(Operation operation, TRequest request, out Exception error)
 			where TRequest : TBase
 			where TResponse : TBase, new()
 		{

@@ -5,9 +5,10 @@ using UnityEngine;
 
 /// <summary>
 /// Job 42 through the start's own wiring: in the garage the player opens the settings, switches to
-/// imperial units, turns the sound off, picks a quality level and German, and watches the credits
-/// roll; the options are saved in
-/// the player preferences, and the next start keeps the chosen quality level.
+/// imperial units, turns the sound off, picks a quality level and German, watches the credits and
+/// the legal page roll; the options are saved in the player preferences, and the next start keeps
+/// them: the quality level, and the units and sound both forms of the settings screen show. The
+/// older language list sets English.
 /// </summary>
 public class SettingsTests : StartedGame
 {
@@ -55,8 +56,39 @@ public class SettingsTests : StartedGame
 		StringAssert.Contains("Options.QualityLevelIndex\t2", saved);
 		StringAssert.Contains("Options.Language\t" + (int)Language.German, saved);
 
-		// The device's own level (GPUQualitySettings) would be lower: the player's choice stays.
+		// The legal page rolls to its end and returns; the privacy policy opens in the browser.
+		uiManager.GetScreen<SettingsController>().LegalPage();
+		Assert.IsNotNull(uiManager.GetScreen<LegalPageController>());
+		Engine.Run(2f);
+		Assert.IsNull(uiManager.GetScreen<LegalPageController>());
+		uiManager.GetScreen<SettingsController>().PrivacyPolicy();
+		// A level the list does not name changes none.
+		GameObject.Find("Popup-AntiAliasing").GetComponent<UIPopupList>().value = "16x";
+		Assert.AreEqual(QualityLevel.High, Options.QualityLevel);
+
+		// The device's own level (GPUQualitySettings) would be lower: the player's choice stays, and
+		// the settings show the imperial units and the sound off, in both forms of the screen.
 		Start();
 		Assert.AreEqual(QualityLevel.High, Options.QualityLevel);
+		uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.Open<SettingsController>();
+		Engine.Run(1f);
+		Assert.IsTrue(GameObject.Find("Toggle-settingsUnitsImperialRadio").GetComponent<UIToggle>().value);
+		Assert.IsFalse(GameObject.Find("Toggle-settingsAudioSoundCheckbox").GetComponent<UIToggle>().value);
+		uiManager.GetScreen<SettingsController>().CloseScreen();
+		Engine.Run(1f);
+		var older = UIRootManager.OpenView<VMSettings>();
+		Engine.Run(1f);
+		Assert.IsTrue(older.transform.Find("Toggle-settingsUnitsImperialRadio").GetComponent<UIToggle>().value);
+		older.CloseScreen();
+		Engine.Run(1f);
+
+		// The language list of the older screens: "Button-Language-English".
+		UIRootManager.OpenView<VMLanguage>();
+		Engine.Run(1f);
+		Object.FindObjectOfType<VMLanguage>().SetLanguage("Button-Language-English");
+		Engine.Run(1f);
+		Assert.AreEqual(Language.English, Options.Language);
+		Assert.IsNull(Object.FindObjectOfType<VMLanguage>());
 	}
 }

@@ -39,12 +39,13 @@ namespace UnityEngine
             });
             foreach (var name in new[] { "com.unity3d.player.UnityPlayer", "com.cyrevex.nno.N2OMainActivity" })
                 Classes[name] = new AndroidJavaObject { fields = { ["currentActivity"] = activity } };
-            // The game's local notifications plug-in: the alarms it has set, each a list of its arguments.
+            // The game's local notifications plug-in: the alarms it has set, each a list of its
+            // arguments (delay in seconds, ticker, title, text, vibration), told in the device's log.
             var notifications = new AndroidJavaObject();
             var scheduled = new List<object[]>();
             notifications.fields["scheduled"] = scheduled;
-            notifications.Define("schedule", a => { scheduled.Add(a); return null; });
-            notifications.Define("cancelAll", a => { scheduled.Clear(); return null; });
+            notifications.Define("schedule", a => { scheduled.Add(a); Debug.Log("Device alarm in " + a[0] + " s: " + a[3]); return null; });
+            notifications.Define("cancelAll", a => { if (scheduled.Count > 0) Debug.Log("Device alarms cancelled: " + scheduled.Count); scheduled.Clear(); return null; });
             Classes["com.cyrevex.nno.LocalNotifications"] = notifications;
         }
 

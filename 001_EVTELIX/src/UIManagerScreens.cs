@@ -433,17 +433,13 @@ public class UIManager : UIRootManager
 		return component;
 	}
 
-	/// <summary>
-	/// The prefab's component of the type, on its root or a part of it (the banner sits on its own
-	/// canvas), else added to the root.
-	/// </summary>
 	private T CreateInLayer<T>(string prefab, RootLayer layer) where T : Component
 	{
 		GameObject viewPrefab = DependencyInjector.Resolve<UIAssetManager>().GetPrefab(prefab);
 		if (viewPrefab == null)
 			return null;
 		GameObject obj = viewPrefab.Instantiate(GetLayer(layer));
-		T component = obj.GetComponentInChildren<T>(true);
+		T component = obj.GetComponent<T>();
 		return component != null ? component : obj.AddComponent<T>();
 	}
 

@@ -160,7 +160,14 @@ public static class Screens
                 string value = text != null ? (string)text.GetValue(component) : null;
                 if (!string.IsNullOrEmpty(value))
                     Console.WriteLine("  " + component.gameObject.name + ": " + value);
+                // A toggle shows whether it is on.
+                if (component is UIToggle toggle)
+                    Console.WriteLine("  " + component.gameObject.name + ": " + (toggle.value ? "on" : "off"));
             }
         }
+        // The banner over every screen, while it shows a message.
+        foreach (var ticker in UnityEngine.Object.FindObjectsOfType(typeof(ServiceBindings).Assembly.GetType("Ticker")).Cast<Component>())
+            if (ticker.gameObject.activeInHierarchy)
+                Console.WriteLine("Ticker: " + ticker.GetType().GetProperty("Message").GetValue(ticker));
     }
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Job 49 from the start: with the offline game config's Turing test, the garage starts the macro
 /// detector; four taps on one spot are no macro, a fifth makes one, which the offline client takes
-/// as the server would, once; the detector then stops.
+/// as the server would, once; the detector then stops, so a sixth is not reported.
 /// </summary>
 public class MacroTapTest : StartedGame
 {
@@ -27,18 +27,21 @@ public class MacroTapTest : StartedGame
 			var detector = Object.FindObjectOfType<MacrosUsageDetecter>();
 			Assert.IsNotNull(detector);
 
+			// The player taps the garage's screen four times.
+			GameObject garage = GameObject.Find("View-GarageMain");
 			for (int tap = 0; tap < 4; tap++)
 			{
-				Input.Tap(0, new Vector2(200f + tap * 0.5f, 300f));
-				Engine.Run(0.1f);
+				UICamera.Tap(garage);
+				Engine.Run(0.5f);
 			}
-			Input.Tap(0, new Vector2(400f, 300f));
-			Engine.Run(61f);
+			Engine.Run(11f);
 			Assert.AreEqual(0, reports);
 			Assert.IsTrue(detector.gameObject.activeSelf);
 
-			Input.Tap(0, new Vector2(201f, 301f));
-			Engine.Run(61f);
+			UICamera.Tap(garage);
+			Engine.Run(11f);
+			UICamera.Tap(garage);
+			Engine.Run(11f);
 			Assert.AreEqual(1, reports);
 			Assert.IsFalse(detector.gameObject.activeSelf);
 		}

@@ -43,6 +43,10 @@ public class UICamera : MonoBehaviour
     public static void Tap(GameObject hit)
     {
         lastHit = new RaycastHit { collider = hit.GetComponent<Collider>(), point = hit.transform.position };
+        // The device reports the touch where the object shows on the screen.
+        Camera camera = hit.GetComponentInParent<Camera>();
+        lastTouchPosition = camera != null ? (Vector2)camera.WorldToScreenPoint(hit.transform.position) : (Vector2)hit.transform.position;
+        Input.Tap(0, lastTouchPosition);
         Notify(hit, "OnPress", true);
         Notify(hit, "OnPress", false);
         Notify(hit, "OnClick", null);

@@ -126,8 +126,8 @@ namespace EVTELIX
 				ClanRanks = new List<ClanRank>(),
 				DriftConfig = new OfflineDriftManager().CreateDriftConfig(),
 				SocialNetworkLikeRewards = new Dictionary<SocialNetwork, Price>(),
-				// The macro detector's: taps kept five minutes, looked at each minute, 3 pixels apart at most.
-				TuringTest = new TuringTestConfig { DataTTLInSeconds = 300, DataCheckPeriodInSeconds = 60, DeltaPosition = 3 },
+				// The macro detector's: taps kept five minutes, looked at every ten seconds, 3 pixels apart at most.
+				TuringTest = new TuringTestConfig { DataTTLInSeconds = 300, DataCheckPeriodInSeconds = 10, DeltaPosition = 3 },
 				SuspensionTuningConfig = new SuspensionTuningConfig { Parameters = new Dictionary<SuspensionTuningParameter, SuspensionTuningParameterConfig>(), Levels = new Dictionary<SuspensionTuningLevel, int>() },
 			};
 			foreach (CarBooster booster in Enum.GetValues(typeof(CarBooster)))

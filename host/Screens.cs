@@ -165,6 +165,11 @@ public static class Screens
                     Console.WriteLine("  " + component.gameObject.name + ": " + (toggle.value ? "on" : "off"));
             }
         }
+        // The item the gamepad's navigation has highlighted.
+        Type navigation = typeof(ServiceBindings).Assembly.GetType("N2OUINavigationRoot");
+        foreach (var root in UnityEngine.Object.FindObjectsOfType(navigation).Cast<Component>())
+            if (navigation.GetField("currentItem").GetValue(root) is Component item && item != null)
+                Console.WriteLine("Highlighted: " + item.name);
         // The banner over every screen, while it shows a message.
         foreach (var ticker in UnityEngine.Object.FindObjectsOfType(typeof(ServiceBindings).Assembly.GetType("Ticker")).Cast<Component>())
             if (ticker.gameObject.activeInHierarchy)

@@ -1,75 +1,50 @@
+using EVTELIX.Network.Thrift.Model;
 using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 52: the gamepad's directions move the highlight between the navigation items of the shown
-/// screen, to the nearest one in the pressed direction, and select presses the highlighted one.
+/// Job 52 from the start: on the garage's upgrades screen the arrow keys move the UI root's
+/// highlight along the action buttons, and the TV pad's A button presses the highlighted one: a
+/// disabled button refuses, the install button installs the selected unit.
 /// </summary>
 public class UINavigationTest : StartedGame
 {
-	/// <summary>
-	/// A pad whose presses the test gives, one a frame, in place of the arrow keys and Enter.
-	/// </summary>
-	class Pad : N2OUINavigation
+	static void Key(KeyCode key)
 	{
-		public Vector2 direction;
-		public bool select;
-
-		protected override Vector2 GetNavigation()
-		{
-			var pressed = direction;
-			direction = Vector2.zero;
-			return pressed;
-		}
-
-		protected override bool GetSelectDown()
-		{
-			var pressed = select;
-			select = false;
-			return pressed;
-		}
-	}
-
-	static NoBindingButton Item(Transform screen, string name, float x, System.Action onClick)
-	{
-		var go = new GameObject(name);
-		go.transform.parent = screen;
-		go.transform.localPosition = new Vector3(x, 0f, 0f);
-		go.AddComponent<UISprite>();
-		go.AddComponent<BoxCollider>();
-		var button = go.AddComponent<NoBindingButton>();
-		button.onAfterAnimationClick.Add(new EventDelegate(() => onClick()));
-		go.AddComponent<N2OUINavigationClickable>();
-		return button;
+		Input.Hold(key, 1);
+		Engine.Run(0.1f);
 	}
 
 	[Test]
-	public void DirectionsMoveTheHighlightAndSelectPressesIt()
+	public void ArrowsMoveTheHighlightAndThePadsAPressesIt()
 	{
 		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
 		Engine.Run(2f);
 		var uiManager = DependencyInjector.Resolve<UIManager>();
-		BaseScreenController screen = null;
-		foreach (var shown in uiManager.Camera.GetComponentsInChildren<BaseScreenController>())
-			if (shown.IsShown) screen = shown;
-		Assert.IsNotNull(screen, "a screen is shown after the login");
-		string clicked = null;
-		Item(screen.transform, "Left", -100f, () => clicked = "Left");
-		Item(screen.transform, "Right", 100f, () => clicked = "Right");
-		var pad = new GameObject("Pad").AddComponent<Pad>();
-		Engine.Frame(0.02f);
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		Engine.Run(2f);
+		uiManager.GetScreen<VMGarageMain>().Upgrade();
+		Engine.Run(1f);
+		uiManager.GetScreen<VMUpgradeCategories>().OpenUpgrades(UpgradeCategory.ENGINE);
+		Engine.Run(1f);
+		N2OUINavigationRoot root = N2OUINavigationRoot.Instance;
+		// The UI root's own, not one made on demand.
+		Assert.IsNotNull(root.GetComponent<UIRoot>());
 
-		pad.select = true;
-		Engine.Frame(0.02f);
-		Assert.IsNotNull(pad.currentItem, "select with nothing highlighted takes the first item");
-		var first = pad.currentItem.name;
-		Assert.AreEqual(first, clicked);
+		Key(KeyCode.RightArrow);
+		Assert.AreEqual("installButton", root.currentItem.name);
+		Key(KeyCode.RightArrow);
+		Assert.AreEqual("manageButton", root.currentItem.name);
+		var car = Settings.Profile.PlayerCars.CurrentCar;
+		int installed = car.GetTotalInstalledUpgradesCount(UpgradeCategory.ENGINE);
+		Key(AndroidTVGamepadInput.KeyCode.A);
+		Assert.IsTrue(GamepadInput.IsPresent());
+		Assert.AreEqual(installed, car.GetTotalInstalledUpgradesCount(UpgradeCategory.ENGINE));
 
-		pad.direction = first == "Left" ? Vector2.right : Vector2.left;
-		Engine.Frame(0.02f);
-		Assert.AreNotEqual(first, pad.currentItem.name);
-		pad.select = true;
-		Engine.Frame(0.02f);
-		Assert.AreEqual(pad.currentItem.name, clicked);
+		Key(KeyCode.LeftArrow);
+		Assert.AreEqual("installButton", root.currentItem.name);
+		Key(AndroidTVGamepadInput.KeyCode.A);
+		Engine.Run(3f);
+		Assert.AreEqual(installed + 1, car.GetTotalInstalledUpgradesCount(UpgradeCategory.ENGINE));
 	}
 }

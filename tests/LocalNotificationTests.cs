@@ -1,13 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
-using EVTELIX.Network.Thrift.Model;
 using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 41 through the start's own wiring on an Android device: while the game is suspended a
-/// resting crew member's wake-up is set as one of the device's alarms; back in the game, the
-/// alarms are taken back.
+/// Job 41 from the start on an Android device: suspended with no crew member resting, the game
+/// sets no alarm; once the crew's mechanic draws a blueprint (and rests for the job's time), the
+/// suspended game sets his wake-up as one of the device's alarms, and back in the game the alarms
+/// are taken back.
 /// </summary>
 public class LocalNotificationTests : StartedGame
 {
@@ -19,17 +19,31 @@ public class LocalNotificationTests : StartedGame
 		try
 		{
 			Start();
+			PassTutorial();
 			Assert.IsInstanceOf<AndroidLocalNotificationService>(DependencyInjector.Resolve<LocalNotificationService>());
 			DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
 			Engine.Run(2f);
-			if (Settings.Profile.Crew == null)
-				Settings.Profile.Crew = new Dictionary<CrewSpeciality, CrewMember>();
-			Settings.Profile.Crew[CrewSpeciality.RACER] = new CrewMember { Speciality = CrewSpeciality.RACER, CooldownInSeconds = 600, LastUseTime = Settings.CurrentServerTimestamp };
+			var uiManager = DependencyInjector.Resolve<UIManager>();
+			uiManager.GetScreen<FirstCarController>().OnOkPressed();
+			Engine.Run(2f);
 
-			var dispatcher = DependencyInjector.Resolve<ApplicationEventDispatcher>();
-			dispatcher.SendMessage("OnApplicationPause", true);
-			Assert.IsTrue(scheduled.Any(alarm => (int)alarm[0] > 590 && (int)alarm[0] <= 600));
-			dispatcher.SendMessage("OnApplicationPause", false);
+			Engine.Pause(true);
+			Assert.AreEqual(0, scheduled.Count);
+			Engine.Pause(false);
+
+			uiManager.GetScreen<VMGarageMain>().Map();
+			Engine.Run(2f);
+			uiManager.GetScreen<MapMainScreenController>().Crew();
+			Engine.Run(1f);
+			Object.FindObjectOfType<VMCrew>().OnMechanic();
+			Engine.Run(1f);
+			Object.FindObjectOfType<VMMechanicCommon>().CreateBlueprint();
+			Engine.Run(1f);
+
+			Engine.Pause(true);
+			Assert.AreEqual(1, scheduled.Count);
+			Assert.That((int)scheduled[0][0], Is.InRange(1, 30));
+			Engine.Pause(false);
 			Assert.AreEqual(0, scheduled.Count);
 		}
 		finally

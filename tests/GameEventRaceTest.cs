@@ -58,6 +58,8 @@ public class GameEventRaceTest : StartedGame
 
 		var result = RunUntil(() => uiManager.GetScreen<VMResultScreen>(), 10f);
 		Assert.IsNotNull(training.RaceEndResponse);
+		// The race's end is reported to the analytics (FlurryEvents).
+		Assert.IsTrue(FlurryAnalytics.Instance().Events.Exists(e => e.Key == FlurryEvents.Race_Finished_Training));
 		Assert.AreSame(training, result.gameEvent);
 		RunUntil(() => uiManager.GetScreen<VMResultScreenMain>(), 2f);
 		var shown = N2ORootContext.GetContext<NDataResults>();

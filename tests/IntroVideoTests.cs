@@ -8,6 +8,24 @@ using UnityEngine.Video;
 /// </summary>
 public class IntroVideoTests : StartedGame
 {
+	/// <summary>
+	/// The start played its intro before the first scene (its end loaded it, and the start
+	/// scene's intro went with the start scene), and the install-tracking SDKs were started once,
+	/// on objects that live on through the scenes, a session measured.
+	/// </summary>
+	[Test]
+	public void TheStartPlaysTheIntroAndStartsTheTrackingOnce()
+	{
+		Assert.IsNull(Object.FindObjectOfType<IntroController>());
+		Assert.AreEqual(1, Object.FindObjectsOfType<AppsFlyerInit>().Length);
+		Assert.AreEqual(1, Object.FindObjectsOfType<TuneScript>().Length);
+		Assert.IsNotNull(AppsFlyer.DevKey);
+		int sessions = TuneSDK.Tune.Sessions;
+		Engine.Pause(true);
+		Engine.Pause(false);
+		Assert.AreEqual(sessions + 1, TuneSDK.Tune.Sessions);
+	}
+
 	[Test]
 	public void IntroPlaysToItsEndOrIsSkippedByATouch()
 	{

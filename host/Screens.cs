@@ -168,7 +168,19 @@ public static class Screens
                 string value = text != null ? (string)text.GetValue(component) : null;
                 if (!string.IsNullOrEmpty(value))
                     Console.WriteLine("  " + component.gameObject.name + ": " + value);
+                // A toggle shows whether it is on.
+                if (component is UIToggle toggle)
+                    Console.WriteLine("  " + component.gameObject.name + ": " + (toggle.value ? "on" : "off"));
             }
         }
+        // The item the gamepad's navigation has highlighted.
+        Type navigation = typeof(ServiceBindings).Assembly.GetType("N2OUINavigationRoot");
+        foreach (var root in UnityEngine.Object.FindObjectsOfType(navigation).Cast<Component>())
+            if (navigation.GetField("currentItem").GetValue(root) is Component item && item != null)
+                Console.WriteLine("Highlighted: " + item.name);
+        // The banner over every screen, while it shows a message.
+        foreach (var ticker in UnityEngine.Object.FindObjectsOfType(typeof(ServiceBindings).Assembly.GetType("Ticker")).Cast<Component>())
+            if (ticker.gameObject.activeInHierarchy)
+                Console.WriteLine("Ticker: " + ticker.GetType().GetProperty("Message").GetValue(ticker));
     }
 }

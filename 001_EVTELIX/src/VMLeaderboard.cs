@@ -21,6 +21,7 @@ public class VMLeaderboard : DeprecatedViewModelAbstract
 	protected override void OnAwake()
 	{
 		contextLeaderboard = N2ORootContext.GetContext<NDataLeaderboard>();
+		RootContext.SetContext(contextLeaderboard);
 		contextLeaderboard.Entries.Clear();
 		contextLeaderboard.Player = null;
 		EVTELIX.PlayerCars.PlayerCar car = settings.Profile.PlayerCars.CurrentCar;

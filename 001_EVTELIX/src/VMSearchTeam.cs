@@ -22,11 +22,12 @@ public class VMSearchTeam : DeprecatedViewModelAbstract
 	private NDataTeamsSearch contextSearch;
 
 	/// <summary>
-	/// Called on awake: the first search finds any team.
+	/// Called on awake: the view shows the search page's context, and the first search finds any team.
 	/// </summary>
 	protected override void OnAwake()
 	{
 		contextSearch = N2ORootContext.GetContext<NDataTeamsSearch>();
+		RootContext.SetContext(contextSearch);
 		Search();
 	}
 

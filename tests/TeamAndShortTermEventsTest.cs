@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
@@ -37,7 +38,7 @@ public class TeamAndShortTermEventsTest
 		var manager = new OfflineGameEventManager();
 		DependencyInjector.InjectObject(manager);
 		manager.LoadEventsForCurrentCar();
-		manager.SpawnEvents(EventType.TEAM_TOURNAMENT);
+		manager.SpawnEvents(EventType.TRAINING);
 
 		var team = manager.GameEventsList.GetGameEventData(EventType.TEAM_TOURNAMENT, false) as GameTeamEventModel;
 		Assert.That(team, Is.Not.Null);
@@ -50,5 +51,90 @@ public class TeamAndShortTermEventsTest
 		Assert.That(shortTerm.IsCompleted, Is.True);
 		Assert.That(shortTerm.ShortTermLeaderboardEvent.YourPosition, Is.EqualTo(2));
 		Assert.That(shortTerm.ShortTermLeaderboardEvent.IsInTop, Is.True);
+	}
+}
+
+/// <summary>
+/// Jobs 23 and 34 from the start: a member of an offline team picks the team tournament on the
+/// map, which registers the team with the player and the car; the standings list the group's
+/// offline teams, and a race won counts its points to the team.
+/// </summary>
+public class TeamTournamentFromTheMapTest : StartedGame
+{
+	[Test]
+	public void MemberRegistersRacesAndSeesTheStandings()
+	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		UnityEngine.Engine.Run(2f);
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		UnityEngine.Engine.Run(2f);
+		// TEMP until issue 17's unlocks land.
+		Settings.Profile.Locks.UnlockedContent.Add(UnlockableContent.EVENT_GROUP_TEAM);
+		uiManager.GetScreen<VMGarageMain>().Map();
+		UnityEngine.Engine.Run(6f);
+		var map = uiManager.GetScreen<MapMainScreenController>();
+		// Outside a team the tournament is not picked.
+		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.TEAM_TOURNAMENT);
+		UnityEngine.Engine.Run(1f);
+		Assert.AreNotEqual(EventType.TEAM_TOURNAMENT, DependencyInjector.Resolve<GameEventManager>().GameEventsList.SelectedEventType);
+
+		map.JoinTeam();
+		UnityEngine.Engine.Run(1f);
+		var search = uiManager.GetScreen<VMSearchTeam>();
+		search.transform.Find("Teams/Team 2").SendMessage("OnClick");
+		search.OpenSelectedTeam();
+		UnityEngine.Engine.Run(1f);
+		uiManager.GetScreen<TeamInfoController>().OnGuestJoinTeamPressed();
+		UnityEngine.Engine.Run(1f);
+		uiManager.GetScreen<TeamInfoController>().OnBackPressed();
+		UnityEngine.Engine.Run(1f);
+		uiManager.GetScreen<VMSearchTeam>().OnBackPressed();
+		UnityEngine.Engine.Run(2f);
+
+		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.TEAM_TOURNAMENT);
+		UnityEngine.Engine.Run(2f);
+		var car = Settings.Profile.PlayerCars.CurrentCar;
+		var tournament = car.FindEventByType(EventType.TEAM_TOURNAMENT);
+		Assert.IsNotNull(tournament);
+		Assert.AreEqual(5, tournament.TeamEventTeamsRegistered);
+
+		uiManager.GetScreen<MapBriefingTeamEventController>().TeamEventStats();
+		UnityEngine.Engine.Run(1f);
+		var stats = uiManager.GetScreen<TeamEventStatsController>();
+		Assert.IsNotNull(stats);
+		Assert.AreEqual(5, stats.GetComponentsInChildren<TeamEventStatsItemSubcontroller>().Length);
+		stats.OnBackPressed();
+		UnityEngine.Engine.Run(1f);
+
+		// The tournament's race, driven on PERFECT shifts: a win counts 10 points to the team.
+		map.Race();
+		GameEventRace race = null;
+		for (int frame = 0; frame < 500 && race == null; frame++)
+		{
+			UnityEngine.Engine.Frame(0.02f);
+			race = UnityEngine.Object.FindObjectOfType<GameEventRace>();
+		}
+		Assert.IsNotNull(race);
+		UnityEngine.Engine.Run(2f);
+		DragRaceEnvironment strip = DependencyInjector.Resolve<EnvironmentManager>().GetDragRaceEnvironment();
+		DragHud hud = strip.PlayerController.DragHud;
+		hud.AcceleratorDown();
+		for (int tick = 0; tick < 3000 && !strip.PlayerController.Finished; tick++)
+		{
+			UnityEngine.Engine.Frame(UnityEngine.Time.fixedDeltaTime);
+			if (hud.RpmGrade == Grade.PERFECT)
+				hud.Gear();
+		}
+		UnityEngine.Engine.Run(3f);
+		var result = uiManager.GetScreen<VMResultScreen>();
+		Assert.IsNotNull(result);
+		List<TeamEventLeaderboard> standings = null;
+		DependencyInjector.Resolve<TeamsManager>().CheckTeamTournamentLeaderboard(s => standings = s, () => Assert.Fail());
+		Assert.AreEqual(result.playerStatistics.Winner ? 10 : 0, standings[0].Teams.Single(t => t.Team.Id == 3).Points);
+		Team team = null;
+		DependencyInjector.Resolve<TeamsManager>().GetTeam(3, t => team = t);
+		TeamEventMemberFullInfo member = team.EventMembers.Single().Members.Single();
+		Assert.AreEqual(1, member.Win + member.Loss);
 	}
 }

@@ -280,6 +280,12 @@ public abstract partial class GameEventManager
     public void PrepareSelectedEvent()
     {
         var gameEvent = settings.Profile.PlayerCars.CurrentCar.GetMapSelectedGameEvent();
+        var teamEvent = gameEventsList.SelectedEvent as GameTeamEventModel;
+        if (gameEvent == null && teamEvent != null && !teamEvent.IsLocked && settings.Profile.IsInTeam)
+        {
+            RegisterTeamEvent(teamEvent);
+            return;
+        }
         if (gameEvent == null || !gameEvent.IsRaceable || gameEvent.IsRacePrepareResponseValid() || gameEvent.TeamTournamentInIntermediateState)
         {
             IsGameEventLoading = false;
@@ -292,6 +298,31 @@ public abstract partial class GameEventManager
             gameEventsList.UpdateEvent(gameEvent);
             IsGameEventLoading = false;
         }, () => IsGameEventLoading = false, () => IsGameEventLoading = false);
+    }
+
+    /// <summary>
+    /// The team tournament before the car is entered in it: the team's registration enters the
+    /// current car, and when the server then gives the car the tournament's event the events are
+    /// loaded again with it selected.
+    /// </summary>
+    private void RegisterTeamEvent(GameTeamEventModel teamEvent)
+    {
+        IsGameEventLoading = true;
+        client.TeamEventsRegister(settings.Profile, settings.Profile.PlayerCars.CurrentCar, null, (response, eventsResynced) =>
+        {
+            teamEvent.UpdateFromRegisterResponse(response);
+            IsGameEventLoading = false;
+            if (eventsResynced)
+                LoadEventsForCurrentCar(() => SpawnEvents(EventType.TEAM_TOURNAMENT));
+        }, (exception, eventsResynced) =>
+        {
+            IsGameEventLoading = false;
+            DependencyInjector.Resolve<ErrorHandler>().Handle(exception);
+        }, response =>
+        {
+            teamEvent.UpdateFromRegisterResponse(response);
+            IsGameEventLoading = false;
+        });
     }
 
     public void InvalidatePrepareRequest(GameEvent gameEvent)

@@ -4,6 +4,8 @@ using System.Linq;
 using EVTELIX;
 using EVTELIX.Network.Thrift.Model;
 using Profile = EVTELIX.Profile;
+using Thrift.Collections;
+using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 
 /// <summary>
 /// OfflineClient's answers to the team requests. The teams and their chats live here, as the
@@ -14,6 +16,11 @@ using Profile = EVTELIX.Profile;
 public partial class OfflineClient
 {
 	private const int SearchableTeams = 5;
+
+	/// <summary>
+	/// Points a won team tournament race makes for the team.
+	/// </summary>
+	private const int TeamRacePoints = 10;
 
 	private readonly Dictionary<long, Team> teams = new Dictionary<long, Team>();
 
@@ -212,13 +219,118 @@ public partial class OfflineClient
 		{
 			return;
 		}
-		var shortTeam = new ShortTeam { Id = team.Id, Name = team.Name, Logo = team.Logo };
 		onSuccess(team.EventMembers.Select(e => new TeamEventLeaderboard
 		{
 			Restrictions = e.Restrictions,
 			GroupId = e.GroupId,
-			Teams = new List<TeamEventLeaderboardEntry> { new TeamEventLeaderboardEntry { Team = shortTeam, Points = e.Members != null ? e.Members.Sum(m => m.Points) : 0 } }
+			Teams = teams.Values
+				.Select(t => new { Team = t, Event = t.EventMembers.FirstOrDefault(o => o.GroupId == e.GroupId && Equals(o.Restrictions, e.Restrictions)) })
+				.Where(t => t.Event != null)
+				.Select(t => new TeamEventLeaderboardEntry { Team = new ShortTeam { Id = t.Team.Id, Name = t.Team.Name, Logo = t.Team.Logo }, Points = TeamEventPoints(t.Event) })
+				.OrderByDescending(t => t.Points)
+				.ToList()
 		}).ToList());
+	}
+
+	/// <summary>
+	/// The team enters the tournament of the car's class and tier (group 1, from day one) with the
+	/// player racing the car; the other teams a search finds race in the same group, each with its
+	/// leader and the points the leader has made. The car gets the tournament's event, from now to
+	/// the next day.
+	/// </summary>
+	private TeamEventRegisterResponse RegisterTeamEvent(Profile profile, PlayerCar playerCar)
+	{
+		Team team = FindTeam(profile.TeamId, null);
+		var restrictions = new TeamEventRestrictions { CarClassTiers = new THashSet<CarClassTier> { playerCar.CarClassTier } };
+		TeamEventFullInfo entered = EnterTeamEvent(team, restrictions);
+		if (!entered.Members.Any(m => m.Member.UserId == profile.Id))
+		{
+			entered.Members.Add(new TeamEventMemberFullInfo { Member = team.Members.First(m => m.UserId == profile.Id), Points = 0 });
+		}
+		for (long id = 1; id <= SearchableTeams; id++)
+		{
+			TeamEventFullInfo other = EnterTeamEvent(FindTeam(id, null), entered.Restrictions);
+			if (id != team.Id && other.Members.Count == 0)
+			{
+				other.Members.Add(new TeamEventMemberFullInfo { Member = FindTeam(id, null).Members[0], Points = new Random((int)id).Next(TeamRacePoints, 10 * TeamRacePoints) });
+			}
+		}
+		List<TeamEventFullInfo> group = teams.Values.SelectMany(t => t.EventMembers).Where(e => Equals(e.Restrictions, entered.Restrictions) && e.Members.Count > 0).ToList();
+		var registered = new TeamEventInfoV2 { Teams = group.Count, Users = group.Sum(e => e.Members.Count), TeamMembers = entered.Members.Count, TeamPoints = TeamEventPoints(entered) };
+
+		int now = settings_.CurrentServerTimeInt;
+		GameEvent gameEvent = playerCar.FindEventByType(EventType.TEAM_TOURNAMENT);
+		if (gameEvent == null)
+		{
+			Event thrift = OfflineGameEventManager.CreateEvent(EventType.TEAM_TOURNAMENT, 5);
+			thrift.TeamTournamentInfo = new TeamTournamentInfo { Restrictions = entered.Restrictions, CurrentDay = TeamEventStage.DAY_1, StartTime = now, NextDayStartTime = now + 24 * 3600 };
+			gameEvent = new GameEvent(thrift);
+			playerCar.Events.Add(gameEvent);
+		}
+		gameEvent.TeamEventInfo.Registered = registered;
+		return new TeamEventRegisterResponse
+		{
+			Registered = true,
+			StartTime = gameEvent.TeamEventInfo.StartTime,
+			TeamEventStage = gameEvent.TeamEventCurrentDay,
+			TeamEventsRegistrationInfo = new List<TeamEventRegistrationInfo>
+			{
+				new TeamEventRegistrationInfo
+				{
+					Id = gameEvent.Id, IsRegistered = true, Registered = true, Restrictions = entered.Restrictions,
+					Teams = registered.Teams, Users = registered.Users, TeamMembers = registered.TeamMembers, Distance = gameEvent.CurrentDistance
+				}
+			}
+		};
+	}
+
+	private static TeamEventFullInfo EnterTeamEvent(Team team, TeamEventRestrictions restrictions)
+	{
+		TeamEventFullInfo entered = team.EventMembers.FirstOrDefault(e => Equals(e.Restrictions, restrictions));
+		if (entered == null)
+		{
+			entered = new TeamEventFullInfo { Restrictions = restrictions, TeamEventStage = TeamEventStage.DAY_1, GroupId = 1, Members = new List<TeamEventMemberFullInfo>() };
+			team.EventMembers.Add(entered);
+		}
+		return entered;
+	}
+
+	/// <summary>
+	/// A team tournament race won (a time under the opponent's) counts TeamRacePoints to the
+	/// player's team, a race lost none; the car's event shows the team's points.
+	/// </summary>
+	private void CreditTeamEventRace(GameEvent gameEvent, int raceTime, int opponentRaceTime)
+	{
+		Team team;
+		if (gameEvent.Type != EventType.TEAM_TOURNAMENT || !teams.TryGetValue(settings_.Profile.TeamId, out team))
+		{
+			return;
+		}
+		TeamEventFullInfo entered = team.EventMembers.FirstOrDefault(e => Equals(e.Restrictions, gameEvent.TeamEventRestrictions));
+		TeamEventMemberFullInfo member = entered != null ? entered.Members.FirstOrDefault(m => m.Member.UserId == settings_.Profile.Id) : null;
+		if (member == null)
+		{
+			return;
+		}
+		bool won = raceTime > 0 && (opponentRaceTime <= 0 || raceTime < opponentRaceTime);
+		if (won)
+		{
+			member.Win++;
+			member.Points += TeamRacePoints;
+		}
+		else
+		{
+			member.Loss++;
+		}
+		if (gameEvent.TeamEventInfo.Registered != null)
+		{
+			gameEvent.TeamEventInfo.Registered.TeamPoints = TeamEventPoints(entered);
+		}
+	}
+
+	private static int TeamEventPoints(TeamEventFullInfo teamEvent)
+	{
+		return teamEvent.Members != null ? teamEvent.Members.Sum(m => m.Points) : 0;
 	}
 
 	/// <summary>

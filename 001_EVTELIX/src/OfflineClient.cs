@@ -85,6 +85,7 @@ public partial class OfflineClient : Client
 		// A blow reported by the race stays on the car until the garage repairs it.
 		if (engineBlown == true)
 			playerCar.EngineBlown = true;
+		CreditTeamEventRace(gameEvent, raceDetails.RaceTime, opponentRaceTime);
 		onEndSuccess();
 	}
 
@@ -642,10 +643,17 @@ public partial class OfflineClient : Client
 	}
 
 	/// <summary>
-	/// The offline game has no teams, so no team tournament takes registrations.
+	/// A member's team enters the team tournament with the member and the current car (see
+	/// RegisterTeamEvent); outside a team nothing is registered.
 	/// </summary>
 	public override void TeamEventsRegister(Profile profile, PlayerCar playerCar, int? eventId, Action<TeamEventRegisterResponse, bool> onSuccess, Action<Exception, bool> onFailure, Action<TeamEventRegisterResponse> onRestrictionError)
 	{
-		onSuccess.Fire(new TeamEventRegisterResponse { TeamEventsRegistrationInfo = new List<TeamEventRegistrationInfo>(), Registered = false }, false);
+		if (!profile.IsInTeam)
+		{
+			onSuccess.Fire(new TeamEventRegisterResponse { TeamEventsRegistrationInfo = new List<TeamEventRegistrationInfo>(), Registered = false }, false);
+			return;
+		}
+		bool eventsResynced = playerCar.FindEventByType(EventType.TEAM_TOURNAMENT) == null;
+		onSuccess.Fire(RegisterTeamEvent(profile, playerCar), eventsResynced);
 	}
 }

@@ -17,6 +17,9 @@ public class TeamsManager
 	[Inject]
 	private Client client;
 
+	[Inject]
+	private GameEventManager gameEventManager;
+
 	private readonly Dictionary<long, Team> cache = new Dictionary<long, Team>();
 
 	/// <summary>
@@ -191,6 +194,8 @@ public class TeamsManager
 		{
 			profile.TeamChat.Clear();
 		}
+		// The map holds the team tournament for a member only: its events are loaded again.
+		gameEventManager.RefreshEvents();
 		onSuccess.Fire(team);
 	}
 }

@@ -19,13 +19,13 @@ public class RumbleRaceTest : StartedGame
 		uiManager.GetScreen<FirstCarController>().OnOkPressed();
 		Engine.Run(2f);
 
-		Settings.Profile.PremiumFunds = 100;
+		int gold = Settings.Profile.PremiumFunds;
 		var screen = uiManager.Open<RandomRumbleScreen>();
 		Engine.Run(0.5f);
 		screen.GetComponentsInChildren<RandomRumbleGroupElement>()[0].JoinRumbleGroup();
 		Engine.Run(0.5f);
 		Assert.IsNotNull(uiManager.GetScreen<RandomRumbleBriefingScreen>());
-		Assert.AreEqual(90, Settings.Profile.PremiumFunds);
+		Assert.AreEqual(gold - 10, Settings.Profile.PremiumFunds);
 
 		RumbleRace race = null;
 		for (int frame = 0; frame < 2000 && race == null; frame++)
@@ -55,7 +55,7 @@ public class RumbleRaceTest : StartedGame
 		Assert.AreEqual(RumbleState.COMPLETED, status.Status.State);
 		// Ten entries of 10 gold less the 10% commission: 45, 27 and 18 for the first three.
 		int rank = status.Status.Leaderboard.Player.Entry.Rank;
-		Assert.AreEqual(90 + (rank == 1 ? 45 : rank == 2 ? 27 : rank == 3 ? 18 : 0), Settings.Profile.PremiumFunds);
+		Assert.AreEqual(gold - 10 + (rank == 1 ? 45 : rank == 2 ? 27 : rank == 3 ? 18 : 0), Settings.Profile.PremiumFunds);
 		Assert.AreEqual("ShowMenu", result.GetComponent<Planimator>().CurrentState);
 	}
 }

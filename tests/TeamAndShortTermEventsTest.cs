@@ -69,8 +69,6 @@ public class TeamTournamentFromTheMapTest : StartedGame
 		var uiManager = DependencyInjector.Resolve<UIManager>();
 		uiManager.GetScreen<FirstCarController>().OnOkPressed();
 		UnityEngine.Engine.Run(2f);
-		// TEMP until issue 17's unlocks land.
-		Settings.Profile.Locks.UnlockedContent.Add(UnlockableContent.EVENT_GROUP_TEAM);
 		uiManager.GetScreen<VMGarageMain>().Map();
 		UnityEngine.Engine.Run(6f);
 		var map = uiManager.GetScreen<MapMainScreenController>();

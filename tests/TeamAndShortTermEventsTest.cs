@@ -7,13 +7,13 @@ using Thrift.Collections;
 
 /// <summary>
 /// Job 23: a team member's map holds the team tournament's entry before the server entered the
-/// car, and a short-term leaderboard that has ended stands on the map with the rank it ended at.
+/// car, and the offline short-term leaderboard stands on the map with the rank its stats hold.
 /// </summary>
 [TestFixture]
 public class TeamAndShortTermEventsTest
 {
 	[Test]
-	public void MapHoldsTheTeamTournamentAndTheEndedShortTermLeaderboard()
+	public void MapHoldsTheTeamTournamentAndTheShortTermLeaderboard()
 	{
 		var settings = new OfflineSettings();
 		settings.Cars.AddCar(new EVTELIX.Cars.Car(new Car { Id = 1, Class = CarClass.FUN, Tier = Tier.STREET }));
@@ -28,7 +28,7 @@ public class TeamAndShortTermEventsTest
 		profile.Thrift.Locks = new Locks { UnlockedContent = new THashSet<UnlockableContent> { UnlockableContent.EVENT_GROUP_TEAM } };
 		profile.ShortTermStats = new ShortTermLeaderboardStats
 		{
-			EventId = 3,
+			EventId = (int)EventType.SHORT_TERM_LEADERBOARD + 1,
 			Rank = 2,
 			PlacePrizes = new List<PlacePrize> { new PlacePrize { Place = 3, Prize = new Prize { Funds = 500 } } }
 		};
@@ -48,7 +48,7 @@ public class TeamAndShortTermEventsTest
 
 		var shortTerm = manager.GameEventsList.GetGameEventData(EventType.SHORT_TERM_LEADERBOARD, false) as GameShortTermEventModel;
 		Assert.That(shortTerm, Is.Not.Null);
-		Assert.That(shortTerm.IsCompleted, Is.True);
+		Assert.That(shortTerm.IsCompleted, Is.False);
 		Assert.That(shortTerm.ShortTermLeaderboardEvent.YourPosition, Is.EqualTo(2));
 		Assert.That(shortTerm.ShortTermLeaderboardEvent.IsInTop, Is.True);
 	}
@@ -134,5 +134,47 @@ public class TeamTournamentFromTheMapTest : StartedGame
 		DependencyInjector.Resolve<TeamsManager>().GetTeam(3, t => team = t);
 		TeamEventMemberFullInfo member = team.EventMembers.Single().Members.Single();
 		Assert.AreEqual(1, member.Win + member.Loss);
+	}
+
+	[Test]
+	public void ShortTermLeaderboardPlacesARaceOfIt()
+	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		UnityEngine.Engine.Run(2f);
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		UnityEngine.Engine.Run(2f);
+		uiManager.GetScreen<VMGarageMain>().Map();
+		UnityEngine.Engine.Run(6f);
+		// The map's first message, then the short-term leaderboard's pin.
+		uiManager.GetScreen<VMSimpleMessagePopup>().OnOkPressed();
+		UnityEngine.Engine.Run(1f);
+		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.SHORT_TERM_LEADERBOARD);
+		UnityEngine.Engine.Run(2f);
+		Assert.IsNull(Settings.Profile.ShortTermStats);
+
+		uiManager.GetScreen<MapMainScreenController>().Race();
+		GameEventRace race = null;
+		for (int frame = 0; frame < 500 && race == null; frame++)
+		{
+			UnityEngine.Engine.Frame(0.02f);
+			race = UnityEngine.Object.FindObjectOfType<GameEventRace>();
+		}
+		Assert.IsNotNull(race);
+		UnityEngine.Engine.Run(2f);
+		DragRaceEnvironment strip = DependencyInjector.Resolve<EnvironmentManager>().GetDragRaceEnvironment();
+		strip.PlayerController.DragHud.AcceleratorDown();
+		for (int tick = 0; tick < 3000 && !strip.PlayerController.Finished; tick++)
+		{
+			UnityEngine.Engine.Frame(UnityEngine.Time.fixedDeltaTime);
+			if (strip.PlayerController.DragHud.RpmGrade == Grade.PERFECT)
+				strip.PlayerController.DragHud.Gear();
+		}
+		UnityEngine.Engine.Run(3f);
+		Assert.IsNotNull(uiManager.GetScreen<VMResultScreen>());
+		ShortTermLeaderboardStats stats = Settings.Profile.ShortTermStats;
+		Assert.IsNotNull(stats);
+		Assert.That(stats.Rank, Is.InRange(1, 10));
+		Assert.AreEqual(3, stats.PlacePrizes.Count);
 	}
 }

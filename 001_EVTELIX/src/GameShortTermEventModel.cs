@@ -100,6 +100,13 @@ public class GameShortTermEventModel : GameEventModel
 		{
 			info.OpponentCarId = SelectedOpponent.CarId;
 		}
+		// Where the player stands in this leaderboard, once a race of it has placed the player.
+		ShortTermLeaderboardStats stats = settings.Profile.ShortTermStats;
+		if (stats != null && stats.EventId == gameEvent.Id)
+		{
+			info.YourPosition = stats.Rank;
+			info.IsInTop = stats.IsInTop();
+		}
 		ShortTermLeaderboardEvent = info;
 	}
 }

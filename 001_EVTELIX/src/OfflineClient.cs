@@ -86,6 +86,7 @@ public partial class OfflineClient : Client
 		if (engineBlown == true)
 			playerCar.EngineBlown = true;
 		CreditTeamEventRace(gameEvent, raceDetails.RaceTime, opponentRaceTime);
+		RecordShortTermRace(gameEvent, raceDetails.RaceTime);
 		onEndSuccess();
 	}
 

@@ -26,6 +26,7 @@ public partial class OfflineGameEventManager : GameEventManager
         { EventType.RATING_LADDER, 1 },
         { EventType.CLAN_TOURNAMENT, 1 },
         { EventType.UNDERGROUND_CHALLENGE, 4 },
+        { EventType.SHORT_TERM_LEADERBOARD, 1 },
     };
 
     /// <summary>

@@ -21,7 +21,6 @@ public class SeasonStandingsTest : StartedGame
 		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
 		Engine.Run(2f);
 		var seasons = DependencyInjector.Resolve<SeasonManager>();
-		seasons.UpdateStatus(null, e => Assert.Fail(e.ToString()));
 		Assert.IsTrue(seasons.HasSeason);
 		int number = seasons.Season.SeasonNumber;
 
@@ -48,5 +47,27 @@ public class SeasonStandingsTest : StartedGame
 		Assert.AreEqual("labelSeasonOver".Localize(), Field<Text>(screen, "headerTimeLeftText").text);
 		Assert.IsTrue(Field<GameObject>(screen, "currentSeasonButtonRoot").activeSelf);
 		Assert.IsFalse(Field<GameObject>(screen, "previousSeasonButtonRoot").activeSelf);
+	}
+
+	[Test]
+	public void RankingsFromTheMapShowTheLeaderboardAnswer()
+	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		Engine.Run(2f);
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		Engine.Run(2f);
+		uiManager.GetScreen<VMGarageMain>().Map();
+		Engine.Run(6f);
+		uiManager.GetScreen<MapMainScreenController>().Rankings();
+		Engine.Run(1f);
+		var rankings = uiManager.GetScreen<VMLeaderboard>();
+		Assert.IsNotNull(rankings);
+		// The offline leaderboard answer is an empty board: no rows but the template.
+		Assert.AreEqual(0, N2ORootContext.GetContext<NDataLeaderboard>().Entries.Count);
+		Assert.AreEqual(1, rankings.transform.Find("Leaderboard/Board/BoardPanel").childCount);
+		rankings.OnBackPressed();
+		Engine.Run(1f);
+		Assert.IsNull(uiManager.GetScreen<VMLeaderboard>());
 	}
 }

@@ -28,6 +28,14 @@ public class SeasonManager
     }
 
     /// <summary>
+    /// The season screen reads the season running now: it is asked for once the manager is made.
+    /// </summary>
+    private void PostConstruct()
+    {
+        UpdateStatus(null, e => DependencyInjector.Resolve<ErrorHandler>().Handle(e));
+    }
+
+    /// <summary>
     /// Asks the server which season runs now. The last season known to have run before stays
     /// known between seasons.
     /// </summary>

@@ -91,6 +91,8 @@ public partial class OfflineClient : Client
 			playerCar.EngineBlown = true;
 			playerCar.ThriftPlayerCar.EngineBlownRepairCost = EVTELIX.OfflineSettings.ENGINE_BLOWN_REPAIR_COST;
 		}
+		CreditTeamEventRace(gameEvent, raceDetails.RaceTime, opponentRaceTime);
+		RecordShortTermRace(gameEvent, raceDetails.RaceTime);
 		onEndSuccess();
 	}
 
@@ -652,10 +654,17 @@ public partial class OfflineClient : Client
 	}
 
 	/// <summary>
-	/// The offline game has no teams, so no team tournament takes registrations.
+	/// A member's team enters the team tournament with the member and the current car (see
+	/// RegisterTeamEvent); outside a team nothing is registered.
 	/// </summary>
 	public override void TeamEventsRegister(Profile profile, PlayerCar playerCar, int? eventId, Action<TeamEventRegisterResponse, bool> onSuccess, Action<Exception, bool> onFailure, Action<TeamEventRegisterResponse> onRestrictionError)
 	{
-		onSuccess.Fire(new TeamEventRegisterResponse { TeamEventsRegistrationInfo = new List<TeamEventRegistrationInfo>(), Registered = false }, false);
+		if (!profile.IsInTeam)
+		{
+			onSuccess.Fire(new TeamEventRegisterResponse { TeamEventsRegistrationInfo = new List<TeamEventRegistrationInfo>(), Registered = false }, false);
+			return;
+		}
+		bool eventsResynced = playerCar.FindEventByType(EventType.TEAM_TOURNAMENT) == null;
+		onSuccess.Fire(RegisterTeamEvent(profile, playerCar), eventsResynced);
 	}
 }

@@ -28,6 +28,7 @@ public partial class OfflineGameEventManager : GameEventManager
         { EventType.UNDERGROUND_CHALLENGE, 4 },
         { EventType.DRIFT, 1 },
         { EventType.REAL_TIME_SIMPLE, 1 },
+        { EventType.SHORT_TERM_LEADERBOARD, 1 },
     };
 
     /// <summary>

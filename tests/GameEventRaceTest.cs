@@ -58,6 +58,8 @@ public class GameEventRaceTest : StartedGame
 
 		var result = RunUntil(() => uiManager.GetScreen<VMResultScreen>(), 10f);
 		Assert.IsNotNull(training.RaceEndResponse);
+		// The race's end is reported to the analytics (FlurryEvents).
+		Assert.IsTrue(FlurryAnalytics.Instance().Events.Exists(e => e.Key == FlurryEvents.Race_Finished_Training));
 		Assert.AreSame(training, result.gameEvent);
 		RunUntil(() => uiManager.GetScreen<VMResultScreenMain>(), 2f);
 		var shown = N2ORootContext.GetContext<NDataResults>();
@@ -72,6 +74,48 @@ public class GameEventRaceTest : StartedGame
 		awards.OnBlueprintsOkPressed();
 		RunUntil(() => uiManager.GetScreen<MapMainScreenController>(), 10f);
 		Assert.IsNull(uiManager.GetScreen<VMResultScreen>());
+	}
+
+	/// <summary>
+	/// The career from the map: its pin selects it, Race loads the strip, the AI replays the
+	/// recording the offline start handed it, and the player's car changes gear only when the player
+	/// shifts. Kept in first, the race is lost; back on the map, shifting on each PERFECT wins the
+	/// second, and its maintenance view totals the race's upkeep and crash repair.
+	/// </summary>
+	[Test]
+	public void CareerFromTheMapIsLostInFirstAndWonShifting()
+	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		Engine.Run(2f);
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		Engine.Run(2f);
+		uiManager.GetScreen<VMGarageMain>().Map();
+		Engine.Run(6f);
+		GameEvent career = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.CAREER);
+		foreach (bool shift in new[] { false, true })
+		{
+			RunUntil(() => uiManager.GetScreen<VMMapPanel>(), 10f).OnPinClick(EventType.CAREER);
+			Engine.Run(2f);
+			RunUntil(() => uiManager.GetScreen<MapBriefingCareerController>(), 2f);
+			uiManager.GetScreen<MapMainScreenController>().Race();
+			VMResultScreen result = DragToTheResult(shift);
+			Assert.IsNotEmpty(career.RaceStartResponse.OpponentGame.RaceDetails.GearFrames);
+			DragRaceEnvironment strip = DependencyInjector.Resolve<EnvironmentManager>().GetDragRaceEnvironment();
+			Assert.AreEqual(shift, strip.PlayerCar.Gear > 1, "the car shifts only when the player does");
+			Assert.Greater(strip.OpponentCar.Gear, 1);
+			Assert.AreEqual(shift, result.playerStatistics.Winner);
+			if (shift)
+				break;
+			result.OnRacePressed();
+			Engine.Run(3f);
+			RunUntil(() => uiManager.GetScreen<VMRaceAwardsScreen>(), 3f).OnBlueprintsOkPressed();
+			Engine.Run(4f);
+		}
+		RunUntil(() => uiManager.GetScreen<VMResultScreenMain>(), 2f);
+		DependencyInjector.Resolve<UIManager>().GetScreen<VMResultScreen>().OnMaintenencePressed();
+		RunUntil(() => uiManager.GetScreen<VMResultScreenMaintenance>(), 2f);
+		Assert.AreEqual("30", N2ORootContext.GetContext<NDataResults>().Maintenance.MaintenanceTotalMoneyProperty.GetValue());
 	}
 
 	/// <summary>Runs frames until what returns is there, for at most the seconds given.</summary>

@@ -185,8 +185,8 @@ public abstract partial class GameEventManager : InjectTarget
     #region Models
 
     /// <summary>
-    /// Team tournaments, short-term leaderboards and car introductions have models of their own
-    /// (their briefings and the result screen read them).
+    /// Team tournaments, short-term leaderboards, car introductions and the realtime drag have
+    /// models of their own (their briefings and the result screen read them).
     /// </summary>
     public GameEventModel CreateGameEventModel(GameEvent gameEvent)
     {
@@ -202,6 +202,12 @@ public abstract partial class GameEventManager : InjectTarget
             case EventType.CAR_INTRODUCTION:
                 model = new GameCarIntroEventModel();
                 break;
+            case EventType.REAL_TIME_SIMPLE:
+                // Its briefing shows the distances, racers online and prize of the server's status.
+                var realtime = new GameSimpleRTMEventModel();
+                realtime.UpdateData(gameEvent);
+                DependencyInjector.Resolve<DragRealtimeGameManager>().SendRealtimeStatusRequest(realtime.UpdateFromRegisterResponse, () => { });
+                return realtime;
             default:
                 model = new GameEventModel();
                 break;
@@ -280,6 +286,12 @@ public abstract partial class GameEventManager : InjectTarget
     public void PrepareSelectedEvent()
     {
         var gameEvent = settings.Profile.PlayerCars.CurrentCar.GetMapSelectedGameEvent();
+        var teamEvent = gameEventsList.SelectedEvent as GameTeamEventModel;
+        if (gameEvent == null && teamEvent != null && !teamEvent.IsLocked && settings.Profile.IsInTeam)
+        {
+            RegisterTeamEvent(teamEvent);
+            return;
+        }
         if (gameEvent == null || !gameEvent.IsRaceable || gameEvent.IsRacePrepareResponseValid() || gameEvent.TeamTournamentInIntermediateState)
         {
             IsGameEventLoading = false;
@@ -292,6 +304,31 @@ public abstract partial class GameEventManager : InjectTarget
             gameEventsList.UpdateEvent(gameEvent);
             IsGameEventLoading = false;
         }, () => IsGameEventLoading = false, () => IsGameEventLoading = false);
+    }
+
+    /// <summary>
+    /// The team tournament before the car is entered in it: the team's registration enters the
+    /// current car, and when the server then gives the car the tournament's event the events are
+    /// loaded again with it selected.
+    /// </summary>
+    private void RegisterTeamEvent(GameTeamEventModel teamEvent)
+    {
+        IsGameEventLoading = true;
+        client.TeamEventsRegister(settings.Profile, settings.Profile.PlayerCars.CurrentCar, null, (response, eventsResynced) =>
+        {
+            teamEvent.UpdateFromRegisterResponse(response);
+            IsGameEventLoading = false;
+            if (eventsResynced)
+                LoadEventsForCurrentCar(() => SpawnEvents(EventType.TEAM_TOURNAMENT));
+        }, (exception, eventsResynced) =>
+        {
+            IsGameEventLoading = false;
+            DependencyInjector.Resolve<ErrorHandler>().Handle(exception);
+        }, response =>
+        {
+            teamEvent.UpdateFromRegisterResponse(response);
+            IsGameEventLoading = false;
+        });
     }
 
     public void InvalidatePrepareRequest(GameEvent gameEvent)

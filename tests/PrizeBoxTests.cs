@@ -6,7 +6,9 @@ using UnityEngine;
 
 /// <summary>
 /// Job 38 through the start's own wiring: a reward that holds a prize box opens the box when it
-/// is claimed, and the box's own reward popup shows the blueprint it held.
+/// is claimed, and the box's own reward popup shows the blueprint it held; a new player's free
+/// basic gift is claimed as such a box (no tile of the repository's shop offers it: nothing makes
+/// the prize box page's tiles), and the next one opens after its time.
 /// </summary>
 public class PrizeBoxTests : StartedGame
 {
@@ -35,5 +37,26 @@ public class PrizeBoxTests : StartedGame
 		boxReward.OnClick();
 		Engine.Run(2f);
 		Assert.IsNull(uiManager.GetScreen<RewardPopupScreen>());
+	}
+
+	[Test]
+	public void TheFreeGiftIsAPrizeBoxAndTheNextOneWaits()
+	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		Engine.Run(2f);
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		Engine.Run(2f);
+		var gifts = DependencyInjector.Resolve<GiftsManager>();
+		Assert.LessOrEqual(gifts.GetCooldown(PrizeBoxType.BASIC).Value, 0);
+		Assert.Greater(gifts.GetCooldown(PrizeBoxType.PRO).Value, 0);
+		Assert.IsFalse(gifts.TryClaimGiftPrizeBox(PrizeBoxType.PRO));
+
+		Assert.IsTrue(gifts.TryClaimGiftPrizeBox(PrizeBoxType.BASIC));
+		Engine.Run(1f);
+		// The box opened at once into its blueprint, and the next basic gift waits its time.
+		Assert.AreEqual(1, Settings.Profile.InventoryItems.Count);
+		Assert.IsNotNull(uiManager.GetScreen<RewardPopupScreen>());
+		Assert.AreEqual(EVTELIX.OfflineSettings.GIFT_COOLDOWNS[GiftType.BASIC_PRIZE_BOX], gifts.GetCooldown(PrizeBoxType.BASIC).Value, 5);
 	}
 }

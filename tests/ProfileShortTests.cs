@@ -86,6 +86,16 @@ public class ProfileShortTests : StartedGame
 		Assert.IsNotNull(uiManager.GetScreen<NotEnoughPremiumController>());
 		Assert.AreEqual(0, DependencyInjector.Resolve<VipManager>().GetVipStatusActiveTimeLeftInSeconds());
 		Assert.AreEqual(10, Settings.Profile.PremiumFunds);
+		uiManager.GetScreen<NotEnoughPremiumController>().OnBackPressed();
+		Engine.Run(1f);
+
+		// With the gold for it, the week is paid and runs.
+		Settings.Profile.PremiumFunds = 150;
+		packages[0].OnClick();
+		Engine.Run(1f);
+		Assert.AreEqual(50, Settings.Profile.PremiumFunds);
+		Assert.AreEqual(7 * 24 * 3600, DependencyInjector.Resolve<VipManager>().GetVipStatusActiveTimeLeftInSeconds(), 5);
+		Assert.IsTrue(DependencyInjector.Resolve<VipManager>().IsVipStatusActive());
 	}
 
 	[Test]

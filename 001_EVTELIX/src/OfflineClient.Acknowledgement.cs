@@ -11,6 +11,12 @@ public partial class OfflineClient
 {
 	protected override TResponse Call<TRequest, TResponse>(Operation operation, TRequest request, out Exception error)
 	{
+		// VIP time for gold and a claimed free gift are answered as OfflineClient.Requests keeps them.
+		error = null;
+		if (operation == Operation.PURCHASE_VIP_STATUS)
+			return (TResponse)(object)PurchaseVipStatus(request as PurchaseVipStatusRequest);
+		if (operation == Operation.CLAIM_GIFT)
+			return (TResponse)(object)ClaimGift(request as ClaimGiftRequest);
 		if (operation != Operation.CLIENT_ACKNOWLEDGEMENT)
 			return base.Call<TRequest, TResponse>(operation, request, out error);
 		error = null;

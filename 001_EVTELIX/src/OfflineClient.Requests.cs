@@ -5,7 +5,7 @@ using EVTELIX.Network.Thrift.Model;
 
 /// <summary>
 /// OfflineClient's answers to the requests added after its first form: likes of other racers'
-/// cars, prize boxes and seen tickers.
+/// cars, prize boxes, seen tickers, VIP time bought for gold and claimed free gifts.
 /// </summary>
 public partial class OfflineClient
 {
@@ -53,5 +53,41 @@ public partial class OfflineClient
 			kept.RemoveAll(ticker => tickers.Exists(seen => seen.Key == ticker.Key));
 		}
 		onSuccess.Fire();
+	}
+
+	/// <summary>
+	/// VIP time for gold: the package's gold is paid and its days run on from now, or from the end
+	/// of the time still running.
+	/// </summary>
+	private PurchaseVipStatusResponse PurchaseVipStatus(PurchaseVipStatusRequest request)
+	{
+		var profile = settings_.Profile;
+		VipStatusPurchase package = request.VipStatusPurchase;
+		profile.PremiumFunds -= package.Gold;
+		if (profile.Vip == null)
+			profile.Vip = new Vip();
+		if (profile.Vip.Status == null)
+			profile.Vip.Status = new VipStatus();
+		int now = settings_.CurrentServerTimestamp;
+		UnixTimeInterval running = profile.Vip.Status.ActiveInterval;
+		bool runs = running != null && running.Ends > now;
+		profile.Vip.Status.ActiveInterval = new UnixTimeInterval { Starts = runs ? running.Starts : now, Ends = (runs ? running.Ends : now) + package.Days * 24 * 3600 };
+		return new PurchaseVipStatusResponse();
+	}
+
+	/// <summary>
+	/// A claimed free gift is a closed prize box of its kind in the profile, and the gift opens
+	/// again after its time (the offline config's).
+	/// </summary>
+	private ClaimGiftResponse ClaimGift(ClaimGiftRequest request)
+	{
+		var profile = settings_.Profile;
+		PrizeBoxType type = request.GiftType == GiftType.PRO_PRIZE_BOX ? PrizeBoxType.PRO : request.GiftType == GiftType.ELITE_PRIZE_BOX ? PrizeBoxType.ELITE : PrizeBoxType.BASIC;
+		if (profile.Thrift.PrizeBoxes == null)
+			profile.Thrift.PrizeBoxes = new List<PrizeBox>();
+		profile.Thrift.PrizeBoxes.Add(new PrizeBox { Id = offlineModeManager.NextId, Type = type });
+		profile.Gifts[request.GiftType] = new Gift { OpenTime = settings_.CurrentServerTimestamp + OfflineSettings.GIFT_COOLDOWNS[request.GiftType] };
+		var prize = new Prize { PrizeBoxes = new List<PrizePrizeBox> { new PrizePrizeBox { Type = type, amount = 1 } } };
+		return new ClaimGiftResponse { AwardResult = new PrizeAwardResult { CollectedPrize = prize, FullPrize = prize } };
 	}
 }

@@ -46,6 +46,9 @@ public class ProfileAccountTests : StartedGame
 		Engine.Run(3f);
 		Assert.AreEqual(first, Settings.Profile.Id);
 		Assert.AreEqual("Lobby", SceneManager.GetActiveScene().name);
+		// The lobby closed the loading view it came behind.
+		Assert.IsNotNull(uiManager.GetScreen<LobbyScreen>());
+		Assert.IsNull(uiManager.GetScreen<LoadingScreenBaseController>());
 	}
 
 	[Test]

@@ -5,8 +5,9 @@ using UnityEngine;
 
 /// <summary>
 /// Jobs 30 and 31 through the start's own wiring: the crew's mechanic draws a new blueprint for
-/// the current car, which goes to the storage, and his job is sped up; the older promoter screen
-/// creates a consumable event for the current car.
+/// the current car, which goes to the storage, and his job is sped up; an improver card bought on
+/// the market upgrades a blueprint at the mechanic; the older promoter screen creates a consumable
+/// event for the current car.
 /// </summary>
 public class CrewScreensTests : StartedGame
 {
@@ -86,6 +87,54 @@ public class CrewScreensTests : StartedGame
 		Assert.IsEmpty(Settings.Profile.PendingInventoryItems);
 		Assert.IsTrue(Settings.Profile.InventoryItems.Any(item => item.Id == drawn.Id));
 		Assert.AreEqual(50, 100 - Settings.Profile.PremiumFunds);
+	}
+
+	[Test]
+	public void AnImproverCardBoughtOnTheMarketHasTheMechanicUpgradeABlueprint()
+	{
+		Settings.Profile.PremiumFunds = 500;
+		uiManager.GetScreen<VMGarageMain>().Market();
+		Engine.Run(2f);
+		var inventory = uiManager.GetScreen<VMNewStorage>();
+		// A blueprint of two plus points, which the upgrade card takes.
+		inventory.NDataNewStorage.Market.MarketItemList.Items.First(lot => lot.InventoryItem.UpgradeBlueprint.PlusPoints == 2).SelectThisMarketItem();
+		inventory.Action1();
+		Engine.Run(1f);
+		inventory.Upgrades();
+		Engine.Run(1f);
+		inventory.Action1();
+		Engine.Run(1f);
+		InventoryItem blueprint = Settings.Profile.InventoryItems.Single(item => item.__isset.upgradeBlueprint);
+		InventoryItem improver = Settings.Profile.InventoryItems.Single(item => item.__isset.upgradeBlueprintImprover);
+		Assert.AreEqual(UpgradeBlueprintImproverType.UPGRADE_2, improver.UpgradeBlueprintImprover.Type);
+
+		// The card is applied in the storage: a press on the blueprint with nothing chosen does
+		// nothing, then the blueprint it goes on is chosen and the mechanic takes both.
+		inventory.Storage();
+		Engine.Run(1f);
+		inventory.Action3();
+		Engine.Run(1f);
+		Assert.IsNull(uiManager.GetScreen<VMMechanicCommon>());
+		inventory.Upgrades();
+		Engine.Run(1f);
+		StorageCard(inventory, improver).SelectThisMarketItem();
+		inventory.Action4();
+		Engine.Run(1f);
+		StorageCard(inventory, blueprint).SelectThisMarketItem();
+		inventory.Action3();
+		Engine.Run(2f);
+		var mechanic = uiManager.GetScreen<VMMechanicCommon>();
+		mechanic.StartImprove();
+		Engine.Run(1f);
+		// The card is used up, and the blueprint comes back a point higher; the mechanic rests.
+		Assert.IsFalse(Settings.Profile.InventoryItems.Any(item => item.Id == improver.Id || item.Id == blueprint.Id));
+		Assert.AreEqual(3, Settings.Profile.InventoryItems.Single().UpgradeBlueprint.PlusPoints);
+		Assert.Greater(Settings.Profile.GetCrewMember(CrewSpeciality.MECHANIC).CooldownInSeconds, 0);
+	}
+
+	private static NDataMarketItem StorageCard(VMNewStorage inventory, InventoryItem item)
+	{
+		return inventory.NDataNewStorage.Storage.MarketItemList.Items.First(card => card.InventoryItem != null && card.InventoryItem.Id == item.Id);
 	}
 
 	/// <summary>

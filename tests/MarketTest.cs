@@ -39,6 +39,7 @@ public class MarketTest
 		var offline = new OfflineModeManager();
 		DependencyInjector.InjectObject(offline);
 		List<MarketItem> lots = offline.CreateMarketItems(settings.Profile.PlayerCars.CurrentCar);
+		lots = lots.Where(lot => lot.InventoryItem.__isset.upgradeBlueprint).ToList();
 		Assert.That(lots.Count, Is.EqualTo(Enum.GetValues(typeof(UpgradeCategory)).Length));
 		Assert.That(lots.All(lot => lot.InventoryItem.UpgradeBlueprint.CarId == 1 && lot.Price.PremiumAmount > 0), Is.True);
 

@@ -235,7 +235,10 @@ public class OfflineModeManager
 			foreach (UpgradeAttribute attribute in EVTELIX.Upgrade.GetAttributes(category))
 				SetDelta(units[i], attribute, (sbyte)((EVTELIX.Upgrade.IsLowerBetter(attribute) ? -2 : 2) * (i + 1)));
 			SetPrice(units[i], new Price { Amount = 1000 * (i + 1) }, UpgradeBlueprintType.WHITE);
-			units[i].BlueprintSalePrice = new Dictionary<UpgradeBlueprintType, Price> { { UpgradeBlueprintType.WHITE, new Price { Amount = 300 * (i + 1) } } };
+			// A blueprint sells for 300 cash a unit, and that again for each plus point.
+			units[i].BlueprintSalePrice = new Dictionary<UpgradeBlueprintType, Price>();
+			for (int plusPoints = 0; plusPoints <= 3; plusPoints++)
+				units[i].BlueprintSalePrice[(UpgradeBlueprintType)plusPoints] = new Price { Amount = 300 * (i + 1) * (plusPoints + 1) };
 		}
 		assembly.Unit_1 = units[0];
 		assembly.Unit_2 = units[1];
@@ -389,8 +392,10 @@ public class OfflineModeManager
 	}
 
 	/// <summary>
-	/// What the market shows offline: one blueprint of each category for the car, each from its
-	/// own made-up seller.
+	/// What the market shows offline: one blueprint of each category for the car (with none, one
+	/// or two plus points in turn), and an improver card for it of each kind the mechanic takes
+	/// (one upgrading a two-point blueprint, one modifying a one-point one), each from its own
+	/// made-up seller.
 	/// </summary>
 	public List<MarketItem> CreateMarketItems(PlayerCar playerCar)
 	{
@@ -399,7 +404,18 @@ public class OfflineModeManager
 		{
 			var blueprint = CreateBlueprint(playerCar);
 			long userId = NextId;
-			items.Add(CreateMarketItem(blueprint.CarId, NextId, 1, category, blueprint.Unit, 0, blueprint.Schema, 100 * (items.Count + 1), 0, userId, "User " + userId.ToString("D9")));
+			items.Add(CreateMarketItem(blueprint.CarId, NextId, 1, category, blueprint.Unit, 0, blueprint.Schema, 100 * (items.Count + 1), items.Count % 3, userId, "User " + userId.ToString("D9")));
+		}
+		foreach (UpgradeBlueprintImproverType type in new[] { UpgradeBlueprintImproverType.UPGRADE_2, UpgradeBlueprintImproverType.MODIFY_1 })
+		{
+			long userId = NextId;
+			items.Add(new MarketItem
+			{
+				InventoryItem = new InventoryItem { Id = NextId, Amount = 1, UpgradeBlueprintImprover = new UpgradeBlueprintImprover { Type = type, CarId = playerCar.StockCar.Id } },
+				Price = new Price { PremiumAmount = 50 },
+				UserId = userId,
+				Username = "User " + userId.ToString("D9")
+			});
 		}
 		return items;
 	}

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The lobby's first screen, where a player lands after logging in: it greets the player by the
-/// profile's name, and its button goes to the garage.
+/// profile's name, and its button goes to the garage. The loading view the login came behind
+/// goes once it shows.
 /// </summary>
 public class LobbyScreen : ScreenController
 {
@@ -13,6 +14,7 @@ public class LobbyScreen : ScreenController
 	{
 		// Before a profile is there (a UI test loading the lobby first) it greets no one.
 		playerNameLabel.text = Settings.Profile != null ? Settings.Profile.Username : string.Empty;
+		uiManager.Loading.Hide();
 	}
 
 	/// <summary>

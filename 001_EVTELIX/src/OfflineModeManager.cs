@@ -27,11 +27,18 @@ public class OfflineModeManager
 	private int lastId;
 
 	/// <summary>
-	/// Stored profiles' starter cars name their stock car, which no server sends offline.
+	/// What the starter car is worth, as the server prices every stock car (cash, and a hundredth
+	/// of it in gold); the dealership does not sell it.
+	/// </summary>
+	private const int STARTER_CAR_PRICE = 20000;
+
+	/// <summary>
+	/// Stored profiles' starter cars name their stock car, which no server sends offline. Its price
+	/// sets what missing cash costs in gold for it (PriceExtensions.SubtractMissingToPremiumIfRequired).
 	/// </summary>
 	private void PostConstruct()
 	{
-		getStockCar(STARTER_CAR);
+		getStockCar(STARTER_CAR).PurchasePrice = new Price { Amount = STARTER_CAR_PRICE, PremiumAmount = STARTER_CAR_PRICE / 100 };
 		foreach (var offer in DEALERSHIP)
 		{
 			Car car = getStockCar(offer.Key);
@@ -100,7 +107,7 @@ public class OfflineModeManager
 	/// A new profile with no cars, no items and no password, named after its id with the game's
 	/// default name prefix, as the server starts a player (OfflineSettings' START_* values): its
 	/// cash and gold, the licences of the class levels the dealership sells (the highest of them
-	/// its licence), the crew and the unlocked content, created now.
+	/// its licence), the crew, the free gifts and the unlocked content, created now.
 	/// </summary>
 	public Profile CreateProfile()
 	{
@@ -123,6 +130,10 @@ public class OfflineModeManager
 		profile.InventoryItems = new List<InventoryItem>();
 		profile.PendingInventoryItems = new List<InventoryItem>();
 		profile.MarketItemsOnSale = new List<MarketItem>();
+		profile.Gifts = OfflineSettings.GIFT_COOLDOWNS.ToDictionary(gift => gift.Key, gift => new Gift
+		{
+			OpenTime = profile.TimeCreated + (gift.Key == GiftType.BASIC_PRIZE_BOX ? 0 : gift.Value)
+		});
 		return profile;
 	}
 

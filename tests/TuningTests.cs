@@ -6,7 +6,8 @@ using UnityEngine;
 /// <summary>
 /// Job 12 through the start's own wiring: with gearbox tuning unlocked, the player opens the
 /// tuning from the upgrade categories, moves the final drive, goes back and confirms the save:
-/// the offline server keeps the edited tuning as the car's active one.
+/// the offline server keeps the edited tuning as the car's active one. A preset saved in a slot
+/// loads back from that slot.
 /// </summary>
 public class TuningTests : StartedGame
 {
@@ -38,6 +39,58 @@ public class TuningTests : StartedGame
 		Assert.IsTrue(tuning.IsAnyChanged);
 
 		screen.OnBackPressed();
+		Engine.Run(1f);
+		uiManager.GetScreen<Alert>().OnPositivePressed();
+		Engine.Run(3f);
+		Assert.AreEqual(edited, car.ActiveTuning.FinalDrive);
+		Assert.IsNotNull(uiManager.GetScreen<VMUpgradeCategories>());
+	}
+	[Test]
+	public void APresetSavedInASlotLoadsBackFromThatSlot()
+	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		Engine.Run(2f);
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		Engine.Run(2f);
+		uiManager.GetScreen<VMGarageMain>().Upgrade();
+		Engine.Run(1f);
+		uiManager.GetScreen<VMUpgradeCategories>().OpenTuning();
+		Engine.Run(1f);
+		var tuning = N2ORootContext.FindContext<NDataTuning>();
+		NDataTuningSlider finalDrive = tuning.SlidersList.Items.First(slider => slider.SliderName == "labelFinalDrive");
+		int edited = finalDrive.ValueCurrent.Value - 100;
+		finalDrive.ValueCurrent.Value = edited;
+		uiManager.GetScreen<TuningScreenController>().Presets();
+		Engine.Run(1f);
+		var presets = uiManager.GetScreen<VMTuningPresets>();
+
+		// The test slot takes no save.
+		presets.SelectPreset(GearboxTuningPreset.TEST);
+		presets.SavePreset();
+		Engine.Run(1f);
+		Assert.IsNull(uiManager.GetScreen<Alert>());
+
+		presets.SelectPreset(GearboxTuningPreset.A_1_2);
+		presets.SavePreset();
+		Engine.Run(1f);
+		uiManager.GetScreen<Alert>().OnPositivePressed();
+		Engine.Run(2f);
+		var car = Settings.Profile.PlayerCars.CurrentCar;
+		Assert.AreEqual(car.TuningPresets.Keys.Single(), GearboxTuningPreset.A_1_2);
+		Assert.IsNotNull(tuning.Presets.A12.Tuning);
+		Assert.IsNull(tuning.Presets.A18.Tuning);
+
+		finalDrive.ValueCurrent.Value = edited + 50;
+		presets.SelectPreset(GearboxTuningPreset.A_1_2);
+		presets.LoadPreset();
+		Engine.Run(1f);
+		uiManager.GetScreen<Alert>().OnPositivePressed();
+		Engine.Run(2f);
+		Assert.AreEqual(edited, tuning.SlidersList.Items.First(slider => slider.SliderName == "labelFinalDrive").ValueCurrent.Value);
+
+		// Back, with the loaded tuning saved as the car's.
+		uiManager.GetScreen<TuningScreenController>().OnBackPressed();
 		Engine.Run(1f);
 		uiManager.GetScreen<Alert>().OnPositivePressed();
 		Engine.Run(3f);

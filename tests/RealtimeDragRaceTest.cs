@@ -60,5 +60,8 @@ public class RealtimeDragRaceTest : StartedGame
 		var result = uiManager.GetScreen<RaceResultScreenController>();
 		Assert.IsNotNull(result);
 		Assert.AreEqual((int)EventType.REALTIME_BET, result.Type);
+		// The bot replays its recording: it shifts and makes the line too.
+		Assert.Greater(strip.OpponentCar.Gear, 1);
+		Assert.AreNotEqual("DNF", result.transform.Find("opponentTimeLabel/opponentTimeLabel").GetComponent<UILabel>().text);
 	}
 }

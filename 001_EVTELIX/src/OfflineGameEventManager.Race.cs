@@ -19,7 +19,7 @@ public partial class OfflineGameEventManager
     /// <summary>
     /// The tick the recorded opponent leaves on: the drag races' green light.
     /// </summary>
-    private const int RecordedStartTick = 150;
+    internal const int RecordedStartTick = 150;
 
     /// <summary>
     /// The picked prepared opponent's game: its car and name, over the event's distance, with the
@@ -96,7 +96,7 @@ public partial class OfflineGameEventManager
     /// its shift rpm in each gear (the shift into gear i + 2 at the i-th), its wheels pulling as hard
     /// as the engine's peak torque or the tyres' grip let them.
     /// </summary>
-    private static List<int> RecordShifts(CarDetails car)
+    internal static List<int> RecordShifts(CarDetails car)
     {
         var frames = new List<int>();
         float radius = car.TyresRearDiam * 0.0127f + car.TyresRearWidth * 0.001f * (byte)car.TyresRearProfile * 0.01f;

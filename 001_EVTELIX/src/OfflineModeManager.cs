@@ -409,7 +409,14 @@ public class OfflineModeManager
 		int id = NextId;
 		return new OpponentGame
 		{
-			RaceDetails = new RaceDetails { Distance = Distance.DISTANCE_1_8, GearFrames = new List<int>() },
+			// The recording a bot replays: a racer shifting on time.
+			RaceDetails = new RaceDetails
+			{
+				Distance = Distance.DISTANCE_1_8,
+				RaceStartTick = OfflineGameEventManager.RecordedStartTick,
+				StartTick = OfflineGameEventManager.RecordedStartTick,
+				GearFrames = OfflineGameEventManager.RecordShifts(opponentStockCar.Details)
+			},
 			OpponentCar = new OpponentCar { CarId = opponentStockCar.Id },
 			Opponent = new Opponent { Name = opponentName ?? "Racer " + id }
 		};

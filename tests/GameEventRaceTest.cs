@@ -116,6 +116,40 @@ public class GameEventRaceTest : StartedGame
 		Assert.AreEqual("30", N2ORootContext.GetContext<NDataResults>().Maintenance.MaintenanceTotalMoneyProperty.GetValue());
 	}
 
+	/// <summary>
+	/// A stall as the race decides it: right after the launch the player shifts straight to top
+	/// gear, the clutch bites and lugs the engine below its idle until it stalls; the race reports
+	/// the stall and the result screen shows its engine-stalled view.
+	/// </summary>
+	[Test]
+	public void CareerShiftedToTopGearAtTheLaunchStalls()
+	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		Engine.Run(2f);
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		Engine.Run(2f);
+		uiManager.GetScreen<VMGarageMain>().Map();
+		Engine.Run(6f);
+		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.CAREER);
+		Engine.Run(2f);
+		uiManager.GetScreen<MapMainScreenController>().Race();
+		RunUntil(() => Object.FindObjectOfType<GameEventRace>(), 20f);
+		Engine.Run(2f);
+		DragRaceEnvironment strip = DependencyInjector.Resolve<EnvironmentManager>().GetDragRaceEnvironment();
+		DragHud hud = strip.PlayerController.DragHud;
+		hud.AcceleratorDown();
+		for (int tick = 0; tick < 2000 && uiManager.GetScreen<VMResultScreen>() == null; tick++)
+		{
+			Engine.Frame(Time.fixedDeltaTime);
+			if (strip.PlayerCar.CarX.SpeedKmh > 5f && strip.PlayerCar.Gear == 1)
+				for (int gear = 1; gear < strip.PlayerCar.NumGears; gear++)
+					hud.Gear();
+		}
+		Assert.IsTrue(strip.PlayerController.EngineStalled);
+		RunUntil(() => uiManager.GetScreen<VMResultScreenEngineStalled>(), 5f);
+	}
+
 	/// <summary>Runs frames until what returns is there, for at most the seconds given.</summary>
 	static T RunUntil<T>(System.Func<T> what, float seconds) where T : class
 	{

@@ -59,7 +59,13 @@ public class PELVALIXCar : MonoBehaviour
     public int Gear
     {
         get => gear;
-        set { gear = Mathf.Clamp(value, -1, NumGears); shiftTimer = 0f; locked = false; manual = gear > 0; }
+        set
+        {
+            gear = Mathf.Clamp(value, -1, NumGears); shiftTimer = 0f; locked = false; manual = gear > 0;
+            // A shift on the move ends the launch: the clutch bites fully in the new gear.
+            if (manual && Mathf.Abs(speed) > 0.5f)
+                launched = true;
+        }
     }
 
     public CarDesc GetCarDesc() => desc;
@@ -372,7 +378,9 @@ public class PELVALIXCar : MonoBehaviour
             launched = false;
         if (rpm < 0f)
             rpm = 0f;
-        if (locked && !AutoClutch && IsEngineWorks && rpm < IdleRpm * 0.4f)
+        // A clutch let in by the driver, or a gear the driver put in too high for the speed, lugs the
+        // engine below its idle until it stalls; the automatic clutch and gearbox never let it.
+        if (locked && (!AutoClutch || manual) && IsEngineWorks && rpm < IdleRpm * 0.4f)
             stalled = true;
 
         tractionControl = desc.engine.useTC && wheelSlip > 0.1f ? Mathf.Max(0.3f, tractionControl - dt * 4f) : Mathf.Min(1f, tractionControl + dt * 2f);

@@ -69,7 +69,8 @@ public static class Screens
     /// "Type.Method" or "Type.Method:argument": calls the method, as the button wired to it would,
     /// on the active component of that type (a screen's command, a HUD button), with the button's
     /// argument in the parameter's type: an enum member by name, a number, a string, a bool, or
-    /// the index of an object among those the screen lists.
+    /// the index of an object among those the screen lists (its rows of that type, the items of
+    /// its lists).
     /// </summary>
     public static bool Press(string press)
     {
@@ -83,7 +84,10 @@ public static class Screens
             MethodInfo method = type.GetMethods(Members).FirstOrDefault(m => m.Name == call[0].Substring(dot + 1) && m.GetParameters().Length == call.Length - 1);
             if (method == null || !target.gameObject.activeInHierarchy)
                 continue;
-            method.Invoke(target, call.Length == 1 ? null : new[] { Argument(target, method.GetParameters()[0].ParameterType, call[1]) });
+            object[] argument = call.Length == 1 ? null : new[] { Argument(target, method.GetParameters()[0].ParameterType, call[1]) };
+            if (argument != null && argument[0] == null)
+                return false;
+            method.Invoke(target, argument);
             return true;
         }
         return false;
@@ -91,12 +95,15 @@ public static class Screens
 
     static object Argument(Component screen, Type type, string value)
     {
+        type = Nullable.GetUnderlyingType(type) ?? type;
         if (type.IsEnum)
             return Enum.Parse(type, value);
         if (type == typeof(string) || type.IsPrimitive)
             return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+        if (typeof(Component).IsAssignableFrom(type))
+            return screen.GetComponentsInChildren(type).ElementAtOrDefault(int.Parse(value));
         return screen.GetType().GetFields(Members).Select(f => f.GetValue(screen)).OfType<IEnumerable>()
-            .Select(list => list.Cast<object>().Where(type.IsInstanceOfType).ToArray()).FirstOrDefault(list => list.Length > 0)?[int.Parse(value)];
+            .Select(list => list.Cast<object>().Where(type.IsInstanceOfType).ToArray()).FirstOrDefault(list => list.Length > 0)?.ElementAtOrDefault(int.Parse(value));
     }
 
     /// <summary>
@@ -130,15 +137,16 @@ public static class Screens
     }
 
     /// <summary>
-    /// The active object of that name or at the end of that path; of several, the first top-most
-    /// (nearest its root), named in the output.
+    /// The active object of that name or at the end of that path; of several, the top-most, named
+    /// in the output: one that a touch hits (with a collider) first, the one made last (on the
+    /// screen opened last) first.
     /// </summary>
     static GameObject Find(string name, Func<GameObject, bool> takes = null)
     {
-        var found = UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => ("/" + Path(g.transform)).EndsWith("/" + name) && (takes == null || takes(g)))
-            .OrderBy(g => Path(g.transform).Count(c => c == '/')).ToArray();
+        var found = UnityEngine.Object.FindObjectsOfType<GameObject>().Reverse().Where(g => ("/" + Path(g.transform)).EndsWith("/" + name) && (takes == null || takes(g)))
+            .OrderBy(g => g.GetComponent<Collider>() == null).ToArray();
         if (found.Length > 1)
-            Console.WriteLine("  " + found.Length + " objects are " + name + ": the first top-most is " + Path(found[0].transform));
+            Console.WriteLine("  " + found.Length + " objects are " + name + ": the top-most is " + Path(found[0].transform));
         return found.FirstOrDefault();
     }
 
@@ -160,7 +168,19 @@ public static class Screens
                 string value = text != null ? (string)text.GetValue(component) : null;
                 if (!string.IsNullOrEmpty(value))
                     Console.WriteLine("  " + component.gameObject.name + ": " + value);
+                // A toggle shows whether it is on.
+                if (component is UIToggle toggle)
+                    Console.WriteLine("  " + component.gameObject.name + ": " + (toggle.value ? "on" : "off"));
             }
         }
+        // The item the gamepad's navigation has highlighted.
+        Type navigation = typeof(ServiceBindings).Assembly.GetType("N2OUINavigationRoot");
+        foreach (var root in UnityEngine.Object.FindObjectsOfType(navigation).Cast<Component>())
+            if (navigation.GetField("currentItem").GetValue(root) is Component item && item != null)
+                Console.WriteLine("Highlighted: " + item.name);
+        // The banner over every screen, while it shows a message.
+        foreach (var ticker in UnityEngine.Object.FindObjectsOfType(typeof(ServiceBindings).Assembly.GetType("Ticker")).Cast<Component>())
+            if (ticker.gameObject.activeInHierarchy)
+                Console.WriteLine("Ticker: " + ticker.GetType().GetProperty("Message").GetValue(ticker));
     }
 }

@@ -51,6 +51,7 @@ public partial class OfflineClient : Client
 		// The profile is stored before onSuccess runs, so callbacks already see it through
 		// settings_.
 		settings_.Profile = prof;
+		StartSession(prof.Id);
 		// The caller receives the same hash array that is stored on the profile.
 		onSuccess(prof.Id,passwordHash, true, string.Empty);
 	}
@@ -66,6 +67,7 @@ public partial class OfflineClient : Client
     public override void Login(long userId, byte[] passwordHash, Action<bool,string> onSuccess, Action<Exception> onFailure)
     {
         Debug.Log("OfflineClient.Login("+userId+", "+passwordHash+", "+onSuccess+", "+onFailure+")");
+        StartSession(userId);
         onSuccess(true,string.Empty);
     }
 
@@ -82,9 +84,15 @@ public partial class OfflineClient : Client
 		// The opponent's time supplied by the caller overwrites the one in the start response.
 		gameEvent.RaceStartResponse.OpponentGame.RaceDetails.RaceTime = opponentRaceTime;
 		gameEvent.RaceEndResponse = raceEndResponse;
-		// A blow reported by the race stays on the car until the garage repairs it.
+		// A blow reported by the race stays on the car until the garage repairs it, for the
+		// repair cost of the offline game config.
 		if (engineBlown == true)
+		{
 			playerCar.EngineBlown = true;
+			playerCar.ThriftPlayerCar.EngineBlownRepairCost = EVTELIX.OfflineSettings.ENGINE_BLOWN_REPAIR_COST;
+		}
+		CreditTeamEventRace(gameEvent, raceDetails.RaceTime, opponentRaceTime);
+		RecordShortTermRace(gameEvent, raceDetails.RaceTime);
 		onEndSuccess();
 	}
 
@@ -538,6 +546,10 @@ public partial class OfflineClient : Client
 			shortProfile.Username = settings_.Profile.Username;
 			shortProfile.TeamId = settings_.Profile.TeamId;
 			shortProfile.TeamPosition = settings_.Profile.TeamPosition;
+			// The player's own card: his registration, licence and his cars' likes.
+			shortProfile.TimeCreated = settings_.Profile.TimeCreated;
+			shortProfile.License = settings_.Profile.License;
+			shortProfile.PlayerCarLikes = settings_.Profile.CarLikes;
 		}
 		else if (member != null)
 		{
@@ -642,10 +654,17 @@ public partial class OfflineClient : Client
 	}
 
 	/// <summary>
-	/// The offline game has no teams, so no team tournament takes registrations.
+	/// A member's team enters the team tournament with the member and the current car (see
+	/// RegisterTeamEvent); outside a team nothing is registered.
 	/// </summary>
 	public override void TeamEventsRegister(Profile profile, PlayerCar playerCar, int? eventId, Action<TeamEventRegisterResponse, bool> onSuccess, Action<Exception, bool> onFailure, Action<TeamEventRegisterResponse> onRestrictionError)
 	{
-		onSuccess.Fire(new TeamEventRegisterResponse { TeamEventsRegistrationInfo = new List<TeamEventRegistrationInfo>(), Registered = false }, false);
+		if (!profile.IsInTeam)
+		{
+			onSuccess.Fire(new TeamEventRegisterResponse { TeamEventsRegistrationInfo = new List<TeamEventRegistrationInfo>(), Registered = false }, false);
+			return;
+		}
+		bool eventsResynced = playerCar.FindEventByType(EventType.TEAM_TOURNAMENT) == null;
+		onSuccess.Fire(RegisterTeamEvent(profile, playerCar), eventsResynced);
 	}
 }

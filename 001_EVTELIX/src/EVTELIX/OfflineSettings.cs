@@ -86,7 +86,7 @@ namespace EVTELIX
 
 		/// <summary>
 		/// What the offline server gives a new player (OfflineModeManager.CreateProfile): cash and
-		/// gold, the crew members and the content unlocked for the offline events and screens (the
+		/// gold, the crew members, the free gifts (GIFT_COOLDOWNS) and the content unlocked for the offline events and screens (the
 		/// obsolete unlocks and the supercar class, which nothing offline sells, stay locked).
 		/// </summary>
 		public const int START_FUNDS = 50000;
@@ -104,10 +104,24 @@ namespace EVTELIX
 		};
 
 		/// <summary>
+		/// Seconds from one free prize box gift to the next of its kind. A new player's basic gift
+		/// is open at once, the others open after their time.
+		/// </summary>
+		public static readonly Dictionary<GiftType, int> GIFT_COOLDOWNS = new Dictionary<GiftType, int>
+		{
+			{ GiftType.BASIC_PRIZE_BOX, 4 * 3600 }, { GiftType.PRO_PRIZE_BOX, 12 * 3600 }, { GiftType.ELITE_PRIZE_BOX, 24 * 3600 }
+		};
+
+		/// <summary>
+		/// What repairing an engine blown in a race costs in cash.
+		/// </summary>
+		public const int ENGINE_BLOWN_REPAIR_COST = 500;
+
+		/// <summary>
 		/// The game config that the offline mode answers with in the server's place: how much of
 		/// each booster and kit a profile may hold, when the popups come, the crew's racer jobs,
-		/// the market's refresh, how often the team chat refreshes, the one team league (30 members)
-		/// and the drift tracks.
+		/// the market's refresh, how often the team chat refreshes, the one team league (30 members),
+		/// the drift tracks and the macro detector's Turing test.
 		/// </summary>
 		public static Config CreateConfig()
 		{
@@ -126,6 +140,8 @@ namespace EVTELIX
 				ClanRanks = new List<ClanRank>(),
 				DriftConfig = new OfflineDriftManager().CreateDriftConfig(),
 				SocialNetworkLikeRewards = new Dictionary<SocialNetwork, Price>(),
+				// The macro detector's: taps kept five minutes, looked at every ten seconds, 3 pixels apart at most.
+				TuringTest = new TuringTestConfig { DataTTLInSeconds = 300, DataCheckPeriodInSeconds = 10, DeltaPosition = 3 },
 				SuspensionTuningConfig = new SuspensionTuningConfig { Parameters = new Dictionary<SuspensionTuningParameter, SuspensionTuningParameterConfig>(), Levels = new Dictionary<SuspensionTuningLevel, int>() },
 			};
 			foreach (CarBooster booster in Enum.GetValues(typeof(CarBooster)))

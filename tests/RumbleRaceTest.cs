@@ -22,6 +22,11 @@ public class RumbleRaceTest : StartedGame
 		int gold = Settings.Profile.PremiumFunds;
 		var screen = uiManager.Open<RandomRumbleScreen>();
 		Engine.Run(0.5f);
+		// The credits group asks more than a player has: the funds check refuses it.
+		screen.GetComponentsInChildren<RandomRumbleGroupElement>()[1].JoinRumbleGroup();
+		Engine.Run(0.5f);
+		Assert.IsNull(uiManager.GetScreen<RandomRumbleBriefingScreen>());
+		Assert.AreEqual(gold, Settings.Profile.PremiumFunds);
 		screen.GetComponentsInChildren<RandomRumbleGroupElement>()[0].JoinRumbleGroup();
 		Engine.Run(0.5f);
 		Assert.IsNotNull(uiManager.GetScreen<RandomRumbleBriefingScreen>());

@@ -66,6 +66,11 @@ public class TeamEventStatsController : NguiScreenController
         }
     }
 
+    public override void OnBackPressed()
+    {
+        CloseScreen();
+    }
+
     //- protected ----------------------------------------------------------------------
 
     protected override void OnAwake()

@@ -46,6 +46,11 @@ public class TeamInfoController : NguiScreenController
 
     #region NguiScreenController
 
+    public override void OnBackPressed()
+    {
+        CloseScreen();
+    }
+
     public override bool HasTopPanelCustomButton
     {
         // The top panel's custom button opens team chat, so it is offered only to members.

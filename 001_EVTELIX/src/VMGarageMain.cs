@@ -175,7 +175,7 @@ public class VMGarageMain : VMHistoryAware, IControlMessageReceiver, IControlPau
 			(profileId, shortProfile, isHidden, team) =>
 			{
 				NDataProfileShort.GetOrAdd().Init(profileId, shortProfile, isHidden, team);
-				this.CloseScreen(() => this.uiManager.Open<VMProfileShort>());
+				this.CloseScreen(() => this.uiManager.Open<VMProfileShort>().Init(profileId, shortProfile, isHidden, team));
 			});
 	}
 
@@ -249,7 +249,7 @@ public class VMGarageMain : VMHistoryAware, IControlMessageReceiver, IControlPau
 	
 	public void Market()
 	{
-		 CloseScreen(() => uiManager.Open<VMInventory>());
+		 CloseScreen(() => uiManager.Open<VMNewStorage>());
 	}
 	
 	public void Profile()
@@ -258,7 +258,7 @@ public class VMGarageMain : VMHistoryAware, IControlMessageReceiver, IControlPau
 			(profileId, shortProfile, isHidden, team) =>
 			{
 				NDataProfileShort.GetOrAdd().Init(profileId, shortProfile, isHidden, team);
-				this.CloseScreen(() => this.uiManager.Open<VMProfileShort>());
+				this.CloseScreen(() => this.uiManager.Open<VMProfileShort>().Init(profileId, shortProfile, isHidden, team));
 			});
 	}
 	

@@ -70,6 +70,8 @@ public abstract class StartedGame
 			else if (!field.IsLiteral && !field.IsInitOnly)
 				field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
 		}
+		// The device's GPU is read once a process.
+		typeof(GpuInfo).GetField("_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
 		SceneManager.BuildScenes.Clear();
 		Scenes.Register();
 		Prefabs.Register();
@@ -77,6 +79,32 @@ public abstract class StartedGame
 		// The first scene routes on: a new player to the race tutorial, which loads behind the
 		// loading screen and stops at its first prompt; a returning one to the garage.
 		Engine.Run(3f);
+	}
+
+	/// <summary>
+	/// A map event's drag race, once its strip has loaded: the player launches, shifts each time the
+	/// grade turns PERFECT once the car is under way (unless he keeps to first), and the result
+	/// screen comes up.
+	/// </summary>
+	protected static VMResultScreen DragToTheResult(bool shift = true)
+	{
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		for (int i = 0; i < 40 && UnityEngine.Object.FindObjectOfType<GameEventRace>() == null; i++)
+			Engine.Run(0.5f);
+		Engine.Run(2f);
+		DragHud hud = DependencyInjector.Resolve<EnvironmentManager>().GetDragRaceEnvironment().PlayerController.DragHud;
+		hud.AcceleratorDown();
+		var last = EVTELIX.Network.Thrift.Model.Grade.NONE;
+		for (int tick = 0; tick < 4000 && uiManager.GetScreen<VMResultScreen>() == null; tick++)
+		{
+			Engine.Frame(Time.fixedDeltaTime);
+			if (shift && tick > 300 && hud.RpmGrade == EVTELIX.Network.Thrift.Model.Grade.PERFECT && last != hud.RpmGrade)
+				hud.Gear();
+			last = hud.RpmGrade;
+		}
+		var result = uiManager.GetScreen<VMResultScreen>();
+		Assert.IsNotNull(result);
+		return result;
 	}
 
 	protected static Settings Settings

@@ -1,6 +1,5 @@
 using System;
 using EVTELIX.Network.Thrift.Model;
-using Thrift.Protocol;
 using UnityEngine;
 
 /// <summary>

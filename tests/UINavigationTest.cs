@@ -3,9 +3,10 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 52 from the start: on the garage's upgrades screen the arrow keys move the UI root's
-/// highlight along the action buttons, and the TV pad's A button presses the highlighted one: a
-/// disabled button refuses, the install button installs the selected unit.
+/// Job 52 from the start: the arrow keys move the UI root's highlight to the garage hub's map
+/// button, and on the garage's upgrades screen along the action buttons; the TV pad's A button
+/// presses the highlighted one: a disabled button refuses, the install button installs the
+/// selected unit.
 /// </summary>
 public class UINavigationTest : StartedGame
 {
@@ -23,13 +24,16 @@ public class UINavigationTest : StartedGame
 		var uiManager = DependencyInjector.Resolve<UIManager>();
 		uiManager.GetScreen<FirstCarController>().OnOkPressed();
 		Engine.Run(2f);
+		N2OUINavigationRoot root = N2OUINavigationRoot.Instance;
+		// The UI root's own, not one made on demand.
+		Assert.IsNotNull(root.GetComponent<UIRoot>());
+		Key(KeyCode.RightArrow);
+		Assert.AreEqual("Button-Map", root.currentItem.name);
+
 		uiManager.GetScreen<VMGarageMain>().Upgrade();
 		Engine.Run(1f);
 		uiManager.GetScreen<VMUpgradeCategories>().OpenUpgrades(UpgradeCategory.ENGINE);
 		Engine.Run(1f);
-		N2OUINavigationRoot root = N2OUINavigationRoot.Instance;
-		// The UI root's own, not one made on demand.
-		Assert.IsNotNull(root.GetComponent<UIRoot>());
 
 		Key(KeyCode.RightArrow);
 		Assert.AreEqual("installButton", root.currentItem.name);

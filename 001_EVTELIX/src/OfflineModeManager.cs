@@ -130,6 +130,8 @@ public class OfflineModeManager
 		profile.InventoryItems = new List<InventoryItem>();
 		profile.PendingInventoryItems = new List<InventoryItem>();
 		profile.MarketItemsOnSale = new List<MarketItem>();
+		// The shop's products as offered to him, with the special offers' tab.
+		profile.Thrift.PurchaseProducts = new PurchaseProducts { Products = settings.PurchaseProducts.Products, SpecialTabEnabled = true };
 		profile.Gifts = OfflineSettings.GIFT_COOLDOWNS.ToDictionary(gift => gift.Key, gift => new Gift
 		{
 			OpenTime = profile.TimeCreated + (gift.Key == GiftType.BASIC_PRIZE_BOX ? 0 : gift.Value)
@@ -246,7 +248,10 @@ public class OfflineModeManager
 			foreach (UpgradeAttribute attribute in EVTELIX.Upgrade.GetAttributes(category))
 				SetDelta(units[i], attribute, (sbyte)((EVTELIX.Upgrade.IsLowerBetter(attribute) ? -2 : 2) * (i + 1)));
 			SetPrice(units[i], new Price { Amount = 1000 * (i + 1) }, UpgradeBlueprintType.WHITE);
-			units[i].BlueprintSalePrice = new Dictionary<UpgradeBlueprintType, Price> { { UpgradeBlueprintType.WHITE, new Price { Amount = 300 * (i + 1) } } };
+			// A blueprint sells for 300 cash a unit, and that again for each plus point.
+			units[i].BlueprintSalePrice = new Dictionary<UpgradeBlueprintType, Price>();
+			for (int plusPoints = 0; plusPoints <= 3; plusPoints++)
+				units[i].BlueprintSalePrice[(UpgradeBlueprintType)plusPoints] = new Price { Amount = 300 * (i + 1) * (plusPoints + 1) };
 		}
 		assembly.Unit_1 = units[0];
 		assembly.Unit_2 = units[1];
@@ -400,8 +405,10 @@ public class OfflineModeManager
 	}
 
 	/// <summary>
-	/// What the market shows offline: one blueprint of each category for the car, each from its
-	/// own made-up seller.
+	/// What the market shows offline: one blueprint of each category for the car (with none, one
+	/// or two plus points in turn), and an improver card for it of each kind the mechanic takes
+	/// (one upgrading a two-point blueprint, one modifying a one-point one), each from its own
+	/// made-up seller.
 	/// </summary>
 	public List<MarketItem> CreateMarketItems(PlayerCar playerCar)
 	{
@@ -410,7 +417,18 @@ public class OfflineModeManager
 		{
 			var blueprint = CreateBlueprint(playerCar);
 			long userId = NextId;
-			items.Add(CreateMarketItem(blueprint.CarId, NextId, 1, category, blueprint.Unit, 0, blueprint.Schema, 100 * (items.Count + 1), 0, userId, "User " + userId.ToString("D9")));
+			items.Add(CreateMarketItem(blueprint.CarId, NextId, 1, category, blueprint.Unit, 0, blueprint.Schema, 100 * (items.Count + 1), items.Count % 3, userId, "User " + userId.ToString("D9")));
+		}
+		foreach (UpgradeBlueprintImproverType type in new[] { UpgradeBlueprintImproverType.UPGRADE_2, UpgradeBlueprintImproverType.MODIFY_1 })
+		{
+			long userId = NextId;
+			items.Add(new MarketItem
+			{
+				InventoryItem = new InventoryItem { Id = NextId, Amount = 1, UpgradeBlueprintImprover = new UpgradeBlueprintImprover { Type = type, CarId = playerCar.StockCar.Id } },
+				Price = new Price { PremiumAmount = 50 },
+				UserId = userId,
+				Username = "User " + userId.ToString("D9")
+			});
 		}
 		return items;
 	}
@@ -444,7 +462,14 @@ public class OfflineModeManager
 		int id = NextId;
 		return new OpponentGame
 		{
-			RaceDetails = new RaceDetails { Distance = Distance.DISTANCE_1_8, GearFrames = new List<int>() },
+			// The recording a bot replays: a racer shifting on time.
+			RaceDetails = new RaceDetails
+			{
+				Distance = Distance.DISTANCE_1_8,
+				RaceStartTick = OfflineGameEventManager.RecordedStartTick,
+				StartTick = OfflineGameEventManager.RecordedStartTick,
+				GearFrames = OfflineGameEventManager.RecordShifts(opponentStockCar.Details)
+			},
 			OpponentCar = new OpponentCar { CarId = opponentStockCar.Id },
 			Opponent = new Opponent { Name = opponentName ?? "Racer " + id }
 		};

@@ -95,10 +95,7 @@ public class GameEventRaceTest : StartedGame
 		GameEvent career = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.CAREER);
 		foreach (bool shift in new[] { false, true })
 		{
-			RunUntil(() => uiManager.GetScreen<VMMapPanel>(), 10f).OnPinClick(EventType.CAREER);
-			Engine.Run(2f);
-			RunUntil(() => uiManager.GetScreen<MapBriefingCareerController>(), 2f);
-			uiManager.GetScreen<MapMainScreenController>().Race();
+			RaceTheCareer(uiManager);
 			VMResultScreen result = DragToTheResult(shift);
 			Assert.IsNotEmpty(career.RaceStartResponse.OpponentGame.RaceDetails.GearFrames);
 			DragRaceEnvironment strip = DependencyInjector.Resolve<EnvironmentManager>().GetDragRaceEnvironment();
@@ -133,9 +130,7 @@ public class GameEventRaceTest : StartedGame
 		Engine.Run(2f);
 		uiManager.GetScreen<VMGarageMain>().Map();
 		Engine.Run(6f);
-		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.CAREER);
-		Engine.Run(2f);
-		uiManager.GetScreen<MapMainScreenController>().Race();
+		RaceTheCareer(uiManager);
 		RunUntil(() => Object.FindObjectOfType<GameEventRace>(), 20f);
 		Engine.Run(2f);
 		DragRaceEnvironment strip = DependencyInjector.Resolve<EnvironmentManager>().GetDragRaceEnvironment();
@@ -150,6 +145,27 @@ public class GameEventRaceTest : StartedGame
 		}
 		Assert.IsTrue(strip.PlayerController.EngineStalled);
 		RunUntil(() => uiManager.GetScreen<VMResultScreenEngineStalled>(), 5f);
+	}
+
+	/// <summary>
+	/// The career pin and Race; the first Race shows the career's message, whose button leads to
+	/// another event, so the player picks the career again and races.
+	/// </summary>
+	static void RaceTheCareer(UIManager uiManager)
+	{
+		for (int attempt = 0; attempt < 2; attempt++)
+		{
+			RunUntil(() => uiManager.GetScreen<VMMapPanel>(), 10f).OnPinClick(EventType.CAREER);
+			Engine.Run(2f);
+			RunUntil(() => uiManager.GetScreen<MapBriefingCareerController>(), 2f);
+			uiManager.GetScreen<MapMainScreenController>().Race();
+			Engine.Run(2f);
+			var message = uiManager.GetScreen<VMSimpleMessagePopup>();
+			if (message == null)
+				return;
+			message.OnOkPressed();
+			Engine.Run(2f);
+		}
 	}
 
 	/// <summary>Runs frames until what returns is there, for at most the seconds given.</summary>

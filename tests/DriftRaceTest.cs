@@ -23,8 +23,7 @@ public class DriftRaceTest : StartedGame
 		Engine.Run(2f);
 
 		// The map's drift pin, and Race.
-		uiManager.GetScreen<VMGarageMain>().Map();
-		Engine.Run(6f);
+		OpenTheMap();
 		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.DRIFT);
 		Engine.Run(2f);
 		uiManager.GetScreen<MapMainScreenController>().Race();

@@ -90,8 +90,7 @@ public class GameEventRaceTest : StartedGame
 		var uiManager = DependencyInjector.Resolve<UIManager>();
 		uiManager.GetScreen<FirstCarController>().OnOkPressed();
 		Engine.Run(2f);
-		uiManager.GetScreen<VMGarageMain>().Map();
-		Engine.Run(6f);
+		OpenTheMap();
 		GameEvent career = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.CAREER);
 		foreach (bool shift in new[] { false, true })
 		{
@@ -128,8 +127,7 @@ public class GameEventRaceTest : StartedGame
 		var uiManager = DependencyInjector.Resolve<UIManager>();
 		uiManager.GetScreen<FirstCarController>().OnOkPressed();
 		Engine.Run(2f);
-		uiManager.GetScreen<VMGarageMain>().Map();
-		Engine.Run(6f);
+		OpenTheMap();
 		RaceTheCareer(uiManager);
 		RunUntil(() => Object.FindObjectOfType<GameEventRace>(), 20f);
 		Engine.Run(2f);
@@ -147,25 +145,14 @@ public class GameEventRaceTest : StartedGame
 		RunUntil(() => uiManager.GetScreen<VMResultScreenEngineStalled>(), 5f);
 	}
 
-	/// <summary>
-	/// The career pin and Race; the first Race shows the career's message, whose button leads to
-	/// another event, so the player picks the career again and races.
-	/// </summary>
+	/// <summary>The career pin, and Race.</summary>
 	static void RaceTheCareer(UIManager uiManager)
 	{
-		for (int attempt = 0; attempt < 2; attempt++)
-		{
-			RunUntil(() => uiManager.GetScreen<VMMapPanel>(), 10f).OnPinClick(EventType.CAREER);
-			Engine.Run(2f);
-			RunUntil(() => uiManager.GetScreen<MapBriefingCareerController>(), 2f);
-			uiManager.GetScreen<MapMainScreenController>().Race();
-			Engine.Run(2f);
-			var message = uiManager.GetScreen<VMSimpleMessagePopup>();
-			if (message == null)
-				return;
-			message.OnOkPressed();
-			Engine.Run(2f);
-		}
+		RunUntil(() => uiManager.GetScreen<VMMapPanel>(), 10f).OnPinClick(EventType.CAREER);
+		Engine.Run(2f);
+		RunUntil(() => uiManager.GetScreen<MapBriefingCareerController>(), 2f);
+		uiManager.GetScreen<MapMainScreenController>().Race();
+		Engine.Run(2f);
 	}
 
 	/// <summary>Runs frames until what returns is there, for at most the seconds given.</summary>

@@ -17,8 +17,7 @@ public class RatingLadderTest : StartedGame
 		var uiManager = DependencyInjector.Resolve<UIManager>();
 		uiManager.GetScreen<FirstCarController>().OnOkPressed();
 		Engine.Run(2f);
-		uiManager.GetScreen<VMGarageMain>().Map();
-		Engine.Run(6f);
+		OpenTheMap();
 		GameEvent ladder = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.RATING_LADDER);
 
 		foreach (var radio in new[] { "02-Radio-1-4:DISTANCE_1_4", "01-Radio-1-8:DISTANCE_1_8" })

@@ -19,8 +19,7 @@ public class RealtimeDragRaceTest : StartedGame
 		Engine.Run(2f);
 
 		// The map's realtime pin, its briefing (the offline status: the eighth mile), and Race.
-		uiManager.GetScreen<VMGarageMain>().Map();
-		Engine.Run(6f);
+		OpenTheMap();
 		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.REAL_TIME_SIMPLE);
 		Engine.Run(2f);
 		var briefing = (GameSimpleRTMEventModel)DependencyInjector.Resolve<GameEventManager>().GameEventsList.SelectedEvent;

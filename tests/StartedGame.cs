@@ -82,6 +82,21 @@ public abstract class StartedGame
 	}
 
 	/// <summary>
+	/// The garage's map button; the map opens with the career's message first, which the player
+	/// closes.
+	/// </summary>
+	protected static void OpenTheMap()
+	{
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<VMGarageMain>().Map();
+		Engine.Run(6f);
+		var message = uiManager.GetScreen<VMSimpleMessagePopup>();
+		Assert.IsNotNull(message);
+		message.OnOkPressed();
+		Engine.Run(2f);
+	}
+
+	/// <summary>
 	/// A map event's drag race, once its strip has loaded: the player launches, shifts each time the
 	/// grade turns PERFECT once the car is under way (unless he keeps to first), and the result
 	/// screen comes up.

@@ -18,8 +18,7 @@ public class UndergroundChallengeTest : StartedGame
 		var uiManager = DependencyInjector.Resolve<UIManager>();
 		uiManager.GetScreen<FirstCarController>().OnOkPressed();
 		Engine.Run(2f);
-		uiManager.GetScreen<VMGarageMain>().Map();
-		Engine.Run(6f);
+		OpenTheMap();
 		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.UNDERGROUND_CHALLENGE);
 		Engine.Run(2f);
 		uiManager.GetScreen<MapBriefingUndergroundChallengeController>().OnEnterUndergroundChallenge();

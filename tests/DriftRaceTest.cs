@@ -25,6 +25,9 @@ public class DriftRaceTest : StartedGame
 		// The map's drift pin, and Race.
 		uiManager.GetScreen<VMGarageMain>().Map();
 		Engine.Run(6f);
+		// The map presents the car's short-term leaderboard once.
+		uiManager.GetScreen<VMSimpleMessagePopup>().OnOkPressed();
+		Engine.Run(1f);
 		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.DRIFT);
 		Engine.Run(2f);
 		uiManager.GetScreen<MapMainScreenController>().Race();

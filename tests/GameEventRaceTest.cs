@@ -92,6 +92,9 @@ public class GameEventRaceTest : StartedGame
 		Engine.Run(2f);
 		uiManager.GetScreen<VMGarageMain>().Map();
 		Engine.Run(6f);
+		// The map presents the car's short-term leaderboard once.
+		uiManager.GetScreen<VMSimpleMessagePopup>().OnOkPressed();
+		Engine.Run(1f);
 		GameEvent career = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.CAREER);
 		foreach (bool shift in new[] { false, true })
 		{

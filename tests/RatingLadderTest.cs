@@ -19,6 +19,9 @@ public class RatingLadderTest : StartedGame
 		Engine.Run(2f);
 		uiManager.GetScreen<VMGarageMain>().Map();
 		Engine.Run(6f);
+		// The map presents the car's short-term leaderboard once.
+		uiManager.GetScreen<VMSimpleMessagePopup>().OnOkPressed();
+		Engine.Run(1f);
 		GameEvent ladder = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.RATING_LADDER);
 
 		foreach (var radio in new[] { "02-Radio-1-4:DISTANCE_1_4", "01-Radio-1-8:DISTANCE_1_8" })

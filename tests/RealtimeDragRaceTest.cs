@@ -21,6 +21,9 @@ public class RealtimeDragRaceTest : StartedGame
 		// The map's realtime pin, its briefing (the offline status: the eighth mile), and Race.
 		uiManager.GetScreen<VMGarageMain>().Map();
 		Engine.Run(6f);
+		// The map presents the car's short-term leaderboard once.
+		uiManager.GetScreen<VMSimpleMessagePopup>().OnOkPressed();
+		Engine.Run(1f);
 		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.REAL_TIME_SIMPLE);
 		Engine.Run(2f);
 		var briefing = (GameSimpleRTMEventModel)DependencyInjector.Resolve<GameEventManager>().GameEventsList.SelectedEvent;

@@ -147,7 +147,7 @@ public class TeamTournamentFromTheMapTest : StartedGame
 		UnityEngine.Engine.Run(2f);
 		uiManager.GetScreen<VMGarageMain>().Map();
 		UnityEngine.Engine.Run(6f);
-		// The map's first message, then the short-term leaderboard's pin.
+		// The map presents the car's short-term leaderboard once; then its pin.
 		uiManager.GetScreen<VMSimpleMessagePopup>().OnOkPressed();
 		UnityEngine.Engine.Run(1f);
 		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.SHORT_TERM_LEADERBOARD);

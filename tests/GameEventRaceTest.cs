@@ -90,15 +90,11 @@ public class GameEventRaceTest : StartedGame
 		var uiManager = DependencyInjector.Resolve<UIManager>();
 		uiManager.GetScreen<FirstCarController>().OnOkPressed();
 		Engine.Run(2f);
-		uiManager.GetScreen<VMGarageMain>().Map();
-		Engine.Run(6f);
+		OpenTheMap();
 		GameEvent career = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.CAREER);
 		foreach (bool shift in new[] { false, true })
 		{
-			RunUntil(() => uiManager.GetScreen<VMMapPanel>(), 10f).OnPinClick(EventType.CAREER);
-			Engine.Run(2f);
-			RunUntil(() => uiManager.GetScreen<MapBriefingCareerController>(), 2f);
-			uiManager.GetScreen<MapMainScreenController>().Race();
+			RaceTheCareer(uiManager);
 			VMResultScreen result = DragToTheResult(shift);
 			Assert.IsNotEmpty(career.RaceStartResponse.OpponentGame.RaceDetails.GearFrames);
 			DragRaceEnvironment strip = DependencyInjector.Resolve<EnvironmentManager>().GetDragRaceEnvironment();
@@ -131,11 +127,8 @@ public class GameEventRaceTest : StartedGame
 		var uiManager = DependencyInjector.Resolve<UIManager>();
 		uiManager.GetScreen<FirstCarController>().OnOkPressed();
 		Engine.Run(2f);
-		uiManager.GetScreen<VMGarageMain>().Map();
-		Engine.Run(6f);
-		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.CAREER);
-		Engine.Run(2f);
-		uiManager.GetScreen<MapMainScreenController>().Race();
+		OpenTheMap();
+		RaceTheCareer(uiManager);
 		RunUntil(() => Object.FindObjectOfType<GameEventRace>(), 20f);
 		Engine.Run(2f);
 		DragRaceEnvironment strip = DependencyInjector.Resolve<EnvironmentManager>().GetDragRaceEnvironment();
@@ -150,6 +143,16 @@ public class GameEventRaceTest : StartedGame
 		}
 		Assert.IsTrue(strip.PlayerController.EngineStalled);
 		RunUntil(() => uiManager.GetScreen<VMResultScreenEngineStalled>(), 5f);
+	}
+
+	/// <summary>The career pin, and Race.</summary>
+	static void RaceTheCareer(UIManager uiManager)
+	{
+		RunUntil(() => uiManager.GetScreen<VMMapPanel>(), 10f).OnPinClick(EventType.CAREER);
+		Engine.Run(2f);
+		RunUntil(() => uiManager.GetScreen<MapBriefingCareerController>(), 2f);
+		uiManager.GetScreen<MapMainScreenController>().Race();
+		Engine.Run(2f);
 	}
 
 	/// <summary>Runs frames until what returns is there, for at most the seconds given.</summary>

@@ -82,8 +82,8 @@ public abstract class StartedGame
 	}
 
 	/// <summary>
-	/// The garage's map button; the map opens with the career's message first, which the player
-	/// closes.
+	/// The garage's map button; the map first presents its short-term leaderboard event in a
+	/// message, which the player closes.
 	/// </summary>
 	protected static void OpenTheMap()
 	{

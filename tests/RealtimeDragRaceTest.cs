@@ -62,5 +62,12 @@ public class RealtimeDragRaceTest : StartedGame
 		// The bot replays its recording: it shifts and makes the line too.
 		Assert.Greater(strip.OpponentCar.Gear, 1);
 		Assert.AreNotEqual("DNF", result.transform.Find("opponentTimeLabel/opponentTimeLabel").GetComponent<UILabel>().text);
+
+		// Continue shows the rewards, whose Continue leaves the strip for the garage.
+		result.OnContinuePressed();
+		Engine.Run(2f);
+		uiManager.GetScreen<RaceRewardsScreenController>().OnContinuePressed();
+		Engine.Run(5f);
+		Assert.AreEqual("Garage", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
 	}
 }

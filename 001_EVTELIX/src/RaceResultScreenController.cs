@@ -65,7 +65,11 @@ public class RaceResultScreenController : NguiScreenController
 			if (rewardsScreen != null && player.Awards != null)
 			{
 				rewardsScreen.gameObject.SetActive(true);
-				rewardsScreen.Init(player.Awards, LeaveRace);
+				// This screen is gone by the time the rewards close, and a callback on a destroyed
+				// object is not fired: the rewards get the race and the UI manager themselves.
+				DragRace leaving = race;
+				UIManager ui = uiManager;
+				rewardsScreen.Init(player.Awards, () => leaving.ClearRaceScene(() => ui.LoadScene(SceneName.Garage)));
 				uiManager.Open(rewardsScreen);
 			}
 			else

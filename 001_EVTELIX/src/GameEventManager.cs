@@ -281,7 +281,7 @@ public abstract partial class GameEventManager : InjectTarget
 
     /// <summary>
     /// Prepares the race of the event selected on the map, unless it is prepared already or can't
-    /// be raced, and shows the new opponents.
+    /// be raced, and shows the new opponents (else the event as it is).
     /// </summary>
     public void PrepareSelectedEvent()
     {
@@ -295,6 +295,8 @@ public abstract partial class GameEventManager : InjectTarget
         if (gameEvent == null || !gameEvent.IsRaceable || gameEvent.IsRacePrepareResponseValid() || gameEvent.TeamTournamentInIntermediateState)
         {
             IsGameEventLoading = false;
+            if (gameEvent != null)
+                gameEventsList.UpdateEvent(gameEvent);
             return;
         }
 

@@ -222,7 +222,8 @@ public class GameEventModel
     }
 
     /// <summary>
-    /// Career opponents are named by their localization keys "STAGE-RACE-opponent" (counted from 1).
+    /// Career opponents are named by their localization keys "STAGE-RACE-opponent" (counted from 1):
+    /// the first prepared one is the next race's.
     /// </summary>
     private void UpdateRacers(GameEvent gameEvent)
     {
@@ -242,7 +243,7 @@ public class GameEventModel
             var opponent = new GameEventOpponentModel
             {
                 Name = gameEvent.Type == EventType.CAREER
-                    ? (settings.Profile.CareerStage + 1 + "-" + (i + 1) + "-opponent").Localize()
+                    ? (settings.Profile.CareerStage + 1 + "-" + (gameEvent.Race + i + 1) + "-opponent").Localize()
                     : game.Opponent != null ? game.Opponent.Name : string.Empty,
                 TeamName = game.Opponent != null ? game.Opponent.TeamName : null,
                 PassedWin = game.Used && game.Win,

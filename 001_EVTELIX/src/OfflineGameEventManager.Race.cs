@@ -22,11 +22,21 @@ public partial class OfflineGameEventManager
     internal const int RecordedStartTick = 150;
 
     /// <summary>
-    /// The picked prepared opponent's game: its car and name, over the event's distance, with the
-    /// recording the AI replays, and what the race costs.
+    /// The picked prepared opponent's game (prepared now when none is): its car and name, over the
+    /// event's distance, with the recording the AI replays, and what the race costs.
     /// </summary>
     protected override void RequestRaceStart(GameEvent gameEvent, Action<RaceStartResponse> onSuccess, Action<Exception> onFailure)
     {
+        if (gameEvent.GetOpponentCar() == null)
+        {
+            // A race started unprepared: the opponents are picked first, as a prepare picks them.
+            RequestRacePrepare(gameEvent, prepared =>
+            {
+                gameEvent.SetRacePrepareResponse(prepared);
+                RequestRaceStart(gameEvent, onSuccess, onFailure);
+            }, onFailure);
+            return;
+        }
         ShortOpponentGame picked = gameEvent.GetShortOpponentGame(gameEvent.OpponentIndex);
         OpponentCar opponentCar = gameEvent.GetOpponentCar();
         var opponentGame = new OpponentGame

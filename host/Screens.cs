@@ -100,6 +100,11 @@ public static class Screens
             return Enum.Parse(type, value);
         if (type == typeof(string) || type.IsPrimitive)
             return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+        if (type == typeof(Color))
+        {
+            uint rgb = uint.Parse(value.TrimStart('#'), NumberStyles.HexNumber);
+            return new Color((rgb >> 16 & 255) / 255f, (rgb >> 8 & 255) / 255f, (rgb & 255) / 255f);
+        }
         if (typeof(Component).IsAssignableFrom(type))
             return screen.GetComponentsInChildren(type).ElementAtOrDefault(int.Parse(value));
         return screen.GetType().GetFields(Members).Select(f => f.GetValue(screen)).OfType<IEnumerable>()

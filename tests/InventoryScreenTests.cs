@@ -185,6 +185,32 @@ public class InventoryScreenTests : StartedGame
 	}
 
 	[Test]
+	public void TappingTheStoragesLockedCardBuysASlotForGoldAndRefusesWithoutIt()
+	{
+		var inventory = OpenInventory();
+		inventory.Storage();
+		Engine.Run(1f);
+		int slots = Settings.Profile.InventorySlotsAvailable;
+		int gold = Settings.Profile.PremiumFunds;
+		Tap("StorageCard " + slots);
+		Assert.AreEqual(slots + 1, Settings.Profile.InventorySlotsAvailable);
+		Assert.Less(Settings.Profile.PremiumFunds, gold);
+
+		Settings.Profile.PremiumFunds = 0;
+		Tap("StorageCard " + (slots + 1));
+		Assert.AreEqual(slots + 1, Settings.Profile.InventorySlotsAvailable);
+		Assert.IsNotNull(uiManager.GetScreen<VMNotEnoughFunds>());
+	}
+
+	private static void Tap(string card)
+	{
+		var row = GameObject.Find(card);
+		Assert.IsNotNull(row, card);
+		UICamera.Tap(row);
+		Engine.Run(1f);
+	}
+
+	[Test]
 	public void BackLeavesTheInventoryForTheGarage()
 	{
 		var inventory = OpenInventory();

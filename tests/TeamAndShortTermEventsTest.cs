@@ -147,8 +147,11 @@ public class TeamTournamentFromTheMapTest : StartedGame
 		UnityEngine.Engine.Run(2f);
 		uiManager.GetScreen<VMGarageMain>().Map();
 		UnityEngine.Engine.Run(6f);
-		// The map presents the car's short-term leaderboard once; then its pin.
-		uiManager.GetScreen<VMSimpleMessagePopup>().OnOkPressed();
+		// The map presents the car's short-term leaderboard once, with its description; then its pin.
+		var presentation = uiManager.GetScreen<VMSimpleMessagePopup>();
+		var context = (VMSimpleMessagePopupContext)typeof(VMSimpleMessagePopup).GetField("context", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(presentation);
+		Assert.AreEqual("labelShortTermLeaderboardDescription".Localize(), context.Message);
+		presentation.OnOkPressed();
 		UnityEngine.Engine.Run(1f);
 		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.SHORT_TERM_LEADERBOARD);
 		UnityEngine.Engine.Run(2f);

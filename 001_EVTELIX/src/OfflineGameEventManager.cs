@@ -81,6 +81,9 @@ public partial class OfflineGameEventManager : GameEventManager
             thrift.LossCount = UndergroundLosses;
             thrift.AttemptsLeft = UndergroundLosses;
         }
+        // The map presents the short-term leaderboard once with its description (a localization key).
+        if (eventType == EventType.SHORT_TERM_LEADERBOARD)
+            thrift.Description = "labelShortTermLeaderboardDescription";
         return thrift;
     }
 

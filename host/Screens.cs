@@ -32,6 +32,8 @@ public static class Screens
             case "--tap": return Send(value, UICamera.Tap);
             case "--hold": return Send(value, hit => UICamera.Notify(hit, "OnPress", true));
             case "--release": return Send(value, hit => UICamera.Notify(hit, "OnPress", false));
+            // A held finger moved along x (NGUI's OnDrag): a tuning slider's knob.
+            case "--drag": return Send(pair[0], hit => UICamera.Notify(hit, "OnDrag", new Vector2(float.Parse(pair[1], CultureInfo.InvariantCulture), 0f)));
             case "--type": return TypeInto(Find(pair[0], g => g.GetComponent<UIInput>() != null || g.GetComponent<InputField>() != null), pair[1]);
             // A key or pad button down for a frame, or held until released; an axis moved until moved again.
             case "--key": UnityEngine.Input.Hold(Key(value), 1); return true;

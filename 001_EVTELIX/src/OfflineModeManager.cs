@@ -289,6 +289,7 @@ public class OfflineModeManager
 			GearShiftingDelay = EVTELIX.Upgrades.ToFixedFloat(0.2f),
 			Gears = new List<int> { 3626, 2188, 1541, 1213, 1000, 767 },
 			MaxTorque = 205, MaxTorqueRPM = 6400, RevLimiter = 7400, IdleRpm = 800,
+			Durability = EngineBlowRandomizer.MAX_DURABILITY,
 			TorqueCurveSamples = new List<TorqueCurveSample>
 			{
 				new TorqueCurveSample { Rpm = 1000, Torque = 140 },

@@ -3,8 +3,9 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 16's engine blow from the start: the player's engine blows mid-race, the race stops the car
-/// and sends a DNF with the blow; the offline server keeps the car blown until the garage
+/// Job 16's engine blow from the start: with the over-rev limiter dragged to its top on the tuning
+/// screen, a career race held in first gear revs 10% past the stock limiter and the engine blows
+/// (EngineBlowRandomizer); the race stops the car and sends a DNF with the blow; the offline server keeps the car blown until the garage
 /// repairs it, for its repair cost.
 /// </summary>
 public class EngineBlownRaceTest : StartedGame
@@ -18,31 +19,38 @@ public class EngineBlownRaceTest : StartedGame
 		uiManager.GetScreen<FirstCarController>().OnOkPressed();
 		Engine.Run(2f);
 
-		var events = DependencyInjector.Resolve<GameEventManager>();
-		events.LoadEventsForCurrentCar();
+		uiManager.GetScreen<VMGarageMain>().Upgrade();
 		Engine.Run(1f);
-		GameEvent training = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.TRAINING);
-		training.ManualDistance = Distance.DISTANCE_1_8;
-		events.PrepareRace(training, () => { }, () => Assert.Fail("sync lost"));
-		Settings.Profile.CrossSessionData.LastPlayedEventType = (int)EventType.TRAINING;
-		Settings.Profile.PlayerCars.CurrentCar.MapSelectedEventType = EventType.TRAINING;
-		uiManager.LoadRace<GameEventRace>(training.RaceTrack);
+		uiManager.GetScreen<VMUpgradeCategories>().OpenTuning();
+		Engine.Run(1f);
+		GameObject knob = GameObject.Find("Sliders/SliderItem-0/sliderButton/sliderButton");
+		UICamera.Notify(knob, "OnPress", true);
+		UICamera.Notify(knob, "OnDrag", new Vector2(500f, 0f));
+		UICamera.Notify(knob, "OnPress", false);
+		Engine.Run(1f);
+		uiManager.GetScreen<TuningScreenController>().OnBackPressed();
+		Engine.Run(1f);
+		uiManager.GetScreen<Alert>().OnPositivePressed();
+		Engine.Run(3f);
+		Assert.AreEqual(8140, Settings.Profile.PlayerCars.CurrentCar.ActiveTuning.OverRevLimiter);
+		uiManager.GetScreen<VMUpgradeCategories>().OnBackPressed();
+		Engine.Run(2f);
+		OpenTheMap();
+		for (float t = 0f; t < 10f && uiManager.GetScreen<VMMapPanel>() == null; t += 0.1f)
+			Engine.Run(0.1f);
+		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.CAREER);
+		Engine.Run(2f);
+		GameEvent career = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.CAREER);
+		uiManager.GetScreen<MapMainScreenController>().Race();
+		for (float t = 0f; t < 20f && Object.FindObjectOfType<GameEventRace>() == null; t += 0.1f)
+			Engine.Run(0.1f);
 		Engine.Run(2f);
 		DragRaceEnvironment strip = DependencyInjector.Resolve<EnvironmentManager>().GetDragRaceEnvironment();
-		DragHud hud = strip.PlayerController.DragHud;
-		hud.AcceleratorDown();
-		for (int tick = 0; tick < 300; tick++)
-		{
+		strip.PlayerController.DragHud.AcceleratorDown();
+		for (int tick = 0; tick < 3000 && career.RaceEndResponse == null; tick++)
 			Engine.Frame(Time.fixedDeltaTime);
-			if (hud.RpmGrade == Grade.PERFECT)
-				hud.Gear();
-		}
-		Assert.IsFalse(strip.PlayerController.Finished);
-		strip.PlayerCar.Crash();
-		for (float t = 0f; t < 10f && training.RaceEndResponse == null; t += 0.1f)
-			Engine.Run(0.1f);
 
-		Assert.IsNotNull(training.RaceEndResponse);
+		Assert.IsNotNull(career.RaceEndResponse);
 		Assert.IsTrue(strip.PlayerController.EngineBlown);
 		Assert.IsTrue(Settings.Profile.PlayerCars.CurrentCar.EngineBlown);
 		Assert.AreEqual(EVTELIX.OfflineSettings.ENGINE_BLOWN_REPAIR_COST, Settings.Profile.PlayerCars.CurrentCar.ThriftPlayerCar.EngineBlownRepairCost);

@@ -229,7 +229,7 @@ public abstract class DragRace : MonoBehaviour
 
 	protected void LoadLobby()
 	{
-		ClearRaceScene(() => uiManager.LoadScene(SceneName.Garage));
+		ClearRaceScene(() => uiManager.LoadScene(SceneName.Lobby));
 	}
 
 	#endregion

@@ -633,9 +633,11 @@ public class UIManager : UIRootManager
 
 	private void RunSceneLoad(string sceneName)
 	{
+		// An alert stays up over the new scene until it is answered (an error that sends the player
+		// elsewhere is still read there).
 		foreach (BaseScreenController screen in OpenScreens())
 		{
-			if (screen.Layer != RootLayer.LoadingScreens)
+			if (screen.Layer != RootLayer.LoadingScreens && !(screen is global::Alert))
 				DisposeScreen(screen);
 		}
 		LoadSceneSilent(sceneName);

@@ -32,8 +32,9 @@ public abstract class UITestWithRacesAbstract : UITestMapAbstract
 	}
 
 	/// <summary>
-	/// Presses the accelerator, then shifts up each time the HUD grades the rpm PERFECT, until the
-	/// player's race ends or the HUD goes away.
+	/// Presses the accelerator, lets the car pull away (tick 250, as FPSPerformanceTest's race
+	/// does: the launch holds the rpm high while the clutch slips), then shifts up each time the
+	/// HUD grades the rpm PERFECT, until the player's race ends or the HUD goes away.
 	/// </summary>
 	protected IEnumerator RunRaceOnPerfects()
 	{
@@ -41,6 +42,7 @@ public abstract class UITestWithRacesAbstract : UITestMapAbstract
 		yield return WaitFor(() => hud.Shown);
 		var playerController = FindObjectOfType<DragPlayerController>();
 		yield return Press("Hud/Button-Accelerator");
+		yield return WaitFor(() => playerController.CurrentFixedTick > 250);
 		while (!playerController.IsEnded && hud.isActiveAndEnabled)
 		{
 			yield return new WaitForFixedUpdate();
@@ -57,6 +59,8 @@ public abstract class UITestWithRacesAbstract : UITestMapAbstract
 	protected IEnumerator CheckWinRaceResultScreen()
 	{
 		yield return WaitScreenAppeared<VMResultScreen>();
+		// The screen puts the race's result into its context at its Start.
+		yield return null;
 		if (!N2ORootContext.GetContext<NDataResults>().Winner)
 		{
 			throw new System.Exception("UITest " + GetType().Name + ": the result screen shows a lost race");

@@ -66,6 +66,8 @@ public partial class OfflineGameEventManager
         {
             if (gameEvent.Type == EventType.UNDERGROUND_CHALLENGE)
                 GoOnUnderground(gameEvent.Thrift, details, gameEvent.GetOpponentGame().RaceDetails.RaceTime, disqualified, gameEvent.RaceEndResponse.Awards);
+            if (gameEvent.Type == EventType.CLAN_TOURNAMENT)
+                GoOnClubRace(gameEvent);
             onSuccess.Fire();
         }, onFailure, cheatWin, disqualified);
     }
@@ -99,6 +101,19 @@ public partial class OfflineGameEventManager
             challenge.Race = challenge.WinsCount = challenge.Loss = 0;
             challenge.AttemptsLeft = challenge.LossCount;
         }
+    }
+
+    /// <summary>
+    /// The race club (of the daily event group) goes on with each race, won or lost; its set run,
+    /// it is done for the day: completed until the next day of the server's clock, when the events
+    /// load it anew (RequestEvents), unless the crew's promoter brings it back sooner.
+    /// </summary>
+    private void GoOnClubRace(GameEvent club)
+    {
+        club.Race++;
+        club.State = club.Race < club.RaceCount ? EventState.STARTED : EventState.COMPLETED;
+        if (club.IsCompleted())
+            club.NextActivationTime = settings.CurrentServerTime.Date.AddDays(1);
     }
 
     /// <summary>

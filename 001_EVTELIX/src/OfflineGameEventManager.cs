@@ -51,7 +51,11 @@ public partial class OfflineGameEventManager : GameEventManager
         var events = new List<GameEvent>();
         foreach (var offlineEvent in OfflineEvents)
         {
-            events.Add(playerCar.FindEventByType(offlineEvent.Key) ?? new GameEvent(CreateEvent(offlineEvent.Key, offlineEvent.Value)));
+            GameEvent held = playerCar.FindEventByType(offlineEvent.Key);
+            // A completed event whose next opening has come is opened anew.
+            if (held != null && held.IsCompleted() && held.NextActivationTime <= settings.CurrentServerTime)
+                held = null;
+            events.Add(held ?? new GameEvent(CreateEvent(offlineEvent.Key, offlineEvent.Value)));
         }
         // The events the crew's promoter created for the car stay with it.
         events.AddRange(playerCar.Events.Where(e => !OfflineEvents.ContainsKey(e.Type)));

@@ -443,11 +443,12 @@ public class OfflineModeManager
 	}
 
 	/// <summary>
-	/// Offline there are no other teams, so the standings hold none.
+	/// The offline clan tournament's standings: the time it has left (3 days 11:20) and what its
+	/// place awards each member.
 	/// </summary>
 	public ClanRaceStats CreateClanRaceStats()
 	{
-		return new ClanRaceStats();
+		return new ClanRaceStats { TimeLeft = 300000, Award = 19999 };
 	}
 
 	/// <summary>
@@ -485,11 +486,11 @@ public class OfflineModeManager
 	}
 
 	/// <summary>
-	/// Offline the player races in no team, so his share of the standings holds nothing.
+	/// The player's share of the offline clan tournament: the clan points he contributed.
 	/// </summary>
 	public ClanMemberStats CreateClanMemberStats()
 	{
-		return new ClanMemberStats();
+		return new ClanMemberStats { Contribution = 500 };
 	}
 
 	/// <summary>

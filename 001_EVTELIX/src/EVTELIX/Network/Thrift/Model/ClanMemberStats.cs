@@ -7,13 +7,29 @@ using Thrift.Transport;
 
 namespace EVTELIX.Network.Thrift.Model
 {
+	/// <summary>The player's own share of a clan tournament: the clan points he contributed.</summary>
 	[Serializable]
 	public partial class ClanMemberStats : TBase
 	{
+		private int _contribution;
+
+		public int Contribution
+		{
+			get
+			{
+				return _contribution;
+			}
+			set
+			{
+				__isset.contribution = true;
+				this._contribution = value;
+			}
+		}
 
 		public Isset __isset;
 		[Serializable]
 		public struct Isset {
+			public bool contribution;
 		}
 
 		public ClanMemberStats() {
@@ -31,6 +47,13 @@ namespace EVTELIX.Network.Thrift.Model
 				}
 				switch (field.ID)
 				{
+					case 1:
+						if (field.Type == TType.I32) {
+							Contribution = iprot.ReadI32();
+						} else { 
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					default: 
 						TProtocolUtil.Skip(iprot, field.Type);
 						break;
@@ -44,6 +67,14 @@ namespace EVTELIX.Network.Thrift.Model
 			TStruct struc = new TStruct("ClanMemberStats");
 			oprot.WriteStructBegin(struc);
 			TField field = new TField();
+			if (__isset.contribution) {
+				field.Name = "contribution";
+				field.Type = TType.I32;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(Contribution);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -52,12 +83,13 @@ namespace EVTELIX.Network.Thrift.Model
 			var other = that as ClanMemberStats;
 			if (other == null) return false;
 			if (ReferenceEquals(this, other)) return true;
-			return true;
+			return ((__isset.contribution == other.__isset.contribution) && ((!__isset.contribution) || (System.Object.Equals(Contribution, other.Contribution))));
 		}
 
 		public override int GetHashCode() {
 			int hashcode = 0;
 			unchecked {
+				hashcode = (hashcode * 397) ^ ((!__isset.contribution) ? 0 : Contribution.GetHashCode());
 			}
 			return hashcode;
 		}
@@ -65,6 +97,12 @@ namespace EVTELIX.Network.Thrift.Model
 		public override string ToString() {
 			var __sb = new TStringBuilder("ClanMemberStats(");
 			bool __first = true;
+			if (__isset.contribution) {
+				if(!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("Contribution: ");
+				__sb.Append(Contribution);
+			}
 			__sb.Append(")");
 			return __sb.ToString();
 		}

@@ -181,4 +181,31 @@ public class TeamTournamentFromTheMapTest : StartedGame
 		Assert.That(stats.Rank, Is.InRange(1, 10));
 		Assert.AreEqual(3, stats.PlacePrizes.Count);
 	}
+
+	[Test]
+	public void ClanStandingsShowTheCarsPointsAndTheTournamentsTimeLeft()
+	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		UnityEngine.Engine.Run(2f);
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		UnityEngine.Engine.Run(2f);
+		uiManager.GetScreen<VMGarageMain>().Map();
+		UnityEngine.Engine.Run(6f);
+		uiManager.GetScreen<VMSimpleMessagePopup>().OnOkPressed();
+		UnityEngine.Engine.Run(1f);
+		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.CLAN_TOURNAMENT);
+		UnityEngine.Engine.Run(2f);
+		uiManager.GetScreen<MapBriefingClanTournamentController>().OpenClanRaceStandings();
+		UnityEngine.Engine.Run(1f);
+		// The running tournament: the car's own clan points, and the time left the offline clan
+		// stats give; the finished tournament's part stays hidden.
+		var standings = uiManager.GetScreen<VMClanRaceStandings>();
+		Assert.AreEqual("0", standings.transform.Find("CurrentStats/Label-ClanPoints").GetComponent<UILabel>().text);
+		Assert.AreEqual("clanEventTileLeft".Localize() + " 3d:11:20", standings.transform.Find("CurrentStats/Label-TimeLeft").GetComponent<UILabel>().text);
+		Assert.IsFalse(standings.transform.Find("FinalStats").gameObject.activeSelf);
+		standings.OnOkPressed();
+		UnityEngine.Engine.Run(1f);
+		Assert.IsNull(uiManager.GetScreen<VMClanRaceStandings>());
+	}
 }

@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Job 25 through the start's own wiring: from the garage hub the map opens on the current car's
 /// events, one pin each (the team tournament's open, as the new player has team content unlocked),
-/// and pressing a pin selects its event.
+/// and pressing a pin selects its event, as does the edge pin of one off screen.
 /// </summary>
 public class MapTests : StartedGame
 {
@@ -36,6 +36,15 @@ public class MapTests : StartedGame
 		panel.OnPinClick(EventType.TEAM_TOURNAMENT);
 		Engine.Run(1f);
 		Assert.AreEqual(EventType.TOURNAMENT, events.SelectedEventType);
+		// On the training's pin, the clan tournament's pin lies off screen: its edge pin shows, and
+		// a click on it selects the clan tournament.
+		panel.OnPinClick(EventType.TRAINING);
+		Engine.Run(1f);
+		Transform edgePin = panel.transform.Find("NavigationPins/NavigationPin-" + EventType.CLAN_TOURNAMENT);
+		Assert.IsTrue(edgePin.gameObject.activeSelf);
+		edgePin.SendMessage("OnClick");
+		Engine.Run(1f);
+		Assert.AreEqual(EventType.CLAN_TOURNAMENT, events.SelectedEventType);
 	}
 
 	private static GameObject Pin(VMMapPanel panel, EventType eventType)

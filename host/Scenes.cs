@@ -83,17 +83,25 @@ public static class Scenes
         var hud = new GameObject("Hud");
         hud.transform.SetParent(player.transform, false);
         player.DragHud = hud.AddComponent<DragHud>();
-        foreach (string button in new[] { "Button-Accelerator", "Button-Gear" })
+        foreach (string button in new[] { "Button-Accelerator", "Button-Gear", "HUD_accelerator" })
         {
             var go = new GameObject(button);
             go.transform.SetParent(hud.transform, false);
-            bool accelerator = button == "Button-Accelerator";
+            bool accelerator = button != "Button-Gear";
             UIEventListener.Get(go).onPress = (pressed, down) =>
             {
                 if (down && accelerator) player.DragHud.AcceleratorDown();
                 else if (down) player.DragHud.Gear();
             };
         }
+        // The debug build's win button: let go, the race reports the player's win
+        // (DragPlayerController.CheatWin, which the races read).
+        var win = new GameObject("HUD_win");
+        win.transform.SetParent(hud.transform, false);
+        UIEventListener.Get(win).onPress = (pressed, down) =>
+        {
+            if (!down) player.CheatWin = true;
+        };
     }
 
     /// <summary>

@@ -18,8 +18,12 @@ public abstract class BaseGameEventView : MonoBehaviour
         DependencyInjector.Inject(this);
     }
 
+    /// <summary>
+    /// The race button stays on a completed event, but can't be pressed.
+    /// </summary>
     public virtual void Init(GameEventModel gameEvent)
     {
+        raceButton.SetEnabled(gameEvent.IsRaceable);
         InitLogic(gameEvent);
     }
 

@@ -89,7 +89,8 @@ public partial class OfflineGameEventManager : GameEventManager
 
     /// <summary>
     /// One opponent for each race of the set, driving stock cars of the player car's class and tier
-    /// (any stock car when none shares them).
+    /// (any stock car when none shares them); an underground challenge offers the four rivals its
+    /// ready room chooses from.
     /// </summary>
     protected override void RequestRacePrepare(GameEvent gameEvent, Action<RacePrepareResponse> onSuccess, Action<Exception> onFailure)
     {
@@ -100,7 +101,8 @@ public partial class OfflineGameEventManager : GameEventManager
             cars = settings.Cars.ToList();
 
         var games = new List<ShortOpponentGame>();
-        for (int i = 0; i < Math.Max(1, gameEvent.RaceCount); i++)
+        int count = gameEvent.Type == EventType.UNDERGROUND_CHALLENGE ? 4 : Math.Max(1, gameEvent.RaceCount);
+        for (int i = 0; i < count; i++)
         {
             Car car = cars[i % cars.Count];
             games.Add(new ShortOpponentGame

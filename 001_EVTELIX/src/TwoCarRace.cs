@@ -294,6 +294,8 @@ public abstract class TwoCarRace : DragRace
 		SetDefaultStateCutScene(RaceCar, Env.startPoint);
 		SetDefaultStateCutScene(RaceCarOpponent, Env.startPointOpponent);
 		Env.ScreenFade.StartEffect(isFadeToWhite: false);
+		// The cut scene's hint stays up until the player's first touch (it closes itself).
+		uiManager.Open<RaceCutSceneHintController>();
 		PlayIntro(StartUserInteraction, onShownScreen);
 	}
 

@@ -1,5 +1,4 @@
 using System.Linq;
-using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 
 /// <summary>
@@ -17,10 +16,12 @@ public class VMUndergroundBoosters : DeprecatedViewModelAbstract
 		boostersLabel.text = consumables != null ? consumables.Values.Sum().ToString() : "0";
 	}
 
+	/// <summary>
+	/// The map event race's scene, whose race (GameEventRace) races the event chosen on the map.
+	/// </summary>
 	public void Race()
 	{
-		GameEvent gameEvent = settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.UNDERGROUND_CHALLENGE);
-		CloseScreen(() => uiManager.LoadRace<GameEventRace>(gameEvent.RaceTrack));
+		CloseScreen(() => uiManager.LoadScene("Race"));
 	}
 
 	public override void OnBackPressed()

@@ -340,10 +340,12 @@ public class MapMainScreenController : ScreenController, IControlMessageReceiver
 	}
 
 	/// <summary>
-	/// Opening VMTopCarInfo first ensures the context exists before the map buttons are set.
+	/// Opening VMTopCarInfo first ensures the context exists before the map buttons are set. The
+	/// bar shows the current car.
 	/// </summary>
 	private void UpdateTopPanel() {
 		uiManager.Open<VMTopCarInfo>();
+		N2ORootContext.GetContext<NDataTopCarInfo>().SetCar(settings.Profile.PlayerCars.CurrentCar);
 
 		if (Shown) {
 			NDataTopCarInfo.SetButtonsMap();

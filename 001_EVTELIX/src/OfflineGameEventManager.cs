@@ -53,6 +53,10 @@ public partial class OfflineGameEventManager : GameEventManager
         {
             events.Add(playerCar.FindEventByType(offlineEvent.Key) ?? new GameEvent(CreateEvent(offlineEvent.Key, offlineEvent.Value)));
         }
+        // The career is raced in the classes and tiers of the player's career stage: stage n in
+        // car class level n, the licence CareerView shows for it.
+        GameEvent career = events.First(e => e.Type == EventType.CAREER);
+        career.Thrift.CarClassTierRestrictions = ((CarClassLevel)settings.Profile.CareerStage).ToClassTierKeysList();
         // The events the crew's promoter created for the car stay with it.
         events.AddRange(playerCar.Events.Where(e => !OfflineEvents.ContainsKey(e.Type)));
         onSuccess(events, new List<int>());

@@ -151,6 +151,7 @@ public class VMMapScreen : VMHistoryAware
         {
             VMTopCarInfo.Open();
             var dataTopCarInfo = N2ORootContext.GetContext<NDataTopCarInfo>();
+            dataTopCarInfo.SetCar(Settings.Profile.PlayerCars.CurrentCar);
             if (uiManager.IsViewShown<VMCrew>() || uiManager.IsViewShown<VMMechanicCommon>())
             {
                 dataTopCarInfo.SetButtonsJustBack(this);

@@ -8,8 +8,32 @@ public class EventDelegate
 {
     public delegate void Callback();
 
+    /// <summary>An argument of the method: the named field or property of an object, or the object itself.</summary>
+    [System.Serializable]
+    public class Parameter
+    {
+        public Object obj;
+        public string field;
+
+        public Parameter() { }
+        public Parameter(Object obj, string field) { this.obj = obj; this.field = field; }
+
+        public object value
+        {
+            get
+            {
+                if (obj == null || string.IsNullOrEmpty(field)) return obj;
+                var f = obj.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (f != null) return f.GetValue(obj);
+                var p = obj.GetType().GetProperty(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                return p != null ? p.GetValue(obj, null) : null;
+            }
+        }
+    }
+
     [SerializeField] MonoBehaviour mTarget;
     [SerializeField] string mMethodName;
+    [SerializeField] Parameter[] mParameters;
     Callback mCachedCallback;
 
     /// <summary>A one-shot delegate is removed from its list after it has run once.</summary>
@@ -22,26 +46,42 @@ public class EventDelegate
     public MonoBehaviour target { get { return mTarget; } }
     public string methodName { get { return mMethodName; } }
 
+    /// <summary>The method's arguments, one a parameter it takes (none set until given).</summary>
+    public Parameter[] parameters
+    {
+        get
+        {
+            if (mParameters == null && mTarget != null && !string.IsNullOrEmpty(mMethodName))
+            {
+                var m = mTarget.GetType().GetMethod(mMethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                mParameters = new Parameter[m != null ? m.GetParameters().Length : 0];
+                for (int i = 0; i < mParameters.Length; i++) mParameters[i] = new Parameter();
+            }
+            return mParameters;
+        }
+    }
+
     public bool isValid { get { return mCachedCallback != null || (mTarget != null && !string.IsNullOrEmpty(mMethodName)); } }
     public bool isEnabled { get { return mCachedCallback != null || (mTarget != null && mTarget.enabled); } }
 
     public void Set(Callback call) { mCachedCallback = call; mTarget = call != null ? call.Target as MonoBehaviour : null; mMethodName = call != null ? call.Method.Name : null; }
-    public void Set(MonoBehaviour target, string methodName) { mTarget = target; mMethodName = methodName; mCachedCallback = null; }
+    public void Set(MonoBehaviour target, string methodName) { mTarget = target; mMethodName = methodName; mParameters = null; mCachedCallback = null; }
 
     public bool Execute()
     {
         if (mCachedCallback != null) { mCachedCallback(); return true; }
         if (mTarget != null && !string.IsNullOrEmpty(mMethodName))
         {
-            var m = mTarget.GetType().GetMethod(mMethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null);
+            int count = mParameters != null ? mParameters.Length : 0;
+            var m = System.Array.Find(mTarget.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic), x => x.Name == mMethodName && x.GetParameters().Length == count);
             if (m == null) return false;
-            m.Invoke(mTarget, null);
+            m.Invoke(mTarget, count == 0 ? null : System.Array.ConvertAll(mParameters, p => p.value));
             return true;
         }
         return false;
     }
 
-    public void Clear() { mTarget = null; mMethodName = null; mCachedCallback = null; }
+    public void Clear() { mTarget = null; mMethodName = null; mParameters = null; mCachedCallback = null; }
 
     public override bool Equals(object obj)
     {

@@ -11,17 +11,30 @@ public static class Localization
     static string[] mLanguages;
     static int mLanguageIndex = -1;
     static string mLanguage;
+    static bool mLoaded;
 
     /// <summary>Key to its texts, one per known language.</summary>
     public static Dictionary<string, string[]> dictionary
     {
-        get { return mDictionary; }
-        set { mDictionary = value; mLanguageIndex = -1; SelectLanguage(mLanguage); }
+        get { Load(); return mDictionary; }
+        set { mLoaded = true; mDictionary = value; mLanguageIndex = -1; SelectLanguage(mLanguage); }
     }
 
-    public static string[] knownLanguages { get { return mLanguages; } }
+    public static string[] knownLanguages { get { Load(); return mLanguages; } }
 
-    public static List<string> KnownLanguages { get { return mLanguages != null ? new List<string>(mLanguages) : new List<string>(); } }
+    public static List<string> KnownLanguages { get { Load(); return mLanguages != null ? new List<string>(mLanguages) : new List<string>(); } }
+
+    /// <summary>
+    /// Before any table is set, the first use reads the game's "Localization" text asset (a CSV
+    /// table under Resources), as NGUI does.
+    /// </summary>
+    static void Load()
+    {
+        if (mLoaded) return;
+        mLoaded = true;
+        var asset = Resources.Load<TextAsset>("Localization");
+        if (asset != null) LoadCSV(asset.bytes);
+    }
 
     /// <summary>The language texts are taken in; saved in the player preferences under "Language".</summary>
     public static string language
@@ -66,6 +79,7 @@ public static class Localization
     public static bool LoadCSV(byte[] bytes)
     {
         if (bytes == null) return false;
+        mLoaded = true;
         List<List<string>> rows = ReadCSV(Encoding.UTF8.GetString(bytes));
         if (rows.Count == 0 || rows[0].Count < 2) return false;
         mLanguages = rows[0].GetRange(1, rows[0].Count - 1).ToArray();
@@ -119,6 +133,7 @@ public static class Localization
     public static string Get(string key)
     {
         if (string.IsNullOrEmpty(key)) return key;
+        Load();
         if (mLanguageIndex < 0) SelectLanguage(language);
         string[] vals;
         if (mDictionary.TryGetValue(key, out vals) && mLanguageIndex >= 0 && mLanguageIndex < vals.Length && !string.IsNullOrEmpty(vals[mLanguageIndex]))
@@ -126,5 +141,5 @@ public static class Localization
         return key;
     }
 
-    public static bool Exists(string key) { return key != null && mDictionary.ContainsKey(key); }
+    public static bool Exists(string key) { Load(); return key != null && mDictionary.ContainsKey(key); }
 }

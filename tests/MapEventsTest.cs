@@ -42,4 +42,28 @@ public class MapEventsTest
 		Assert.That(events.Count, Is.EqualTo(0));
 		Assert.That(profile.PlayerCars.CurrentCar.Events, Is.Empty);
 	}
+
+	[Test]
+	public void TheCareerIsRacedInTheClassOfThePlayersCareerStage()
+	{
+		var settings = new OfflineSettings();
+		settings.Cars.AddCar(new EVTELIX.Cars.Car(new Car { Id = 1, Class = CarClass.FUN, Tier = Tier.STREET }));
+		var profile = new EVTELIX.Profile(settings, 7);
+		profile.PlayerCars.Update(new EVTELIX.Network.Thrift.Model.PlayerCars { CurrentCarId = 11, Items = new List<PlayerCar> { new PlayerCar { Id = 11, CarId = 1 } } });
+		settings.Profile = profile;
+		DependencyInjector.ReplaceComponent<Settings>(settings);
+		var manager = new OfflineGameEventManager();
+		DependencyInjector.InjectObject(manager);
+
+		// Stage 1 is raced in class level D, the street fun cars, which the player has.
+		manager.LoadEventsForCurrentCar();
+		var career = profile.PlayerCars.CurrentCar.FindEventByType(EventType.CAREER);
+		Assert.That(profile.PlayerCars.ContainsCarOfAnyClassAndTier(career.CarClassTierRestrictions), Is.True);
+
+		// Stage 2 wants the race fun cars (D_C), which he has not.
+		profile.CareerStage = 1;
+		manager.LoadEventsForCurrentCar();
+		Assert.That(career.CarClassTierRestrictions, Is.EqualTo(new[] { new CarClassTier { Tier = Tier.RACE, CarClass = CarClass.FUN } }));
+		Assert.That(profile.PlayerCars.ContainsCarOfAnyClassAndTier(career.CarClassTierRestrictions), Is.False);
+	}
 }

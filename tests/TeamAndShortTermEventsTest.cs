@@ -190,10 +190,7 @@ public class TeamTournamentFromTheMapTest : StartedGame
 		var uiManager = DependencyInjector.Resolve<UIManager>();
 		uiManager.GetScreen<FirstCarController>().OnOkPressed();
 		UnityEngine.Engine.Run(2f);
-		uiManager.GetScreen<VMGarageMain>().Map();
-		UnityEngine.Engine.Run(6f);
-		uiManager.GetScreen<VMSimpleMessagePopup>().OnOkPressed();
-		UnityEngine.Engine.Run(1f);
+		OpenTheMap();
 		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.CLAN_TOURNAMENT);
 		UnityEngine.Engine.Run(2f);
 		uiManager.GetScreen<MapBriefingClanTournamentController>().OpenClanRaceStandings();

@@ -91,6 +91,9 @@ public class TuningScreenController : NguiScreenController
 		// Runs every time the screen is shown, including when returning from the other tuning
 		// screens.
 		this.contextTuning.ResetToCurrent();
+		// The top bar shows the car and just its back button, this screen's back (as VMTuning).
+		VMTopCarInfo.Open();
+		NDataTopCarInfo.SetButtonsJustBack().SetCar(this.settings.Profile.PlayerCars.CurrentCar);
 		WindowHistory.Push(this.GetType());
 		this.uiManager.HideLoading(null, true);
 	}

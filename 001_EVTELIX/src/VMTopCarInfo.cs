@@ -68,6 +68,22 @@ public class VMTopCarInfo : ViewModelAbstract
 	}
 
 	/// <summary>
+	/// The bar's back button: the shown screens below take it as their back button's press.
+	/// </summary>
+	public void Back()
+	{
+		foreach (BaseScreenController screen in FindObjectsOfType<BaseScreenController>())
+		{
+			if (screen == this || !screen.ControlMessageReceiverActive)
+				continue;
+			if (screen is ScreenController)
+				((ScreenController)screen).OnBackPressed();
+			else if (screen is ViewModelAbstract)
+				((ViewModelAbstract)screen).OnBackPressed();
+		}
+	}
+
+	/// <summary>
 	/// Points the player at the upgrades button when new upgrades were unlocked.
 	/// </summary>
 	public void ShowUpgradesTooltip()

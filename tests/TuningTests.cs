@@ -38,7 +38,8 @@ public class TuningTests : StartedGame
 		finalDrive.ValueCurrent.Value = edited;
 		Assert.IsTrue(tuning.IsAnyChanged);
 
-		screen.OnBackPressed();
+		// The top bar's back is the tuning screen's.
+		uiManager.GetScreen<VMTopCarInfo>().Back();
 		Engine.Run(1f);
 		uiManager.GetScreen<Alert>().OnPositivePressed();
 		Engine.Run(3f);

@@ -16,11 +16,7 @@ public class CrewScreensTests : StartedGame
 	[SetUp]
 	public void LogIn()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		uiManager = NewPlayerInTheGarage();
 		Settings.Profile.PremiumFunds = 100;
 	}
 

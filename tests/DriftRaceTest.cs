@@ -16,11 +16,7 @@ public class DriftRaceTest : StartedGame
 	[Test]
 	public void DriftFromTheBriefingScoresAndShowsItsResult()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 
 		// The map's drift pin, and Race.
 		OpenTheMap();

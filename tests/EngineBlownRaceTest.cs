@@ -13,11 +13,7 @@ public class EngineBlownRaceTest : StartedGame
 	[Test]
 	public void BlownEngineEndsTheRaceAndStaysBlown()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 
 		uiManager.GetScreen<VMGarageMain>().Upgrade();
 		Engine.Run(1f);

@@ -15,11 +15,7 @@ public class GameEventRaceTest : StartedGame
 	[Test]
 	public void TrainingDragRaceRunsToTheResultScreen()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 
 		var events = DependencyInjector.Resolve<GameEventManager>();
 		events.LoadEventsForCurrentCar();
@@ -85,11 +81,7 @@ public class GameEventRaceTest : StartedGame
 	[Test]
 	public void CareerFromTheMapIsLostInFirstAndWonShifting()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 		OpenTheMap();
 		GameEvent career = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.CAREER);
 		foreach (bool shift in new[] { false, true })
@@ -122,11 +114,7 @@ public class GameEventRaceTest : StartedGame
 	[Test]
 	public void CareerShiftedToTopGearAtTheLaunchStalls()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 		OpenTheMap();
 		RaceTheCareer(uiManager);
 		RunUntil(() => Object.FindObjectOfType<GameEventRace>(), 20f);

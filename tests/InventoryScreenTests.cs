@@ -15,11 +15,7 @@ public class InventoryScreenTests : StartedGame
 	[SetUp]
 	public void LogIn()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		uiManager = NewPlayerInTheGarage();
 	}
 
 	private VMNewStorage OpenInventory()

@@ -100,11 +100,6 @@ public class LocalNotificationTests : StartedGame
 		Start();
 		PassTutorial();
 		Assert.IsInstanceOf<AndroidLocalNotificationService>(DependencyInjector.Resolve<LocalNotificationService>());
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
-		return uiManager;
+		return NewPlayerInTheGarage();
 	}
 }

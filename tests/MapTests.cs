@@ -12,11 +12,7 @@ public class MapTests : StartedGame
 	[Test]
 	public void MapShowsAPinPerEventAndAPressedPinSelectsItsEvent()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 		uiManager.GetScreen<VMGarageMain>().Map();
 		Engine.Run(6f);
 

@@ -15,11 +15,7 @@ public class PrizeBoxTests : StartedGame
 	[Test]
 	public void ClaimedRewardOpensTheWonPrizeBox()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 		// The player won a basic box, which waits closed in his profile.
 		Settings.Profile.Thrift.PrizeBoxes = new List<PrizeBox> { new PrizeBox { Id = 1, Type = PrizeBoxType.BASIC } };
 		var won = new Prize { PrizeBoxes = new List<PrizePrizeBox> { new PrizePrizeBox { Type = PrizeBoxType.BASIC, amount = 1 } } };
@@ -42,11 +38,7 @@ public class PrizeBoxTests : StartedGame
 	[Test]
 	public void TheFreeGiftIsAPrizeBoxAndTheNextOneWaits()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 		var gifts = DependencyInjector.Resolve<GiftsManager>();
 		Assert.LessOrEqual(gifts.GetCooldown(PrizeBoxType.BASIC).Value, 0);
 		Assert.Greater(gifts.GetCooldown(PrizeBoxType.PRO).Value, 0);

@@ -12,11 +12,7 @@ public class ProfileShortTests : StartedGame
 	[Test]
 	public void PlayerHidesHisOwnCardFromTheGarage()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 		Settings.Profile.PremiumFunds = 100;
 
 		uiManager.GetScreen<VMGarageMain>().Profile();

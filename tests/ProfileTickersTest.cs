@@ -18,11 +18,7 @@ public class ProfileTickersTest : StartedGame
 		// The language asset: the achievement's texts and the likes line.
 		Localization.LoadCSV(Encoding.UTF8.GetBytes("KEY,English\nCAR_EACH_CLASS_OF_RACE-1-name,Racer\nCAR_EACH_CLASS_OF_RACE-1-descafter,Won a race\nlabelLikesCount,{0} new likes\n"));
 		Localization.language = "English";
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 		Assert.IsNotNull(uiManager.GetScreen<VMGarageMain>());
 
 		var profile = Settings.Profile;

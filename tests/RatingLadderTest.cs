@@ -12,11 +12,7 @@ public class RatingLadderTest : StartedGame
 	[Test]
 	public void TwoDistancesPickedOnTheBriefingAreRaced()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 		OpenTheMap();
 		GameEvent ladder = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.RATING_LADDER);
 

@@ -12,11 +12,7 @@ public class RealtimeDragRaceTest : StartedGame
 	[Test]
 	public void SearchBetsRaceAndResultAgainstTheBot()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 
 		// The map's realtime pin, its briefing (the offline status: the eighth mile), and Race.
 		OpenTheMap();

@@ -13,11 +13,7 @@ public class RumbleRaceTest : StartedGame
 	[Test]
 	public void EnterRaceAndSeeTheGroupsResults()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 
 		int gold = Settings.Profile.PremiumFunds;
 		var screen = uiManager.Open<RandomRumbleScreen>();

@@ -52,11 +52,7 @@ public class SeasonStandingsTest : StartedGame
 	[Test]
 	public void RankingsFromTheMapShowTheLeaderboardAnswer()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 		uiManager.GetScreen<VMGarageMain>().Map();
 		Engine.Run(6f);
 		uiManager.GetScreen<MapMainScreenController>().Rankings();

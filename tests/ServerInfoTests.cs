@@ -21,11 +21,7 @@ public class ServerInfoTests : StartedGame
 	[Test]
 	public void PopupShowsAPageForEachPageOfItsXml()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 
 		var popup = uiManager.Open<ServerInfoPopupScreen>();
 		Engine.Run(0.5f);

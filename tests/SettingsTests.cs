@@ -15,11 +15,7 @@ public class SettingsTests : StartedGame
 	[Test]
 	public void SettingsChangeUnitsSoundQualityAndLanguageAndAreSaved()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 
 		var screen = uiManager.Open<SettingsController>();
 		Engine.Run(1f);

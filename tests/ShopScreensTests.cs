@@ -16,11 +16,7 @@ public class ShopScreensTests : StartedGame
 	[SetUp]
 	public void LogInToTheGarage()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		uiManager = NewPlayerInTheGarage();
 		Assert.IsNotNull(uiManager.GetScreen<VMGarageMain>());
 	}
 

@@ -50,6 +50,20 @@ public abstract class StartedGame
 	}
 
 	/// <summary>
+	/// The new player past the tutorial: his profile made (the no-profile screen's new player) and
+	/// his first car taken, in the garage.
+	/// </summary>
+	protected static UIManager NewPlayerInTheGarage()
+	{
+		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
+		Engine.Run(2f);
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.GetScreen<FirstCarController>().OnOkPressed();
+		Engine.Run(2f);
+		return uiManager;
+	}
+
+	/// <summary>
 	/// What the host's Program does: the scene and prefab tables, the start scene, frames.
 	/// </summary>
 	protected void Start()

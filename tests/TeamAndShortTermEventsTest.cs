@@ -65,11 +65,7 @@ public class TeamTournamentFromTheMapTest : StartedGame
 	[Test]
 	public void MemberRegistersRacesAndSeesTheStandings()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		UnityEngine.Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		UnityEngine.Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 		uiManager.GetScreen<VMGarageMain>().Map();
 		UnityEngine.Engine.Run(6f);
 		var map = uiManager.GetScreen<MapMainScreenController>();
@@ -140,11 +136,7 @@ public class TeamTournamentFromTheMapTest : StartedGame
 	[Test]
 	public void ShortTermLeaderboardPlacesARaceOfIt()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		UnityEngine.Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		UnityEngine.Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 		uiManager.GetScreen<VMGarageMain>().Map();
 		UnityEngine.Engine.Run(6f);
 		// The map presents the car's short-term leaderboard once, with its description; then its pin.
@@ -185,11 +177,7 @@ public class TeamTournamentFromTheMapTest : StartedGame
 	[Test]
 	public void ClanStandingsShowTheCarsPointsAndTheTournamentsTimeLeft()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		UnityEngine.Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		UnityEngine.Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 		OpenTheMap();
 		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.CLAN_TOURNAMENT);
 		UnityEngine.Engine.Run(2f);

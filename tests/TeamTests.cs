@@ -31,11 +31,7 @@ public class TeamTests : StartedGame
 	[Test]
 	public void PlayerFindsTeamsJoinsOneWritesInItsChatAndLeaves()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		UnityEngine.Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		UnityEngine.Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 		uiManager.GetScreen<VMGarageMain>().Map();
 		UnityEngine.Engine.Run(6f);
 		uiManager.GetScreen<MapMainScreenController>().JoinTeam();

@@ -14,11 +14,7 @@ public class TuningTestRunTests : StartedGame
 	[Test]
 	public void TestRunWithTheEditedGearboxIsRecorded()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 		Settings.Profile.Locks.UnlockedContent = new Thrift.Collections.THashSet<UnlockableContent> { UnlockableContent.GEARBOX_TUNING };
 		uiManager.GetScreen<VMGarageMain>().Upgrade();
 		Engine.Run(1f);

@@ -14,11 +14,7 @@ public class TuningTests : StartedGame
 	[Test]
 	public void EditedFinalDriveIsSavedOnConfirmedBack()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 		var locks = Settings.Profile.Locks;
 		if (locks.UnlockedContent == null)
 			locks.UnlockedContent = new Thrift.Collections.THashSet<UnlockableContent>();
@@ -49,11 +45,7 @@ public class TuningTests : StartedGame
 	[Test]
 	public void APresetSavedInASlotLoadsBackFromThatSlot()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 		uiManager.GetScreen<VMGarageMain>().Upgrade();
 		Engine.Run(1f);
 		uiManager.GetScreen<VMUpgradeCategories>().OpenTuning();

@@ -19,11 +19,7 @@ public class UINavigationTest : StartedGame
 	[Test]
 	public void ArrowsMoveTheHighlightAndThePadsAPressesIt()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 		N2OUINavigationRoot root = N2OUINavigationRoot.Instance;
 		// The UI root's own, not one made on demand.
 		Assert.IsNotNull(root.GetComponent<UIRoot>());

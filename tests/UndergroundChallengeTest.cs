@@ -13,11 +13,7 @@ public class UndergroundChallengeTest : StartedGame
 	[Test]
 	public void FourWinsCompleteTheChallengeAndShowItsPrize()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 		OpenTheMap();
 		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.UNDERGROUND_CHALLENGE);
 		Engine.Run(2f);

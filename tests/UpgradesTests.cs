@@ -14,11 +14,7 @@ public class UpgradesTests : StartedGame
 	[Test]
 	public void InstallsTheFirstItemOfACategoryAndRemovesIt()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 
 		uiManager.GetScreen<VMGarageMain>().Upgrade();
 		Engine.Run(1f);
@@ -59,11 +55,7 @@ public class UpgradesTests : StartedGame
 	[Test]
 	public void ABlueprintBoughtOnTheMarketIsListedAndSold()
 	{
-		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);
-		Engine.Run(2f);
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<FirstCarController>().OnOkPressed();
-		Engine.Run(2f);
+		var uiManager = NewPlayerInTheGarage();
 		uiManager.GetScreen<VMGarageMain>().Upgrade();
 		Engine.Run(1f);
 		uiManager.GetScreen<VMUpgradeCategories>().OpenUpgrades(UpgradeCategory.ENGINE);

@@ -7,7 +7,8 @@ using UnityEngine.SceneManagement;
 /// Jobs 4 to 6 through the started game: a forgotten password is asked for by name or e-mail
 /// (too short a name is refused first); the profile screen's account page lists the other stored
 /// profile and switches to it, which logs it in and goes to the lobby; the garage's own card
-/// shows the player and leads to the account page, where the name and password are changed.
+/// shows the player and leads to the account page, where the name and password are changed and
+/// Facebook is linked and unlinked.
 /// </summary>
 public class ProfileAccountTests : StartedGame
 {
@@ -100,6 +101,25 @@ public class ProfileAccountTests : StartedGame
 		Assert.AreEqual("Lobby", SceneManager.GetActiveScene().name);
 		Assert.IsNotNull(uiManager.GetScreen<ProfileScreen>());
 		Assert.IsNull(uiManager.GetScreen<LoadingScreenBaseController>());
+	}
+
+	[Test]
+	public void FacebookIsLinkedAndUnlinkedOnTheAccountPage()
+	{
+		var uiManager = NewPlayerInTheGarage();
+		uiManager.GetScreen<VMGarageMain>().Profile();
+		Engine.Run(1f);
+		uiManager.GetScreen<ProfileShortController>().ChangeProfile();
+		Engine.Run(1f);
+		var page = uiManager.GetScreen<ProfileSelectController>().GetComponentInChildren<ProfileEditSwitchPage>();
+
+		page.OnLogInOutFacebookPressed();
+		Engine.Run(1f);
+		Assert.IsNull(uiManager.GetScreen<Alert>());
+		Assert.IsTrue(Settings.Profile.IsConnectedToFacebook);
+		page.OnLogInOutFacebookPressed();
+		Engine.Run(1f);
+		Assert.IsFalse(Settings.Profile.IsConnectedToFacebook);
 	}
 
 	private static T Field<T>(object owner, string name)

@@ -200,7 +200,7 @@ public class ShopScreensTests : StartedGame
 	}
 
 	[Test]
-	public void ThePreviewFreesTheCameraAndItsShareNeedsAFacebookLogin()
+	public void ThePreviewFreesTheCameraAndItsSharePostsTheScreenshot()
 	{
 		var tint = OpenTint();
 		var environment = DependencyInjector.Resolve<EnvironmentManager>().GetEnvironment<CustomizationEnvironment>();
@@ -211,11 +211,12 @@ public class ShopScreensTests : StartedGame
 		Assert.IsFalse(((VMTintContext)tint.Context).PlaceCamera);
 		Assert.IsFalse(environment.viewCarController.enabled);
 
-		// Sharing the screenshot needs a Facebook login, which no one has here: the error is
-		// shown and the preview takes presses again.
+		// The share signs in to Facebook and posts the screenshot; the preview takes presses again.
+		int photos = Facebook.Unity.FB.Photos.Count;
 		preview.OnSharePressed();
 		Engine.Run(1f);
-		Assert.IsNotNull(uiManager.GetScreen<Alert>());
+		Assert.IsNull(uiManager.GetScreen<Alert>());
+		Assert.AreEqual(photos + 1, Facebook.Unity.FB.Photos.Count);
 		Assert.IsFalse(preview.InputLocked);
 
 		preview.OnBackPressed();

@@ -1,10 +1,11 @@
 using System;
 using EVTELIX.Network.N2OServices;
+using Facebook.Unity;
 using UnityEngine;
 
 /// <summary>
 /// The player's Facebook account: sign-in, the fan page and sharing screenshots. It goes through
-/// the Facebook SDK, and where the SDK has signed no one in, each request fails with a
+/// the Facebook SDK, and where the SDK signs no one in or refuses a post, the request fails with a
 /// FacebookException.
 /// </summary>
 public class FacebookClient
@@ -20,15 +21,22 @@ public class FacebookClient
 	/// </summary>
 	public virtual void Login(Action<string, string> onSuccess)
 	{
-		throw new FacebookException("Facebook login failed: not signed in");
+		FB.LogInWithPublishPermissions(new[] { "publish_actions" }, result =>
+		{
+			if (result.AccessToken == null)
+			{
+				throw new FacebookException("Facebook login failed: " + result.Error);
+			}
+			onSuccess(result.AccessToken.UserId, result.AccessToken.TokenString);
+		});
 	}
 
 	/// <summary>
-	/// Signs the device out of Facebook. The SDK here signs no one in, so no session is left to
-	/// end.
+	/// Signs the device out of Facebook.
 	/// </summary>
 	public virtual void Logout()
 	{
+		FB.LogOut();
 	}
 
 	public void OpenFanPage()
@@ -44,7 +52,14 @@ public class FacebookClient
 	{
 		try
 		{
-			Login((userId, accessToken) => onSuccess.Fire());
+			Login((userId, accessToken) => FB.PostPhoto(screenshot, result =>
+			{
+				if (!string.IsNullOrEmpty(result.Error))
+				{
+					throw new FacebookException("Facebook share failed: " + result.Error);
+				}
+				onSuccess.Fire();
+			}));
 		}
 		catch (FacebookException e)
 		{

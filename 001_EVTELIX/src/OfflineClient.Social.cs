@@ -1,14 +1,43 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using EVTELIX.Network.Thrift.Model;
 using Thrift.Collections;
 using Profile = EVTELIX.Profile;
 
 /// <summary>
-/// OfflineClient's answer to a like of the game's social pages.
+/// OfflineClient's answers to a like of the game's social pages and to a login by a social account.
 /// </summary>
 public partial class OfflineClient
 {
+	/// <summary>
+	/// A login by the device's Facebook or Google Play account logs in to the stored profile linked
+	/// to that account; with none linked, a new player is registered and linked to it. Other logins
+	/// go as the client sends them.
+	/// </summary>
+	public override void Login(LoginRequest request, Action<long, byte[], bool, string> onSuccess, Action<Exception> onFailure, Action<LoginRequest, Action<long, byte[], bool, string>, Action<Exception>> onPrivacyPolicyError)
+	{
+		bool facebook = request.__isset.facebookAccessToken;
+		if (!facebook && !request.__isset.googlePlayId)
+		{
+			base.Login(request, onSuccess, onFailure, onPrivacyPolicyError);
+			return;
+		}
+		Profile linked = settings_.Profiles.FirstOrDefault(p => facebook ? p.IsConnectedToFacebook : p.IsConnectedToGoogle);
+		if (linked == null)
+		{
+			RegisterPlayerAndLogin((userId, passwordHash, newProfile, version) =>
+			{
+				settings_.Profile.IsConnectedToFacebook = facebook;
+				settings_.Profile.IsConnectedToGoogle = !facebook;
+				onSuccess(userId, passwordHash, newProfile, version);
+			}, onFailure, false);
+			return;
+		}
+		StartSession(linked.Id);
+		onSuccess(linked.Id, linked.PasswordHash, false, string.Empty);
+	}
+
 	/// <summary>
 	/// The first like of a network pays its reward from the game config; the network joins the
 	/// profile's likes. A second like of it changes nothing.

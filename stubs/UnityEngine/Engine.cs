@@ -142,6 +142,7 @@ namespace UnityEngine
             endOfFrame.Clear();
             Resources.Forget();
             PlayerPrefs.Forget();
+            Social.Forget();
             Time.timeScale = 1f;
             AudioListener.volume = 1f;
         }

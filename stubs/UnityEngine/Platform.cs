@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: the platform around the game. The device is a plain one with no
 // store services: the Java side answers from a small table of what such a device reports, and the
-// platform's social services report that nobody is signed in.
+// platform's social services sign in the device's own made-up player when asked.
 using System;
 using System.Collections.Generic;
 
@@ -117,16 +117,20 @@ namespace UnityEngine
 {
     public static class Social
     {
+        // The device's own player, a made-up account named after the device: signed in once asked.
         class LocalUser : SocialPlatforms.ILocalUser
         {
-            public bool authenticated { get { return false; } }
-            public string userName { get { return ""; } }
-            public string id { get { return "0"; } }
-            public void Authenticate(Action<bool> callback) { callback(false); }
+            public bool authenticated { get; private set; }
+            public string userName { get { return authenticated ? "Player" : ""; } }
+            public string id { get { return authenticated ? "device-" + SystemInfo.deviceUniqueIdentifier : "0"; } }
+            public void Authenticate(Action<bool> callback) { authenticated = true; callback(true); }
         }
-        public static SocialPlatforms.ILocalUser localUser { get; } = new LocalUser();
+        public static SocialPlatforms.ILocalUser localUser { get; private set; } = new LocalUser();
 
-        // Nobody is signed in: the platform lists no achievements, takes no reports and shows no UI.
+        /// <summary>A new process: nobody signed in yet.</summary>
+        internal static void Forget() { localUser = new LocalUser(); }
+
+        // The platform holds no achievements for the game: it lists none, takes no reports and shows no UI.
         public static void LoadAchievements(Action<SocialPlatforms.IAchievement[]> callback) { callback(new SocialPlatforms.IAchievement[0]); }
         public static void ReportProgress(string achievementID, double progress, Action<bool> callback) { callback(false); }
         public static void ShowAchievementsUI() { }

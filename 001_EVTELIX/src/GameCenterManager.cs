@@ -16,7 +16,7 @@ public class GameCenterManager
 
 	public bool IsAuthenticated
 	{
-		get { return Social.localUser.authenticated; }
+		get { return Application.platform == RuntimePlatform.IPhonePlayer && Social.localUser.authenticated; }
 	}
 
 	/// <summary>

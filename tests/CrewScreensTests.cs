@@ -161,7 +161,7 @@ public class CrewScreensTests : StartedGame
 	}
 
 	[Test]
-	public void GarageRepairsTheBlownEngineForItsCost()
+	public void GarageRepairsTheBlownEngineForItsCostAndTheCashMissingForGold()
 	{
 		var car = Settings.Profile.PlayerCars.CurrentCar;
 		car.EngineBlown = true;
@@ -172,6 +172,19 @@ public class CrewScreensTests : StartedGame
 		Engine.Run(2f);
 		Assert.IsFalse(Settings.Profile.PlayerCars.CurrentCar.EngineBlown);
 		Assert.AreEqual(700, Settings.Profile.Funds);
+
+		// Short of cash: the not-enough-funds dialog's OK pays the missing 200 with gold at the
+		// car's price rate.
+		car.EngineBlown = true;
+		Settings.Profile.Funds = 100;
+		uiManager.GetScreen<VMGarageMain>().Repair();
+		Engine.Run(1f);
+		uiManager.GetScreen<VMNotEnoughFunds>().OnOkClicked();
+		Engine.Run(2f);
+		Price carPrice = car.StockCar.PurchasePrice;
+		Assert.IsFalse(Settings.Profile.PlayerCars.CurrentCar.EngineBlown);
+		Assert.AreEqual(0, Settings.Profile.Funds);
+		Assert.AreEqual(100 - (int)System.Math.Ceiling(200.0 * carPrice.PremiumAmount / carPrice.Amount), Settings.Profile.PremiumFunds);
 	}
 
 	[Test]

@@ -52,6 +52,30 @@ public class ProfileAccountTests : StartedGame
 	}
 
 	[Test]
+	public void AProfileRemovedOnTheAccountPageStaysRemovedOnTheNextStart()
+	{
+		var loginManager = DependencyInjector.Resolve<LoginManager>();
+		loginManager.RegisterPlayerAndLogin(null);
+		long first = Settings.Profile.Id;
+		loginManager.RegisterPlayerAndLogin(null);
+		Engine.Run(2f);
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		uiManager.LoadScene<ProfileScreen>(SceneName.Lobby, screen => screen.Init(ProfileScreen.StartingTab.ProfileEditSwitch));
+		Engine.Run(2f);
+		var page = UnityEngine.Object.FindObjectsOfType<ProfileEditSwitchPage>().First(p => p.gameObject.activeInHierarchy);
+
+		page.OnRemoveProfilePressed(page.GetComponentsInChildren<ProfileItemController>(false).Single());
+		Engine.Run(0.5f);
+		uiManager.GetScreen<Alert>().OnPositivePressed();
+		Engine.Run(1f);
+		Assert.IsNull(Settings.GetProfile(first));
+
+		Start();
+		Assert.IsNull(Settings.GetProfile(first));
+		Assert.AreEqual(1, Settings.Profiles.Count());
+	}
+
+	[Test]
 	public void OwnCardLeadsToTheAccountPageWhereNameAndPasswordChange()
 	{
 		var uiManager = DependencyInjector.Resolve<UIManager>();

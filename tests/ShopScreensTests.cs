@@ -56,6 +56,14 @@ public class ShopScreensTests : StartedGame
 		Engine.Run(1f);
 		var rename = uiManager.GetScreen<RenameCarController>();
 		Assert.IsNotNull(rename);
+		// A name of other characters than letters, digits, spaces and "_-." is refused.
+		rename.GetComponentInChildren<UIInput>(true).value = "B@d!<>";
+		rename.OnOkPressed();
+		Engine.Run(1f);
+		Assert.AreEqual("labelCarNameInvalidCharacters", uiManager.GetScreen<Alert>().Message);
+		uiManager.GetScreen<Alert>().OnPositivePressed();
+		Engine.Run(1f);
+		Assert.AreEqual(cars, Settings.Profile.PlayerCars.Count);
 		rename.GetComponentInChildren<UIInput>(true).value = "My racer";
 		rename.OnOkPressed();
 		Engine.Run(3f);
@@ -197,6 +205,19 @@ public class ShopScreensTests : StartedGame
 		Assert.AreEqual(Color.red.ColorToInt(), customization.Parts[CarPart.ALL].Color);
 		Assert.AreEqual(funds, Settings.Profile.Funds);
 		Assert.AreEqual(0, manager.ActionsCount);
+
+		// The purchase's answer changes the profile's funds only: the rest is kept, and the
+		// garage opens on it.
+		Assert.IsNotNull(Settings.Profile.InventoryItems);
+		Assert.IsNotNull(Settings.Profile.Locks);
+		paint.OnBackPressed();
+		Engine.Run(1f);
+		tint.OnBackPressed();
+		Engine.Run(1f);
+		uiManager.GetScreen<VMCustomizationMain>().OnBackPressed();
+		Engine.Run(3f);
+		Assert.AreEqual("Garage", SceneManager.GetActiveScene().name);
+		Assert.IsNotNull(uiManager.GetScreen<VMGarageMain>());
 	}
 
 	[Test]
@@ -251,6 +272,30 @@ public class ShopScreensTests : StartedGame
 		Assert.AreEqual("Blue Devil", car.Name);
 		Assert.AreEqual("Blue Devil", input.text);
 		Assert.IsNotNull(uiManager.GetScreen<Alert>());
+	}
+
+	[Test]
+	public void ACarShortOfCashTakesGoldForTheMissingCashAndTheTopBarShowsWhatIsLeft()
+	{
+		var shop = OpenShop();
+		EVTELIX.Cars.Car car = DependencyInjector.Resolve<EnvironmentManager>().GetEnvironment<ShopEnvironment>().CurrentStockCar;
+		Settings.Profile.Funds = car.PurchasePrice.Amount - 500;
+		int gold = Settings.Profile.PremiumFunds;
+
+		shop.BuyCar();
+		Engine.Run(1f);
+		UIRootManager.GetView("View-NotEnoughFunds").GetComponent<VMNotEnoughFunds>().OnOkClicked();
+		Engine.Run(1f);
+		uiManager.GetScreen<RenameCarController>().OnOkPressed();
+		Engine.Run(3f);
+
+		Assert.AreEqual(car.Id, Settings.Profile.PlayerCars.CurrentCar.CarId);
+		Assert.AreEqual(0, Settings.Profile.Funds);
+		int goldForCash = (int)System.Math.Ceiling(500.0 * car.PurchasePrice.PremiumAmount / car.PurchasePrice.Amount);
+		Assert.AreEqual(gold - goldForCash, Settings.Profile.PremiumFunds);
+		var topBar = N2ORootContext.GetContext<NDataTopCarInfo>();
+		Assert.AreEqual(0, topBar.Funds);
+		Assert.AreEqual(gold - goldForCash, topBar.FundsPremium);
 	}
 
 	[Test]

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using NUnit.Framework;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -76,8 +77,9 @@ public abstract class StartedGame
 		DependencyInjector.components.Clear();
 		SceneInitializer.OverrideScreenPrefab = null;
 		ViewModelAbstract.HardwareBackLocked = false;
-		// The UI root's caches are static, so a new process starts them empty.
-		foreach (var field in typeof(UIRootManager).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public))
+		// The UI root's caches and shared data contexts are static, so a new process starts them empty.
+		foreach (var field in typeof(UIRootManager).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)
+			.Concat(typeof(N2ORootContext).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)))
 		{
 			if (field.GetValue(null) is System.Collections.IDictionary cache)
 				cache.Clear();

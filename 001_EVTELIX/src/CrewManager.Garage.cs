@@ -8,10 +8,15 @@ using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 public partial class CrewManager {
 
 	/// <summary>
-	/// Repairs the car's blown engine for its repair cost (the price the garage shows is that cost)
-	/// and then calls onRepaired.
+	/// Repairs the car's blown engine for the price the garage passes (its repair cost, or the cash
+	/// the player has and the gold for the cash missing) and then calls onRepaired.
 	/// </summary>
-	public void RepairEngine( EVTELIX.Profile profile, PlayerCar playerCar, Price price, Action onRepaired ) {
-		RepairEngine( onRepaired, playerCar.Id );
+	public virtual void RepairEngine( EVTELIX.Profile profile, PlayerCar playerCar, Price price, Action onRepaired ) {
+		var request = new EngineRepairRequest {Price = price, PlayerCarId = playerCar.Id};
+		client.Send<EngineRepairRequest, EngineRepairResponse>( Operation.ENGINE_REPAIR, request,
+			response => {
+				UpdateReadyMarks();
+				onRepaired();
+			} );
 	}
 }

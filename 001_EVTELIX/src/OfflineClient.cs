@@ -184,6 +184,8 @@ public partial class OfflineClient : Client
         // leaves its cash price unset, and the cash out.
         if (price.__isset.amount) profile.Funds -= price.Amount;
         if (price.__isset.premiumAmount) profile.PremiumFunds -= price.PremiumAmount;
+        eventDispatcher_.FireOnProfileUpdate(profile, profile.Thrift);
+        eventDispatcher_.FireOnProfileAfterUpdate(profile);
         PurchaseCarResponse response = new PurchaseCarResponse();
         response.PlayerCarId = newCar.Id;
         onSuccess.Invoke(response);

@@ -2,7 +2,7 @@ using System;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 using EVTELIX.Network.Thrift.Model;
 
-public class OfflineCrewManager : CrewManager
+public partial class OfflineCrewManager : CrewManager
 {
     [Inject]
     private UIManager uiManager;

@@ -313,8 +313,7 @@ public class VMGarageMain : VMHistoryAware, IControlMessageReceiver, IControlPau
 	
 	public void Repair()
 	{
-		// Lock released by ResetCarView or ReleaseLoading; the not-enough-funds path leaves it set
-		// here.
+		// Lock released by ResetCarView or ReleaseLoading, or by the not-enough-funds dialog's cancel.
 		InputLocked = true;
 		RepairEngine(new Price(){Amount = Settings.Profile.PlayerCars.CurrentCar.ThriftPlayerCar.EngineBlownRepairCost});
 	}
@@ -398,11 +397,11 @@ public class VMGarageMain : VMHistoryAware, IControlMessageReceiver, IControlPau
 		}
 		else
 		{
-			// Works on a clone so the not-enough-funds window receives both the full price and the
-			// reduced one.
+			// Works on a clone, its missing cash turned into gold: the not-enough-funds window shows
+			// the part turned, and its OK repairs for the clone.
 			Price subtractedPrice = price.Clone();
-			subtractedPrice.SubtractMissingToPremiumIfRequired(this.Settings, this.Settings.Profile, this.Settings.Profile.PlayerCars.CurrentCar.StockCar);
-			uiManager.Open<VMNotEnoughFunds>().InitNotEnoughFundsContext(price, subtractedPrice);
+			Price priceToFund = subtractedPrice.SubtractMissingToPremiumIfRequired(this.Settings, this.Settings.Profile, this.Settings.Profile.PlayerCars.CurrentCar.StockCar);
+			uiManager.Open<VMNotEnoughFunds>().InitNotEnoughFundsContext(priceToFund, subtractedPrice, () => DoRepair(subtractedPrice), () => InputLocked = false);
 		}
 	}
 	

@@ -472,8 +472,8 @@ public class VMShopMain: VMHistoryAware
 						price, 
 					() => 
 					{						
-						// The dialog's confirm buys with the price that still has PremiumAmount
-						// zero, after only a premium-funds check.
+						// The conversion changed price in place (the cash the player has, gold for
+						// the rest): the confirm buys with it after a premium-funds check.
 						if (price.IsEnoughPremiumFunds(Settings.Profile))
 							DoBuyCar(price);
 						else

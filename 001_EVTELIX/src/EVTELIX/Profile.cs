@@ -37,11 +37,19 @@ namespace EVTELIX
 		}
 
 		/// <summary>
-		/// Takes the server's record of the profile in place of the one held.
+		/// Takes from the server's record of the profile the fields it sets (its __isset flags);
+		/// the others stay as held.
 		/// </summary>
 		public void Update(Network.Thrift.Model.Profile update)
 		{
-			Thrift = update;
+			object isset = update.__isset;
+			foreach (var flag in isset.GetType().GetFields())
+			{
+				if (!(bool)flag.GetValue(isset))
+					continue;
+				var field = typeof(Network.Thrift.Model.Profile).GetProperty(char.ToUpperInvariant(flag.Name[0]) + flag.Name.Substring(1));
+				field.SetValue(Thrift, field.GetValue(update, null), null);
+			}
 			NewUpgrades.Update(update);
 			NewStorageItems.Update(update);
 		}

@@ -124,6 +124,7 @@ namespace EVTELIX
 			profiles.RemoveAll(p => p.Id == id);
 			if (profile != null && profile.Id == id)
 				profile = null;
+			Persist();
 		}
 
 		/// <summary>

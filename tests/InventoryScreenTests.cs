@@ -139,6 +139,43 @@ public class InventoryScreenTests : StartedGame
 	}
 
 	[Test]
+	public void ALotWithoutAFreeSaleSlotBuysOneAndTheSellPopupShowsTheBlueprintsCashPrice()
+	{
+		var blueprint = GiveBlueprint();
+		var inventory = OpenInventory();
+		inventory.Storage();
+		Engine.Run(1f);
+		Card(inventory.NDataNewStorage.Storage, blueprint.Id).SelectThisMarketItem();
+		inventory.Action2();
+		Engine.Run(1f);
+		var sell = uiManager.GetScreen<VMStorageSell>();
+		Price price = EVTELIX.Upgrade.GetBlueprintSalePrice(Settings.Cars[blueprint.UpgradeBlueprint.CarId], blueprint.UpgradeBlueprint);
+		Assert.AreEqual(price.Amount.ToString(), sell.GetComponentsInChildren<UILabel>(true).Single(label => label.name == "priceLabel").text);
+
+		// A new player holds no sale slot: short of its gold, the lot stays in the storage.
+		int slots = Settings.Profile.MarketPurchasedSlots;
+		Settings.Profile.PremiumFunds = 0;
+		sell.PutOnAuction();
+		Engine.Run(1f);
+		uiManager.GetScreen<VMBuySlotPopup>().OnBuyPressed();
+		Engine.Run(1f);
+		Assert.IsNotNull(uiManager.GetScreen<VMNotEnoughFunds>());
+		Assert.IsTrue(Settings.Profile.InventoryItems.Any(item => item.Id == blueprint.Id));
+		Assert.AreEqual(slots, Settings.Profile.MarketPurchasedSlots);
+		uiManager.GetScreen<VMNotEnoughFunds>().OnBackPressed();
+		Engine.Run(1f);
+
+		Settings.Profile.PremiumFunds = 100;
+		sell.PutOnAuction();
+		Engine.Run(1f);
+		uiManager.GetScreen<VMBuySlotPopup>().OnBuyPressed();
+		Engine.Run(1f);
+		Assert.AreEqual(blueprint.Id, Settings.Profile.MarketItemsOnSale.Single().InventoryItem.Id);
+		Assert.AreEqual(slots + 1, Settings.Profile.MarketPurchasedSlots);
+		Assert.AreEqual(50, Settings.Profile.PremiumFunds);
+	}
+
+	[Test]
 	public void StorageListsItemsSellsOneInstallsAnotherAndTheBankClaimsAPendingOne()
 	{
 		var sold = GiveBlueprint();

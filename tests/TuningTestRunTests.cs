@@ -48,7 +48,8 @@ public class TuningTestRunTests : StartedGame
 		Assert.IsNotNull(uiManager.GetScreen<VMResultScreenStats>());
 		Assert.AreEqual(result.playerStatistics.ClientTime.ToLocalizedSec(3, false), N2ORootContext.GetContext<NDataResults>().PlayerData.PlayerTime);
 		var history = Settings.Profile.GetTuningTestRaces(Settings.Profile.PlayerCars.CurrentCar.Id);
-		Assert.IsNotNull(history.GetBest(Distance.DISTANCE_1_8));
+		// The run's total time is the one its result shows (not -1, the time of a mark not passed).
+		Assert.AreEqual(result.playerStatistics.ClientTime, history.GetBest(Distance.DISTANCE_1_8).GetTime(Distance.DISTANCE_1_8));
 
 		// Back from the result returns to the gearbox tuning, in the garage.
 		result.OnBackPressed();

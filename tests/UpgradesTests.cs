@@ -6,7 +6,8 @@ using UnityEngine;
 /// <summary>
 /// Job 11 through the start's own wiring: from the garage hub the player opens the upgrades of a
 /// category, taps the list's first item, installs it on its unit (paying its price, the car's
-/// figures and rank growing) and takes it off again; a blueprint bought on the market from there
+/// figures and rank growing, the race car's as the data's) and takes it off again; a tyres
+/// upgrade grips the car; a blueprint bought on the market from there
 /// is listed and sold.
 /// </summary>
 public class UpgradesTests : StartedGame
@@ -44,12 +45,34 @@ public class UpgradesTests : StartedGame
 		Assert.AreEqual(rank + item.CarRankAffect, car.CarRank);
 		Assert.Greater(item.CarRankAffect, 0);
 		Assert.Greater(CarFactory.WithUpgrades(car).MaxTorque, torque);
+		// The race car's peak torque is the torque the screen and the data give, counted once.
+		Assert.AreEqual(Mathf.RoundToInt(car.GetActiveUpgradesResult().Torque), CarFactory.WithUpgrades(car).MaxTorque);
 
 		screen.RemoveButtonPressed();
 		Engine.Run(4f);
 		Assert.IsFalse(car.HaveActiveUpgrade(UpgradeCategory.ENGINE, unit));
 		Assert.AreEqual(power, car.Power, 0.001f);
 		Assert.AreEqual(rank, car.CarRank);
+	}
+
+	[Test]
+	public void ATyresUpgradeGripsTheCarAndTheRaceCarsTyres()
+	{
+		var uiManager = NewPlayerInTheGarage();
+		uiManager.GetScreen<VMGarageMain>().Upgrade();
+		Engine.Run(1f);
+		uiManager.GetScreen<VMUpgradeCategories>().OpenUpgrades(UpgradeCategory.TIRES);
+		Engine.Run(1f);
+		var car = Settings.Profile.PlayerCars.CurrentCar;
+		float grip = car.GetActiveUpgradesResult().Grip;
+		Assert.Greater(grip, 0f);
+
+		Press(GameObject.Find("Element-0000"));
+		uiManager.GetScreen<UpgradesScreenController>().InstallButtonPressed();
+		Engine.Run(4f);
+		Assert.Greater(car.GetActiveUpgradesResult().Grip, grip);
+		Assert.Greater(CarFactory.WithUpgrades(car).TyresFrontFrictionMultiplier, car.Details.TyresFrontFrictionMultiplier);
+		Assert.Greater(CarFactory.WithUpgrades(car).TyresRearFrictionMultiplier, car.Details.TyresRearFrictionMultiplier);
 	}
 
 	[Test]

@@ -128,7 +128,8 @@ public class CarFactory
 	/// <summary>
 	/// A copy of the car's data with what its installed upgrades change (the car's figures, see
 	/// PlayerCar.GetActiveUpgradesResult): the torque curve and its peak grown with the torque
-	/// and the power, the mass and the shift delay; a car without upgrades keeps its own data.
+	/// (the power follows from them), the mass, the tyres' grip and the shift delay; a car
+	/// without upgrades keeps its own data.
 	/// </summary>
 	public static CarDetails WithUpgrades(PlayerCar playerCar)
 	{
@@ -137,9 +138,8 @@ public class CarFactory
 			return details;
 		var stock = EVTELIX.Upgrades.UpgradeResult.For(playerCar.StockCar);
 		var active = playerCar.GetActiveUpgradesResult();
-		float power = Ratio(active.Power, stock.Power);
 		var upgraded = details.Clone();
-		upgraded.MaxTorque = (short)Mathf.RoundToInt(details.MaxTorque * Ratio(active.Torque, stock.Torque) * power);
+		upgraded.MaxTorque = (short)Mathf.RoundToInt(details.MaxTorque * Ratio(active.Torque, stock.Torque));
 		if (details.TorqueCurveSamples != null)
 		{
 			upgraded.TorqueCurveSamples = new List<TorqueCurveSample>();
@@ -147,10 +147,12 @@ public class CarFactory
 			{
 				TorqueCurveSample sample = details.TorqueCurveSamples[i];
 				float torque = i < active.TorqueCurve.Count && i < stock.TorqueCurve.Count ? Ratio(active.TorqueCurve[i].Torque, stock.TorqueCurve[i].Torque) : 1f;
-				upgraded.TorqueCurveSamples.Add(new TorqueCurveSample { Rpm = sample.Rpm, Torque = (short)Mathf.RoundToInt(sample.Torque * torque * power) });
+				upgraded.TorqueCurveSamples.Add(new TorqueCurveSample { Rpm = sample.Rpm, Torque = (short)Mathf.RoundToInt(sample.Torque * torque) });
 			}
 		}
 		upgraded.Mass = (short)Mathf.RoundToInt(details.Mass * Ratio(active.Weight, stock.Weight));
+		upgraded.TyresFrontFrictionMultiplier = Mathf.RoundToInt(details.TyresFrontFrictionMultiplier * Ratio(active.Grip, stock.Grip));
+		upgraded.TyresRearFrictionMultiplier = Mathf.RoundToInt(details.TyresRearFrictionMultiplier * Ratio(active.Grip, stock.Grip));
 		upgraded.GearShiftingDelay = Mathf.RoundToInt(details.GearShiftingDelay * Ratio(active.ShiftTimeInMillis, stock.ShiftTimeInMillis));
 		return upgraded;
 	}

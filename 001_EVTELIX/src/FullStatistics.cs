@@ -38,7 +38,7 @@ public class FullStatistics : MonoBehaviour
 	/// <summary>Launch, gear changes and nitro, in the order they happened.</summary>
 	public List<SwitchData> SwitchDataList { get; } = new List<SwitchData>();
 
-	/// <summary>The moment the car passed each timing mark shorter than the race.</summary>
+	/// <summary>The moment the car passed each timing mark on the way, and the finish's mark.</summary>
 	public Dictionary<Distance, SwitchData> DistanceData { get; } = new Dictionary<Distance, SwitchData>();
 
 	/// <summary>Race time as the server counts it; the measured time until the server answers.</summary>
@@ -157,6 +157,10 @@ public class FullStatistics : MonoBehaviour
 		Finished = true;
 		ClientTime = time;
 		Time = time;
+		// The mark the track is long (the race's total time; the marks on the way are short of it).
+		foreach (Distance mark in Enum.GetValues(typeof(Distance)))
+			if (mark.Meters() > 0f && Mathf.Approximately(mark.Meters(), TrackLength))
+				DistanceData[mark] = NewSwitch(SwitchType.GEAR, Grade.NONE, time, TrackLength);
 	}
 
 	/// <summary>The time at a timing mark, or "N/A" when the car never passed it.</summary>

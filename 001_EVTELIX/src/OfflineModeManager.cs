@@ -298,6 +298,7 @@ public class OfflineModeManager
 			},
 			TyresFrontWidth = 215, TyresFrontProfile = 45, TyresFrontDiam = 17,
 			TyresRearWidth = 215, TyresRearProfile = 45, TyresRearDiam = 17,
+			TyresFrontFrictionMultiplier = EVTELIX.Upgrades.ToFixedFloat(1f), TyresRearFrictionMultiplier = EVTELIX.Upgrades.ToFixedFloat(1f),
 			AeroCx = EVTELIX.Upgrades.ToFixedFloat(0.27f), AeroSx = EVTELIX.Upgrades.ToFixedFloat(2.0f),
 		};
 	}

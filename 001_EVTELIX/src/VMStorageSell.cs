@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 
@@ -53,7 +54,7 @@ public class VMStorageSell : ViewModelAbstract
 			}
 			nameLabel.text = MarketManager.GetInventoryItemName(inventoryItem);
 		}
-		priceLabel.text = price != null ? price.PremiumAmount.ToString("0") : string.Empty;
+		priceLabel.text = price != null ? (price.PremiumAmount > 0 ? price.PremiumAmount : price.Amount).ToString("0") : string.Empty;
 	}
 
 	public void Sell()
@@ -72,12 +73,30 @@ public class VMStorageSell : ViewModelAbstract
 	}
 
 	/// <summary>
-	/// Only inventory items go on the auction.
+	/// Only inventory items go on the auction. A lot takes a free sale slot (the sale tab's empty
+	/// cards); with none, the player buys one with it, as a market purchase buys a storage slot.
 	/// </summary>
 	public void PutOnAuction()
 	{
 		if (price == null || inventoryItem == null) return;
-		errorHandler.Execute(onFailure => marketManager.MarketSale(inventoryItem.Id, price, null, () =>
+		if (marketManager.GetMarketItems().Any(slot => slot.InventoryItem == null))
+		{
+			PlaceOnAuction(null);
+			return;
+		}
+		Price slotPrice = Settings.GetPrice(network_commonConstants.MARKET_ADDITIONAL_SLOT_PRICE_ID);
+		UIRootManager.OpenView("View-BuySlotPopup", vm => ((VMBuySlotPopup)vm).InitContext(Localization.Get("labelBuyMarketSlot"), slotPrice.PremiumAmount, () =>
+		{
+			if (slotPrice.PremiumAmount <= Settings.Profile.PremiumFunds)
+				PlaceOnAuction(slotPrice);
+			else
+				UIRootManager.OpenView("View-NotEnoughPremium", vm2 => ((VMNotEnoughFunds)vm2).InitNotEnoughPremiumContext(new Price { PremiumAmount = slotPrice.PremiumAmount - Settings.Profile.PremiumFunds }));
+		}));
+	}
+
+	private void PlaceOnAuction(Price slotPrice)
+	{
+		errorHandler.Execute(onFailure => marketManager.MarketSale(inventoryItem.Id, price, slotPrice, () =>
 		{
 			ItemPlacedOnAuction = true;
 			Close();

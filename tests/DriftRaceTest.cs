@@ -9,7 +9,7 @@ using UnityEngine.SceneManagement;
 /// the car accelerates by itself, the player holds the right steering button and pulls the
 /// handbrake once at speed, so the rear slides out and the drift scores; when the race time is up
 /// the result screen shows the banked total, which the drift leaderboard keeps as the player's
-/// best.
+/// best, and the next briefing lists.
 /// </summary>
 public class DriftRaceTest : StartedGame
 {
@@ -71,5 +71,20 @@ public class DriftRaceTest : StartedGame
 		EVTELIX.Network.Thrift.Model.DriftLeaderboardResponse best = null;
 		leaderboard.GetDriftLeaderBoard(response => best = response);
 		Assert.AreEqual(race.TotalScore, new Fint(best.Leaderboard.PlayerEntry.TotalScore).ToDouble());
+
+		// The next briefing, through the lobby, the garage and the map, lists that best in its rows.
+		result.Exit();
+		Engine.Run(3f);
+		uiManager.GetScreen<LobbyScreen>().OnGaragePressed();
+		Engine.Run(3f);
+		uiManager.GetScreen<VMGarageMain>().Map();
+		Engine.Run(6f);
+		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.DRIFT);
+		Engine.Run(2f);
+		uiManager.GetScreen<MapMainScreenController>().Race();
+		Engine.Run(4f);
+		briefing = uiManager.GetScreen<DriftBriefingScreen>();
+		Assert.AreEqual(((int)race.TotalScore).ToString(), briefing.transform.Find("bestScoreText/bestScoreText").GetComponent<UnityEngine.UI.Text>().text);
+		Assert.IsNull(uiManager.GetScreen<Alert>());
 	}
 }

@@ -5,8 +5,9 @@ using UnityEngine;
 
 /// <summary>
 /// Job 42 through the start's own wiring: in the garage the player opens the settings, switches to
-/// imperial units, turns the sound off, picks a quality level and German, watches the credits and
-/// the legal page roll; the options are saved in the player preferences, and the next start keeps
+/// imperial units, turns the sound off and the frame rate limit over, picks a quality level and
+/// German, watches the credits and the legal page roll for a time and go back to the settings; the
+/// options are saved in the player preferences, and the next start keeps
 /// them: the quality level, and the units and sound both forms of the settings screen show. The
 /// older language list sets English.
 /// </summary>
@@ -26,6 +27,10 @@ public class SettingsTests : StartedGame
 		Assert.IsFalse(GameObject.Find("Toggle-settingsUnitsMetricRadio").GetComponent<UIToggle>().value);
 		Assert.IsFalse(Options.IsSoundEnabled);
 		Assert.IsTrue(Options.IsMusicEnabled);
+		// The frame rate limit's toggle tells the screen too.
+		bool limited = Options.FramerateIsLimited;
+		GameObject.Find("Toggle-videoGraphicsFPSCheckbox").SendMessage("OnClick");
+		Assert.AreEqual(!limited, Options.FramerateIsLimited);
 
 		GameObject.Find("Popup-AntiAliasing").GetComponent<UIPopupList>().value = "labelAA2x".Localize();
 		Assert.AreEqual(QualityLevel.High, Options.QualityLevel);
@@ -41,8 +46,9 @@ public class SettingsTests : StartedGame
 		uiManager.Open<SettingsController>();
 		Engine.Run(1f);
 		uiManager.GetScreen<SettingsController>().Credits();
-		Assert.IsNotNull(uiManager.GetScreen<CreditsController>());
 		Engine.Run(2f);
+		Assert.IsNotNull(uiManager.GetScreen<CreditsController>());
+		Engine.Run(10f);
 		Assert.IsNull(uiManager.GetScreen<CreditsController>());
 		Assert.IsNotNull(uiManager.GetScreen<SettingsController>());
 
@@ -54,8 +60,9 @@ public class SettingsTests : StartedGame
 
 		// The legal page rolls to its end and returns; the privacy policy opens in the browser.
 		uiManager.GetScreen<SettingsController>().LegalPage();
-		Assert.IsNotNull(uiManager.GetScreen<LegalPageController>());
 		Engine.Run(2f);
+		Assert.IsNotNull(uiManager.GetScreen<LegalPageController>());
+		Engine.Run(10f);
 		Assert.IsNull(uiManager.GetScreen<LegalPageController>());
 		uiManager.GetScreen<SettingsController>().PrivacyPolicy();
 		// A level the list does not name changes none.

@@ -254,6 +254,26 @@ public class ShopScreensTests : StartedGame
 	}
 
 	[Test]
+	public void ACarChosenInTheShopsListIsTheOneBought()
+	{
+		var shop = OpenShop();
+		var environment = DependencyInjector.Resolve<EnvironmentManager>().GetEnvironment<ShopEnvironment>();
+		EVTELIX.Cars.Car first = environment.CurrentStockCar;
+		// A tap on the list's second car shows it.
+		shop.transform.Find("CarsList/Car 1").gameObject.SendMessage("OnClick");
+		Engine.Run(1f);
+		EVTELIX.Cars.Car car = environment.CurrentStockCar;
+		Assert.AreNotEqual(first.Id, car.Id);
+
+		shop.BuyCar();
+		Engine.Run(1f);
+		uiManager.GetScreen<RenameCarController>().OnOkPressed();
+		Engine.Run(3f);
+
+		Assert.AreEqual(car.Id, Settings.Profile.PlayerCars.CurrentCar.CarId);
+	}
+
+	[Test]
 	public void ACarBoughtForGoldCostsNoCash()
 	{
 		var shop = OpenShop();

@@ -47,6 +47,10 @@ public class OfflineModeManager
 			car.Class = offer.Value.CarClass;
 			car.CarClassTier = new CarClassTier { Tier = offer.Value.Tier, CarClass = offer.Value.CarClass };
 			car.PurchasePrice = new Price { Amount = offer.Value.Amount, PremiumAmount = offer.Value.Amount / 100 };
+			// The dealer's figures of the car are its own; the sprint times that the server's runs
+			// give are not known offline.
+			var stock = EVTELIX.Upgrades.UpgradeResult.For(car);
+			car.CarShopStats = new CarShopStats { Power = stock.Power.ToFixedFloat(), Weight = stock.Weight.ToFixedFloat(), Grip = stock.Grip.ToFixedFloat() };
 		}
 	}
 

@@ -22,6 +22,8 @@ public class ServiceBindings : MonoBehaviour
 	private void Awake()
 	{
 		DependencyInjector.ReplaceComponent<SystemTools>(new StandaloneSystemTools());
+		// Hosts named in the code are this machine: the web requests' (WWW.Host), and the time service's.
+		TimeManager.NtpHost = WWW.Host;
 		var loader = new SettingsLoader(SystemInfo.deviceUniqueIdentifier, string.Empty, Path.Combine(Application.persistentDataPath, SETTINGS_FILE));
 		Bind<Settings>(loader.Load());
 		// The server's part: the game's offline mode answers for it.

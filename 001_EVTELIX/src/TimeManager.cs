@@ -44,6 +44,11 @@ public class TimeManager : IDisposable {
 
     private int initialSyncTry = 0;
 
+    /// <summary>
+    /// The time service asked; a start may point it elsewhere.
+    /// </summary>
+    public static string NtpHost = "pool.ntp.org";
+
 	/// <summary>
 	/// Falls back to local UTC until a sync succeeds.
 	/// </summary>
@@ -143,7 +148,7 @@ public class TimeManager : IDisposable {
     }
 
     protected virtual NtpTime GetNetworkTime() {
-        IPHostEntry hostEntry = Dns.GetHostEntry("pool.ntp.org");
+        IPHostEntry hostEntry = Dns.GetHostEntry(NtpHost);
         IPAddress[] list = hostEntry.AddressList;
         // The response overwrites the 48-byte request buffer.
         var address = list.Length > 1 ? list[new Random().Next(0, list.Length)] : list[0];

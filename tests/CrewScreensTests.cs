@@ -174,6 +174,61 @@ public class CrewScreensTests : StartedGame
 		Assert.AreEqual(700, Settings.Profile.Funds);
 	}
 
+	/// <summary>
+	/// The promoter rests after a job: he brings back the race club once it has been raced, and
+	/// when it has been raced again and he is asked once more, his wake-up dialog opens; woken for
+	/// gold, he brings it back.
+	/// </summary>
+	[Test]
+	public void PromoterRestsAfterBringingBackTheRaceClub()
+	{
+		OpenTheMap();
+		GameEvent club = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.CLAN_TOURNAMENT);
+		RaceTheClub();
+		// The map offers the promoter once.
+		uiManager.GetScreen<GameEventsPopupScreen>().OnActionPressed();
+		Engine.Run(1f);
+		AcceptThePromoter();
+		Assert.IsNull(uiManager.GetScreen<VMCrewCooldown>());
+		Assert.IsFalse(club.IsCompleted());
+
+		uiManager.GetScreen<MapMainScreenController>().OnBackPressed();
+		Engine.Run(4f);
+		uiManager.GetScreen<VMGarageMain>().Map();
+		Engine.Run(6f);
+		RaceTheClub();
+		uiManager.GetScreen<MapMainScreenController>().Crew();
+		Engine.Run(1f);
+		Object.FindObjectOfType<VMCrew>().OnPromoter();
+		Engine.Run(1f);
+		AcceptThePromoter();
+		Assert.IsTrue(club.IsCompleted());
+		int gold = Settings.Profile.PremiumFunds;
+		uiManager.GetScreen<VMCrewCooldown>().OnActivationPressed();
+		Engine.Run(1f);
+		Assert.Less(Settings.Profile.PremiumFunds, gold);
+		Assert.IsFalse(club.IsCompleted());
+	}
+
+	private void RaceTheClub()
+	{
+		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.CLAN_TOURNAMENT);
+		Engine.Run(2f);
+		uiManager.GetScreen<MapMainScreenController>().Race();
+		DragToTheResult().OnRacePressed();
+		Engine.Run(3f);
+		uiManager.GetScreen<VMRaceAwardsScreen>().OnBlueprintsOkPressed();
+		Engine.Run(4f);
+	}
+
+	private void AcceptThePromoter()
+	{
+		var promoter = uiManager.GetScreen<PromoterController>();
+		promoter.SelectEvent(0);
+		promoter.OnAcceptPressed();
+		Engine.Run(1f);
+	}
+
 	[Test]
 	public void PromoterCreatesAConsumableEventForTheCurrentCar()
 	{

@@ -107,6 +107,24 @@ public class GameEventRaceTest : StartedGame
 	}
 
 	/// <summary>
+	/// The career won shifting: the player crosses the line first, and the result shows the
+	/// opponent's time, the one its recorded run makes over the distance, slower than the player's.
+	/// </summary>
+	[Test]
+	public void WonCareerShowsTheOpponentsRecordedTime()
+	{
+		var uiManager = NewPlayerInTheGarage();
+		OpenTheMap();
+		RaceTheCareer(uiManager);
+		VMResultScreen result = DragToTheResult();
+		Assert.IsTrue(result.playerStatistics.Winner);
+		RunUntil(() => uiManager.GetScreen<VMResultScreenMain>(), 2f);
+		float recorded = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.CAREER).RaceStartResponse.OpponentGame.RaceDetails.RaceTime / 1000f;
+		Assert.Greater(recorded, result.playerStatistics.ServerTime);
+		Assert.AreEqual(recorded.ToLocalizedSec(noSec: true), N2ORootContext.GetContext<NDataResults>().OpponentData.PlayerTime);
+	}
+
+	/// <summary>
 	/// A stall as the race decides it: right after the launch the player shifts straight to top
 	/// gear, the clutch bites and lugs the engine below its idle until it stalls; the race reports
 	/// the stall and the result screen shows its engine-stalled view.

@@ -1,3 +1,4 @@
+using System.Linq;
 using EVTELIX.Network.Thrift.Model;
 using NUnit.Framework;
 using UnityEngine;
@@ -41,6 +42,21 @@ public class MapTests : StartedGame
 		edgePin.SendMessage("OnClick");
 		Engine.Run(1f);
 		Assert.AreEqual(EventType.CLAN_TOURNAMENT, events.SelectedEventType);
+	}
+
+	/// <summary>
+	/// A new player is on the career's intro race, stage 1: the map's first visit welcomes him, and
+	/// the career's briefing shows his stage.
+	/// </summary>
+	[Test]
+	public void NewPlayersCareerBriefingShowsStageOne()
+	{
+		var uiManager = NewPlayerInTheGarage();
+		OpenTheMap();
+		Assert.AreEqual("labelWelcomePopupHeader", uiManager.GetScreen<GameEventsPopupScreen>().GetComponentsInChildren<UnityEngine.UI.Text>().Single(text => text.name == "titleText").text);
+		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.CAREER);
+		Engine.Run(2f);
+		Assert.AreEqual("labelStage 1", uiManager.GetScreen<MapBriefingCareerController>().GetComponentsInChildren<UILabel>().Single(label => label.name == "stageLabel").text);
 	}
 
 	private static GameObject Pin(VMMapPanel panel, EventType eventType)

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using NUnit.Framework;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -76,8 +77,8 @@ public abstract class StartedGame
 		DependencyInjector.components.Clear();
 		SceneInitializer.OverrideScreenPrefab = null;
 		ViewModelAbstract.HardwareBackLocked = false;
-		// The UI root's caches are static, so a new process starts them empty.
-		foreach (var field in typeof(UIRootManager).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public))
+		// The UI root's caches and the root data contexts are static, so a new process starts them empty.
+		foreach (var field in new[] { typeof(UIRootManager), typeof(N2ORootContext) }.SelectMany(type => type.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)))
 		{
 			if (field.GetValue(null) is System.Collections.IDictionary cache)
 				cache.Clear();

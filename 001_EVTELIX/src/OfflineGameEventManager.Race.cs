@@ -41,13 +41,7 @@ public partial class OfflineGameEventManager
         OpponentCar opponentCar = gameEvent.GetOpponentCar();
         var opponentGame = new OpponentGame
         {
-            RaceDetails = new RaceDetails
-            {
-                Distance = gameEvent.CurrentDistance,
-                RaceStartTick = RecordedStartTick,
-                StartTick = RecordedStartTick,
-                GearFrames = RecordShifts(new PlayerCar(settings.Cars, opponentCar).Details)
-            },
+            RaceDetails = RecordRun(new PlayerCar(settings.Cars, opponentCar).Details, gameEvent.CurrentDistance),
             OpponentCar = opponentCar,
             Opponent = picked != null ? picked.Opponent : new Opponent { Name = "Opponent" }
         };
@@ -114,6 +108,53 @@ public partial class OfflineGameEventManager
         club.State = club.Race < club.RaceCount ? EventState.STARTED : EventState.COMPLETED;
         if (club.IsCompleted())
             club.NextActivationTime = settings.CurrentServerTime.Date.AddDays(1);
+    }
+
+    /// <summary>
+    /// The recorded run of a racer who shifts on time (RecordShifts) from the recorded start, with
+    /// the time it makes over the distance.
+    /// </summary>
+    internal static RaceDetails RecordRun(CarDetails car, Distance distance)
+    {
+        List<int> shifts = RecordShifts(car);
+        return new RaceDetails { Distance = distance, RaceStartTick = RecordedStartTick, StartTick = RecordedStartTick, GearFrames = shifts, RaceTime = RecordTime(car.ToCarDesc(), shifts, distance.Meters()) };
+    }
+
+    /// <summary>
+    /// The time (ms) a run takes over the metres given, tick by tick as the car's physics drives it:
+    /// in the gear its shifts have put it in, at full power (the torque curve less the engine's
+    /// friction, cut at the rev limiter, through the transmission's losses, as far as the tyres'
+    /// grip lets it pull), against the air's drag and the tyres' rolling resistance.
+    /// </summary>
+    private static int RecordTime(CarDesc car, List<int> shifts, float meters)
+    {
+        float radius = car.rearTyre.discDiam * 0.0127f + car.rearTyre.width * 0.001f * car.rearTyre.profile * 0.01f;
+        float mass = car.weight.mass > 0f ? car.weight.mass : 1300f;
+        float efficiency = (1f - car.transmission.transmissionLossCoef) * (1f - car.transmission.diffLossCoef);
+        float speed = 0f, covered = 0f;
+        int gear = 0, tick = 0;
+        for (; covered < meters; tick++)
+        {
+            if (shifts.Contains(tick) && gear + 1 < car.gearBox.gears.Length)
+                gear++;
+            float ratio = car.gearBox.gears[gear] * car.gearBox.finalDrive / radius;
+            float rpm = speed * ratio * 60f / (2f * Mathf.PI);
+            float torque = (rpm < car.engine.revLimiter ? TorqueAt(car.engine, rpm) : 0f) - 0.1f * car.engine.maxTorque * (0.2f + 0.8f * Mathf.Clamp01(rpm / car.engine.revLimiter));
+            float force = Mathf.Min(torque * ratio * efficiency, mass * 9.81f * 0.5f) - 0.6125f * car.aero.cx * car.aero.sx * speed * speed - 0.012f * mass * 9.81f;
+            speed += force / (mass + 0.15f * ratio * ratio) * Time.fixedDeltaTime;
+            covered += speed * Time.fixedDeltaTime;
+        }
+        return Mathf.RoundToInt(tick * Time.fixedDeltaTime * 1000f);
+    }
+
+    /// <summary>The engine's torque at an rpm: along its curve (flat past its ends), its peak without one.</summary>
+    private static float TorqueAt(CarDesc.EngineDesc engine, float rpm)
+    {
+        CarDesc.TorqueCurveSample[] curve = engine.torqueCurveSamples;
+        int next = Array.FindIndex(curve, sample => sample.rpm >= rpm);
+        if (next <= 0)
+            return curve.Length == 0 ? engine.maxTorque : curve[next < 0 ? curve.Length - 1 : 0].torque;
+        return Mathf.Lerp(curve[next - 1].torque, curve[next].torque, (rpm - curve[next - 1].rpm) / (curve[next].rpm - curve[next - 1].rpm));
     }
 
     /// <summary>

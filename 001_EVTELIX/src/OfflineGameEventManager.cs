@@ -82,7 +82,13 @@ public partial class OfflineGameEventManager : GameEventManager
             RaceTrack = RaceTrack.DragStripV2Day,
             WithTrafficLight = false,
             ParticipationCost = new Price { Amount = 0 },
-            StagePrizes = Enumerable.Range(1, raceCount).Select(stage => new Prize { Amount = StagePrize * stage }).ToList()
+            // Each stage's prize: its funds and a prize card, blue, the last stage's yellow.
+            StagePrizes = Enumerable.Range(1, raceCount).Select(stage => new Prize
+            {
+                Amount = StagePrize * stage,
+                Funds = StagePrize * stage,
+                Cards = new List<PrizeCardType> { stage < raceCount ? PrizeCardType.BLUE_CARD : PrizeCardType.YELLOW_CARD }
+            }).ToList()
         };
         if (eventType == EventType.UNDERGROUND_CHALLENGE)
         {

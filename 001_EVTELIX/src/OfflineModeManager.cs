@@ -121,12 +121,15 @@ public class OfflineModeManager
 		foreach (var offer in DEALERSHIP.Values)
 			profile.Locks.UnlockedCarClassLevels.Add(network_commonConstants.CAR_CLASS_LEVELS[offer.Tier][offer.CarClass]);
 		profile.License = (int)profile.Locks.UnlockedCarClassLevels.Max();
+		profile.UserCareerStage = CareerStage.INTRO_RACE.getValue();
 		foreach (UnlockableContent content in OfflineSettings.START_UNLOCKS)
 			profile.Locks.UnlockedContent.Add(content);
 		// As the server sends them: the storage, the bank and the lots on sale empty.
 		profile.Crew = new Dictionary<CrewSpeciality, CrewMember>();
 		foreach (CrewSpeciality speciality in OfflineSettings.START_CREW)
 			profile.Crew[speciality] = speciality == CrewSpeciality.RACER ? CreateCrewMemberRacer() : new CrewMember { Speciality = speciality };
+		// The promoter rests after each job as the offline mechanic does (30 s), waking for gold sooner.
+		profile.Crew[CrewSpeciality.PROMOTER].CooldownInSeconds = 30;
 		profile.InventoryItems = new List<InventoryItem>();
 		profile.PendingInventoryItems = new List<InventoryItem>();
 		profile.MarketItemsOnSale = new List<MarketItem>();
@@ -465,13 +468,7 @@ public class OfflineModeManager
 		return new OpponentGame
 		{
 			// The recording a bot replays: a racer shifting on time.
-			RaceDetails = new RaceDetails
-			{
-				Distance = Distance.DISTANCE_1_8,
-				RaceStartTick = OfflineGameEventManager.RecordedStartTick,
-				StartTick = OfflineGameEventManager.RecordedStartTick,
-				GearFrames = OfflineGameEventManager.RecordShifts(opponentStockCar.Details)
-			},
+			RaceDetails = OfflineGameEventManager.RecordRun(opponentStockCar.Details, Distance.DISTANCE_1_8),
 			OpponentCar = new OpponentCar { CarId = opponentStockCar.Id },
 			Opponent = new Opponent { Name = opponentName ?? "Racer " + id }
 		};

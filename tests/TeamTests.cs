@@ -88,6 +88,25 @@ public class TeamTests : StartedGame
 	}
 
 	[Test]
+	public void TheTeamScreenDrawsTheTeamOpenedOnItsOwnPanels()
+	{
+		var uiManager = NewPlayerInTheGarage();
+		OpenTheMap();
+		uiManager.GetScreen<MapMainScreenController>().JoinTeam();
+		UnityEngine.Engine.Run(1f);
+		var search = uiManager.GetScreen<VMSearchTeam>();
+		search.transform.Find("Teams/Team 2").SendMessage("OnClick");
+		search.OpenSelectedTeam();
+		UnityEngine.Engine.Run(1f);
+		// The screen is a copy of its prefab: its view record points at the copy's own panels.
+		var screen = uiManager.GetScreen<TeamInfoController>();
+		Assert.AreEqual("Team 3", screen.transform.Find("infoGuestRoot/infoGuestTeamNameLabel").GetComponent<UILabel>().text);
+		screen.OnGuestJoinTeamPressed();
+		UnityEngine.Engine.Run(1f);
+		Assert.AreEqual("2/30", screen.transform.Find("infoMemberRoot/infoMemberTeamMembersLabel").GetComponent<UILabel>().text);
+	}
+
+	[Test]
 	public void MemberSendsAChatMessageAndReadsIt()
 	{
 		DependencyInjector.Resolve<LoginManager>().RegisterPlayerAndLogin(null);

@@ -53,6 +53,23 @@ public class UpgradesTests : StartedGame
 	}
 
 	[Test]
+	public void EachCategorysScreenShowsItsOwnParameterRows()
+	{
+		var uiManager = NewPlayerInTheGarage();
+		uiManager.GetScreen<VMGarageMain>().Upgrade();
+		Engine.Run(1f);
+		uiManager.GetScreen<VMUpgradeCategories>().OpenUpgrades(UpgradeCategory.ENGINE);
+		Engine.Run(1f);
+		uiManager.GetScreen<UpgradesScreenController>().OnBackPressed();
+		Engine.Run(1f);
+		uiManager.GetScreen<VMUpgradeCategories>().OpenUpgrades(UpgradeCategory.WEIGHT);
+		Engine.Run(1f);
+		// The second copy of the screen draws its rows (an array of records) into its own labels.
+		Transform rows = uiManager.GetScreen<UpgradesScreenController>().transform.Find("Parameters");
+		Assert.AreEqual("UpgradeParam_WEIGHT", rows.Find("NameLabel-0").GetComponent<UILabel>().text);
+	}
+
+	[Test]
 	public void ABlueprintBoughtOnTheMarketIsListedAndSold()
 	{
 		var uiManager = NewPlayerInTheGarage();

@@ -199,6 +199,9 @@ namespace UnityEngine
         /// <summary>Points the copies' references to objects inside the copied tree at their copies, as Instantiate does.</summary>
         static bool Record(Type type) { return type.IsClass && type != typeof(string) && !typeof(Object).IsAssignableFrom(type) && !typeof(Delegate).IsAssignableFrom(type); }
 
+        /// <summary>A serialized record (a [Serializable] class or struct), copied with its holder.</summary>
+        static bool Serialized(Type type) { return type != null && (Record(type) || type.IsValueType) && type.IsDefined(typeof(SerializableAttribute), false); }
+
         static IEnumerable<FieldInfo> ReferenceFields(Type type)
         {
             return type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Where(f => typeof(Object).IsAssignableFrom(f.FieldType));
@@ -245,6 +248,13 @@ namespace UnityEngine
                         foreach (var x in records) l.Add(RefersInto(x, map) ? RemapRecord(x, map) : x);
                         f.SetValue(copy, l);
                     }
+                    else if (v is Array recordArray && Serialized(f.FieldType.GetElementType()) && recordArray.Cast<object>().Any(x => RefersInto(x, map)))
+                    {
+                        var a = (Array)recordArray.Clone();
+                        for (int i = 0; i < a.Length; i++) if (RefersInto(a.GetValue(i), map)) a.SetValue(RemapRecord(a.GetValue(i), map), i);
+                        f.SetValue(copy, a);
+                    }
+                    else if (Serialized(f.FieldType) && RefersInto(v, map)) f.SetValue(copy, RemapRecord(v, map));
                 }
         }
     }

@@ -102,6 +102,27 @@ public class ProfileAccountTests : StartedGame
 		Assert.IsNull(uiManager.GetScreen<LoadingScreenBaseController>());
 	}
 
+	[Test]
+	public void TheDeviceBackClosesTheEditPopupAndThenTheAccountPage()
+	{
+		var uiManager = NewPlayerInTheGarage();
+		uiManager.GetScreen<VMGarageMain>().Profile();
+		Engine.Run(1f);
+		uiManager.GetScreen<ProfileShortController>().ChangeProfile();
+		Engine.Run(1f);
+		uiManager.GetScreen<ProfileSelectController>().GetComponentInChildren<ProfileEditSwitchPage>().OnEditNamePressed();
+		Engine.Run(1f);
+		// The popup's back is the screens' default: it closes; the page under it keeps the key's press.
+		Input.Hold(KeyCode.Escape, 1);
+		Engine.Run(1f);
+		Assert.IsNull(uiManager.GetScreen<ProfileEditPopupScreen>());
+		Assert.IsNotNull(uiManager.GetScreen<ProfileSelectController>());
+		Input.Hold(KeyCode.Escape, 1);
+		Engine.Run(1f);
+		Assert.IsNull(uiManager.GetScreen<ProfileSelectController>());
+		Assert.IsNotNull(uiManager.GetScreen<VMGarageMain>());
+	}
+
 	private static T Field<T>(object owner, string name)
 	{
 		return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(owner);

@@ -35,6 +35,11 @@ public abstract class DeprecatedViewModelAbstract : ScreenController
 	protected virtual void OnShownEvent() {}
 
 	/// <summary>
+	/// A view model's back button does nothing unless it says otherwise, as ViewModelAbstract's.
+	/// </summary>
+	public override void OnBackPressed() {}
+
+	/// <summary>
 	/// The back key goes through HardwareBackPressed, so a subclass may take it as a protected
 	/// hook of its own.
 	/// </summary>

@@ -18,6 +18,11 @@ public class LobbyScreen : ScreenController
 	}
 
 	/// <summary>
+	/// The scene's first screen has nothing under it to go back to.
+	/// </summary>
+	public override void OnBackPressed() {}
+
+	/// <summary>
 	/// The screen's garage button.
 	/// </summary>
 	public void OnGaragePressed()

@@ -20,6 +20,11 @@ public class ProfileScreen : ScreenController
 		uiManager.Loading.Hide();
 	}
 
+	/// <summary>
+	/// The lobby's first screen has nothing under it to go back to.
+	/// </summary>
+	public override void OnBackPressed() {}
+
 	public void Init(StartingTab tab)
 	{
 		Tab = tab;

@@ -157,9 +157,12 @@ public abstract class ScreenController : BaseScreenController
 	protected virtual void OnLayerHidden() {}
 
 	/// <summary>
-	/// The screen's back button.
+	/// The screen's back button; it closes the screen unless a screen says otherwise.
 	/// </summary>
-	public virtual void OnBackPressed() {}
+	public virtual void OnBackPressed()
+	{
+		CloseScreen();
+	}
 
 	/// <summary>
 	/// The device's back key; it does what the screen's back button does unless a screen says
@@ -239,11 +242,12 @@ public abstract class ScreenController : BaseScreenController
 	}
 
 	/// <summary>
-	/// The device's back key reaches the screen only while it is shown and input is free.
+	/// The device's back key reaches the screen only while it is shown, input is free and no popup
+	/// is shown over it (the popup takes the key).
 	/// </summary>
 	protected virtual void Update()
 	{
-		if (Shown && !closing && !ViewModelAbstract.HardwareBackLocked && !InputLocked && Input.GetKeyUp(KeyCode.Escape))
+		if (Shown && !closing && !ViewModelAbstract.HardwareBackLocked && !InputLocked && Input.GetKeyUp(KeyCode.Escape) && !uiManager.PopupShownOver(this))
 			OnHardwareBackPressed();
 	}
 

@@ -254,6 +254,14 @@ public class UIManager : UIRootManager
 	}
 
 	/// <summary>
+	/// Whether a screen of the popups layer is shown over the screen, one of the layers below it.
+	/// </summary>
+	public bool PopupShownOver(BaseScreenController screen)
+	{
+		return screen.Layer < RootLayer.Popups && OpenScreens().Any(s => s.Layer == RootLayer.Popups && s.IsShown);
+	}
+
+	/// <summary>
 	/// The prefab a screen type is made from: "View-" and the name without its two-letter prefix
 	/// for view models, the type name for the others.
 	/// </summary>

@@ -11,5 +11,7 @@ public class LobbySceneInitializer : SceneInitializer
 	protected override void SceneInitialized()
 	{
 		OpenFirstScreen();
+		// The loading view that brought the scene in goes with it, whichever screen opens first.
+		uiManager.Loading.Hide();
 	}
 }

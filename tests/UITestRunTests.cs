@@ -48,3 +48,40 @@ public class UITestRunTests : StartedGame
 		Assert.IsNotNull(DependencyInjector.Resolve<UIManager>().GetScreen<VMGarageMain>());
 	}
 }
+
+/// <summary>
+/// Job 50: a launch naming a test its fixture lacks runs none and fails, as one naming no fixture.
+/// </summary>
+public class UITestRunUnknownTestTests : StartedGame
+{
+	private readonly List<string> log = new List<string>();
+
+	private void Logged(string message, string stackTrace, LogType type)
+	{
+		log.Add(type + ": " + message);
+	}
+
+	[OneTimeSetUp]
+	public void NameTheTest()
+	{
+		Environment.SetEnvironmentVariable(StandaloneSystemTools.TEST_FIXTURE, "UITestRace.NoSuchTest");
+		Application.logMessageReceived += Logged;
+	}
+
+	[OneTimeTearDown]
+	public void Forget()
+	{
+		Application.logMessageReceived -= Logged;
+		Environment.SetEnvironmentVariable(StandaloneSystemTools.TEST_FIXTURE, null);
+	}
+
+	[Test]
+	public void AnUnknownTestNameIsRefused()
+	{
+		for (int second = 0; second < 10 && !log.Exists(line => line.Contains("UI TESTS")); second++)
+			Engine.Run(1f);
+
+		Assert.Contains("Log: UI TESTS FAILED", log);
+		Assert.IsFalse(log.Exists(line => line.StartsWith("Log: UITest ") || line.Contains("UI TESTS PASSED")));
+	}
+}

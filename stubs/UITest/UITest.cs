@@ -25,7 +25,8 @@ public class UITest : MonoBehaviour
     protected string ViewName { get; set; }
 
     /// <summary>
-    /// The fixture class a launch names: "Fixture" runs all its tests, "Fixture.Test" the one test.
+    /// The fixture class a launch names: "Fixture" runs all its tests, "Fixture.Test" the one test;
+    /// a fixture or test it lacks is refused.
     /// </summary>
     public static Type FixtureType(string name)
     {
@@ -33,6 +34,10 @@ public class UITest : MonoBehaviour
         Type type = typeof(UITest).Assembly.GetType(fixture);
         if (type == null || !typeof(UITest).IsAssignableFrom(type) || type.IsAbstract)
             throw new ArgumentException("No UI test fixture named " + fixture);
+        string test = name.Substring(fixture.Length).TrimStart('.');
+        if (test.Length > 0 && !type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                .Any(m => m.Name == test && (m.IsDefined(typeof(UITestAttribute), true) || m.IsDefined(typeof(PerformanceTestAttribute), true))))
+            throw new ArgumentException("No UI test named " + name);
         return type;
     }
 

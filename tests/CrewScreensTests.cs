@@ -188,8 +188,8 @@ public class CrewScreensTests : StartedGame
 	}
 
 	/// <summary>
-	/// The promoter rests after a job: he brings back the race club once it has been raced, and
-	/// when it has been raced again and he is asked once more, his wake-up dialog opens; woken for
+	/// The promoter rests after a job: he brings back the race club once it has been raced, the
+	/// open map races it again, and when he is asked once more, his wake-up dialog opens; woken for
 	/// gold, he brings it back.
 	/// </summary>
 	[Test]
@@ -197,6 +197,8 @@ public class CrewScreensTests : StartedGame
 	{
 		OpenTheMap();
 		GameEvent club = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.CLAN_TOURNAMENT);
+		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.CLAN_TOURNAMENT);
+		Engine.Run(2f);
 		RaceTheClub();
 		// The map offers the promoter once.
 		uiManager.GetScreen<GameEventsPopupScreen>().OnActionPressed();
@@ -205,10 +207,7 @@ public class CrewScreensTests : StartedGame
 		Assert.IsNull(uiManager.GetScreen<VMCrewCooldown>());
 		Assert.IsFalse(club.IsCompleted());
 
-		uiManager.GetScreen<MapMainScreenController>().OnBackPressed();
-		Engine.Run(4f);
-		uiManager.GetScreen<VMGarageMain>().Map();
-		Engine.Run(6f);
+		// The open map races the club he brought back, its pin still selected.
 		RaceTheClub();
 		uiManager.GetScreen<MapMainScreenController>().Crew();
 		Engine.Run(1f);
@@ -225,8 +224,6 @@ public class CrewScreensTests : StartedGame
 
 	private void RaceTheClub()
 	{
-		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.CLAN_TOURNAMENT);
-		Engine.Run(2f);
 		uiManager.GetScreen<MapMainScreenController>().Race();
 		DragToTheResult().OnRacePressed();
 		Engine.Run(3f);

@@ -22,6 +22,9 @@ public class PromoterController : NguiScreenController
 	[Inject]
 	private TickersManager tickersManager;
 
+	[Inject]
+	private GameEventManager gameEventManager;
+
 	[SerializeField]
 	private GameObject eventsTab;
 
@@ -76,7 +79,11 @@ public class PromoterController : NguiScreenController
 		EventType eventType = EVENT_TYPES[selectedEvent];
 		crewManager.UseCrewMember(CrewSpeciality.PROMOTER, price =>
 			crewManager.UsePromoter(price, null, eventType, () => CloseScreen(() =>
-				tickersManager.ShowLocalizedMessage("labelPromoterEventUnlTiker".Localize(eventType.ToString().Localize()))), null), null);
+			{
+				// The map loads its events again, with the race brought back.
+				gameEventManager.RefreshEvents();
+				tickersManager.ShowLocalizedMessage("labelPromoterEventUnlTiker".Localize(eventType.ToString().Localize()));
+			}), null), null);
 	}
 
 	public override void OnBackPressed()

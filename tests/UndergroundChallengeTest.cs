@@ -22,6 +22,14 @@ public class UndergroundChallengeTest : StartedGame
 		uiManager.GetScreen<VMUndergroundConfirmationPopup>().Enter();
 		Engine.Run(2f);
 		GameEvent challenge = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.UNDERGROUND_CHALLENGE);
+		// The ready room shows each stage's prize: its funds (100 more a stage) and its prize card,
+		// blue, the last stage's yellow.
+		var room = (NDataUndergroundReadyRoom)uiManager.GetScreen<VMUndergroundReadyRoom>().Context;
+		Assert.AreEqual(100, room.CurrentStage.PrizeAmountProperty.GetValue());
+		Assert.AreEqual("MagicBox-blue-mini", room.CurrentStage.PrizeCardImageProperty.GetValue());
+		NDataUndergroundStage last = room.Stages.GetItem(room.Stages.Count - 1);
+		Assert.AreEqual(400, last.PrizeAmountProperty.GetValue());
+		Assert.AreEqual("MagicBox-yellow-mini", last.PrizeCardImageProperty.GetValue());
 
 		for (int stage = 1; stage <= 4; stage++)
 		{
@@ -42,29 +50,5 @@ public class UndergroundChallengeTest : StartedGame
 		var prize = uiManager.GetScreen<UndergroundResultsController>();
 		Assert.IsNotNull(prize);
 		Assert.AreEqual("1000", prize.transform.Find("prizeLabel/prizeLabel").GetComponent<UILabel>().text);
-	}
-
-	/// <summary>
-	/// The ready room shows each stage's prize as the challenge holds it: its funds (100 more a
-	/// stage) and its prize card, blue, the last stage's yellow.
-	/// </summary>
-	[Test]
-	public void ReadyRoomShowsEachStagesPrize()
-	{
-		var uiManager = NewPlayerInTheGarage();
-		OpenTheMap();
-		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.UNDERGROUND_CHALLENGE);
-		Engine.Run(2f);
-		uiManager.GetScreen<MapBriefingUndergroundChallengeController>().OnEnterUndergroundChallenge();
-		Engine.Run(2f);
-		uiManager.GetScreen<VMUndergroundConfirmationPopup>().Enter();
-		Engine.Run(2f);
-
-		var room = (NDataUndergroundReadyRoom)uiManager.GetScreen<VMUndergroundReadyRoom>().Context;
-		Assert.AreEqual(100, room.CurrentStage.PrizeAmountProperty.GetValue());
-		Assert.AreEqual("MagicBox-blue-mini", room.CurrentStage.PrizeCardImageProperty.GetValue());
-		NDataUndergroundStage last = room.Stages.GetItem(room.Stages.Count - 1);
-		Assert.AreEqual(400, last.PrizeAmountProperty.GetValue());
-		Assert.AreEqual("MagicBox-yellow-mini", last.PrizeCardImageProperty.GetValue());
 	}
 }

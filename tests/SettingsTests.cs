@@ -6,8 +6,8 @@ using UnityEngine;
 /// <summary>
 /// Job 42 through the start's own wiring: in the garage the player opens the settings, switches to
 /// imperial units, turns the sound off and the frame rate limit over, picks a quality level and
-/// German, watches the credits and the legal page roll for a time and go back to the settings; the
-/// options are saved in the player preferences, and the next start keeps
+/// German, watches the credits and the legal page roll for a time and go back to the settings, and over
+/// the map closes them by the device's back, the map staying; the options are saved in the player preferences, and the next start keeps
 /// them: the quality level, and the units and sound both forms of the settings screen show. The
 /// older language list sets English.
 /// </summary>
@@ -68,6 +68,17 @@ public class SettingsTests : StartedGame
 		// A level the list does not name changes none.
 		GameObject.Find("Popup-AntiAliasing").GetComponent<UIPopupList>().value = "16x";
 		Assert.AreEqual(QualityLevel.High, Options.QualityLevel);
+
+		// Over the map the device's back closes the settings only: the map under them stays.
+		uiManager.GetScreen<SettingsController>().CloseScreen();
+		OpenTheMap();
+		uiManager.GetScreen<GameEventsPopupScreen>().OnCancelPressed();
+		uiManager.Open<SettingsController>();
+		Engine.Run(1f);
+		Input.Hold(KeyCode.Escape, 1);
+		Engine.Run(4f);
+		Assert.IsNull(uiManager.GetScreen<SettingsController>());
+		Assert.IsNotNull(uiManager.GetScreen<MapMainScreenController>());
 
 		// The device's own level (GPUQualitySettings) would be lower: the player's choice stays, and
 		// the settings show the imperial units and the sound off, in both forms of the screen.

@@ -242,12 +242,12 @@ public abstract class ScreenController : BaseScreenController
 	}
 
 	/// <summary>
-	/// The device's back key reaches the screen only while it is shown, input is free and no popup
-	/// is shown over it (the popup takes the key).
+	/// The device's back key reaches the screen only while it is shown, input is free and no screen
+	/// that takes input is shown over it (the topmost takes the key).
 	/// </summary>
 	protected virtual void Update()
 	{
-		if (Shown && !closing && !ViewModelAbstract.HardwareBackLocked && !InputLocked && Input.GetKeyUp(KeyCode.Escape) && !uiManager.PopupShownOver(this))
+		if (Shown && !closing && !ViewModelAbstract.HardwareBackLocked && !InputLocked && Input.GetKeyUp(KeyCode.Escape) && !uiManager.ShownOver(this))
 			OnHardwareBackPressed();
 	}
 

@@ -171,6 +171,8 @@ public class UIManager : UIRootManager
 	private readonly Alerts alert;
 	private readonly LoadingScreens loading;
 	private Action<BaseScreenController> onFirstScreen;
+	private BaseScreenController topmost;
+	private int topmostFrame = -1;
 
 	public UIManager()
 	{
@@ -254,11 +256,20 @@ public class UIManager : UIRootManager
 	}
 
 	/// <summary>
-	/// Whether a screen of the popups layer is shown over the screen, one of the layers below it.
+	/// Whether a screen that takes input is shown over the screen: one of a higher layer, or of its
+	/// layer and opened after it (the top bar, the tickers and a screen's parts, view models whose
+	/// back does nothing, take none). The topmost is found once a frame, so the one a back closes
+	/// leaves the screen under it to the next back.
 	/// </summary>
-	public bool PopupShownOver(BaseScreenController screen)
+	public bool ShownOver(BaseScreenController screen)
 	{
-		return screen.Layer < RootLayer.Popups && OpenScreens().Any(s => s.Layer == RootLayer.Popups && s.IsShown);
+		if (topmostFrame != Time.frameCount)
+		{
+			topmostFrame = Time.frameCount;
+			topmost = OpenScreens().Where(s => s.IsShown && s.Layer != RootLayer.Tickers && !(s is VMTopCarInfo)
+				&& s.GetType().GetMethod("OnBackPressed").DeclaringType != typeof(DeprecatedViewModelAbstract)).OrderBy(s => s.Layer).LastOrDefault();
+		}
+		return topmost != screen;
 	}
 
 	/// <summary>

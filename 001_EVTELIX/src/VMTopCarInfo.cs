@@ -68,13 +68,13 @@ public class VMTopCarInfo : ViewModelAbstract
 	}
 
 	/// <summary>
-	/// The bar's back button: the shown screens below take it as their back button's press.
+	/// The bar's back button: the topmost shown screen below takes it as its back button's press.
 	/// </summary>
 	public void Back()
 	{
 		foreach (BaseScreenController screen in FindObjectsOfType<BaseScreenController>())
 		{
-			if (screen == this || !screen.ControlMessageReceiverActive)
+			if (screen == this || !screen.ControlMessageReceiverActive || uiManager.ShownOver(screen))
 				continue;
 			if (screen is ScreenController)
 				((ScreenController)screen).OnBackPressed();

@@ -172,6 +172,8 @@ public class ShopScreensTests : StartedGame
 		Engine.Run(3f);
 		Assert.AreEqual("Customization", SceneManager.GetActiveScene().name);
 		Assert.IsNotNull(uiManager.GetScreen<VMCustomizationMain>());
+		// The cars loading view the garage opened has gone.
+		Assert.IsFalse(uiManager.Loading.Shown);
 		var tint = uiManager.Open<VMTint>();
 		Engine.Run(1f);
 		return tint;

@@ -15,5 +15,7 @@ public class DriftSceneInitializer : SceneInitializer
 		DriftBriefingScreen briefing = uiManager.GetScreen<DriftBriefingScreen>();
 		if (briefing != null)
 			briefing.Init();
+		// The loading view that brought the scene in goes with it, as the lobby's does.
+		uiManager.Loading.Hide();
 	}
 }

@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// The car dealership of the Shop scene: the shop's cars under the shared filter as tiles, the
 /// selected car's info, and buying it for credits or for gold; without the money the funds
-/// dialogs open. A bought car becomes the current one and the garage loads; back loads the garage.
+/// dialogs open. A bought car becomes the current one and the garage loads; back loads the garage. The loading view the scene came behind goes once it starts.
 /// </summary>
 public class ShopMainController : ScreenController
 {
@@ -31,6 +31,7 @@ public class ShopMainController : ScreenController
 		tilesList.OnCarSelected += OnCarSelected;
 		tilesList.Init();
 		tilesList.SelectFirst();
+		uiManager.Loading.Hide();
 	}
 
 	private void OnCarSelected(CustomCar car)

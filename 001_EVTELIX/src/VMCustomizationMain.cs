@@ -6,6 +6,14 @@ using EZData;
 /// </summary>
 public class VMCustomizationMain : VMCustomizationBase<Context>
 {
+	/// <summary>
+	/// The loading view the garage opened before loading the scene goes once the hub starts.
+	/// </summary>
+	protected override void OnStartEvent()
+	{
+		uiManager.Loading.Hide();
+	}
+
 	public override void OnBackPressed()
 	{
 		uiManager.LoadScene<VMGarageMain>("Garage");

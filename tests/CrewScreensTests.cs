@@ -185,6 +185,7 @@ public class CrewScreensTests : StartedGame
 		Assert.IsFalse(Settings.Profile.PlayerCars.CurrentCar.EngineBlown);
 		Assert.AreEqual(0, Settings.Profile.Funds);
 		Assert.AreEqual(100 - (int)System.Math.Ceiling(200.0 * carPrice.PremiumAmount / carPrice.Amount), Settings.Profile.PremiumFunds);
+		Assert.AreEqual(Settings.Profile.PremiumFunds, N2ORootContext.GetContext<NDataTopCarInfo>().FundsPremium);
 	}
 
 	/// <summary>

@@ -51,6 +51,7 @@ public class InventoryScreenTests : StartedGame
 		Assert.AreEqual(stored + 1, Settings.Profile.InventoryItems.Count);
 		Assert.IsTrue(Settings.Profile.InventoryItems.Any(item => item.Id == lot.InventoryItem.Id));
 		Assert.AreEqual(1000 - lot.Price.PremiumAmount, Settings.Profile.PremiumFunds);
+		Assert.AreEqual(1000 - lot.Price.PremiumAmount, N2ORootContext.GetContext<NDataTopCarInfo>().FundsPremium);
 		Assert.IsFalse(Enumerable.Range(0, lots.ItemsCount).Any(i => lots.GetItem(i).MarketItem.InventoryItem.Id == lot.InventoryItem.Id));
 
 		// A second lot, bought after the storage was looked at with the first, is marked new there.

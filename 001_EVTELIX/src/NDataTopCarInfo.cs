@@ -788,12 +788,13 @@ public partial class NDataTopCarInfo : Context, ICleanable
 	private void OnProfileUpdate(Profile profile, EVTELIX.Network.Thrift.Model.Profile update)
 	{
         // При обновлении профиля мы должны сами фильтровать обновившиеся поля.
-		if (update != null && profile != null)
+		if (profile != null)
 		{
 			// Thrift only flags fields that the server actually sent. A field whose __isset flag
 			// is clear falls back to the value already in the local profile, so a partial update
-			// never zeroes a balance.
-			SetFunds(update.__isset.funds ? update.Funds : profile.Funds, update.__isset.premiumFunds ? update.PremiumFunds : profile.PremiumFunds);
+			// never zeroes a balance; without an update (the offline managers' changes) the local
+			// profile is the whole of it.
+			SetFunds(update != null && update.__isset.funds ? update.Funds : profile.Funds, update != null && update.__isset.premiumFunds ? update.PremiumFunds : profile.PremiumFunds);
 			// The license class is always taken from the local profile, never from the update,
 			// whatever its __isset flags say.
 			LicenseCarClassLevel = profile.CarClassLevel;

@@ -108,7 +108,8 @@ public class GameEventRaceTest : StartedGame
 
 	/// <summary>
 	/// The career won shifting: the player crosses the line first, and the result shows the
-	/// opponent's time, the one its recorded run makes over the distance, slower than the player's.
+	/// opponent's time, the one its recorded run makes over the distance, slower than the player's;
+	/// Stats opens the race's stats view.
 	/// </summary>
 	[Test]
 	public void WonCareerShowsTheOpponentsRecordedTime()
@@ -122,6 +123,8 @@ public class GameEventRaceTest : StartedGame
 		float recorded = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.CAREER).RaceStartResponse.OpponentGame.RaceDetails.RaceTime / 1000f;
 		Assert.Greater(recorded, result.playerStatistics.ServerTime);
 		Assert.AreEqual(recorded.ToLocalizedSec(noSec: true), N2ORootContext.GetContext<NDataResults>().OpponentData.PlayerTime);
+		result.OnStatsPressed();
+		RunUntil(() => uiManager.GetScreen<VMResultScreenStats>(), 2f);
 	}
 
 	/// <summary>

@@ -31,6 +31,7 @@ public class SeasonStandingsTest : StartedGame
 		Assert.AreEqual(Settings.CurrentServerTime.ToUniversalTime().Year.ToString(), Field<Text>(screen, "headerNameYearText").text);
 		Assert.IsTrue(Field<GameObject>(screen, "headerPrefixTimeLeftRoot").activeSelf);
 		Assert.Greater(Field<Timer>(screen, "headerTimeLeftTimer").SecondsLeft, 0);
+		StringAssert.IsMatch(@"^\d+:\d\d:\d\d$", Field<Text>(screen, "headerTimeLeftText").text);
 		var list = Field<SeasonLeaderboardList>(screen, "list");
 		// Nine other racers with their points, the player (no season points offline) last.
 		StringAssert.StartsWith("10. " + Settings.Profile.Username + " 0", Field<Text>(list, "playerRow").text);

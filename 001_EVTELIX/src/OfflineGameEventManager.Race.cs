@@ -45,7 +45,10 @@ public partial class OfflineGameEventManager
             OpponentCar = opponentCar,
             Opponent = picked != null ? picked.Opponent : new Opponent { Name = "Opponent" }
         };
-        onSuccess(new RaceStartResponse { OpponentGame = opponentGame, RepairCost = CrashRepairCost, MaintenanceCost = MaintenanceCost });
+        // The signed record of the race started: what it pays, no car boosters taken.
+        var raceCache = new RaceCache { Timestamp = settings.CurrentServerTimestamp, FundsAward = RaceFunds };
+        onSuccess(new RaceStartResponse { OpponentGame = opponentGame, RepairCost = CrashRepairCost, MaintenanceCost = MaintenanceCost,
+            RaceCacheSigned = new RaceCacheSigned { RaceCache = N2O.Util.Serialization.WriteCompactThrift(raceCache) } });
     }
 
     /// <summary>

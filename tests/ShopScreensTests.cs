@@ -212,8 +212,15 @@ public class ShopScreensTests : StartedGame
 		// garage opens on it.
 		Assert.IsNotNull(Settings.Profile.InventoryItems);
 		Assert.IsNotNull(Settings.Profile.Locks);
-		paint.OnBackPressed();
+		// The device's back leaves the custom paint with nothing logged: its colour picker has gone with it.
+		int logged = 0;
+		System.Action<string, string, LogType> count = (message, stackTrace, type) => { if (type == LogType.Error || type == LogType.Exception) logged++; };
+		Application.logMessageReceived += count;
+		Input.Hold(KeyCode.Escape, 1);
 		Engine.Run(1f);
+		Application.logMessageReceived -= count;
+		Assert.AreEqual(0, logged);
+		Assert.IsNull(uiManager.GetScreen<VMCustomPaint>());
 		tint.OnBackPressed();
 		Engine.Run(1f);
 		uiManager.GetScreen<VMCustomizationMain>().OnBackPressed();

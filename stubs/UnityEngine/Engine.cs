@@ -103,7 +103,7 @@ namespace UnityEngine
             // Fixed steps follow the scaled clock: while time stands still (timeScale 0) none runs.
             if (Time.timeScale > 0f)
             {
-                foreach (var m in Live().ToArray()) if (m.enabled && !m.destroyed && m.started) Call(m, "FixedUpdate");
+                foreach (var m in Live().ToArray()) if (m.isActiveAndEnabled && !m.destroyed && m.started) Call(m, "FixedUpdate");
                 Run(Phase.Fixed);
             }
             Triggers();
@@ -114,10 +114,10 @@ namespace UnityEngine
                 if (t.repeat > 0f) t.due += t.repeat; else t.Cancel();
                 try { t.action(); } catch (Exception e) { Debug.LogException(e); }
             }
-            foreach (var m in Live().ToArray()) if (m.enabled && !m.destroyed && m.started) Call(m, "Update");
+            foreach (var m in Live().ToArray()) if (m.isActiveAndEnabled && !m.destroyed && m.started) Call(m, "Update");
             Run(Phase.Update);
-            foreach (var m in Live().ToArray()) if (m.enabled && !m.destroyed && m.started) Call(m, "LateUpdate");
-            foreach (var m in Live().ToArray()) if (m.enabled && !m.destroyed && m.started) Call(m, "OnGUI");
+            foreach (var m in Live().ToArray()) if (m.isActiveAndEnabled && !m.destroyed && m.started) Call(m, "LateUpdate");
+            foreach (var m in Live().ToArray()) if (m.isActiveAndEnabled && !m.destroyed && m.started) Call(m, "OnGUI");
             Run(Phase.EndOfFrame);
             foreach (var a in endOfFrame.ToArray()) { endOfFrame.Remove(a); a(); }
         }

@@ -145,6 +145,10 @@ public class ShopScreensTests : StartedGame
 
 		uiManager.GetScreen<VMFollowUsScreen>().FBLike();
 		Assert.AreEqual(gold + reward, Settings.Profile.PremiumFunds);
+		// Thumzap opens the currency shop with its lots as the thumbs-up page shows them.
+		uiManager.GetScreen<VMFollowUsScreen>().Thumzap();
+		Engine.Run(1f);
+		Assert.IsTrue(((VMBuyCurrencyContext)N2ORootContext.FirstInstance.GetContext()).Lot1.ThumzapMode);
 	}
 
 	[Test]

@@ -3,10 +3,10 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Jobs 1, 2 and 24 through the started game: the first scene's screen routes a new player to
+/// Jobs 1 to 3 and 24 through the started game: the first scene's screen routes a new player to
 /// the race tutorial, whose prompts wait for their HUD button; the tutorial ends in the garage,
 /// where the new player registers and gets the first car; a returning player starts at the
-/// garage's welcome screen.
+/// garage's welcome screen; the sign-in's back returns to the screen it came from.
 /// </summary>
 public class StartTests : StartedGame
 {
@@ -38,6 +38,12 @@ public class StartTests : StartedGame
 		var noProfile = uiManager.GetScreen<VMNoProfileScreen>();
 		Assert.IsNotNull(noProfile);
 		Assert.IsNull(Settings.Profile);
+		// The sign-in's back key returns to the screen it came from, which takes the next press.
+		noProfile.OnSignInPressed();
+		Engine.Run(1f);
+		Input.Hold(KeyCode.Escape, 1);
+		Engine.Run(1f);
+		noProfile = uiManager.GetScreen<VMNoProfileScreen>();
 		noProfile.OnNewPlayerPressed();
 		Engine.Run(2f);
 		Assert.IsNotNull(uiManager.GetScreen<FirstCarController>());
@@ -46,6 +52,11 @@ public class StartTests : StartedGame
 		// The player comes back: the first scene routes to the garage's welcome screen.
 		Start();
 		Assert.AreEqual("Garage", SceneManager.GetActiveScene().name);
+		Assert.IsNotNull(DependencyInjector.Resolve<UIManager>().GetScreen<WelcomeScreen>());
+		DependencyInjector.Resolve<UIManager>().GetScreen<WelcomeScreen>().LoginExistingAccount();
+		Engine.Run(1f);
+		Input.Hold(KeyCode.Escape, 1);
+		Engine.Run(1f);
 		Assert.IsNotNull(DependencyInjector.Resolve<UIManager>().GetScreen<WelcomeScreen>());
 	}
 }

@@ -16,4 +16,11 @@ public class SignInScreen : ScreenController
 	{
 		uiManager.Loading.ShowLoadingTips(() => loginManager.LoginExistingProfile(nameInput.text, passwordInput.text, null, e => uiManager.Loading.Hide()));
 	}
+
+	public override void OnBackPressed()
+	{
+		// Back to the screen the sign-in came from: the welcome screen with a profile (as
+		// VMZeroScreen routes), else the no-profile screen.
+		CloseScreen(() => { if (Settings.Profile != null) uiManager.Open<WelcomeScreen>(); else uiManager.Open<VMNoProfileScreen>(); });
+	}
 }

@@ -19,12 +19,10 @@ public class VMBuyCurrency : ViewModelAbstract
 	[Inject]
 	private ProductManager productManager;
 
-	private VMBuyCurrencyContext context;
+	private VMBuyCurrencyContext context = new VMBuyCurrencyContext();
 
 	protected override void OnContextInitEvent()
 	{
-		if (context == null)
-			context = new VMBuyCurrencyContext();
 		RootContext.SetContext(context);
 		context.BillingProcessing = true;
 		inAppPurchaseManager.QueryProducts(OnProductsReceived, reason =>

@@ -172,6 +172,18 @@ public class TeamTournamentFromTheMapTest : StartedGame
 		Assert.IsNotNull(stats);
 		Assert.That(stats.Rank, Is.InRange(1, 10));
 		Assert.AreEqual(3, stats.PlacePrizes.Count);
+
+		// Back on the map, the leaderboard's prizes popup shows the first place's cash.
+		uiManager.GetScreen<VMResultScreen>().OnRacePressed();
+		UnityEngine.Engine.Run(3f);
+		uiManager.GetScreen<VMRaceAwardsScreen>().OnBlueprintsOkPressed();
+		UnityEngine.Engine.Run(4f);
+		uiManager.GetScreen<MapBriefingShortTermController>().OpenShortTermLeaderboard();
+		UnityEngine.Engine.Run(1f);
+		uiManager.GetScreen<ShortTermLeaderboardController>().ShowPrizes();
+		UnityEngine.Engine.Run(1f);
+		var prizes = uiManager.GetScreen<ShortTermLeaderboardPrizesController>();
+		Assert.AreEqual("3,000", prizes.GetComponentInChildren<ItemSmallFundsSubcontroller>().GetComponentInChildren<UILabel>().text);
 	}
 
 	[Test]

@@ -104,6 +104,10 @@ public class TeamTests : StartedGame
 		screen.OnGuestJoinTeamPressed();
 		UnityEngine.Engine.Run(1f);
 		Assert.AreEqual("2/30", screen.transform.Find("infoMemberRoot/infoMemberTeamMembersLabel").GetComponent<UILabel>().text);
+		// The member's boosters: the team's league gives no passive bonus yet.
+		screen.OnMemberBoostersPressed();
+		UnityEngine.Engine.Run(1f);
+		Assert.AreEqual("+0%", uiManager.GetScreen<TeamBoostersController>().GetComponentInChildren<UILabel>().text);
 	}
 
 	[Test]

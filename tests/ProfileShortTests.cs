@@ -27,6 +27,7 @@ public class ProfileShortTests : StartedGame
 		Engine.Run(1f);
 		Assert.IsTrue(Settings.Profile.IsHidden);
 		Assert.AreEqual(100 - Settings.GetPrice(EVTELIX.Network.Thrift.Model.network_commonConstants.HIDE_PROFILE_PRICE_ID).PremiumAmount, Settings.Profile.PremiumFunds);
+		Assert.AreEqual(Settings.Profile.PremiumFunds, N2ORootContext.GetContext<NDataTopCarInfo>().FundsPremium);
 
 		// The card's back returns to the garage it was opened from.
 		uiManager.GetScreen<ProfileShortController>().OnBackPressed();

@@ -58,6 +58,7 @@ public class ShopTests : StartedGame
 		Engine.Run(2f);
 		Assert.AreEqual(95, Settings.Profile.PremiumFunds);
 		Assert.AreEqual(funds + 1000, Settings.Profile.Funds);
+		Assert.AreEqual(funds + 1000, N2ORootContext.GetContext<NDataTopCarInfo>().Funds);
 		Assert.IsNotNull(uiManager.GetScreen<RewardPopupScreen>());
 		Assert.IsNull(crewManager.GetCrewRacerActiveWork());
 	}

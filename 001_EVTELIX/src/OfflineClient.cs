@@ -571,6 +571,8 @@ public partial class OfflineClient : Client
 		settings_.Profile.IsHidden = hideProfile;
 		// Only premium funds are charged for changing visibility.
 		settings_.Profile.PremiumFunds = settings_.Profile.PremiumFunds - price.PremiumAmount;
+		eventDispatcher_.FireOnProfileUpdate(settings_.Profile, settings_.Profile.Thrift);
+		eventDispatcher_.FireOnProfileAfterUpdate(settings_.Profile);
 		onSuccess();
 	}
 

@@ -141,6 +141,7 @@ public partial class OfflineCrewManager : CrewManager
         // The reward is a fixed 1000 funds, written both to the response and to the profile.
         response.AwardResult.CollectedPrize.Funds = 1000;
         settings.Profile.Funds += 1000;
+        applicationEventDispatcher.FireOnProfileUpdate(settings.Profile, settings.Profile.Thrift);
 
         return response;
     }

@@ -6,7 +6,7 @@ using UnityEngine;
 /// Job 52 from the start: the arrow keys move the UI root's highlight to the garage hub's map
 /// button, and on the garage's upgrades screen along the action buttons; the TV pad's A button
 /// presses the highlighted one: a disabled button refuses, the install button installs the
-/// selected unit.
+/// selected unit; on the map the arrows reach the career briefing's race button, and A races.
 /// </summary>
 public class UINavigationTest : StartedGame
 {
@@ -46,5 +46,21 @@ public class UINavigationTest : StartedGame
 		Key(AndroidTVGamepadInput.KeyCode.A);
 		Engine.Run(3f);
 		Assert.AreEqual(installed + 1, car.GetTotalInstalledUpgradesCount(UpgradeCategory.ENGINE));
+
+		// Back to the garage and on to the map: from the career's briefing the arrows reach its
+		// race button, and A starts the race.
+		Key(KeyCode.Escape);
+		Engine.Run(1f);
+		uiManager.GetScreen<VMUpgradeCategories>().OnBackPressed();
+		Engine.Run(2f);
+		OpenTheMap();
+		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.CAREER);
+		Engine.Run(2f);
+		Key(KeyCode.UpArrow);
+		Key(KeyCode.UpArrow);
+		Assert.AreEqual("Button-Race", root.currentItem.name);
+		Key(AndroidTVGamepadInput.KeyCode.A);
+		Engine.Run(4f);
+		Assert.IsNotNull(Object.FindObjectOfType<GameEventRace>());
 	}
 }

@@ -7,6 +7,7 @@ using UnityEngine.SceneManagement;
 /// <summary>
 /// Job 50: a launch that names a UI test ("Fixture.Test") starts on the "run-tests" scene, whose
 /// runner (UITestsRunnerOnline) runs that first-commit UI test in the started game to its end.
+/// A launch naming a test its fixture lacks runs none and fails, as one naming no fixture.
 /// </summary>
 public class UITestRunTests : StartedGame
 {
@@ -47,41 +48,22 @@ public class UITestRunTests : StartedGame
 		Assert.AreEqual(OfflineModeManager.STARTER_CAR, Settings.Profile.PlayerCars.CurrentCar.StockCar.AssetName);
 		Assert.IsNotNull(DependencyInjector.Resolve<UIManager>().GetScreen<VMGarageMain>());
 	}
-}
-
-/// <summary>
-/// Job 50: a launch naming a test its fixture lacks runs none and fails, as one naming no fixture.
-/// </summary>
-public class UITestRunUnknownTestTests : StartedGame
-{
-	private readonly List<string> log = new List<string>();
-
-	private void Logged(string message, string stackTrace, LogType type)
-	{
-		log.Add(type + ": " + message);
-	}
-
-	[OneTimeSetUp]
-	public void NameTheTest()
-	{
-		Environment.SetEnvironmentVariable(StandaloneSystemTools.TEST_FIXTURE, "UITestRace.NoSuchTest");
-		Application.logMessageReceived += Logged;
-	}
-
-	[OneTimeTearDown]
-	public void Forget()
-	{
-		Application.logMessageReceived -= Logged;
-		Environment.SetEnvironmentVariable(StandaloneSystemTools.TEST_FIXTURE, null);
-	}
 
 	[Test]
 	public void AnUnknownTestNameIsRefused()
 	{
+		// The game started by the fixture's name is left; a new launch names the unknown test.
+		Environment.SetEnvironmentVariable(StandaloneSystemTools.TEST_FIXTURE, "UITestRace.NoSuchTest");
+		log.Clear();
+		Start();
 		for (int second = 0; second < 10 && !log.Exists(line => line.Contains("UI TESTS")); second++)
 			Engine.Run(1f);
+		var lines = new List<string>(log);
+		log.Clear();
+		Environment.SetEnvironmentVariable(StandaloneSystemTools.TEST_FIXTURE, "UITestCareerRaces.MessagesOnStartDisplayed");
 
-		Assert.Contains("Log: UI TESTS FAILED", log);
-		Assert.IsFalse(log.Exists(line => line.StartsWith("Log: UITest ") || line.Contains("UI TESTS PASSED")));
+		Assert.Contains("Log: UI TESTS FAILED", lines);
+		Assert.IsFalse(lines.Exists(line => line.StartsWith("Log: UITest ") || line.Contains("UI TESTS PASSED")));
 	}
 }
+

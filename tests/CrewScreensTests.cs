@@ -249,7 +249,7 @@ public class CrewScreensTests : StartedGame
 
 		var promoter = uiManager.Open<VMPromoter>();
 		Engine.Run(1f);
-		var context = (NDataPromoterContext)Object.FindObjectOfType<N2ORootContext>().GetContext();
+		var context = (NDataPromoterContext)promoter.GetComponent<NguiRootContext>().GetContext();
 		int tirePrep = Enumerable.Range(0, context.Events.ItemsCount).First(i => context.Events.GetItem(i).Icon == "Consumable-TIRE_PREP");
 		context.Events.SelectItem(tirePrep);
 		Assert.IsTrue(context.EventAvailable);

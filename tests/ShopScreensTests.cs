@@ -148,7 +148,7 @@ public class ShopScreensTests : StartedGame
 		// Thumzap opens the currency shop with its lots as the thumbs-up page shows them.
 		uiManager.GetScreen<VMFollowUsScreen>().Thumzap();
 		Engine.Run(1f);
-		Assert.IsTrue(((VMBuyCurrencyContext)N2ORootContext.FirstInstance.GetContext()).Lot1.ThumzapMode);
+		Assert.IsTrue(((VMBuyCurrencyContext)uiManager.GetScreen<VMBuyCurrency>().GetComponent<NguiRootContext>().GetContext()).Lot1.ThumzapMode);
 	}
 
 	[Test]
@@ -330,6 +330,25 @@ public class ShopScreensTests : StartedGame
 		Engine.Run(3f);
 
 		Assert.AreEqual(car.Id, Settings.Profile.PlayerCars.CurrentCar.CarId);
+	}
+
+	[Test]
+	public void TheShopsListStillChoosesACarAfterThePreviewOverItIsClosed()
+	{
+		// The preview sets its own data context; the shop's list keeps reading the shop's.
+		var shop = OpenShop();
+		var environment = DependencyInjector.Resolve<EnvironmentManager>().GetEnvironment<ShopEnvironment>();
+		shop.transform.Find("CarsList/Car 1").gameObject.SendMessage("OnClick");
+		Engine.Run(1f);
+		shop.PreviewCar();
+		Engine.Run(1f);
+		UIRootManager.GetView<VMCarPreview>().OnBackPressed();
+		Engine.Run(1f);
+		EVTELIX.Cars.Car first = environment.CurrentStockCar;
+
+		shop.transform.Find("CarsList/Car 2").gameObject.SendMessage("OnClick");
+		Engine.Run(1f);
+		Assert.AreNotEqual(first.Id, environment.CurrentStockCar.Id);
 	}
 
 	[Test]

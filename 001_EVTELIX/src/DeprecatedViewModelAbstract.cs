@@ -7,7 +7,7 @@ using System;
 public abstract class DeprecatedViewModelAbstract : ScreenController
 {
 	private DeprecatedUIView view;
-	private N2ORootContext rootContext;
+	private NguiRootContext rootContext;
 
 	public DeprecatedUIView View
 	{
@@ -20,12 +20,14 @@ public abstract class DeprecatedViewModelAbstract : ScreenController
 	}
 
 	/// <summary>
-	/// The scene's root data context, as ViewModelAbstract finds it.
+	/// The screen's own root data context, else the scene's, as ViewModelAbstract finds it.
 	/// </summary>
-	protected N2ORootContext RootContext
+	protected NguiRootContext RootContext
 	{
 		get
 		{
+			if (rootContext == null)
+				rootContext = GetComponent<NguiRootContext>();
 			if (rootContext == null)
 				rootContext = (N2ORootContext)FindObjectOfType(typeof(N2ORootContext));
 			return rootContext;

@@ -38,7 +38,7 @@ public class ViewModelAbstract : DeprecatedScreenController
 	[Range(0f, 2f)]
 	protected float SoundPitch = 1f;
 
-	private N2ORootContext rootContext;
+	private NguiRootContext rootContext;
 
 	#region ScreenController methods
 
@@ -76,12 +76,15 @@ public class ViewModelAbstract : DeprecatedScreenController
 		get { return noGamepadDefaultItem; }
 	}
 
-	protected N2ORootContext RootContext {
+	protected NguiRootContext RootContext {
 		get {
 			if (rootContext==null) {
-				// The lookup result is cached. If no context is found, the scene search repeats on
-				// every access.
-				rootContext = (N2ORootContext)FindObjectOfType(typeof(N2ORootContext));
+				// The screen's own root context, where its bindings find their context, else the
+				// scene's. The lookup result is cached. If no context is found, the scene search
+				// repeats on every access.
+				rootContext = GetComponent<NguiRootContext>();
+				if (rootContext==null)
+					rootContext = (N2ORootContext)FindObjectOfType(typeof(N2ORootContext));
 			}
 			return rootContext;
 		}

@@ -46,6 +46,9 @@ public class TuningTests : StartedGame
 	public void APresetSavedInASlotLoadsBackFromThatSlot()
 	{
 		var uiManager = NewPlayerInTheGarage();
+		// A second car bought: the saves below keep it (job 7).
+		DependencyInjector.Resolve<EVTELIX.Network.Client>().PurchaseCar(new Price(), DependencyInjector.Resolve<OfflineModeManager>().getStockCar("bmw_m4").Id, null, r => { }, e => Assert.Fail(e.ToString()));
+		var starter = Settings.Profile.PlayerCars.CurrentCar.Id;
 		uiManager.GetScreen<VMGarageMain>().Upgrade();
 		Engine.Run(1f);
 		uiManager.GetScreen<VMUpgradeCategories>().OpenTuning();
@@ -89,5 +92,7 @@ public class TuningTests : StartedGame
 		Engine.Run(3f);
 		Assert.AreEqual(edited, car.ActiveTuning.FinalDrive);
 		Assert.IsNotNull(uiManager.GetScreen<VMUpgradeCategories>());
+		Assert.AreEqual(2, Settings.Profile.PlayerCars.Count);
+		Assert.AreEqual(starter, Settings.Profile.PlayerCars.CurrentCar.Id);
 	}
 }

@@ -475,14 +475,26 @@ namespace EVTELIX
 		}
 
 		/// <summary>
-		/// Takes the server's list of owned cars in place of the one held.
+		/// Takes from the server's answer what it sets: its cars by id (each in place of the held
+		/// car of its id, or added), the list's version and current car; the other cars stay.
 		/// </summary>
 		public void Update(Network.Thrift.Model.PlayerCars thrift)
 		{
-			Thrift = thrift;
-			items.Clear();
-			if (thrift.Items != null)
-				items.AddRange(thrift.Items.Select(c => new PlayerCar(cars, c)));
+			if (thrift.__isset.version)
+				Thrift.Version = thrift.Version;
+			if (thrift.__isset.currentCarId)
+				Thrift.CurrentCarId = thrift.CurrentCarId;
+			foreach (var car in thrift.Items ?? new List<Network.Thrift.Model.PlayerCar>())
+			{
+				int index = items.FindIndex(c => c.Id == car.Id);
+				if (index < 0)
+					Add(new PlayerCar(cars, car));
+				else
+				{
+					items[index] = new PlayerCar(cars, car);
+					Thrift.Items[index] = car;
+				}
+			}
 		}
 
 		public IEnumerator<PlayerCar> GetEnumerator()

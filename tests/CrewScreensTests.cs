@@ -158,6 +158,7 @@ public class CrewScreensTests : StartedGame
 		Engine.Run(2f);
 		Assert.AreEqual(races + 10, Settings.Profile.ManagerRacesCount);
 		Assert.AreEqual(100 - Settings.GetPrice(EVTELIX.Network.Thrift.Model.network_commonConstants.CREW_MANAGER_10_RACES_PRICE_ID).PremiumAmount, Settings.Profile.PremiumFunds);
+		Assert.AreEqual(Settings.Profile.PremiumFunds, N2ORootContext.GetContext<NDataTopCarInfo>().FundsPremium);
 	}
 
 	[Test]

@@ -16,6 +16,7 @@ public class RumbleRaceTest : StartedGame
 		var uiManager = NewPlayerInTheGarage();
 
 		int gold = Settings.Profile.PremiumFunds;
+		var topBar = N2ORootContext.GetContext<NDataTopCarInfo>();
 		var screen = uiManager.Open<RandomRumbleScreen>();
 		Engine.Run(0.5f);
 		// The credits group asks more than a player has: the funds check refuses it.
@@ -27,6 +28,7 @@ public class RumbleRaceTest : StartedGame
 		Engine.Run(0.5f);
 		Assert.IsNotNull(uiManager.GetScreen<RandomRumbleBriefingScreen>());
 		Assert.AreEqual(gold - 10, Settings.Profile.PremiumFunds);
+		Assert.AreEqual(gold - 10, topBar.FundsPremium);
 
 		RumbleRace race = null;
 		for (int frame = 0; frame < 2000 && race == null; frame++)

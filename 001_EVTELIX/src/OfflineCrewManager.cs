@@ -38,6 +38,8 @@ public partial class OfflineCrewManager : CrewManager
                 evt.State = EventState.ASSIGNED;
         }
         settings.Profile.PremiumFunds -= price.PremiumAmount;
+        applicationEventDispatcher.FireOnProfileUpdate(settings.Profile, settings.Profile.Thrift);
+        applicationEventDispatcher.FireOnProfileAfterUpdate(settings.Profile);
         // Each promoter use grants 10 races on top of any that remain.
         settings.Profile.PromoterRacesCount += 10;
         UpdateReadyMarks();
@@ -51,6 +53,8 @@ public partial class OfflineCrewManager : CrewManager
     {
         settings.Profile.Funds -= price.Amount;
         settings.Profile.PremiumFunds -= price.PremiumAmount;
+        applicationEventDispatcher.FireOnProfileUpdate(settings.Profile, settings.Profile.Thrift);
+        applicationEventDispatcher.FireOnProfileAfterUpdate(settings.Profile);
         settings.Profile.ManagerRacesCount += itemPriceId == network_commonConstants.CREW_MANAGER_10_RACES_PRICE_ID ? 10
             : itemPriceId == network_commonConstants.CREW_MANAGER_50_RACES_PRICE_ID ? 50
             : itemPriceId == network_commonConstants.CREW_MANAGER_200_RACES_PRICE_ID ? 200 : 5;

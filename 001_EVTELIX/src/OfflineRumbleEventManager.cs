@@ -7,8 +7,9 @@ using EVTELIX.Network.Thrift.Model;
 /// The rumble server's part in offline mode: the sets are served when the rumble screen asks,
 /// entries are paid and given back from the profile's funds, a racer joins the entered group at
 /// each status request until it is full or its preparation time is over, and the race's end
-/// places the group by time and pays the player's share of the bank. Once the game's UI tests
-/// steer the status (the Set* members), it is the one set last.
+/// places the group by time and pays the player's share of the bank (each change of the funds
+/// told, as an answer's profile is). Once the game's UI tests steer the status (the Set*
+/// members), it is the one set last.
 /// </summary>
 public class OfflineRumbleEventManager : RumbleEventManager
 {
@@ -19,6 +20,9 @@ public class OfflineRumbleEventManager : RumbleEventManager
 	/// The time a racer who did not finish is listed with (the result row shows DNF).
 	/// </summary>
 	private const int RaceTimeDnf = 2147483646;
+
+	[Inject]
+	private ApplicationEventDispatcher applicationEventDispatcher;
 
 	private int nextRumbleId = 1;
 	private RumbleState state = RumbleState.PREPARATION;
@@ -139,6 +143,8 @@ public class OfflineRumbleEventManager : RumbleEventManager
 		}
 		settings.Profile.Funds -= cost.Amount;
 		settings.Profile.PremiumFunds -= cost.PremiumAmount;
+		applicationEventDispatcher.FireOnProfileUpdate(settings.Profile, settings.Profile.Thrift);
+		applicationEventDispatcher.FireOnProfileAfterUpdate(settings.Profile);
 		state = RumbleState.PREPARATION;
 		if (!statusSet)
 		{
@@ -168,6 +174,8 @@ public class OfflineRumbleEventManager : RumbleEventManager
 		{
 			settings.Profile.Funds += CurrentRumbleInfo.Rumble.ParticipationCost.Amount;
 			settings.Profile.PremiumFunds += CurrentRumbleInfo.Rumble.ParticipationCost.PremiumAmount;
+			applicationEventDispatcher.FireOnProfileUpdate(settings.Profile, settings.Profile.Thrift);
+			applicationEventDispatcher.FireOnProfileAfterUpdate(settings.Profile);
 			CurrentRumbleInfo = null;
 		}
 		onSuccess.Fire(response);
@@ -255,6 +263,8 @@ public class OfflineRumbleEventManager : RumbleEventManager
 			{
 				settings.Profile.Funds += share.Amount;
 				settings.Profile.PremiumFunds += share.PremiumAmount;
+				applicationEventDispatcher.FireOnProfileUpdate(settings.Profile, settings.Profile.Thrift);
+				applicationEventDispatcher.FireOnProfileAfterUpdate(settings.Profile);
 			}
 		}
 		board.Player = board.Entries.First(e => e.Entry.UserId == settings.Profile.Id);

@@ -72,5 +72,16 @@ public class GarageTests : StartedGame
 		Engine.Run(1f);
 		Assert.IsNull(uiManager.GetScreen<CarPreviewController>());
 		Assert.IsNotNull(uiManager.GetScreen<VMGarageMain>());
+
+		// Opened again, the preview starts and revs the engine again.
+		uiManager.GetScreen<VMGarageMain>().PreviewCar();
+		Engine.Run(1f);
+		preview = uiManager.GetScreen<CarPreviewController>().GetComponentInChildren<CarPreview>(true);
+		preview.OnStartEnginePressed();
+		Engine.Run(2f);
+		float before = car.Rpm;
+		preview.OnAccelPress();
+		Engine.Run(1f);
+		Assert.Greater(car.Rpm, before + 500f);
 	}
 }

@@ -26,6 +26,15 @@ public class CarGarage : CarBase
 	}
 
 	/// <summary>
+	/// The ignition goes on again with each start: the preview's stop (StopEngine) turned it off.
+	/// </summary>
+	public override void StartEngine()
+	{
+		base.StartEngine();
+		CarX.Ignition = true;
+	}
+
+	/// <summary>
 	/// With physics off the car stands still on the podium (its body kinematic, its simulation
 	/// inactive); with it on the engine can run in place.
 	/// </summary>

@@ -126,6 +126,10 @@ public class CrewScreensTests : StartedGame
 		Assert.IsFalse(Settings.Profile.InventoryItems.Any(item => item.Id == improver.Id || item.Id == blueprint.Id));
 		Assert.AreEqual(3, Settings.Profile.InventoryItems.Single().UpgradeBlueprint.PlusPoints);
 		Assert.Greater(Settings.Profile.GetCrewMember(CrewSpeciality.MECHANIC).CooldownInSeconds, 0);
+		// His back returns to the storage he was opened from, not to a crew without the map.
+		mechanic.OnBackPressed();
+		Engine.Run(1f);
+		Assert.IsNotNull(uiManager.GetScreen<VMNewStorage>());
 	}
 
 	private static NDataMarketItem StorageCard(VMNewStorage inventory, InventoryItem item)

@@ -7,7 +7,7 @@ using UnityEngine;
 /// The crew mechanic's screen, on one of three pages: the main page (have a blueprint drawn for
 /// the current car), the job in progress (its kind, its time left, and a speed-up), and the
 /// blueprint and improver card chosen in the storage, ready to start the job. Back returns to the
-/// garage.
+/// crew over the map, or to the storage when the mechanic was opened from it.
 /// </summary>
 public class VMMechanicCommon : ViewModelAbstract
 {
@@ -139,8 +139,12 @@ public class VMMechanicCommon : ViewModelAbstract
 
 	protected override void OnBackEvent()
 	{
-		// Back to the crew, over the map it was opened from.
-		CloseAny(() => uiManager.Open<VMCrew>());
+		// Back where it was opened from: the crew over the map, else the storage, which handed it
+		// a blueprint and an improver card (and whose back goes on to the garage).
+		if (uiManager.IsViewExists<MapMainScreenController>())
+			CloseAny(() => uiManager.Open<VMCrew>());
+		else
+			CloseAny(() => VMNewStorage.OpenStorage(uiManager, InventorySectionType.Blueprints, false));
 	}
 
 	private void ShowPage(GameObject page)

@@ -56,13 +56,17 @@ public class ShopScreensTests : StartedGame
 		Engine.Run(1f);
 		var rename = uiManager.GetScreen<RenameCarController>();
 		Assert.IsNotNull(rename);
-		// A name of other characters than letters, digits, spaces and "_-." is refused.
-		rename.GetComponentInChildren<UIInput>(true).value = "B@d!<>";
-		rename.OnOkPressed();
-		Engine.Run(1f);
-		Assert.AreEqual("labelCarNameInvalidCharacters", uiManager.GetScreen<Alert>().Message);
-		uiManager.GetScreen<Alert>().OnPositivePressed();
-		Engine.Run(1f);
+		// A name of other characters than letters, digits, spaces and "_-.", or with no letter or
+		// digit, is refused.
+		foreach (string name in new[] { "B@d!<>", "   " })
+		{
+			rename.GetComponentInChildren<UIInput>(true).value = name;
+			rename.OnOkPressed();
+			Engine.Run(1f);
+			Assert.AreEqual("labelCarNameInvalidCharacters", uiManager.GetScreen<Alert>().Message);
+			uiManager.GetScreen<Alert>().OnPositivePressed();
+			Engine.Run(1f);
+		}
 		Assert.AreEqual(cars, Settings.Profile.PlayerCars.Count);
 		rename.GetComponentInChildren<UIInput>(true).value = "My racer";
 		rename.OnOkPressed();

@@ -9,7 +9,7 @@ namespace EVTELIX.Network.Thrift.Model
     public static string DEFAULT_PLAYER_NAME_PREFIX = "Racer";
     public static string PATTERN_PLAYER_NAME = "^[A-Za-z0-9_\\-\\.]{3,20}$";
     public static string PATTERN_PLAYER_EMAIL = "^[^@\\s]+@[^@\\s]+\\.[^@\\s]+$";
-    public static string PATTERN_PLAYER_CAR_NAME = "^[\\p{L}\\p{N} _\\-\\.]{3,30}$";
+    public static string PATTERN_PLAYER_CAR_NAME = "^(?=.*[\\p{L}\\p{N}])[\\p{L}\\p{N} _\\-\\.]{3,30}$";
     public static int INVENTORY_ADDITIONAL_SLOT_PRICE_ID = 1;
     public static int MARKET_ADDITIONAL_SLOT_PRICE_ID = 2;
     public static int MARKET_RECALL_PRICE_ID = 3;

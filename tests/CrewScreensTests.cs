@@ -126,6 +126,10 @@ public class CrewScreensTests : StartedGame
 		Assert.IsFalse(Settings.Profile.InventoryItems.Any(item => item.Id == improver.Id || item.Id == blueprint.Id));
 		Assert.AreEqual(3, Settings.Profile.InventoryItems.Single().UpgradeBlueprint.PlusPoints);
 		Assert.Greater(Settings.Profile.GetCrewMember(CrewSpeciality.MECHANIC).CooldownInSeconds, 0);
+		// His back returns to the storage he was opened from, not to a crew without the map.
+		mechanic.OnBackPressed();
+		Engine.Run(1f);
+		Assert.IsNotNull(uiManager.GetScreen<VMNewStorage>());
 	}
 
 	private static NDataMarketItem StorageCard(VMNewStorage inventory, InventoryItem item)
@@ -158,6 +162,7 @@ public class CrewScreensTests : StartedGame
 		Engine.Run(2f);
 		Assert.AreEqual(races + 10, Settings.Profile.ManagerRacesCount);
 		Assert.AreEqual(100 - Settings.GetPrice(EVTELIX.Network.Thrift.Model.network_commonConstants.CREW_MANAGER_10_RACES_PRICE_ID).PremiumAmount, Settings.Profile.PremiumFunds);
+		Assert.AreEqual(Settings.Profile.PremiumFunds, N2ORootContext.GetContext<NDataTopCarInfo>().FundsPremium);
 	}
 
 	[Test]

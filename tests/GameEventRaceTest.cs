@@ -76,7 +76,8 @@ public class GameEventRaceTest : StartedGame
 	/// The career from the map: its pin selects it, Race loads the strip, the AI replays the
 	/// recording the offline start handed it, and the player's car changes gear only when the player
 	/// shifts. Kept in first, the race is lost; back on the map, shifting on each PERFECT wins the
-	/// second, and its maintenance view totals the race's upkeep and crash repair.
+	/// second, which shows the opponent's time as the same run crossed the line in the first, and
+	/// its maintenance view totals the race's upkeep and crash repair.
 	/// </summary>
 	[Test]
 	public void CareerFromTheMapIsLostInFirstAndWonShifting()
@@ -84,6 +85,7 @@ public class GameEventRaceTest : StartedGame
 		var uiManager = NewPlayerInTheGarage();
 		OpenTheMap();
 		GameEvent career = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.CAREER);
+		int crossed = 0;
 		foreach (bool shift in new[] { false, true })
 		{
 			RaceTheCareer(uiManager);
@@ -95,12 +97,14 @@ public class GameEventRaceTest : StartedGame
 			Assert.AreEqual(shift, result.playerStatistics.Winner);
 			if (shift)
 				break;
+			crossed = career.RaceStartResponse.OpponentGame.RaceDetails.RaceTime;
 			result.OnRacePressed();
 			Engine.Run(3f);
 			RunUntil(() => uiManager.GetScreen<VMRaceAwardsScreen>(), 3f).OnBlueprintsOkPressed();
 			Engine.Run(4f);
 		}
 		RunUntil(() => uiManager.GetScreen<VMResultScreenMain>(), 2f);
+		Assert.AreEqual((crossed / 1000f).ToLocalizedSec(noSec: true), N2ORootContext.GetContext<NDataResults>().OpponentData.PlayerTime);
 		DependencyInjector.Resolve<UIManager>().GetScreen<VMResultScreen>().OnMaintenencePressed();
 		RunUntil(() => uiManager.GetScreen<VMResultScreenMaintenance>(), 2f);
 		Assert.AreEqual("30", N2ORootContext.GetContext<NDataResults>().Maintenance.MaintenanceTotalMoneyProperty.GetValue());

@@ -21,6 +21,9 @@ public partial class OfflineGameEventManager
     /// </summary>
     internal const int RecordedStartTick = 150;
 
+    [Inject]
+    private CarFactory carFactory;
+
     /// <summary>
     /// The picked prepared opponent's game (prepared now when none is): its car and name, over the
     /// event's distance, with the recording the AI replays, and what the race costs.
@@ -41,7 +44,7 @@ public partial class OfflineGameEventManager
         OpponentCar opponentCar = gameEvent.GetOpponentCar();
         var opponentGame = new OpponentGame
         {
-            RaceDetails = RecordRun(new PlayerCar(settings.Cars, opponentCar).Details, gameEvent.CurrentDistance),
+            RaceDetails = RecordRun(carFactory, new PlayerCar(settings.Cars, opponentCar), gameEvent.CurrentDistance),
             OpponentCar = opponentCar,
             Opponent = picked != null ? picked.Opponent : new Opponent { Name = "Opponent" }
         };
@@ -117,47 +120,37 @@ public partial class OfflineGameEventManager
     /// The recorded run of a racer who shifts on time (RecordShifts) from the recorded start, with
     /// the time it makes over the distance.
     /// </summary>
-    internal static RaceDetails RecordRun(CarDetails car, Distance distance)
+    internal static RaceDetails RecordRun(CarFactory carFactory, PlayerCar car, Distance distance)
     {
-        List<int> shifts = RecordShifts(car);
-        return new RaceDetails { Distance = distance, RaceStartTick = RecordedStartTick, StartTick = RecordedStartTick, GearFrames = shifts, RaceTime = RecordTime(car.ToCarDesc(), shifts, distance.Meters()) };
+        var run = new RaceDetails { Distance = distance, RaceStartTick = RecordedStartTick, StartTick = RecordedStartTick, GearFrames = RecordShifts(car.Details) };
+        run.RaceTime = RecordTime(carFactory, car, run);
+        return run;
     }
 
     /// <summary>
-    /// The time (ms) a run takes over the metres given, tick by tick as the car's physics drives it:
-    /// in the gear its shifts have put it in, at full power (the torque curve less the engine's
-    /// friction, cut at the rev limiter, through the transmission's losses, as far as the tyres'
-    /// grip lets it pull), against the air's drag and the tyres' rolling resistance.
+    /// The time (ms) the run takes over its distance, as a drag race drives the opponent's car
+    /// (TwoCarRace): the car built for the race, launched at the recorded start with the AI
+    /// replaying the run, the physics ticked until its front crosses the line.
     /// </summary>
-    private static int RecordTime(CarDesc car, List<int> shifts, float meters)
+    private static int RecordTime(CarFactory carFactory, PlayerCar playerCar, RaceDetails run)
     {
-        float radius = car.rearTyre.discDiam * 0.0127f + car.rearTyre.width * 0.001f * car.rearTyre.profile * 0.01f;
-        float mass = car.weight.mass > 0f ? car.weight.mass : 1300f;
-        float efficiency = (1f - car.transmission.transmissionLossCoef) * (1f - car.transmission.diffLossCoef);
-        float speed = 0f, covered = 0f;
-        int gear = 0, tick = 0;
-        for (; covered < meters; tick++)
+        CarDragRace car = carFactory.Car().WithSurface(Surface.ASPHALT).For(playerCar).SetOpponent(opponent: true).Create<CarDragRace>();
+        car.SetStartPosition(Vector3.zero);
+        car.StartEngine();
+        AiController ai = car.gameObject.AddComponent<AiEventController>();
+        ai.SetRaceData(run);
+        int tick = 0;
+        for (; car.FrontLocator.position.x < run.Distance.Meters(); tick++)
         {
-            if (shifts.Contains(tick) && gear + 1 < car.gearBox.gears.Length)
-                gear++;
-            float ratio = car.gearBox.gears[gear] * car.gearBox.finalDrive / radius;
-            float rpm = speed * ratio * 60f / (2f * Mathf.PI);
-            float torque = (rpm < car.engine.revLimiter ? TorqueAt(car.engine, rpm) : 0f) - 0.1f * car.engine.maxTorque * (0.2f + 0.8f * Mathf.Clamp01(rpm / car.engine.revLimiter));
-            float force = Mathf.Min(torque * ratio * efficiency, mass * 9.81f * 0.5f) - 0.6125f * car.aero.cx * car.aero.sx * speed * speed - 0.012f * mass * 9.81f;
-            speed += force / (mass + 0.15f * ratio * ratio) * Time.fixedDeltaTime;
-            covered += speed * Time.fixedDeltaTime;
+            car.UpdateAccelarationAndTractionControl(tick);
+            if (tick == RecordedStartTick)
+                car.StartAcceleration();
+            ai.FixedTick(tick);
+            CarX.Simulator.Instance.FixedTick();
         }
-        return Mathf.RoundToInt(tick * Time.fixedDeltaTime * 1000f);
-    }
-
-    /// <summary>The engine's torque at an rpm: along its curve (flat past its ends), its peak without one.</summary>
-    private static float TorqueAt(CarDesc.EngineDesc engine, float rpm)
-    {
-        CarDesc.TorqueCurveSample[] curve = engine.torqueCurveSamples;
-        int next = Array.FindIndex(curve, sample => sample.rpm >= rpm);
-        if (next <= 0)
-            return curve.Length == 0 ? engine.maxTorque : curve[next < 0 ? curve.Length - 1 : 0].torque;
-        return Mathf.Lerp(curve[next - 1].torque, curve[next].torque, (rpm - curve[next - 1].rpm) / (curve[next].rpm - curve[next - 1].rpm));
+        UnityEngine.Object.DestroyImmediate(car.gameObject);
+        // The race's time of the tick whose step crossed the line.
+        return Mathf.RoundToInt((tick - 1 - RecordedStartTick) * Time.fixedDeltaTime * 1000f);
     }
 
     /// <summary>

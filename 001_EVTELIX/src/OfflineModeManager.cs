@@ -24,6 +24,9 @@ public class OfflineModeManager
 	[Inject]
 	private Settings settings;
 
+	[Inject]
+	private CarFactory carFactory;
+
 	private int lastId;
 
 	/// <summary>
@@ -470,11 +473,12 @@ public class OfflineModeManager
 		if (opponentStockCar == null)
 			opponentStockCar = settings.Profile != null && settings.Profile.PlayerCars.CurrentCar != null ? settings.Profile.PlayerCars.CurrentCar.StockCar : getStockCar(STARTER_CAR);
 		int id = NextId;
+		var opponentCar = new OpponentCar { CarId = opponentStockCar.Id };
 		return new OpponentGame
 		{
 			// The recording a bot replays: a racer shifting on time.
-			RaceDetails = OfflineGameEventManager.RecordRun(opponentStockCar.Details, Distance.DISTANCE_1_8),
-			OpponentCar = new OpponentCar { CarId = opponentStockCar.Id },
+			RaceDetails = OfflineGameEventManager.RecordRun(carFactory, new PlayerCar(settings.Cars, opponentCar), Distance.DISTANCE_1_8),
+			OpponentCar = opponentCar,
 			Opponent = new Opponent { Name = opponentName ?? "Racer " + id }
 		};
 	}

@@ -84,6 +84,7 @@ public class GameEventRaceTest : StartedGame
 	{
 		var uiManager = NewPlayerInTheGarage();
 		OpenTheMap();
+		BuyTheCareersCar();
 		GameEvent career = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.CAREER);
 		int crossed = 0;
 		foreach (bool shift in new[] { false, true })
@@ -120,6 +121,7 @@ public class GameEventRaceTest : StartedGame
 	{
 		var uiManager = NewPlayerInTheGarage();
 		OpenTheMap();
+		BuyTheCareersCar();
 		RaceTheCareer(uiManager);
 		VMResultScreen result = DragToTheResult();
 		Assert.IsTrue(result.playerStatistics.Winner);
@@ -141,6 +143,7 @@ public class GameEventRaceTest : StartedGame
 	{
 		var uiManager = NewPlayerInTheGarage();
 		OpenTheMap();
+		BuyTheCareersCar();
 		RaceTheCareer(uiManager);
 		RunUntil(() => Object.FindObjectOfType<GameEventRace>(), 20f);
 		Engine.Run(2f);

@@ -46,7 +46,9 @@ public class MapTests : StartedGame
 
 	/// <summary>
 	/// A new player is on the career's intro race, stage 1: the map's first visit welcomes him, and
-	/// the career's briefing shows his stage.
+	/// the career's briefing shows his stage. His car is not of the stage's class, so the briefing
+	/// offers the dealer, not the race; with a car of the class bought and his first car current
+	/// again, it offers the change of car, which makes the bought one current.
 	/// </summary>
 	[Test]
 	public void NewPlayersCareerBriefingShowsStageOne()
@@ -57,6 +59,29 @@ public class MapTests : StartedGame
 		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.CAREER);
 		Engine.Run(2f);
 		Assert.AreEqual("labelStage 1", uiManager.GetScreen<MapBriefingCareerController>().GetComponentsInChildren<UILabel>().Single(label => label.name == "stageLabel").text);
+		Assert.AreEqual(new[] { "Button-CarDealer" }, CareerButtons(uiManager));
+
+		BuyTheCareersCar();
+		var bought = Settings.Profile.PlayerCars.CurrentCar;
+		uiManager.GetScreen<MapMainScreenController>().OnBackPressed();
+		Engine.Run(3f);
+		uiManager.GetScreen<VMGarageMain>().SwitchLeft();
+		uiManager.GetScreen<VMGarageMain>().Map();
+		Engine.Run(6f);
+		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.CAREER);
+		Engine.Run(2f);
+		Assert.AreNotSame(bought, Settings.Profile.PlayerCars.CurrentCar);
+		Assert.AreEqual(new[] { "Button-ChangeCar" }, CareerButtons(uiManager));
+		uiManager.GetScreen<MapBriefingCareerController>().transform.Find("ContentWidget/Career/Button-ChangeCar").GetComponent<UIButtonN2O>().EmulatePress();
+		Engine.Run(4f);
+		Assert.AreSame(bought, Settings.Profile.PlayerCars.CurrentCar);
+	}
+
+	/// <summary>The career briefing's buttons that show: the race, or the change of car or the dealer.</summary>
+	private static string[] CareerButtons(UIManager uiManager)
+	{
+		return uiManager.GetScreen<MapBriefingCareerController>().transform.Find("ContentWidget/Career").Cast<Transform>()
+			.Where(child => child.name.StartsWith("Button-") && child.gameObject.activeSelf).Select(child => child.name).ToArray();
 	}
 
 	private static GameObject Pin(VMMapPanel panel, EventType eventType)

@@ -32,11 +32,15 @@ public partial class OfflineGameEventManager
     {
         if (gameEvent.GetOpponentCar() == null)
         {
-            // A race started unprepared: the opponents are picked first, as a prepare picks them.
+            // A race started unprepared: the opponents are picked first, as a prepare picks them;
+            // a car the event does not admit gets none, and no race.
             RequestRacePrepare(gameEvent, prepared =>
             {
                 gameEvent.SetRacePrepareResponse(prepared);
-                RequestRaceStart(gameEvent, onSuccess, onFailure);
+                if (gameEvent.GetOpponentCar() == null)
+                    onFailure(new ClientServerException(ResponseError.INVALID_EVENT_STATE));
+                else
+                    RequestRaceStart(gameEvent, onSuccess, onFailure);
             }, onFailure);
             return;
         }

@@ -104,11 +104,17 @@ public partial class OfflineGameEventManager : GameEventManager
     /// <summary>
     /// One opponent for each race of the set, driving stock cars of the player car's class and tier
     /// (any stock car when none shares them); an underground challenge offers the four rivals its
-    /// ready room chooses from.
+    /// ready room chooses from. A car outside the event's classes and tiers gets no opponents, only
+    /// the restriction it fails.
     /// </summary>
     protected override void RequestRacePrepare(GameEvent gameEvent, Action<RacePrepareResponse> onSuccess, Action<Exception> onFailure)
     {
         var playerCar = settings.Profile.PlayerCars.CurrentCar;
+        if (gameEvent.CarClassTierRestrictions != null && !gameEvent.CarClassTierRestrictions.Contains(playerCar.CarClassTier))
+        {
+            onSuccess(new RacePrepareResponse { EventRestrictionCheckError = new RestrictionError { ErrorCode = RestrictionErrorCode.INVALID_CAR_CLASS_TIER, CarClassTierRestrictions = gameEvent.CarClassTierRestrictions } });
+            return;
+        }
         var stockCar = playerCar.StockCar;
         var cars = settings.Cars.Where(c => c.Class == stockCar.Class && c.Tier == stockCar.Tier).ToList();
         if (cars.Count == 0)

@@ -225,7 +225,7 @@ public class CrewScreensTests : StartedGame
 
 	private void RaceTheClub()
 	{
-		uiManager.GetScreen<MapMainScreenController>().Race();
+		UICamera.Tap(GameObject.Find("Button-Race"));
 		DragToTheResult().OnRacePressed();
 		Engine.Run(3f);
 		uiManager.GetScreen<VMRaceAwardsScreen>().OnBlueprintsOkPressed();

@@ -18,11 +18,11 @@ public class DriftRaceTest : StartedGame
 	{
 		var uiManager = NewPlayerInTheGarage();
 
-		// The map's drift pin, and Race.
+		// The map's drift pin, and its briefing's race button.
 		OpenTheMap();
 		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.DRIFT);
 		Engine.Run(2f);
-		uiManager.GetScreen<MapMainScreenController>().Race();
+		UICamera.Tap(GameObject.Find("Button-Race"));
 		Engine.Run(4f);
 		var briefing = uiManager.GetScreen<DriftBriefingScreen>();
 		Assert.IsNotNull(briefing);
@@ -81,7 +81,7 @@ public class DriftRaceTest : StartedGame
 		Engine.Run(6f);
 		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.DRIFT);
 		Engine.Run(2f);
-		uiManager.GetScreen<MapMainScreenController>().Race();
+		UICamera.Tap(GameObject.Find("Button-Race"));
 		Engine.Run(4f);
 		briefing = uiManager.GetScreen<DriftBriefingScreen>();
 		Assert.AreEqual(((int)race.TotalScore).ToString(), briefing.transform.Find("bestScoreText/bestScoreText").GetComponent<UnityEngine.UI.Text>().text);

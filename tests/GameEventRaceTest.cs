@@ -57,10 +57,9 @@ public class GameEventRaceTest : StartedGame
 		// The race's end is reported to the analytics (FlurryEvents).
 		Assert.IsTrue(FlurryAnalytics.Instance().Events.Exists(e => e.Key == FlurryEvents.Race_Finished_Training));
 		Assert.AreSame(training, result.gameEvent);
-		RunUntil(() => uiManager.GetScreen<VMResultScreenMain>(), 2f);
-		var shown = N2ORootContext.GetContext<NDataResults>();
-		Assert.AreEqual(result.playerStatistics.Winner, shown.Winner);
-		Assert.AreEqual(result.playerStatistics.ServerTime.ToLocalizedSec(noSec: true), shown.PlayerData.PlayerTime);
+		var main = RunUntil(() => uiManager.GetScreen<VMResultScreenMain>(), 2f);
+		Assert.AreEqual(result.playerStatistics.Winner.ToString(), main.transform.Find("Label-Winner").GetComponent<UILabel>().text);
+		Assert.AreEqual(result.playerStatistics.ServerTime.ToLocalizedSec(noSec: true), main.transform.Find("Label-PlayerTime").GetComponent<UILabel>().text);
 
 		// Race shows what the race won (the training's blueprint), and OK goes on to the map.
 		result.OnRacePressed();
@@ -119,10 +118,10 @@ public class GameEventRaceTest : StartedGame
 		RaceTheCareer(uiManager);
 		VMResultScreen result = DragToTheResult();
 		Assert.IsTrue(result.playerStatistics.Winner);
-		RunUntil(() => uiManager.GetScreen<VMResultScreenMain>(), 2f);
+		var main = RunUntil(() => uiManager.GetScreen<VMResultScreenMain>(), 2f);
 		float recorded = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.CAREER).RaceStartResponse.OpponentGame.RaceDetails.RaceTime / 1000f;
 		Assert.Greater(recorded, result.playerStatistics.ServerTime);
-		Assert.AreEqual(recorded.ToLocalizedSec(noSec: true), N2ORootContext.GetContext<NDataResults>().OpponentData.PlayerTime);
+		Assert.AreEqual(recorded.ToLocalizedSec(noSec: true), main.transform.Find("Label-OpponentTime").GetComponent<UILabel>().text);
 		result.OnStatsPressed();
 		RunUntil(() => uiManager.GetScreen<VMResultScreenStats>(), 2f);
 	}

@@ -49,7 +49,7 @@ public class LocalNotificationTests : StartedGame
 
 	/// <summary>
 	/// The race club's race run, the club waits for the next day: the map offers the promoter, a
-	/// second race on the club is refused, and the suspended game sets the club's opening as the
+	/// second tap on its race button is refused, and the suspended game sets the club's opening as the
 	/// device's alarm, taken back on return.
 	/// </summary>
 	[Test]
@@ -64,7 +64,7 @@ public class LocalNotificationTests : StartedGame
 			GameEvent club = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.CLAN_TOURNAMENT);
 			uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.CLAN_TOURNAMENT);
 			Engine.Run(2f);
-			uiManager.GetScreen<MapMainScreenController>().Race();
+			UICamera.Tap(GameObject.Find("Button-Race"));
 			DragToTheResult().OnRacePressed();
 			Engine.Run(3f);
 			uiManager.GetScreen<VMRaceAwardsScreen>().OnBlueprintsOkPressed();
@@ -75,7 +75,7 @@ public class LocalNotificationTests : StartedGame
 			uiManager.GetScreen<PromoterController>().OnBackPressed();
 			Engine.Run(1f);
 			RaceStartResponse started = club.RaceStartResponse;
-			uiManager.GetScreen<MapMainScreenController>().Race();
+			UICamera.Tap(GameObject.Find("Button-Race"));
 			Engine.Run(2f);
 			Assert.AreSame(started, club.RaceStartResponse);
 

@@ -4,8 +4,9 @@ using UnityEngine;
 
 /// <summary>
 /// Job 20 from the start: on the rating ladder's briefing the player taps a distance radio; the
-/// ladder is prepared again at that distance, the tapped radio is marked, and the race runs over
-/// it to the result; back on the map the other distance is picked and raced too.
+/// ladder is prepared again at that distance, the tapped radio is marked, and its race button races
+/// it to the result, which shows the player's time; back on the map the other distance is picked
+/// and raced too.
 /// </summary>
 public class RatingLadderTest : StartedGame
 {
@@ -29,9 +30,12 @@ public class RatingLadderTest : StartedGame
 			// The briefing shown again marks the distance picked.
 			Assert.IsTrue(uiManager.GetScreen<MapBriefingRatingLadderController>().transform.Find(path + "/Mark").gameObject.activeSelf);
 
-			uiManager.GetScreen<MapMainScreenController>().Race();
+			UICamera.Tap(uiManager.GetScreen<MapBriefingRatingLadderController>().transform.Find("ContentWidget/RatingLadder/Button-Race").gameObject);
 			var result = DragToTheResult();
 			Assert.AreEqual(distance, ladder.RaceStartResponse.OpponentGame.RaceDetails.Distance);
+			// The result's main view shows the player's time.
+			var main = RunUntil(() => uiManager.GetScreen<VMResultScreenMain>(), 2f);
+			Assert.AreEqual(result.playerStatistics.ServerTime.ToLocalizedSec(noSec: true), main.transform.Find("Label-PlayerTime").GetComponent<UILabel>().text);
 			result.OnRacePressed();
 			Engine.Run(3f);
 			RunUntil(() => uiManager.GetScreen<VMRaceAwardsScreen>(), 3f).OnBlueprintsOkPressed();

@@ -14,14 +14,14 @@ public class RealtimeDragRaceTest : StartedGame
 	{
 		var uiManager = NewPlayerInTheGarage();
 
-		// The map's realtime pin, its briefing (the offline status: the eighth mile), and Race.
+		// The map's realtime pin, its briefing (the offline status: the eighth mile), and its race button.
 		OpenTheMap();
 		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.REAL_TIME_SIMPLE);
 		Engine.Run(2f);
 		var briefing = (GameSimpleRTMEventModel)DependencyInjector.Resolve<GameEventManager>().GameEventsList.SelectedEvent;
 		CollectionAssert.AreEqual(new[] { Distance.DISTANCE_1_8 }, briefing.Distances);
 		Assert.IsNotNull(uiManager.GetScreen<MapBriefingRealtimeMultiplayerController>());
-		uiManager.GetScreen<MapMainScreenController>().Race();
+		UICamera.Tap(GameObject.Find("Button-Race"));
 		Engine.Run(0.5f);
 		var search = uiManager.GetScreen<SearchOnlineLoadingController>();
 		var realtime = DependencyInjector.Resolve<DragRealtimeGameManager>();

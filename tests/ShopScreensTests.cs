@@ -139,7 +139,8 @@ public class ShopScreensTests : StartedGame
 		Engine.Run(1f);
 		var thanks = uiManager.GetScreen<VMFacebookLikeReward>();
 		Assert.IsNotNull(thanks);
-		Assert.AreEqual("labelFbThankYou", thanks.Message);
+		Assert.AreEqual("labelFbThankYou", thanks.transform.Find("Label-Message").GetComponent<UILabel>().text);
+		Assert.AreEqual(reward.ToString(), thanks.transform.Find("Label-Amount").GetComponent<UILabel>().text);
 		thanks.Close();
 		Engine.Run(1f);
 
@@ -148,7 +149,10 @@ public class ShopScreensTests : StartedGame
 		// Thumzap opens the currency shop with its lots as the thumbs-up page shows them.
 		uiManager.GetScreen<VMFollowUsScreen>().Thumzap();
 		Engine.Run(1f);
-		Assert.IsTrue(((VMBuyCurrencyContext)N2ORootContext.FirstInstance.GetContext()).Lot1.ThumzapMode);
+		var lots = (VMBuyCurrencyContext)N2ORootContext.FirstInstance.GetContext();
+		Assert.IsTrue(lots.Lot1.ThumzapMode);
+		// Its first lot shows the gold it gives.
+		Assert.That(GameObject.Find("PremiumPacks/Lot1/Money/01-Label-FundsPremium").GetComponent<UILabel>().text, Is.Not.Empty.And.EqualTo(lots.Lot1.FundsPremiumProperty.GetValue()));
 	}
 
 	[Test]

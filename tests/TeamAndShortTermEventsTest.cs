@@ -149,7 +149,7 @@ public class TeamTournamentFromTheMapTest : StartedGame
 		UnityEngine.Engine.Run(2f);
 		Assert.IsNull(Settings.Profile.ShortTermStats);
 
-		uiManager.GetScreen<MapMainScreenController>().Race();
+		UICamera.Tap(UnityEngine.GameObject.Find("Button-Race"));
 		GameEventRace race = null;
 		for (int frame = 0; frame < 500 && race == null; frame++)
 		{

@@ -46,7 +46,10 @@ public class TuningTestRunTests : StartedGame
 		var result = uiManager.GetScreen<VMTuningResultScreenAlone>();
 		Assert.IsNotNull(result);
 		Assert.IsNotNull(uiManager.GetScreen<VMResultScreenStats>());
-		Assert.AreEqual(result.playerStatistics.ClientTime.ToLocalizedSec(3, false), N2ORootContext.GetContext<NDataResults>().PlayerData.PlayerTime);
+		// It shows the run's time and the eighth mile's marks, 60 ft the first, 330 ft the last.
+		Assert.AreEqual(result.playerStatistics.ClientTime.ToLocalizedSec(3, false), result.transform.Find("Label-PlayerTime").GetComponent<UILabel>().text);
+		Assert.AreEqual(Distance.DISTANCE_60FT.Localize(), result.transform.Find("Label-Distance1").GetComponent<UILabel>().text);
+		Assert.AreEqual(result.playerStatistics.GetDistanceDataTimeString(Distance.DISTANCE_330FT), result.transform.Find("Label-Time3").GetComponent<UILabel>().text);
 		var history = Settings.Profile.GetTuningTestRaces(Settings.Profile.PlayerCars.CurrentCar.Id);
 		// The run's total time is the one its result shows (not -1, the time of a mark not passed).
 		Assert.AreEqual(result.playerStatistics.ClientTime, history.GetBest(Distance.DISTANCE_1_8).GetTime(Distance.DISTANCE_1_8));

@@ -24,12 +24,11 @@ public class UndergroundChallengeTest : StartedGame
 		GameEvent challenge = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.UNDERGROUND_CHALLENGE);
 		// The ready room shows each stage's prize: its funds (100 more a stage) and its prize card,
 		// blue, the last stage's yellow.
-		var room = (NDataUndergroundReadyRoom)uiManager.GetScreen<VMUndergroundReadyRoom>().Context;
-		Assert.AreEqual(100, room.CurrentStage.PrizeAmountProperty.GetValue());
-		Assert.AreEqual("MagicBox-blue-mini", room.CurrentStage.PrizeCardImageProperty.GetValue());
-		NDataUndergroundStage last = room.Stages.GetItem(room.Stages.Count - 1);
-		Assert.AreEqual(400, last.PrizeAmountProperty.GetValue());
-		Assert.AreEqual("MagicBox-yellow-mini", last.PrizeCardImageProperty.GetValue());
+		Transform room = uiManager.GetScreen<VMUndergroundReadyRoom>().transform.Find("List-Race");
+		Assert.AreEqual("100", room.Find("CurrentStage/Label-Prize").GetComponent<UILabel>().text);
+		Assert.AreEqual("MagicBox-blue-mini", room.Find("CurrentStage/Label-PrizeCard").GetComponent<UILabel>().text);
+		Assert.AreEqual("400", room.Find("Stages/Stage 2/Label-Prize").GetComponent<UILabel>().text);
+		Assert.AreEqual("MagicBox-yellow-mini", room.Find("Stages/Stage 2/Label-PrizeCard").GetComponent<UILabel>().text);
 
 		for (int stage = 1; stage <= 4; stage++)
 		{

@@ -144,12 +144,16 @@ public abstract class DragRace : MonoBehaviour
 
 	#region Scene
 
-	/// <summary>The finish line, the race's distance down the strip from the start.</summary>
+	/// <summary>
+	/// The finish line, the race's distance down the strip from the start; the player's statistics
+	/// keep the distance, which the result screens split into their marks.
+	/// </summary>
 	protected void CreateFinishPoint(Distance distance)
 	{
 		var finish = new GameObject("FinishPoint");
 		finish.transform.position = Env.startPoint.position + Vector3.right * distance.Meters();
 		FinishChecker = finish.AddComponent<FinishCheckerOnTick>();
+		PlayerStatistics.RaceDistance = distance;
 	}
 
 	protected void InitFinish(CarRace car, CarRace opponent = null)

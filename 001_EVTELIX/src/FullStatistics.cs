@@ -33,7 +33,7 @@ public class FullStatistics : MonoBehaviour
 
 	public OpponentGame OpponentGame { get; private set; }
 
-	public Distance RaceDistance { get; protected set; }
+	public Distance RaceDistance { get; set; }
 
 	/// <summary>Launch, gear changes and nitro, in the order they happened.</summary>
 	public List<SwitchData> SwitchDataList { get; } = new List<SwitchData>();

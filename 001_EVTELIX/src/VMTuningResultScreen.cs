@@ -29,6 +29,7 @@ public class VMTuningResultScreen : VMAbstractResultScreen
     protected override void OnStart()
     {
         contextResults = N2ORootContext.GetContext<NDataResults>();
+        RootContext.SetContext(contextResults);
 
         LoadCarThumbnails();
 

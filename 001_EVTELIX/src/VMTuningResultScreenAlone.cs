@@ -49,6 +49,7 @@ public class VMTuningResultScreenAlone : VMAbstractResultScreenAlone
 	protected override void OnStart()
 	{
 		contextResults = N2ORootContext.GetContext<NDataResults>();
+		RootContext.SetContext(contextResults);
 
 		LoadCarThumbnails();
 

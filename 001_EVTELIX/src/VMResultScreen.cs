@@ -103,10 +103,10 @@ public class VMResultScreen : VMAbstractGameEventResultScreen
 
 	protected override void OnAwake()
 	{
-		// The context is shared with the sub-views, whose bindings read it from the root. TestDrive
+		// The context is shared with the sub-views, whose bindings read it from the UI root. TestDrive
 		// comes from the current scene and decides where times and shift data are read from.
 		contextResults = N2ORootContext.GetContext<NDataResults>();
-		RootContext.SetContext(contextResults);
+		N2ORootContext.FirstInstance.SetContext(contextResults);
 		contextResults.TestDrive = RaceDriver.IsRaceDriverScene() ||
 			RaceShopTestDrive.IsRaceShopTestDriveScene();
 	}

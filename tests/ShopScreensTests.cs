@@ -5,9 +5,9 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Jobs 8-10, 15, 37 and 39 through the start's own wiring: a new player goes from the garage to
-/// the car shop, the car preview, the customization, the subscriptions and the social pages; an
-/// upgrade short of cash is paid for with gold.
+/// Jobs 8-10, 15, 36, 37 and 39 through the start's own wiring: a new player goes from the garage to
+/// the car shop, the car preview, the customization, the subscriptions and the social pages, and
+/// from the map's top bar to the currency shop; an upgrade short of cash is paid for with gold.
 /// </summary>
 public class ShopScreensTests : StartedGame
 {
@@ -86,6 +86,21 @@ public class ShopScreensTests : StartedGame
 		Engine.Run(1f);
 		Assert.IsNotNull(UIRootManager.GetView<VMBuyCurrency>());
 		Assert.AreEqual(cars + 1, Settings.Profile.PlayerCars.Count);
+	}
+
+	[Test]
+	public void TheTopBarsShopButtonOpensTheCurrencyShopWhoseBackReturnsToTheMap()
+	{
+		OpenTheMap();
+		UICamera.Tap(uiManager.GetScreen<VMTopCarInfo>().transform.Find("BlackPanel/Money/04-Button-PremiumShop").gameObject);
+		Engine.Run(1f);
+		var currencyShop = UIRootManager.GetView<VMBuyCurrency>();
+		Assert.IsNotNull(currencyShop);
+
+		currencyShop.OnBackPressed();
+		Engine.Run(1f);
+		Assert.IsNull(UIRootManager.GetView<VMBuyCurrency>());
+		Assert.IsTrue(uiManager.GetScreen<MapMainScreenController>().IsShown);
 	}
 
 	[Test]

@@ -84,6 +84,15 @@ public class VMTopCarInfo : ViewModelAbstract
 	}
 
 	/// <summary>
+	/// The bar's currency shop button: the shop opens over the shown screen, as a shortage of gold
+	/// opens it, and its back returns there.
+	/// </summary>
+	public void PremiumShop()
+	{
+		UIRootManager.OpenView("View-BuyCurrency");
+	}
+
+	/// <summary>
 	/// Points the player at the upgrades button when new upgrades were unlocked.
 	/// </summary>
 	public void ShowUpgradesTooltip()

@@ -8,7 +8,7 @@ using UnityEngine.SceneManagement;
 /// (too short a name is refused first); the profile screen's account page lists the other stored
 /// profile and switches to it, which logs it in and goes to the lobby; the garage's own card
 /// shows the player and leads to the account page, where the name and password are changed and
-/// Facebook is linked and unlinked.
+/// Facebook is linked and unlinked; the account page's back goes to the lobby.
 /// </summary>
 public class ProfileAccountTests : StartedGame
 {
@@ -125,6 +125,12 @@ public class ProfileAccountTests : StartedGame
 		Assert.AreEqual("Lobby", SceneManager.GetActiveScene().name);
 		Assert.IsNotNull(uiManager.GetScreen<ProfileScreen>());
 		Assert.IsNull(uiManager.GetScreen<LoadingScreenBaseController>());
+
+		// The top bar's back, the account page's, goes to the lobby's greeting.
+		UICamera.Tap(uiManager.TopPanel.transform.Find("Button-Back").gameObject);
+		Engine.Run(1f);
+		Assert.IsNull(uiManager.GetScreen<ProfileScreen>());
+		Assert.IsNotNull(uiManager.GetScreen<LobbyScreen>());
 	}
 
 	[Test]

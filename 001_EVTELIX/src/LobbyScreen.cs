@@ -14,6 +14,7 @@ public class LobbyScreen : ScreenController
 	{
 		// Before a profile is there (a UI test loading the lobby first) it greets no one.
 		playerNameLabel.text = Settings.Profile != null ? Settings.Profile.Username : string.Empty;
+		uiManager.TopPanel.UpdatePanel(this);
 		uiManager.Loading.Hide();
 	}
 

@@ -17,13 +17,17 @@ public class ProfileScreen : ScreenController
 
 	protected override void OnStart()
 	{
+		uiManager.TopPanel.UpdatePanel(this);
 		uiManager.Loading.Hide();
 	}
 
 	/// <summary>
-	/// The lobby's first screen has nothing under it to go back to.
+	/// Back goes to the lobby's greeting.
 	/// </summary>
-	public override void OnBackPressed() {}
+	public override void OnBackPressed()
+	{
+		CloseScreen(() => uiManager.Open<LobbyScreen>());
+	}
 
 	public void Init(StartingTab tab)
 	{

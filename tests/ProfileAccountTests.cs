@@ -7,8 +7,9 @@ using UnityEngine.SceneManagement;
 /// Jobs 4 to 6 through the started game: a forgotten password is asked for by name or e-mail
 /// (too short a name is refused first); the profile screen's account page lists the other stored
 /// profile and switches to it, which logs it in and goes to the lobby; the garage's own card
-/// shows the player and leads to the account page, where the name and password are changed and
-/// Facebook is linked and unlinked; the account page's back goes to the lobby.
+/// shows the player and leads to the account page, where the name and password are changed; the
+/// account page's back goes to the lobby. On an Android device, which has the Facebook app, the
+/// garage preview's share posts its picture and the account page links and unlinks Facebook.
 /// </summary>
 public class ProfileAccountTests : StartedGame
 {
@@ -134,22 +135,43 @@ public class ProfileAccountTests : StartedGame
 	}
 
 	[Test]
-	public void FacebookIsLinkedAndUnlinkedOnTheAccountPage()
+	public void OnAnAndroidDeviceWithTheFacebookAppThePreviewSharesAndTheAccountPageLinksFacebook()
 	{
-		var uiManager = NewPlayerInTheGarage();
-		uiManager.GetScreen<VMGarageMain>().Profile();
-		Engine.Run(1f);
-		uiManager.GetScreen<ProfileShortController>().ChangeProfile();
-		Engine.Run(1f);
-		var page = uiManager.GetScreen<ProfileSelectController>().GetComponentInChildren<ProfileEditSwitchPage>();
+		Application.platform = RuntimePlatform.Android;
+		try
+		{
+			Start();
+			PassTutorial();
+			var uiManager = NewPlayerInTheGarage();
+			uiManager.GetScreen<VMGarageMain>().PreviewCar();
+			Engine.Run(1f);
+			var preview = uiManager.GetScreen<CarPreviewController>().GetComponentInChildren<CarPreview>();
+			Assert.IsTrue(Field<UnityEngine.UI.Button>(preview, "facebookBtn").gameObject.activeSelf);
+			int photos = Facebook.Unity.FB.Photos.Count;
+			preview.OnSharePressed();
+			Engine.Run(1f);
+			Assert.AreEqual(photos + 1, Facebook.Unity.FB.Photos.Count);
+			uiManager.GetScreen<CarPreviewController>().OnBackPressed();
+			Engine.Run(1f);
 
-		page.OnLogInOutFacebookPressed();
-		Engine.Run(1f);
-		Assert.IsNull(uiManager.GetScreen<Alert>());
-		Assert.IsTrue(Settings.Profile.IsConnectedToFacebook);
-		page.OnLogInOutFacebookPressed();
-		Engine.Run(1f);
-		Assert.IsFalse(Settings.Profile.IsConnectedToFacebook);
+			uiManager.GetScreen<VMGarageMain>().Profile();
+			Engine.Run(1f);
+			uiManager.GetScreen<ProfileShortController>().ChangeProfile();
+			Engine.Run(1f);
+			var page = uiManager.GetScreen<ProfileSelectController>().GetComponentInChildren<ProfileEditSwitchPage>();
+			Assert.IsTrue(Field<GameObject>(page, "facebookLoginRoot").activeSelf);
+			page.OnLogInOutFacebookPressed();
+			Engine.Run(1f);
+			Assert.IsNull(uiManager.GetScreen<Alert>());
+			Assert.IsTrue(Settings.Profile.IsConnectedToFacebook);
+			page.OnLogInOutFacebookPressed();
+			Engine.Run(1f);
+			Assert.IsFalse(Settings.Profile.IsConnectedToFacebook);
+		}
+		finally
+		{
+			Application.platform = RuntimePlatform.LinuxPlayer;
+		}
 	}
 
 	[Test]

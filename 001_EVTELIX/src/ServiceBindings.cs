@@ -21,7 +21,7 @@ public class ServiceBindings : MonoBehaviour
 
 	private void Awake()
 	{
-		DependencyInjector.ReplaceComponent<SystemTools>(new StandaloneSystemTools());
+		DependencyInjector.ReplaceComponent<SystemTools>(Application.platform == RuntimePlatform.Android ? new AndroidSystemTools() : new StandaloneSystemTools());
 		// Hosts named in the code are this machine: the web requests' (WWW.Host), and the time service's.
 		TimeManager.NtpHost = WWW.Host;
 		var loader = new SettingsLoader(SystemInfo.deviceUniqueIdentifier, string.Empty, Path.Combine(Application.persistentDataPath, SETTINGS_FILE));

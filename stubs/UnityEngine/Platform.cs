@@ -30,7 +30,8 @@ namespace UnityEngine
             activity.Define("getSystemService", a => null);
             packageManager.Define("getPackageInfo", a =>
             {
-                if ((string)a[0] != Application.identifier) throw new AndroidJavaException("android.content.pm.PackageManager$NameNotFoundException: " + a[0]);
+                // The game and the Facebook app are installed.
+                if ((string)a[0] != Application.identifier && (string)a[0] != "com.facebook.katana") throw new AndroidJavaException("android.content.pm.PackageManager$NameNotFoundException: " + a[0]);
                 var info = new AndroidJavaObject();
                 info.fields["versionName"] = Application.version;
                 int.TryParse(Application.version.Replace(".", ""), out int code);

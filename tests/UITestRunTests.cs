@@ -7,7 +7,8 @@ using UnityEngine.SceneManagement;
 /// <summary>
 /// Job 50: a launch that names a UI test ("Fixture.Test") starts on the "run-tests" scene, whose
 /// runner (UITestsRunnerOnline) runs that first-commit UI test in the started game to its end.
-/// A launch naming a test its fixture lacks runs none and fails, as one naming no fixture.
+/// A launch naming a test its fixture lacks runs none and fails, as one naming no fixture; a press
+/// whose wait times out fails the test once and presses nothing.
 /// </summary>
 public class UITestRunTests : StartedGame
 {
@@ -64,6 +65,24 @@ public class UITestRunTests : StartedGame
 
 		Assert.Contains("Log: UI TESTS FAILED", lines);
 		Assert.IsFalse(lines.Exists(line => line.StartsWith("Log: UITest ") || line.Contains("UI TESTS PASSED")));
+	}
+
+	[Test]
+	public void APressWhoseWaitTimesOutStopsThereAndFailsOnce()
+	{
+		// The test waits for a lobby button the repository does not have (the README's UI tests).
+		Environment.SetEnvironmentVariable(StandaloneSystemTools.TEST_FIXTURE, "UITestCarRepair.RepairFromGarage");
+		log.Clear();
+		Start();
+		for (int second = 0; second < 30 && !log.Exists(line => line.Contains("UI TESTS")); second++)
+			Engine.Run(1f);
+		var lines = new List<string>(log);
+		log.Clear();
+		Environment.SetEnvironmentVariable(StandaloneSystemTools.TEST_FIXTURE, "UITestCareerRaces.MessagesOnStartDisplayed");
+
+		Assert.AreEqual(1, lines.FindAll(line => line == "Log: UI TESTS FAILED").Count);
+		Assert.IsTrue(lines.Exists(line => line.Contains("TimeoutException")));
+		Assert.IsFalse(lines.Exists(line => line.Contains("NullReferenceException")));
 	}
 }
 

@@ -216,12 +216,12 @@ public class UITest : MonoBehaviour
 
     public Coroutine PressBack() => Press(TopPanelButtonBack);
 
-    /// <summary>Presses the way a finger would: the UI's click handlers, or NGUI's press, release and click messages. Waits for the object first.</summary>
+    /// <summary>Presses the way a finger would: the UI's click handlers, or NGUI's press, release and click messages. Waits for the object first; a wait that times out ends the press there.</summary>
     IEnumerator PressRoutine(string path, GameObject target)
     {
         if (target == null)
         {
-            yield return WaitFor(new ObjectAppeared(path));
+            yield return WaitForRoutine(new ObjectAppeared(path));
             target = FindActive(path);
         }
         var handlers = target.GetComponents<Component>().OfType<IPointerClickHandler>().ToArray();

@@ -93,13 +93,18 @@ public class ShopScreensTests : StartedGame
 	}
 
 	[Test]
-	public void TheTopBarsShopButtonOpensTheCurrencyShopWhoseBackReturnsToTheMap()
+	public void TheTopBarsShopButtonOpensTheCurrencyShopWhoseLotGoesToTheStoreAndWhoseBackReturnsToTheMap()
 	{
 		OpenTheMap();
 		UICamera.Tap(uiManager.GetScreen<VMTopCarInfo>().transform.Find("BlackPanel/Money/04-Button-PremiumShop").gameObject);
 		Engine.Run(1f);
 		var currencyShop = UIRootManager.GetView<VMBuyCurrency>();
 		Assert.IsNotNull(currencyShop);
+		// A lot's own button asks the store, which takes no payment.
+		UICamera.Tap(currencyShop.transform.Find("PremiumPacks/Lot1").gameObject);
+		Engine.Run(1f);
+		Assert.That(uiManager.GetScreen<Alert>().GetComponentsInChildren<UILabel>(true).Select(l => l.text), Has.Member(StoreInAppPurchaseManager.NotPaid));
+		uiManager.GetScreen<Alert>().OnPositivePressed();
 
 		currencyShop.OnBackPressed();
 		Engine.Run(1f);

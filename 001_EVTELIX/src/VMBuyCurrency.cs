@@ -59,6 +59,17 @@ public class VMBuyCurrency : ViewModelAbstract
 		}, () => context.BillingProcessing = false);
 	}
 
+	/// <summary>
+	/// The lots' buy buttons.
+	/// </summary>
+	public void BuyLot1() { Buy(1); }
+
+	public void BuyLot2() { Buy(2); }
+
+	public void BuyLot3() { Buy(3); }
+
+	public void BuyLot4() { Buy(4); }
+
 	protected override void OnBackEvent()
 	{
 		View.Close();

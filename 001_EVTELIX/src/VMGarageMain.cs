@@ -99,6 +99,7 @@ public class VMGarageMain : VMHistoryAware, IControlMessageReceiver, IControlPau
 		Profile profile = Settings.Profile;
 
 		NDataTopCarInfo.SetButtonsGarage();
+		VMTopCarInfo.Open();
 		
 		bool hasUpgrades = profile.PlayerCars.CurrentCar != null && profile.PlayerCars.CurrentCar.ActiveUpgrades != null && !profile.PlayerCars.CurrentCar.ActiveUpgrades.IsEmpty();
 		

@@ -285,7 +285,7 @@ public class UITest : MonoBehaviour
 
     IEnumerator AssertLabelRoutine(string path, string expected)
     {
-        yield return WaitFor(new ObjectAppeared(path));
+        yield return WaitForRoutine(new ObjectAppeared(path));
         var actual = LabelText(path);
         if (actual != expected)
             throw new Exception("UITest: label " + path + " shows \"" + actual + "\", expected \"" + expected + "\"");

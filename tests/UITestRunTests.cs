@@ -54,14 +54,7 @@ public class UITestRunTests : StartedGame
 	public void AnUnknownTestNameIsRefused()
 	{
 		// The game started by the fixture's name is left; a new launch names the unknown test.
-		Environment.SetEnvironmentVariable(StandaloneSystemTools.TEST_FIXTURE, "UITestRace.NoSuchTest");
-		log.Clear();
-		Start();
-		for (int second = 0; second < 10 && !log.Exists(line => line.Contains("UI TESTS")); second++)
-			Engine.Run(1f);
-		var lines = new List<string>(log);
-		log.Clear();
-		Environment.SetEnvironmentVariable(StandaloneSystemTools.TEST_FIXTURE, "UITestCareerRaces.MessagesOnStartDisplayed");
+		var lines = Launch("UITestRace.NoSuchTest", 10);
 
 		Assert.Contains("Log: UI TESTS FAILED", lines);
 		Assert.IsFalse(lines.Exists(line => line.StartsWith("Log: UITest ") || line.Contains("UI TESTS PASSED")));
@@ -71,18 +64,28 @@ public class UITestRunTests : StartedGame
 	public void APressWhoseWaitTimesOutStopsThereAndFailsOnce()
 	{
 		// The test waits for a lobby button the repository does not have (the README's UI tests).
-		Environment.SetEnvironmentVariable(StandaloneSystemTools.TEST_FIXTURE, "UITestCarRepair.RepairFromGarage");
-		log.Clear();
-		Start();
-		for (int second = 0; second < 30 && !log.Exists(line => line.Contains("UI TESTS")); second++)
-			Engine.Run(1f);
-		var lines = new List<string>(log);
-		log.Clear();
-		Environment.SetEnvironmentVariable(StandaloneSystemTools.TEST_FIXTURE, "UITestCareerRaces.MessagesOnStartDisplayed");
+		var lines = Launch("UITestCarRepair.RepairFromGarage", 30);
 
 		Assert.AreEqual(1, lines.FindAll(line => line == "Log: UI TESTS FAILED").Count);
 		Assert.IsTrue(lines.Exists(line => line.Contains("TimeoutException")));
 		Assert.IsFalse(lines.Exists(line => line.Contains("NullReferenceException")));
+	}
+
+	/// <summary>
+	/// A new launch naming the test, run until the runner ends it; the fixture's own test is named
+	/// again for the next start.
+	/// </summary>
+	private List<string> Launch(string test, int seconds)
+	{
+		Environment.SetEnvironmentVariable(StandaloneSystemTools.TEST_FIXTURE, test);
+		log.Clear();
+		Start();
+		for (int second = 0; second < seconds && !log.Exists(line => line.Contains("UI TESTS")); second++)
+			Engine.Run(1f);
+		var lines = new List<string>(log);
+		log.Clear();
+		Environment.SetEnvironmentVariable(StandaloneSystemTools.TEST_FIXTURE, "UITestCareerRaces.MessagesOnStartDisplayed");
+		return lines;
 	}
 }
 

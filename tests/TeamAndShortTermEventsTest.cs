@@ -102,8 +102,9 @@ public class TeamTournamentFromTheMapTest : StartedGame
 		stats.OnBackPressed();
 		UnityEngine.Engine.Run(1f);
 
-		// The tournament's race, driven on PERFECT shifts: a win counts 10 points to the team.
-		map.Race();
+		// The tournament's race, by its briefing's race button, driven on PERFECT shifts: a win
+		// counts 10 points to the team.
+		UICamera.Tap(UnityEngine.GameObject.Find("Button-Race"));
 		GameEventRace race = null;
 		for (int frame = 0; frame < 500 && race == null; frame++)
 		{

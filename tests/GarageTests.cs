@@ -34,6 +34,8 @@ public class GarageTests : StartedGame
 		Engine.Run(2f);
 		Assert.AreEqual(second.Id, Settings.Profile.PlayerCars.CurrentCar.CarId);
 		Assert.AreSame(Settings.Profile.PlayerCars.CurrentCar, environment.CurrentPlayerCar);
+		// The top bar the hub shows names the car on the podium.
+		Assert.AreEqual(Settings.Profile.PlayerCars.CurrentCar.ModelName, N2ORootContext.GetContext<NDataTopCarInfo>().CarName);
 		garage.SwitchLeft();
 		Engine.Run(2f);
 		Assert.AreSame(starter, environment.CurrentPlayerCar);

@@ -371,6 +371,8 @@ public class VMGarageMain : VMHistoryAware, IControlMessageReceiver, IControlPau
 	private void OnCarLoaded()
 	{
 		PlayerCar playerCar = Settings.Profile.PlayerCars.CurrentCar;
+		// The top bar the hub opens names the car on the podium.
+		N2ORootContext.GetContext<NDataTopCarInfo>().SetCar(playerCar);
 		if (Settings.Profile.Id != lastShownProfileId || playerCar.Id != lastShownPlayerCarId)
 		{
 			lastShownProfileId = Settings.Profile.Id;

@@ -106,8 +106,9 @@ public class GameEventRaceTest : StartedGame
 		RunUntil(() => uiManager.GetScreen<VMResultScreenMain>(), 2f);
 		Assert.AreEqual((crossed / 1000f).ToLocalizedSec(noSec: true), N2ORootContext.GetContext<NDataResults>().OpponentData.PlayerTime);
 		DependencyInjector.Resolve<UIManager>().GetScreen<VMResultScreen>().OnMaintenencePressed();
-		RunUntil(() => uiManager.GetScreen<VMResultScreenMaintenance>(), 2f);
-		Assert.AreEqual("30", N2ORootContext.GetContext<NDataResults>().Maintenance.MaintenanceTotalMoneyProperty.GetValue());
+		var maintenance = RunUntil(() => uiManager.GetScreen<VMResultScreenMaintenance>(), 2f);
+		Engine.Run(1f);
+		Assert.AreEqual("30", maintenance.transform.Find("Label-Total").GetComponent<UILabel>().text);
 	}
 
 	/// <summary>

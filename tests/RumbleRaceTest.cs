@@ -60,5 +60,17 @@ public class RumbleRaceTest : StartedGame
 		int rank = status.Status.Leaderboard.Player.Entry.Rank;
 		Assert.AreEqual(gold - 10 + (rank == 1 ? 45 : rank == 2 ? 27 : rank == 3 ? 18 : 0), Settings.Profile.PremiumFunds);
 		Assert.AreEqual("ShowMenu", result.GetComponent<Planimator>().CurrentState);
+
+		// Entered again, the briefing's back returns the entry and the rumble screen in the lobby,
+		// whose back goes to the lobby's greeting.
+		gold = Settings.Profile.PremiumFunds;
+		result.ContinueToRumble();
+		Engine.Run(1f);
+		uiManager.GetScreen<RandomRumbleBriefingScreen>().OnBackPressed();
+		Engine.Run(3f);
+		Assert.AreEqual(gold, Settings.Profile.PremiumFunds);
+		uiManager.GetScreen<RandomRumbleScreen>().OnBackPressed();
+		Engine.Run(1f);
+		Assert.IsNotNull(uiManager.GetScreen<LobbyScreen>());
 	}
 }

@@ -29,6 +29,18 @@ public class RandomRumbleScreen : PlanimatedScreen
         }
     }
 
+    /// <summary>
+    /// Back goes to the lobby's greeting where the screen stands alone in the lobby (brought back
+    /// from a race by the briefing's refund), else it closes.
+    /// </summary>
+    public override void OnBackPressed()
+    {
+        if (SceneExtensions.IsLobbyScene() && !uiManager.IsViewExists<LobbyScreen>())
+            CloseScreen(() => uiManager.Open<LobbyScreen>());
+        else
+            base.OnBackPressed();
+    }
+
     void EnterRumble(Rumble rumble)
     {
         // Funds are checked before the enter request. The briefing opens with the server's enter

@@ -178,6 +178,9 @@ public static class Screens
                 // A toggle shows whether it is on.
                 if (component is UIToggle toggle)
                     Console.WriteLine("  " + component.gameObject.name + ": " + (toggle.value ? "on" : "off"));
+                // A popup list shows its chosen item.
+                if (component is UIPopupList list && list.value != null)
+                    Console.WriteLine("  " + component.gameObject.name + ": " + list.value);
             }
         }
         // The item the gamepad's navigation has highlighted.

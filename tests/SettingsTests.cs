@@ -32,7 +32,9 @@ public class SettingsTests : StartedGame
 		GameObject.Find("Toggle-videoGraphicsFPSCheckbox").SendMessage("OnClick");
 		Assert.AreEqual(!limited, Options.FramerateIsLimited);
 
-		GameObject.Find("Popup-AntiAliasing").GetComponent<UIPopupList>().value = "labelAA2x".Localize();
+		// The anti-aliasing list opens on a tap; a tap on a level chooses it.
+		UICamera.Tap(GameObject.Find("Popup-AntiAliasing"));
+		UICamera.Tap(GameObject.Find("labelAA2x"));
 		Assert.AreEqual(QualityLevel.High, Options.QualityLevel);
 		Assert.AreEqual(2, QualitySettings.GetQualityLevel());
 

@@ -36,6 +36,10 @@ public class InventoryScreenTests : StartedGame
 		Assert.Greater(lots.ItemsCount, 0);
 
 		var lot = lots.GetItem(0).MarketItem;
+		// Its card shows the lot's item and price.
+		Transform card = GameObject.Find("MarketCard 0").transform;
+		Assert.AreEqual(VMNewStorage.GetInventoryItemName(lot.InventoryItem), card.Find("Label-Name").GetComponent<UILabel>().text);
+		Assert.AreEqual(lots.GetItem(0).PriceFunds.ToString(), card.Find("Label-Price").GetComponent<UILabel>().text);
 		// Too little gold: the lot stays on the market.
 		Settings.Profile.PremiumFunds = lot.Price.PremiumAmount - 1;
 		inventory.Action1();

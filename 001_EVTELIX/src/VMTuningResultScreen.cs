@@ -29,7 +29,7 @@ public class VMTuningResultScreen : VMAbstractResultScreen
     protected override void OnStart()
     {
         contextResults = N2ORootContext.GetContext<NDataResults>();
-        RootContext.SetContext(contextResults);
+        N2ORootContext.FirstInstance.SetContext(contextResults);
 
         LoadCarThumbnails();
 

@@ -49,7 +49,7 @@ public class VMTuningResultScreenAlone : VMAbstractResultScreenAlone
 	protected override void OnStart()
 	{
 		contextResults = N2ORootContext.GetContext<NDataResults>();
-		RootContext.SetContext(contextResults);
+		N2ORootContext.FirstInstance.SetContext(contextResults);
 
 		LoadCarThumbnails();
 

@@ -3,8 +3,8 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 16's engine blow from the start: with the career's car bought at its briefing's dealer and
-/// its over-rev limiter dragged to its top on the tuning screen, a career race held in first gear revs 10% past the stock limiter and the engine blows
+/// Job 16's engine blow from the start: with the over-rev limiter dragged to its top on the tuning
+/// screen, a career race held in first gear revs 10% past the stock limiter and the engine blows
 /// (EngineBlowRandomizer); the race stops the car and sends a DNF with the blow; the offline server keeps the car blown until the garage
 /// repairs it, for its repair cost.
 /// </summary>
@@ -14,10 +14,6 @@ public class EngineBlownRaceTest : StartedGame
 	public void BlownEngineEndsTheRaceAndStaysBlown()
 	{
 		var uiManager = NewPlayerInTheGarage();
-		OpenTheMap();
-		BuyTheCareersCar();
-		uiManager.GetScreen<MapMainScreenController>().OnBackPressed();
-		Engine.Run(3f);
 
 		uiManager.GetScreen<VMGarageMain>().Upgrade();
 		Engine.Run(1f);
@@ -35,7 +31,7 @@ public class EngineBlownRaceTest : StartedGame
 		Assert.AreEqual(8140, Settings.Profile.PlayerCars.CurrentCar.ActiveTuning.OverRevLimiter);
 		uiManager.GetScreen<VMUpgradeCategories>().OnBackPressed();
 		Engine.Run(2f);
-		uiManager.GetScreen<VMGarageMain>().Map();
+		OpenTheMap();
 		for (float t = 0f; t < 10f && uiManager.GetScreen<VMMapPanel>() == null; t += 0.1f)
 			Engine.Run(0.1f);
 		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.CAREER);

@@ -83,7 +83,6 @@ public class GameEventRaceTest : StartedGame
 	{
 		var uiManager = NewPlayerInTheGarage();
 		OpenTheMap();
-		BuyTheCareersCar();
 		GameEvent career = Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.CAREER);
 		int crossed = 0;
 		foreach (bool shift in new[] { false, true })
@@ -121,7 +120,6 @@ public class GameEventRaceTest : StartedGame
 	{
 		var uiManager = NewPlayerInTheGarage();
 		OpenTheMap();
-		BuyTheCareersCar();
 		RaceTheCareer(uiManager);
 		VMResultScreen result = DragToTheResult();
 		Assert.IsTrue(result.playerStatistics.Winner);
@@ -143,7 +141,6 @@ public class GameEventRaceTest : StartedGame
 	{
 		var uiManager = NewPlayerInTheGarage();
 		OpenTheMap();
-		BuyTheCareersCar();
 		RaceTheCareer(uiManager);
 		RunUntil(() => Object.FindObjectOfType<GameEventRace>(), 20f);
 		Engine.Run(2f);

@@ -47,7 +47,7 @@ public class MapEventsTest
 	public void TheCareerIsRacedInTheClassOfThePlayersCareerStage()
 	{
 		var settings = new OfflineSettings();
-		settings.Cars.AddCar(new EVTELIX.Cars.Car(new Car { Id = 1, Class = CarClass.FUN, Tier = Tier.STREET }));
+		settings.Cars.AddCar(new EVTELIX.Cars.Car(new Car { Id = 1, Class = CarClass.COMPACT_SPORTS, Tier = Tier.STREET }));
 		var profile = new EVTELIX.Profile(settings, 7);
 		profile.PlayerCars.Update(new EVTELIX.Network.Thrift.Model.PlayerCars { CurrentCarId = 11, Items = new List<PlayerCar> { new PlayerCar { Id = 11, CarId = 1 } } });
 		settings.Profile = profile;
@@ -55,15 +55,15 @@ public class MapEventsTest
 		var manager = new OfflineGameEventManager();
 		DependencyInjector.InjectObject(manager);
 
-		// Stage 1 is raced in class level D, the street fun cars, which the player has.
+		// Stage 1 is raced in class level C, the starter car's street compact sports, which the player has.
 		manager.LoadEventsForCurrentCar();
 		var career = profile.PlayerCars.CurrentCar.FindEventByType(EventType.CAREER);
 		Assert.That(profile.PlayerCars.ContainsCarOfAnyClassAndTier(career.CarClassTierRestrictions), Is.True);
 
-		// Stage 2 wants the race fun cars (D_C), which he has not.
+		// Stage 2 wants the race compact sports cars (B), which he has not.
 		profile.CareerStage = 1;
 		manager.LoadEventsForCurrentCar();
-		Assert.That(career.CarClassTierRestrictions, Is.EqualTo(new[] { new CarClassTier { Tier = Tier.RACE, CarClass = CarClass.FUN } }));
+		Assert.That(career.CarClassTierRestrictions, Is.EqualTo(new[] { new CarClassTier { Tier = Tier.RACE, CarClass = CarClass.COMPACT_SPORTS } }));
 		Assert.That(profile.PlayerCars.ContainsCarOfAnyClassAndTier(career.CarClassTierRestrictions), Is.False);
 	}
 }

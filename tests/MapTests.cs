@@ -46,9 +46,10 @@ public class MapTests : StartedGame
 
 	/// <summary>
 	/// A new player is on the career's intro race, stage 1: the map's first visit welcomes him, and
-	/// the career's briefing shows his stage. His car is not of the stage's class, so the briefing
-	/// offers the dealer, not the race; with a car of the class bought and his first car current
-	/// again, it offers the change of car, which makes the bought one current.
+	/// the career's briefing shows his stage and, his first car being of the stage's class, its
+	/// opponent and the race. A car of another class bought in the garage's shop (it becomes
+	/// current) is refused its class: the briefing offers the change of car, which makes the first
+	/// one current again. He keeps his first car, so the dealer does not show.
 	/// </summary>
 	[Test]
 	public void NewPlayersCareerBriefingShowsStageOne()
@@ -59,22 +60,30 @@ public class MapTests : StartedGame
 		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.CAREER);
 		Engine.Run(2f);
 		Assert.AreEqual("labelStage 1", uiManager.GetScreen<MapBriefingCareerController>().GetComponentsInChildren<UILabel>().Single(label => label.name == "stageLabel").text);
-		Assert.AreEqual(new[] { "Button-CarDealer" }, CareerButtons(uiManager));
+		Assert.AreEqual(new[] { "Button-Race" }, CareerButtons(uiManager));
+		Assert.Greater(Settings.Profile.PlayerCars.CurrentCar.FindEventByType(EventType.CAREER).OpponentsCount, 0);
 
-		BuyTheCareersCar();
-		var bought = Settings.Profile.PlayerCars.CurrentCar;
+		var first = Settings.Profile.PlayerCars.CurrentCar;
 		uiManager.GetScreen<MapMainScreenController>().OnBackPressed();
 		Engine.Run(3f);
-		uiManager.GetScreen<VMGarageMain>().SwitchLeft();
+		uiManager.GetScreen<VMGarageMain>().CarsList();
+		Engine.Run(1f);
+		uiManager.GetScreen<VMCarsList>().OnCarsShopPressed();
+		Engine.Run(3f);
+		uiManager.GetScreen<VMShopMain>().BuyCar();
+		Engine.Run(1f);
+		uiManager.GetScreen<RenameCarController>().OnOkPressed();
+		Engine.Run(3f);
 		uiManager.GetScreen<VMGarageMain>().Map();
 		Engine.Run(6f);
 		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.CAREER);
 		Engine.Run(2f);
-		Assert.AreNotSame(bought, Settings.Profile.PlayerCars.CurrentCar);
+		Assert.AreEqual("bmw_135i", Settings.Profile.PlayerCars.CurrentCar.AssetName);
+		Assert.AreEqual("Restriction_INVALID_CAR_CLASS_TIER", uiManager.GetScreen<MapBriefingCareerController>().GetComponentsInChildren<UILabel>().Single(label => label.name == "errorMessageLabel").text);
 		Assert.AreEqual(new[] { "Button-ChangeCar" }, CareerButtons(uiManager));
 		uiManager.GetScreen<MapBriefingCareerController>().transform.Find("ContentWidget/Career/Button-ChangeCar").GetComponent<UIButtonN2O>().EmulatePress();
 		Engine.Run(4f);
-		Assert.AreSame(bought, Settings.Profile.PlayerCars.CurrentCar);
+		Assert.AreSame(first, Settings.Profile.PlayerCars.CurrentCar);
 	}
 
 	/// <summary>The career briefing's buttons that show: the race, or the change of car or the dealer.</summary>

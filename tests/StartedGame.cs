@@ -112,24 +112,6 @@ public abstract class StartedGame
 	}
 
 	/// <summary>
-	/// From the open map, a car of the career's class: the new player's is not, so the career's
-	/// briefing offers the dealer, whose first car he buys (it becomes current, in the garage); then
-	/// the map again.
-	/// </summary>
-	protected static void BuyTheCareersCar()
-	{
-		var uiManager = DependencyInjector.Resolve<UIManager>();
-		uiManager.GetScreen<VMMapPanel>().OnPinClick(EVTELIX.Network.Thrift.Model.EventType.CAREER);
-		Engine.Run(2f);
-		uiManager.GetScreen<MapBriefingCareerController>().transform.Find("ContentWidget/Career/Button-CarDealer").GetComponent<UIButtonN2O>().EmulatePress();
-		Engine.Run(4f);
-		uiManager.GetScreen<ShopMainController>().BuyForCredits();
-		Engine.Run(4f);
-		uiManager.GetScreen<VMGarageMain>().Map();
-		Engine.Run(6f);
-	}
-
-	/// <summary>
 	/// A map event's drag race, once its strip has loaded: the player launches, shifts each time the
 	/// grade turns PERFECT once the car is under way (unless he keeps to first), and the result
 	/// screen comes up.

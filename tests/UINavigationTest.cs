@@ -54,7 +54,6 @@ public class UINavigationTest : StartedGame
 		uiManager.GetScreen<VMUpgradeCategories>().OnBackPressed();
 		Engine.Run(2f);
 		OpenTheMap();
-		BuyTheCareersCar();
 		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.CAREER);
 		Engine.Run(2f);
 		Key(KeyCode.UpArrow);

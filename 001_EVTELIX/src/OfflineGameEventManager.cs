@@ -58,9 +58,10 @@ public partial class OfflineGameEventManager : GameEventManager
             events.Add(held ?? new GameEvent(CreateEvent(offlineEvent.Key, offlineEvent.Value)));
         }
         // The career is raced in the classes and tiers of the player's career stage: stage n in
-        // car class level n, the licence CareerView shows for it.
+        // the nth car class level from the starter car's (OfflineClient's street compact sports, C),
+        // so a new player races the first stage in the car he is given.
         GameEvent career = events.First(e => e.Type == EventType.CAREER);
-        career.Thrift.CarClassTierRestrictions = ((CarClassLevel)settings.Profile.CareerStage).ToClassTierKeysList();
+        career.Thrift.CarClassTierRestrictions = ((CarClassLevel)(settings.Profile.CareerStage + (int)CarClassLevel.C)).ToClassTierKeysList();
         // The events the crew's promoter created for the car stay with it.
         events.AddRange(playerCar.Events.Where(e => !OfflineEvents.ContainsKey(e.Type)));
         onSuccess(events, new List<int>());

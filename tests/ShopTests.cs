@@ -61,5 +61,12 @@ public class ShopTests : StartedGame
 		Assert.AreEqual(funds + 1000, N2ORootContext.GetContext<NDataTopCarInfo>().Funds);
 		Assert.IsNotNull(uiManager.GetScreen<RewardPopupScreen>());
 		Assert.IsNull(crewManager.GetCrewRacerActiveWork());
+
+		// The reward taken, his screen offers the start again, not the speed-up.
+		uiManager.GetScreen<RewardPopupScreen>().OnClick();
+		Engine.Run(1f);
+		var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+		Assert.IsTrue(((GameObject)typeof(CrewRacerScreen).GetField("startButton", flags).GetValue(racer)).activeSelf);
+		Assert.IsFalse(((GameObject)typeof(CrewRacerScreen).GetField("speedUpButton", flags).GetValue(racer)).activeSelf);
 	}
 }

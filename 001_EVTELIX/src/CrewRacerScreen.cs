@@ -33,7 +33,8 @@ public class CrewRacerScreen : ScreenController
 	protected override void Update()
 	{
 		base.Update();
-		if (crewManager.GetCrewRacerActiveWork() != null)
+		// While a job runs, and once more as it ends (sped up or claimed), the start button back.
+		if (crewManager.GetCrewRacerActiveWork() != null || !startButton.activeSelf)
 			UpdateState();
 	}
 

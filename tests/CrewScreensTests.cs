@@ -4,8 +4,8 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Jobs 30 and 31 through the start's own wiring: the crew's mechanic draws a new blueprint for
-/// the current car, which goes to the storage, and his job is sped up; an improver card bought on
+/// Jobs 29 to 31 through the start's own wiring: the crew's mechanic draws a new blueprint for
+/// the current car, which goes to the storage (or, full, the bank), and his job is sped up; an improver card bought on
 /// the market upgrades a blueprint at the mechanic; the older promoter screen creates a consumable
 /// event for the current car.
 /// </summary>
@@ -62,27 +62,57 @@ public class CrewScreensTests : StartedGame
 		Assert.IsNotNull(Settings.Profile.PlayerCars.CurrentCar);
 	}
 
+	/// <summary>
+	/// The bank as a player reaches it: the mechanic's blueprints fill the storage and the last two
+	/// wait in the bank, whose claim buys a slot for gold with the first; the second, once a stored
+	/// blueprint is sold, goes into the freed slot.
+	/// </summary>
 	[Test]
-	public void ABlueprintDrawnWithAFullStorageWaitsInTheBankUntilASlotIsBoughtForIt()
+	public void BlueprintsDrawnWithAFullStorageWaitInTheBankUntilASlotIsBoughtOrFreed()
 	{
-		var offline = DependencyInjector.Resolve<OfflineModeManager>();
-		while (Settings.Profile.FreeStorageSlotsCount > 0)
-			Settings.Profile.InventoryItems.Add(offline.CreateBlueprintInventoryItem(Settings.Profile.PlayerCars.CurrentCar));
-		var mechanic = uiManager.Open<VMMechanicCommon>();
-		mechanic.InitMechanicMain();
+		OpenCrew().OnMechanic();
 		Engine.Run(1f);
+		var mechanic = uiManager.GetScreen<VMMechanicCommon>();
+		for (int slots = Settings.Profile.InventorySlotsAvailable + 2; slots > 0; slots--)
+		{
+			mechanic.CreateBlueprint();
+			Engine.Run(1f);
+			mechanic.SpeedUp();
+			Engine.Run(1f);
+		}
+		Assert.AreEqual(2, Settings.Profile.PendingInventoryItems.Count);
+		mechanic.OnBackPressed();
+		Engine.Run(1f);
+		uiManager.GetScreen<VMCrew>().OnBackPressed();
+		Engine.Run(1f);
+		uiManager.GetScreen<MapMainScreenController>().OnBackPressed();
+		Engine.Run(3f);
+		uiManager.GetScreen<VMGarageMain>().Market();
+		Engine.Run(2f);
+		var inventory = uiManager.GetScreen<VMNewStorage>();
+		inventory.Bank();
+		Engine.Run(1f);
+		inventory.Action1();
+		Engine.Run(1f);
+		uiManager.GetScreen<VMBuySlotPopup>().OnBuyPressed();
+		Engine.Run(1f);
+		InventoryItem last = Settings.Profile.PendingInventoryItems.Single();
+		Assert.AreEqual(50, Settings.Profile.PremiumFunds);
 
-		mechanic.CreateBlueprint();
+		inventory.Storage();
 		Engine.Run(1f);
-		InventoryItem drawn = Settings.Profile.PendingInventoryItems.Single();
-
-		uiManager.Open<PurchaseSlotScreen>().Init(drawn);
+		inventory.NDataNewStorage.Storage.MarketItemList.GetItem(0).SelectThisMarketItem();
+		inventory.Action2();
 		Engine.Run(1f);
-		uiManager.GetScreen<PurchaseSlotScreen>().Buy();
+		uiManager.GetScreen<VMStorageSell>().Sell();
+		Engine.Run(1f);
+		inventory.Bank();
+		Engine.Run(1f);
+		inventory.Action1();
 		Engine.Run(1f);
 		Assert.IsEmpty(Settings.Profile.PendingInventoryItems);
-		Assert.IsTrue(Settings.Profile.InventoryItems.Any(item => item.Id == drawn.Id));
-		Assert.AreEqual(50, 100 - Settings.Profile.PremiumFunds);
+		Assert.IsTrue(Settings.Profile.InventoryItems.Any(item => item.Id == last.Id));
+		Assert.AreEqual(50, Settings.Profile.PremiumFunds);
 	}
 
 	[Test]

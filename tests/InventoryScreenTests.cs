@@ -6,7 +6,7 @@ using NUnit.Framework;
 /// <summary>
 /// Jobs 27 to 29 through the start's own wiring, on the inventory screen (VMNewStorage) a new
 /// player opens from the garage: the market tab's lots and a purchase; an item put on sale and
-/// recalled; the bank's pending item claimed into storage.
+/// recalled; the storage's items sold and installed (the bank's claim: tests/CrewScreensTests.cs).
 /// </summary>
 public class InventoryScreenTests : StartedGame
 {
@@ -87,10 +87,10 @@ public class InventoryScreenTests : StartedGame
 		Assert.AreEqual(1000 - 50 - lot.Price.PremiumAmount, Settings.Profile.PremiumFunds);
 	}
 
-	private InventoryItem GiveBlueprint(bool pending = false)
+	private InventoryItem GiveBlueprint()
 	{
 		var item = DependencyInjector.Resolve<OfflineModeManager>().CreateBlueprintInventoryItem(Settings.Profile.PlayerCars.CurrentCar);
-		(pending ? Settings.Profile.PendingInventoryItems : Settings.Profile.InventoryItems).Add(item);
+		Settings.Profile.InventoryItems.Add(item);
 		return item;
 	}
 
@@ -177,11 +177,10 @@ public class InventoryScreenTests : StartedGame
 	}
 
 	[Test]
-	public void StorageListsItemsSellsOneInstallsAnotherAndTheBankClaimsAPendingOne()
+	public void StorageListsItemsSellsOneAndInstallsAnother()
 	{
 		var sold = GiveBlueprint();
 		var installed = GiveBlueprint();
-		var pending = GiveBlueprint(true);
 		var inventory = OpenInventory();
 
 		inventory.Storage();
@@ -189,7 +188,6 @@ public class InventoryScreenTests : StartedGame
 		var storage = inventory.NDataNewStorage.Storage;
 		Assert.IsNotNull(Card(storage, sold.Id));
 		Assert.IsNotNull(Card(storage, installed.Id));
-		Assert.IsNull(Card(storage, pending.Id));
 
 		int funds = Settings.Profile.PremiumFunds;
 		Card(storage, sold.Id).SelectThisMarketItem();
@@ -200,16 +198,6 @@ public class InventoryScreenTests : StartedGame
 		Assert.IsFalse(Settings.Profile.InventoryItems.Any(item => item.Id == sold.Id));
 		Assert.IsNull(Card(storage, sold.Id));
 
-		inventory.Bank();
-		Engine.Run(1f);
-		Assert.IsNotNull(Card(inventory.NDataNewStorage.Bank, pending.Id));
-		inventory.Action1();
-		Engine.Run(1f);
-		Assert.IsEmpty(Settings.Profile.PendingInventoryItems);
-		Assert.IsTrue(Settings.Profile.InventoryItems.Any(item => item.Id == pending.Id));
-
-		inventory.Storage();
-		Engine.Run(1f);
 		Card(storage, installed.Id).SelectThisMarketItem();
 		inventory.Action1();
 		Engine.Run(2f);

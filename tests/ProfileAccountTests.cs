@@ -127,11 +127,22 @@ public class ProfileAccountTests : StartedGame
 		Assert.IsNotNull(uiManager.GetScreen<ProfileScreen>());
 		Assert.IsNull(uiManager.GetScreen<LoadingScreenBaseController>());
 
-		// The top bar's back, the account page's, goes to the lobby's greeting.
+		// The restore password form points the top bar at itself; its back closes it, and the bar
+		// follows the page again, whose back goes to the lobby's greeting.
+		uiManager.GetScreen<ProfileScreen>().GetComponentInChildren<ProfileEditSwitchPage>().OnRestorePasswordPressed();
+		Engine.Run(1f);
+		UICamera.Tap(uiManager.TopPanel.transform.Find("Button-Back").gameObject);
+		Engine.Run(1f);
+		Assert.IsNull(uiManager.GetScreen<ProfileEditPopupScreen>());
 		UICamera.Tap(uiManager.TopPanel.transform.Find("Button-Back").gameObject);
 		Engine.Run(1f);
 		Assert.IsNull(uiManager.GetScreen<ProfileScreen>());
 		Assert.IsNotNull(uiManager.GetScreen<LobbyScreen>());
+		// The greeting's garage button: the bar goes with it, the garage has its own.
+		uiManager.GetScreen<LobbyScreen>().OnGaragePressed();
+		Engine.Run(4f);
+		Assert.IsNotNull(uiManager.GetScreen<VMGarageMain>());
+		Assert.IsFalse(uiManager.TopPanel.gameObject.activeSelf);
 	}
 
 	[Test]

@@ -7,7 +7,8 @@ using UnityEngine.SceneManagement;
 /// <summary>
 /// Jobs 8-10, 15, 36, 37 and 39 through the start's own wiring: a new player goes from the garage to
 /// the car shop, the car preview, the customization, the subscriptions and the social pages, and
-/// from the map's top bar to the currency shop; an upgrade short of cash is paid for with gold.
+/// from the map's top bar to the currency shop and from the shop's to its filter; an upgrade short of
+/// cash is paid for with gold.
 /// </summary>
 public class ShopScreensTests : StartedGame
 {
@@ -110,6 +111,31 @@ public class ShopScreensTests : StartedGame
 		Engine.Run(1f);
 		Assert.IsNull(UIRootManager.GetView<VMBuyCurrency>());
 		Assert.IsTrue(uiManager.GetScreen<MapMainScreenController>().IsShown);
+	}
+
+	[Test]
+	public void TheTopBarsFilterButtonOpensTheFilterWhoseResetListsTheWholeShop()
+	{
+		// Back from the short-term leaderboard's dealer, the garage shop lists the career's class
+		// only, and still once a car of it is bought there.
+		OpenTheMap();
+		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.SHORT_TERM_LEADERBOARD);
+		Engine.Run(2f);
+		Object.FindObjectOfType<ShortTermLeaderboardEventView>().GoToShortTermLeaderboardFilteredShop();
+		Engine.Run(4f);
+		uiManager.GetScreen<ShopMainController>().OnBackPressed();
+		Engine.Run(4f);
+		OpenShop().BuyCar();
+		Engine.Run(1f);
+		uiManager.GetScreen<RenameCarController>().OnOkPressed();
+		Engine.Run(3f);
+		Assert.IsNull(OpenShop().transform.Find("CarsList/Car 1"));
+
+		UICamera.Tap(uiManager.GetScreen<VMTopCarInfo>().transform.Find("BlackPanel/Buttons/Button-02-Filter").gameObject);
+		Engine.Run(1f);
+		uiManager.GetScreen<VMFilterScreen>().ResetFilter();
+		Engine.Run(1f);
+		Assert.IsNotNull(uiManager.GetScreen<VMShopMain>().transform.Find("CarsList/Car 3"));
 	}
 
 	[Test]

@@ -50,6 +50,11 @@ public class TopPanel : MonoBehaviour
 
 	private ScreenController screen;
 
+	/// <summary>
+	/// The screen the bar pointed at before, which shows again when the one it points at closes.
+	/// </summary>
+	private ScreenController below;
+
 	public TopPanelType Type { get; private set; }
 
 	/// <summary>
@@ -57,6 +62,8 @@ public class TopPanel : MonoBehaviour
 	/// </summary>
 	public void UpdatePanel(ScreenController screen)
 	{
+		if (screen != this.screen)
+			below = this.screen;
 		this.screen = screen;
 		Type = screen.TopPanelType;
 		gameObject.SetActive(Type != TopPanelType.None);
@@ -69,6 +76,21 @@ public class TopPanel : MonoBehaviour
 		int count = custom ? nguiScreen.TopPanelCustomButtonNotificationCount : 0;
 		customButtonNotificationCount.text = count > 0 ? count.ToString() : string.Empty;
 		carRankTooltip.SetActive(false);
+	}
+
+	/// <summary>
+	/// Once the screen it points at closes (or goes with its scene), the bar follows the one below,
+	/// or hides when that has gone too.
+	/// </summary>
+	private void Update()
+	{
+		if (screen == null || screen.Closing)
+		{
+			if (below != null && !below.Closing)
+				UpdatePanel(below);
+			else
+				gameObject.SetActive(false);
+		}
 	}
 
 	public void ShowCarRankTooltip()

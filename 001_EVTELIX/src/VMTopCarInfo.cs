@@ -84,6 +84,23 @@ public class VMTopCarInfo : ViewModelAbstract
 	}
 
 	/// <summary>
+	/// The bar's filter button, which the screen below turns on (IsButtonFilterAvailable): the
+	/// topmost shown screen below takes it as its top bar's filter press.
+	/// </summary>
+	public void Filter()
+	{
+		foreach (BaseScreenController screen in FindObjectsOfType<BaseScreenController>())
+		{
+			if (screen == this || !screen.ControlMessageReceiverActive || uiManager.ShownOver(screen))
+				continue;
+			if (screen is VMHistoryAware)
+				((VMHistoryAware)screen).OnCarsFilterPressed();
+			else if (screen is ViewModelAbstract)
+				((ViewModelAbstract)screen).OnCarsFilterPressed();
+		}
+	}
+
+	/// <summary>
 	/// The bar's currency shop button: the shop opens over the shown screen, as a shortage of gold
 	/// opens it, and its back returns there.
 	/// </summary>

@@ -116,18 +116,13 @@ public class ShopScreensTests : StartedGame
 	[Test]
 	public void TheTopBarsFilterButtonOpensTheFilterWhoseResetListsTheWholeShop()
 	{
-		// Back from the short-term leaderboard's dealer, the garage shop lists the career's class
-		// only, and still once a car of it is bought there.
-		OpenTheMap();
-		uiManager.GetScreen<VMMapPanel>().OnPinClick(EventType.SHORT_TERM_LEADERBOARD);
-		Engine.Run(2f);
-		Object.FindObjectOfType<ShortTermLeaderboardEventView>().GoToShortTermLeaderboardFilteredShop();
-		Engine.Run(4f);
-		uiManager.GetScreen<ShopMainController>().OnBackPressed();
-		Engine.Run(4f);
-		OpenShop().BuyCar();
+		// The player's filter (street fun: bmw_135i alone) holds in the shop opened again.
+		OpenShop();
+		UICamera.Tap(uiManager.GetScreen<VMTopCarInfo>().transform.Find("BlackPanel/Buttons/Button-02-Filter").gameObject);
 		Engine.Run(1f);
-		uiManager.GetScreen<RenameCarController>().OnOkPressed();
+		uiManager.GetScreen<VMFilterScreen>().SelectClassTier(CarClassLevel.D);
+		Engine.Run(1f);
+		uiManager.GetScreen<VMShopMain>().OnBackPressed();
 		Engine.Run(3f);
 		Assert.IsNull(OpenShop().transform.Find("CarsList/Car 1"));
 

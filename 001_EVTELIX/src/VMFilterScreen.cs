@@ -26,10 +26,14 @@ public class VMFilterScreen : VMHistoryAware
 		BackToShop();
 	}
 
-	public void SelectClassTier(CarClass carClass, Tier tier)
+	/// <summary>
+	/// A class in a tier, by its class level (network_commonConstants.CAR_CLASS_LEVELS), the one
+	/// argument a button carries.
+	/// </summary>
+	public void SelectClassTier(CarClassLevel classLevel)
 	{
 		VMShopMain.BrandFilter = null;
-		VMShopMain.ClassTierFilter = new[] { new CarClassTierKey { CarClass = carClass, Tier = tier } };
+		VMShopMain.ClassTierFilter = classLevel.ToClassTierKeysList().Select(key => new CarClassTierKey { CarClass = key.CarClass, Tier = key.Tier }).ToArray();
 		BackToShop();
 	}
 

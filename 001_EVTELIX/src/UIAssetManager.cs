@@ -65,8 +65,8 @@ public class UIAssetManager
 				return sprite;
 			}
 		}
-		Debug.LogWarning("Sprite [" + spriteName + "] not found in atlas [" + atlasName + "].");
-		return null;
+		// Not on the sheet: the sprite by its own path in the atlas's folder (a blank one where the art is missing).
+		return Load<Sprite>(atlasName + "/" + spriteName);
 	}
 
 	/// <summary>

@@ -173,13 +173,19 @@ public class TeamTournamentFromTheMapTest : StartedGame
 		Assert.IsNotNull(stats);
 		Assert.That(stats.Rank, Is.InRange(1, 10));
 		Assert.AreEqual(3, stats.PlacePrizes.Count);
+		float time = uiManager.GetScreen<VMResultScreen>().playerStatistics.Time;
 
 		// Back on the map, the leaderboard's prizes popup shows the first place's cash.
 		uiManager.GetScreen<VMResultScreen>().OnRacePressed();
 		UnityEngine.Engine.Run(3f);
 		uiManager.GetScreen<VMRaceAwardsScreen>().OnBlueprintsOkPressed();
 		UnityEngine.Engine.Run(4f);
-		uiManager.GetScreen<MapBriefingShortTermController>().OpenShortTermLeaderboard();
+		// The briefing shows the place and the car's best time over the distance, this race's.
+		var briefing = uiManager.GetScreen<MapBriefingShortTermController>();
+		UILabel[] labels = briefing.GetComponentsInChildren<UILabel>();
+		Assert.AreEqual(stats.Rank.ToString(), labels.Single(l => l.name == "positionLabel").text);
+		Assert.AreEqual(time.ToString("0.000"), labels.Single(l => l.name == "bestTimeLabel").text);
+		briefing.OpenShortTermLeaderboard();
 		UnityEngine.Engine.Run(1f);
 		uiManager.GetScreen<ShortTermLeaderboardController>().ShowPrizes();
 		UnityEngine.Engine.Run(1f);

@@ -39,11 +39,14 @@ public class ShopScreensTests : StartedGame
 	[Test]
 	public void ShopSellsTheCarForCashUnderTheNameGivenAndShortOfGoldLeadsToTheCurrencyShop()
 	{
-		// Back from the shop returns to the garage's car list, where the shop was opened.
-		OpenShop().OnBackPressed();
+		// The top bar's back from the shop returns to the garage's car list, where the shop was
+		// opened, the bar still over it.
+		OpenShop();
+		UICamera.Tap(uiManager.GetScreen<VMTopCarInfo>().transform.Find("BlackPanel/Buttons/Button-01-Back").gameObject);
 		Engine.Run(3f);
 		Assert.AreEqual("Garage", SceneManager.GetActiveScene().name);
 		Assert.IsNotNull(uiManager.GetScreen<VMCarsList>());
+		Assert.IsNotNull(uiManager.GetScreen<VMTopCarInfo>());
 		var shop = OpenShop();
 		int cars = Settings.Profile.PlayerCars.Count;
 		// The new player's cash and licences pay for it.

@@ -38,15 +38,11 @@ public partial class DeprecatedUIView
 
 	/// <summary>
 	/// Closes this screen and loads the scene; firstScreen, when given, is the scene's first
-	/// screen in place of its default one.
+	/// screen in place of its default one. The UI root's other views stay, as its LoadScene keeps
+	/// them: the top bar over the shop's caller.
 	/// </summary>
 	public void CloseAndChangeScene(string sceneName, Type firstScreen = null)
 	{
-		ViewModel.CloseScreen(() =>
-		{
-			if (firstScreen != null)
-				SceneInitializer.OverrideScreenPrefab = UIManager.GetPrefabName(firstScreen);
-			DependencyInjector.Resolve<UIManager>().LoadScene(sceneName);
-		});
+		ViewModel.CloseScreen(() => UIRootManager.LoadScene(sceneName, firstScreen != null ? UIManager.GetPrefabName(firstScreen) : null));
 	}
 }

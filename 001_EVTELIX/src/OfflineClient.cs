@@ -92,6 +92,7 @@ public partial class OfflineClient : Client
 			playerCar.ThriftPlayerCar.EngineBlownRepairCost = EVTELIX.OfflineSettings.ENGINE_BLOWN_REPAIR_COST;
 		}
 		CreditTeamEventRace(gameEvent, raceDetails.RaceTime, opponentRaceTime);
+		RecordCarBestTime(gameEvent, raceDetails.RaceTime);
 		RecordShortTermRace(gameEvent, raceDetails.RaceTime);
 		onEndSuccess();
 	}

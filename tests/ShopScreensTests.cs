@@ -350,14 +350,18 @@ public class ShopScreensTests : StartedGame
 
 		shop.BuyCar();
 		Engine.Run(1f);
-		UIRootManager.GetView("View-NotEnoughFunds").GetComponent<VMNotEnoughFunds>().OnOkClicked();
+		// The dialog shows the cash missing and the gold that pays for it.
+		var notEnough = UIRootManager.GetView("View-NotEnoughFunds").GetComponent<VMNotEnoughFunds>();
+		Assert.AreEqual("500", notEnough.transform.Find("Label-NeededMoney").GetComponent<UILabel>().text);
+		int goldForCash = (int)System.Math.Ceiling(500.0 * car.PurchasePrice.PremiumAmount / car.PurchasePrice.Amount);
+		Assert.AreEqual(goldForCash.ToString(), notEnough.transform.Find("Label-Premium").GetComponent<UILabel>().text);
+		notEnough.OnOkClicked();
 		Engine.Run(1f);
 		uiManager.GetScreen<RenameCarController>().OnOkPressed();
 		Engine.Run(3f);
 
 		Assert.AreEqual(car.Id, Settings.Profile.PlayerCars.CurrentCar.CarId);
 		Assert.AreEqual(0, Settings.Profile.Funds);
-		int goldForCash = (int)System.Math.Ceiling(500.0 * car.PurchasePrice.PremiumAmount / car.PurchasePrice.Amount);
 		Assert.AreEqual(gold - goldForCash, Settings.Profile.PremiumFunds);
 		var topBar = N2ORootContext.GetContext<NDataTopCarInfo>();
 		Assert.AreEqual(0, topBar.Funds);

@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 /// <summary>
 /// Job 7 through the start's own wiring: a new player logs in, lands in the Garage scene and
 /// goes on to the garage hub; with a second car bought from the offline server, the arrows switch
-/// the car on the podium and the car list opens. Job 9: the preview starts the car's engine on the
+/// the car on the podium and the car list opens, a tap on a car choosing it. Job 9: the preview starts the car's engine on the
 /// podium and revs it while the accelerator is held.
 /// </summary>
 public class GarageTests : StartedGame
@@ -42,8 +42,14 @@ public class GarageTests : StartedGame
 
 		garage.CarsList();
 		Engine.Run(1f);
-		Assert.IsNotNull(uiManager.GetScreen<VMCarsList>());
+		var list = uiManager.GetScreen<VMCarsList>();
+		Assert.IsNotNull(list);
 		Assert.IsNull(uiManager.GetScreen<VMGarageMain>());
+		// The list's rows are the player's cars, the current one first; a tap on the second makes it current.
+		list.transform.Find("CarsList/Car 1").gameObject.SendMessage("OnClick");
+		Engine.Run(2f);
+		Assert.AreEqual(second.Id, Settings.Profile.PlayerCars.CurrentCar.CarId);
+		Assert.AreSame(Settings.Profile.PlayerCars.CurrentCar, environment.CurrentPlayerCar);
 	}
 
 	[Test]

@@ -158,12 +158,14 @@ public class GameEventRaceTest : StartedGame
 		RunUntil(() => uiManager.GetScreen<VMResultScreenEngineStalled>(), 5f);
 	}
 
-	/// <summary>The career pin, and Race.</summary>
+	/// <summary>The career pin, its briefing (the award a win pays), and Race.</summary>
 	static void RaceTheCareer(UIManager uiManager)
 	{
 		RunUntil(() => uiManager.GetScreen<VMMapPanel>(), 10f).OnPinClick(EventType.CAREER);
 		Engine.Run(2f);
-		RunUntil(() => uiManager.GetScreen<MapBriefingCareerController>(), 2f);
+		var briefing = RunUntil(() => uiManager.GetScreen<MapBriefingCareerController>(), 2f);
+		// The briefing's award for a win is what the race end pays (100).
+		Assert.AreEqual("100", System.Array.Find(briefing.GetComponentsInChildren<UILabel>(), l => l.name == "REWARD_CASH").text);
 		uiManager.GetScreen<MapMainScreenController>().Race();
 		Engine.Run(2f);
 	}

@@ -134,7 +134,7 @@ public partial class OfflineGameEventManager : GameEventManager
                 Underground = gameEvent.Type == EventType.UNDERGROUND_CHALLENGE
             });
         }
-        // The signed record of the set's races: each pays what the offline race end pays.
+        // The signed record of the set's races, and the briefing's award on a win: each pays what the offline race end pays.
         var raceCache = new RaceCache
         {
             Timestamp = settings.CurrentServerTimestamp,
@@ -144,6 +144,7 @@ public partial class OfflineGameEventManager : GameEventManager
         onSuccess(new RacePrepareResponse
         {
             ShortOpponentGames = new ShortOpponentGames { Games = games },
+            FinalFundsAwardOnWin = RaceFunds,
             RaceCacheSigned = new RaceCacheSigned { RaceCache = N2O.Util.Serialization.WriteCompactThrift(raceCache) }
         });
     }

@@ -47,6 +47,8 @@ public class StartTests : StartedGame
 		noProfile.OnNewPlayerPressed();
 		Engine.Run(2f);
 		Assert.IsNotNull(uiManager.GetScreen<FirstCarController>());
+		// The first car shows with the loading view it came behind gone.
+		Assert.IsNull(uiManager.GetScreen<LoadingScreenBaseController>());
 		Assert.AreEqual(OfflineModeManager.STARTER_CAR, Settings.Profile.PlayerCars.CurrentCar.StockCar.AssetName);
 
 		// The player comes back: the first scene routes to the garage's welcome screen.

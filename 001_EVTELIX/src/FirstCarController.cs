@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The garage's first screen for a newly registered player: it presents the starter car the new
-/// profile got, and its button goes on to the garage.
+/// profile got, and its button goes on to the garage. The loading view the registration came
+/// behind goes once it shows.
 /// </summary>
 public class FirstCarController : ScreenController
 {
@@ -12,6 +13,7 @@ public class FirstCarController : ScreenController
 	protected override void OnStart()
 	{
 		carNameLabel.text = Settings.Profile.PlayerCars.CurrentCar.VisualName;
+		uiManager.Loading.Hide();
 	}
 
 	/// <summary>

@@ -4,8 +4,9 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 6 through the start's own wiring: a team leader opens another racer's card, which names
-/// the racer's team, and expels him from it there.
+/// Job 6 through the start's own wiring: the player hides his own card and renames himself on it;
+/// a team leader opens another racer's card, which names the racer's team, and expels him from it
+/// there.
 /// </summary>
 public class ProfileShortTests : StartedGame
 {
@@ -28,6 +29,16 @@ public class ProfileShortTests : StartedGame
 		Assert.IsTrue(Settings.Profile.IsHidden);
 		Assert.AreEqual(100 - Settings.GetPrice(EVTELIX.Network.Thrift.Model.network_commonConstants.HIDE_PROFILE_PRICE_ID).PremiumAmount, Settings.Profile.PremiumFunds);
 		Assert.AreEqual(Settings.Profile.PremiumFunds, N2ORootContext.GetContext<NDataTopCarInfo>().FundsPremium);
+
+		// The pencil beside the name opens the rename popup; the new name heads the card.
+		var info = uiManager.GetScreen<ProfileShortController>().GetComponentInChildren<ShortProfileInfo>();
+		UICamera.Tap(((NoBindingButton)typeof(ShortProfileInfo).GetField("headerEditButton", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(info)).gameObject);
+		Engine.Run(1f);
+		var rename = uiManager.GetScreen<EditUsernameController>();
+		((UnityEngine.UI.InputField)typeof(ProfileEditPopupScreen).GetField("firstInputField", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(rename)).text = "Speedy";
+		rename.OnApplyPressed();
+		Engine.Run(1f);
+		Assert.AreEqual("Speedy", info.PlayerName);
 
 		// The card's back returns to the garage it was opened from.
 		uiManager.GetScreen<ProfileShortController>().OnBackPressed();

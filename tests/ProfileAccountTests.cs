@@ -167,6 +167,10 @@ public class ProfileAccountTests : StartedGame
 
 			uiManager.GetScreen<VMGarageMain>().Profile();
 			Engine.Run(1f);
+			// The card's share posts the card, a part of the screen the preview posted whole.
+			uiManager.GetScreen<ProfileShortController>().TakeScreenShot();
+			Engine.Run(1f);
+			Assert.Less(Facebook.Unity.FB.Photos[photos + 1].Length, Facebook.Unity.FB.Photos[photos].Length);
 			uiManager.GetScreen<ProfileShortController>().ChangeProfile();
 			Engine.Run(1f);
 			var page = uiManager.GetScreen<ProfileSelectController>().GetComponentInChildren<ProfileEditSwitchPage>();

@@ -44,6 +44,8 @@ public class UpgradesTests : StartedGame
 		Assert.Greater(car.Power, power);
 		Assert.AreEqual(rank + item.CarRankAffect, car.CarRank);
 		Assert.Greater(item.CarRankAffect, 0);
+		// The chart then draws the car with the upgrade taken off: the torque before the install.
+		Assert.AreEqual(torque.ToString(), screen.GetComponentsInChildren<UILabel>().Single(label => label.name == "changedMaxLabel").text);
 		Assert.Greater(CarFactory.WithUpgrades(car).MaxTorque, torque);
 		// The race car's peak torque is the torque the screen and the data give, counted once.
 		Assert.AreEqual(Mathf.RoundToInt(car.GetActiveUpgradesResult().Torque), CarFactory.WithUpgrades(car).MaxTorque);

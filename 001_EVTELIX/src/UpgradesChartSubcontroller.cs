@@ -45,8 +45,8 @@ public class UpgradesChartSubcontroller : MonoBehaviour
     /// </summary>
     public void InitRemove(PlayerCar car, UpgradeCategory category, UpgradeUnit unit)
     {
-        short schema = car.StockCar.GetDefaultUpgradeSchema(category, unit).Value;
-        Draw(car.GetActiveUpgradesResult().TorqueCurve, car.GetUpgradedResult(category, unit, schema).TorqueCurve);
+        // Taken off, the unit's slot is empty (no schema's share), as the parameter rows show it.
+        Draw(car.GetActiveUpgradesResult().TorqueCurve, car.GetUpgradedResult(category, unit, 0).TorqueCurve);
     }
 
     private void Draw(List<TorqueCurveSample> current, List<TorqueCurveSample> changed)

@@ -157,6 +157,11 @@ public static class Screens
         return found.FirstOrDefault();
     }
 
+    // A part of the screen that the game hid by its widget's alpha (or that of a part it lies in) or
+    // by turning the widget off shows nothing, though its object stays active.
+    static bool Hidden(Transform t, Transform screen) =>
+        t != screen && (t.GetComponents<UIRect>().Any(r => r.alpha < 0.001f || !r.enabled) || Hidden(t.parent, screen));
+
     static string Path(Transform t) => t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
 
     public static void Print()
@@ -171,6 +176,8 @@ public static class Screens
             Console.WriteLine("Screen " + screen.GetType().Name + " (" + screen.gameObject.name + ")");
             foreach (var component in screen.gameObject.GetComponentsInChildren<Component>(false))
             {
+                if (Hidden(component.transform, screen.transform))
+                    continue;
                 PropertyInfo text = component.GetType().GetProperty("text", typeof(string));
                 string value = text != null ? (string)text.GetValue(component) : null;
                 if (!string.IsNullOrEmpty(value))

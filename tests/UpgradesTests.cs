@@ -108,6 +108,8 @@ public class UpgradesTests : StartedGame
 		Assert.IsEmpty(Settings.Profile.InventoryItems);
 		Assert.Greater(Settings.Profile.Funds, funds);
 		Assert.IsFalse(Object.FindObjectsOfType<UpgradeItemSubcontroller>().Any(e => e.DataModel != null && e.DataModel.InventoryItem == blueprint));
+		// Nothing is selected then: a row's difference lies in its badge, which the screen hides.
+		Assert.AreEqual(0f, screen.transform.Find("Parameters/DiffBackgroundWidget-0/DiffValueLabel-0").GetComponent<UILabel>().parent.alpha);
 		Assert.IsNotNull(uiManager.GetScreen<UpgradesScreenController>());
 	}
 

@@ -44,6 +44,8 @@ public class UpgradesTests : StartedGame
 		Assert.Greater(car.Power, power);
 		Assert.AreEqual(rank + item.CarRankAffect, car.CarRank);
 		Assert.Greater(item.CarRankAffect, 0);
+		// The chart then draws the car with the upgrade taken off: the torque before the install.
+		Assert.AreEqual(torque.ToString(), screen.GetComponentsInChildren<UILabel>().Single(label => label.name == "changedMaxLabel").text);
 		Assert.Greater(CarFactory.WithUpgrades(car).MaxTorque, torque);
 		// The race car's peak torque is the torque the screen and the data give, counted once.
 		Assert.AreEqual(Mathf.RoundToInt(car.GetActiveUpgradesResult().Torque), CarFactory.WithUpgrades(car).MaxTorque);
@@ -106,6 +108,8 @@ public class UpgradesTests : StartedGame
 		Assert.IsEmpty(Settings.Profile.InventoryItems);
 		Assert.Greater(Settings.Profile.Funds, funds);
 		Assert.IsFalse(Object.FindObjectsOfType<UpgradeItemSubcontroller>().Any(e => e.DataModel != null && e.DataModel.InventoryItem == blueprint));
+		// Nothing is selected then: a row's difference lies in its badge, which the screen hides.
+		Assert.AreEqual(0f, screen.transform.Find("Parameters/DiffBackgroundWidget-0/DiffValueLabel-0").GetComponent<UILabel>().parent.alpha);
 		Assert.IsNotNull(uiManager.GetScreen<UpgradesScreenController>());
 	}
 

@@ -113,7 +113,7 @@ public class GameEventRaceTest : StartedGame
 	/// <summary>
 	/// The career won shifting: the player crosses the line first, and the result shows the
 	/// opponent's time, the one its recorded run makes over the distance, slower than the player's;
-	/// Stats opens the race's stats view.
+	/// Stats opens the race's stats view. Back on the map, the briefing shows the career's next race.
 	/// </summary>
 	[Test]
 	public void WonCareerShowsTheOpponentsRecordedTime()
@@ -129,6 +129,10 @@ public class GameEventRaceTest : StartedGame
 		Assert.AreEqual(recorded.ToLocalizedSec(noSec: true), main.transform.Find("Label-OpponentTime").GetComponent<UILabel>().text);
 		result.OnStatsPressed();
 		RunUntil(() => uiManager.GetScreen<VMResultScreenStats>(), 2f);
+		result.OnRacePressed();
+		RunUntil(() => uiManager.GetScreen<VMRaceAwardsScreen>(), 3f).OnBlueprintsOkPressed();
+		var briefing = RunUntil(() => uiManager.GetScreen<MapBriefingCareerController>(), 10f);
+		Assert.AreEqual("labelRaceNumber 2", System.Array.Find(briefing.GetComponentsInChildren<UILabel>(), l => l.name == "raceLabel").text);
 	}
 
 	/// <summary>

@@ -62,23 +62,26 @@ public partial class OfflineGameEventManager
     /// The server's record of an underground challenge goes on with each race: a win moves it to the
     /// next stage, a loss costs an attempt. Won through, it is completed and its awards carry the
     /// stage prizes; out of attempts, its awards carry the prizes of the stages won and a new
-    /// challenge stands in its place.
+    /// challenge stands in its place. The career goes on with each win (GoOnCareer).
     /// </summary>
     public override void EndRace(GameEvent gameEvent, RaceDetails details, Action onSuccess, Action onFailure, bool cheatWin, bool disqualified)
     {
         base.EndRace(gameEvent, details, () =>
         {
+            int opponentTime = gameEvent.GetOpponentGame().RaceDetails.RaceTime;
+            bool won = details != null && !details.Dnf && !details.EngineBlown && !disqualified && (opponentTime <= 0 || details.RaceTime < opponentTime);
             if (gameEvent.Type == EventType.UNDERGROUND_CHALLENGE)
-                GoOnUnderground(gameEvent.Thrift, details, gameEvent.GetOpponentGame().RaceDetails.RaceTime, disqualified, gameEvent.RaceEndResponse.Awards);
+                GoOnUnderground(gameEvent.Thrift, won, gameEvent.RaceEndResponse.Awards);
             if (gameEvent.Type == EventType.CLAN_TOURNAMENT)
                 GoOnClubRace(gameEvent);
+            if (gameEvent.Type == EventType.CAREER && won)
+                GoOnCareer(gameEvent);
             onSuccess.Fire();
         }, onFailure, cheatWin, disqualified);
     }
 
-    private static void GoOnUnderground(Event challenge, RaceDetails details, int opponentTime, bool disqualified, RaceAwards awards)
+    private static void GoOnUnderground(Event challenge, bool won, RaceAwards awards)
     {
-        bool won = details != null && !details.Dnf && !details.EngineBlown && !disqualified && (opponentTime <= 0 || details.RaceTime < opponentTime);
         challenge.State = EventState.STARTED;
         if (won)
         {
@@ -105,6 +108,22 @@ public partial class OfflineGameEventManager
             challenge.Race = challenge.WinsCount = challenge.Loss = 0;
             challenge.AttemptsLeft = challenge.LossCount;
         }
+    }
+
+    /// <summary>
+    /// A won career race moves the server's record of it to the stage's next race; after the
+    /// stage's last, to the first race of the profile's next career stage, whose classes the events
+    /// name when loaded again (RequestEvents), the last stage's prepared opponents dropped.
+    /// </summary>
+    private void GoOnCareer(GameEvent career)
+    {
+        if (++career.Race < career.RaceCount)
+            return;
+        career.Race = 0;
+        settings.Profile.CareerStage++;
+        settings.Profile.UserCareerStage++;
+        career.InvalidateRacePrepareResponse();
+        IsEventsShouldRefresh = true;
     }
 
     /// <summary>

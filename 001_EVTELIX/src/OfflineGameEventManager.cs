@@ -17,7 +17,8 @@ public partial class OfflineGameEventManager : GameEventManager
     /// </summary>
     private static readonly Dictionary<EventType, int> OfflineEvents = new Dictionary<EventType, int>
     {
-        { EventType.CAREER, 1 },
+        // A career stage: ten races, the tenth its boss's (CareerView, UITestCareerRaces).
+        { EventType.CAREER, 10 },
         { EventType.TRAINING, 1 },
         { EventType.F2F, 1 },
         { EventType.TOURNAMENT, 5 },

@@ -90,6 +90,8 @@ public class UpgradesTests : StartedGame
 		Settings.Profile.PremiumFunds = 1000;
 		screen.MarketButtonPressed();
 		Engine.Run(2f);
+		// The market's cards hide their own parts, not the layer they are shown in.
+		Assert.AreEqual(1f, GameObject.Find("Layer-Main").GetComponent<UIPanel>().alpha);
 		Press(GameObject.Find("Item-0"));
 		Engine.Run(2f);
 		InventoryItem blueprint = Settings.Profile.InventoryItems.Single();

@@ -162,7 +162,13 @@ namespace UnityEngine
         {
             if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
-            if (typeof(MonoBehaviour).IsAssignableFrom(type))
+            // An abstract type's part of its own (NGUI's UIRect: a part's rect, which code shows and hides) is
+            // the concrete kind directly under it that further abstract kinds build on (UIWidget, base of the
+            // abstract UIBasicSprite; UIPanel has none): the part gets a blank one, not the panel above. Abstract
+            // types without such a kind (a screen's base, a navigation link) are searched upward as concrete ones.
+            Type own = type.IsAbstract ? type.Assembly.GetTypes().Where(k => k.IsAbstract && k.BaseType?.BaseType == type && !k.BaseType.IsAbstract)
+                .Select(k => k.BaseType).OrderBy(k => k.FullName).FirstOrDefault() : null;
+            if (typeof(MonoBehaviour).IsAssignableFrom(type) && own == null)
             {
                 // A part's reference to the screen or panel it sits in points at that one.
                 for (var t = owner.transform; t != null; t = t.parent)
@@ -171,7 +177,7 @@ namespace UnityEngine
                     if (above != null) return above;
                 }
             }
-            if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
+            if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type) && !(own ?? type).IsAbstract)
             {
                 // Each sits in a blank holder of its own, as prefab parts sit in their panels, so
                 // that code showing or hiding a part's parent leaves the owner alone.
@@ -180,7 +186,7 @@ namespace UnityEngine
                 var child = new GameObject(name);
                 child.transform.SetParent(holder.transform, false);
                 if (type == typeof(GameObject)) return child;
-                return child.GetComponent(type) ?? child.AddComponent(type);
+                return child.GetComponent(type) ?? child.AddComponent(own ?? type);
             }
             if (typeof(Object).IsAssignableFrom(type)) return typeof(Component).IsAssignableFrom(type) ? null : Blank(type);
             if (type.IsClass && type != typeof(string) && !typeof(Delegate).IsAssignableFrom(type) && type.IsDefined(typeof(SerializableAttribute), false)

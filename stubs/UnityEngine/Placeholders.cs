@@ -17,6 +17,12 @@ namespace UnityEngine
         /// </summary>
         public static readonly Dictionary<string, Action<GameObject>> Prefabs = new Dictionary<string, Action<GameObject>>();
 
+        /// <summary>
+        /// An abstract component type to the kind that a prefab's own part of that type is (the host
+        /// fills it: NGUI's UIRect, a part's rect that code shows and hides, as a UIWidget).
+        /// </summary>
+        public static readonly Dictionary<Type, Type> Parts = new Dictionary<Type, Type>();
+
         /// <summary>Where files loaded through Resources are read from (text assets).</summary>
         public static string ResourcesPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources");
 
@@ -162,12 +168,10 @@ namespace UnityEngine
         {
             if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
-            // An abstract type's part of its own (NGUI's UIRect: a part's rect, which code shows and hides) is
-            // the concrete kind directly under it that further abstract kinds build on (UIWidget, base of the
-            // abstract UIBasicSprite; UIPanel has none): the part gets a blank one, not the panel above. Abstract
-            // types without such a kind (a screen's base, a navigation link) are searched upward as concrete ones.
-            Type own = type.IsAbstract ? type.Assembly.GetTypes().Where(k => k.IsAbstract && k.BaseType?.BaseType == type && !k.BaseType.IsAbstract)
-                .Select(k => k.BaseType).OrderBy(k => k.FullName).FirstOrDefault() : null;
+            // An abstract type the host names in Parts is a part of its own, made as the kind named, not
+            // the panel above; other abstract types (a screen's base, a navigation link) are searched upward.
+            Type own;
+            Parts.TryGetValue(type, out own);
             if (typeof(MonoBehaviour).IsAssignableFrom(type) && own == null)
             {
                 // A part's reference to the screen or panel it sits in points at that one.

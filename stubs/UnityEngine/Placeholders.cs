@@ -17,6 +17,12 @@ namespace UnityEngine
         /// </summary>
         public static readonly Dictionary<string, Action<GameObject>> Prefabs = new Dictionary<string, Action<GameObject>>();
 
+        /// <summary>
+        /// An abstract component type to the kind that a prefab's own part of that type is (the host
+        /// fills it: NGUI's UIRect, a part's rect that code shows and hides, as a UIWidget).
+        /// </summary>
+        public static readonly Dictionary<Type, Type> Parts = new Dictionary<Type, Type>();
+
         /// <summary>Where files loaded through Resources are read from (text assets).</summary>
         public static string ResourcesPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources");
 
@@ -162,7 +168,11 @@ namespace UnityEngine
         {
             if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
-            if (typeof(MonoBehaviour).IsAssignableFrom(type))
+            // An abstract type the host names in Parts is a part of its own, made as the kind named, not
+            // the panel above; other abstract types (a screen's base, a navigation link) are searched upward.
+            Type own;
+            Parts.TryGetValue(type, out own);
+            if (typeof(MonoBehaviour).IsAssignableFrom(type) && own == null)
             {
                 // A part's reference to the screen or panel it sits in points at that one.
                 for (var t = owner.transform; t != null; t = t.parent)
@@ -171,7 +181,7 @@ namespace UnityEngine
                     if (above != null) return above;
                 }
             }
-            if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
+            if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type) && !(own ?? type).IsAbstract)
             {
                 // Each sits in a blank holder of its own, as prefab parts sit in their panels, so
                 // that code showing or hiding a part's parent leaves the owner alone.
@@ -180,7 +190,7 @@ namespace UnityEngine
                 var child = new GameObject(name);
                 child.transform.SetParent(holder.transform, false);
                 if (type == typeof(GameObject)) return child;
-                return child.GetComponent(type) ?? child.AddComponent(type);
+                return child.GetComponent(type) ?? child.AddComponent(own ?? type);
             }
             if (typeof(Object).IsAssignableFrom(type)) return typeof(Component).IsAssignableFrom(type) ? null : Blank(type);
             if (type.IsClass && type != typeof(string) && !typeof(Delegate).IsAssignableFrom(type) && type.IsDefined(typeof(SerializableAttribute), false)

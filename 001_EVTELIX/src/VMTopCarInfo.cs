@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -67,15 +69,19 @@ public class VMTopCarInfo : ViewModelAbstract
 		}
 	}
 
+	/// <summary>The shown screens below the bar, none shown over them: the topmost, which takes its presses.</summary>
+	private IEnumerable<BaseScreenController> ShownBelow()
+	{
+		return FindObjectsOfType<BaseScreenController>().Where(screen => screen != this && screen.ControlMessageReceiverActive && !uiManager.ShownOver(screen));
+	}
+
 	/// <summary>
 	/// The bar's back button: the topmost shown screen below takes it as its back button's press.
 	/// </summary>
 	public void Back()
 	{
-		foreach (BaseScreenController screen in FindObjectsOfType<BaseScreenController>())
+		foreach (BaseScreenController screen in ShownBelow())
 		{
-			if (screen == this || !screen.ControlMessageReceiverActive || uiManager.ShownOver(screen))
-				continue;
 			if (screen is ScreenController)
 				((ScreenController)screen).OnBackPressed();
 			else if (screen is ViewModelAbstract)
@@ -89,10 +95,8 @@ public class VMTopCarInfo : ViewModelAbstract
 	/// </summary>
 	public void Filter()
 	{
-		foreach (BaseScreenController screen in FindObjectsOfType<BaseScreenController>())
+		foreach (BaseScreenController screen in ShownBelow())
 		{
-			if (screen == this || !screen.ControlMessageReceiverActive || uiManager.ShownOver(screen))
-				continue;
 			if (screen is VMHistoryAware)
 				((VMHistoryAware)screen).OnCarsFilterPressed();
 			else if (screen is ViewModelAbstract)

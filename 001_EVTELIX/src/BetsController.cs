@@ -434,6 +434,7 @@ public class BetsController : MonoBehaviour
     private void OnPlayerTurn()
     {
         timerAnimator.SetBool(isPlayerTurnFlag, true);
+        isDefaultButtonPressed = false;
 
         // The first response shows the bank and timer. Later turns only rotate the timer.
         if (isFirstResponse)
@@ -530,8 +531,8 @@ public class BetsController : MonoBehaviour
         var time = (int) betStatus.Timeout - settings.CurrentServerTimestamp;
         if (time < 0 && !isDefaultButtonPressed)
         {
-            // The flag is set before the call, so the default move is tried at most once per bets
-            // process, even if PressDefaultButton returns early.
+            // The flag is set before the call, so the default move is tried at most once per
+            // player turn, even if PressDefaultButton returns early.
             isDefaultButtonPressed = true;
             PressDefaultButton();
         }

@@ -141,13 +141,13 @@ public class CarBodyComponents
 
             // The paint check takes precedence over the window check. partMaterials must already
             // be long enough for every parsed part index.
-            if (CarGeometry.IsCarPaint(material))
+            if (material != null && CarGeometry.IsCarPaint(material))
             {
                 var part = ParseCarPartByMaterial(material.name);
                 if (part != null)
                     partMaterials[(int) part] = material;
             }
-            else if (material.name.Contains("Window"))
+            else if (material != null && material.name.Contains("Window"))
                 windowMaterial = material;
 
             // Only renderers using the car paint shader get the light probe anchor.

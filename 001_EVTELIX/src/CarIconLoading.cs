@@ -35,8 +35,11 @@ public class CarIconLoading : MonoBehaviour
             DependencyInjector.Inject(this);
         }
         InitPanelAnim();
-        brandImage.texture = carAssets.GetBrandLogo(car.BrandName);
-        modelName.text = car.ModelName;
+        if (car != null)
+        {
+            brandImage.texture = carAssets.GetBrandLogo(car.BrandName);
+            modelName.text = car.ModelName;
+        }
     }
 
     /// <summary>

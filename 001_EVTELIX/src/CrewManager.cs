@@ -39,6 +39,8 @@ public partial class CrewManager {
 
 	private bool resetTimespan;
 
+	private int resumeCount;
+
 	/// <summary>
 	/// Returns 0 when the racer has no active work.
 	/// </summary>
@@ -50,9 +52,10 @@ public partial class CrewManager {
 
 	private void PostConstruct() {
 		// The countdown coroutine only subtracts one second per tick, so time spent suspended is
-		// missed; this flag makes it recompute from server time.
+		// missed; this counter makes each running countdown recompute from server time.
 		appEventDispatcher.OnResume += () => {
 			resetTimespan = true;
+			resumeCount++;
 		};
 		appEventDispatcher.OnSuspend += () => {
 			resetTimespan = false;
@@ -310,8 +313,8 @@ public partial class CrewManager {
 
 	private IEnumerator DoUpdateCooldownTime( NDataCrewMember prop, CrewMember member ) {
 		TimeSpan timeSpan = GetCooldownTime( member );
-		// The span was just computed from server time, so any pending resync request is dropped.
-		resetTimespan = false;
+		// The span was just computed from server time, so only later resumes trigger a resync.
+		int seenResumeCount = resumeCount;
 
 		var second = new TimeSpan( 0, 0, 1 );
 		// The loop always waits one second and refreshes at least once, even for a cooldown that
@@ -320,8 +323,8 @@ public partial class CrewManager {
 			yield return new WaitForSeconds( 1.0f );
 			timeSpan -= second;
 
-			if ( resetTimespan ) {
-				resetTimespan = false;
+			if ( resumeCount != seenResumeCount ) {
+				seenResumeCount = resumeCount;
 				timeSpan = GetCooldownTime( member );
 			}
 

@@ -68,6 +68,10 @@ public class CurrentDecalEditor : NguiBaseBinding
 
 	private DecalEditState decalEditState;
 
+	private Coroutine mirroringRoutine;
+
+	private string mirroringSide;
+
 	private EZData.Property<string> propertyCurrentSelectedSide;
 
 	private NDataDecal propertyCurrentSelectedDecal;
@@ -161,6 +165,7 @@ public class CurrentDecalEditor : NguiBaseBinding
 	{
 		binded = false;
 		decalEditState = DecalEditState.Initial;
+		mirroringRoutine = null;
 	}
 
 	private void OnDisable()
@@ -383,6 +388,15 @@ public class CurrentDecalEditor : NguiBaseBinding
 		// TOP cannot be mirrored.
 		if (CurrentSide != DecalView.TOP && CurrentDecal != null && CurrentDecal.DecalLayer != null)
 		{
+			if (mirroringRoutine != null)
+			{
+				StopCoroutine(mirroringRoutine);
+				mirroringRoutine = null;
+				if (propertyCurrentSelectedSide.Value == mirroringSide)
+				{
+					NegateSelectedSide();
+				}
+			}
 			if (CurrentDecal.DecalLayerMirrored == null)
 			{
 				CurrentDecal.DecalLayerMirrored = customizationManager.AddDecal(AnotherSide, CurrentDecal.DecalInfo);
@@ -402,7 +416,7 @@ public class CurrentDecalEditor : NguiBaseBinding
 			// The unset colour flag is copied as well, so an unset colour stays unset on the copy.
 			CurrentDecal.DecalLayerMirrored.__isset.color = CurrentDecal.DecalLayer.__isset.color;
 			customizationManager.ApplyAllDecals();
-			StartCoroutine(ShowMirroring());
+			mirroringRoutine = StartCoroutine(ShowMirroring());
 		}
 	}
 
@@ -419,9 +433,10 @@ public class CurrentDecalEditor : NguiBaseBinding
 	private IEnumerator ShowMirroring()
 	{
 		NegateSelectedSide();
-		string side = propertyCurrentSelectedSide.Value;
+		mirroringSide = propertyCurrentSelectedSide.Value;
 		yield return new WaitForSeconds(2f);
-		if (propertyCurrentSelectedSide.Value == side)
+		mirroringRoutine = null;
+		if (propertyCurrentSelectedSide.Value == mirroringSide)
 		{
 			NegateSelectedSide();
 		}

@@ -172,7 +172,7 @@ namespace EVTELIX.Client.Thrift.Model
         // fields add 0. unchecked lets larger products wrap instead of throwing.
         hashcode = (hashcode * 397) ^ ((!__isset.currentSet) ? 0 : CurrentSet.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.currentSerie) ? 0 : CurrentSerie.GetHashCode());
-        hashcode = (hashcode * 397) ^ ((!__isset.carSeriesSets) ? 0 : CarSeriesSets.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.carSeriesSets || CarSeriesSets == null) ? 0 : CarSeriesSets.GetHashCode());
       }
       return hashcode;
     }

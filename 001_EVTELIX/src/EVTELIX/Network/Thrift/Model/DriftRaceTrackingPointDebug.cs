@@ -500,9 +500,9 @@ namespace EVTELIX.Network.Thrift.Model
         // throwing.
         hashcode = (hashcode * 397) ^ ((!__isset.fixedTicksCount) ? 0 : FixedTicksCount.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.carWheelsCountAboveRoad) ? 0 : CarWheelsCountAboveRoad.GetHashCode());
-        hashcode = (hashcode * 397) ^ ((!__isset.carVelocity) ? 0 : CarVelocity.GetHashCode());
-        hashcode = (hashcode * 397) ^ ((!__isset.carAngularVelocity) ? 0 : CarAngularVelocity.GetHashCode());
-        hashcode = (hashcode * 397) ^ ((!__isset.carForward) ? 0 : CarForward.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.carVelocity || CarVelocity == null) ? 0 : CarVelocity.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.carAngularVelocity || CarAngularVelocity == null) ? 0 : CarAngularVelocity.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.carForward || CarForward == null) ? 0 : CarForward.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.carSpeed) ? 0 : CarSpeed.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.totalScore) ? 0 : TotalScore.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.score) ? 0 : Score.GetHashCode());

@@ -132,8 +132,8 @@ namespace EVTELIX.Network.Thrift.Model
       int hashcode = 0;
       unchecked {
         // Example with hash codes 1 and 2 for the two sections: (1 * 397) ^ 2 = 399.
-        hashcode = (hashcode * 397) ^ (!__isset.careerDetails ? 0 : CareerDetails.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.ratingLadderDetails ? 0 : RatingLadderDetails.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.careerDetails || CareerDetails == null ? 0 : CareerDetails.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.ratingLadderDetails || RatingLadderDetails == null ? 0 : RatingLadderDetails.GetHashCode());
       }
       return hashcode;
     }

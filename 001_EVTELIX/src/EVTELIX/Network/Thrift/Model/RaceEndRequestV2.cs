@@ -471,7 +471,7 @@ namespace EVTELIX.Network.Thrift.Model {
       unchecked {
         hashcode = (hashcode * 397) ^ ((!__isset.eventId) ? (0) : (EventId.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.playerCarId) ? (0) : (PlayerCarId.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.raceDetails) ? (0) : (RaceDetails.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.raceDetails || RaceDetails == null) ? (0) : (RaceDetails.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.profileVersion) ? (0) : (ProfileVersion.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.challengeEventSyncVersion) ? (0) : (ChallengeEventSyncVersion.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.cheatWin) ? (0) : (CheatWin.GetHashCode()));
@@ -481,7 +481,7 @@ namespace EVTELIX.Network.Thrift.Model {
         hashcode = (hashcode * 397) ^ ((!__isset.engineBlown) ? (0) : (EngineBlown.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.opponentRaceTime) ? (0) : (OpponentRaceTime.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.playerCarVersion) ? (0) : (PlayerCarVersion.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.raceCacheSigned) ? (0) : (RaceCacheSigned.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.raceCacheSigned || RaceCacheSigned == null) ? (0) : (RaceCacheSigned.GetHashCode()));
       }
       return hashcode;
     }

@@ -95,7 +95,7 @@ namespace EVTELIX.Network.Thrift.Model
     public override int GetHashCode() {
       int hashcode = 0;
       unchecked {
-        hashcode = (hashcode * 397) ^ ((__isset.race) ? Race.GetHashCode() : 0);
+        hashcode = (hashcode * 397) ^ ((__isset.race && Race != null) ? Race.GetHashCode() : 0);
       }
       return hashcode;
     }

@@ -220,10 +220,10 @@ namespace EVTELIX.Network.Thrift.Model {
                 // is Quest's hash. With only Error set, it is Error's hash times 397^4, modulo
                 // 2^32.
                 hashcode = (hashcode * 397) ^ ((!this.__isset.error) ? 0 : (this.Error.GetHashCode()));
-                hashcode = (hashcode * 397) ^ ((!this.__isset.profile) ? 0 : (this.Profile.GetHashCode()));
-                hashcode = (hashcode * 397) ^ ((!this.__isset.status) ? 0 : (this.Status.GetHashCode()));
-                hashcode = (hashcode * 397) ^ ((!this.__isset.awardResult) ? 0 : (this.AwardResult.GetHashCode()));
-                hashcode = (hashcode * 397) ^ ((!this.__isset.quest) ? 0 : (this.Quest.GetHashCode()));
+                hashcode = (hashcode * 397) ^ ((!this.__isset.profile || this.Profile == null) ? 0 : (this.Profile.GetHashCode()));
+                hashcode = (hashcode * 397) ^ ((!this.__isset.status || this.Status == null) ? 0 : (this.Status.GetHashCode()));
+                hashcode = (hashcode * 397) ^ ((!this.__isset.awardResult || this.AwardResult == null) ? 0 : (this.AwardResult.GetHashCode()));
+                hashcode = (hashcode * 397) ^ ((!this.__isset.quest || this.Quest == null) ? 0 : (this.Quest.GetHashCode()));
             }
             return hashcode;
         }

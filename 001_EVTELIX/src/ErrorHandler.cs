@@ -72,7 +72,7 @@ public partial class ErrorHandler: IDisposable
 	{
 		// The first handler that returns true ends the chain. Anything unclaimed is reported as a
 		// client error.
-		if (SessionError(exception) || ClientServerError(exception) || NetworkError(exception, onNetworkError) || DiskFullError(exception.ToString()) || FacebookError(exception) || GoogleLoginError(exception) || TooManyScreens(exception) || UserMessage(exception.ToString()))
+		if (SessionError(exception) || ClientServerError(exception) || NetworkError(exception, onNetworkError) || DiskFullError(exception.ToString()) || FacebookError(exception) || GoogleLoginError(exception) || TooManyScreens(exception) || UserMessage(exception is UserMessageException ? "UserMessageException: " + exception.Message : exception.ToString()))
 		{
 			return;
 		}

@@ -219,7 +219,7 @@ public class HolidayManager : IDisposable
 
     public bool CanShowNode(string nodeTag)
     {
-        if (!IsQuestConfigured || !IsQuestAvailableForProfile)
+        if (!IsQuestConfigured || !IsQuestAvailableForProfile || profileQuest == null)
         {
             return false;
         }

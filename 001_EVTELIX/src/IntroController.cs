@@ -10,7 +10,7 @@ public class IntroController : MonoBehaviour
 	Action onVideoEnd;
 
 	/// <summary>
-	/// Handlers are added on every call, so calling twice fires onVideoEnd more than once.
+	/// Handlers are added on every call, so calling twice runs each handler more than once.
 	/// </summary>
 	public void ShowIntro(Action onVideoEnd)
 	{
@@ -39,8 +39,7 @@ public class IntroController : MonoBehaviour
 			introVideo.Stop();
 		}
 
-		// Skip, error and natural end all funnel here, so onVideoEnd can fire repeatedly while
-		// input continues.
+		// Skip, error and natural end all funnel here; onVideoEnd fires only once per ShowIntro.
 		EndReached();
 	}
 
@@ -52,7 +51,12 @@ public class IntroController : MonoBehaviour
 
 	void EndReached(VideoPlayer vp = null)
 	{
-		onVideoEnd.Fire();
+		Action callback = onVideoEnd;
+		onVideoEnd = null;
+		if (callback != null)
+		{
+			callback.Fire();
+		}
 	}
 
 	void Update()

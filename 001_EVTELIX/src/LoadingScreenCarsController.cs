@@ -69,10 +69,10 @@ public class LoadingScreenCarsController : LoadingScreenBaseController
 	{
 		yield return new WaitForSeconds(0.25f);
 		
-		// The upper bound is exclusive, so carsInfo.Count + 1 of the possible values pick a car.
-		// For example, with 3 cars and 2 characters, values 0 to 3 pick a car and only 4 picks a
+		// The upper bound is exclusive, so carsInfo.Count of the possible values pick a car.
+		// For example, with 3 cars and 2 characters, values 0 to 2 pick a car and 3 or 4 pick a
 		// tip.
-		if (UnityEngine.Random.Range(0, carsInfo.Count + charactersInfo.Count) <= carsInfo.Count)
+		if (UnityEngine.Random.Range(0, carsInfo.Count + charactersInfo.Count) < carsInfo.Count)
 			ActivateRandomCarInfo();
 		else
 			ActivateRandomCharacterTip();

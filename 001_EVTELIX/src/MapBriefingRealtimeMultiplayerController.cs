@@ -37,6 +37,8 @@ public class MapBriefingRealtimeMultiplayerController : AbstractMapBriefingContr
 
     private int nextDistanceTime;
 
+    private int preparedDistanceTime;
+
     protected override void InitBriefing(GameEventModel gameEventModel)
     {
         // Assumes the model is an RTM event; any other type throws here.
@@ -54,7 +56,8 @@ public class MapBriefingRealtimeMultiplayerController : AbstractMapBriefingContr
         // Hidden distances change the layout, so it is re-run after toggling them.
         distancesLayout.ForceExecute();
 
-        nextDistanceTime = data.NextDistanceTime;
+        // A time already prepared for is not armed again when the prepared event refreshes the briefing.
+        nextDistanceTime = data.NextDistanceTime != preparedDistanceTime ? data.NextDistanceTime : -1;
         racersOnline.text = data.RacersOnline.ToString();
 
         rewardsView.ApplyAwards(data.AwardsData);
@@ -67,10 +70,11 @@ public class MapBriefingRealtimeMultiplayerController : AbstractMapBriefingContr
         {
             return;
         }
-        // Exact equality against whole server seconds; -1 stops further preparing.
-        if (settings.CurrentServerTimeInt == nextDistanceTime)
+        // Compared against whole server seconds; -1 stops further preparing.
+        if (settings.CurrentServerTimeInt >= nextDistanceTime)
         {
             gameEventManager.PrepareSelectedEvent();
+            preparedDistanceTime = nextDistanceTime;
             nextDistanceTime = -1;
             return;
         }

@@ -25,7 +25,7 @@ public class MapBriefingTeamEventController : AbstractMapBriefingController {
 	
 	public void TeamEventStats()
 	{
-		// Input stays locked if the request fails, since the failure handler does nothing.
+		// Input is unlocked again when the request completes or fails.
 		InputLocked = true;
 		teamsManager.CheckTeamTournamentLeaderboard(
 			delegate(List<TeamEventLeaderboard> entries) {
@@ -35,6 +35,7 @@ public class MapBriefingTeamEventController : AbstractMapBriefingController {
 				}
 			},
 			delegate {
+				InputLocked = false;
 			});
 	}
 }

@@ -47,7 +47,7 @@ public class MapBriefingUndergroundChallengeController : AbstractMapBriefingCont
 				return;
 			}
 			InputLocked = true;
-			// On failure input stays locked, since the error handler does nothing.
+			// On failure the error handler unlocks input.
 			gameEventManager.PrepareRace(@event, delegate
 			{
 				VMUndergroundReadyRoom view = uiManager.Open<VMUndergroundReadyRoom>(null);
@@ -57,7 +57,11 @@ public class MapBriefingUndergroundChallengeController : AbstractMapBriefingCont
 				});
 			}, delegate
 			{
-			}, null);
+				InputLocked = false;
+			}, delegate
+			{
+				InputLocked = false;
+			});
 		}
 		else
 		{

@@ -67,11 +67,13 @@ public class MarketTab : BaseTab
         section = sectionType;
 
         // Boosters and Consumables have no market listing, so the storage falls back to
-        // Blueprints. The field section still keeps the requested value, however.
+        // Blueprints. The field section follows the same fallback.
         if (sectionType.Equals(InventorySectionType.Boosters)
             || sectionType.Equals(InventorySectionType.Consumables))
         {
             NewStorage.CurrentSectionType = InventorySectionType.Blueprints;
+            sectionType = InventorySectionType.Blueprints;
+            section = sectionType;
         }
 
         NewStorage.CurrentTabType = InventoryTabType.Market;

@@ -452,7 +452,12 @@ public class MechanicScreenCreateBlueprint : MonoBehaviour {
             selected.UpgradeCategory.Value,
             selected.Unit.Value,
             resp => StartCoroutine(OnNewBpReceived(resp.InventoryItemId, reqSent, inputLock)),
-            exception => { uiManager.Alert.OnClosed += OnStateOver; });
+            exception => {
+                inputLock.Unlock();
+                if(!ErrorHandler.IsNetworkError(exception)) {
+                    uiManager.Alert.OnClosed += OnStateOver;
+                }
+            });
     }
 
     IEnumerator OnNewBpReceived(int bpId, DateTime reqSent, UIManager.InputLock inputLock) {
@@ -504,8 +509,8 @@ public class MechanicScreenCreateBlueprint : MonoBehaviour {
     void OnRedoButton(InventoryItem item) {
         priceManager.CheckFunds(mechanicManager.RedoPrice, () => {
             var newLock = uiManager.LockInput();
-            // Disabled so the redo cannot be sent twice. It is enabled again only when the redo
-            // succeeds.
+            // Disabled so the redo cannot be sent twice. It is enabled again once the redo
+            // request completes.
             controlPanel.TooltipPanel.EnableRedoButton(false);
 
             controlPanel.Blueprint.Anim_Upgrade(() => {
@@ -513,6 +518,8 @@ public class MechanicScreenCreateBlueprint : MonoBehaviour {
                     controlPanel.TooltipPanel.EnableRedoButton(true);
                     StartCoroutine(DelayNewBpShow(0, resp.InventoryItem, newLock));
                 }, e => {
+                    newLock.Unlock();
+                    controlPanel.TooltipPanel.EnableRedoButton(true);
                     if(!ErrorHandler.IsNetworkError(e)) {
                         uiManager.Alert.OnClosed += OnStateOver;
                     }

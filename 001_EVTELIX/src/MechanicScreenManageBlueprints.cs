@@ -123,6 +123,7 @@ public class MechanicScreenManageBlueprints : MonoBehaviour
     #region Button Options
     private void OnAnalyseCurrent()
     {
+        modifyTypeChoosen = null;
         ShowCarsSelectionPage();
     }
 
@@ -263,6 +264,7 @@ public class MechanicScreenManageBlueprints : MonoBehaviour
             {
                 // For errors other than network ones, the screen ends once the player closes the
                 // alert.
+                inputLock.Unlock();
                 if (ErrorHandler.IsNetworkError(e) == false)
                     uiManager.Alert.OnClosed += OnStateOver;
             });
@@ -278,6 +280,7 @@ public class MechanicScreenManageBlueprints : MonoBehaviour
                 StartCoroutine(OnUpgradeBpSucess(resp.InventoryItem, inputLock));
             }, e =>
             {
+                inputLock.Unlock();
                 if (ErrorHandler.IsNetworkError(e) == false)
                     uiManager.Alert.OnClosed += OnStateOver;
             });
@@ -328,7 +331,7 @@ public class MechanicScreenManageBlueprints : MonoBehaviour
             controlPanel.TooltipPanel.Hide();
             controlPanel.Blueprint.Anim_Normal(() =>
             {
-                controlPanel.TooltipPanel.Show(initialBlueprint, selectedCar, RedoBlueprint, "labelCrewMechanic_Tooltip_TopBlueprint", true);
+                controlPanel.TooltipPanel.Show(initialBlueprint, selectedCar, RedoBlueprint, "labelCrewMechanic_Tooltip_TopBlueprint", false);
                 inputLock.Unlock();
             });
             yield break;
@@ -373,6 +376,7 @@ public class MechanicScreenManageBlueprints : MonoBehaviour
                         StartCoroutine(ShowCompareAnimation(redoResp.InventoryItem));
                     }, e =>
                     {
+                        inputLock.Unlock();
                         if (ErrorHandler.IsNetworkError(e) == false)
                             uiManager.Alert.OnClosed += OnStateOver;
                     });

@@ -13,7 +13,7 @@ public abstract class N2OBinding : MonoBehaviour {
         src=null;
         if(obj != null){
             src = obj.GetComponent<DeprecatedViewModelAbstract>();
-            if(src == null){
+            if((src as Component) == null){
                 src = obj.GetComponent<N2OListItem>();
             }
         }

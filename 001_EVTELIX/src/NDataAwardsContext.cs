@@ -259,7 +259,7 @@ public class NDataAwardsContext : NDataBlueprint
         switch (type)
         {
             case CarBooster.GRIP_BOOST:
-                booster.Description = "labelBoosterShortInfоGrip".Localize();
+                booster.Description = "labelBoosterShortInfoGrip".Localize();
                 booster.NameString = "labelBoosterName2".Localize();
                 booster.IconSpriteName = "Underground-Booster-Grip";
                 break;

@@ -442,7 +442,10 @@ public class NDataGameEvent : Context
                     var prizes = gameEvent.GetConsumablesPrize(gameEvent.RaceCount - 1);
                     opponent.Awards.HaveConsumablesPrize = prizes.Count > 0;
                     opponent.Awards.RewardConsumables = prizes;
-                    opponent.Awards.RacePrize = gameEvent.RacePrepareResponse.FinalFundsAwardOnWin;
+                    if (gameEvent.RacePrepareResponse != null)
+                    {
+                        opponent.Awards.RacePrize = gameEvent.RacePrepareResponse.FinalFundsAwardOnWin;
+                    }
                 }
             }
 

@@ -36,9 +36,8 @@ public class NDataTeamChatMessage : Context
 		// Marks the author as leader when their id matches the team leader id.
 		IsLeader = messageData.UserId == leaderId;
 
-		// Also writes false back into the source message, clearing HiddenProfile on the shared
-		// data object.
-		messageData.HiddenProfile = IsProfileLocked = false;
+		// Shows the profile as locked when the author's profile is hidden.
+		IsProfileLocked = messageData.HiddenProfile;
 	}
 
 	public long UserId { get; private set; }

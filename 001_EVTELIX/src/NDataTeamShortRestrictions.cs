@@ -137,8 +137,7 @@ public class NDataTeamShortRestrictions : Context
 		IsUserRank = restriction.__isset.minPlayerLeague;
 		if (IsUserRank)
 		{
-			if (CarClassLevel != null)
-				UserRankIcon = LeagueLevelRating.GetUserRankIconName(restriction.MinPlayerLeague, restriction.MinPlayerLeagueLevel);
+			UserRankIcon = LeagueLevelRating.GetUserRankIconName(restriction.MinPlayerLeague, restriction.MinPlayerLeagueLevel);
 		}
 
 		IsCarPoints = restriction.__isset.minCarPotentialRank;

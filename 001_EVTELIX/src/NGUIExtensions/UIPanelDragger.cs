@@ -33,8 +33,11 @@ namespace NGUIExtensions
 			{
 				// Read before StopDragging, since stopping would clear the flag; a release that
 				// ended a drag must not also count as a click.
-				var wasDragging = DraggablePanel.Dragging;
-				DraggablePanel.StopDragging();
+				var wasDragging = DraggablePanel != null && DraggablePanel.Dragging;
+				if (DraggablePanel != null)
+				{
+					DraggablePanel.StopDragging();
+				}
 
 				if (!wasDragging)
 				{

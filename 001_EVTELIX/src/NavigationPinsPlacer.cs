@@ -51,6 +51,9 @@ public class NavigationPinsPlacer : MonoBehaviour
         }
         else if (cachedTransform.childCount > 0 && cachedTransform.childCount != backUp.Count)
         {
+            pins.RemoveAll(p => p == null || p.transform.parent != cachedTransform);
+            backUp.RemoveAll(p => p == null || p.transform.parent != cachedTransform);
+            foreach (var group in groups) group.Clear();
             for (var i = 0; i < cachedTransform.childCount; i++)
             {
                 var tmpPin = cachedTransform.GetChild(i).gameObject.GetComponent<NavigationPin>();
@@ -152,6 +155,7 @@ public class NavigationPinsPlacer : MonoBehaviour
         var i = 0;
         while (pins.Count > 0)
         {
+            if (i >= groups.Count) groups.Add(new List<NavigationPin>());
             var group = groups[i];
             var lastPin = pins[0];
             pins.RemoveAt(0);

@@ -173,7 +173,7 @@ public class NguiChatListBinding : NguiBindingWithCenterers
 			itemsChanged = false;
 		}
 
-		if (childrenBounds.Count > 0)
+		if (childrenBounds.Count > 0 && collection.Count > 0)
 		{
 			Vector4 firstChildBounds = childrenBounds[0];
 			// Assumes bounds reach collection.Count - 1; after a shrink, stale larger keys remain

@@ -474,6 +474,18 @@ public class NguiItemsSourceExtendedBinding : NguiBindingWithCenterers
         if (itemTemplate != null)
         {
             go = itemTemplate.Instantiate(item, position);
+            if (!LazyInstantiate && items.Count > 0)
+            {
+                for (int key = items.Keys.Max(); key >= position; key--)
+                {
+                    GameObject moved;
+                    if (items.TryGetValue(key, out moved))
+                    {
+                        items.Remove(key);
+                        items[key + 1] = moved;
+                    }
+                }
+            }
             items[position] = go;
             go.name = String.Format(namesStringFormat, position);
 
@@ -676,7 +688,10 @@ public class NguiItemsSourceExtendedBinding : NguiBindingWithCenterers
         if (go != null)
         {
             NguiItemDataContext already_selected = go.GetComponent<NguiItemDataContext>();
-            already_selected.SetSelected(true);
+            if (already_selected != null)
+            {
+                already_selected.SetSelected(true);
+            }
         }
     }
 

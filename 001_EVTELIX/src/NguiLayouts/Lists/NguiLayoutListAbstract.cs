@@ -286,8 +286,7 @@ namespace NguiLayouts.Lists
                     }
                 }
 
-                // Neighbours are taken from the elements list in the order elements were added,
-                // not sorted by index.
+                // Neighbours are taken from the elements list after it is sorted by index.
                 if (connectNavigationItems)
                 {
                     ConnectNavigationElements();
@@ -315,6 +314,7 @@ namespace NguiLayouts.Lists
         {
             // Stops at the first element without a navigation item, so later elements stay
             // unlinked. The first and last elements keep their outer links unchanged.
+            elements.Sort((a, b) => a.Index.CompareTo(b.Index));
             for (var i = 0; i < elements.Count; i++)
             {
                 var item = elements[i].GetComponent<NGUINavigationItem>();
@@ -361,9 +361,9 @@ namespace NguiLayouts.Lists
         {
             if (AllowSelection)
             {
-                // The index is clamped into the range 0 to Count inclusive. Selecting also clears
+                // The index is clamped into the range 0 to Count - 1. Selecting also clears
                 // the animating flag.
-                DataProvider.SelectIndex(Mathf.Clamp(index, 0, DataProvider.Count));
+                DataProvider.SelectIndex(Mathf.Clamp(index, 0, Mathf.Max(0, DataProvider.Count - 1)));
                 ElementAnimating = false;
             }
         }

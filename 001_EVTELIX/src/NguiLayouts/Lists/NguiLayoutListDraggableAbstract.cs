@@ -324,7 +324,7 @@ namespace NguiLayouts.Lists {
 						var listMiddle = MathfUtils.Middle(firstElementMaxY, lastElementMinY);
 						var panelMiddle = MathfUtils.Middle(panelMaxY, panelMinY);
 						if (MathfUtils.Delta(listMiddle, panelMiddle) > BufferV4.z / 20f) {
-							output.Set(0, listMiddle - panelMiddle);
+							output.Set(0, panelMiddle - listMiddle);
 						}
 					}
 				} else if (ListCenteringOnFit == FittedListCenterType.TopLeft) {
@@ -407,7 +407,7 @@ namespace NguiLayouts.Lists {
 				var horizontalBarPosition = (panelMinX - (BufferV3.x - BufferV4.w / 2f)) / maxHorizontalPos;
 				output.Set(horizontalBarPosition, horizontalBarSize);
 			} else if (Orientation == ListOrientationValue.Vertical) {
-				var verticalBarPosition = (panelMaxY - (BufferV3.y + BufferV4.z / 2f)) / maxVerticalPos;
+				var verticalBarPosition = ((BufferV3.y + BufferV4.z / 2f) - panelMaxY) / maxVerticalPos;
 				output.Set(verticalBarPosition, verticalBarSize);
 			}
 		}

@@ -114,7 +114,7 @@ public static class PrizeExtension
                 prizes.Add(item);
             }
         }
-        if (prize.__isset.randomCar)
+        if (prize.__isset.randomCar && prize.RandomCar)
         {
             // A random car takes precedence: PrizeCars ride along with it in one prize and are not
             // split per car.

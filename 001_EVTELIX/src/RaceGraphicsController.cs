@@ -29,11 +29,13 @@ public class RaceGraphicsController : GraphicsController
             return;
         }
 
-        rain = Instantiate( Resources.Load<RainController>( SceneExtensions.CurrentRaceSceneName + "/Rain_Scene" ) );
-        if( rain == null )
+        var rainPrefab = Resources.Load<RainController>( SceneExtensions.CurrentRaceSceneName + "/Rain_Scene" );
+        if( rainPrefab == null )
         {
             return;
         }
+
+        rain = Instantiate( rainPrefab );
 
         // Parented so it is destroyed along with this controller.
         rain.transform.SetParent( transform );

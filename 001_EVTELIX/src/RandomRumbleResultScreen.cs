@@ -66,7 +66,8 @@ public class RandomRumbleResultScreen : PlanimatedScreen
     {
         smilePressedTime = Time.time;
         currentSmileType = (SmileType)Enum.Parse(typeof(SmileType), smileType);
-        playerElement.SetSmile(currentSmileType, false);
+        if (playerElement != null)
+            playerElement.SetSmile(currentSmileType, false);
     }
 
     public void LeaveToLobby(string exitTickerMessage = null)

@@ -210,7 +210,6 @@ public class ResultScreenController : AbstractScreenControllerInit<ResultStatist
             CloseInternalViews();
             screenType = ResultScreenType.Maintanence;
             currentScreen = uiManager.Open<ResultScreenMaintenanceController>();
-            CloseInternalViews();
         }
     }
 

@@ -90,6 +90,11 @@ public class RumbleRewards : MonoBehaviour
             // exists. Otherwise they stay as in the prefab.
             if (i < placePrizes.Count)
             {
+                if (prizesSlotsGO != null && i < prizesSlotsGO.Count)
+                {
+                    prizesSlotsGO[i].SetActive(true);
+                }
+
                 if (placePrizes[i].BankDistributionPercent > 0)
                 {
                     var bank = Mathf.Ceil(numberOfParticipants * participationAmount * (100 - commission) / 100f);

@@ -44,6 +44,7 @@ public class SaleTab : BaseTab
     if (sectionType.Equals(InventorySectionType.Boosters) || sectionType.Equals(InventorySectionType.Consumables))
     {
       NewStorage.CurrentSectionType = InventorySectionType.Blueprints;
+      section = InventorySectionType.Blueprints;
     }
 
     NewStorage.CurrentTabType = InventoryTabType.Sale;

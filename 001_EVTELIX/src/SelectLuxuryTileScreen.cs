@@ -107,6 +107,12 @@ public class SelectLuxuryTileScreen : PlanimatedScreen
             subscriptionManager.Products = prods;
             this.products = prods;
             InitProducts();
+
+            snapList.Align();
+            if (snapList.Scroll.content.childCount > 0)
+            {
+                snapList.SnapToMinBound(snapList.Scroll.content.GetChild(0).transform as RectTransform, SnapList.SelectType.SnapImmediate);
+            }
         }
     }
 

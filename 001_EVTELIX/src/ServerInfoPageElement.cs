@@ -163,7 +163,8 @@ public class ServerInfoPageElement : MonoBehaviour
             // Example with two languages: "","en","de" splits into the three parts ", en and de".
             // The count is 3 = 2 + 1, and the language index plus one selects the text.
             string[] texts = localizedString.Split(new[]{"\",\""}, StringSplitOptions.None);
-            // A count mismatch only warns in release builds and continues with the same indexing.
+            // A count mismatch only warns in release builds and continues with the same indexing;
+            // a missing entry yields empty text.
             // Debug builds throw.
             if(texts.Length != Enum.GetNames(typeof(Language)).Length + 1)
             {
@@ -174,7 +175,8 @@ public class ServerInfoPageElement : MonoBehaviour
                     throw new Exception(error);
                 }
             }
-            string result = texts[(int) Options.Language + 1]; //first item is always empty since each line has \" wrap. We need +1 offset to fix it
+            int index = (int) Options.Language + 1; //first item is always empty since each line has \" wrap. We need +1 offset to fix it
+            string result = index < texts.Length ? texts[index] : String.Empty;
             // Strips every quote, including any inside the text itself.
             result = result.Replace("\"", String.Empty);
             text.text = result;

@@ -178,7 +178,7 @@ public class ShellBuilder
                     Vertex tm = new Vertex(curPoly.tc2, mPos, mNormal);
                     Vertex tm2 = new Vertex(curPoly.tc2 + (curPoly.tc_primaryAxis + n) * texelOffset, mPos, mNormal);
                     Vertex tm3 = new Vertex(nextPoly.tc1 + (nextPoly.tc_primaryAxis + n) * texelOffset, mPos, mNormal);
-                    Vertex tn = new Vertex(nextPoly.tc2 + nextPoly.tc_primaryAxis * texelOffset, nextPoly.pos1, nextPoly.normal1);
+                    Vertex tn = new Vertex(nextPoly.tc1 + nextPoly.tc_primaryAxis * texelOffset, nextPoly.pos1, nextPoly.normal1);
 
                     outlineVertices.Add(tm);
                     outlineVertices.Add(tr2);

@@ -35,6 +35,11 @@ public class ShopCarsListElement : MonoBehaviour
 
 	    this.parentUList = GetComponentInParent<UniversalList>();
 
+        if (carCustomData == null)
+        {
+            return;
+        }
+
         var car = carCustomData.CarData;
 	    // A build is used only when its id matches CustomBuiltCarId. No match gives null, and the
 	    // entry shows the plain car.

@@ -683,6 +683,7 @@ public class ShortProfileInfo : MonoBehaviour
 		ShownUserId = 0;
 
 		Avatar = null;
+		avatarTexture.mainTexture = null;
 		ClanPoints = 0;
 		NextRankPoints = 0;
 		RankProgress = 0;

@@ -71,7 +71,7 @@ public class SpecialOffersManager
 
     public CareerOffer GetPendingCareerOffer(ProductManager productManager)
     {
-        if (productManager == null)
+        if (productManager == null || productManager.InappProducts == null)
             return null;
         SpecialOffer offer = CurrentSpecialCareerOffer();
         if (offer == null)

@@ -59,6 +59,7 @@ public class SpecialSymbolBinding : NguiBinding
 	{
 		// The search runs on processedText, so the sprite is placed from the text the label
 		// currently shows.
+		label.text = text.GetValue( );
 		var symbolPos = label.processedText.IndexOf(symbol);
 
 		if ( symbolPos >= 0 ) {
@@ -79,6 +80,9 @@ public class SpecialSymbolBinding : NguiBinding
 			// The index is taken again in the raw bound value, since it can differ from the index
 			// in the processed text.
 			var symbolIndex = sourceString.IndexOf( symbol );
+			if ( symbolIndex < 0 ) {
+				return;
+			}
 
 			label.text =
 				sourceString.Substring( 0, symbolIndex ) +

@@ -67,6 +67,14 @@ internal class SpecularCubemapGenerator
             public Cubemap cubemap;
 
             public int refCount;
+
+            public Color color1;
+
+            public float power1;
+
+            public Color color2;
+
+            public float power2;
         }
 
         private Dictionary<int, Value> _cache = new Dictionary<int, Value>();
@@ -86,17 +94,25 @@ internal class SpecularCubemapGenerator
             // 65280.
             int num = (int)(color1.r * 255f + color1.g * 256f * 255f + color1.b * 65536f * 255f);
             int num2 = (int)(color2.r * 255f + color2.g * 256f * 255f + color2.b * 65536f * 255f) * 16;
-            // Keys can collide for different inputs; a collision returns the cubemap built for the
-            // first set of inputs.
+            // Keys can collide for different inputs; a colliding entry is skipped by moving to the
+            // next key until a matching entry or a free key is found.
             int key = (int)(power1 * 7f + power2 * 127f) + (num + num2);
             Value value;
-            if (_cache.TryGetValue(key, out value))
+            while (_cache.TryGetValue(key, out value))
             {
-                // Each hit must be paired with one ReleaseRef, or the cubemap is never destroyed.
-                value.refCount++;
-                return value.cubemap;
+                if (value.color1.Equals(color1) && value.power1.Equals(power1) && value.color2.Equals(color2) && value.power2.Equals(power2))
+                {
+                    // Each hit must be paired with one ReleaseRef, or the cubemap is never destroyed.
+                    value.refCount++;
+                    return value.cubemap;
+                }
+                key++;
             }
             value = new Value();
+            value.color1 = color1;
+            value.power1 = power1;
+            value.color2 = color2;
+            value.power2 = power2;
             value.cubemap = Generate(specular1, color1, power1, specular2, color2, power2);
             value.refCount = 1;
             _cache.Add(key, value);

@@ -401,9 +401,8 @@ public class StorageTab : BaseTab
             new Action(OnMarketItemRecallSuccess),
             (exception) =>
             {
-                // IsAssignableFrom is called on the runtime type, so only an exception whose type
-                // is exactly ClientServerException, or a base of it, takes this branch.
-                if (exception.GetType().IsAssignableFrom(typeof(ClientServerException)))
+                // Only a ClientServerException, or a subclass of it, takes this branch.
+                if (exception is ClientServerException)
                 {
                     ClientServerException serverException = (ClientServerException)exception;
                     // The item sold before the recall could go through. The player gets a ticker
@@ -665,14 +664,21 @@ public class StorageTab : BaseTab
         }
         else
         {
-            MarketManager.GetFilterForTab(NewStorage.CurrentTabType)[NewStorage.CurrentSectionType].ClearFilter();
+            var sectionFilter = MarketManager.GetFilterForTab(NewStorage.CurrentTabType)[NewStorage.CurrentSectionType];
+            bool hadFilters = sectionFilter.HasFilters();
+            sectionFilter.ClearFilter();
             var isSectionNotEmpty = (NewStorage.NDataNewStorage.IsBlueprintsEnable && NewStorage.CurrentSectionType == InventorySectionType.Blueprints) ||
                     (NewStorage.NDataNewStorage.IsUpgradesEnable && NewStorage.CurrentSectionType == InventorySectionType.Upgrades) ||
                     (NewStorage.NDataNewStorage.IsReRollEnable && NewStorage.CurrentSectionType == InventorySectionType.ReRolls);
-            if (!isSectionNotEmpty)
+            if (!isSectionNotEmpty || !hadFilters)
             {
+                // With no filter set, a reload (or the same section restored) would find no item
+                // again, so the section just shows nothing selected.
                 Context.ShowSelectedProperty.SetValue(false, true);
-                RestorePreviousSection();
+                if (!isSectionNotEmpty)
+                {
+                    RestorePreviousSection();
+                }
             }
             else
             {

@@ -209,7 +209,7 @@ public class TeamEventStatsController : NguiScreenController
             }
         }
 
-        headerTeamGroupLabel.text = selectedTeamEventLeaderboardIndex >= 0
+        headerTeamGroupLabel.text = selectedTeamEventLeaderboardIndex >= 0 && selectedTeamEventLeaderboardIndex < currTeamEventStats.Count
             ? "labelTeamGroup".Localize(currTeamEventStats[selectedTeamEventLeaderboardIndex].GroupId.ToString())
             : string.Empty;
 
@@ -263,7 +263,9 @@ public class TeamEventStatsController : NguiScreenController
         var prevLeaderboard = selectedTeamEventLeaderboardIndex < prevTeamEventStats.Count
             ? prevTeamEventStats[selectedTeamEventLeaderboardIndex].Teams
             : new List<TeamEventLeaderboardEntry>();
-        var currLeaderboard = currTeamEventStats[selectedTeamEventLeaderboardIndex].Teams;
+        var currLeaderboard = selectedTeamEventLeaderboardIndex < currTeamEventStats.Count
+            ? currTeamEventStats[selectedTeamEventLeaderboardIndex].Teams
+            : new List<TeamEventLeaderboardEntry>();
         // Rows are rebuilt from scratch on every refresh or tab change.
         teamEventLeaderboardList.Clear();
 

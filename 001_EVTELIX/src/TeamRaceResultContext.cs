@@ -44,9 +44,9 @@ class TeamRaceResultContext : EZData.Context
         var RequireClassesValue = gameEvent.TeamEventRequireClasses;
         RequireClasses = RequireClassesValue;
 
-        // Marks the win state on the opponent race at index CompleteRacesCount, when one is
+        // Marks the win state on the opponent race at index CompleteRacesCount - 1, when one is
         // returned.
-        var race = gameEvent.GetShortOpponentGame(gameEvent.CompleteRacesCount);
+        var race = gameEvent.GetShortOpponentGame(gameEvent.CompleteRacesCount - 1);
 
         if (race != null)
         {

@@ -219,7 +219,7 @@ public class Typewriter : IAnimation
 		}
 		if (num >= str.Length || startIndex >= str.Length)
 		{
-			return str;
+			return (tag != null) ? text : str;
 		}
 		string text4 = str.Substring(Mathf.Clamp(num, 0, str.Length - 1));
 		return text + WrapTransparent(text4);

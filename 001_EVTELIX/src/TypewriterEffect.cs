@@ -33,7 +33,7 @@ public class TypewriterEffect : MonoBehaviour
             mOffset = Mathf.Max(0, mText.Length - 1);
         }
 
-        if (mOffset < mText.Length && mNextChar <= Time.unscaledTime)
+        if (mNextChar <= Time.unscaledTime)
         {
             // The marker is stripped before comparing, so the marker this script inserted does not
             // count as a text change. Text set from outside restarts the reveal from offset 0.
@@ -42,6 +42,10 @@ public class TypewriterEffect : MonoBehaviour
             {
                 mText = mLabel.text;
                 mOffset = 0;
+                return;
+            }
+            if (mOffset >= mText.Length)
+            {
                 return;
             }
             // Clamped to at least 1 so the division cannot fail. At 80 chars per second a

@@ -35,6 +35,7 @@ public class UIAnimationTrigger : MonoBehaviour
 
 	public void Play(bool playShow, Action callback)
 	{
+		base.StopAllCoroutines();
 		base.StartCoroutine(this.Play((!playShow) ? this.hide : this.show, callback));
 	}
 

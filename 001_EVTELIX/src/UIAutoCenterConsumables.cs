@@ -1,8 +1,11 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
 public class UIAutoCenterConsumables : UIAutoCenterChildrens
 {
+	private readonly Dictionary<UIWidget, int> originalHeights = new Dictionary<UIWidget, int>();
+
 	protected override void Reposition()
 	{
 		if (enabled == false || InProgress)
@@ -15,7 +18,13 @@ public class UIAutoCenterConsumables : UIAutoCenterChildrens
 			foreach (var consumable in consumables)
 			{
 				var widget = consumable.GetComponent<UIWidget>();
-				widget.height = (int)(widget.height * (consumables.Count > 3 ? 0.65f : 0.85f));
+				int baseHeight;
+				if (!originalHeights.TryGetValue(widget, out baseHeight))
+				{
+					baseHeight = widget.height;
+					originalHeights[widget] = baseHeight;
+				}
+				widget.height = (int)(baseHeight * (consumables.Count > 3 ? 0.65f : 0.85f));
 			}
 
 			if (consumables.Count > 4)

@@ -25,9 +25,9 @@ public class UIAutoFillByChildrens : MonoBehaviour
 	[SerializeField]
 	private float paddingLeft;
 	[SerializeField]
-	private float paddingRight = 1f;
+	private float paddingRight;
 	[SerializeField]
-	private float paddingTop = 1f;
+	private float paddingTop;
 	[SerializeField]
 	private float paddingBottom;
 	[SerializeField]
@@ -89,6 +89,7 @@ public class UIAutoFillByChildrens : MonoBehaviour
 							var label = child.GetComponent<UILabel>();
 							if (label != null)
 							{
+								label.onChange -= Refill;
 								label.onChange += Refill;
 							}
 						}

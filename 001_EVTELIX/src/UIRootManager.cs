@@ -599,7 +599,7 @@ public partial class UIRootManager
 				// When Main itself is missing, layerTransform stays null and the GetComponent call
 				// below throws.
 				if (layer != RootLayer.Main) {
-					layerTransform = GetLayer(RootLayer.Main);
+					layerTransform = Camera.transform.FindChild("Layer-" + RootLayer.Main);
 				}
 			}
 			// A layer that falls back shares Main's transform and panel in the cache, so views

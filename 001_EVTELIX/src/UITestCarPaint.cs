@@ -792,15 +792,15 @@ public class UITestCarPaint : UITest
         var shortListGO = GameObject.Find("InstalledDecals/InstalledDecalsShort");
         var items = fullListGO.activeSelf ? fullListGO.GetComponentsInChildren<NguiLayouts.Lists.NguiLayoutListsElement>() : shortListGO.GetComponentsInChildren<NguiLayouts.Lists.NguiLayoutListsElement>();
 
-        // With the full list shown, its first element opens edit actions. Otherwise
-        // Button-AddDecal is pressed.
+        // With the full list shown, its first element opens edit actions. Otherwise the
+        // short list's first element does.
         if (fullListGO.activeSelf)
         {
             yield return Press("InstalledDecals/InstalledDecalsFull/List/Element-0000");
         }
         else
         {
-            yield return Press("Button-AddDecal");
+            yield return Press("InstalledDecals/InstalledDecalsShort/List/Element-0000");
         }
 
         yield return WaitFor(new ObjectAppeared("EditActions"));

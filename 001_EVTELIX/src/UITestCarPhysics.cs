@@ -257,6 +257,9 @@ public class UITestCarPhysics : UITest {
         yield return StartCoroutine(ValidateCar("audi_rs5", CustomizationVariant.R, -0.003312181f, -0.006667576f));
         yield return StartCoroutine(ValidateCar("audi_sq5", CustomizationVariant.S, 0.001722697f, -0.003877217f));
         yield return StartCoroutine(ValidateCar("audi_sq5", CustomizationVariant.R, 0.01419459f, -0.005267272f));
+        if (assert) {
+            throw new Exception("Car physics validation failed for one or more cars, see warnings above");
+        }
     }
 
     /// <summary>

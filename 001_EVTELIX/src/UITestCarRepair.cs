@@ -264,6 +264,8 @@ public class UITestCarRepair : UITestWithRaces
     [UITest]
     public IEnumerable CancelRepairCarFromRacer()
     {
+        offlineModeManager.InitCrewMemberRacer();
+
         yield return Press("NavigationButtons/Button-3");
         yield return Press("Panel-CREW/Racer");
         yield return WaitScreenAppeared<CrewRacerScreen>();

@@ -90,7 +90,7 @@ public class UITestCarSelect : UITestGenericFunctions
         }
         
         AssertLabel("CarName/Text-CarBrand","BMW");
-        AssertLabel("Text-CarName","subaru_sti_2011");
+        AssertLabel("Text-StockCarName","subaru_sti_2011");
         AssertLabel("Text-CPR","^0");
     }
 

@@ -255,6 +255,8 @@ public class UITestRTMLeague : UITest
         // "distance_X".
         yield return WaitFor(() => distanceGOtile.GetComponent<UnityEngine.UI.Image>().sprite.name == "distance_" + distance + "(Clone)");
         yield return Press("EventTile-REALTIME_BET");
+        yield return WaitScreenAppeared<RTMBetBriefingScreen>();
+        yield return WaitFor(new ObjectAppeared("Briefing/Image-RTM/DistanceAndTimer/Image-Distance_" + distance));
 
         // GameObject.Find returns only active objects, so this lookup depends on the briefing
         // image already being active when the line runs.

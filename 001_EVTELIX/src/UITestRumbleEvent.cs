@@ -35,9 +35,9 @@ public class UITestRumbleEvent : UITestWithRaces
     [UITest]
     public IEnumerable RumbleScreenAndRumblesCountDisplayedCorrectly()
     {
-        // The loop bound is drawn again on every pass, so the number of rumbles added varies with
-        // each draw as well.
-        for (int i = 0; i < Random.Range(2, 7); i++)
+        // The number of rumbles added is drawn once before the loop.
+        int rumblesToAdd = Random.Range(2, 7);
+        for (int i = 0; i < rumblesToAdd; i++)
         {
             currentSet.Rumbles.Add(offlineRumbleEventManager.CreateRumble(new Price { Amount = 100 }, 10));
         }
@@ -52,6 +52,7 @@ public class UITestRumbleEvent : UITestWithRaces
 
         int racesCount = GameObject.Find("RRTiles").transform.childCount;
         yield return WaitFor(new ObjectAppeared("RRTiles/Element-RandomRumbleGroup(Clone)"));
+        yield return WaitFor(() => GameObject.Find("RRTiles").transform.childCount == currentSet.Rumbles.Count);
         yield return AssertLabel("Element-RandomRumbleGroup(Clone)/Reward/Text-MaxReward", "labelRumbleGrandPrize".Localize());
         yield return AssertLabel("Element-RandomRumbleGroup(Clone)/FeePriceLayout/Text-Fee", "labelEntryFeeUC".Localize());
     }
@@ -479,13 +480,13 @@ public class UITestRumbleEvent : UITestWithRaces
         int numberOfPages = Mathf.CeilToInt(100f / numberOfPlayersOnPage);
 
         yield return new WaitForSeconds(1f);
-        AssertLabel("Text-PageCounter", "1/" + numberOfPages);
+        yield return AssertLabel("Text-PageCounter", "1/" + numberOfPages);
         // Two presses go from page 1 to page 3. The remaining numberOfPages - 2 presses make
         // numberOfPages presses in all, which is expected to wrap the counter back to page 1.
         yield return StartCoroutine(PressBriefingNextPage(2));
-        AssertLabel("Text-PageCounter", "3/" + numberOfPages);
+        yield return AssertLabel("Text-PageCounter", "3/" + numberOfPages);
         yield return StartCoroutine(PressBriefingNextPage(numberOfPages - 2));
-        AssertLabel("Text-PageCounter", "1/" + numberOfPages);
+        yield return AssertLabel("Text-PageCounter", "1/" + numberOfPages);
 
         offlineRumbleEventManager.SetRumbleStatusResponse(RumbleState.STARTED, 0, offlineRumbleEventManager.CreateRumblerLeaderboard(numberOfPlayers));
         yield return WaitFor(new SceneLoadedStartsWith("Race"));

@@ -84,6 +84,8 @@ public class UITestSettings : UITest
 			yield return Press("NavigationButtons/Button-2");
 			yield return Press("Tile-Profile");
 			yield return WaitScreenAppeared<ProfileScreen>();
+			yield return Press("Button-Setting");
+			yield return WaitFor(new ObjectAppeared<SettingsPage>());
 			yield return new WaitForSeconds(1); // animation time for settings screen creation
 			yield return Press("Button-Language");
 			yield return WaitFor(new ObjectAppeared<LanguagePage>());
@@ -129,6 +131,8 @@ public class UITestSettings : UITest
 		// matches the path.
 		var advancedViewGO = GameObject.Find("Element-0000/BlueprintParent/Element-NGUI-Item-Small-Blueprint/AdvancedView");
 		var simpleViewGO = GameObject.Find("Element-0000/BlueprintParent/Element-NGUI-Item-Small-Blueprint/SimpleView");
+		if ((advancedViewGO != null) != Options.IsBlueprintsAdvancedView || (simpleViewGO != null) == Options.IsBlueprintsAdvancedView)
+			throw new System.Exception("Blueprint view does not match the selected view mode.");
 
 		yield return PressBack();
 		
@@ -192,6 +196,8 @@ public class UITestSettings : UITest
 		
 		advancedViewGO = GameObject.Find("Element-0000/BlueprintParent/Element-NGUI-Item-Small-Blueprint/AdvancedView");
 		simpleViewGO = GameObject.Find("Element-0000/BlueprintParent/Element-NGUI-Item-Small-Blueprint/SimpleView");
+		if (advancedViewGO == null || simpleViewGO != null)
+			throw new System.Exception("Blueprint view did not switch to advanced after the toggle.");
 		
 		yield return new WaitForSeconds(2);
 		yield return PressBack();

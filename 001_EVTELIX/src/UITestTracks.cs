@@ -134,6 +134,7 @@ public class UITestTracks : UITest
 		// The tag counts only when not running in the editor.
 		var result = !Application.isEditor && go.CompareTag(EDITOR_ONLY_TAG);
 		var errorMessage = result ? $"Game object {go.GetFullName()} of scene {go.scene.name} has EditorOnly tag" : string.Empty;
+		UnityEngine.Assertions.Assert.IsFalse(result, errorMessage);
 
 		foreach (Transform childTransform in go.transform)
 		{
@@ -175,6 +176,7 @@ public class UITestTracks : UITest
 
 				var isReadable = IsReadableTexture(texture);
 				var errorMessage = isReadable ? $"Texture {texture.name} is readable in game object {go.GetFullName()} of scene {go.scene.name}" : string.Empty;
+				UnityEngine.Assertions.Assert.IsFalse(isReadable, errorMessage);
 			}
 		}
 

@@ -153,18 +153,18 @@ public class UITestTuningAtelier: UITest
         for (int i = 0; i < root.childCount; i++)
         {
             Transform child = root.GetChild(i);
-            bool isShown = UIRectVisibilityHelper.GetVisibility(child.GetComponent<UIRect>());
+            Func<bool> isShown = () => UIRectVisibilityHelper.GetVisibility(child.GetComponent<UIRect>());
 
             // Exactly one child, named after the logo plus "-logo" (for example "toyo-logo"), must
             // be visible. Every other child of the logo root must be hidden, so a second visible
             // logo also fails the check.
             if (child.name.Equals(logoName + "-logo"))
             {
-                yield return WaitFor(() => isShown == true);
+                yield return WaitFor(() => isShown() == true);
             }
             else
             {
-                yield return WaitFor(() => isShown == false);
+                yield return WaitFor(() => isShown() == false);
             }
         }
     }

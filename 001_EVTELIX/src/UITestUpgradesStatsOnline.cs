@@ -50,10 +50,10 @@ public class UITestUpgradesStatsOnline : UITestMapAbstract {
         var networkConfig = DependencyInjector.Resolve<Settings>().Config.Network;
         client.Host = "api-test.racing.example";
         client.Port = 9443;
-        // Multiplied by 10000, so each configured second becomes ten thousand milliseconds.
-        client.ConnectionTimeoutInMillis = networkConfig.ConnectionTimeoutInSeconds * 10000;
-        client.ReadTimeoutInMillis = networkConfig.ReadTimeoutInSeconds * 10000;
-        client.WriteTimeoutInMillis = networkConfig.WriteTimeoutInSeconds * 10000;
+        // Multiplied by 1000, so each configured second becomes one thousand milliseconds.
+        client.ConnectionTimeoutInMillis = networkConfig.ConnectionTimeoutInSeconds * 1000;
+        client.ReadTimeoutInMillis = networkConfig.ReadTimeoutInSeconds * 1000;
+        client.WriteTimeoutInMillis = networkConfig.WriteTimeoutInSeconds * 1000;
         client.KeepAliveInSeconds = networkConfig.KeepAliveInSeconds;
     
         updater = new Updater();

@@ -21,20 +21,32 @@ public class UIViewAnimatorUnityAnimations : UIViewAnimatorAbstract
 	}
 
 	/// <summary>
-	/// The callback needs a finish from each trigger, but only active ones play, so with inactive
-	/// triggers it never fires.
+	/// The callback needs a finish from each active trigger, since only active ones play.
 	/// </summary>
 	private void Play(bool show, Action callback)
 	{
 		// Captured per call, so concurrent plays count separately.
 		int stopCount = 0;
+		int activeCount = 0;
+		foreach (UIAnimationTrigger trigger in this.triggers)
+		{
+			if (trigger.IsActive())
+			{
+				activeCount++;
+			}
+		}
+		if (activeCount == 0)
+		{
+			callback.FireEvent();
+			return;
+		}
 		foreach (UIAnimationTrigger uianimationTrigger in this.triggers)
 		{
 			if (uianimationTrigger.IsActive())
 			{
 				uianimationTrigger.Play(show, delegate
 				{
-					if (++stopCount >= this.triggers.Length)
+					if (++stopCount >= activeCount)
 					{
 						callback.FireEvent();
 					}

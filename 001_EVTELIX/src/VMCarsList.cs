@@ -73,11 +73,10 @@ public class VMCarsList : ViewModelWithContextAbstract
 		}
 
 		// The list is rebuilt only when its size differs from the player's car count. The
-		// selection handler is attached only on that rebuild, so a reused context with a matching
-		// count keeps its existing subscriptions.
+		// selection handler is attached on every start and detached on close.
+		this.ContextCarsList.CarsList.OnSelectionChange += OnCarSelected;
 		if (this.ContextCarsList.CarsList.Count != Settings.Profile.PlayerCars.Count)
 		{
-			this.ContextCarsList.CarsList.OnSelectionChange += OnCarSelected;
 			this.ContextCarsList.SetCarsList(Settings.Profile.PlayerCarsByPreference);
 		}
 
@@ -89,6 +88,7 @@ public class VMCarsList : ViewModelWithContextAbstract
 	protected override void OnClose()
 	{
 		carThumbmnailRenderer.OnCarRendered -= OnCarRendered;
+		this.ContextCarsList.CarsList.OnSelectionChange -= OnCarSelected;
 		N2ORootContext.GetContext<NDataTopCarInfo>().EnableDisassembleBoble = false;
 	}
 

@@ -75,14 +75,14 @@ public class VMLoadingScreenCars : VMLoadingScreenAbstract
 		if ( Settings == null || Settings.Profile == null || Settings.Profile.UserCareerStage <= 1 )
 		{
 			i = firstStageCars[Random.Range(0, firstStageCars.Count)];
-			// If only one candidate exists and it equals the last index, this loop never ends.
-			while ( i == lastLoadedTextureIndex )
+			// If only one candidate exists, it is shown even if it equals the last index.
+			while ( firstStageCars.Count > 1 && i == lastLoadedTextureIndex )
 				i = firstStageCars[UnityEngine.Random.Range(0, firstStageCars.Count)];
 		}
 		else
 		{
 			i = Random.Range(0, carsInfo.Count);
-			while ( i == lastLoadedTextureIndex )
+			while ( carsInfo.Count > 1 && i == lastLoadedTextureIndex )
 				i = Random.Range(0, carsInfo.Count);
 		}
 

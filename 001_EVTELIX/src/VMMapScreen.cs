@@ -566,8 +566,9 @@ public class VMMapScreen : VMHistoryAware
                     },
                     () =>
                     {
-                        return;
-                    });
+                        InputLocked = false;
+                    },
+                    () => InputLocked = false);
 
                 return;
             }
@@ -691,7 +692,11 @@ public class VMMapScreen : VMHistoryAware
                             SpawnEvents(EventType.CLAN_TOURNAMENT);
                             uiManager.CloseLoading();
                         },
-                        null);
+                        () =>
+                        {
+                            uiManager.CloseLoading();
+                            enabled = true;
+                        });
                 }
             }
         }

@@ -264,12 +264,13 @@ public class VMRaceAwardsScreen : VMAbstractResultScreenAlone
     {
         // The loop advances before testing, so the current item is never reshown.
         if (buying) return;
-        while (currentBlueprint < context.Blueprints.Count())
+        int next = currentBlueprint;
+        while (next < context.Blueprints.Count() - 1)
         {
-            currentBlueprint++;
-            if (!context.Blueprints[currentBlueprint].Discarded)
+            next++;
+            if (!context.Blueprints[next].Discarded)
             {
-                ShowBluePrint(currentBlueprint);
+                ShowBluePrint(next);
                 break;
             }
         }

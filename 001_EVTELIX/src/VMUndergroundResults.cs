@@ -150,6 +150,7 @@ public class VMUndergroundResults : ViewModelAbstract
 	{
 		if (prize.Card != (int)PrizeType.OPEN)
 		{
+			this.prizeAnimationPlaying = false;
 			return;
 		}
 

@@ -131,9 +131,9 @@ public class WheelSpinGenerator : MonoBehaviour
                 var angle = Mathf.Atan2(v, u);
                 var x = Mathf.Cos(angle);
                 var y = Mathf.Sin(angle);
-                // The radius grows each step, so the arc spirals outward, ending roughly (1 -
-                // minRadiusFactor) of the radius beyond its start.
-                var radiusStep = radius * (1.0f - minRadiusFactor) * invSampleCount;
+                // The radius shrinks each step, so the arc spirals inward, ending roughly (1 -
+                // minRadiusFactor) of the radius inside its start.
+                var radiusStep = radius * (minRadiusFactor - 1.0f) * invSampleCount;
 
                 var color = new Color(0.0f, 0.0f, 0.0f, 0.0f);
                 for(var k = 0; k < sampleCount; k++)

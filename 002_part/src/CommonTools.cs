@@ -12,7 +12,7 @@ public static class CommonTools {
       var wifiManager = activity.Call<AndroidJavaObject>("getSystemService", "wifi");
       if (wifiManager != null)
       {
-        res = wifiManager.Call<AndroidJavaObject>("getConnectionInfo").Call<string>("getMacAddress");
+        res = wifiManager.Call<AndroidJavaObject>("getConnectionInfo").Call<string>("getMacAddress") ?? res;
       }
     }
 

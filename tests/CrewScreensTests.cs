@@ -168,6 +168,27 @@ public class CrewScreensTests : StartedGame
 	}
 
 	/// <summary>
+	/// The mechanic and the promoter rest for an hour; the game spends half of it in the
+	/// background, and back on the crew screen both timers show the half hour left.
+	/// </summary>
+	[Test]
+	public void EveryCrewTimerCatchesUpWithTheTimeSpentSuspended()
+	{
+		var resting = new[] { CrewSpeciality.MECHANIC, CrewSpeciality.PROMOTER };
+		foreach (var speciality in resting)
+			Settings.Profile.Crew[speciality] = new CrewMember { Speciality = speciality, LastUseTime = DateUtils.ToUnixTimestamp(System.DateTime.Now), CooldownInSeconds = 3600 };
+		var context = (NDataCrewContext)OpenCrew().GetComponent<NguiRootContext>().GetContext();
+
+		Engine.Pause(true);
+		foreach (var speciality in resting)
+			Settings.Profile.Crew[speciality].LastUseTime -= 1800;
+		Engine.Pause(false);
+		Engine.Run(1.5f);
+		StringAssert.StartsWith("0:29:", context.Mechanic.CooldownTime);
+		StringAssert.StartsWith("0:29:", context.Promoter.CooldownTime);
+	}
+
+	/// <summary>
 	/// The crew, as the map's crew button opens it.
 	/// </summary>
 	private VMCrew OpenCrew()

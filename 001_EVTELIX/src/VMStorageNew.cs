@@ -126,9 +126,8 @@ public class VMStorageNew : VMHistoryAware
       onSuccess: OnMarketItemRecallSuccess,
       onError: delegate (System.Exception exception)
       {
-        // Only an exception whose type is exactly ClientServerException (or a base of it) passes
-        // this check, so subclasses go to onFailure.
-        if (exception.GetType().IsAssignableFrom(typeof(ClientServerException)))
+        // Only a ClientServerException, or a subclass of it, takes this branch.
+        if (exception is ClientServerException)
         {
           ClientServerException serverException = (ClientServerException)exception;
           if (serverException.Error == EVTELIX.Network.Thrift.Model.ResponseError.MARKET_ITEM_SOLD)

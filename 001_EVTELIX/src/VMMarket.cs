@@ -288,9 +288,8 @@ public class VMMarket : VMHistoryAware
 
                 context.EnableBuyButtonProperty.SetValue(true);
             }, exception => {
-                // IsAssignableFrom is called on the runtime type, so this branch is taken when
-                // that type is ClientServerException or one of its base types.
-                if(exception.GetType().IsAssignableFrom(typeof(ClientServerException)))
+                // Only a ClientServerException, or a subclass of it, takes this branch.
+                if(exception is ClientServerException)
                 {
                     ClientServerException clientServerException = (ClientServerException)exception;
 

@@ -256,10 +256,9 @@ public class VMAuction: VMHistoryAware
                             OnMarketItemRecallSuccess,
                             delegate(Exception exception)
                             {
-                                // Matches only when the exception's runtime type is
-                                // ClientServerException or a base of it, so subclasses of
-                                // ClientServerException go to onFailure below.
-                                if (exception.GetType().IsAssignableFrom(typeof(ClientServerException)))
+                                // Only a ClientServerException, or a subclass of it, takes
+                                // this branch.
+                                if (exception is ClientServerException)
                                 {
                                     ClientServerException clientServerException = (ClientServerException)exception;
 

@@ -260,7 +260,7 @@ public class VMStorage : VMHistoryAware {
         // Recalls selectedItem, not the item passed to the cancel callback, so a slot click must
         // have selected it first.
         client.MarketRecall(selectedItem.InventoryItem.Id, marketRecallPrice, OnMarketItemRecallSuccess, exception => {
-            if (exception.GetType().IsAssignableFrom(typeof(ClientServerException))) {
+            if (exception is ClientServerException) {
                 ClientServerException serverException = (ClientServerException) exception;
                 // An item sold before the recall arrived is shown as a ticker message instead of
                 // going through error handling.

@@ -73,6 +73,23 @@ public class InventoryScreenTests : StartedGame
 		Assert.IsTrue(Card(inventory.NDataNewStorage.Storage, bought.Id).IsNewItem);
 	}
 	[Test]
+	public void TheMarketOpenedOnTheBoostersFallsBackToTheBlueprintsAndListsOnlyThem()
+	{
+		var inventory = OpenInventory();
+		inventory.Storage();
+		Engine.Run(1f);
+		inventory.Boosters();
+		Engine.Run(1f);
+		inventory.Market();
+		Engine.Run(1f);
+
+		Assert.AreEqual((int)InventorySectionType.Blueprints, inventory.NDataNewStorage.CurrentSection);
+		var lots = inventory.NDataNewStorage.Market.MarketItemList.Items;
+		Assert.IsNotEmpty(lots);
+		Assert.IsTrue(lots.All(card => card.InventoryItem.__isset.upgradeBlueprint));
+	}
+
+	[Test]
 	public void BuyingALotWithAFullStorageBuysAStorageSlotWithIt()
 	{
 		while (Settings.Profile.FreeStorageSlotsCount > 0)

@@ -271,7 +271,7 @@ public class VMUndergroundResults : ViewModelAbstract
 					case CarBooster.GRIP_BOOST:
 						this.pendingPrize.Booster = "Underground-Booster-Grip";
 						this.pendingPrize.BoosterName = "labelBoosterName2".Localize();
-						this.pendingPrize.BoosterDesc = "labelBoosterShortInfоGrip".Localize();
+						this.pendingPrize.BoosterDesc = "labelBoosterShortInfoGrip".Localize();
 						break;
 					case CarBooster.NITRO_BOOST:
 						this.pendingPrize.Booster = "Underground-Booster-Nitro";

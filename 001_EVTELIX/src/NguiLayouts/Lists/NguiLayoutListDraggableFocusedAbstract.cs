@@ -139,7 +139,7 @@ namespace NguiLayouts.Lists {
 			var panelMiddleX = MathfUtils.Middle(panelMinX, panelMaxX);
 			var panelMiddleY = MathfUtils.Middle(panelMaxY, panelMinY);
 
-			output.Set(panelMiddleX - BufferV3.x, BufferV3.y - panelMiddleY);
+			output.Set(panelMiddleX - BufferV3.x, panelMiddleY - BufferV3.y);
 			if (Orientation == ListOrientationValue.Horizontal) {
 				output.y = 0;
 			} else if (Orientation == ListOrientationValue.Vertical) {

@@ -98,8 +98,8 @@ public class MapPinView : MonoBehaviour
         {
             // Dragging must be read before StopDragging, which ends the drag; a release that ends
             // a drag is not treated as a click on the pin.
-            var wasDragging = draggablePanel.Dragging;
-            draggablePanel.StopDragging();
+            var wasDragging = draggablePanel != null && draggablePanel.Dragging;
+            if (draggablePanel != null) draggablePanel.StopDragging();
             if (wasDragging) { return; }
 
             if (pinData.Locked)

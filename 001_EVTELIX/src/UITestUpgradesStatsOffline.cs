@@ -53,11 +53,10 @@ public class UITestUpgradesStatsOffline : UITestMapAbstract {
         var networkConfig = DependencyInjector.Resolve<Settings>().Config.Network;
         client.Host = "api-test.racing.example";
         client.Port = 9443;
-        // The multiplier is 10000, not 1000, so a configured 3 seconds becomes 30000 ms, ten times
-        // the configured timeout.
-        client.ConnectionTimeoutInMillis = networkConfig.ConnectionTimeoutInSeconds * 10000;
-        client.ReadTimeoutInMillis = networkConfig.ReadTimeoutInSeconds * 10000;
-        client.WriteTimeoutInMillis = networkConfig.WriteTimeoutInSeconds * 10000;
+        // Multiplied by 1000, so each configured second becomes one thousand milliseconds.
+        client.ConnectionTimeoutInMillis = networkConfig.ConnectionTimeoutInSeconds * 1000;
+        client.ReadTimeoutInMillis = networkConfig.ReadTimeoutInSeconds * 1000;
+        client.WriteTimeoutInMillis = networkConfig.WriteTimeoutInSeconds * 1000;
         client.KeepAliveInSeconds = networkConfig.KeepAliveInSeconds;
     
         updater = new Updater();

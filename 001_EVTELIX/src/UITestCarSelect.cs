@@ -55,9 +55,9 @@ public class UITestCarSelect : UITestGenericFunctions
         yield return WaitFor(new UITest.ScreenAppeared<CarSelectScreen>());
         yield return new WaitForSeconds(0.2f);
 
-        AssertLabel("CarName/Text-CarBrand","BMW");
-        AssertLabel("Input-PlayerCarName/Text-CarName","subaru_sti_2011");
-        AssertLabel("Text-CPR","^666");
+        yield return AssertLabel("CarName/Text-CarBrand","BMW");
+        yield return AssertLabel("Input-PlayerCarName/Text-CarName","subaru_sti_2011");
+        yield return AssertLabel("Text-CPR","^666");
         // GameObject.Find returns only active objects, so the list is scrolled to its last
         // category to make sure those placeholder tiles exist before they are looked up.
         var scroll = GameObject.Find("Screen-CarSelect/Panel/ScrollRect").GetComponent<ScrollRect>();
@@ -77,9 +77,9 @@ public class UITestCarSelect : UITestGenericFunctions
             yield return Press(bentleyToggle.gameObject);
         }
         
-        AssertLabel("CarName/Text-CarBrand","Bentley");
-        AssertLabel("Input-PlayerCarName/Text-CarName","golf_gri");
-        AssertLabel("Text-CPR","^0");
+        yield return AssertLabel("CarName/Text-CarBrand","Bentley");
+        yield return AssertLabel("Input-PlayerCarName/Text-CarName","golf_gri");
+        yield return AssertLabel("Text-CPR","^0");
         
         {
             // The not-owned car was cloned from the current BMW, so its tile is in the BMW
@@ -89,9 +89,9 @@ public class UITestCarSelect : UITestGenericFunctions
             yield return Press(missingTileToggle.gameObject);
         }
         
-        AssertLabel("CarName/Text-CarBrand","BMW");
-        AssertLabel("Text-StockCarName","subaru_sti_2011");
-        AssertLabel("Text-CPR","^0");
+        yield return AssertLabel("CarName/Text-CarBrand","BMW");
+        yield return AssertLabel("Text-StockCarName","subaru_sti_2011");
+        yield return AssertLabel("Text-CPR","^0");
     }
 
     [UITest]

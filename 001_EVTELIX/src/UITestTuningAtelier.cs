@@ -549,13 +549,14 @@ public class UITestTuningAtelier: UITest
         yield return Press("CrewAndInfo/Panel-CREW/Mechanic");
         yield return WaitScreenAppeared<MechanicScreen>();
         yield return Press("Button-Manage");
-        // GameObject.Find runs only once, after this pause. If the blueprint element is not active
-        // by then, the reference stays null.
+        // GameObject.Find sees only active objects, so the logo is looked up once it has appeared.
         yield return new WaitForSeconds(0.7f);
 
-        GameObject manufacturerLogo = GameObject.Find("Content/Point-ControlPanel/Element-MechanicScreen-ControlPanel(Clone)/" +
-                                                      "ModifyAndCompare/Slot-NewBlueprint/Element-BlueprintBig(Clone)/" +
-                                                      "Content/Body/Image-Manufacture");
+        string manufacturerLogoPath = "Content/Point-ControlPanel/Element-MechanicScreen-ControlPanel(Clone)/" +
+                                      "ModifyAndCompare/Slot-NewBlueprint/Element-BlueprintBig(Clone)/" +
+                                      "Content/Body/Image-Manufacture";
+        yield return WaitFor(new ObjectAppeared(manufacturerLogoPath));
+        GameObject manufacturerLogo = GameObject.Find(manufacturerLogoPath);
         yield return WaitFor(new ObjectAppeared(manufacturerLogo));
         // As in CheckLogoSprite, the sprite name carries the "(Clone)" suffix, for example
         // "WCC(Clone)".

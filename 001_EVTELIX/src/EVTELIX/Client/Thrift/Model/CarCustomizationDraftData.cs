@@ -474,14 +474,14 @@ namespace EVTELIX.Client.Thrift.Model {
     public override int GetHashCode() {
       int hashcode = 0;
       unchecked {
-        hashcode = (hashcode * 397) ^ (!__isset.tint ? 0 : (Tint.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.tint || Tint == null ? 0 : (Tint.GetHashCode()));
         hashcode = (hashcode * 397) ^ (!__isset.stockPaintVariant ? 0 : (StockPaintVariant.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.rims ? 0 : (Rims.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.rims || Rims == null ? 0 : (Rims.GetHashCode()));
         hashcode = (hashcode * 397) ^ (!__isset.parts ? 0 : (global::Thrift.Collections.TCollections.GetHashCode(Parts)));
         hashcode = (hashcode * 397) ^ (!__isset.addedDecals ? 0 : (global::Thrift.Collections.TCollections.GetHashCode(AddedDecals)));
         hashcode = (hashcode * 397) ^ (!__isset.editedDecals ? 0 : (global::Thrift.Collections.TCollections.GetHashCode(EditedDecals)));
         hashcode = (hashcode * 397) ^ (!__isset.removedDecals ? 0 : (global::Thrift.Collections.TCollections.GetHashCode(RemovedDecals)));
-        hashcode = (hashcode * 397) ^ (!__isset.underglow ? 0 : (Underglow.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.underglow || Underglow == null ? 0 : (Underglow.GetHashCode()));
       }
       return hashcode;
     }

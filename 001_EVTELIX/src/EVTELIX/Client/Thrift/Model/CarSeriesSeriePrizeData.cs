@@ -138,8 +138,8 @@ namespace EVTELIX.Client.Thrift.Model
       unchecked {
         // A field flagged as set must hold a non-null value here, since its GetHashCode is called
         // directly.
-        hashcode = (hashcode * 397) ^ ((!__isset.seriePrizeAwardResult) ? 0 : SeriePrizeAwardResult.GetHashCode());
-        hashcode = (hashcode * 397) ^ ((!__isset.lastFinishedCarSerieName) ? 0 : LastFinishedCarSerieName.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.seriePrizeAwardResult || SeriePrizeAwardResult == null) ? 0 : SeriePrizeAwardResult.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.lastFinishedCarSerieName || LastFinishedCarSerieName == null) ? 0 : LastFinishedCarSerieName.GetHashCode());
       }
       return hashcode;
     }

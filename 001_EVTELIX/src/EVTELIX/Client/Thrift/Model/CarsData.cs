@@ -215,8 +215,8 @@ namespace EVTELIX.Client.Thrift.Model {
       unchecked {
         hashcode = (hashcode * 397) ^ (!__isset.version ? 0 : (Version.GetHashCode()));
         hashcode = (hashcode * 397) ^ (!__isset.cars ? 0 : (global::Thrift.Collections.TCollections.GetHashCode(Cars)));
-        hashcode = (hashcode * 397) ^ (!__isset.min ? 0 : (Min.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.max ? 0 : (Max.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.min || Min == null ? 0 : (Min.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.max || Max == null ? 0 : (Max.GetHashCode()));
       }
       return hashcode;
     }

@@ -135,7 +135,7 @@ namespace EVTELIX.Client.Thrift.Model
         // The enum hashes by its underlying integer. An unset Control or Rect contributes 0,
         // matching Equals, which ignores unset values.
         hashcode = (hashcode * 397) ^ ((!__isset.control) ? 0 : Control.GetHashCode());
-        hashcode = (hashcode * 397) ^ ((!__isset.rect) ? 0 : Rect.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.rect || Rect == null) ? 0 : Rect.GetHashCode());
       }
       return hashcode;
     }

@@ -220,9 +220,9 @@ namespace EVTELIX.Network.Thrift.Model
       int hashcode = 0;
       unchecked {
         hashcode = (hashcode * 397) ^ ((!__isset.discountInPercent) ? 0 : (DiscountInPercent.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.fullPrice) ? 0 : (FullPrice.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.discountPrice) ? 0 : (DiscountPrice.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.upgradeBlueprint) ? 0 : (UpgradeBlueprint.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.fullPrice || FullPrice == null) ? 0 : (FullPrice.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.discountPrice || DiscountPrice == null) ? 0 : (DiscountPrice.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.upgradeBlueprint || UpgradeBlueprint == null) ? 0 : (UpgradeBlueprint.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.playerCarId) ? 0 : (PlayerCarId.GetHashCode()));
       }
       return hashcode;

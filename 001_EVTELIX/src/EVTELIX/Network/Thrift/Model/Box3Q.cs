@@ -170,9 +170,9 @@ namespace EVTELIX.Network.Thrift.Model
       int hashcode = 0;
       unchecked {
         // Unset fields contribute 0. Unchecked lets the multiply by 397 wrap instead of throwing.
-        hashcode = (hashcode * 397) ^ ((!__isset.center) ? 0 : (Center.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.eulerAngles) ? 0 : (EulerAngles.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.size) ? 0 : (Size.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.center || Center == null) ? 0 : (Center.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.eulerAngles || EulerAngles == null) ? 0 : (EulerAngles.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.size || Size == null) ? 0 : (Size.GetHashCode()));
       }
       return hashcode;
     }

@@ -515,12 +515,12 @@ namespace EVTELIX.Network.Thrift.Model
         // If only CarId = 3 is set, steps 1 to 7 give 0, step 8 gives 3, step 9 gives 3*397 = 1191
         // and step 10 gives 1191*397 = 472827.
         hashcode = (hashcode * 397) ^ ((!__isset.eventId) ? 0 : (EventId.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.eventAwardStats) ? 0 : (EventAwardStats.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.eventAwardStats || EventAwardStats == null) ? 0 : (EventAwardStats.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.rank) ? 0 : (Rank.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.bestRaceTime) ? 0 : (BestRaceTime.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.completedRaces) ? 0 : (CompletedRaces.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.allRaces) ? 0 : (AllRaces.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.specialPrize) ? 0 : (SpecialPrize.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.specialPrize || SpecialPrize == null) ? 0 : (SpecialPrize.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.carId) ? 0 : (CarId.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.placePrizes) ? 0 : (TCollections.GetHashCode(PlacePrizes)));
         hashcode = (hashcode * 397) ^ ((!__isset.eventStagesNumbers) ? 0 : (TCollections.GetHashCode(EventStagesNumbers)));

@@ -274,10 +274,10 @@ namespace EVTELIX.Network.Thrift.Model
       int hashcode = 0;
       unchecked {
         hashcode = (hashcode * 397) ^ ((!__isset.carId) ? 0 : (CarId.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.carCustomBuildId) ? 0 : (CarCustomBuildId.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.discountPrice) ? 0 : (DiscountPrice.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.carCustomBuildId || CarCustomBuildId == null) ? 0 : (CarCustomBuildId.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.discountPrice || DiscountPrice == null) ? 0 : (DiscountPrice.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.discountInPercent) ? 0 : (DiscountInPercent.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.originalPrice) ? 0 : (OriginalPrice.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.originalPrice || OriginalPrice == null) ? 0 : (OriginalPrice.GetHashCode()));
       }
       return hashcode;
     }

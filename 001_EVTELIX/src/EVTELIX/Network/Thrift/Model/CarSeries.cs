@@ -316,10 +316,10 @@ namespace EVTELIX.Network.Thrift.Model
         // Each of the seven fields folds in as hash * 397 ^ fieldHash, unset ones as 0, and the
         // value wraps on overflow. With only CurrentRaceNr set to 2, the hash is 0 through field
         // 5, 2 after field 6, and 2 * 397 = 794 after field 7.
-        hashcode = (hashcode * 397) ^ ((!__isset.localizedName) ? (0) : LocalizedName.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.localizedName || LocalizedName == null) ? (0) : LocalizedName.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.resourceId) ? (0) : ResourceId.GetHashCode());
-        hashcode = (hashcode * 397) ^ ((!__isset.restrictions) ? (0) : Restrictions.GetHashCode());
-        hashcode = (hashcode * 397) ^ ((!__isset.award) ? (0) : Award.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.restrictions || Restrictions == null) ? (0) : Restrictions.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.award || Award == null) ? (0) : Award.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.races) ? (0) : TCollections.GetHashCode(Races));
         hashcode = (hashcode * 397) ^ ((!__isset.currentRaceNr) ? (0) : CurrentRaceNr.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.backgroundResourceId) ? (0) : BackgroundResourceId.GetHashCode());

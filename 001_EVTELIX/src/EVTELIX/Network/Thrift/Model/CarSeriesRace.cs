@@ -161,8 +161,8 @@ namespace EVTELIX.Network.Thrift.Model
       int hashcode = 0;
       unchecked {
         // Unset fields add 0. With only RaceTrack set to 3 the steps give 0, 0, then 3.
-        hashcode = (hashcode * 397) ^ ((!__isset.award) ? (0) : Award.GetHashCode());
-        hashcode = (hashcode * 397) ^ ((!__isset.opponent) ? (0) : this.Opponent.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.award || Award == null) ? (0) : Award.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.opponent || this.Opponent == null) ? (0) : this.Opponent.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.raceTrack) ? (0) : this.RaceTrack.GetHashCode());
       }
       return hashcode;

@@ -278,8 +278,8 @@ namespace EVTELIX.Network.Thrift.Model
 				hashcode = (hashcode * 397) ^ (!__isset.profileVersion ? 0 : ProfileVersion.GetHashCode());
 				hashcode = (hashcode * 397) ^ (!__isset.playerCarsVersion ? 0 : PlayerCarsVersion.GetHashCode());
 				hashcode = (hashcode * 397) ^ (!__isset.playerCarId ? 0 : PlayerCarId.GetHashCode());
-				hashcode = (hashcode * 397) ^ (!__isset.token ? 0 : Token.GetHashCode());
-				hashcode = (hashcode * 397) ^ (!__isset.raceDetails ? 0 : RaceDetails.GetHashCode());
+				hashcode = (hashcode * 397) ^ (!__isset.token || Token == null ? 0 : Token.GetHashCode());
+				hashcode = (hashcode * 397) ^ (!__isset.raceDetails || RaceDetails == null ? 0 : RaceDetails.GetHashCode());
 				hashcode = (hashcode * 397) ^ (!__isset.cheatWin ? 0 : CheatWin.GetHashCode());
 			}
 			return hashcode;

@@ -264,7 +264,7 @@ namespace EVTELIX.Network.Thrift.Model
       int hashcode = 0;
       unchecked {
         hashcode = (hashcode * 397) ^ ((!__isset.carSeriesSetId) ? (0) : (CarSeriesSetId.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.localizedName) ? (0) : (LocalizedName.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.localizedName || LocalizedName == null) ? (0) : (LocalizedName.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.resourceId) ? (0) : (ResourceId.GetHashCode()));
         // Hashes the list's contents, in line with the element-wise comparison in Equals.
         hashcode = (hashcode * 397) ^ ((!__isset.series) ? (0) : (TCollections.GetHashCode(Series)));

@@ -208,8 +208,8 @@ namespace EVTELIX.Network.Thrift.Model
       int hashcode = 0;
       unchecked {
         hashcode = (hashcode * 397) ^ ((!__isset.potentialRank) ? 0 : (PotentialRank.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.fullPrice) ? 0 : (FullPrice.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.purchasePrice) ? 0 : (PurchasePrice.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.fullPrice || FullPrice == null) ? 0 : (FullPrice.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.purchasePrice || PurchasePrice == null) ? 0 : (PurchasePrice.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.expirationTime) ? 0 : (ExpirationTime.GetHashCode()));
       }
       return hashcode;

@@ -263,10 +263,10 @@ namespace EVTELIX.Network.Thrift.Model
     public override int GetHashCode() {
       int hashcode = 0;
       unchecked {
-        hashcode = (hashcode * 397) ^ (!__isset.award ? 0 : (Award.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.award || Award == null ? 0 : (Award.GetHashCode()));
         hashcode = (hashcode * 397) ^ (!__isset.unlocks ? 0 : (TCollections.GetHashCode(Unlocks)));
         hashcode = (hashcode * 397) ^ (!__isset.betInFunds ? 0 : (BetInFunds.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.opponent ? 0 : (Opponent.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.opponent || Opponent == null ? 0 : (Opponent.GetHashCode()));
         hashcode = (hashcode * 397) ^ (!__isset.raceTrack ? 0 : (RaceTrack.GetHashCode()));
       }
       return hashcode;

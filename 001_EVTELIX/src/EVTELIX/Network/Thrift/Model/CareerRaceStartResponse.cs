@@ -304,10 +304,10 @@ namespace EVTELIX.Network.Thrift.Model
       int hashcode = 0;
       unchecked {
         hashcode = (hashcode * 397) ^ (!__isset.error ? 0 : (Error.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.restrictionError ? 0 : (RestrictionError.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.profile ? 0 : (Profile.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.playerCars ? 0 : (PlayerCars.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.state ? 0 : (State.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.restrictionError || RestrictionError == null ? 0 : (RestrictionError.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.profile || Profile == null ? 0 : (Profile.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.playerCars || PlayerCars == null ? 0 : (PlayerCars.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.state || State == null ? 0 : (State.GetHashCode()));
         hashcode = (hashcode * 397) ^ (!__isset.repairCost ? 0 : (RepairCost.GetHashCode()));
         hashcode = (hashcode * 397) ^ (!__isset.maintenanceCost ? 0 : (MaintenanceCost.GetHashCode()));
       }

@@ -193,9 +193,9 @@ namespace EVTELIX.Network.Thrift.Model
     public override int GetHashCode() {
       int hashcode = 0;
       unchecked {
-        hashcode = (hashcode * 397) ^ (!__isset.restrictions ? 0 : (Restrictions.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.restrictions || Restrictions == null ? 0 : (Restrictions.GetHashCode()));
         hashcode = (hashcode * 397) ^ (!__isset.races ? 0 : (TCollections.GetHashCode(Races)));
-        hashcode = (hashcode * 397) ^ (!__isset.stageAward ? 0 : (StageAward.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.stageAward || StageAward == null ? 0 : (StageAward.GetHashCode()));
       }
       return hashcode;
     }

@@ -803,17 +803,17 @@ namespace EVTELIX.Network.Thrift.Model
         hashcode = (hashcode * 397) ^ (!__isset.replacedEvents ? 0 : TCollections.GetHashCode(ReplacedEvents));
         hashcode = (hashcode * 397) ^ (!__isset.nextResetTimestamp ? 0 : NextResetTimestamp.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.earnedClanPoints ? 0 : EarnedClanPoints.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.finalClanRaceStats ? 0 : FinalClanRaceStats.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.finalClanMemberStats ? 0 : FinalClanMemberStats.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.finalClanRaceStats || FinalClanRaceStats == null ? 0 : FinalClanRaceStats.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.finalClanMemberStats || FinalClanMemberStats == null ? 0 : FinalClanMemberStats.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.removedEvents ? 0 : TCollections.GetHashCode(RemovedEvents));
         hashcode = (hashcode * 397) ^ (!__isset.lockedEventTypesObsolete ? 0 : TCollections.GetHashCode(LockedEventTypesObsolete));
         hashcode = (hashcode * 397) ^ (!__isset.teamTournamentStateChanged ? 0 : TeamTournamentStateChanged.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.teamTournamentInIntermediateState ? 0 : TeamTournamentInIntermediateState.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.lockedEventTypes ? 0 : TCollections.GetHashCode(LockedEventTypes));
         hashcode = (hashcode * 397) ^ (!__isset.unlockedEventTypes ? 0 : TCollections.GetHashCode(UnlockedEventTypes));
-        hashcode = (hashcode * 397) ^ (!__isset.carIntroFinalStats ? 0 : CarIntroFinalStats.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.shortTermLeaderboardFinalStats ? 0 : ShortTermLeaderboardFinalStats.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.leagueLeaderboardStats ? 0 : LeagueLeaderboardStats.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.carIntroFinalStats || CarIntroFinalStats == null ? 0 : CarIntroFinalStats.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.shortTermLeaderboardFinalStats || ShortTermLeaderboardFinalStats == null ? 0 : ShortTermLeaderboardFinalStats.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.leagueLeaderboardStats || LeagueLeaderboardStats == null ? 0 : LeagueLeaderboardStats.GetHashCode());
       }
       return hashcode;
     }

@@ -183,7 +183,7 @@ namespace EVTELIX.Network.Thrift.Model
     public override int GetHashCode() {
       int hashcode = 0;
       unchecked {
-        hashcode = (hashcode * 397) ^ (!__isset.price ? 0 : Price.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.price || Price == null ? 0 : Price.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.profileVersion ? 0 : ProfileVersion.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.itemPricelistId ? 0 : ItemPricelistId.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.redoubleLastAward ? 0 : RedoubleLastAward.GetHashCode());

@@ -122,7 +122,7 @@ namespace EVTELIX.Network.Thrift.Model
       int hashcode = 0;
       unchecked {
         hashcode = (hashcode * 397) ^ (!__isset.error ? 0 : Error.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.profile ? 0 : Profile.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.profile || Profile == null ? 0 : Profile.GetHashCode());
       }
       return hashcode;
     }

@@ -122,7 +122,7 @@ namespace EVTELIX.Network.Thrift.Model
       int hashcode = 0;
       unchecked {
         hashcode = (hashcode * 397) ^ (!__isset.error ? 0 : Error.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.blueprint ? 0 : Blueprint.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.blueprint || Blueprint == null ? 0 : Blueprint.GetHashCode());
       }
       return hashcode;
     }

@@ -321,8 +321,8 @@ namespace EVTELIX.Network.Thrift.Model
     public override int GetHashCode() {
       int hash = 0;
       hash = (hash * 397) ^ (!__isset.error ? 0 : Error.GetHashCode());
-      hash = (hash * 397) ^ (!__isset.profile ? 0 : Profile.GetHashCode());
-      hash = (hash * 397) ^ (!__isset.playerCars ? 0 : PlayerCars.GetHashCode());
+      hash = (hash * 397) ^ (!__isset.profile || Profile == null ? 0 : Profile.GetHashCode());
+      hash = (hash * 397) ^ (!__isset.playerCars || PlayerCars == null ? 0 : PlayerCars.GetHashCode());
       hash = (hash * 397) ^ (!__isset.inventoryItems ? 0 : TCollections.GetHashCode(InventoryItems));
       hash = (hash * 397) ^ (!__isset.pendingInventoryItems ? 0 : TCollections.GetHashCode(PendingInventoryItems));
       hash = (hash * 397) ^ (!__isset.consumables ? 0 : TCollections.GetHashCode(Consumables));

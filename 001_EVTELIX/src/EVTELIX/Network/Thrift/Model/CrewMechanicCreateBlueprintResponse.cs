@@ -249,7 +249,7 @@ namespace EVTELIX.Network.Thrift.Model
         // Unset fields contribute 0. Multiplying by 397 before each XOR makes the result depend on
         // field order, and unchecked lets the product wrap on overflow.
         hashcode = (hashcode * 397) ^ ((!__isset.error) ? (0) : (Error.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.profile) ? (0) : (Profile.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.profile || Profile == null) ? (0) : (Profile.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.inventoryItems) ? (0) : (TCollections.GetHashCode(InventoryItems)));
         hashcode = (hashcode * 397) ^ ((!__isset.pendingInventoryItems) ? (0) : (TCollections.GetHashCode(PendingInventoryItems)));
       }

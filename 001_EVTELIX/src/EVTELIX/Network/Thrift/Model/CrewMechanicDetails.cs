@@ -504,13 +504,13 @@ namespace EVTELIX.Network.Thrift.Model
         hashcode = (hashcode * 397) ^ ((!__isset.disassembleFunds) ? (0) : (DisassembleFunds.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.disassembleBlueprintPlusPoints) ? (0) : (DisassembleBlueprintPlusPoints.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.disassembleConsumablesCount) ? (0) : (DisassembleConsumablesCount.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.inventoryItemOriginal) ? (0) : (InventoryItemOriginal.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.inventoryItemNew) ? (0) : (InventoryItemNew.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.inventoryItemOriginal || InventoryItemOriginal == null) ? (0) : (InventoryItemOriginal.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.inventoryItemNew || InventoryItemNew == null) ? (0) : (InventoryItemNew.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.playerCarId) ? (0) : (PlayerCarId.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.speedupPrice) ? (0) : (SpeedupPrice.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.speedupPrice || SpeedupPrice == null) ? (0) : (SpeedupPrice.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.disassembleConsumables) ? (0) : (TCollections.GetHashCode(DisassembleConsumables)));
-        hashcode = (hashcode * 397) ^ ((!__isset.reworkPrice) ? (0) : (ReworkPrice.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.reworkBlueprint) ? (0) : (ReworkBlueprint.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.reworkPrice || ReworkPrice == null) ? (0) : (ReworkPrice.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.reworkBlueprint || ReworkBlueprint == null) ? (0) : (ReworkBlueprint.GetHashCode()));
       }
       return hashcode;
     }

@@ -280,7 +280,7 @@ namespace EVTELIX.Network.Thrift.Model
         hashcode = (hashcode * 397) ^ (!__isset.playerCarId ? 0 : (PlayerCarId.GetHashCode()));
         hashcode = (hashcode * 397) ^ (!__isset.blueprintId ? 0 : (BlueprintId.GetHashCode()));
         hashcode = (hashcode * 397) ^ (!__isset.blueprintImproverId ? 0 : (BlueprintImproverId.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.price ? 0 : (Price.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.price || Price == null ? 0 : (Price.GetHashCode()));
       }
       return hashcode;
     }

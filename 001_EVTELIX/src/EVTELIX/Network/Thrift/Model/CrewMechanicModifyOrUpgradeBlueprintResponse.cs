@@ -170,8 +170,8 @@ namespace EVTELIX.Network.Thrift.Model
       unchecked {
         // An unset field contributes 0 before the next multiply by 397.
         hashcode = (hashcode * 397) ^ (!__isset.error ? 0 : (Error.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.profile ? 0 : (Profile.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.inventoryItem ? 0 : (InventoryItem.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.profile || Profile == null ? 0 : (Profile.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.inventoryItem || InventoryItem == null ? 0 : (InventoryItem.GetHashCode()));
       }
       return hashcode;
     }

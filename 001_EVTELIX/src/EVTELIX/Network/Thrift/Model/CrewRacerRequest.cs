@@ -268,7 +268,7 @@ namespace EVTELIX.Network.Thrift.Model
         // Each step multiplies by 397 and XORs in the next field's hash, wrapping silently under
         // unchecked. An unset field contributes 0 but still shifts the running value through the
         // multiply.
-        hashcode = (hashcode * 397) ^ (!__isset.price ? 0 : Price.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.price || Price == null ? 0 : Price.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.profileVersion ? 0 : ProfileVersion.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.workType ? 0 : WorkType.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.requestType ? 0 : RequestType.GetHashCode());

@@ -396,16 +396,16 @@ namespace EVTELIX.Network.Thrift.Model
       // unchecked lets the repeated multiply wrap around instead of throwing, even when the
       // project builds with overflow checking on.
       unchecked {
-        hashcode = (hashcode * 397) ^ (!__isset.deviceModel ? 0 : (DeviceModel.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.deviceUniqueIdentifier ? 0 : (DeviceUniqueIdentifier.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.processorType ? 0 : (ProcessorType.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.operatingSystem ? 0 : (OperatingSystem.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.deviceModel || DeviceModel == null ? 0 : (DeviceModel.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.deviceUniqueIdentifier || DeviceUniqueIdentifier == null ? 0 : (DeviceUniqueIdentifier.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.processorType || ProcessorType == null ? 0 : (ProcessorType.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.operatingSystem || OperatingSystem == null ? 0 : (OperatingSystem.GetHashCode()));
         hashcode = (hashcode * 397) ^ (!__isset.graphicsDeviceId ? 0 : (GraphicsDeviceId.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.graphicsDeviceName ? 0 : (GraphicsDeviceName.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.graphicsDeviceName || GraphicsDeviceName == null ? 0 : (GraphicsDeviceName.GetHashCode()));
         hashcode = (hashcode * 397) ^ (!__isset.graphicsDeviceVendorId ? 0 : (GraphicsDeviceVendorId.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.graphicsDeviceVersion ? 0 : (GraphicsDeviceVersion.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.graphicsDeviceVersion || GraphicsDeviceVersion == null ? 0 : (GraphicsDeviceVersion.GetHashCode()));
         hashcode = (hashcode * 397) ^ (!__isset.processorCount ? 0 : (ProcessorCount.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.advertisingId ? 0 : (AdvertisingId.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.advertisingId || AdvertisingId == null ? 0 : (AdvertisingId.GetHashCode()));
       }
       return hashcode;
     }

@@ -301,12 +301,12 @@ namespace EVTELIX.Network.Thrift.Model {
     public override int GetHashCode() {
       int hashcode = 0;
       unchecked {
-        hashcode = (hashcode * 397) ^ ((!__isset.config) ? (0) : (Config.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.config || Config == null) ? (0) : (Config.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.competitionStartTimeInSeconds) ? (0) : (CompetitionStartTimeInSeconds.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.competitionTimeInSeconds) ? (0) : (CompetitionTimeInSeconds.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.lastModified) ? (0) : (LastModified.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.playable) ? (0) : (Playable.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.restrictions) ? (0) : (Restrictions.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.restrictions || Restrictions == null) ? (0) : (Restrictions.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.restrictionErrors) ? (0) : (TCollections.GetHashCode(RestrictionErrors)));
       }
       return hashcode;

@@ -189,7 +189,7 @@ namespace EVTELIX.Network.Thrift.Model
       int hashcode = 0;
       unchecked {
         hashcode = (hashcode * 397) ^ (!__isset.version ? 0 : (Version.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.driftRaceConfig ? 0 : (DriftRaceConfig.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.driftRaceConfig || DriftRaceConfig == null ? 0 : (DriftRaceConfig.GetHashCode()));
         hashcode = (hashcode * 397) ^ (!__isset.scenes ? 0 : (TCollections.GetHashCode(Scenes)));
       }
       return hashcode;

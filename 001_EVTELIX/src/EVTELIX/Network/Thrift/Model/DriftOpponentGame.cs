@@ -194,8 +194,8 @@ namespace EVTELIX.Network.Thrift.Model
       unchecked {
         // The same 397 fold as the other records is used here, and an unflagged field contributes
         // 0.
-        hashcode = (hashcode * 397) ^ (!__isset.opponent ? 0 : (Opponent.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.opponentCar ? 0 : (OpponentCar.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.opponent || Opponent == null ? 0 : (Opponent.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.opponentCar || OpponentCar == null ? 0 : (OpponentCar.GetHashCode()));
         hashcode = (hashcode * 397) ^ (!__isset.creationTime ? 0 : (CreationTime.GetHashCode()));
         hashcode = (hashcode * 397) ^ (!__isset.driftPoints ? 0 : (DriftPoints.GetHashCode()));
       }

@@ -212,7 +212,7 @@ namespace EVTELIX.Network.Thrift.Model {
       unchecked {
         hashcode = (hashcode * 397) ^ (!__isset.trackingPoints ? (0) : (TCollections.GetHashCode(TrackingPoints)));
         hashcode = (hashcode * 397) ^ (!__isset.totalScore ? (0) : (TotalScore.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.controls ? (0) : (Controls.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.controls || Controls == null ? (0) : (Controls.GetHashCode()));
         hashcode = (hashcode * 397) ^ (!__isset.raceTrack ? (0) : (RaceTrack.GetHashCode()));
       }
       return hashcode;

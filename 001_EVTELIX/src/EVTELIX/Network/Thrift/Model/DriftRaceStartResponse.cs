@@ -216,10 +216,10 @@ namespace EVTELIX.Network.Thrift.Model
             int hashcode = 0;
             unchecked {
                 hashcode = (hashcode * 397) ^ ((!__isset.error) ? (0) : (Error.GetHashCode()));
-                hashcode = (hashcode * 397) ^ ((!__isset.profile) ? (0) : (Profile.GetHashCode()));
-                hashcode = (hashcode * 397) ^ ((!__isset.playerCars) ? (0) : (PlayerCars.GetHashCode()));
-                hashcode = (hashcode * 397) ^ ((!__isset.state) ? (0) : (State.GetHashCode()));
-                hashcode = (hashcode * 397) ^ ((!__isset.drift) ? (0) : (Drift.GetHashCode()));
+                hashcode = (hashcode * 397) ^ ((!__isset.profile || Profile == null) ? (0) : (Profile.GetHashCode()));
+                hashcode = (hashcode * 397) ^ ((!__isset.playerCars || PlayerCars == null) ? (0) : (PlayerCars.GetHashCode()));
+                hashcode = (hashcode * 397) ^ ((!__isset.state || State == null) ? (0) : (State.GetHashCode()));
+                hashcode = (hashcode * 397) ^ ((!__isset.drift || Drift == null) ? (0) : (Drift.GetHashCode()));
             }
             return hashcode;
         }

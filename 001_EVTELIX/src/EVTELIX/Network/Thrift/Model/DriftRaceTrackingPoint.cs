@@ -540,7 +540,7 @@ namespace EVTELIX.Network.Thrift.Model
         // Unset fields add 0, which matches Equals ignoring their values. Order matters: with only
         // TrackingTypes = 5 set, the hash is 5 * 397^3 = 312853865. unchecked lets larger products
         // wrap instead of throwing.
-        hashcode = (hashcode * 397) ^ ((!__isset.debug) ? 0 : Debug.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.debug || Debug == null) ? 0 : Debug.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.trackingTypes) ? 0 : TrackingTypes.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.carNotRoadCollisionsCount) ? 0 : CarNotRoadCollisionsCount.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.carRoadCollisionsCount) ? 0 : CarRoadCollisionsCount.GetHashCode());
@@ -550,11 +550,11 @@ namespace EVTELIX.Network.Thrift.Model
         hashcode = (hashcode * 397) ^ ((!__isset.carWheelsCountAboveRoad) ? 0 : CarWheelsCountAboveRoad.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.carAngularSpeed) ? 0 : CarAngularSpeed.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.carSpeed) ? 0 : CarSpeed.GetHashCode());
-        hashcode = (hashcode * 397) ^ ((!__isset.carPosition) ? 0 : CarPosition.GetHashCode());
-        hashcode = (hashcode * 397) ^ ((!__isset.carRearRightWheelPosition) ? 0 : CarRearRightWheelPosition.GetHashCode());
-        hashcode = (hashcode * 397) ^ ((!__isset.carForward) ? 0 : CarForward.GetHashCode());
-        hashcode = (hashcode * 397) ^ ((!__isset.carEulerAngles) ? 0 : CarEulerAngles.GetHashCode());
-        hashcode = (hashcode * 397) ^ ((!__isset.carRotation) ? 0 : CarRotation.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.carPosition || CarPosition == null) ? 0 : CarPosition.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.carRearRightWheelPosition || CarRearRightWheelPosition == null) ? 0 : CarRearRightWheelPosition.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.carForward || CarForward == null) ? 0 : CarForward.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.carEulerAngles || CarEulerAngles == null) ? 0 : CarEulerAngles.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.carRotation || CarRotation == null) ? 0 : CarRotation.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.bonusPointIds) ? 0 : BonusPointIds.GetHashCode());
       }
       return hashcode;

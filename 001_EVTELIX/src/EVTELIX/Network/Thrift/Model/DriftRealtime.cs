@@ -372,13 +372,13 @@ namespace EVTELIX.Network.Thrift.Model
       unchecked {
         hashcode = (hashcode * 397) ^ ((!__isset.eventId) ? (0) : (EventId.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.lastModified) ? (0) : (LastModified.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.entryFee) ? (0) : (EntryFee.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.activeLeague) ? (0) : (ActiveLeague.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.completedLeague) ? (0) : (CompletedLeague.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.upcomingLeague) ? (0) : (UpcomingLeague.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.activeTeamLeague) ? (0) : (ActiveTeamLeague.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.completedTeamLeague) ? (0) : (CompletedTeamLeague.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.upcomingTeamLeague) ? (0) : (UpcomingTeamLeague.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.entryFee || EntryFee == null) ? (0) : (EntryFee.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.activeLeague || ActiveLeague == null) ? (0) : (ActiveLeague.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.completedLeague || CompletedLeague == null) ? (0) : (CompletedLeague.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.upcomingLeague || UpcomingLeague == null) ? (0) : (UpcomingLeague.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.activeTeamLeague || ActiveTeamLeague == null) ? (0) : (ActiveTeamLeague.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.completedTeamLeague || CompletedTeamLeague == null) ? (0) : (CompletedTeamLeague.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.upcomingTeamLeague || UpcomingTeamLeague == null) ? (0) : (UpcomingTeamLeague.GetHashCode()));
       }
       return hashcode;
     }

@@ -341,10 +341,10 @@ namespace EVTELIX.Network.Thrift.Model
     public override int GetHashCode() {
       int hashcode = 0;
       unchecked {
-        hashcode = (hashcode * 397) ^ ((!__isset.token) ? (0) : (Token.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.token || Token == null) ? (0) : (Token.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.host) ? (0) : (Host.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.playerCarDetails) ? (0) : (PlayerCarDetails.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.opponent) ? (0) : (Opponent.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.playerCarDetails || PlayerCarDetails == null) ? (0) : (PlayerCarDetails.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.opponent || Opponent == null) ? (0) : (Opponent.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.raceTrack) ? (0) : (RaceTrack.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.startPointId) ? (0) : (StartPointId.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.bonusPoints) ? (0) : (TCollections.GetHashCode(BonusPoints)));

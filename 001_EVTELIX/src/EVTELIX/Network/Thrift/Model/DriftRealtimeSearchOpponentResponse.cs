@@ -211,9 +211,9 @@ namespace EVTELIX.Network.Thrift.Model
         // Error hashes as its enum value, and unset fields add 0 before each multiply by 397. With
         // only Error set to numeric value 2, the result is 2 × 397³ = 125141546.
         hashcode = (hashcode * 397) ^ (!__isset.error ? 0 : Error.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.race ? 0 : Race.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.profile ? 0 : Profile.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.playerCars ? 0 : PlayerCars.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.race || Race == null ? 0 : Race.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.profile || Profile == null ? 0 : Profile.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.playerCars || PlayerCars == null ? 0 : PlayerCars.GetHashCode());
       }
       return hashcode;
     }

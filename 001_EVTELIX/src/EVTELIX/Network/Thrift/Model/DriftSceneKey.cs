@@ -130,7 +130,7 @@ namespace EVTELIX.Network.Thrift.Model
       int hashcode = 0;
       unchecked {
         hashcode = (hashcode * 397) ^ ((!__isset.raceTrack) ? 0 : (RaceTrack.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.version) ? 0 : (Version.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.version || Version == null) ? 0 : (Version.GetHashCode()));
       }
       return hashcode;
     }

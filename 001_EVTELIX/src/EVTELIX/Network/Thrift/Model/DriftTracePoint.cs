@@ -373,10 +373,10 @@ namespace EVTELIX.Network.Thrift.Model
     public override int GetHashCode() {
       int hashcode = 0;
       unchecked {
-        hashcode = (hashcode * 397) ^ ((!__isset.position) ? (0) : (Position.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.eulerAngles) ? (0) : (EulerAngles.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.velocity) ? (0) : (Velocity.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.angularVelocity) ? (0) : (AngularVelocity.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.position || Position == null) ? (0) : (Position.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.eulerAngles || EulerAngles == null) ? (0) : (EulerAngles.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.velocity || Velocity == null) ? (0) : (Velocity.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.angularVelocity || AngularVelocity == null) ? (0) : (AngularVelocity.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.score) ? (0) : (Score.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.bonusScore) ? (0) : (BonusScore.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.bonusType) ? (0) : (BonusType.GetHashCode()));

@@ -873,8 +873,8 @@ public partial class EventRestrictions : TBase, TAbstractBase {
                 hashcode = (hashcode * 397) ^ (!__isset.carPotentialRankMin ? 0 : CarPotentialRankMin.GetHashCode());
                 hashcode = (hashcode * 397) ^ (!__isset.carPotentialRankMax ? 0 : CarPotentialRankMax.GetHashCode());
                 hashcode = (hashcode * 397) ^ (!__isset.powerInHpObsolette ? 0 : PowerInHpObsolette.GetHashCode());
-                hashcode = (hashcode * 397) ^ (!__isset.carPower ? 0 : CarPower.GetHashCode());
-                hashcode = (hashcode * 397) ^ (!__isset.carWeight ? 0 : CarWeight.GetHashCode());
+                hashcode = (hashcode * 397) ^ (!__isset.carPower || CarPower == null ? 0 : CarPower.GetHashCode());
+                hashcode = (hashcode * 397) ^ (!__isset.carWeight || CarWeight == null ? 0 : CarWeight.GetHashCode());
                 hashcode = (hashcode * 397) ^ (!__isset.carTuningAteliers ? 0 : TCollections.GetHashCode(CarTuningAteliers));
             }
             return hashcode;

@@ -197,7 +197,7 @@ namespace EVTELIX.Network.Thrift.Model
       unchecked {
         // Example with only Active = true set: the three unset steps keep the hash at 0, then 0 *
         // 397 ^ 1 = 1. Active = false instead gives 0, the same as all unset.
-        hashcode = (hashcode * 397) ^ (!__isset.id ? 0 : Id.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.id || Id == null ? 0 : Id.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.prizeBoxType ? 0 : PrizeBoxType.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.cooldownInSeconds ? 0 : CooldownInSeconds.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.active ? 0 : Active.GetHashCode());

@@ -213,8 +213,8 @@ namespace EVTELIX.Network.Thrift.Model
       unchecked {
         hashcode = (hashcode * 397) ^ ((__isset.profileVersion) ? ProfileVersion.GetHashCode() : 0);
         hashcode = (hashcode * 397) ^ ((__isset.inventoryItemId) ? InventoryItemId.GetHashCode() : 0);
-        hashcode = (hashcode * 397) ^ ((__isset.price) ? Price.GetHashCode() : 0);
-        hashcode = (hashcode * 397) ^ ((__isset.marketSlotPurchasePrice) ? MarketSlotPurchasePrice.GetHashCode() : 0);
+        hashcode = (hashcode * 397) ^ ((__isset.price && Price != null) ? Price.GetHashCode() : 0);
+        hashcode = (hashcode * 397) ^ ((__isset.marketSlotPurchasePrice && MarketSlotPurchasePrice != null) ? MarketSlotPurchasePrice.GetHashCode() : 0);
       }
       return hashcode;
     }

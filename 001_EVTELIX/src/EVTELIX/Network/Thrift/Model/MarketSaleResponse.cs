@@ -134,7 +134,7 @@ namespace EVTELIX.Network.Thrift.Model
       int hashcode = 0;
       unchecked {
         hashcode = (hashcode * 397) ^ ((__isset.error) ? Error.GetHashCode() : 0);
-        hashcode = (hashcode * 397) ^ ((__isset.profile) ? Profile.GetHashCode() : 0);
+        hashcode = (hashcode * 397) ^ ((__isset.profile && Profile != null) ? Profile.GetHashCode() : 0);
       }
       return hashcode;
     }

@@ -229,7 +229,7 @@ namespace EVTELIX.Network.Thrift.Model
                 // Unset fields add 0, matching Equals ignoring their values. Example: only Place =
                 // 1 set gives 1, then 397, 157609, 62570773.
                 hashcode = (hashcode * 397) ^ (!__isset.place ? 0 : Place.GetHashCode());
-                hashcode = (hashcode * 397) ^ (!__isset.prize ? 0 : Prize.GetHashCode());
+                hashcode = (hashcode * 397) ^ (!__isset.prize || Prize == null ? 0 : Prize.GetHashCode());
                 hashcode = (hashcode * 397) ^ (!__isset.color ? 0 : Color.GetHashCode());
                 hashcode = (hashcode * 397) ^ (!__isset.bankDistributionPercent ? 0 : BankDistributionPercent.GetHashCode());
             }

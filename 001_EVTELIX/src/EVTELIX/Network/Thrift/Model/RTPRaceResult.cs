@@ -161,7 +161,7 @@ namespace EVTELIX.Network.Thrift.Model
         unchecked {
           hashcode = (hashcode * 397) ^ ((!__isset.win) ? 0 : Win.GetHashCode());
           hashcode = (hashcode * 397) ^ ((!__isset.verifiedRaceTime) ? 0 : VerifiedRaceTime.GetHashCode());
-          hashcode = (hashcode * 397) ^ ((!__isset.opponentRaceDetails) ? 0 : OpponentRaceDetails.GetHashCode());
+          hashcode = (hashcode * 397) ^ ((!__isset.opponentRaceDetails || OpponentRaceDetails == null) ? 0 : OpponentRaceDetails.GetHashCode());
         }
       return hashcode;
     }

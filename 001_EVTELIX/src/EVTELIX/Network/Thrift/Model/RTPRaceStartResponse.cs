@@ -190,9 +190,9 @@ namespace EVTELIX.Network.Thrift.Model
       int hashcode = 0;
         unchecked {
           hashcode = (hashcode * 397) ^ ((!__isset.error) ? 0 : Error.GetHashCode());
-          hashcode = (hashcode * 397) ^ ((!__isset.race) ? 0 : Race.GetHashCode());
-          hashcode = (hashcode * 397) ^ ((!__isset.profile) ? 0 : Profile.GetHashCode());
-          hashcode = (hashcode * 397) ^ ((!__isset.playerCars) ? 0 : PlayerCars.GetHashCode());
+          hashcode = (hashcode * 397) ^ ((!__isset.race || Race == null) ? 0 : Race.GetHashCode());
+          hashcode = (hashcode * 397) ^ ((!__isset.profile || Profile == null) ? 0 : Profile.GetHashCode());
+          hashcode = (hashcode * 397) ^ ((!__isset.playerCars || PlayerCars == null) ? 0 : PlayerCars.GetHashCode());
         }
       return hashcode;
     }

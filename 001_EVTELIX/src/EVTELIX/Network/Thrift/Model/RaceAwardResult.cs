@@ -215,10 +215,10 @@ namespace EVTELIX.Network.Thrift.Model {
       // The multiply by 397 wraps on overflow here instead of throwing. Unset fields contribute 0,
       // which matches how Equals ignores their values.
       unchecked {
-        hashcode = (hashcode * 397) ^ (!__isset.raceAwardIncludingBonusResult ? 0 : (RaceAwardIncludingBonusResult.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.raceBonusAward ? 0 : (RaceBonusAward.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.lastRaceAdditionalAwardResult ? 0 : (LastRaceAdditionalAwardResult.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.specialPrize ? 0 : (SpecialPrize.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.raceAwardIncludingBonusResult || RaceAwardIncludingBonusResult == null ? 0 : (RaceAwardIncludingBonusResult.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.raceBonusAward || RaceBonusAward == null ? 0 : (RaceBonusAward.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.lastRaceAdditionalAwardResult || LastRaceAdditionalAwardResult == null ? 0 : (LastRaceAdditionalAwardResult.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.specialPrize || SpecialPrize == null ? 0 : (SpecialPrize.GetHashCode()));
       }
       return hashcode;
     }

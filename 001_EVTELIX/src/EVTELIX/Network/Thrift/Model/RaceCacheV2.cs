@@ -327,8 +327,8 @@ namespace EVTELIX.Network.Thrift.Model
                 hashcode = (hashcode * 397) ^ (!__isset.teamPoints ? 0 : TeamPoints.GetHashCode());
                 hashcode = (hashcode * 397) ^ (!__isset.blueprint ? 0 : Blueprint.GetHashCode());
                 hashcode = (hashcode * 397) ^ (!__isset.useCarBoosters ? 0 : TCollections.GetHashCode(UseCarBoosters));
-                hashcode = (hashcode * 397) ^ (!__isset.playerCarDetails ? 0 : PlayerCarDetails.GetHashCode());
-                hashcode = (hashcode * 397) ^ (!__isset.opponentSelection ? 0 : OpponentSelection.GetHashCode());
+                hashcode = (hashcode * 397) ^ (!__isset.playerCarDetails || PlayerCarDetails == null ? 0 : PlayerCarDetails.GetHashCode());
+                hashcode = (hashcode * 397) ^ (!__isset.opponentSelection || OpponentSelection == null ? 0 : OpponentSelection.GetHashCode());
             }
             return hashcode;
         }

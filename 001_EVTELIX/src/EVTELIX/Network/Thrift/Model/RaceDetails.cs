@@ -893,7 +893,7 @@ namespace EVTELIX.Network.Thrift.Model
         hashcode = (hashcode * 397) ^ (!__isset.timeStat2 ? 0 : TimeStat2.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.timeStat3 ? 0 : TimeStat3.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.dnf ? 0 : Dnf.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.surfaceDetails ? 0 : SurfaceDetails.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.surfaceDetails || SurfaceDetails == null ? 0 : SurfaceDetails.GetHashCode());
       }
       return hashcode;
     }

@@ -261,11 +261,11 @@ namespace EVTELIX.Network.Thrift.Model {
       int hashcode = 0;
       unchecked {
         hashcode = (hashcode * 397) ^ ((!__isset.error) ? (0) : (Error.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.awards) ? (0) : (Awards.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.profile) ? (0) : (Profile.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.syncDetails) ? (0) : (SyncDetails.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.playerCars) ? (0) : (PlayerCars.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.playerCarModifications) ? (0) : (PlayerCarModifications.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.awards || Awards == null) ? (0) : (Awards.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.profile || Profile == null) ? (0) : (Profile.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.syncDetails || SyncDetails == null) ? (0) : (SyncDetails.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.playerCars || PlayerCars == null) ? (0) : (PlayerCars.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.playerCarModifications || PlayerCarModifications == null) ? (0) : (PlayerCarModifications.GetHashCode()));
       }
       return hashcode;
     }

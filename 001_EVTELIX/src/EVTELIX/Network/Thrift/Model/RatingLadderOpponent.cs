@@ -170,9 +170,9 @@ namespace EVTELIX.Network.Thrift.Model
     public override int GetHashCode() {
       int hashcode = 0;
       unchecked {
-        hashcode = (hashcode * 397) ^ (!__isset.opponentGame ? 0 :  OpponentGame.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.playerLeaderboardEntry ? 0 :  PlayerLeaderboardEntry.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.opponentLeaderboardEntry ? 0 :  OpponentLeaderboardEntry.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.opponentGame || OpponentGame == null ? 0 :  OpponentGame.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.playerLeaderboardEntry || PlayerLeaderboardEntry == null ? 0 :  PlayerLeaderboardEntry.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.opponentLeaderboardEntry || OpponentLeaderboardEntry == null ? 0 :  OpponentLeaderboardEntry.GetHashCode());
       }
       return hashcode;
     }

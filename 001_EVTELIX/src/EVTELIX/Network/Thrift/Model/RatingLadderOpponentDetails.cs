@@ -160,7 +160,7 @@ namespace EVTELIX.Network.Thrift.Model
         // Fields are folded in order with multiplier 397, and unset ones contribute 0. Example:
         // only OpponentId = 1 set gives 1, then 1*397 = 397, then 397*397 = 157609.
         hashcode = (hashcode * 397) ^ ((__isset.opponentId) ? OpponentId.GetHashCode() : 0);
-        hashcode = (hashcode * 397) ^ ((__isset.generatedOpponentName) ? GeneratedOpponentName.GetHashCode() : 0);
+        hashcode = (hashcode * 397) ^ ((__isset.generatedOpponentName && GeneratedOpponentName != null) ? GeneratedOpponentName.GetHashCode() : 0);
         hashcode = (hashcode * 397) ^ ((__isset.generatedOpponentCountryId) ? GeneratedOpponentCountryId.GetHashCode() : 0);
       }
       return hashcode;

@@ -272,11 +272,11 @@ namespace EVTELIX.Network.Thrift.Model
       int hashcode = 0;
       unchecked {
         hashcode = (hashcode * 397) ^ (!__isset.error ? 0 :  Error.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.profile ? 0 :  Profile.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.playerCars ? 0 :  PlayerCars.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.playerCarModifications ? 0 :  PlayerCarModifications.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.raceResult ? 0 :  RaceResult.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.ratingLadder ? 0 :  RatingLadder.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.profile || Profile == null ? 0 :  Profile.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.playerCars || PlayerCars == null ? 0 :  PlayerCars.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.playerCarModifications || PlayerCarModifications == null ? 0 :  PlayerCarModifications.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.raceResult || RaceResult == null ? 0 :  RaceResult.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.ratingLadder || RatingLadder == null ? 0 :  RatingLadder.GetHashCode());
       }
       return hashcode;
     }

@@ -210,7 +210,7 @@ namespace EVTELIX.Network.Thrift.Model
     public override int GetHashCode() {
       int hashcode = 0;
       unchecked {
-        hashcode = (hashcode * 397) ^ ((__isset.award) ? Award.GetHashCode() : 0);
+        hashcode = (hashcode * 397) ^ ((__isset.award && Award != null) ? Award.GetHashCode() : 0);
         hashcode = (hashcode * 397) ^ ((__isset.betInFunds) ? BetInFunds.GetHashCode() : 0);
         hashcode = (hashcode * 397) ^ ((__isset.opponents) ? TCollections.GetHashCode(Opponents) : 0);
         hashcode = (hashcode * 397) ^ ((__isset.raceTrack) ? RaceTrack.GetHashCode() : 0);

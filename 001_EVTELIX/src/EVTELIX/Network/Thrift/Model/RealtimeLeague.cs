@@ -335,9 +335,9 @@ namespace EVTELIX.Network.Thrift.Model
     public override int GetHashCode() {
       int hashcode = 0;
       unchecked {
-        hashcode = (hashcode * 397) ^ (!__isset.id ? 0 : Id.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.activeInterval ? 0 : ActiveInterval.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.localizedName ? 0 : LocalizedName.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.id || Id == null ? 0 : Id.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.activeInterval || ActiveInterval == null ? 0 : ActiveInterval.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.localizedName || LocalizedName == null ? 0 : LocalizedName.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.places ? 0 : TCollections.GetHashCode(Places));
         hashcode = (hashcode * 397) ^ (!__isset.participants ? 0 : Participants.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.score ? 0 : Score.GetHashCode());

@@ -209,7 +209,7 @@ namespace EVTELIX.Network.Thrift.Model
       unchecked {
         hashcode = (hashcode * 397) ^ (!__isset.profileVersion ? 0 : ProfileVersion.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.carId ? 0 : CarId.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.leagueId ? 0 : LeagueId.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.leagueId || LeagueId == null ? 0 : LeagueId.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.playerCarsVersion ? 0 : PlayerCarsVersion.GetHashCode());
       }
       return hashcode;

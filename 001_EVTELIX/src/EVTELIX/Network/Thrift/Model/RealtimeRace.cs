@@ -277,11 +277,11 @@ namespace EVTELIX.Network.Thrift.Model
     public override int GetHashCode() {
       int hashcode = 0;
       unchecked {
-        hashcode = (hashcode * 397) ^ (!__isset.token ? 0 : (Token.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.token || Token == null ? 0 : (Token.GetHashCode()));
         hashcode = (hashcode * 397) ^ (!__isset.host ? 0 : (Host.GetHashCode()));
         hashcode = (hashcode * 397) ^ (!__isset.distance ? 0 : (Distance.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.playerCarDetails ? 0 : (PlayerCarDetails.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.opponent ? 0 : (Opponent.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.playerCarDetails || PlayerCarDetails == null ? 0 : (PlayerCarDetails.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.opponent || Opponent == null ? 0 : (Opponent.GetHashCode()));
         hashcode = (hashcode * 397) ^ (!__isset.raceTrack ? 0 : (RaceTrack.GetHashCode()));
       }
       return hashcode;

@@ -330,8 +330,8 @@ namespace EVTELIX.Network.Thrift.Model
       int hashcode = 0;
       unchecked {
         hashcode = (hashcode * 397) ^ (!__isset.score ? 0 : (Score.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.localizedName ? 0 : (LocalizedName.GetHashCode()));
-        hashcode = (hashcode * 397) ^ (!__isset.prize ? 0 : (Prize.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.localizedName || LocalizedName == null ? 0 : (LocalizedName.GetHashCode()));
+        hashcode = (hashcode * 397) ^ (!__isset.prize || Prize == null ? 0 : (Prize.GetHashCode()));
         hashcode = (hashcode * 397) ^ (!__isset.teams ? 0 : (Teams.GetHashCode()));
         hashcode = (hashcode * 397) ^ (!__isset.color ? 0 : (Color.GetHashCode()));
         hashcode = (hashcode * 397) ^ (!__isset.qualificationLimit ? 0 : (QualificationLimit.GetHashCode()));

@@ -323,16 +323,16 @@ namespace EVTELIX.Network.Thrift.Model
                 hashcode = (hashcode * 397) ^ ((!__isset.playerCarsVersion) ? 0 : (PlayerCarsVersion.GetHashCode()));
             }
             unchecked {
-                hashcode = (hashcode * 397) ^ ((!__isset.token) ? 0 : (Token.GetHashCode()));
+                hashcode = (hashcode * 397) ^ ((!__isset.token || Token == null) ? 0 : (Token.GetHashCode()));
             }
             unchecked {
-                hashcode = (hashcode * 397) ^ ((!__isset.raceDetails) ? 0 : (RaceDetails.GetHashCode()));
+                hashcode = (hashcode * 397) ^ ((!__isset.raceDetails || RaceDetails == null) ? 0 : (RaceDetails.GetHashCode()));
             }
             unchecked {
                 hashcode = (hashcode * 397) ^ ((!__isset.cheatWin) ? 0 : (CheatWin.GetHashCode()));
             }
             unchecked {
-                hashcode = (hashcode * 397) ^ ((!__isset.driftRaceDetails) ? 0 : (DriftRaceDetails.GetHashCode()));
+                hashcode = (hashcode * 397) ^ ((!__isset.driftRaceDetails || DriftRaceDetails == null) ? 0 : (DriftRaceDetails.GetHashCode()));
             }
             return hashcode;
         }

@@ -324,22 +324,22 @@ namespace EVTELIX.Network.Thrift.Model
                 hashcode = (hashcode * 397) ^ ((!__isset.error) ? 0 : (Error.GetHashCode()));
             }
             unchecked {
-                hashcode = (hashcode * 397) ^ ((!__isset.playerCars) ? 0 : (PlayerCars.GetHashCode()));
+                hashcode = (hashcode * 397) ^ ((!__isset.playerCars || PlayerCars == null) ? 0 : (PlayerCars.GetHashCode()));
             }
             unchecked {
-                hashcode = (hashcode * 397) ^ ((!__isset.profile) ? 0 : (Profile.GetHashCode()));
+                hashcode = (hashcode * 397) ^ ((!__isset.profile || Profile == null) ? 0 : (Profile.GetHashCode()));
             }
             unchecked {
-                hashcode = (hashcode * 397) ^ ((!__isset.raceResult) ? 0 : (RaceResult.GetHashCode()));
+                hashcode = (hashcode * 397) ^ ((!__isset.raceResult || RaceResult == null) ? 0 : (RaceResult.GetHashCode()));
             }
             unchecked {
-                hashcode = (hashcode * 397) ^ ((!__isset.playerCarModifications) ? 0 : (PlayerCarModifications.GetHashCode()));
+                hashcode = (hashcode * 397) ^ ((!__isset.playerCarModifications || PlayerCarModifications == null) ? 0 : (PlayerCarModifications.GetHashCode()));
             }
             unchecked {
-                hashcode = (hashcode * 397) ^ ((!__isset.seasonGroup) ? 0 : (SeasonGroup.GetHashCode()));
+                hashcode = (hashcode * 397) ^ ((!__isset.seasonGroup || SeasonGroup == null) ? 0 : (SeasonGroup.GetHashCode()));
             }
             unchecked {
-                hashcode = (hashcode * 397) ^ ((!__isset.driftSeasonGroup) ? 0 : (DriftSeasonGroup.GetHashCode()));
+                hashcode = (hashcode * 397) ^ ((!__isset.driftSeasonGroup || DriftSeasonGroup == null) ? 0 : (DriftSeasonGroup.GetHashCode()));
             }
             return hashcode;
         }

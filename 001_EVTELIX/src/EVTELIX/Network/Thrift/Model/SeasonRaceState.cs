@@ -302,13 +302,13 @@ namespace EVTELIX.Network.Thrift.Model
     public override int GetHashCode() {
       int hashcode = 0;
       unchecked {
-        hashcode = (hashcode * 397) ^ (!__isset.token ? 0 : Token.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.playerCarDetails ? 0 : PlayerCarDetails.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.opponentGame ? 0 : OpponentGame.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.token || Token == null ? 0 : Token.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.playerCarDetails || PlayerCarDetails == null ? 0 : PlayerCarDetails.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.opponentGame || OpponentGame == null ? 0 : OpponentGame.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.timeCreatedInMillis ? 0 : TimeCreatedInMillis.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.seasonId ? 0 : SeasonId.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.stageId ? 0 : StageId.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.driftOpponentGame ? 0 : DriftOpponentGame.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.driftOpponentGame || DriftOpponentGame == null ? 0 : DriftOpponentGame.GetHashCode());
       }
       return hashcode;
     }

@@ -95,7 +95,7 @@ namespace EVTELIX.Network.Thrift.Model
       int hashcode = 0;
       unchecked {
         // With one field the result is just the inner hash: 0*397 ^ h = h.
-        hashcode = (hashcode * 397) ^ ((__isset.restrictionsCheckInfo) ? RestrictionsCheckInfo.GetHashCode() : 0);
+        hashcode = (hashcode * 397) ^ ((__isset.restrictionsCheckInfo && RestrictionsCheckInfo != null) ? RestrictionsCheckInfo.GetHashCode() : 0);
       }
       return hashcode;
     }

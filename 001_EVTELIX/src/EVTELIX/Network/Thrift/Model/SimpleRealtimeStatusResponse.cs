@@ -655,23 +655,23 @@ namespace EVTELIX.Network.Thrift.Model
             int hashcode = 0;
             unchecked {
                 hashcode = (hashcode * 397) ^ ((!__isset.error) ? 0 : Error.GetHashCode());
-                hashcode = (hashcode * 397) ^ ((!__isset.profile) ? 0 : Profile.GetHashCode());
-                hashcode = (hashcode * 397) ^ ((!__isset.playerCars) ? 0 : PlayerCars.GetHashCode());
+                hashcode = (hashcode * 397) ^ ((!__isset.profile || Profile == null) ? 0 : Profile.GetHashCode());
+                hashcode = (hashcode * 397) ^ ((!__isset.playerCars || PlayerCars == null) ? 0 : PlayerCars.GetHashCode());
                 hashcode = (hashcode * 397) ^ ((!__isset.distances) ? 0 : TCollections.GetHashCode(Distances));
                 hashcode = (hashcode * 397) ^ ((!__isset.distance) ? 0 : Distance.GetHashCode());
                 hashcode = (hashcode * 397) ^ ((!__isset.nextDistance) ? 0 : NextDistance.GetHashCode());
                 hashcode = (hashcode * 397) ^ ((!__isset.nextDistanceTime) ? 0 : NextDistanceTime.GetHashCode());
                 hashcode = (hashcode * 397) ^ ((!__isset.playersOnline) ? 0 : PlayersOnline.GetHashCode());
                 hashcode = (hashcode * 397) ^ ((!__isset.fundsAward) ? 0 : FundsAward.GetHashCode());
-                hashcode = (hashcode * 397) ^ ((!__isset.betEntryFee) ? 0 : BetEntryFee.GetHashCode());
+                hashcode = (hashcode * 397) ^ ((!__isset.betEntryFee || BetEntryFee == null) ? 0 : BetEntryFee.GetHashCode());
                 hashcode = (hashcode * 397) ^ ((!__isset.betBankCashFeePercent) ? 0 : BetBankCashFeePercent.GetHashCode());
                 hashcode = (hashcode * 397) ^ ((!__isset.betBankGoldFeePercent) ? 0 : BetBankGoldFeePercent.GetHashCode());
-                hashcode = (hashcode * 397) ^ ((!__isset.activeLeague) ? 0 : ActiveLeague.GetHashCode());
-                hashcode = (hashcode * 397) ^ ((!__isset.completedLeague) ? 0 : CompletedLeague.GetHashCode());
-                hashcode = (hashcode * 397) ^ ((!__isset.upcomingLeague) ? 0 : UpcomingLeague.GetHashCode());
-                hashcode = (hashcode * 397) ^ ((!__isset.activeTeamLeague) ? 0 : ActiveTeamLeague.GetHashCode());
-                hashcode = (hashcode * 397) ^ ((!__isset.completedTeamLeague) ? 0 : CompletedTeamLeague.GetHashCode());
-                hashcode = (hashcode * 397) ^ ((!__isset.upcomingTeamLeague) ? 0 : UpcomingTeamLeague.GetHashCode());
+                hashcode = (hashcode * 397) ^ ((!__isset.activeLeague || ActiveLeague == null) ? 0 : ActiveLeague.GetHashCode());
+                hashcode = (hashcode * 397) ^ ((!__isset.completedLeague || CompletedLeague == null) ? 0 : CompletedLeague.GetHashCode());
+                hashcode = (hashcode * 397) ^ ((!__isset.upcomingLeague || UpcomingLeague == null) ? 0 : UpcomingLeague.GetHashCode());
+                hashcode = (hashcode * 397) ^ ((!__isset.activeTeamLeague || ActiveTeamLeague == null) ? 0 : ActiveTeamLeague.GetHashCode());
+                hashcode = (hashcode * 397) ^ ((!__isset.completedTeamLeague || CompletedTeamLeague == null) ? 0 : CompletedTeamLeague.GetHashCode());
+                hashcode = (hashcode * 397) ^ ((!__isset.upcomingTeamLeague || UpcomingTeamLeague == null) ? 0 : UpcomingTeamLeague.GetHashCode());
             }
             return hashcode;
         }

@@ -255,7 +255,7 @@ namespace EVTELIX.Network.Thrift.Model
         hashcode = (hashcode * 397) ^ (!__isset.playerCarId ? 0 : PlayerCarId.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.playerCarVersion ? 0 : PlayerCarVersion.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.tuningPresets ? 0 : (TCollections.GetHashCode(TuningPresets)));
-        hashcode = (hashcode * 397) ^ (!__isset.activeTuning ? 0 : ActiveTuning.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.activeTuning || ActiveTuning == null ? 0 : ActiveTuning.GetHashCode());
         hashcode = (hashcode * 397) ^ (!__isset.deleteTuningPresets ? 0 : (TCollections.GetHashCode(DeleteTuningPresets)));
       }
       return hashcode;

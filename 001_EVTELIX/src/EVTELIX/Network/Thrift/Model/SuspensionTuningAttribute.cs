@@ -156,8 +156,8 @@ namespace EVTELIX.Network.Thrift.Model
       int hashcode = 0;
       unchecked {
         hashcode = (hashcode * 397) ^ (!__isset.level ? 0 : Level.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.installPrice ? 0 : InstallPrice.GetHashCode());
-        hashcode = (hashcode * 397) ^ (!__isset.salePrice ? 0 : SalePrice.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.installPrice || InstallPrice == null ? 0 : InstallPrice.GetHashCode());
+        hashcode = (hashcode * 397) ^ (!__isset.salePrice || SalePrice == null ? 0 : SalePrice.GetHashCode());
       }
       return hashcode;
     }

@@ -199,9 +199,9 @@ namespace EVTELIX.Network.Thrift.Model
         // unchecked lets the multiply wrap instead of throwing. Absent fields contribute 0 but
         // still shift the earlier terms by 397.
         hashcode = (hashcode * 397) ^ ((!__isset.error) ? 0 : (Error.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.profile) ? 0 : (Profile.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.award) ? 0 : (Award.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.playerCars) ? 0 : (PlayerCars.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.profile || Profile == null) ? 0 : (Profile.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.award || Award == null) ? 0 : (Award.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.playerCars || PlayerCars == null) ? 0 : (PlayerCars.GetHashCode()));
       }
       return hashcode;
     }

@@ -271,13 +271,13 @@ namespace EVTELIX.Network.Thrift.Model
       int hashcode = 0;
       unchecked {
         hashcode = (hashcode * 397) ^ ((!__isset.error) ? 0 : (Error.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.restrictionError) ? 0 : (RestrictionError.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.restrictionError || RestrictionError == null) ? 0 : (RestrictionError.GetHashCode()));
         // The list hash also goes through TCollections, so it stays consistent with the
         // content-based Equals above.
         hashcode = (hashcode * 397) ^ ((!__isset.teamEventsRegistrationInfo) ? 0 : (TCollections.GetHashCode(TeamEventsRegistrationInfo)));
-        hashcode = (hashcode * 397) ^ ((!__isset.profile) ? 0 : (Profile.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.syncDetails) ? 0 : (SyncDetails.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.playerCars) ? 0 : (PlayerCars.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.profile || Profile == null) ? 0 : (Profile.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.syncDetails || SyncDetails == null) ? 0 : (SyncDetails.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.playerCars || PlayerCars == null) ? 0 : (PlayerCars.GetHashCode()));
       }
       return hashcode;
     }

@@ -224,9 +224,9 @@ namespace EVTELIX.Network.Thrift.Model
                 // Example: with only Error set, to a value whose int is 3, the steps give 3, 1191,
                 // 472827, then 187712319 (3 * 397^3).
                 hashcode = (hashcode * 397) ^ (!__isset.error ? 0 : Error.GetHashCode());
-                hashcode = (hashcode * 397) ^ (!__isset.teamWars ? 0 : TeamWars.GetHashCode());
-                hashcode = (hashcode * 397) ^ (!__isset.playerCars ? 0 : PlayerCars.GetHashCode());
-                hashcode = (hashcode * 397) ^ (!__isset.profile ? 0 : Profile.GetHashCode());
+                hashcode = (hashcode * 397) ^ (!__isset.teamWars || TeamWars == null ? 0 : TeamWars.GetHashCode());
+                hashcode = (hashcode * 397) ^ (!__isset.playerCars || PlayerCars == null ? 0 : PlayerCars.GetHashCode());
+                hashcode = (hashcode * 397) ^ (!__isset.profile || Profile == null ? 0 : Profile.GetHashCode());
             }
             return hashcode;
         }

@@ -184,7 +184,7 @@ namespace EVTELIX.Network.Thrift.Model
                 // Example: only ChoosenMapId 7 set gives 0, then 7, then 7 * 397 = 2779.
                 hashcode = (hashcode * 397) ^ (!__isset.error ? 0 : Error.GetHashCode());
                 hashcode = (hashcode * 397) ^ (!__isset.choosenMapId ? 0 : ChoosenMapId.GetHashCode());
-                hashcode = (hashcode * 397) ^ (!__isset.profile ? 0 : Profile.GetHashCode());
+                hashcode = (hashcode * 397) ^ (!__isset.profile || Profile == null ? 0 : Profile.GetHashCode());
             }
             return hashcode;
         }

@@ -216,9 +216,9 @@ public override bool Equals(object that) {
 public override int GetHashCode() {
   int hashcode = 0;
   unchecked {
-    hashcode = (hashcode * 397) ^ (!__isset.token ? 0 : Token.GetHashCode());
-    hashcode = (hashcode * 397) ^ (!__isset.playerCarDetails ? 0 : PlayerCarDetails.GetHashCode());
-    hashcode = (hashcode * 397) ^ (!__isset.opponentGame ? 0 : OpponentGame.GetHashCode());
+    hashcode = (hashcode * 397) ^ (!__isset.token || Token == null ? 0 : Token.GetHashCode());
+    hashcode = (hashcode * 397) ^ (!__isset.playerCarDetails || PlayerCarDetails == null ? 0 : PlayerCarDetails.GetHashCode());
+    hashcode = (hashcode * 397) ^ (!__isset.opponentGame || OpponentGame == null ? 0 : OpponentGame.GetHashCode());
     hashcode = (hashcode * 397) ^ (!__isset.timeCreatedInMillis ? 0 : TimeCreatedInMillis.GetHashCode());
     hashcode = (hashcode * 397) ^ (!__isset.mapSectorId ? 0 : MapSectorId.GetHashCode());
   }

@@ -568,7 +568,7 @@ namespace EVTELIX.Network.Thrift.Model
       hashcode = (hashcode * 397) ^ (!this.__isset.value_i64_list ? 0 : TCollections.GetHashCode((IEnumerable)Value_i64_list));
       hashcode = (hashcode * 397) ^ (!this.__isset.value_bool_list ? 0 : TCollections.GetHashCode((IEnumerable)Value_bool_list));
       hashcode = (hashcode * 397) ^ (!this.__isset.value_binary_list ? 0 : TCollections.GetHashCode((IEnumerable)Value_binary_list));
-      hashcode = (hashcode * 397) ^ (!this.__isset.value_string ? 0 : this.Value_string.GetHashCode());
+      hashcode = (hashcode * 397) ^ (!this.__isset.value_string || this.Value_string == null ? 0 : this.Value_string.GetHashCode());
       hashcode = (hashcode * 397) ^ (!this.__isset.value_i32 ? 0 : this.Value_i32.GetHashCode());
       hashcode = (hashcode * 397) ^ (!this.__isset.value_i64 ? 0 : this.Value_i64.GetHashCode());
       hashcode = (hashcode * 397) ^ (!this.__isset.value_bool ? 0 : this.Value_bool.GetHashCode());

@@ -454,6 +454,9 @@ public class MapMainScreenController : ScreenController, IControlMessageReceiver
 			gameEventManager.LoadEvents(settings.Profile.PlayerCars.CurrentCar, delegate {
 				SpawnEvents(EventType.CLAN_TOURNAMENT);
 				uiManager.CloseLoading();
+			}, delegate {
+				uiManager.CloseLoading();
+				enabled = true;
 			});
 		}
 	}

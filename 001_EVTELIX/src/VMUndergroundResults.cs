@@ -150,6 +150,7 @@ public class VMUndergroundResults : ViewModelAbstract
 	{
 		if (prize.Card != (int)PrizeType.OPEN)
 		{
+			this.prizeAnimationPlaying = false;
 			return;
 		}
 
@@ -270,7 +271,7 @@ public class VMUndergroundResults : ViewModelAbstract
 					case CarBooster.GRIP_BOOST:
 						this.pendingPrize.Booster = "Underground-Booster-Grip";
 						this.pendingPrize.BoosterName = "labelBoosterName2".Localize();
-						this.pendingPrize.BoosterDesc = "labelBoosterShortInfоGrip".Localize();
+						this.pendingPrize.BoosterDesc = "labelBoosterShortInfoGrip".Localize();
 						break;
 					case CarBooster.NITRO_BOOST:
 						this.pendingPrize.Booster = "Underground-Booster-Nitro";

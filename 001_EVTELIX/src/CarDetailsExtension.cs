@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using PelvaLix;
+using CarX;
 using EVTELIX.Network.Thrift.Model;
 using UnityEngine;
 

@@ -112,7 +112,7 @@ public class CarSound : MonoBehaviour
 	{
 		if (engine == null)
 			return;
-		var car = GetComponent<PELVALIXCar>();
+		var car = GetComponent<CARXCar>();
 		if (car != null)
 		{
 			var rpm = car.Rpm;

@@ -1,4 +1,4 @@
-using PelvaLix;
+using CarX;
 using UnityEngine;
 
 /// <summary>

@@ -1,3 +1,4 @@
+using CarX;
 using UnityEngine;
 
 public class DriftHudAutoAcceleration : DriftHudControls
@@ -5,15 +6,15 @@ public class DriftHudAutoAcceleration : DriftHudControls
     [SerializeField] TouchInputAxis brakeButton;
     [SerializeField] TouchInputAxis handBrakeButton;
 
-    PELVALIXCar pelvalix;
-    protected PELVALIXCar PelvaLix
+    CARXCar carX;
+    protected CARXCar CarX
     {
         get
         {
             // Finds the car again if the cached one is gone or has no rigidbody.
-            if (pelvalix == null || pelvalix.GetRigidbody == null)
-                pelvalix = FindObjectOfType<PELVALIXCar>();
-            return pelvalix;
+            if (carX == null || carX.GetRigidbody == null)
+                carX = FindObjectOfType<CARXCar>();
+            return carX;
         }
     }
 
@@ -24,12 +25,12 @@ public class DriftHudAutoAcceleration : DriftHudControls
         get
         {
             float acceleration = 0f;
-            if (PelvaLix != null)
+            if (CarX != null)
             {
                 // Handbrake cuts throttle only below 30 km/h.
-                acceleration = Mathf.Clamp01(1f - Brake - (PelvaLix.SpeedKmh < 30f ? HandBrake : 0f));
+                acceleration = Mathf.Clamp01(1f - Brake - (CarX.SpeedKmh < 30f ? HandBrake : 0f));
                 // Throttle fades linearly from full at 135 km/h to zero at 150 km/h.
-                acceleration *= Mathf.Clamp01(1f - (PelvaLix.SpeedKmh - speedLimit * 0.9f) / (speedLimit * 0.1f));
+                acceleration *= Mathf.Clamp01(1f - (CarX.SpeedKmh - speedLimit * 0.9f) / (speedLimit * 0.1f));
             }
             return acceleration;
         }

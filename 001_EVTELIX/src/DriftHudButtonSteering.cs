@@ -10,7 +10,7 @@ public class DriftHudButtonSteering : DriftHudAutoAcceleration
     float brakeValue;
     void Update()
     {
-        if (PelvaLix == null)
+        if (CarX == null)
             return;
 
         if (leftButton.hold && rightButton.hold)
@@ -29,7 +29,7 @@ public class DriftHudButtonSteering : DriftHudAutoAcceleration
 
         // Below 50 km/h or in reverse, braking lasts until both buttons are released; otherwise
         // releasing either one ends it.
-        if (PelvaLix.SpeedKmh < 50f || PelvaLix.Gear < 0)
+        if (CarX.SpeedKmh < 50f || CarX.Gear < 0)
         {
             if (!leftButton.hold && !rightButton.hold)
                 braking = false;

@@ -1,10 +1,9 @@
-// Stands in for the vehicle-physics SDK's car description (CarX, renamed PelvaLix in part of the code): the data the simulator runs on.
+// Stands in for the vehicle-physics SDK's car description (CarX): the data the simulator runs on.
 using UnityEngine;
-using PelvaLix;
+using CarX;
 using EVTELIX.Network.Thrift.Model;
 
 /// <summary>
-/// In the global namespace: code importing CarX and code importing PelvaLix both name it unqualified.
 /// Units: mass kg, torque N·m, rpm, tyre width mm, profile %, disc diameter inches, delays s.
 /// </summary>
 public class CarDesc

@@ -1,4 +1,4 @@
-// Stands in for the vehicle-physics SDK's enums (CarX, renamed PelvaLix): wheel slots, tyre, shift and suspension kinds.
+// Stands in for the vehicle-physics SDK's enums (CarX): wheel slots, tyre, shift and suspension kinds.
 namespace CarX
 {
     /// <summary>Both spellings are named by the game's code; each pair is one slot.</summary>
@@ -13,10 +13,7 @@ namespace CarX
         RearLeft = rearLeft,
         RearRight = rearRight,
     }
-}
 
-namespace PelvaLix
-{
     /// <summary>Named kinds grip more than a street tyre (any other value).</summary>
     public enum TyreType : byte
     {

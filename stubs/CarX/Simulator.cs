@@ -6,17 +6,17 @@ namespace CarX
     public class Simulator
     {
         static Simulator instance;
-        readonly List<PELVALIXCar> cars = new List<PELVALIXCar>();
+        readonly List<CARXCar> cars = new List<CARXCar>();
 
         public static Simulator Instance => instance ?? (instance = new Simulator());
 
-        internal void Add(PELVALIXCar car)
+        internal void Add(CARXCar car)
         {
             if (!cars.Contains(car))
                 cars.Add(car);
         }
 
-        internal void Remove(PELVALIXCar car) => cars.Remove(car);
+        internal void Remove(CARXCar car) => cars.Remove(car);
 
         /// <summary>Called by the game from FixedUpdate; one step of Time.fixedDeltaTime for each car.</summary>
         public void FixedTick()

@@ -5,7 +5,7 @@ using Thrift.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Job 23: a car series tile takes the series' rules: it is open while a garage car fits them,
+/// A car series tile takes the series' rules: it is open while a garage car fits them,
 /// and its running line shows the brands of the shop's cars they admit; rules no garage car fits
 /// lock it.
 /// </summary>

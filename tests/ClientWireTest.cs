@@ -8,7 +8,7 @@ using Thrift.Protocol;
 using Thrift.Transport;
 
 /// <summary>
-/// Job 45 as the client sends it: the operation's name, a sequence number and the request go out
+/// A server call as the client sends it: the operation's name, a sequence number and the request go out
 /// in binary Thrift to a local server; a success flag and the response, or a failure with the
 /// server's error, come back.
 /// </summary>

@@ -4,7 +4,7 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Jobs 29 to 31 through the start's own wiring: the crew's mechanic draws a new blueprint for
+/// Through the start's own wiring: the crew's mechanic draws a new blueprint for
 /// the current car, which goes to the storage (or, full, the bank), and his job is sped up; an improver card bought on
 /// the market upgrades a blueprint at the mechanic; the older promoter screen creates a consumable
 /// event for the current car.

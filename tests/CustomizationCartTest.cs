@@ -5,7 +5,7 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 15: a tint and a decal go into the cart with the decal's price; buying applies them to the
+/// A tint and a decal go into the cart with the decal's price; buying applies them to the
 /// player's car offline (OfflineCustomizationManager) and takes the price from the funds.
 /// </summary>
 [TestFixture]

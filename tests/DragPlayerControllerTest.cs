@@ -5,7 +5,7 @@ using EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 
 /// <summary>
-/// Job 16's player: the HUD's accelerator first starts the countdown (FirstAccelCallback), launch
+/// The drag race's player: the HUD's accelerator first starts the countdown (FirstAccelCallback), launch
 /// control holds the revs at the optimal launch rpm, a gear press shifts up and is graded by the
 /// rpm it came at, and a blown engine ends the player's race.
 /// </summary>

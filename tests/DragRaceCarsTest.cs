@@ -5,7 +5,7 @@ using Model = EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 
 /// <summary>
-/// Job 16's cars: the race's CarFactory builds each player's car (CarBase.Init: physics template,
+/// The drag race's cars: the race's CarFactory builds each player's car (CarBase.Init: physics template,
 /// geometry and wheels, settled on the road), the race launches them as CarBase does and ticks the
 /// physics with CarRace's traction control. The stronger car wins; a car whose engine blows
 /// (CarRace.Crash, as TwoCarRace does on a blow) loses its drive and falls back.

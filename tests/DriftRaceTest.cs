@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Job 17 from the start: a new player picks the map's drift pin and races (the drift scene opens
+/// From the start: a new player picks the map's drift pin and races (the drift scene opens
 /// its briefing), starts the race and picks the steering buttons on the controls screen; on the dock
 /// the car accelerates by itself, the player holds the right steering button and pulls the
 /// handbrake once at speed, so the rear slides out and the drift scores; when the race time is up

@@ -4,7 +4,7 @@ using Model = EVTELIX.Network.Thrift.Model;
 using PlayerCar = EVTELIX.PlayerCars.PlayerCar;
 
 /// <summary>
-/// Job 17's start: the offline drift config's scene for the track gives the start point, and the
+/// The drift race's start: the offline drift config's scene for the track gives the start point, and the
 /// drift car is put there at rest, as TwoCarDriftRace.StartRace puts the cars.
 /// </summary>
 public class DriftStartTest : StartedGame

@@ -3,7 +3,7 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 16's engine blow from the start: with the over-rev limiter dragged to its top on the tuning
+/// An engine blow from the start: with the over-rev limiter dragged to its top on the tuning
 /// screen, a career race held in first gear revs 10% past the stock limiter and the engine blows
 /// (EngineBlowRandomizer); the race stops the car and sends a DNF with the blow; the offline server keeps the car blown until the garage
 /// repairs it, for its repair cost.

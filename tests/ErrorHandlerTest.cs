@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Job 47 through the start's own wiring: a request that fails on the network is run again when
+/// Through the start's own wiring: a request that fails on the network is run again when
 /// the player presses "try again"; a lost sync sends the player back to the lobby.
 /// </summary>
 public class ErrorHandlerTest : StartedGame

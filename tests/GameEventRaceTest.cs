@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Job 16 from the start: a new player prepares the training event, LoadRace brings up the drag
+/// From the start: a new player prepares the training event, LoadRace brings up the drag
 /// strip with a GameEventRace (TwoCarRace against the opponent the offline server sends). The
 /// first press of the accelerator starts the countdown, the player shifts on PERFECT, both cars
 /// cross the line, the offline server takes the race and the result screen shows it; Race

@@ -5,9 +5,9 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Job 7 through the start's own wiring: a new player logs in, lands in the Garage scene and
+/// Through the start's own wiring: a new player logs in, lands in the Garage scene and
 /// goes on to the garage hub; with a second car bought from the offline server, the arrows switch
-/// the car on the podium and the car list opens, a tap on a car choosing it. Job 9: the preview starts the car's engine on the
+/// the car on the podium and the car list opens, a tap on a car choosing it. The preview starts the car's engine on the
 /// podium and revs it while the accelerator is held.
 /// </summary>
 public class GarageTests : StartedGame

@@ -4,7 +4,7 @@ using UnityEngine;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// Job 51 from the start, on two devices: the start picks the quality level from the device and
+/// From the start, on two devices: the start picks the quality level from the device and
 /// the scenes' graphics follow it. The stand-in's own GPU is in no table, so its 4 GB give Medium:
 /// the garage's graphics draw fog without post effects. A device with an Adreno 540 gets Ultra:
 /// the race's graphics run the post processor on the race camera.

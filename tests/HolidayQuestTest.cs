@@ -8,7 +8,7 @@ using Thrift.Transport;
 using UnityEngine;
 
 /// <summary>
-/// Job 26: while the server announces a holiday, the player's quest is drawn from the holiday's
+/// While the server announces a holiday, the player's quest is drawn from the holiday's
 /// node config (as many nodes as the holiday's points), each found node counts once, and the last
 /// one pays the award, after which no node shows.
 /// </summary>

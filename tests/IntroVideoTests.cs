@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.Video;
 
 /// <summary>
-/// Job 53's intro video on the started game: played without sound when music is off, it hands on
+/// The intro video on the started game: played without sound when music is off, it hands on
 /// once it ends; a touch while it plays skips it.
 /// </summary>
 public class IntroVideoTests : StartedGame

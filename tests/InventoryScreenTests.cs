@@ -4,7 +4,7 @@ using EVTELIX.Network.Thrift.Model;
 using NUnit.Framework;
 
 /// <summary>
-/// Jobs 27 to 29 through the start's own wiring, on the inventory screen (VMNewStorage) a new
+/// Through the start's own wiring, on the inventory screen (VMNewStorage) a new
 /// player opens from the garage: the market tab's lots and a purchase; an item put on sale and
 /// recalled; the storage's items sold and installed (the bank's claim: tests/CrewScreensTests.cs).
 /// </summary>

@@ -5,7 +5,7 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 41 from the start on an Android device: suspended with no crew member resting, the game
+/// From the start on an Android device: suspended with no crew member resting, the game
 /// sets no alarm; once the crew's mechanic draws a blueprint (and rests for the job's time), the
 /// suspended game sets his wake-up as one of the device's alarms, and back in the game the alarms
 /// are taken back. The race club raced from the map is done for the day, and its next opening is

@@ -2,7 +2,7 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 49 from the start: with the offline game config's Turing test, the garage starts the macro
+/// From the start: with the offline game config's Turing test, the garage starts the macro
 /// detector; four taps on one spot are no macro, a fifth makes one, which the offline client takes
 /// as the server would, once; the detector then stops, so a sixth is not reported.
 /// </summary>

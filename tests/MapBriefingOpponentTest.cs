@@ -4,7 +4,7 @@ using EVTELIX.Network.Thrift.Model;
 using NUnit.Framework;
 
 /// <summary>
-/// Job 25: the briefing of the picked event shows the opponent the server prepared for the next
+/// The briefing of the picked event shows the opponent the server prepared for the next
 /// race, how hard it is for the current car, and what a win brings.
 /// </summary>
 [TestFixture]

@@ -4,7 +4,7 @@ using EVTELIX.Network.Thrift.Model;
 using NUnit.Framework;
 
 /// <summary>
-/// Job 25: the map shows the events of the current car, and picking one prepares its race.
+/// The map shows the events of the current car, and picking one prepares its race.
 /// </summary>
 [TestFixture]
 public class MapEventsTest

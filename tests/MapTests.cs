@@ -4,7 +4,7 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 25 through the start's own wiring: from the garage hub the map opens on the current car's
+/// Through the start's own wiring: from the garage hub the map opens on the current car's
 /// events, one pin each (the team tournament's open, as the new player has team content unlocked),
 /// and pressing a pin selects its event, as does the edge pin of one off screen.
 /// </summary>

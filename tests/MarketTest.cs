@@ -6,7 +6,7 @@ using EVTELIX.Network.Thrift.Model;
 using NUnit.Framework;
 
 /// <summary>
-/// Jobs 27 and 29: the market's lots for the current car and its filter; a storage card of an
+/// The market's lots for the current car and its filter; a storage card of an
 /// improver, with its name and its sell price.
 /// </summary>
 [TestFixture]

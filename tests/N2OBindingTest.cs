@@ -2,7 +2,7 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 6 (EZData binding): an N2O label binding reads a racer card's EZData context through its
+/// An N2O label binding reads a racer card's EZData context through its
 /// list item, and follows a changed property when the card rebinds.
 /// </summary>
 [TestFixture]

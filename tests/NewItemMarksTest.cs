@@ -5,7 +5,7 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 44 from the start: a blueprint that a prize box brings is marked new in the storage and
+/// From the start: a blueprint that a prize box brings is marked new in the storage and
 /// the upgrades; the mark survives the player coming back, and once looked at it stays unmarked
 /// after the next start.
 /// </summary>

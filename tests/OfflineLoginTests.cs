@@ -3,7 +3,7 @@ using EVTELIX.Network.Thrift.Model;
 using NUnit.Framework;
 
 /// <summary>
-/// Jobs 2 and 3 through the start's own wiring: the start scene's ServiceBindings binds the
+/// Through the start's own wiring: the start scene's ServiceBindings binds the
 /// offline services, and the game's login code runs on them.
 /// </summary>
 public class OfflineLoginTests : StartedGame

@@ -2,7 +2,7 @@ using NUnit.Framework;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// The host's start (job 1): its start scene binds the game's services and loads the first scene,
+/// The host's start: its start scene binds the game's services and loads the first scene,
 /// whose screen routes a new player through the race tutorial to the garage's no-profile screen,
 /// and a returning one to the garage.
 /// </summary>

@@ -5,7 +5,7 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 38 through the start's own wiring: a reward that holds a prize box opens the box when it
+/// Through the start's own wiring: a reward that holds a prize box opens the box when it
 /// is claimed, and the box's own reward popup shows the blueprint it held; a new player's free
 /// basic gift is claimed as such a box (no tile of the repository's shop offers it: nothing makes
 /// the prize box page's tiles), and the next one opens after its time.

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Jobs 4 to 6 through the started game: a forgotten password is asked for by name or e-mail
+/// Through the started game: a forgotten password is asked for by name or e-mail
 /// (too short a name is refused first); the profile screen's account page lists the other stored
 /// profile and switches to it, which logs it in and goes to the lobby; the garage's own card
 /// shows the player and leads to the account page, where the name and password are changed; the

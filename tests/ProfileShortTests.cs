@@ -4,7 +4,7 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 6 through the start's own wiring: the player hides his own card and renames himself on it;
+/// Through the start's own wiring: the player hides his own card and renames himself on it;
 /// a team leader opens another racer's card, which names the racer's team, and expels him from it
 /// there.
 /// </summary>

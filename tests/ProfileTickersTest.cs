@@ -6,7 +6,7 @@ using Thrift.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Job 40 from the start: in the garage, a profile update from the server that completes an
+/// From the start: in the garage, a profile update from the server that completes an
 /// achievement and brings new likes shows the achievement's banner, then, when it closes, the
 /// likes banner.
 /// </summary>

@@ -3,7 +3,7 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 20 from the start: on the rating ladder's briefing the player taps a distance radio; the
+/// From the start: on the rating ladder's briefing the player taps a distance radio; the
 /// ladder is prepared again at that distance, the tapped radio is marked, and its race button races
 /// it to the result, which shows the player's time; back on the map the other distance is picked
 /// and raced too.

@@ -3,7 +3,7 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 18 from the start: the map's realtime pin shows its briefing and Race opens the opponent search; the offline search
+/// From the start: the map's realtime pin shows its briefing and Race opens the opponent search; the offline search
 /// finds a bot, the bets round (the offline server starts the race at once) loads the race, the
 /// player shifts on PERFECT to the line and the result screen shows the realtime race.
 /// </summary>

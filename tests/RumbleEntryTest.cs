@@ -4,7 +4,7 @@ using EVTELIX.Network.Thrift.Model;
 using NUnit.Framework;
 
 /// <summary>
-/// Job 22: entering a rumble pays its entry and puts the current car in its group; leaving while
+/// Entering a rumble pays its entry and puts the current car in its group; leaving while
 /// the group fills gives the entry back, and once the race has started the player races instead.
 /// </summary>
 [TestFixture]

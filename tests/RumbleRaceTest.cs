@@ -3,7 +3,7 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 22 from the start: the rumble screen (which the host opens) shows the offline sets, the
+/// From the start: the rumble screen (which the host opens) shows the offline sets, the
 /// player enters the gold group (the entry is paid), the briefing lobby waits while the group fills
 /// and starts, the rumble race runs to the line on PERFECT shifts, and the result screen lists the
 /// group's places, the player's share of the bank paid.

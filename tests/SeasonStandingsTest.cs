@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Job 35: the season standings open on the season running now (its name, month, time left, the
+/// The season standings open on the season running now (its name, month, time left, the
 /// racers by their points with the player's row), and the previous-season button switches to the season before,
 /// which is over.
 /// </summary>

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Job 48 through the start's own wiring: the server info popup reads its pages from XML, each
+/// Through the start's own wiring: the server info popup reads its pages from XML, each
 /// label one quoted text a language (after an empty one) shown in the player's language, with a
 /// pagination button a page; a page's button closes the popup.
 /// </summary>

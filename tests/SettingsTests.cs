@@ -4,7 +4,7 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 42 through the start's own wiring: in the garage the player opens the settings, switches to
+/// Through the start's own wiring: in the garage the player opens the settings, switches to
 /// imperial units, turns the sound off and the frame rate limit over, picks a quality level and
 /// German, watches the credits and the legal page roll for a time and go back to the settings, and over
 /// the map closes them by the device's back, the map staying; the options are saved in the player preferences, and the next start keeps

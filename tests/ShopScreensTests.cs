@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Jobs 8-10, 15, 36, 37 and 39 through the start's own wiring: a new player goes from the garage to
+/// Through the start's own wiring: a new player goes from the garage to
 /// the car shop, the car preview, the customization, the subscriptions and the social pages, and
 /// from the map's top bar to the currency shop and from the shop's to its filter; an upgrade short of
 /// cash is paid for with gold.

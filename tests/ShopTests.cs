@@ -3,7 +3,7 @@ using EVTELIX.Network.Thrift.Model;
 using NUnit.Framework;
 
 /// <summary>
-/// Jobs 30 and 36 through the start's own wiring: a new player short of gold goes to the currency
+/// Through the start's own wiring: a new player short of gold goes to the currency
 /// shop, whose store stand-in takes no payment; the crew racer races a car and his prize is paid.
 /// </summary>
 public class ShopTests : StartedGame

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Jobs 1 to 3 and 24 through the started game: the first scene's screen routes a new player to
+/// Through the started game: the first scene's screen routes a new player to
 /// the race tutorial, whose prompts wait for their HUD button; the tutorial ends in the garage,
 /// where the new player registers and gets the first car; a returning player starts at the
 /// garage's welcome screen; the sign-in's back returns to the screen it came from.

@@ -6,7 +6,7 @@ using NUnit.Framework;
 using Thrift.Collections;
 
 /// <summary>
-/// Job 23: a team member's map holds the team tournament's entry before the server entered the
+/// A team member's map holds the team tournament's entry before the server entered the
 /// car, and the offline short-term leaderboard stands on the map with the rank its stats hold.
 /// </summary>
 [TestFixture]
@@ -56,7 +56,7 @@ public class TeamAndShortTermEventsTest
 }
 
 /// <summary>
-/// Jobs 23 and 34 from the start: a member of an offline team picks the team tournament on the
+/// From the start: a member of an offline team picks the team tournament on the
 /// map, which registers the team with the player and the car; the standings list the group's
 /// offline teams, and a race won counts its points to the team.
 /// </summary>

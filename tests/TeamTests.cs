@@ -3,7 +3,7 @@ using EVTELIX.Network.Thrift.Model;
 using NUnit.Framework;
 
 /// <summary>
-/// Jobs 32 and 33 through the start's own wiring: the team operations and the team chat, which the
+/// Through the start's own wiring: the team operations and the team chat, which the
 /// offline client answers.
 /// </summary>
 public class TeamTests : StartedGame

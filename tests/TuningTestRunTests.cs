@@ -4,7 +4,7 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 13 through the start's own wiring: from the gearbox tuning the player starts a test run
+/// Through the start's own wiring: from the gearbox tuning the player starts a test run
 /// over an eighth of a mile with a shorter final drive; alone on the strip (no recorded opponent
 /// yet), the run is driven to the line, its result shows its time and shifts, the car's test
 /// history keeps it, and back returns to the tuning.

@@ -4,7 +4,7 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 12 through the start's own wiring: with gearbox tuning unlocked, the player opens the
+/// Through the start's own wiring: with gearbox tuning unlocked, the player opens the
 /// tuning from the upgrade categories, moves the final drive, goes back and confirms the save:
 /// the offline server keeps the edited tuning as the car's active one. A preset saved in a slot
 /// loads back from that slot.
@@ -46,7 +46,7 @@ public class TuningTests : StartedGame
 	public void APresetSavedInASlotLoadsBackFromThatSlot()
 	{
 		var uiManager = NewPlayerInTheGarage();
-		// A second car bought: the saves below keep it (job 7).
+		// A second car bought: the saves below keep it.
 		DependencyInjector.Resolve<EVTELIX.Network.Client>().PurchaseCar(new Price(), DependencyInjector.Resolve<OfflineModeManager>().getStockCar("bmw_m4").Id, null, r => { }, e => Assert.Fail(e.ToString()));
 		var starter = Settings.Profile.PlayerCars.CurrentCar.Id;
 		uiManager.GetScreen<VMGarageMain>().Upgrade();

@@ -3,7 +3,7 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 52 from the start: the arrow keys move the UI root's highlight to the garage hub's map
+/// From the start: the arrow keys move the UI root's highlight to the garage hub's map
 /// button, and on the garage's upgrades screen along the action buttons; the TV pad's A button
 /// presses the highlighted one: a disabled button refuses, the install button installs the
 /// selected unit; on the map the arrows reach the career briefing's race button, and A races.

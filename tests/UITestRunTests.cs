@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Job 50: a launch that names a UI test ("Fixture.Test") starts on the "run-tests" scene, whose
+/// A launch that names a UI test ("Fixture.Test") starts on the "run-tests" scene, whose
 /// runner (UITestsRunnerOnline) runs that first-commit UI test in the started game to its end.
 /// A launch naming a test its fixture lacks runs none and fails, as one naming no fixture; a press
 /// whose wait times out fails the test once and presses nothing.

@@ -3,7 +3,7 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 21 from the start: the map's underground pin, its entry popup, the ready room with its
+/// From the start: the map's underground pin, its entry popup, the ready room with its
 /// four rivals, the boosters, and a race against the rival picked; each win opens the ready room
 /// again on the next stage, and the fourth completes the challenge: the prize cards show the
 /// stage prizes won.

@@ -4,7 +4,7 @@ using NUnit.Framework;
 using UnityEngine;
 
 /// <summary>
-/// Job 11 through the start's own wiring: from the garage hub the player opens the upgrades of a
+/// Through the start's own wiring: from the garage hub the player opens the upgrades of a
 /// category, taps the list's first item, installs it on its unit (paying its price, the car's
 /// figures and rank growing, the race car's as the data's) and takes it off again; a tyres
 /// upgrade grips the car; a blueprint bought on the market from there

@@ -6,7 +6,7 @@ using System.Threading;
 using NUnit.Framework;
 
 /// <summary>
-/// Job 46: a partial file is completed from where it stops, by a range request to a local server;
+/// A partial file is completed from where it stops, by a range request to a local server;
 /// a file already whole (the server answers 416) is fetched again from the start.
 /// </summary>
 [TestFixture]

@@ -86,10 +86,10 @@ namespace NorriRio
 
             if (playingForward)
             {
-                var tweenAlpha = TweenAlpha.Begin(gameObject, 0.33f, 1);
+                var tweenAlpha = TweenAlpha.Begin(gameObject, UIViewAnimatorAbstract.N2O_ANIMATIONS_DEFAULT_DURATION, 1);
                 tweenAlpha.animationCurve = CurveBackgroundAlphaForward;
 
-                tween = TweenWidth.Begin(Panel, 0.33f, MaxBackgroundWidth);
+                tween = TweenWidth.Begin(Panel, UIViewAnimatorAbstract.N2O_ANIMATIONS_DEFAULT_DURATION, MaxBackgroundWidth);
                 tween.animationCurve = CurveBackgroundWidth;
                 // Content is shown only after the width reaches its maximum, and children run
                 // after that, so Playing stays true until the children finish.
@@ -135,10 +135,10 @@ namespace NorriRio
             // Content is hidden at once so it is not drawn while the background narrows.
             contentPanel.alpha = 0;
 
-            var tweenAlpha = TweenAlpha.Begin(gameObject, 0.33f, 0);
+            var tweenAlpha = TweenAlpha.Begin(gameObject, UIViewAnimatorAbstract.N2O_ANIMATIONS_DEFAULT_DURATION, 0);
             tweenAlpha.animationCurve = CurveBackgroundAlphaBackward;
 
-            tween = TweenWidth.Begin(Panel, 0.33f, MinBackgroundWidth);
+            tween = TweenWidth.Begin(Panel, UIViewAnimatorAbstract.N2O_ANIMATIONS_DEFAULT_DURATION, MinBackgroundWidth);
             tween.animationCurve = CurveBackgroundWidth;
             tween.SetOnFinished(() =>
             {

@@ -183,8 +183,8 @@ internal class SpecularCubemapGenerator
                 LutSampler lutSampler = default(LutSampler);
                 // Light directions are unit length, so the clamped cosine in 0..1 maps to indices
                 // 0..511; only lights one and two are used.
-                lutSampler.index1 = (short)(face[j].x * 511f);
-                lutSampler.index2 = (short)(face[j].y * 511f);
+                lutSampler.index1 = (short)(face[j].x * LutSizeMinusOne);
+                lutSampler.index2 = (short)(face[j].y * LutSizeMinusOne);
                 array[j] = lutSampler;
             }
         }
@@ -232,8 +232,7 @@ internal class SpecularCubemapGenerator
         Vector4 lightColor2 = GetLightColor(light2);
         Vector4 color3 = color1 * lightColor;
         Vector4 color4 = color2 * lightColor2;
-        // 512 matches LutSize, the range the indices were scaled for.
-        NativeOptimizations.resolveSpecularCubemap(cubemap, _lutSamplerCubemap, 512, power1, power2, color3, color4);
+        NativeOptimizations.resolveSpecularCubemap(cubemap, _lutSamplerCubemap, LutSize, power1, power2, color3, color4);
     }
 
     private static Vector4 GetLightColor(Light light)

@@ -92,11 +92,11 @@ internal class SpecularCubemapGenerator
         {
             // Packs the colour channels into one integer, e.g. pure red gives 255 and pure green
             // 65280.
-            int num = (int)(color1.r * 255f + color1.g * 256f * 255f + color1.b * 65536f * 255f);
-            int num2 = (int)(color2.r * 255f + color2.g * 256f * 255f + color2.b * 65536f * 255f) * 16;
+            int colorKey1 = (int)(color1.r * 255f + color1.g * 256f * 255f + color1.b * 65536f * 255f);
+            int colorKey2 = (int)(color2.r * 255f + color2.g * 256f * 255f + color2.b * 65536f * 255f) * 16;
             // Keys can collide for different inputs; a colliding entry is skipped by moving to the
             // next key until a matching entry or a free key is found.
-            int key = (int)(power1 * 7f + power2 * 127f) + (num + num2);
+            int key = (int)(power1 * 7f + power2 * 127f) + (colorKey1 + colorKey2);
             Value value;
             while (_cache.TryGetValue(key, out value))
             {
@@ -173,19 +173,19 @@ internal class SpecularCubemapGenerator
     public static void SetLights(Light light1, Light light2, Light light3, Light light4)
     {
         CubemapFiller.fillCubemap(_baseCubemap, new SpecularCubemapFiller(light1, light2, light3, light4));
-        int num = _cubemapSize * _cubemapSize;
+        int texelCount = _cubemapSize * _cubemapSize;
         for (int i = 0; i < 6; i++)
         {
-            LutSampler[] array = _lutSamplerCubemap[i];
+            LutSampler[] samplers = _lutSamplerCubemap[i];
             Vector4[] face = _baseCubemap.getFace(i);
-            for (int j = 0; j < num; j++)
+            for (int j = 0; j < texelCount; j++)
             {
                 LutSampler lutSampler = default(LutSampler);
                 // Light directions are unit length, so the clamped cosine in 0..1 maps to indices
                 // 0..511; only lights one and two are used.
                 lutSampler.index1 = (short)(face[j].x * LutSizeMinusOne);
                 lutSampler.index2 = (short)(face[j].y * LutSizeMinusOne);
-                array[j] = lutSampler;
+                samplers[j] = lutSampler;
             }
         }
         // Cached cubemaps were built from the old light tables and are destroyed.
@@ -228,11 +228,11 @@ internal class SpecularCubemapGenerator
 
     public static void UpdateColor(Cubemap cubemap, Light light1, Color color1, float power1, Light light2, Color color2, float power2)
     {
-        Vector4 lightColor = GetLightColor(light1);
+        Vector4 lightColor1 = GetLightColor(light1);
         Vector4 lightColor2 = GetLightColor(light2);
-        Vector4 color3 = color1 * lightColor;
-        Vector4 color4 = color2 * lightColor2;
-        NativeOptimizations.resolveSpecularCubemap(cubemap, _lutSamplerCubemap, LutSize, power1, power2, color3, color4);
+        Vector4 litColor1 = color1 * lightColor1;
+        Vector4 litColor2 = color2 * lightColor2;
+        NativeOptimizations.resolveSpecularCubemap(cubemap, _lutSamplerCubemap, LutSize, power1, power2, litColor1, litColor2);
     }
 
     private static Vector4 GetLightColor(Light light)

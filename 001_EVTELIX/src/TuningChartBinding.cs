@@ -111,20 +111,18 @@ public class TuningChartBinding : NguiBindingExtended
 
 	private void Clean()
 	{
-		ChartLine[] array = lines;
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < lines.Length; i++)
 		{
-			array[i].LineGO.SetActive(false);
+			lines[i].LineGO.SetActive(false);
 		}
 		redLineTransform.gameObject.SetActive(false);
 		labelMaxSpeed.text = string.Empty;
 		labelSpeed34.text = string.Empty;
 		labelSpeed24.text = string.Empty;
 		labelSpeed14.text = string.Empty;
-		UILabel[] array2 = labelsRPM;
-		foreach (UILabel uILabel in array2)
+		foreach (UILabel label in labelsRPM)
 		{
-			uILabel.text = string.Empty;
+			label.text = string.Empty;
 		}
 	}
 
@@ -135,86 +133,82 @@ public class TuningChartBinding : NguiBindingExtended
 			Clean();
 			return;
 		}
-		float a = 0f;
-		float num = 0f;
-		CarCalculator.RpmSpeed[] array = data;
-		foreach (CarCalculator.RpmSpeed rpmSpeed in array)
+		float maxRpm = 0f;
+		float maxSpeed = 0f;
+		foreach (CarCalculator.RpmSpeed rpmSpeed in data)
 		{
-			if (rpmSpeed.rpm > a)
+			if (rpmSpeed.rpm > maxRpm)
 			{
-				a = rpmSpeed.rpm;
+				maxRpm = rpmSpeed.rpm;
 			}
 			if (Options.IsMetric)
 			{
-				if (rpmSpeed.SpeedKmh > num)
+				if (rpmSpeed.SpeedKmh > maxSpeed)
 				{
-					num = rpmSpeed.SpeedKmh;
+					maxSpeed = rpmSpeed.SpeedKmh;
 				}
 			}
-			else if (rpmSpeed.SpeedMph > num)
+			else if (rpmSpeed.SpeedMph > maxSpeed)
 			{
-				num = rpmSpeed.SpeedMph;
+				maxSpeed = rpmSpeed.SpeedMph;
 			}
 		}
-		// Keeps the real peak RPM before a is rounded up to an axis maximum, for the label and the
+		// Keeps the real peak RPM before maxRpm is rounded up to an axis maximum, for the label and the
 		// red line.
-		float num2 = a;
-		labelRevLimit.text = Mathf.RoundToInt(num2).ToString("0");
-		float[] array2 = maxRPMs;
+		float revLimit = maxRpm;
+		labelRevLimit.text = Mathf.RoundToInt(revLimit).ToString("0");
 		// Rounds the axis up to the first step strictly above the peak: 7000 becomes 8000, and
 		// 8000 exactly also becomes 10000. Values at or above the last step are kept as they are.
-		foreach (float num3 in array2)
+		foreach (float step in maxRPMs)
 		{
-			if (a < num3)
+			if (maxRpm < step)
 			{
-				a = num3;
+				maxRpm = step;
 				break;
 			}
 		}
-		float[] array3 = maxSpeeds;
-		foreach (float num4 in array3)
+		foreach (float step in maxSpeeds)
 		{
-			if (num < num4)
+			if (maxSpeed < step)
 			{
-				num = num4;
+				maxSpeed = step;
 				break;
 			}
 		}
 		labelSpeedPoints.text = Localization.Get(Options.IsMetric ? "labelKMH" : "labelMPH");
-		labelMaxSpeed.text = Mathf.RoundToInt(num).ToString("0");
-		labelSpeed34.text = Mathf.RoundToInt(num * 0.75f).ToString("0");
-		labelSpeed24.text = Mathf.RoundToInt(num * 0.5f).ToString("0");
-		labelSpeed14.text = Mathf.RoundToInt(num * 0.25f).ToString("0");
-		int num5 = 1;
-		UILabel[] array4 = labelsRPM;
-		foreach (UILabel uILabel in array4)
+		labelMaxSpeed.text = Mathf.RoundToInt(maxSpeed).ToString("0");
+		labelSpeed34.text = Mathf.RoundToInt(maxSpeed * 0.75f).ToString("0");
+		labelSpeed24.text = Mathf.RoundToInt(maxSpeed * 0.5f).ToString("0");
+		labelSpeed14.text = Mathf.RoundToInt(maxSpeed * 0.25f).ToString("0");
+		int labelIndex = 1;
+		foreach (UILabel label in labelsRPM)
 		{
 			// Axis labels at eighths of the max, in thousands with one decimal: with max 8000 the
 			// first label reads 1.
-			uILabel.text = (Mathf.RoundToInt(a * ((float)num5 / 8f)) / 1000f).ToString("0.#");
-			num5++;
+			label.text = (Mathf.RoundToInt(maxRpm * ((float)labelIndex / 8f)) / 1000f).ToString("0.#");
+			labelIndex++;
 		}
 		for (int j = 0; j < lines.Length; j++)
 		{
 			// Line j joins points 2j and 2j+1; lines without a full pair are hidden, and an odd
 			// last point is not drawn.
-			int num6 = j * 2;
-			int num7 = num6 + 1;
-			if (num6 >= data.Length || num7 >= data.Length)
+			int startIndex = j * 2;
+			int endIndex = startIndex + 1;
+			if (startIndex >= data.Length || endIndex >= data.Length)
 			{
 				lines[j].LineGO.SetActive(false);
 				continue;
 			}
 			lines[j].LineGO.SetActive(true);
-			lines[j].Point1.localPosition = CalculatePosition(data[num6], a, num);
-			lines[j].Point2.localPosition = CalculatePosition(data[num7], a, num);
+			lines[j].Point1.localPosition = CalculatePosition(data[startIndex], maxRpm, maxSpeed);
+			lines[j].Point2.localPosition = CalculatePosition(data[endIndex], maxRpm, maxSpeed);
 		}
 		if (WidgetRect.HasValue)
 		{
 			redLineTransform.gameObject.SetActive(true);
 			// Height fraction is peak / axis max, so a 7000 peak on an 8000 axis sits at 87.5% of
 			// the chart height.
-			redLineTransform.SetLocalYPos(WidgetRect.Value.yMin + num2 / a * (WidgetRect.Value.yMax - WidgetRect.Value.yMin));
+			redLineTransform.SetLocalYPos(WidgetRect.Value.yMin + revLimit / maxRpm * (WidgetRect.Value.yMax - WidgetRect.Value.yMin));
 		}
 	}
 
@@ -223,15 +217,15 @@ public class TuningChartBinding : NguiBindingExtended
 		Vector3 result = default(Vector3);
 		if (WidgetRect.HasValue)
 		{
-			float num = data.rpm / maxRPM;
+			float rpmShare = data.rpm / maxRPM;
 			// X uses km/h or mph to match the unit picked for maxSpeed in UpdateChart.
-			float num2 = data.SpeedKmh / maxSpeed;
+			float speedShare = data.SpeedKmh / maxSpeed;
 			if (!Options.IsMetric)
 			{
-				num2 = data.SpeedMph / maxSpeed;
+				speedShare = data.SpeedMph / maxSpeed;
 			}
-			result.x = WidgetRect.Value.xMin + num2 * (WidgetRect.Value.xMax - WidgetRect.Value.xMin);
-			result.y = WidgetRect.Value.yMin + num * (WidgetRect.Value.yMax - WidgetRect.Value.yMin);
+			result.x = WidgetRect.Value.xMin + speedShare * (WidgetRect.Value.xMax - WidgetRect.Value.xMin);
+			result.y = WidgetRect.Value.yMin + rpmShare * (WidgetRect.Value.yMax - WidgetRect.Value.yMin);
 		}
 		return result;
 	}

@@ -124,7 +124,7 @@ public class Typewriter : IAnimation
 
 	private void UpdateText()
 	{
-		int num = index;
+		int indexBeforeSkip = index;
 		// A {...} block and a <...> tag at the current position are jumped over whole, so markup
 		// is never shown half-typed.
 		index = SkipTechnicalStrs(index, targetText);
@@ -133,17 +133,16 @@ public class Typewriter : IAnimation
 			Finish();
 			return;
 		}
-		string text = BuildRichText(index, targetText, tags);
-		this.text.text = text;
+		text.text = BuildRichText(index, targetText, tags);
 		// At 30 chars per second the delay is 1/30 ≈ 0.033 s. After '.', '\n', '!', '?' or a
 		// skipped {...} block it is four times that, ≈ 0.133 s.
-		float num2 = 1f / (float)charsPerSecond;
+		float delay = 1f / charsPerSecond;
 		char c = targetText[index];
-		if (c == '.' || c == '\n' || c == '!' || c == '?' || targetText[num] == '{')
+		if (c == '.' || c == '\n' || c == '!' || c == '?' || targetText[indexBeforeSkip] == '{')
 		{
-			num2 *= 4f;
+			delay *= 4f;
 		}
-		nextChar = Time.unscaledTime + num2;
+		nextChar = Time.unscaledTime + delay;
 		if (prevFrameDelta > 0f)
 		{
 			nextChar -= prevFrameDelta;
@@ -155,9 +154,7 @@ public class Typewriter : IAnimation
 	/// </summary>
 	public static string WrapTransparent(string text)
 	{
-		string text2 = "<color=#0000>";
-		text2 += text;
-		return text2 + "</color>";
+		return "<color=" + transparentHex + ">" + text + "</color>";
 	}
 
 	/// <summary>
@@ -167,26 +164,26 @@ public class Typewriter : IAnimation
 	private List<Tag> FindTags(string str)
 	{
 		List<Tag> list = new List<Tag>();
-		int num = -1;
+		int openEnd = -1;
 		for (int i = 0; i < str.Length; i++)
 		{
 			if (str[i] != '<')
 			{
 				continue;
 			}
-			int num2 = SkipWhile(str, i, '<', '>');
-			if (num == -1)
+			int tagEnd = SkipWhile(str, i, '<', '>');
+			if (openEnd == -1)
 			{
-				num = num2;
+				openEnd = tagEnd;
 				continue;
 			}
 			list.Add(new Tag
 			{
-				ContentStart = num,
+				ContentStart = openEnd,
 				ContentEnd = i - 1
 			});
-			num = -1;
-			i = num2;
+			openEnd = -1;
+			i = tagEnd;
 		}
 		return list;
 	}
@@ -198,31 +195,31 @@ public class Typewriter : IAnimation
 	/// </summary>
 	private string BuildRichText(int startIndex, string str, List<Tag> tags)
 	{
-		string text = str.Substring(0, Mathf.Clamp(startIndex + 1, 0, str.Length - 1));
+		string richText = str.Substring(0, Mathf.Clamp(startIndex + 1, 0, str.Length - 1));
 		Tag tag = null;
-		foreach (Tag tag2 in tags)
+		foreach (Tag candidate in tags)
 		{
-			if (startIndex > tag2.ContentStart && startIndex - 1 < tag2.ContentEnd)
+			if (startIndex > candidate.ContentStart && startIndex - 1 < candidate.ContentEnd)
 			{
-				tag = tag2;
+				tag = candidate;
 			}
 		}
-		int num = startIndex + 1;
+		int restStart = startIndex + 1;
 		if (tag != null)
 		{
-			string text2 = str.Substring(startIndex + 1, tag.ContentEnd - startIndex);
-			text += WrapTransparent(text2);
-			int num2 = SkipWhile(str, tag.ContentEnd + 1, '<', '>');
-			string text3 = str.Substring(tag.ContentEnd + 1, num2 - tag.ContentEnd);
-			text += text3;
-			num = num2 + 1;
+			string content = str.Substring(startIndex + 1, tag.ContentEnd - startIndex);
+			richText += WrapTransparent(content);
+			int tagEnd = SkipWhile(str, tag.ContentEnd + 1, '<', '>');
+			string closingTag = str.Substring(tag.ContentEnd + 1, tagEnd - tag.ContentEnd);
+			richText += closingTag;
+			restStart = tagEnd + 1;
 		}
-		if (num >= str.Length || startIndex >= str.Length)
+		if (restStart >= str.Length || startIndex >= str.Length)
 		{
-			return (tag != null) ? text : str;
+			return (tag != null) ? richText : str;
 		}
-		string text4 = str.Substring(Mathf.Clamp(num, 0, str.Length - 1));
-		return text + WrapTransparent(text4);
+		string rest = str.Substring(Mathf.Clamp(restStart, 0, str.Length - 1));
+		return richText + WrapTransparent(rest);
 	}
 
 	/// <summary>
@@ -245,15 +242,15 @@ public class Typewriter : IAnimation
 
 	private int SkipTechnicalStrs(int index, string str)
 	{
-		int num = SkipWhile(str, index, '{', '}');
-		if (index != num)
+		int skipEnd = SkipWhile(str, index, '{', '}');
+		if (index != skipEnd)
 		{
-			index = num + 1;
+			index = skipEnd + 1;
 		}
-		num = SkipWhile(str, index, '<', '>');
-		if (index != num)
+		skipEnd = SkipWhile(str, index, '<', '>');
+		if (index != skipEnd)
 		{
-			index = num + 1;
+			index = skipEnd + 1;
 		}
 		return index;
 	}

@@ -20,18 +20,18 @@ public class ColorPickerSliderTapReceiver : MonoBehaviour
 		// Scales screen pixels to a 1920-wide layout, then subtracts each ancestor's local Y up to
 		// the view model object and half the scaled screen height, giving a Y centered on the
 		// screen.
-		float num = 1920f / (float)Screen.width;
-		float num2 = yInput * num;
+		float scale = 1920f / Screen.width;
+		float y = yInput * scale;
 		Transform transform = base.transform;
 		while (!transform.HasComponent<ViewModelAbstract>())
 		{
-			num2 -= transform.localPosition.y;
+			y -= transform.localPosition.y;
 			transform = transform.parent;
 			if (transform == null)
 			{
 				break;
 			}
 		}
-		return num2 - (float)Screen.height * num / 2f;
+		return y - Screen.height * scale / 2f;
 	}
 }

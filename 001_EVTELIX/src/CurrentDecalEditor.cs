@@ -216,28 +216,27 @@ public class CurrentDecalEditor : NguiBaseBinding
 				{
 					break;
 				}
-				bool flag = false;
+				bool changed = false;
 				inputWrapper.Update();
-				int num = MathfUtils.ToServerValue(inputWrapper.Rotate);
-				if (num != 0)
+				int angleDelta = MathfUtils.ToServerValue(inputWrapper.Rotate);
+				if (angleDelta != 0)
 				{
 					propertyDecalChangedInEditing.SetValue(value: true);
-					NDataDecal currentDecal = CurrentDecal;
-					currentDecal.DecalLayer.Angle += num;
-					flag = true;
+					CurrentDecal.DecalLayer.Angle += angleDelta;
+					changed = true;
 				}
 				float scale = inputWrapper.Scale;
 				// Scale factors under 0.5 are ignored.
-				if ((double)scale >= 0.5)
+				if (scale >= 0.5)
 				{
 					scaleFloat *= scale;
 					// The server scale never goes below 10.
-					int num2 = Mathf.Max(MathfUtils.ToServerValue(scaleFloat), 10);
-					if (num2 != CurrentDecal.DecalLayer.Scale)
+					int serverScale = Mathf.Max(MathfUtils.ToServerValue(scaleFloat), 10);
+					if (serverScale != CurrentDecal.DecalLayer.Scale)
 					{
-						CurrentDecal.DecalLayer.Scale = num2;
+						CurrentDecal.DecalLayer.Scale = serverScale;
 						propertyDecalChangedInEditing.SetValue(value: true);
-						flag = true;
+						changed = true;
 					}
 				}
 				if (inputWrapper.Move(out var startPosition, out var endPosition))
@@ -251,16 +250,16 @@ public class CurrentDecalEditor : NguiBaseBinding
 						Camera mainCamera = environmentManager.GetGarageEnvironment<CustomizationEnvironment>().mainCamera;
 						// Both screen points are projected onto the side's plane, and their
 						// difference in plane coordinates is added to X and Y.
-						Vector2 vector = projectionPlane.IntersectRay(mainCamera.ScreenPointToRay(new Vector3(startPosition.x, startPosition.y, 0f)));
-						Vector2 vector2 = projectionPlane.IntersectRay(mainCamera.ScreenPointToRay(new Vector3(endPosition.x, endPosition.y, 0f)));
-						Vector2 vector3 = vector2 - vector;
-						CurrentDecal.DecalLayer.X += MathfUtils.ToServerValue(vector3.x);
-						CurrentDecal.DecalLayer.Y += MathfUtils.ToServerValue(vector3.y);
+						Vector2 startOnPlane = projectionPlane.IntersectRay(mainCamera.ScreenPointToRay(new Vector3(startPosition.x, startPosition.y, 0f)));
+						Vector2 endOnPlane = projectionPlane.IntersectRay(mainCamera.ScreenPointToRay(new Vector3(endPosition.x, endPosition.y, 0f)));
+						Vector2 delta = endOnPlane - startOnPlane;
+						CurrentDecal.DecalLayer.X += MathfUtils.ToServerValue(delta.x);
+						CurrentDecal.DecalLayer.Y += MathfUtils.ToServerValue(delta.y);
 						propertyDecalChangedInEditing.SetValue(value: true);
-						flag = true;
+						changed = true;
 					}
 				}
-				if (flag)
+				if (changed)
 				{
 					if (CurrentDecal.DecalLayerMirrored != null)
 					{
@@ -364,16 +363,15 @@ public class CurrentDecalEditor : NguiBaseBinding
 
 	public void Flip()
 	{
-		bool flag = true;
 		if (CurrentDecal == null)
 		{
 			return;
 		}
 		// XOR with true toggles the flip.
-		CurrentDecal.DecalLayer.Flipped ^= flag;
+		CurrentDecal.DecalLayer.Flipped ^= true;
 		if (CurrentDecal.DecalLayerMirrored != null)
 		{
-			CurrentDecal.DecalLayerMirrored.Flipped ^= flag;
+			CurrentDecal.DecalLayerMirrored.Flipped ^= true;
 			customizationManager.ApplyAllDecals();
 		}
 		else

@@ -55,11 +55,11 @@ public class WrapImage : BaseMeshEffect
 				};
 				continue;
 			}
-			int num = text.text.IndexOf(key.key);
-			bounds[key] = CalcKeyBounds(list, key.key, num);
+			int keyStart = text.text.IndexOf(key.key);
+			bounds[key] = CalcKeyBounds(list, key.key, keyStart);
 			// Each character is taken as six vertices (two triangles), so character n starts at
 			// vertex n*6. Only the first occurrence of a key is replaced.
-			for (int i = num * 6; i < (num + key.key.Length) * 6 && i < list.Count; i++)
+			for (int i = keyStart * 6; i < (keyStart + key.key.Length) * 6 && i < list.Count; i++)
 			{
 				UIVertex item = list[i];
 				if (verts.Contains(item))
@@ -119,8 +119,8 @@ public class WrapImage : BaseMeshEffect
 			// centre-anchored coordinates. Example: pivot (0,1) on 200×50 gives (-100, 25).
 			float x = (base.graphic.rectTransform.pivot.x - 0.5f) * base.graphic.rectTransform.rect.width;
 			float y = (base.graphic.rectTransform.pivot.y - 0.5f) * base.graphic.rectTransform.rect.height;
-			Vector3 vector = new Vector3(x, y, 0f);
-			target.rectTransform.anchoredPosition = b.center + vector;
+			Vector3 pivotOffset = new Vector3(x, y, 0f);
+			target.rectTransform.anchoredPosition = b.center + pivotOffset;
 			target.rectTransform.SetParent(base.graphic.transform);
 			target.rectTransform.pivot = Vector2.one / 2f;
 			target.rectTransform.anchorMin = Vector2.one / 2f;
@@ -129,9 +129,9 @@ public class WrapImage : BaseMeshEffect
 			Vector2 size = target.rectTransform.rect.size;
 			// The image keeps its native aspect ratio at the key's height. Example: a 64×32 sprite
 			// over a key 20 high becomes 40×20.
-			float num = size.x / size.y;
-			float y2 = b.size.y;
-			Vector2 sizeDelta = new Vector2(y2 * num, y2);
+			float aspect = size.x / size.y;
+			float height = b.size.y;
+			Vector2 sizeDelta = new Vector2(height * aspect, height);
 			target.rectTransform.sizeDelta = sizeDelta * bound.Key.additionalScale;
 			Color color = target.color;
 			color.a = bound.Value.alpha;

@@ -110,7 +110,7 @@ public partial class DeprecatedUIView : MonoBehaviour, ScreenEvents
 		// Without an animator the view is shown at once in the same call.
 		if (this.ViewAnimatior != null)
 		{
-			this.ViewAnimatior.Show(new Action(this.CallOnShown));
+			this.ViewAnimatior.Show(this.CallOnShown);
 		}
 		else
 		{
@@ -151,7 +151,7 @@ public partial class DeprecatedUIView : MonoBehaviour, ScreenEvents
 			{
 				this.onHiddenCallback += onHidden;
 			}
-			this.Hide(new Action(this.CallOnClosed));
+			this.Hide(this.CallOnClosed);
 			return;
 		}
 		if (DeprecatedUIView.OnGamepadViewHiding != null)
@@ -221,13 +221,11 @@ public partial class DeprecatedUIView : MonoBehaviour, ScreenEvents
 
 	public void UpdateBindings()
 	{
-		NguiBinding[] recoursivelyAllObjectsByType = base.gameObject.GetRecoursivelyAllObjectsByType<NguiBinding>(false, false);
-		if (recoursivelyAllObjectsByType != null)
+		NguiBinding[] bindings = base.gameObject.GetRecoursivelyAllObjectsByType<NguiBinding>(false, false);
+		if (bindings != null)
 		{
-			NguiBinding[] array = recoursivelyAllObjectsByType;
-			for (int i = 0; i < array.Length; i++)
+			foreach (NguiBinding nguiBinding in bindings)
 			{
-				NguiBinding nguiBinding = array[i];
 				// Only enabled bindings on active objects are refreshed.
 				if (nguiBinding != null && nguiBinding.enabled && nguiBinding.gameObject.activeSelf && nguiBinding.gameObject.activeInHierarchy)
 				{
@@ -239,13 +237,11 @@ public partial class DeprecatedUIView : MonoBehaviour, ScreenEvents
 
 	public void UnbindAll()
 	{
-		NguiBindingExtended[] recoursivelyAllObjectsByType = base.gameObject.GetRecoursivelyAllObjectsByType<NguiBindingExtended>(false, false);
-		if (recoursivelyAllObjectsByType != null)
+		NguiBindingExtended[] bindings = base.gameObject.GetRecoursivelyAllObjectsByType<NguiBindingExtended>(false, false);
+		if (bindings != null)
 		{
-			NguiBindingExtended[] array = recoursivelyAllObjectsByType;
-			for (int i = 0; i < array.Length; i++)
+			foreach (NguiBindingExtended nguiBindingExtended in bindings)
 			{
-				NguiBindingExtended nguiBindingExtended = array[i];
 				if (nguiBindingExtended != null)
 				{
 					nguiBindingExtended.ForceUnbind();

@@ -40,9 +40,9 @@ public partial class UIViewAnimatorNorriRio : UIViewAnimatorAbstract
 
 	private void PlayAnimations(bool forward)
 	{
-		foreach (NorriRio.N2OAnimationAbstract n2OAnimationAbstract in this.Animations)
+		foreach (NorriRio.N2OAnimationAbstract animation in this.Animations)
 		{
-			n2OAnimationAbstract.Play(forward, new Action(this.OnAnimationFinished));
+			animation.Play(forward, this.OnAnimationFinished);
 		}
 	}
 

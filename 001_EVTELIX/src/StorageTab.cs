@@ -258,7 +258,7 @@ public class StorageTab : BaseTab
         // A zero car id means no car filter was chosen, so the current car's stock model is used.
         // A non-zero id, such as one set from the mechanic flow, is kept.
         filterCarId = filterCarId == 0 ? stockCar.Id : filterCarId;
-        invItems = MarketManager.GetStorageItems(new Action<NDataMarketItem>(OnStorageItemClicked));
+        invItems = MarketManager.GetStorageItems(OnStorageItemClicked);
 
         // The section buttons follow the unfiltered items, so a section stays reachable even when
         // the active filter hides all of its items.
@@ -301,11 +301,11 @@ public class StorageTab : BaseTab
             // empty slots. When the result is zero or less, no empty slots are added.
             for (int i = Settings.Profile.InventorySlotsAvailable - onSaleCnt, cnt = 0; cnt < i; ++cnt)
             {
-                emptyItem = new NDataMarketItem(null, ItemSlotType.EmptySlot, null, stockCar, false, inventorySlotPrice.PremiumAmount, new Action<NDataMarketItem>(OnStorageItemClicked));
+                emptyItem = new NDataMarketItem(null, ItemSlotType.EmptySlot, null, stockCar, false, inventorySlotPrice.PremiumAmount, OnStorageItemClicked);
                 Context.MarketItemList.Add(emptyItem);
             }
             // One locked slot is always appended last. Clicking it offers to buy another slot.
-            emptyItem = new NDataMarketItem(null, ItemSlotType.LockedSlot, null, stockCar, false, inventorySlotPrice.PremiumAmount, new Action<NDataMarketItem>(OnStorageItemClicked));
+            emptyItem = new NDataMarketItem(null, ItemSlotType.LockedSlot, null, stockCar, false, inventorySlotPrice.PremiumAmount, OnStorageItemClicked);
             Context.MarketItemList.Add(emptyItem);
         }
 
@@ -398,7 +398,7 @@ public class StorageTab : BaseTab
     private void ExecuteMarketItemRecall(Action<Exception> onFailure)
     {
         Client.MarketRecall(selectedItem.InventoryItem.Id, marketRecallPrice,
-            new Action(OnMarketItemRecallSuccess),
+            OnMarketItemRecallSuccess,
             (exception) =>
             {
                 // Only a ClientServerException, or a subclass of it, takes this branch.

@@ -57,7 +57,7 @@ public class CarPreview : MonoBehaviour
   private bool inited;
   private bool engineStarted;
 
-  public bool ScreenshotInProgress => (Object) this.screenshotRoot != (Object) null;
+  public bool ScreenshotInProgress => this.screenshotRoot != null;
 
   /// <summary>
   /// ClearState runs before InitVariables, so the previous car's physics and sounds are stopped
@@ -84,9 +84,9 @@ public class CarPreview : MonoBehaviour
   /// </summary>
   private void InitVariables()
   {
-    if ((Object) this.musicController == (Object) null)
+    if (this.musicController == null)
       this.musicController = Object.FindObjectOfType<MusicController>();
-    if ((Object) this.garageEnvironment == (Object) null)
+    if (this.garageEnvironment == null)
       this.garageEnvironment = this.environmentManager.GetAbstractGarageEnvironment();
     this.car = this.garageEnvironment.CurrentCar;
     this.playerCar = this.garageEnvironment.CurrentPlayerCar;
@@ -102,21 +102,21 @@ public class CarPreview : MonoBehaviour
     // customization scene hides it again.
     this.buttonStart.gameObject.SetActive(!flag && !SceneExtensions.CurrentSceneIs(SceneName.Customization));
     this.garageEnvironment.EnableFreeCamera(true);
-    if ((Object) this.tuningAtelierGO == (Object) null)
+    if (this.tuningAtelierGO == null)
       return;
     // With no player car, the stock car must be set.
     TuningAtelier? nullable = this.playerCar == null ? this.stockCar.TuningAtelier : this.playerCar.StockCar.TuningAtelier;
     this.tuningAtelierGO.SetActive(nullable.HasValue);
     if (!nullable.HasValue)
       return;
-    if ((Object) this.tuningAtelierMsg != (Object) null)
+    if (this.tuningAtelierMsg != null)
       this.tuningAtelierMsg.text = ("labelDesignedBy" + (object) nullable.Value).Localize();
     this.tuningAtelierLogo.texture = (Texture) this.carAssetManager.GetTuningAtelierLogo(nullable.Value);
   }
 
   private void OnEnable()
   {
-    if (!((Object) this.garageEnvironment != (Object) null))
+    if (this.garageEnvironment == null)
       return;
     this.garageEnvironment.EnableFreeCamera(true);
   }
@@ -133,9 +133,9 @@ public class CarPreview : MonoBehaviour
   private void ClearState()
   {
     this.StopSound();
-    if ((Object) this.car != (Object) null)
+    if (this.car != null)
       this.car.EnablePhysics(false);
-    if ((Object) this.garageEnvironment != (Object) null)
+    if (this.garageEnvironment != null)
       this.garageEnvironment.EnableFreeCamera(false);
     this.startPause = 0.0f;
     this.startPlayed = false;
@@ -143,7 +143,7 @@ public class CarPreview : MonoBehaviour
     this.facebookBtn.enabled = true;
     this.buttonAccel.enabled = false;
     this.buttonStart.gameObject.SetActive(true);
-    if ((Object) this.soundTestPlanimator != (Object) null)
+    if (this.soundTestPlanimator != null)
       this.soundTestPlanimator.Sample("StartEngineAnimation", 0.0f);
     this.engineStarted = false;
   }
@@ -166,7 +166,7 @@ public class CarPreview : MonoBehaviour
 
   private void Update()
   {
-    if (!this.inited || (Object) this.car == (Object) null || !this.startPlayed)
+    if (!this.inited || this.car == null || !this.startPlayed)
       return;
     // Writes Accelerate only when it changes.
     if ((double) Math.Abs(this.car.Accelerate - (float) this.accel) > (double) Mathf.Epsilon)
@@ -195,7 +195,7 @@ public class CarPreview : MonoBehaviour
 
   private void StopSound()
   {
-    if ((Object) this.car == (Object) null)
+    if (this.car == null)
       return;
     this.car.StopEngine();
     this.car.CarVfx.StopEffects();
@@ -234,7 +234,7 @@ public class CarPreview : MonoBehaviour
     // Sharing stays disabled from the start press until OnEngineStarted re-enables it.
     this.facebookBtn.enabled = false;
     // startPlayed blocks a second start while the engine runs.
-    if ((Object) this.car == (Object) null || this.startPlayed)
+    if (this.car == null || this.startPlayed)
       return;
     this.analytics.LogGameClicksInfo("StartEngine");
     if (!Options.IsSoundEnabled)

@@ -103,8 +103,7 @@ namespace EVTELIX.BinarySerialized
 
 		public List<int> GetThriftData()
 		{
-			var result = oldItems.ToList();
-			return result;
+			return oldItems.ToList();
 		}
 					
 		public void Update(Profile profile)

@@ -8,8 +8,7 @@ namespace EVTELIX.Extensions {
 			if (!string.IsNullOrEmpty(str) && (str.EndsWith(remove, StringComparison.Ordinal))) {
 				// EndsWith makes LastIndexOf land on the trailing match, so only the suffix is
 				// removed. For example, "abcab" with "ab" gives "abc".
-				string result = str.Substring(0, str.LastIndexOf(remove, StringComparison.Ordinal));
-				return result;
+				return str.Substring(0, str.LastIndexOf(remove, StringComparison.Ordinal));
 			}
 
 			return str;

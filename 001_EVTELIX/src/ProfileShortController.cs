@@ -221,8 +221,7 @@ public class ProfileShortController : NguiScreenController
     }
 
     Price GetCurrentHidePrice() {
-        Price currentPrice = settings.GetPrice(settings.Profile.IsHidden ? network_commonConstants.UNHIDE_PROFILE_PRICE_ID : network_commonConstants.HIDE_PROFILE_PRICE_ID);
-        return currentPrice;
+        return settings.GetPrice(settings.Profile.IsHidden ? network_commonConstants.UNHIDE_PROFILE_PRICE_ID : network_commonConstants.HIDE_PROFILE_PRICE_ID);
     }
 
     /// <summary>

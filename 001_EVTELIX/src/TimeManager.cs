@@ -22,8 +22,7 @@ public class NtpTime {
 
 	public DateTime Now {
 		get {
-			var diff = networkTime.AddTicks(DateTime.UtcNow.Ticks).AddTicks(-referenceTicks);
-			return diff;
+			return networkTime.AddTicks(DateTime.UtcNow.Ticks).AddTicks(-referenceTicks);
 		}
 	}
 }

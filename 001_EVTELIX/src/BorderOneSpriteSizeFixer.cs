@@ -70,9 +70,9 @@ public class BorderOneSpriteSizeFixer : MonoBehaviour
 		}
 		// On a 960-wide screen, 1920/960 gives 2 NGUI px per screen px. With borderSize 1 that
 		// adds 4 to width and height, 2 per side.
-		int num = GetOneRealPxInNguiPx() * borderSize * 2;
-		int width = ParentWidget.width + num;
-		int height = ParentWidget.height + num;
+		int extra = GetOneRealPxInNguiPx() * borderSize * 2;
+		int width = ParentWidget.width + extra;
+		int height = ParentWidget.height + extra;
 		Widget.SetDimensions(width, height);
 	}
 

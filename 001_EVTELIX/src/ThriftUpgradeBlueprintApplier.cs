@@ -216,25 +216,25 @@ public class ThriftUpgradeBlueprintApplier : MonoBehaviour
 		List<EVTELIX.Upgrade.Parameter> affections = EVTELIX.Upgrade.GetAffections(settings.Profile.PlayerCars.CurrentCar, category, unit, schema, out rank);
 		// Walks the longer of the two lists; slots past the affections are hidden, affections past
 		// the slots are dropped.
-		int num = Mathf.Max(affections.Count, parameters.Length);
-		NguiLayouts.NguiLayout nguiLayout = null;
-		NguiLayouts.NguiLayout nguiLayout2 = null;
-		for (int i = 0; i < num; i++)
+		int rowCount = Mathf.Max(affections.Count, parameters.Length);
+		NguiLayouts.NguiLayout absoluteLayout = null;
+		NguiLayouts.NguiLayout relativeLayout = null;
+		for (int i = 0; i < rowCount; i++)
 		{
 			UpgradeParameterConfig upgradeParameterConfig = (i < 0 || i >= parameters.Length) ? null : parameters[i];
 			if (upgradeParameterConfig == null)
 			{
 				continue;
 			}
-			if (nguiLayout == null && upgradeParameterConfig.NameAbsoluteLabel != null)
+			if (absoluteLayout == null && upgradeParameterConfig.NameAbsoluteLabel != null)
 			{
 				// The layout sits two levels above each name label; the first one found is reused
 				// for all rows.
-				nguiLayout = upgradeParameterConfig.NameAbsoluteLabel.transform.parent.parent.GetComponent<NguiLayouts.NguiLayout>();
+				absoluteLayout = upgradeParameterConfig.NameAbsoluteLabel.transform.parent.parent.GetComponent<NguiLayouts.NguiLayout>();
 			}
-			if (nguiLayout2 == null && upgradeParameterConfig.NameRelativeLabel != null)
+			if (relativeLayout == null && upgradeParameterConfig.NameRelativeLabel != null)
 			{
-				nguiLayout2 = upgradeParameterConfig.NameRelativeLabel.transform.parent.parent.GetComponent<NguiLayouts.NguiLayout>();
+				relativeLayout = upgradeParameterConfig.NameRelativeLabel.transform.parent.parent.GetComponent<NguiLayouts.NguiLayout>();
 			}
 			if (i >= affections.Count)
 			{
@@ -296,26 +296,26 @@ public class ThriftUpgradeBlueprintApplier : MonoBehaviour
 		// change.
 		if (absoluteValues)
 		{
-			if (nguiLayout2 != null)
+			if (relativeLayout != null)
 			{
-				UIRectVisibilityHelper.SetVisibility(nguiLayout2.GetComponent<UIRect>(), false);
+				UIRectVisibilityHelper.SetVisibility(relativeLayout.GetComponent<UIRect>(), false);
 			}
-			if (nguiLayout != null)
+			if (absoluteLayout != null)
 			{
-				UIRectVisibilityHelper.SetVisibility(nguiLayout.GetComponent<UIRect>(), true);
-				nguiLayout.ForceExecute();
+				UIRectVisibilityHelper.SetVisibility(absoluteLayout.GetComponent<UIRect>(), true);
+				absoluteLayout.ForceExecute();
 			}
 		}
 		else
 		{
-			if (nguiLayout != null)
+			if (absoluteLayout != null)
 			{
-				UIRectVisibilityHelper.SetVisibility(nguiLayout.GetComponent<UIRect>(), false);
+				UIRectVisibilityHelper.SetVisibility(absoluteLayout.GetComponent<UIRect>(), false);
 			}
-			if (nguiLayout2 != null)
+			if (relativeLayout != null)
 			{
-				UIRectVisibilityHelper.SetVisibility(nguiLayout2.GetComponent<UIRect>(), true);
-				nguiLayout2.ForceExecute();
+				UIRectVisibilityHelper.SetVisibility(relativeLayout.GetComponent<UIRect>(), true);
+				relativeLayout.ForceExecute();
 			}
 		}
 	}

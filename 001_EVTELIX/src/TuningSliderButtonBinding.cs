@@ -98,10 +98,10 @@ public class TuningSliderButtonBinding : NguiBindingExtended
 		// During a press, model changes don't move the handle, so it doesn't fight the finger.
 		if (!ignoreChanges)
 		{
-			float num = valueContextVariable.ValuePercent01;
+			float percent01 = valueContextVariable.ValuePercent01;
 			if (WidgetRect.HasValue)
 			{
-				float x = MathfUtils.FromRelative(num, WidgetRect.Value.xMin, WidgetRect.Value.xMax);
+				float x = MathfUtils.FromRelative(percent01, WidgetRect.Value.xMin, WidgetRect.Value.xMax);
 				base.transform.SetLocalXPos(x);
 			}
 		}

@@ -45,8 +45,8 @@ public class UIViewAnimatorLoading : UIViewAnimatorAbstract
 			this.ClearTweenersOnFinished();
 			// Final fade lasts 1 s, or 3 s in the tutorial scene, so hide takes 0.5 + 0.33 + that
 			// time.
-			float num = (!RaceTutorial.IsTutorialScene()) ? 1f : 3f;
-			TweenAlpha.Begin(base.gameObject, num, 0f, null).SetOnFinished(delegate()
+			float fadeDuration = (!RaceTutorial.IsTutorialScene()) ? 1f : 3f;
+			TweenAlpha.Begin(base.gameObject, fadeDuration, 0f, null).SetOnFinished(delegate()
 			{
 				callback();
 			});

@@ -58,8 +58,8 @@ public class VMCarIntroPopup : DeprecatedViewModelAbstract
         {
             // Half the children of CarModel-Labels serve as name slots, named Label-Car1,
             // Label-Car2 and so on. For example, 6 children and 4 names fill 3 labels.
-            int num = Mathf.Min(carNames.Value_string_list.Count, modelLabels.transform.childCount / 2);
-            for (int i = 0; i < num; i++)
+            int labelCount = Mathf.Min(carNames.Value_string_list.Count, modelLabels.transform.childCount / 2);
+            for (int i = 0; i < labelCount; i++)
             {
                 UILabel labelCar = modelLabels.transform.FindChild("Label-Car" + (i + 1)).gameObject.GetComponent<UILabel>();
                 labelCar.text = carNames.Value_string_list[i];

@@ -248,8 +248,7 @@ public class WheelSpinGenerator : MonoBehaviour
                 var c0 = Color.Lerp(_texels[offset], _texels[offset + 1], rx);
                 var c1 = Color.Lerp(_texels[offset2], _texels[offset2 + 1], rx);
 
-                var c = Color.Lerp(c0, c1, ry);
-                return c;
+                return Color.Lerp(c0, c1, ry);
             }
             else
                 return _emptyColor;

@@ -25,7 +25,7 @@ for it in range(60):
     other = []
     for path, code in errs:
         rel = os.path.relpath(path.strip(), root).replace('\\', '/')
-        if rel.startswith('001_EVTELIX/') or rel.startswith('002_part/'):
+        if rel.startswith('src/'):
             bad.add(rel)
         else:
             other.append((rel, code))

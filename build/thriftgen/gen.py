@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Writes the game's missing Thrift structs, enums and constants in the style of the old C# generator.
 
-usage: gen.py SPEC OUTDIR      (OUTDIR = 001_EVTELIX/src/EVTELIX; files go to {Network,Client}/Thrift/Model)
+usage: gen.py SPEC OUTDIR      (OUTDIR = src/EVTELIX; files go to {Network,Client}/Thrift/Model)
 SPEC, one item a line:
   namespace EVTELIX.Network.Thrift.Model       applies to the items after it
   /// <summary>...</summary>                    doc line for the next item

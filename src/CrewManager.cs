@@ -37,8 +37,6 @@ public partial class CrewManager {
 	/// </summary>
 	private float crewMarksUpdateTimer = CREW_MARKS_UPDATE_PERIOD;
 
-	private bool resetTimespan;
-
 	private int resumeCount;
 
 	/// <summary>
@@ -54,11 +52,7 @@ public partial class CrewManager {
 		// The countdown coroutine only subtracts one second per tick, so time spent suspended is
 		// missed; this counter makes each running countdown recompute from server time.
 		appEventDispatcher.OnResume += () => {
-			resetTimespan = true;
 			resumeCount++;
-		};
-		appEventDispatcher.OnSuspend += () => {
-			resetTimespan = false;
 		};
 		appEventDispatcher.OnUpdate += OnUpdate;
 	}

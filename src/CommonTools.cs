@@ -5,7 +5,8 @@ using UnityEngine;
 public static class CommonTools {
   
   public static string GetDeviceId() {
-    // Every device without a Wi-Fi manager hashes this same fallback, so they all share one id.
+    // Every device without a Wi-Fi manager or MAC address hashes this same fallback, so they all
+    // share one id.
     var res = "NOADDR";
     var activityClass = new AndroidJavaClass("com.cyrevex.nno.N2OMainActivity");
     using (var activity = activityClass.GetStatic<AndroidJavaObject>("currentActivity")) {

@@ -136,8 +136,7 @@ namespace EVTELIX.Client.Thrift.Model
     public override int GetHashCode() {
       int hashcode = 0;
       unchecked {
-        // A field flagged as set must hold a non-null value here, since its GetHashCode is called
-        // directly.
+        // A field flagged as set but null adds 0, as an unset one does.
         hashcode = (hashcode * 397) ^ ((!__isset.seriePrizeAwardResult || SeriePrizeAwardResult == null) ? 0 : SeriePrizeAwardResult.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.lastFinishedCarSerieName || LastFinishedCarSerieName == null) ? 0 : LastFinishedCarSerieName.GetHashCode());
       }

@@ -10,7 +10,7 @@ public class IntroController : MonoBehaviour
 	Action onVideoEnd;
 
 	/// <summary>
-	/// Handlers are added on every call, so calling twice runs each handler more than once.
+	/// Handlers are added on every call; onVideoEnd still fires only once.
 	/// </summary>
 	public void ShowIntro(Action onVideoEnd)
 	{

@@ -430,7 +430,8 @@ public class MapMainScreenController : ScreenController, IControlMessageReceiver
 	/// <summary>
 	/// Polls only while the selected event is a clan tournament that is not yet raceable. If it has
 	/// no activation time, the current time is used. Once that time has passed on the server clock,
-	/// the component is disabled so the reload is started only once.
+	/// the component is disabled so the reload is started only once; a failed reload enables it
+	/// again.
 	/// </summary>
 	private void FixedUpdate() {
 		if (settings == null || settings.Profile == null) {

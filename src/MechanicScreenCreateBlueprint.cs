@@ -424,7 +424,8 @@ public class MechanicScreenCreateBlueprint : MonoBehaviour {
     public void ShowResultState() {
         controlPanel.Buttons_HideAll();
 
-        // The lock is released in DelayNewBpShow once the blueprint is shown.
+        // The lock is released in DelayNewBpShow once the blueprint is shown, or when the request
+        // fails.
         var inputLock = uiManager.LockInput();
 
         // flip out statusbar

@@ -232,7 +232,7 @@ public class MechanicScreenManageBlueprints : MonoBehaviour
         statusBar.Refresh(LocalizationExtensions.Localize("btnLabelMechanic"), LocalizationExtensions.Localize("labelCrewMechanicStatusBarWorkCompleted"));
 
         // Input stays locked from here until the server reply and the compare or normal animation
-        // finish; the success handlers release it.
+        // finish, or until the request fails; the success and failure handlers release it.
         animator.Play("Result", () =>
         {
             pages.Pages[0].gameObject.SetActive(false);

@@ -434,9 +434,9 @@ public class NDataGameEvent : Context
                     }
                 }
 
-                // For career events every opponent shows the final-race consumables and the final
-                // win funds; this runs whenever the state is STARTED or ASSIGNED, even when the
-                // award list was not valid.
+                // For career events every opponent shows the final-race consumables and, with a
+                // prepare response, the final win funds; this runs whenever the state is STARTED or
+                // ASSIGNED, even when the award list was not valid.
                 if (gameEvent.Type == EventType.CAREER)
                 {
                     var prizes = gameEvent.GetConsumablesPrize(gameEvent.RaceCount - 1);

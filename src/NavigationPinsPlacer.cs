@@ -22,8 +22,8 @@ public class NavigationPinsPlacer : MonoBehaviour
     private List<NavigationPin> pins = new List<NavigationPin>();
     private List<NavigationPin> backUp = new List<NavigationPin>();
     /// <summary>
-    /// Group lists are created once in Awake and reused by index, so grouping each pass allocates
-    /// no new lists.
+    /// Group lists are created in Awake and reused by index, and added only when more groups are
+    /// needed, so grouping seldom allocates new lists.
     /// </summary>
     private List<List<NavigationPin>> groups = new List<List<NavigationPin>>();
     private Transform cachedTransform;

@@ -86,8 +86,8 @@ public class RumbleRewards : MonoBehaviour
     {
         for (int i = 0; i < prizesTransforms.Count; ++i)
         {
-            // Slots past the last place are hidden only when requested and a matching slot object
-            // exists. Otherwise they stay as in the prefab.
+            // Slots with a place are shown. Those past the last place are hidden only when
+            // requested and a matching slot object exists; otherwise they keep their state.
             if (i < placePrizes.Count)
             {
                 if (prizesSlotsGO != null && i < prizesSlotsGO.Count)

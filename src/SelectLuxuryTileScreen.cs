@@ -64,7 +64,7 @@ public class SelectLuxuryTileScreen : PlanimatedScreen
 
         // Products are queried when none were passed in or the subscription manager holds no
         // cached list; the query is asynchronous, so tiles may appear only after the snap list has
-        // been set up below.
+        // been set up below, and OnQueryProductsSuccess aligns them then.
         if (products == null || subscriptionManager.Products == null)
         {
             QueryProducts();

@@ -57,8 +57,8 @@ public class SpecialSymbolBinding : NguiBinding
 
 	protected override void OnChange()
 	{
-		// The search runs on processedText, so the sprite is placed from the text the label
-		// currently shows.
+		// The bound value is written to the label first, so the search in processedText sees the
+		// new text.
 		label.text = text.GetValue( );
 		var symbolPos = label.processedText.IndexOf(symbol);
 

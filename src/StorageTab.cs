@@ -654,8 +654,8 @@ public class StorageTab : BaseTab
     private void CheckFirstItem()
     {
         // The first used slot gets selected automatically. When there is none, the section filter
-        // is cleared. The list is then reloaded if the section still has items, and otherwise the
-        // previous section is restored.
+        // is cleared. The list is then reloaded if a filter was set and the section still has
+        // items; an empty section restores the previous one.
         var item = Context.MarketItemList.Items.FirstOrDefault(marketItem => marketItem.SlotType == ItemSlotType.UsedSlot);
         if(item != null)
         {

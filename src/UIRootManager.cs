@@ -580,8 +580,8 @@ public partial class UIRootManager
 #region Layer initiation
 	private static bool _initing = false;
 	/// <summary>
-	/// The _initing guard stops recursion when a missing layer falls back to Main. A nested request
-	/// made while a layer is being set up returns without caching anything.
+	/// A missing layer falls back to Main's transform, looked up directly. A nested request made
+	/// while a layer is being set up returns without caching anything.
 	/// </summary>
 	private static void InitLayer (RootLayer layer)
 	{

@@ -9,9 +9,9 @@ using Car = EVTELIX.Cars.Car;
 
 /// <summary>
 /// Test that builds every listed car and trim twice, once for the drag race and once for the
-/// garage, and compares one coordinate of each build with a stored reference. A mismatch only logs
-/// a warning and sets assert. The run then carries on, so one bad car never hides failures in the
-/// cars after it.
+/// garage, and compares one coordinate of each build with a stored reference. A mismatch logs a
+/// warning and sets assert, which fails the test after the last car. The run carries on, so one
+/// bad car never hides failures in the cars after it.
 /// </summary>
 public class UITestCarPhysics : UITest {
     private CarFactory factory;

@@ -258,8 +258,8 @@ public class UITestRTMLeague : UITest
         yield return WaitScreenAppeared<RTMBetBriefingScreen>();
         yield return WaitFor(new ObjectAppeared("Briefing/Image-RTM/DistanceAndTimer/Image-Distance_" + distance));
 
-        // GameObject.Find returns only active objects, so this lookup depends on the briefing
-        // image already being active when the line runs.
+        // GameObject.Find returns only active objects, so the image is looked up once it has
+        // appeared.
         GameObject distanceGO = GameObject.Find("Briefing/Image-RTM/DistanceAndTimer/Image-Distance_" + distance);
         yield return WaitFor(new ObjectAppeared(distanceGO));
         yield return WaitFor(() => distanceGO.GetComponent<UnityEngine.UI.Image>().sprite.name == "distance_" + distance);

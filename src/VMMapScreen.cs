@@ -678,7 +678,7 @@ public class VMMapScreen : VMHistoryAware
                 if (delta <= TimeSpan.Zero)
                 {
                     // Disabling the component stops both FixedUpdate and Update on it, so the
-                    // reload below is triggered only once when the countdown ends.
+                    // reload below is triggered only once when the countdown ends, unless it fails.
                     enabled = false;
                     
                     uiManager.OpenLoadingCars();

@@ -36,6 +36,10 @@ public class NDataResults : Context, ICleanable
 	public event Action OnOpponentCarLike;
 	public event Action OnOpponentProfile;
 
+	// The current car's rating as it was before the profile took the update that OnProfileUpdate
+	// then hears; null when no BeforeProfileUpdate came for that update.
+	private LeagueLevelRating ratingBeforeUpdate;
+
 	// ctors
 
 	public NDataResults()
@@ -43,8 +47,9 @@ public class NDataResults : Context, ICleanable
 		// Injection must run before anything touches the injected fields. The next line subscribes
 		// through applicationEventDispatcher, which is null until this call fills it.
 		DependencyInjector.InjectObject(this);
-		// This subscription keeps the instance reachable from the dispatcher. It must be paired
+		// These subscriptions keep the instance reachable from the dispatcher. They must be paired
 		// with Cleanup, or profile updates keep arriving here after the results screen is gone.
+		applicationEventDispatcher.BeforeProfileUpdate += this.OnBeforeProfileUpdate;
 		applicationEventDispatcher.OnProfileUpdate += this.OnProfileUpdate;
 	}	
 
@@ -52,12 +57,20 @@ public class NDataResults : Context, ICleanable
 
 	public void Cleanup()
 	{
-		// This removes the handler added in the constructor. Removing a handler that is not
+		// This removes the handlers added in the constructor. Removing a handler that is not
 		// attached does nothing, so a second call is harmless.
+		applicationEventDispatcher.BeforeProfileUpdate -= this.OnBeforeProfileUpdate;
 		applicationEventDispatcher.OnProfileUpdate -= this.OnProfileUpdate;
 	}
 
 	// Private methods
+
+	private void OnBeforeProfileUpdate(EVTELIX.Profile profile, EVTELIX.Network.Thrift.Model.Profile update)
+	{
+		// The profile has not taken the update yet, so this is the rating before it.
+		EVTELIX.PlayerCars.PlayerCar currentCar = profile.PlayerCars.CurrentCar;
+		ratingBeforeUpdate = currentCar != null ? profile.GetRating(currentCar) : null;
+	}
 
 	private void OnProfileUpdate(EVTELIX.Profile profile, EVTELIX.Network.Thrift.Model.Profile update)
 	{
@@ -74,7 +87,9 @@ public class NDataResults : Context, ICleanable
 			// they were.
 			if (currentCar != null)
 			{
-				LeagueLevelRating previousRating = profile.GetRating(currentCar);
+				// The profile has taken the update by now; without a rating from before it, both are
+				// the same and nothing counts as a promotion.
+				LeagueLevelRating previousRating = ratingBeforeUpdate ?? profile.GetRating(currentCar);
 				LeagueLevelRating newRating = profile.GetRating(currentCar);
 
 				if (previousRating.Rating != newRating.Rating && !previousRating.Equals(newRating) && !previousRating.PlayerLeague.Equals(newRating.PlayerLeague))
@@ -106,6 +121,7 @@ public class NDataResults : Context, ICleanable
 				}
 			}
 		}
+		ratingBeforeUpdate = null;
 	}
 	
 	// Event Dispatchers

@@ -6,8 +6,8 @@ using UnityEngine;
 
 /// <summary>
 /// Feeds a list layout from an NData collection. While AlphaControlRect's final alpha is below
-/// 0.99, it reports zero items, refuses element setup and selection, and skips bind and unbind.
-/// Update rebinds once the alpha recovers.
+/// 0.99, it reports zero items, refuses element setup and selection, skips bind, and unbind only
+/// takes its handlers off the collection. Update rebinds once the alpha recovers.
 /// </summary>
 [RequireComponent(typeof(NguiLayoutListAbstract))]
 public class CollectionToListLayoutBinding : NguiBindingExtended, INguiLayoutListDataProvider {
@@ -177,10 +177,6 @@ public class CollectionToListLayoutBinding : NguiBindingExtended, INguiLayoutLis
 	}
 
 	protected override void Unbind() {
-		if (LockedByAlphaControlRect) {
-			return;
-		}
-
 		if (Collection != null) {
 			Collection.OnItemInsert -= OnCollectionItemInsert;
 			Collection.OnCollectionRefresh -= OnCollectionRefresh;
@@ -189,6 +185,11 @@ public class CollectionToListLayoutBinding : NguiBindingExtended, INguiLayoutLis
 			Collection.OnItemsReorder -= OnCollectionItemsReorder;
 			Collection.OnSelectionChange -= OnCollectionSelectionChange;
 		}
+
+		if (LockedByAlphaControlRect) {
+			return;
+		}
+
 		Collection = null;
 
 		// Ready stays true after unbinding unless DisableOnUnbind is set.

@@ -27,4 +27,35 @@ public class EZDataBindingTests
 
         Object.DestroyImmediate(screen);
     }
+
+    class CarsContext : EZData.Context
+    {
+        public readonly EZData.Collection<EZData.Context> CarsProperty = new EZData.Collection<EZData.Context>(false);
+    }
+
+    [Test]
+    public void ListOfAWindowDestroyedWhileFadedOutLetsGoOfItsCollection()
+    {
+        var screen = new GameObject("Garage");
+        var root = screen.AddComponent<NguiDataContext>();
+        var window = screen.AddComponent<UIWidget>();
+        var listObject = new GameObject("CarsList");
+        listObject.transform.parent = screen.transform;
+        listObject.AddComponent<NguiLayouts.Lists.NguiLayoutListDraggable>();
+        var binding = listObject.AddComponent<CollectionToListLayoutBinding>();
+        binding.Path = "Cars";
+        typeof(CollectionToListLayoutBinding).GetField("AlphaControlRect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(binding, window);
+        Engine.Frame(0.02f);
+        var context = new CarsContext();
+        root.SetContext(context);
+        Engine.Frame(0.02f);
+
+        // The window fades out and is closed; the cars list it showed goes on changing.
+        window.alpha = 0f;
+        Engine.Frame(0.02f);
+        Object.DestroyImmediate(listObject);
+        Assert.DoesNotThrow(() => context.CarsProperty.Add(new EZData.Context()));
+
+        Object.DestroyImmediate(screen);
+    }
 }

@@ -33,10 +33,15 @@ public static class MonoBehaviourExtensions
 
 	public static void WaitFrameRateStabilized(this MonoBehaviour behaviour, Action done, bool lockInput = true)
 	{
-		behaviour.StartCoroutine(WaitFrameRateStabilized(done, lockInput));
+		DependencyInjector.Resolve<ApplicationEventDispatcher>().StartCoroutine(WaitFrameRateStabilized(done, lockInput, behaviour));
 	}
 
-	private static IEnumerator WaitFrameRateStabilized(Action done, bool lockInput = true)
+	/// <summary>
+	/// Runs on the ApplicationEventDispatcher, so the lock is released even if behaviour's
+	/// GameObject is deactivated or destroyed during the waits (the engine would stop a coroutine
+	/// of behaviour's own without running its finally); done is then dropped.
+	/// </summary>
+	private static IEnumerator WaitFrameRateStabilized(Action done, bool lockInput, MonoBehaviour behaviour)
 	{
 		UIManager.InputLock inputLock = null;
 		if (lockInput)
@@ -50,7 +55,8 @@ public static class MonoBehaviourExtensions
 
 		try
 		{
-			done.Fire();
+			if (behaviour != null && behaviour.gameObject.activeInHierarchy)
+				done.Fire();
 		}
 		finally
 		{

@@ -33,4 +33,20 @@ public class CoroutineTest : StartedGame
 		Assert.IsNull(bubble.GetComponent<TweenAlpha>());
 		Assert.IsFalse(Settings.Profile.CrossSessionData.ThumzupHelpEnabled);
 	}
+
+	[Test]
+	public void InputComesBackWhenAWindowWaitingForTheFrameRateCloses()
+	{
+		var uiManager = DependencyInjector.Resolve<UIManager>();
+		Assert.IsTrue(uiManager.IsInputEnabled);
+		var window = new GameObject("Window").AddComponent<UIWidget>();
+		bool done = false;
+		window.WaitFrameRateStabilized(() => done = true);
+		Assert.IsFalse(uiManager.IsInputEnabled);
+
+		window.gameObject.SetActive(false);
+		Engine.Run(0.5f);
+		Assert.IsFalse(done);
+		Assert.IsTrue(uiManager.IsInputEnabled);
+	}
 }

@@ -120,11 +120,11 @@ public class WrapImage : BaseMeshEffect
 			float x = (base.graphic.rectTransform.pivot.x - 0.5f) * base.graphic.rectTransform.rect.width;
 			float y = (base.graphic.rectTransform.pivot.y - 0.5f) * base.graphic.rectTransform.rect.height;
 			Vector3 pivotOffset = new Vector3(x, y, 0f);
-			target.rectTransform.anchoredPosition = b.center + pivotOffset;
 			target.rectTransform.SetParent(base.graphic.transform);
 			target.rectTransform.pivot = Vector2.one / 2f;
 			target.rectTransform.anchorMin = Vector2.one / 2f;
 			target.rectTransform.anchorMax = Vector2.one / 2f;
+			target.rectTransform.anchoredPosition = b.center + pivotOffset;
 			target.SetNativeSize();
 			Vector2 size = target.rectTransform.rect.size;
 			// The image keeps its native aspect ratio at the key's height. Example: a 64×32 sprite

@@ -37,4 +37,34 @@ public class GraphicsTests : StartedGame
 			Environment.SetEnvironmentVariable("DEVICE_GPU", null);
 		}
 	}
+
+	/// <summary>
+	/// A text's icon key ("{coin}") is drawn by an image laid out elsewhere on the canvas: the
+	/// image moves under the text, centred over the key.
+	/// </summary>
+	[Test]
+	public void TextIconImageStandsOverItsKey()
+	{
+		var canvas = new GameObject("Canvas").AddComponent<Canvas>().GetComponent<RectTransform>();
+		canvas.sizeDelta = new Vector2(800f, 600f);
+		var text = new GameObject("Prize").AddComponent<UnityEngine.UI.Text>();
+		text.rectTransform.SetParent(canvas, false);
+		text.rectTransform.sizeDelta = new Vector2(200f, 50f);
+		text.rectTransform.anchoredPosition = new Vector2(50f, -40f);
+		text.text = "{coin}x3";
+		var icon = new GameObject("Coin").AddComponent<UnityEngine.UI.Image>();
+		icon.rectTransform.SetParent(canvas, false);
+		icon.rectTransform.anchorMin = icon.rectTransform.anchorMax = new Vector2(0f, 1f);
+		icon.rectTransform.anchoredPosition = new Vector2(30f, -30f);
+		var wrap = text.gameObject.AddComponent<WrapImage>();
+		wrap.Keys.Add(new WrapImage.Entry { key = "{coin}", target = icon });
+
+		text.Rebuild(new UnityEngine.UI.VertexHelper());
+		Engine.Frame(0.02f);
+
+		// The key's six characters, 7 wide and 14 high each, from the text's bottom-left corner (-100, -25).
+		Assert.AreSame(text.transform, icon.transform.parent);
+		Assert.AreEqual(new Vector2(-79f, -18f), icon.rectTransform.anchoredPosition);
+		Object.DestroyImmediate(canvas.gameObject);
+	}
 }

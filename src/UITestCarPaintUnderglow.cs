@@ -135,12 +135,13 @@ public class UITestCarPaintUnderglow : UITest
         yield return Press("Button-02-CustomPaint");
         yield return this.WaitScreenAppeared<VMCustomPaint>();
 
-        NoBindingButton deleteButton = GameObject.Find("01-Button-DisableUnderglow").GetComponent<NoBindingButton>();
-
         yield return Press("Button-00-Underglow");
         yield return WaitFor(new ObjectDisappeared(UITest.CustomizationColorPickerBarBrightness));
         yield return WaitFor(new ObjectDisappeared("Materials"));
         yield return WaitFor(new ObjectAppeared("UnderglowPanel"));
+
+        NoBindingButton deleteButton = GameObject.Find("01-Button-DisableUnderglow").GetComponent<NoBindingButton>();
+
         yield return Press("01-Button-DisableUnderglow");
 
         Underglow underglow = customizationManager.GetCurrentUnderglow();

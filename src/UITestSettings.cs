@@ -248,15 +248,21 @@ public class UITestSettings : UITest
 		// tests see the same settings.
 		yield return Press("ToggleGyroscope");
 		yield return new WaitForSeconds(0.3f);
+		if (isToggled("ToggleGyroscope") != Options.IsGyroscopeEnabled)
+			throw new System.Exception("Gyroscope setting was not saved.");
 		yield return Press("ToggleGyroscope");
 		yield return new WaitForSeconds(0.3f);
 		yield return Press("ToggleMusic");
 		yield return new WaitForSeconds(0.3f);
+		if (isToggled("ToggleMusic") != Options.IsMusicEnabled)
+			throw new System.Exception("Music setting was not saved.");
 		yield return Press("ToggleMusic");
 		yield return new WaitForSeconds(0.3f);
 		yield return Press("ToggleSound");
 		yield return new WaitForSeconds(0.3f);
 		yield return new WaitForSeconds(1);
+		if (isToggled("ToggleSound") != Options.IsSoundEnabled)
+			throw new System.Exception("Sound setting was not saved.");
 		yield return Press("ToggleSound");
 		yield return new WaitForSeconds(1);
 		yield return new WaitForSeconds(0.3f);
@@ -266,6 +272,8 @@ public class UITestSettings : UITest
 		// entry.
 		yield return Press("DropdownUnits/Dropdown List/Viewport/Content/Item 0: Metric");
 		yield return new WaitForSeconds(0.3f);
+		if (!Options.IsMetric)
+			throw new System.Exception("Metric units were not saved.");
 	}
 	
 	
